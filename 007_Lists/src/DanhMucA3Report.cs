@@ -1,0 +1,8 @@
+using GeneralLibs;
+using CustomSecurity;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace Lists
+{
+}

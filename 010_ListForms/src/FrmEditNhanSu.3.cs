@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using BasicForms;
+using DevExpress.XtraEditors;
+
+namespace ListForms
+{
+    public partial class FrmEditNhanSu : BasicForms.FrmBaseEditForm
+    {
+        /// <summary>
+        /// Callback signature with no parameters, so handlers receive no data from this form.
+        /// </summary>
+        public delegate void OnClosedForm();
+    }
+}

@@ -1,0 +1,12 @@
+namespace BasicForms
+{
+    /// <summary>
+    /// Kinds of text formatting applied to input fields.
+    /// </summary>
+    public enum TextFormatType
+    {   
+        Code,
+        Integer,
+        Money
+    }
+}

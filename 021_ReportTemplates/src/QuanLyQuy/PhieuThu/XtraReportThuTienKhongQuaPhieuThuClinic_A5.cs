@@ -1,0 +1,1533 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using DevExpress.XtraReports.UI;
+using System.Data.OleDb;
+using DevExpress.XtraReports.Parameters;
+
+namespace ReportTemplates.QuanLyQuy.PhieuThu
+{
+    /// <summary>
+    /// A5 registration and payment slip. Everything sits in ReportHeader with Detail at zero
+    /// height, so the layout prints once per report, not once per data row.
+    /// </summary>
+    public class XtraReportThuTienKhongQuaPhieuThuClinic_A5 : DevExpress.XtraReports.UI.XtraReport
+    {
+        private DevExpress.XtraReports.UI.DetailBand Detail;
+        private System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter1;
+        private System.Data.OleDb.OleDbCommand oleDbCommand1;
+        private System.Data.OleDb.OleDbConnection oleDbConnection1;
+        private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
+        private DevExpress.XtraReports.UI.XRLabel Text22;
+        private DevExpress.XtraReports.UI.XRLabel Text14;
+        private DevExpress.XtraReports.UI.XRLabel TenDoanhNghiep1;
+        private DevExpress.XtraReports.UI.XRLabel DiaChi1;
+        private DevExpress.XtraReports.UI.XRLabel Text1;
+        private DevExpress.XtraReports.UI.XRLabel Text9;
+        private DevExpress.XtraReports.UI.XRLine Line4;
+        private DevExpress.XtraReports.UI.XRLabel Text21;
+        private DevExpress.XtraReports.UI.XRLine Line3;
+        private DevExpress.XtraReports.UI.XRLine Line6;
+        private DevExpress.XtraReports.UI.XRLine Line2;
+        private DevExpress.XtraReports.UI.XRLine Line1;
+        private DevExpress.XtraReports.UI.XRLabel Text6;
+        private DevExpress.XtraReports.UI.XRLabel Text3;
+        private DevExpress.XtraReports.UI.XRLabel Text2;
+        private DevExpress.XtraReports.UI.XRLabel Text19;
+        private DevExpress.XtraReports.UI.XRLine Line5;
+        private DevExpress.XtraReports.UI.XRLine Line12;
+        private DevExpress.XtraReports.UI.XRLabel Text27;
+        private DevExpress.XtraReports.UI.XRLabel Text26;
+        private DevExpress.XtraReports.UI.XRLabel Text28;
+        private DevExpress.XtraReports.UI.XRLabel Text29;
+        private DevExpress.XtraReports.UI.XRLabel Text30;
+        private DevExpress.XtraReports.UI.XRLabel Text31;
+        private DevExpress.XtraReports.UI.XRLabel Text32;
+        private DevExpress.XtraReports.UI.XRLabel SoPhieuDK1;
+        private DevExpress.XtraReports.UI.XRLine Line15;
+        private DevExpress.XtraReports.UI.XRLine Line16;
+        private DevExpress.XtraReports.UI.XRLine Line17;
+        private DevExpress.XtraReports.UI.XRLine Line18;
+        private DevExpress.XtraReports.UI.XRLine Line19;
+        private DevExpress.XtraReports.UI.XRLine Line20;
+        private DevExpress.XtraReports.UI.XRLine Line21;
+        private DevExpress.XtraReports.UI.XRLabel Text33;
+        private DevExpress.XtraReports.UI.XRLabel Tuoi1;
+        private DevExpress.XtraReports.UI.XRLabel SoTheBHYT1;
+        private DevExpress.XtraReports.UI.XRLabel SoCMND1;
+        private DevExpress.XtraReports.UI.XRLabel BacSi1;
+        private DevExpress.XtraReports.UI.XRLabel PhongBan1;
+        private DevExpress.XtraReports.UI.XRLabel TinhTrangBenh1;
+        private DevExpress.XtraReports.UI.XRLabel NguoiLamPhieu1;
+        private DevExpress.XtraReports.UI.XRLabel MaDoiTuong1;
+        private DevExpress.XtraReports.UI.XRLabel TenNguoiNopTien1;
+        private DevExpress.XtraReports.UI.XRLabel DiaChiDoiTuong1;
+        private DevExpress.XtraReports.UI.XRLabel LyDo1;
+        private DevExpress.XtraReports.UI.XRLabel SoTienBangChu2;
+        private DevExpress.XtraReports.UI.XRLabel Ngay2;
+        private DevExpress.XtraReports.UI.XRLabel Text7;
+        private DevExpress.XtraReports.UI.XRLine Line9;
+        private DevExpress.XtraReports.UI.XRLabel GioiTinh2;
+        private DevExpress.XtraReports.UI.XRLabel NamSinh1;
+        private DevExpress.XtraReports.UI.XRLabel DienThoai1;
+        private DevExpress.XtraReports.UI.XRLabel TenNguoiNopTien2;
+        private DevExpress.XtraReports.UI.XRLabel SDTBenhNhan1;
+        private DevExpress.XtraReports.UI.XRLabel Text8;
+        private DevExpress.XtraReports.UI.XRLine Line10;
+        private DevExpress.XtraReports.UI.XRLine Line22;
+        private DevExpress.XtraReports.UI.XRLabel Text11;
+        private DevExpress.XtraReports.UI.XRLine Line14;
+        private DevExpress.XtraReports.UI.XRLabel Text12;
+        private DevExpress.XtraReports.UI.XRLabel TienGiaLe1;
+        private DevExpress.XtraReports.UI.XRLabel TienChietKhau1;
+        private DevExpress.XtraReports.UI.XRLabel TienThanhToan1;
+        private DevExpress.XtraReports.UI.PageHeaderBand PageHeader;
+        private DevExpress.XtraReports.UI.ReportFooterBand ReportFooter;
+        private DevExpress.XtraReports.UI.PageFooterBand PageFooter;
+        private DsPhieuThu dsPhieuThu1;
+        private DevExpress.XtraReports.UI.TopMarginBand topMarginBand1;
+        private DevExpress.XtraReports.UI.BottomMarginBand bottomMarginBand1;
+        public DevExpress.XtraReports.UI.XRBarCode xrBarCode1;
+        private DevExpress.XtraReports.UI.XRPictureBox xrPictureBox1;
+        private XRLabel lbl12;
+        private XRLabel lbl11;
+        private XRLabel lbl10;
+        private XRLabel lbl9;
+        private XRLabel lbl8;
+        private XRLabel lbl7;
+        private XRLabel lbl6;
+        private XRLabel lbl5;
+        private XRLabel lbl4;
+        private XRLabel lbl3;
+        private XRLabel lbl2;
+        private XRLabel lbl1;
+        private XRLabel lbl16;
+        private XRLabel lbl15;
+        private XRLabel lbl14;
+        private XRLabel lbl13;
+        private System.ComponentModel.IContainer components = null;
+       
+        /// <summary>
+        /// The designer sets DataSource to an empty DsPhieuThu; the caller replaces it with a
+        /// filled DataSet before printing.
+        /// </summary>
+        public XtraReportThuTienKhongQuaPhieuThuClinic_A5()
+        {
+            InitializeComponent();
+            
+        }
+
+        /// <summary>
+        /// Runs once before the report is printed and fills the sixteen reading labels lbl1 to
+        /// lbl16, which have no bindings of their own.
+        /// </summary>
+        private void XtraReport1_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+        {
+            // Any failure here, from a missing table, row or column to a short field, is
+            // swallowed, and the slip still prints with whatever labels were filled before the
+            // throw.
+            try
+            {
+                var _reportBase = sender as XtraReport;
+
+                // The cast only works when the report's DataSource is a DataSet holding a table
+                // named ChiTietPhieuThu_Clinic; any other source leaves ds null and the catch
+                // hides it.
+                DataSet ds = _reportBase.DataSource as DataSet;
+
+                DataTable dtSource = ds.Tables["ChiTietPhieuThu_Clinic"];
+
+                // Only the first row of ChiTietPhieuThu_Clinic is read, so the readings come from
+                // row 0 even if the table holds more rows; an empty table throws here.
+                string pt = GeneralLibs.CommonLib.ConvertToString(dtSource.Rows[0]["PathFile4"]);
+
+                // A field with fewer than sixteen pieces makes phanTich[i++] throw partway
+                // through, and the catch below then leaves the remaining labels showing their
+                // designer text "(Viết bằng chữ)".
+                string[] phanTich = pt.Split('|');
+
+                int i = 0;
+
+                // Each label takes the next '|'-separated piece in a fixed order, so the stored
+                // field must list all sixteen readings in exactly this sequence; moving or
+                // dropping one shifts every later label by one.
+                lbl1.Text = "Nhịp tim: " + phanTich[i++];
+                lbl2.Text = "Nhiệt độ: " + phanTich[i++];
+                lbl3.Text = "Huyết áp: " + phanTich[i++];
+                lbl4.Text = "Nhịp thở: " + phanTich[i++];
+                lbl5.Text = "Cân nặng: " + phanTich[i++];
+                lbl6.Text = "Chiều cao: " + phanTich[i++];
+                lbl7.Text = "BMI: " + phanTich[i++];
+                lbl8.Text = "Chất béo (%): " + phanTich[i++];
+                lbl9.Text = "Cơ (%): " + phanTich[i++];
+                lbl10.Text = "Mỡ nội tạng (%): " + phanTich[i++];
+                lbl11.Text = "TL Xương (%): " + phanTich[i++];
+                lbl12.Text = "TL nước (%): " + phanTich[i++];
+                lbl13.Text = "Kcal/Day: " + phanTich[i++];
+                lbl14.Text = "Béo phì (%): " + phanTich[i++];
+                lbl15.Text = "Protein (%): " + phanTich[i++];
+                lbl16.Text = "KL cơ nạc (%): " + phanTich[i++];
+
+            }
+            catch (Exception ex) { }
+
+        }
+
+        /// <summary>
+        /// Disposes the designer component container along with the report.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            DevExpress.XtraPrinting.BarCode.QRCodeGenerator qrCodeGenerator1 = new DevExpress.XtraPrinting.BarCode.QRCodeGenerator();
+            this.Detail = new DevExpress.XtraReports.UI.DetailBand();
+            this.oleDbDataAdapter1 = new System.Data.OleDb.OleDbDataAdapter();
+            this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand();
+            this.oleDbConnection1 = new System.Data.OleDb.OleDbConnection();
+            this.ReportHeader = new DevExpress.XtraReports.UI.ReportHeaderBand();
+            this.lbl16 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl15 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl14 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl13 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl12 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl11 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl10 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl9 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl8 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl7 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl6 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl5 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl4 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl3 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl2 = new DevExpress.XtraReports.UI.XRLabel();
+            this.lbl1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line10 = new DevExpress.XtraReports.UI.XRLine();
+            this.Ngay2 = new DevExpress.XtraReports.UI.XRLabel();
+            this.xrPictureBox1 = new DevExpress.XtraReports.UI.XRPictureBox();
+            this.xrBarCode1 = new DevExpress.XtraReports.UI.XRBarCode();
+            this.Text22 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text14 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TenDoanhNghiep1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.DiaChi1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text9 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line4 = new DevExpress.XtraReports.UI.XRLine();
+            this.Text21 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line3 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line6 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line2 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line1 = new DevExpress.XtraReports.UI.XRLine();
+            this.Text6 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text3 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text2 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text19 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line5 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line12 = new DevExpress.XtraReports.UI.XRLine();
+            this.Text27 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text26 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text28 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text29 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text30 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text31 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text32 = new DevExpress.XtraReports.UI.XRLabel();
+            this.SoPhieuDK1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line15 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line16 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line17 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line18 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line19 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line20 = new DevExpress.XtraReports.UI.XRLine();
+            this.Line21 = new DevExpress.XtraReports.UI.XRLine();
+            this.Text33 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Tuoi1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.SoTheBHYT1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.SoCMND1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.BacSi1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.PhongBan1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TinhTrangBenh1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.NguoiLamPhieu1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.MaDoiTuong1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TenNguoiNopTien1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.DiaChiDoiTuong1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.LyDo1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.SoTienBangChu2 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text7 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line9 = new DevExpress.XtraReports.UI.XRLine();
+            this.GioiTinh2 = new DevExpress.XtraReports.UI.XRLabel();
+            this.NamSinh1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.DienThoai1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TenNguoiNopTien2 = new DevExpress.XtraReports.UI.XRLabel();
+            this.SDTBenhNhan1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Text8 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line22 = new DevExpress.XtraReports.UI.XRLine();
+            this.Text11 = new DevExpress.XtraReports.UI.XRLabel();
+            this.Line14 = new DevExpress.XtraReports.UI.XRLine();
+            this.Text12 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TienGiaLe1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TienChietKhau1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.TienThanhToan1 = new DevExpress.XtraReports.UI.XRLabel();
+            this.PageHeader = new DevExpress.XtraReports.UI.PageHeaderBand();
+            this.ReportFooter = new DevExpress.XtraReports.UI.ReportFooterBand();
+            this.PageFooter = new DevExpress.XtraReports.UI.PageFooterBand();
+            this.dsPhieuThu1 = new ReportTemplates.QuanLyQuy.PhieuThu.DsPhieuThu();
+            this.topMarginBand1 = new DevExpress.XtraReports.UI.TopMarginBand();
+            this.bottomMarginBand1 = new DevExpress.XtraReports.UI.BottomMarginBand();
+            ((System.ComponentModel.ISupportInitialize)(this.dsPhieuThu1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            // 
+            // Detail
+            // 
+            this.Detail.HeightF = 0F;
+            this.Detail.Name = "Detail";
+            // 
+            // oleDbDataAdapter1
+            // 
+            this.oleDbDataAdapter1.SelectCommand = this.oleDbCommand1;
+            this.oleDbDataAdapter1.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
+            new System.Data.Common.DataTableMapping("Table", "ThongTinDoanhNghiep", new System.Data.Common.DataColumnMapping[0])});
+            // 
+            // oleDbCommand1
+            // 
+            this.oleDbCommand1.CommandText = "SELECT * FROM ThongTinDoanhNghiep";
+            this.oleDbCommand1.Connection = this.oleDbConnection1;
+            // 
+            // oleDbConnection1
+            // 
+            this.oleDbConnection1.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=DsPhieuThu";
+            // 
+            // ReportHeader
+            // 
+            this.ReportHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            this.lbl16,
+            this.lbl15,
+            this.lbl14,
+            this.lbl13,
+            this.lbl12,
+            this.lbl11,
+            this.lbl10,
+            this.lbl9,
+            this.lbl8,
+            this.lbl7,
+            this.lbl6,
+            this.lbl5,
+            this.lbl4,
+            this.lbl3,
+            this.lbl2,
+            this.lbl1,
+            this.Line10,
+            this.Ngay2,
+            this.xrPictureBox1,
+            this.xrBarCode1,
+            this.Text22,
+            this.Text14,
+            this.TenDoanhNghiep1,
+            this.DiaChi1,
+            this.Text1,
+            this.Text9,
+            this.Line4,
+            this.Text21,
+            this.Line3,
+            this.Line6,
+            this.Line2,
+            this.Line1,
+            this.Text6,
+            this.Text3,
+            this.Text2,
+            this.Text19,
+            this.Line5,
+            this.Line12,
+            this.Text27,
+            this.Text26,
+            this.Text28,
+            this.Text29,
+            this.Text30,
+            this.Text31,
+            this.Text32,
+            this.SoPhieuDK1,
+            this.Line15,
+            this.Line16,
+            this.Line17,
+            this.Line18,
+            this.Line19,
+            this.Line20,
+            this.Line21,
+            this.Text33,
+            this.Tuoi1,
+            this.SoTheBHYT1,
+            this.SoCMND1,
+            this.BacSi1,
+            this.PhongBan1,
+            this.TinhTrangBenh1,
+            this.NguoiLamPhieu1,
+            this.MaDoiTuong1,
+            this.TenNguoiNopTien1,
+            this.DiaChiDoiTuong1,
+            this.LyDo1,
+            this.SoTienBangChu2,
+            this.Text7,
+            this.Line9,
+            this.GioiTinh2,
+            this.NamSinh1,
+            this.DienThoai1,
+            this.TenNguoiNopTien2,
+            this.SDTBenhNhan1,
+            this.Text8,
+            this.Line22,
+            this.Text11,
+            this.Line14,
+            this.Text12,
+            this.TienGiaLe1,
+            this.TienChietKhau1,
+            this.TienThanhToan1});
+            this.ReportHeader.HeightF = 642.0833F;
+            this.ReportHeader.Name = "ReportHeader";
+            // 
+            // lbl16
+            // 
+            this.lbl16.BackColor = System.Drawing.Color.White;
+            this.lbl16.BorderColor = System.Drawing.Color.Black;
+            this.lbl16.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl16.ForeColor = System.Drawing.Color.Black;
+            this.lbl16.LocationFloat = new DevExpress.Utils.PointFloat(380F, 619F);
+            this.lbl16.Name = "lbl16";
+            this.lbl16.SizeF = new System.Drawing.SizeF(152F, 17.70831F);
+            this.lbl16.StylePriority.UseFont = false;
+            this.lbl16.Text = "(Viết bằng chữ)";
+            this.lbl16.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl15
+            // 
+            this.lbl15.BackColor = System.Drawing.Color.White;
+            this.lbl15.BorderColor = System.Drawing.Color.Black;
+            this.lbl15.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl15.ForeColor = System.Drawing.Color.Black;
+            this.lbl15.LocationFloat = new DevExpress.Utils.PointFloat(248F, 619F);
+            this.lbl15.Name = "lbl15";
+            this.lbl15.SizeF = new System.Drawing.SizeF(121.0002F, 17.70831F);
+            this.lbl15.StylePriority.UseFont = false;
+            this.lbl15.Text = "(Viết bằng chữ)";
+            this.lbl15.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl14
+            // 
+            this.lbl14.BackColor = System.Drawing.Color.White;
+            this.lbl14.BorderColor = System.Drawing.Color.Black;
+            this.lbl14.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl14.ForeColor = System.Drawing.Color.Black;
+            this.lbl14.LocationFloat = new DevExpress.Utils.PointFloat(125F, 619F);
+            this.lbl14.Name = "lbl14";
+            this.lbl14.SizeF = new System.Drawing.SizeF(123F, 17.70831F);
+            this.lbl14.StylePriority.UseFont = false;
+            this.lbl14.Text = "(Viết bằng chữ)";
+            this.lbl14.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl13
+            // 
+            this.lbl13.BackColor = System.Drawing.Color.White;
+            this.lbl13.BorderColor = System.Drawing.Color.Black;
+            this.lbl13.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl13.ForeColor = System.Drawing.Color.Black;
+            this.lbl13.LocationFloat = new DevExpress.Utils.PointFloat(0F, 619F);
+            this.lbl13.Name = "lbl13";
+            this.lbl13.SizeF = new System.Drawing.SizeF(116F, 17.70831F);
+            this.lbl13.StylePriority.UseFont = false;
+            this.lbl13.Text = "(Viết bằng chữ)";
+            this.lbl13.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl12
+            // 
+            this.lbl12.BackColor = System.Drawing.Color.White;
+            this.lbl12.BorderColor = System.Drawing.Color.Black;
+            this.lbl12.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl12.ForeColor = System.Drawing.Color.Black;
+            this.lbl12.LocationFloat = new DevExpress.Utils.PointFloat(380F, 598.3334F);
+            this.lbl12.Name = "lbl12";
+            this.lbl12.SizeF = new System.Drawing.SizeF(152F, 17.70831F);
+            this.lbl12.StylePriority.UseFont = false;
+            this.lbl12.Text = "(Viết bằng chữ)";
+            this.lbl12.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl11
+            // 
+            this.lbl11.BackColor = System.Drawing.Color.White;
+            this.lbl11.BorderColor = System.Drawing.Color.Black;
+            this.lbl11.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl11.ForeColor = System.Drawing.Color.Black;
+            this.lbl11.LocationFloat = new DevExpress.Utils.PointFloat(248F, 598.3334F);
+            this.lbl11.Name = "lbl11";
+            this.lbl11.SizeF = new System.Drawing.SizeF(121.0002F, 17.70831F);
+            this.lbl11.StylePriority.UseFont = false;
+            this.lbl11.Text = "(Viết bằng chữ)";
+            this.lbl11.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl10
+            // 
+            this.lbl10.BackColor = System.Drawing.Color.White;
+            this.lbl10.BorderColor = System.Drawing.Color.Black;
+            this.lbl10.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl10.ForeColor = System.Drawing.Color.Black;
+            this.lbl10.LocationFloat = new DevExpress.Utils.PointFloat(125F, 598.3334F);
+            this.lbl10.Name = "lbl10";
+            this.lbl10.SizeF = new System.Drawing.SizeF(123F, 17.70831F);
+            this.lbl10.StylePriority.UseFont = false;
+            this.lbl10.Text = "(Viết bằng chữ)";
+            this.lbl10.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl9
+            // 
+            this.lbl9.BackColor = System.Drawing.Color.White;
+            this.lbl9.BorderColor = System.Drawing.Color.Black;
+            this.lbl9.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl9.ForeColor = System.Drawing.Color.Black;
+            this.lbl9.LocationFloat = new DevExpress.Utils.PointFloat(0F, 598.3334F);
+            this.lbl9.Name = "lbl9";
+            this.lbl9.SizeF = new System.Drawing.SizeF(116F, 17.70831F);
+            this.lbl9.StylePriority.UseFont = false;
+            this.lbl9.Text = "(Viết bằng chữ)";
+            this.lbl9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl8
+            // 
+            this.lbl8.BackColor = System.Drawing.Color.White;
+            this.lbl8.BorderColor = System.Drawing.Color.Black;
+            this.lbl8.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl8.ForeColor = System.Drawing.Color.Black;
+            this.lbl8.LocationFloat = new DevExpress.Utils.PointFloat(380F, 577.5F);
+            this.lbl8.Name = "lbl8";
+            this.lbl8.SizeF = new System.Drawing.SizeF(152F, 17.70831F);
+            this.lbl8.StylePriority.UseFont = false;
+            this.lbl8.Text = "(Viết bằng chữ)";
+            this.lbl8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl7
+            // 
+            this.lbl7.BackColor = System.Drawing.Color.White;
+            this.lbl7.BorderColor = System.Drawing.Color.Black;
+            this.lbl7.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl7.ForeColor = System.Drawing.Color.Black;
+            this.lbl7.LocationFloat = new DevExpress.Utils.PointFloat(248F, 577.5F);
+            this.lbl7.Name = "lbl7";
+            this.lbl7.SizeF = new System.Drawing.SizeF(121.0002F, 17.70831F);
+            this.lbl7.StylePriority.UseFont = false;
+            this.lbl7.Text = "(Viết bằng chữ)";
+            this.lbl7.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl6
+            // 
+            this.lbl6.BackColor = System.Drawing.Color.White;
+            this.lbl6.BorderColor = System.Drawing.Color.Black;
+            this.lbl6.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl6.ForeColor = System.Drawing.Color.Black;
+            this.lbl6.LocationFloat = new DevExpress.Utils.PointFloat(125F, 577.5F);
+            this.lbl6.Name = "lbl6";
+            this.lbl6.SizeF = new System.Drawing.SizeF(123F, 17.70831F);
+            this.lbl6.StylePriority.UseFont = false;
+            this.lbl6.Text = "(Viết bằng chữ)";
+            this.lbl6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl5
+            // 
+            this.lbl5.BackColor = System.Drawing.Color.White;
+            this.lbl5.BorderColor = System.Drawing.Color.Black;
+            this.lbl5.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl5.ForeColor = System.Drawing.Color.Black;
+            this.lbl5.LocationFloat = new DevExpress.Utils.PointFloat(0F, 577.5F);
+            this.lbl5.Name = "lbl5";
+            this.lbl5.SizeF = new System.Drawing.SizeF(116F, 17.70831F);
+            this.lbl5.StylePriority.UseFont = false;
+            this.lbl5.Text = "(Viết bằng chữ)";
+            this.lbl5.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl4
+            // 
+            this.lbl4.BackColor = System.Drawing.Color.White;
+            this.lbl4.BorderColor = System.Drawing.Color.Black;
+            this.lbl4.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl4.ForeColor = System.Drawing.Color.Black;
+            this.lbl4.LocationFloat = new DevExpress.Utils.PointFloat(380F, 556.6667F);
+            this.lbl4.Name = "lbl4";
+            this.lbl4.SizeF = new System.Drawing.SizeF(152F, 17.70831F);
+            this.lbl4.StylePriority.UseFont = false;
+            this.lbl4.Text = "(Viết bằng chữ)";
+            this.lbl4.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl3
+            // 
+            this.lbl3.BackColor = System.Drawing.Color.White;
+            this.lbl3.BorderColor = System.Drawing.Color.Black;
+            this.lbl3.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl3.ForeColor = System.Drawing.Color.Black;
+            this.lbl3.LocationFloat = new DevExpress.Utils.PointFloat(248F, 556.6667F);
+            this.lbl3.Name = "lbl3";
+            this.lbl3.SizeF = new System.Drawing.SizeF(121.0002F, 17.70831F);
+            this.lbl3.StylePriority.UseFont = false;
+            this.lbl3.Text = "(Viết bằng chữ)";
+            this.lbl3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl2
+            // 
+            this.lbl2.BackColor = System.Drawing.Color.White;
+            this.lbl2.BorderColor = System.Drawing.Color.Black;
+            this.lbl2.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl2.ForeColor = System.Drawing.Color.Black;
+            this.lbl2.LocationFloat = new DevExpress.Utils.PointFloat(125F, 556.6667F);
+            this.lbl2.Name = "lbl2";
+            this.lbl2.SizeF = new System.Drawing.SizeF(123F, 17.70831F);
+            this.lbl2.StylePriority.UseFont = false;
+            this.lbl2.Text = "(Viết bằng chữ)";
+            this.lbl2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // lbl1
+            // 
+            this.lbl1.BackColor = System.Drawing.Color.White;
+            this.lbl1.BorderColor = System.Drawing.Color.Black;
+            this.lbl1.Font = new System.Drawing.Font("Times New Roman", 9F);
+            this.lbl1.ForeColor = System.Drawing.Color.Black;
+            this.lbl1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 556.6667F);
+            this.lbl1.Name = "lbl1";
+            this.lbl1.SizeF = new System.Drawing.SizeF(116F, 17.70831F);
+            this.lbl1.StylePriority.UseFont = false;
+            this.lbl1.Text = "(Viết bằng chữ)";
+            this.lbl1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Line10
+            // 
+            this.Line10.BackColor = System.Drawing.Color.White;
+            this.Line10.BorderColor = System.Drawing.Color.Black;
+            this.Line10.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line10.ForeColor = System.Drawing.Color.Black;
+            this.Line10.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line10.LocationFloat = new DevExpress.Utils.PointFloat(326F, 231.0834F);
+            this.Line10.Name = "Line10";
+            this.Line10.SizeF = new System.Drawing.SizeF(206.0002F, 7.083313F);
+            this.Line10.StylePriority.UseBorders = false;
+            // 
+            // Ngay2
+            // 
+            this.Ngay2.BackColor = System.Drawing.Color.White;
+            this.Ngay2.BorderColor = System.Drawing.Color.Black;
+            this.Ngay2.CanGrow = false;
+            this.Ngay2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Ngay]")});
+            this.Ngay2.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.Ngay2.ForeColor = System.Drawing.Color.Black;
+            this.Ngay2.LocationFloat = new DevExpress.Utils.PointFloat(141F, 135.4167F);
+            this.Ngay2.Name = "Ngay2";
+            this.Ngay2.SizeF = new System.Drawing.SizeF(276F, 20F);
+            this.Ngay2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // xrPictureBox1
+            // 
+            this.xrPictureBox1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "ImageSource", "[Logo.AnhLogo]")});
+            this.xrPictureBox1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 0F);
+            this.xrPictureBox1.Name = "xrPictureBox1";
+            this.xrPictureBox1.SizeF = new System.Drawing.SizeF(82.91665F, 98.75F);
+            this.xrPictureBox1.Sizing = DevExpress.XtraPrinting.ImageSizeMode.StretchImage;
+            // 
+            // xrBarCode1
+            // 
+            this.xrBarCode1.Alignment = DevExpress.XtraPrinting.TextAlignment.BottomCenter;
+            this.xrBarCode1.AnchorVertical = DevExpress.XtraReports.UI.VerticalAnchorStyles.Top;
+            this.xrBarCode1.AutoModule = true;
+            this.xrBarCode1.LocationFloat = new DevExpress.Utils.PointFloat(452F, 454.8333F);
+            this.xrBarCode1.Name = "xrBarCode1";
+            this.xrBarCode1.Padding = new DevExpress.XtraPrinting.PaddingInfo(10, 10, 0, 0, 100F);
+            this.xrBarCode1.ShowText = false;
+            this.xrBarCode1.SizeF = new System.Drawing.SizeF(80F, 70F);
+            this.xrBarCode1.StylePriority.UseTextAlignment = false;
+            qrCodeGenerator1.CompactionMode = DevExpress.XtraPrinting.BarCode.QRCodeCompactionMode.Byte;
+            qrCodeGenerator1.Version = DevExpress.XtraPrinting.BarCode.QRCodeVersion.Version1;
+            this.xrBarCode1.Symbology = qrCodeGenerator1;
+            this.xrBarCode1.Text = "PĐK20201017-0003";
+            this.xrBarCode1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.BottomCenter;
+            // 
+            // Text22
+            // 
+            this.Text22.BackColor = System.Drawing.Color.White;
+            this.Text22.BorderColor = System.Drawing.Color.Black;
+            this.Text22.CanGrow = false;
+            this.Text22.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text22.ForeColor = System.Drawing.Color.Black;
+            this.Text22.LocationFloat = new DevExpress.Utils.PointFloat(0F, 164.0834F);
+            this.Text22.Name = "Text22";
+            this.Text22.SizeF = new System.Drawing.SizeF(90F, 25F);
+            this.Text22.Text = "Số phiếu ĐK:";
+            this.Text22.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text14
+            // 
+            this.Text14.BackColor = System.Drawing.Color.White;
+            this.Text14.BorderColor = System.Drawing.Color.Black;
+            this.Text14.CanGrow = false;
+            this.Text14.Font = new System.Drawing.Font("Arial", 16F, System.Drawing.FontStyle.Bold);
+            this.Text14.ForeColor = System.Drawing.Color.Black;
+            this.Text14.LocationFloat = new DevExpress.Utils.PointFloat(62F, 111.4167F);
+            this.Text14.Name = "Text14";
+            this.Text14.SizeF = new System.Drawing.SizeF(422F, 33F);
+            this.Text14.Text = "PHIẾU ĐĂNG KÍ KHÁM";
+            this.Text14.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // TenDoanhNghiep1
+            // 
+            this.TenDoanhNghiep1.BackColor = System.Drawing.Color.White;
+            this.TenDoanhNghiep1.BorderColor = System.Drawing.Color.Black;
+            this.TenDoanhNghiep1.CanGrow = false;
+            this.TenDoanhNghiep1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[ThongTinDoanhNghiep.TenDoanhNghiep]")});
+            this.TenDoanhNghiep1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold);
+            this.TenDoanhNghiep1.ForeColor = System.Drawing.Color.Black;
+            this.TenDoanhNghiep1.LocationFloat = new DevExpress.Utils.PointFloat(91F, 6.00001F);
+            this.TenDoanhNghiep1.Name = "TenDoanhNghiep1";
+            this.TenDoanhNghiep1.SizeF = new System.Drawing.SizeF(441.0001F, 20F);
+            this.TenDoanhNghiep1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // DiaChi1
+            // 
+            this.DiaChi1.BackColor = System.Drawing.Color.White;
+            this.DiaChi1.BorderColor = System.Drawing.Color.Black;
+            this.DiaChi1.CanGrow = false;
+            this.DiaChi1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[ThongTinDoanhNghiep.DiaChi]")});
+            this.DiaChi1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold);
+            this.DiaChi1.ForeColor = System.Drawing.Color.Black;
+            this.DiaChi1.LocationFloat = new DevExpress.Utils.PointFloat(91F, 29F);
+            this.DiaChi1.Name = "DiaChi1";
+            this.DiaChi1.SizeF = new System.Drawing.SizeF(441.0001F, 18F);
+            this.DiaChi1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text1
+            // 
+            this.Text1.BackColor = System.Drawing.Color.White;
+            this.Text1.BorderColor = System.Drawing.Color.Black;
+            this.Text1.CanGrow = false;
+            this.Text1.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text1.ForeColor = System.Drawing.Color.Black;
+            this.Text1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 188.0834F);
+            this.Text1.Name = "Text1";
+            this.Text1.SizeF = new System.Drawing.SizeF(116F, 25F);
+            this.Text1.Text = "Người nộp tiền:";
+            this.Text1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text9
+            // 
+            this.Text9.BackColor = System.Drawing.Color.White;
+            this.Text9.BorderColor = System.Drawing.Color.Black;
+            this.Text9.CanGrow = false;
+            this.Text9.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold);
+            this.Text9.ForeColor = System.Drawing.Color.Black;
+            this.Text9.LocationFloat = new DevExpress.Utils.PointFloat(29F, 454.8333F);
+            this.Text9.Name = "Text9";
+            this.Text9.SizeF = new System.Drawing.SizeF(141F, 25F);
+            this.Text9.Text = "Thu ngân";
+            this.Text9.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // Line4
+            // 
+            this.Line4.BackColor = System.Drawing.Color.White;
+            this.Line4.BorderColor = System.Drawing.Color.Black;
+            this.Line4.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line4.ForeColor = System.Drawing.Color.Black;
+            this.Line4.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line4.LocationFloat = new DevExpress.Utils.PointFloat(111F, 383.0833F);
+            this.Line4.Name = "Line4";
+            this.Line4.SizeF = new System.Drawing.SizeF(124F, 2F);
+            this.Line4.StylePriority.UseBorders = false;
+            // 
+            // Text21
+            // 
+            this.Text21.BackColor = System.Drawing.Color.White;
+            this.Text21.BorderColor = System.Drawing.Color.Black;
+            this.Text21.CanGrow = false;
+            this.Text21.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text21.ForeColor = System.Drawing.Color.Black;
+            this.Text21.LocationFloat = new DevExpress.Utils.PointFloat(0F, 417.0834F);
+            this.Text21.Name = "Text21";
+            this.Text21.SizeF = new System.Drawing.SizeF(108F, 25F);
+            this.Text21.Text = "(Viết bằng chữ)";
+            this.Text21.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Line3
+            // 
+            this.Line3.BackColor = System.Drawing.Color.White;
+            this.Line3.BorderColor = System.Drawing.Color.Black;
+            this.Line3.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line3.ForeColor = System.Drawing.Color.Black;
+            this.Line3.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line3.LocationFloat = new DevExpress.Utils.PointFloat(81.00001F, 361.0833F);
+            this.Line3.Name = "Line3";
+            this.Line3.SizeF = new System.Drawing.SizeF(451F, 6F);
+            this.Line3.StylePriority.UseBorders = false;
+            // 
+            // Line6
+            // 
+            this.Line6.BackColor = System.Drawing.Color.Transparent;
+            this.Line6.BorderColor = System.Drawing.Color.Black;
+            this.Line6.BorderDashStyle = DevExpress.XtraPrinting.BorderDashStyle.DashDot;
+            this.Line6.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line6.ForeColor = System.Drawing.Color.Black;
+            this.Line6.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line6.LocationFloat = new DevExpress.Utils.PointFloat(110F, 435.0834F);
+            this.Line6.Name = "Line6";
+            this.Line6.SizeF = new System.Drawing.SizeF(422.0001F, 6.999969F);
+            this.Line6.StylePriority.UseBackColor = false;
+            this.Line6.StylePriority.UseBorderDashStyle = false;
+            this.Line6.StylePriority.UseBorders = false;
+            // 
+            // Line2
+            // 
+            this.Line2.BackColor = System.Drawing.Color.White;
+            this.Line2.BorderColor = System.Drawing.Color.Black;
+            this.Line2.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line2.ForeColor = System.Drawing.Color.Black;
+            this.Line2.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line2.LocationFloat = new DevExpress.Utils.PointFloat(89.0001F, 311.0833F);
+            this.Line2.Name = "Line2";
+            this.Line2.SizeF = new System.Drawing.SizeF(443F, 2F);
+            this.Line2.StylePriority.UseBorders = false;
+            // 
+            // Line1
+            // 
+            this.Line1.BackColor = System.Drawing.Color.Transparent;
+            this.Line1.BorderColor = System.Drawing.Color.Black;
+            this.Line1.BorderDashStyle = DevExpress.XtraPrinting.BorderDashStyle.DashDot;
+            this.Line1.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line1.ForeColor = System.Drawing.Color.Black;
+            this.Line1.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line1.LocationFloat = new DevExpress.Utils.PointFloat(125F, 207.0833F);
+            this.Line1.Name = "Line1";
+            this.Line1.SizeF = new System.Drawing.SizeF(202F, 2F);
+            this.Line1.StylePriority.UseBorders = false;
+            // 
+            // Text6
+            // 
+            this.Text6.BackColor = System.Drawing.Color.White;
+            this.Text6.BorderColor = System.Drawing.Color.Black;
+            this.Text6.CanGrow = false;
+            this.Text6.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text6.ForeColor = System.Drawing.Color.Black;
+            this.Text6.LocationFloat = new DevExpress.Utils.PointFloat(0F, 367.0834F);
+            this.Text6.Name = "Text6";
+            this.Text6.SizeF = new System.Drawing.SizeF(104F, 25F);
+            this.Text6.Text = "Số tiền phải trả:";
+            this.Text6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text3
+            // 
+            this.Text3.BackColor = System.Drawing.Color.White;
+            this.Text3.BorderColor = System.Drawing.Color.Black;
+            this.Text3.CanGrow = false;
+            this.Text3.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text3.ForeColor = System.Drawing.Color.Black;
+            this.Text3.LocationFloat = new DevExpress.Utils.PointFloat(0F, 342.0834F);
+            this.Text3.Name = "Text3";
+            this.Text3.SizeF = new System.Drawing.SizeF(75F, 25F);
+            this.Text3.Text = "Lý do thu:";
+            this.Text3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text2
+            // 
+            this.Text2.BackColor = System.Drawing.Color.White;
+            this.Text2.BorderColor = System.Drawing.Color.Black;
+            this.Text2.CanGrow = false;
+            this.Text2.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text2.ForeColor = System.Drawing.Color.Black;
+            this.Text2.LocationFloat = new DevExpress.Utils.PointFloat(0F, 289.0833F);
+            this.Text2.Name = "Text2";
+            this.Text2.SizeF = new System.Drawing.SizeF(59F, 25.00002F);
+            this.Text2.Text = "Địa chỉ:";
+            this.Text2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text19
+            // 
+            this.Text19.BackColor = System.Drawing.Color.White;
+            this.Text19.BorderColor = System.Drawing.Color.Black;
+            this.Text19.CanGrow = false;
+            this.Text19.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold);
+            this.Text19.ForeColor = System.Drawing.Color.Black;
+            this.Text19.LocationFloat = new DevExpress.Utils.PointFloat(241F, 454.8333F);
+            this.Text19.Name = "Text19";
+            this.Text19.SizeF = new System.Drawing.SizeF(141F, 25F);
+            this.Text19.Text = "Người nộp tiền";
+            this.Text19.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // Line5
+            // 
+            this.Line5.BackColor = System.Drawing.Color.White;
+            this.Line5.BorderColor = System.Drawing.Color.Black;
+            this.Line5.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line5.ForeColor = System.Drawing.Color.Black;
+            this.Line5.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line5.LocationFloat = new DevExpress.Utils.PointFloat(92.00001F, 180.0833F);
+            this.Line5.Name = "Line5";
+            this.Line5.SizeF = new System.Drawing.SizeF(210F, 4.999985F);
+            this.Line5.StylePriority.UseBorders = false;
+            // 
+            // Line12
+            // 
+            this.Line12.BackColor = System.Drawing.Color.White;
+            this.Line12.BorderColor = System.Drawing.Color.Black;
+            this.Line12.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line12.ForeColor = System.Drawing.Color.Black;
+            this.Line12.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line12.LocationFloat = new DevExpress.Utils.PointFloat(331F, 182.0833F);
+            this.Line12.Name = "Line12";
+            this.Line12.SizeF = new System.Drawing.SizeF(201.0001F, 3.083344F);
+            this.Line12.StylePriority.UseBorders = false;
+            // 
+            // Text27
+            // 
+            this.Text27.BackColor = System.Drawing.Color.White;
+            this.Text27.BorderColor = System.Drawing.Color.Black;
+            this.Text27.CanGrow = false;
+            this.Text27.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text27.ForeColor = System.Drawing.Color.Black;
+            this.Text27.LocationFloat = new DevExpress.Utils.PointFloat(306F, 164.0834F);
+            this.Text27.Name = "Text27";
+            this.Text27.SizeF = new System.Drawing.SizeF(25F, 25F);
+            this.Text27.Text = "Mã:";
+            this.Text27.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text26
+            // 
+            this.Text26.BackColor = System.Drawing.Color.White;
+            this.Text26.BorderColor = System.Drawing.Color.Black;
+            this.Text26.CanGrow = false;
+            this.Text26.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text26.ForeColor = System.Drawing.Color.Black;
+            this.Text26.LocationFloat = new DevExpress.Utils.PointFloat(0F, 214.0834F);
+            this.Text26.Name = "Text26";
+            this.Text26.SizeF = new System.Drawing.SizeF(68F, 25F);
+            this.Text26.Text = "Năm sinh:";
+            this.Text26.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text28
+            // 
+            this.Text28.BackColor = System.Drawing.Color.White;
+            this.Text28.BorderColor = System.Drawing.Color.Black;
+            this.Text28.CanGrow = false;
+            this.Text28.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text28.ForeColor = System.Drawing.Color.Black;
+            this.Text28.LocationFloat = new DevExpress.Utils.PointFloat(0F, 264.0833F);
+            this.Text28.Name = "Text28";
+            this.Text28.SizeF = new System.Drawing.SizeF(45F, 25F);
+            this.Text28.Text = "Bác sĩ:";
+            this.Text28.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text29
+            // 
+            this.Text29.BackColor = System.Drawing.Color.White;
+            this.Text29.BorderColor = System.Drawing.Color.Black;
+            this.Text29.CanGrow = false;
+            this.Text29.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text29.ForeColor = System.Drawing.Color.Black;
+            this.Text29.LocationFloat = new DevExpress.Utils.PointFloat(137F, 216.0834F);
+            this.Text29.Name = "Text29";
+            this.Text29.SizeF = new System.Drawing.SizeF(33F, 25F);
+            this.Text29.Text = "Tuổi:";
+            this.Text29.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text30
+            // 
+            this.Text30.BackColor = System.Drawing.Color.White;
+            this.Text30.BorderColor = System.Drawing.Color.Black;
+            this.Text30.CanGrow = false;
+            this.Text30.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text30.ForeColor = System.Drawing.Color.Black;
+            this.Text30.LocationFloat = new DevExpress.Utils.PointFloat(0F, 239.0834F);
+            this.Text30.Name = "Text30";
+            this.Text30.SizeF = new System.Drawing.SizeF(75F, 25F);
+            this.Text30.Text = "Số CMND:";
+            this.Text30.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text31
+            // 
+            this.Text31.BackColor = System.Drawing.Color.White;
+            this.Text31.BorderColor = System.Drawing.Color.Black;
+            this.Text31.CanGrow = false;
+            this.Text31.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text31.ForeColor = System.Drawing.Color.Black;
+            this.Text31.LocationFloat = new DevExpress.Utils.PointFloat(221F, 239.0834F);
+            this.Text31.Name = "Text31";
+            this.Text31.SizeF = new System.Drawing.SizeF(93F, 25F);
+            this.Text31.Text = "Số thẻ BHYT:";
+            this.Text31.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text32
+            // 
+            this.Text32.BackColor = System.Drawing.Color.White;
+            this.Text32.BorderColor = System.Drawing.Color.Black;
+            this.Text32.CanGrow = false;
+            this.Text32.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text32.ForeColor = System.Drawing.Color.Black;
+            this.Text32.LocationFloat = new DevExpress.Utils.PointFloat(210.6667F, 267.0834F);
+            this.Text32.Name = "Text32";
+            this.Text32.SizeF = new System.Drawing.SizeF(54.99997F, 25F);
+            this.Text32.Text = "Phòng:";
+            this.Text32.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // SoPhieuDK1
+            // 
+            this.SoPhieuDK1.BackColor = System.Drawing.Color.White;
+            this.SoPhieuDK1.BorderColor = System.Drawing.Color.Black;
+            this.SoPhieuDK1.CanGrow = false;
+            this.SoPhieuDK1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SoPhieuDK]")});
+            this.SoPhieuDK1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.SoPhieuDK1.ForeColor = System.Drawing.Color.Black;
+            this.SoPhieuDK1.LocationFloat = new DevExpress.Utils.PointFloat(100F, 162.0833F);
+            this.SoPhieuDK1.Name = "SoPhieuDK1";
+            this.SoPhieuDK1.SizeF = new System.Drawing.SizeF(202F, 23F);
+            this.SoPhieuDK1.StylePriority.UseFont = false;
+            this.SoPhieuDK1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Line15
+            // 
+            this.Line15.BackColor = System.Drawing.Color.White;
+            this.Line15.BorderColor = System.Drawing.Color.Black;
+            this.Line15.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line15.ForeColor = System.Drawing.Color.Black;
+            this.Line15.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line15.LocationFloat = new DevExpress.Utils.PointFloat(62F, 233.0834F);
+            this.Line15.Name = "Line15";
+            this.Line15.SizeF = new System.Drawing.SizeF(61F, 2F);
+            this.Line15.StylePriority.UseBorders = false;
+            // 
+            // Line16
+            // 
+            this.Line16.BackColor = System.Drawing.Color.White;
+            this.Line16.BorderColor = System.Drawing.Color.Black;
+            this.Line16.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line16.ForeColor = System.Drawing.Color.Black;
+            this.Line16.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line16.LocationFloat = new DevExpress.Utils.PointFloat(173F, 232.0834F);
+            this.Line16.Name = "Line16";
+            this.Line16.SizeF = new System.Drawing.SizeF(69F, 2F);
+            this.Line16.StylePriority.UseBorders = false;
+            // 
+            // Line17
+            // 
+            this.Line17.BackColor = System.Drawing.Color.White;
+            this.Line17.BorderColor = System.Drawing.Color.Black;
+            this.Line17.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line17.ForeColor = System.Drawing.Color.Black;
+            this.Line17.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line17.LocationFloat = new DevExpress.Utils.PointFloat(77.99997F, 256.0834F);
+            this.Line17.Name = "Line17";
+            this.Line17.SizeF = new System.Drawing.SizeF(129F, 2F);
+            this.Line17.StylePriority.UseBorders = false;
+            // 
+            // Line18
+            // 
+            this.Line18.BackColor = System.Drawing.Color.White;
+            this.Line18.BorderColor = System.Drawing.Color.Black;
+            this.Line18.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line18.ForeColor = System.Drawing.Color.Black;
+            this.Line18.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line18.LocationFloat = new DevExpress.Utils.PointFloat(313F, 256.0834F);
+            this.Line18.Name = "Line18";
+            this.Line18.SizeF = new System.Drawing.SizeF(219.0001F, 6.000015F);
+            this.Line18.StylePriority.UseBorders = false;
+            // 
+            // Line19
+            // 
+            this.Line19.BackColor = System.Drawing.Color.White;
+            this.Line19.BorderColor = System.Drawing.Color.Black;
+            this.Line19.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line19.ForeColor = System.Drawing.Color.Black;
+            this.Line19.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line19.LocationFloat = new DevExpress.Utils.PointFloat(50F, 283.0834F);
+            this.Line19.Name = "Line19";
+            this.Line19.SizeF = new System.Drawing.SizeF(149F, 2.083313F);
+            this.Line19.StylePriority.UseBorders = false;
+            // 
+            // Line20
+            // 
+            this.Line20.BackColor = System.Drawing.Color.White;
+            this.Line20.BorderColor = System.Drawing.Color.Black;
+            this.Line20.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line20.ForeColor = System.Drawing.Color.Black;
+            this.Line20.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line20.LocationFloat = new DevExpress.Utils.PointFloat(269.6667F, 283.0834F);
+            this.Line20.Name = "Line20";
+            this.Line20.SizeF = new System.Drawing.SizeF(262.3334F, 2.166656F);
+            this.Line20.StylePriority.UseBorders = false;
+            // 
+            // Line21
+            // 
+            this.Line21.BackColor = System.Drawing.Color.White;
+            this.Line21.BorderColor = System.Drawing.Color.Black;
+            this.Line21.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line21.ForeColor = System.Drawing.Color.Black;
+            this.Line21.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line21.LocationFloat = new DevExpress.Utils.PointFloat(123F, 334.0834F);
+            this.Line21.Name = "Line21";
+            this.Line21.SizeF = new System.Drawing.SizeF(409F, 7.000031F);
+            this.Line21.StylePriority.UseBorders = false;
+            // 
+            // Text33
+            // 
+            this.Text33.BackColor = System.Drawing.Color.White;
+            this.Text33.BorderColor = System.Drawing.Color.Black;
+            this.Text33.CanGrow = false;
+            this.Text33.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text33.ForeColor = System.Drawing.Color.Black;
+            this.Text33.LocationFloat = new DevExpress.Utils.PointFloat(0F, 317.0834F);
+            this.Text33.Name = "Text33";
+            this.Text33.SizeF = new System.Drawing.SizeF(116F, 25F);
+            this.Text33.Text = "Tình trạng bệnh:";
+            this.Text33.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Tuoi1
+            // 
+            this.Tuoi1.BackColor = System.Drawing.Color.White;
+            this.Tuoi1.BorderColor = System.Drawing.Color.Black;
+            this.Tuoi1.CanGrow = false;
+            this.Tuoi1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Tuoi]")});
+            this.Tuoi1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.Tuoi1.ForeColor = System.Drawing.Color.Black;
+            this.Tuoi1.LocationFloat = new DevExpress.Utils.PointFloat(175F, 214.0834F);
+            this.Tuoi1.Name = "Tuoi1";
+            this.Tuoi1.SizeF = new System.Drawing.SizeF(60F, 25F);
+            this.Tuoi1.StylePriority.UseFont = false;
+            this.Tuoi1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // SoTheBHYT1
+            // 
+            this.SoTheBHYT1.BackColor = System.Drawing.Color.White;
+            this.SoTheBHYT1.BorderColor = System.Drawing.Color.Black;
+            this.SoTheBHYT1.CanGrow = false;
+            this.SoTheBHYT1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SoTheBHYT]")});
+            this.SoTheBHYT1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.SoTheBHYT1.ForeColor = System.Drawing.Color.Black;
+            this.SoTheBHYT1.LocationFloat = new DevExpress.Utils.PointFloat(315F, 239.0834F);
+            this.SoTheBHYT1.Name = "SoTheBHYT1";
+            this.SoTheBHYT1.SizeF = new System.Drawing.SizeF(217F, 25F);
+            this.SoTheBHYT1.StylePriority.UseFont = false;
+            this.SoTheBHYT1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // SoCMND1
+            // 
+            this.SoCMND1.BackColor = System.Drawing.Color.White;
+            this.SoCMND1.BorderColor = System.Drawing.Color.Black;
+            this.SoCMND1.CanGrow = false;
+            this.SoCMND1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SoCMND]")});
+            this.SoCMND1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.SoCMND1.ForeColor = System.Drawing.Color.Black;
+            this.SoCMND1.LocationFloat = new DevExpress.Utils.PointFloat(77.99997F, 237.0834F);
+            this.SoCMND1.Name = "SoCMND1";
+            this.SoCMND1.SizeF = new System.Drawing.SizeF(138F, 25F);
+            this.SoCMND1.StylePriority.UseFont = false;
+            this.SoCMND1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // BacSi1
+            // 
+            this.BacSi1.BackColor = System.Drawing.Color.White;
+            this.BacSi1.BorderColor = System.Drawing.Color.Black;
+            this.BacSi1.CanGrow = false;
+            this.BacSi1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[BacSi]")});
+            this.BacSi1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.BacSi1.ForeColor = System.Drawing.Color.Black;
+            this.BacSi1.LocationFloat = new DevExpress.Utils.PointFloat(54F, 264.0833F);
+            this.BacSi1.Name = "BacSi1";
+            this.BacSi1.SizeF = new System.Drawing.SizeF(145F, 25F);
+            this.BacSi1.StylePriority.UseFont = false;
+            this.BacSi1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // PhongBan1
+            // 
+            this.PhongBan1.BackColor = System.Drawing.Color.White;
+            this.PhongBan1.BorderColor = System.Drawing.Color.Black;
+            this.PhongBan1.CanGrow = false;
+            this.PhongBan1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[PhongBan]")});
+            this.PhongBan1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.PhongBan1.ForeColor = System.Drawing.Color.Black;
+            this.PhongBan1.LocationFloat = new DevExpress.Utils.PointFloat(265.6667F, 264.0833F);
+            this.PhongBan1.Name = "PhongBan1";
+            this.PhongBan1.SizeF = new System.Drawing.SizeF(266.3333F, 25F);
+            this.PhongBan1.StylePriority.UseFont = false;
+            this.PhongBan1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // TinhTrangBenh1
+            // 
+            this.TinhTrangBenh1.BackColor = System.Drawing.Color.White;
+            this.TinhTrangBenh1.BorderColor = System.Drawing.Color.Black;
+            this.TinhTrangBenh1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TinhTrangBenh]")});
+            this.TinhTrangBenh1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.TinhTrangBenh1.ForeColor = System.Drawing.Color.Black;
+            this.TinhTrangBenh1.LocationFloat = new DevExpress.Utils.PointFloat(128F, 316.0834F);
+            this.TinhTrangBenh1.Name = "TinhTrangBenh1";
+            this.TinhTrangBenh1.SizeF = new System.Drawing.SizeF(404F, 25F);
+            this.TinhTrangBenh1.StylePriority.UseFont = false;
+            this.TinhTrangBenh1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // NguoiLamPhieu1
+            // 
+            this.NguoiLamPhieu1.BackColor = System.Drawing.Color.White;
+            this.NguoiLamPhieu1.BorderColor = System.Drawing.Color.Black;
+            this.NguoiLamPhieu1.CanGrow = false;
+            this.NguoiLamPhieu1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[NguoiLamPhieu]")});
+            this.NguoiLamPhieu1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.NguoiLamPhieu1.ForeColor = System.Drawing.Color.Black;
+            this.NguoiLamPhieu1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 518.8333F);
+            this.NguoiLamPhieu1.Name = "NguoiLamPhieu1";
+            this.NguoiLamPhieu1.SizeF = new System.Drawing.SizeF(189F, 25F);
+            this.NguoiLamPhieu1.StylePriority.UseFont = false;
+            this.NguoiLamPhieu1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // MaDoiTuong1
+            // 
+            this.MaDoiTuong1.BackColor = System.Drawing.Color.White;
+            this.MaDoiTuong1.BorderColor = System.Drawing.Color.Black;
+            this.MaDoiTuong1.CanGrow = false;
+            this.MaDoiTuong1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[MaDoiTuong]")});
+            this.MaDoiTuong1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.MaDoiTuong1.ForeColor = System.Drawing.Color.Black;
+            this.MaDoiTuong1.LocationFloat = new DevExpress.Utils.PointFloat(340F, 162.0833F);
+            this.MaDoiTuong1.Name = "MaDoiTuong1";
+            this.MaDoiTuong1.SizeF = new System.Drawing.SizeF(192.0001F, 25F);
+            this.MaDoiTuong1.StylePriority.UseFont = false;
+            this.MaDoiTuong1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // TenNguoiNopTien1
+            // 
+            this.TenNguoiNopTien1.BackColor = System.Drawing.Color.White;
+            this.TenNguoiNopTien1.BorderColor = System.Drawing.Color.Black;
+            this.TenNguoiNopTien1.CanGrow = false;
+            this.TenNguoiNopTien1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TenNguoiNopTien]")});
+            this.TenNguoiNopTien1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.TenNguoiNopTien1.ForeColor = System.Drawing.Color.Black;
+            this.TenNguoiNopTien1.LocationFloat = new DevExpress.Utils.PointFloat(123F, 189.0834F);
+            this.TenNguoiNopTien1.Name = "TenNguoiNopTien1";
+            this.TenNguoiNopTien1.SizeF = new System.Drawing.SizeF(197F, 25F);
+            this.TenNguoiNopTien1.StylePriority.UseFont = false;
+            this.TenNguoiNopTien1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // DiaChiDoiTuong1
+            // 
+            this.DiaChiDoiTuong1.BackColor = System.Drawing.Color.White;
+            this.DiaChiDoiTuong1.BorderColor = System.Drawing.Color.Black;
+            this.DiaChiDoiTuong1.CanGrow = false;
+            this.DiaChiDoiTuong1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[DiaChiDoiTuong]")});
+            this.DiaChiDoiTuong1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.DiaChiDoiTuong1.ForeColor = System.Drawing.Color.Black;
+            this.DiaChiDoiTuong1.LocationFloat = new DevExpress.Utils.PointFloat(63.00001F, 288.0833F);
+            this.DiaChiDoiTuong1.Name = "DiaChiDoiTuong1";
+            this.DiaChiDoiTuong1.SizeF = new System.Drawing.SizeF(469F, 25F);
+            this.DiaChiDoiTuong1.StylePriority.UseFont = false;
+            this.DiaChiDoiTuong1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // LyDo1
+            // 
+            this.LyDo1.BackColor = System.Drawing.Color.White;
+            this.LyDo1.BorderColor = System.Drawing.Color.Black;
+            this.LyDo1.CanGrow = false;
+            this.LyDo1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[LyDo]")});
+            this.LyDo1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.LyDo1.ForeColor = System.Drawing.Color.Black;
+            this.LyDo1.LocationFloat = new DevExpress.Utils.PointFloat(82.99999F, 342.0834F);
+            this.LyDo1.Name = "LyDo1";
+            this.LyDo1.SizeF = new System.Drawing.SizeF(449F, 25F);
+            this.LyDo1.StylePriority.UseFont = false;
+            this.LyDo1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // SoTienBangChu2
+            // 
+            this.SoTienBangChu2.BackColor = System.Drawing.Color.White;
+            this.SoTienBangChu2.BorderColor = System.Drawing.Color.Black;
+            this.SoTienBangChu2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SoTienBangChu]")});
+            this.SoTienBangChu2.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.SoTienBangChu2.ForeColor = System.Drawing.Color.Black;
+            this.SoTienBangChu2.LocationFloat = new DevExpress.Utils.PointFloat(109F, 417.0834F);
+            this.SoTienBangChu2.Name = "SoTienBangChu2";
+            this.SoTienBangChu2.SizeF = new System.Drawing.SizeF(423.0001F, 25F);
+            this.SoTienBangChu2.StylePriority.UseFont = false;
+            this.SoTienBangChu2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text7
+            // 
+            this.Text7.BackColor = System.Drawing.Color.White;
+            this.Text7.BorderColor = System.Drawing.Color.Black;
+            this.Text7.CanGrow = false;
+            this.Text7.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text7.ForeColor = System.Drawing.Color.Black;
+            this.Text7.LocationFloat = new DevExpress.Utils.PointFloat(340F, 190.0833F);
+            this.Text7.Name = "Text7";
+            this.Text7.SizeF = new System.Drawing.SizeF(65F, 25F);
+            this.Text7.Text = "Giới tính:";
+            this.Text7.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Line9
+            // 
+            this.Line9.BackColor = System.Drawing.Color.White;
+            this.Line9.BorderColor = System.Drawing.Color.Black;
+            this.Line9.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line9.ForeColor = System.Drawing.Color.Black;
+            this.Line9.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line9.LocationFloat = new DevExpress.Utils.PointFloat(403F, 206.0833F);
+            this.Line9.Name = "Line9";
+            this.Line9.SizeF = new System.Drawing.SizeF(129.0001F, 6.999985F);
+            this.Line9.StylePriority.UseBorders = false;
+            // 
+            // GioiTinh2
+            // 
+            this.GioiTinh2.BackColor = System.Drawing.Color.White;
+            this.GioiTinh2.BorderColor = System.Drawing.Color.Black;
+            this.GioiTinh2.CanGrow = false;
+            this.GioiTinh2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[GioiTinh]")});
+            this.GioiTinh2.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.GioiTinh2.ForeColor = System.Drawing.Color.Black;
+            this.GioiTinh2.LocationFloat = new DevExpress.Utils.PointFloat(411F, 188.0833F);
+            this.GioiTinh2.Name = "GioiTinh2";
+            this.GioiTinh2.SizeF = new System.Drawing.SizeF(121F, 25F);
+            this.GioiTinh2.StylePriority.UseFont = false;
+            this.GioiTinh2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // NamSinh1
+            // 
+            this.NamSinh1.BackColor = System.Drawing.Color.White;
+            this.NamSinh1.BorderColor = System.Drawing.Color.Black;
+            this.NamSinh1.CanGrow = false;
+            this.NamSinh1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[NamSinh]")});
+            this.NamSinh1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.NamSinh1.ForeColor = System.Drawing.Color.Black;
+            this.NamSinh1.LocationFloat = new DevExpress.Utils.PointFloat(63.00001F, 214.0834F);
+            this.NamSinh1.Name = "NamSinh1";
+            this.NamSinh1.SizeF = new System.Drawing.SizeF(60F, 25F);
+            this.NamSinh1.StylePriority.UseFont = false;
+            this.NamSinh1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // DienThoai1
+            // 
+            this.DienThoai1.BackColor = System.Drawing.Color.White;
+            this.DienThoai1.BorderColor = System.Drawing.Color.Black;
+            this.DienThoai1.CanGrow = false;
+            this.DienThoai1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[ThongTinDoanhNghiep.DienThoai]")});
+            this.DienThoai1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Bold);
+            this.DienThoai1.ForeColor = System.Drawing.Color.Black;
+            this.DienThoai1.LocationFloat = new DevExpress.Utils.PointFloat(91F, 50.99999F);
+            this.DienThoai1.Name = "DienThoai1";
+            this.DienThoai1.SizeF = new System.Drawing.SizeF(441.0001F, 18F);
+            this.DienThoai1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // TenNguoiNopTien2
+            // 
+            this.TenNguoiNopTien2.BackColor = System.Drawing.Color.White;
+            this.TenNguoiNopTien2.BorderColor = System.Drawing.Color.Black;
+            this.TenNguoiNopTien2.CanGrow = false;
+            this.TenNguoiNopTien2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TenNguoiNopTien]")});
+            this.TenNguoiNopTien2.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.TenNguoiNopTien2.ForeColor = System.Drawing.Color.Black;
+            this.TenNguoiNopTien2.LocationFloat = new DevExpress.Utils.PointFloat(210F, 518.8333F);
+            this.TenNguoiNopTien2.Name = "TenNguoiNopTien2";
+            this.TenNguoiNopTien2.SizeF = new System.Drawing.SizeF(197F, 22F);
+            this.TenNguoiNopTien2.StylePriority.UseFont = false;
+            this.TenNguoiNopTien2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
+            // 
+            // SDTBenhNhan1
+            // 
+            this.SDTBenhNhan1.BackColor = System.Drawing.Color.White;
+            this.SDTBenhNhan1.BorderColor = System.Drawing.Color.Black;
+            this.SDTBenhNhan1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[SDTBenhNhan]")});
+            this.SDTBenhNhan1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.SDTBenhNhan1.ForeColor = System.Drawing.Color.Black;
+            this.SDTBenhNhan1.LocationFloat = new DevExpress.Utils.PointFloat(330.9999F, 214.0834F);
+            this.SDTBenhNhan1.Name = "SDTBenhNhan1";
+            this.SDTBenhNhan1.SizeF = new System.Drawing.SizeF(201.0001F, 25F);
+            this.SDTBenhNhan1.StylePriority.UseFont = false;
+            this.SDTBenhNhan1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Text8
+            // 
+            this.Text8.BackColor = System.Drawing.Color.White;
+            this.Text8.BorderColor = System.Drawing.Color.Black;
+            this.Text8.CanGrow = false;
+            this.Text8.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text8.ForeColor = System.Drawing.Color.Black;
+            this.Text8.LocationFloat = new DevExpress.Utils.PointFloat(290F, 215.0834F);
+            this.Text8.Name = "Text8";
+            this.Text8.SizeF = new System.Drawing.SizeF(37F, 25F);
+            this.Text8.Text = "SĐT:";
+            this.Text8.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Line22
+            // 
+            this.Line22.BackColor = System.Drawing.Color.White;
+            this.Line22.BorderColor = System.Drawing.Color.Black;
+            this.Line22.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line22.ForeColor = System.Drawing.Color.Black;
+            this.Line22.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line22.LocationFloat = new DevExpress.Utils.PointFloat(324F, 383.0833F);
+            this.Line22.Name = "Line22";
+            this.Line22.SizeF = new System.Drawing.SizeF(208.0001F, 9F);
+            this.Line22.StylePriority.UseBorders = false;
+            // 
+            // Text11
+            // 
+            this.Text11.BackColor = System.Drawing.Color.White;
+            this.Text11.BorderColor = System.Drawing.Color.Black;
+            this.Text11.CanGrow = false;
+            this.Text11.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text11.ForeColor = System.Drawing.Color.Black;
+            this.Text11.LocationFloat = new DevExpress.Utils.PointFloat(241F, 366.0834F);
+            this.Text11.Name = "Text11";
+            this.Text11.SizeF = new System.Drawing.SizeF(80F, 25F);
+            this.Text11.Text = "Chiết khấu:";
+            this.Text11.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // Line14
+            // 
+            this.Line14.BackColor = System.Drawing.Color.White;
+            this.Line14.BorderColor = System.Drawing.Color.Black;
+            this.Line14.Borders = DevExpress.XtraPrinting.BorderSide.None;
+            this.Line14.ForeColor = System.Drawing.Color.Black;
+            this.Line14.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+            this.Line14.LocationFloat = new DevExpress.Utils.PointFloat(137F, 410.0833F);
+            this.Line14.Name = "Line14";
+            this.Line14.SizeF = new System.Drawing.SizeF(395.0001F, 7F);
+            this.Line14.StylePriority.UseBorders = false;
+            // 
+            // Text12
+            // 
+            this.Text12.BackColor = System.Drawing.Color.White;
+            this.Text12.BorderColor = System.Drawing.Color.Black;
+            this.Text12.CanGrow = false;
+            this.Text12.Font = new System.Drawing.Font("Times New Roman", 12F);
+            this.Text12.ForeColor = System.Drawing.Color.Black;
+            this.Text12.LocationFloat = new DevExpress.Utils.PointFloat(0F, 392.0834F);
+            this.Text12.Name = "Text12";
+            this.Text12.SizeF = new System.Drawing.SizeF(123F, 25F);
+            this.Text12.Text = "Số tiền thanh toán:";
+            this.Text12.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
+            // 
+            // TienGiaLe1
+            // 
+            this.TienGiaLe1.BackColor = System.Drawing.Color.White;
+            this.TienGiaLe1.BorderColor = System.Drawing.Color.Black;
+            this.TienGiaLe1.CanGrow = false;
+            this.TienGiaLe1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TienGiaLe]")});
+            this.TienGiaLe1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.TienGiaLe1.ForeColor = System.Drawing.Color.Black;
+            this.TienGiaLe1.LocationFloat = new DevExpress.Utils.PointFloat(112F, 366.0834F);
+            this.TienGiaLe1.Name = "TienGiaLe1";
+            this.TienGiaLe1.SizeF = new System.Drawing.SizeF(119F, 20F);
+            this.TienGiaLe1.StylePriority.UseFont = false;
+            this.TienGiaLe1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.TienGiaLe1.TextFormatString = "{0:### ### ### ###}";
+            // 
+            // TienChietKhau1
+            // 
+            this.TienChietKhau1.BackColor = System.Drawing.Color.White;
+            this.TienChietKhau1.BorderColor = System.Drawing.Color.Black;
+            this.TienChietKhau1.CanGrow = false;
+            this.TienChietKhau1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TienChietKhau]")});
+            this.TienChietKhau1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.TienChietKhau1.ForeColor = System.Drawing.Color.Black;
+            this.TienChietKhau1.LocationFloat = new DevExpress.Utils.PointFloat(326F, 366.0834F);
+            this.TienChietKhau1.Name = "TienChietKhau1";
+            this.TienChietKhau1.SizeF = new System.Drawing.SizeF(120F, 20F);
+            this.TienChietKhau1.StylePriority.UseFont = false;
+            this.TienChietKhau1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.TienChietKhau1.TextFormatString = "{0:### ### ### ###}";
+            // 
+            // TienThanhToan1
+            // 
+            this.TienThanhToan1.BackColor = System.Drawing.Color.White;
+            this.TienThanhToan1.BorderColor = System.Drawing.Color.Black;
+            this.TienThanhToan1.CanGrow = false;
+            this.TienThanhToan1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TienThanhToan]")});
+            this.TienThanhToan1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Italic);
+            this.TienThanhToan1.ForeColor = System.Drawing.Color.Black;
+            this.TienThanhToan1.LocationFloat = new DevExpress.Utils.PointFloat(129F, 392.0834F);
+            this.TienThanhToan1.Name = "TienThanhToan1";
+            this.TienThanhToan1.SizeF = new System.Drawing.SizeF(134F, 20F);
+            this.TienThanhToan1.StylePriority.UseFont = false;
+            this.TienThanhToan1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
+            this.TienThanhToan1.TextFormatString = "{0:### ### ### ###}";
+            // 
+            // PageHeader
+            // 
+            this.PageHeader.HeightF = 0F;
+            this.PageHeader.Name = "PageHeader";
+            // 
+            // ReportFooter
+            // 
+            this.ReportFooter.HeightF = 0F;
+            this.ReportFooter.Name = "ReportFooter";
+            this.ReportFooter.Visible = false;
+            // 
+            // PageFooter
+            // 
+            this.PageFooter.HeightF = 0F;
+            this.PageFooter.Name = "PageFooter";
+            // 
+            // dsPhieuThu1
+            // 
+            this.dsPhieuThu1.DataSetName = "DsPhieuThu";
+            this.dsPhieuThu1.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            // 
+            // topMarginBand1
+            // 
+            this.topMarginBand1.HeightF = 25F;
+            this.topMarginBand1.Name = "topMarginBand1";
+            // 
+            // bottomMarginBand1
+            // 
+            this.bottomMarginBand1.HeightF = 0F;
+            this.bottomMarginBand1.Name = "bottomMarginBand1";
+            // 
+            // XtraReportThuTienKhongQuaPhieuThuClinic_A5
+            // 
+            this.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            this.Detail,
+            this.ReportHeader,
+            this.PageHeader,
+            this.ReportFooter,
+            this.PageFooter,
+            this.topMarginBand1,
+            this.bottomMarginBand1});
+            this.DataMember = "ChiTietPhieuThu_Clinic";
+            this.DataSource = this.dsPhieuThu1;
+            this.Margins = new System.Drawing.Printing.Margins(26, 25, 25, 0);
+            this.PageHeight = 827;
+            this.PageWidth = 583;
+            this.PaperKind = System.Drawing.Printing.PaperKind.A5;
+            this.ShowPrintMarginsWarning = false;
+            this.Version = "21.2";
+            this.BeforePrint += new System.Drawing.Printing.PrintEventHandler(this.XtraReport1_BeforePrint);
+            ((System.ComponentModel.ISupportInitialize)(this.dsPhieuThu1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+
+        }
+    }
+}

@@ -1,0 +1,2589 @@
+namespace Portal {
+    partial class FrmVelletixDoanh {
+        /// <summary>
+        ///  Windows Forms Designer generated code
+        /// </summary>
+        private void InitializeComponent() {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmVelletixDoanh));
+            DevExpress.XtraBars.Ribbon.GalleryItemGroup galleryItemGroup1 = new DevExpress.XtraBars.Ribbon.GalleryItemGroup();
+            DevExpress.XtraBars.Ribbon.GalleryItemGroup galleryItemGroup2 = new DevExpress.XtraBars.Ribbon.GalleryItemGroup();
+            DevExpress.XtraBars.Ribbon.GalleryItemGroup galleryItemGroup3 = new DevExpress.XtraBars.Ribbon.GalleryItemGroup();
+            DevExpress.XtraBars.Ribbon.GalleryItemGroup galleryItemGroup4 = new DevExpress.XtraBars.Ribbon.GalleryItemGroup();
+            DevExpress.Utils.SuperToolTip superToolTip2 = new DevExpress.Utils.SuperToolTip();
+            DevExpress.Utils.ToolTipTitleItem toolTipTitleItem5 = new DevExpress.Utils.ToolTipTitleItem();
+            DevExpress.Utils.ToolTipItem toolTipItem3 = new DevExpress.Utils.ToolTipItem();
+            this.repositoryItemSpinEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            this.iSelectAll = new DevExpress.XtraBars.BarButtonItem();
+            this.iPaste = new DevExpress.XtraBars.BarButtonItem();
+            this.iClear = new DevExpress.XtraBars.BarButtonItem();
+            this.iFont = new DevExpress.XtraBars.BarButtonItem();
+            this.beiFontSize = new DevExpress.XtraBars.BarEditItem();
+            this.bbiFontColorPopup = new DevExpress.XtraBars.BarButtonItem();
+            this.popupControlContainer1 = new DevExpress.XtraBars.PopupControlContainer();
+            this.ribbonControlMain = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            this.applicationMenu = new DevExpress.XtraBars.Ribbon.ApplicationMenu();
+            this.barButtonItemMainMnuLoginLogout = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemMainMnuExit = new DevExpress.XtraBars.BarButtonItem();
+            this.imageCollectionRibbon = new DevExpress.Utils.ImageCollection();
+            this.idNew = new DevExpress.XtraBars.BarButtonItem();
+            this.iSaveAs = new DevExpress.XtraBars.BarButtonItem();
+            this.iPrint = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemExit = new DevExpress.XtraBars.BarButtonItem();
+            this.iNhapMaSanPham = new DevExpress.XtraBars.BarButtonItem();
+            this.iFontColor = new DevExpress.XtraBars.BarButtonItem();
+            this.siDocName = new DevExpress.XtraBars.BarStaticItem();
+            this.bgFontStyle = new DevExpress.XtraBars.BarButtonGroup();
+            this.bgAlign = new DevExpress.XtraBars.BarButtonGroup();
+            this.bgFont = new DevExpress.XtraBars.BarButtonGroup();
+            this.bgBullets = new DevExpress.XtraBars.BarButtonGroup();
+            this.sbiSave = new DevExpress.XtraBars.BarSubItem();
+            this.sbiPaste = new DevExpress.XtraBars.BarSubItem();
+            this.iPasteSpecial = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemLicense = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItemInfo = new DevExpress.XtraBars.BarButtonItem();
+            this.iNew = new DevExpress.XtraBars.BarButtonItem();
+            this.iLargeUndo = new DevExpress.XtraBars.BarLargeButtonItem();
+            this.iTemplate = new DevExpress.XtraBars.BarButtonItem();
+            this.iPaintStyle = new DevExpress.XtraBars.BarSubItem();
+            this.rgbiSkins = new DevExpress.XtraBars.RibbonGalleryBarItem();
+            this.rgbiFont = new DevExpress.XtraBars.RibbonGalleryBarItem();
+            this.rgbiFontColor = new DevExpress.XtraBars.RibbonGalleryBarItem();
+            this.barButtonItemSoCaiMotTaiKhoan = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemSoTongHopChuT = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemBangCanDoiSoPhatSinh = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemBangSoDuCacTaiKhoan = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemBangKeKhaiVatDauVao = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem8 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem9 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem10 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem11 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem13 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem14 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem15 = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItem2 = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItem16 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem12 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem17 = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItem1 = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItem18 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem19 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem20 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem21 = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItem3 = new DevExpress.XtraBars.BarSubItem();
+            this.barSubItem4 = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItem22 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem23 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem24 = new DevExpress.XtraBars.BarButtonItem();
+            this.barSubItem5 = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItem26 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem27 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem28 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem25 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemLoginLogout = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem29 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem30 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonGroup1 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup2 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonItem31 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem32 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem33 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonGroup3 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonItem34 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem35 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem36 = new DevExpress.XtraBars.BarButtonItem();
+            this.barStaticItemNgayKhoaSo = new DevExpress.XtraBars.BarStaticItem();
+            this.barButtonItem41 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem42 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem43 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem44 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem45 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem46 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem47 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem49 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem50 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem51 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem52 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem53 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem54 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem55 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem56 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem57 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem58 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem59 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem40 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem61 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem62 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem63 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem64 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem65 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem66 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem67 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem68 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem71 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem73 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem75 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem77 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem78 = new DevExpress.XtraBars.BarButtonItem();
+            this.barStaticItemCurrentUser = new DevExpress.XtraBars.BarStaticItem();
+            this.barButtonItemBangKeKhaiVatDauRa = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemToKhaiVat = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem60 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem80 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemSoChiTietCongNo = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemBangKeCongNo = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem1 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem5 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem79 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem4 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem81 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnReload = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem38 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem82 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem85 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem37 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonGroup4 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonItem86 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem87 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem90 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemCongCuDatHang = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem91 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonGroup5 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup6 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup7 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup8 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup9 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup10 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup11 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup12 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonItem92 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem93 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem72 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonGroup13 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup14 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup15 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonGroup16 = new DevExpress.XtraBars.BarButtonGroup();
+            this.barButtonItem88 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem94 = new DevExpress.XtraBars.BarButtonItem();
+            this.barStaticItemUserLogin = new DevExpress.XtraBars.BarStaticItem();
+            this.barButtonItem95 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem96 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnReindexForDB = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem6 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnHanSuDung = new DevExpress.XtraBars.BarButtonItem();
+            this.btnlaiLoChiTiet = new DevExpress.XtraBars.BarButtonItem();
+            this.btnThongKeKHBanLe = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem7 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem69 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem70 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem74 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem76 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem97 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem99 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem100 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem101 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem102 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem103 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem104 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem105 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem106 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem107 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem108 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem84 = new DevExpress.XtraBars.BarButtonItem();
+            this.barStaticItemVersion = new DevExpress.XtraBars.BarStaticItem();
+            this.barBtnTaoFileNenChoUpdate = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem48 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnDsNhaCungUng = new DevExpress.XtraBars.BarButtonItem();
+            this.btnTinhLaiHanSuDung = new DevExpress.XtraBars.BarButtonItem();
+            this.barTinhGiaVon = new DevExpress.XtraBars.BarButtonItem();
+            this.barbtnNhapKey = new DevExpress.XtraBars.BarButtonItem();
+            this.barStaticItemThoiDienKhoaSo = new DevExpress.XtraBars.BarStaticItem();
+            this.barButtonItem83 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem109 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem110 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem111 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem112 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem113 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem39 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnNhanLuc = new DevExpress.XtraBars.BarButtonItem();
+            this.btnBaoCaoTongHopPurchasing = new DevExpress.XtraBars.BarButtonItem();
+            this.btnBCNhanSuPhanCong = new DevExpress.XtraBars.BarButtonItem();
+            this.btnBCChuaHoanThanh = new DevExpress.XtraBars.BarButtonItem();
+            this.btnXemSuKien = new DevExpress.XtraBars.BarButtonItem();
+            this.btnXemFinalSetup = new DevExpress.XtraBars.BarButtonItem();
+            this.btnTaoSuKien = new DevExpress.XtraBars.BarButtonItem();
+            this.btnTinhTP = new DevExpress.XtraBars.BarButtonItem();
+            this.btnKiemTraChungTu = new DevExpress.XtraBars.BarButtonItem();
+            this.btnDongSuKien = new DevExpress.XtraBars.BarButtonItem();
+            this.btnVanDeGiaiPhap = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem120 = new DevExpress.XtraBars.BarButtonItem();
+            this.btnXemLichMaybay = new DevExpress.XtraBars.BarButtonItem();
+            this.btnXemLichXe = new DevExpress.XtraBars.BarButtonItem();
+            this.btnXemLichKS = new DevExpress.XtraBars.BarButtonItem();
+            this.btnXemTaiChinh = new DevExpress.XtraBars.BarButtonItem();
+            this.btnTrangThietBi = new DevExpress.XtraBars.BarButtonItem();
+            this.btnBCSapToiHan = new DevExpress.XtraBars.BarButtonItem();
+            this.btnUploadFile = new DevExpress.XtraBars.BarButtonItem();
+            this.btnTongHopSLSuKien = new DevExpress.XtraBars.BarButtonItem();
+            this.ribbonPageHeThong = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup8 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroupCongCu = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageDanhMuc = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup3 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup10 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroupReload = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageKiemSoat = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup13 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageDaoTao = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup11 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageNhanSu = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup14 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageThongTinSuKien = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.ribbonPageGroup2 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup4 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup12 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup5 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup9 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.repositoryItemMarqueeProgressBar1 = new DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar();
+            this.ribbonStatusBarFormVelletixDoanh = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
+            this.pmMain = new DevExpress.XtraBars.PopupMenu();
+            this.iCopy = new DevExpress.XtraBars.BarButtonItem();
+            this.iCut = new DevExpress.XtraBars.BarButtonItem();
+            this.barStaticItem1 = new DevExpress.XtraBars.BarStaticItem();
+            this.barButtonItem2 = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItem3 = new DevExpress.XtraBars.BarButtonItem();
+            this.ribbonPageGroup6 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.ribbonPageGroup7 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.imageCollection1 = new DevExpress.Utils.ImageCollection();
+            this.btnCompareCongViec = new DevExpress.XtraBars.BarButtonItem();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemSpinEdit1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupControlContainer1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ribbonControlMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.applicationMenu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageCollectionRibbon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemMarqueeProgressBar1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pmMain)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageCollection1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // repositoryItemSpinEdit1
+            // 
+            this.repositoryItemSpinEdit1.AutoHeight = false;
+            this.repositoryItemSpinEdit1.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton()});
+            this.repositoryItemSpinEdit1.IsFloatValue = false;
+            this.repositoryItemSpinEdit1.Mask.EditMask = "N00";
+            this.repositoryItemSpinEdit1.MaxValue = new decimal(new int[] {
+            50,
+            0,
+            0,
+            0});
+            this.repositoryItemSpinEdit1.MinValue = new decimal(new int[] {
+            6,
+            0,
+            0,
+            0});
+            this.repositoryItemSpinEdit1.Name = "repositoryItemSpinEdit1";
+            // 
+            // iSelectAll
+            // 
+            this.iSelectAll.Caption = "Select A&ll";
+            this.iSelectAll.Description = "Selects all text in the active document.";
+            this.iSelectAll.Hint = "Selects all text in the active document.";
+            this.iSelectAll.Id = 13;
+            this.iSelectAll.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A));
+            this.iSelectAll.Name = "iSelectAll";
+            // 
+            // iPaste
+            // 
+            this.iPaste.Caption = "&Paste";
+            this.iPaste.Description = "Inserts the contents of the Clipboard at the insertion point, and replaces any " +
+    "selection. This command is available only if you have cut or copied a text.";
+            this.iPaste.Hint = "Paste";
+            this.iPaste.Id = 11;
+            this.iPaste.ImageIndex = 8;
+            this.iPaste.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V));
+            this.iPaste.Name = "iPaste";
+            // 
+            // iClear
+            // 
+            this.iClear.Caption = "Cle&ar";
+            this.iClear.Description = "Deletes the selected text without putting it on the Clipboard. This command is " +
+    "available only if a text is selected. ";
+            this.iClear.Hint = "Clear";
+            this.iClear.Id = 12;
+            this.iClear.ImageIndex = 13;
+            this.iClear.Name = "iClear";
+            // 
+            // iFont
+            // 
+            this.iFont.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+            this.iFont.Caption = "&Font...";
+            this.iFont.Description = "Changes the font and character spacing formats of the selected text.";
+            this.iFont.Hint = "Font Dialog";
+            this.iFont.Id = 17;
+            this.iFont.ImageIndex = 4;
+            this.iFont.Name = "iFont";
+            this.iFont.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
+            // 
+            // beiFontSize
+            // 
+            this.beiFontSize.Caption = "Font Size";
+            this.beiFontSize.Edit = this.repositoryItemSpinEdit1;
+            this.beiFontSize.Hint = "Font Size";
+            this.beiFontSize.Id = 27;
+            this.beiFontSize.Name = "beiFontSize";
+            // 
+            // bbiFontColorPopup
+            // 
+            this.bbiFontColorPopup.ActAsDropDown = true;
+            this.bbiFontColorPopup.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+            this.bbiFontColorPopup.Caption = "Font Color";
+            this.bbiFontColorPopup.Description = "Formats the selected text with the color you click";
+            this.bbiFontColorPopup.DropDownControl = this.popupControlContainer1;
+            this.bbiFontColorPopup.Hint = "Formats the selected text with the color you click";
+            this.bbiFontColorPopup.Id = 36;
+            this.bbiFontColorPopup.Name = "bbiFontColorPopup";
+            // 
+            // popupControlContainer1
+            // 
+            this.popupControlContainer1.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.popupControlContainer1.Location = new System.Drawing.Point(0, 0);
+            this.popupControlContainer1.Name = "popupControlContainer1";
+            this.popupControlContainer1.Size = new System.Drawing.Size(0, 0);
+            this.popupControlContainer1.TabIndex = 6;
+            this.popupControlContainer1.Visible = false;
+            // 
+            // ribbonControlMain
+            // 
+            this.ribbonControlMain.ApplicationButtonDropDownControl = this.applicationMenu;
+            this.ribbonControlMain.Categories.AddRange(new DevExpress.XtraBars.BarManagerCategory[] {
+            new DevExpress.XtraBars.BarManagerCategory("File", new System.Guid("4b511317-d784-42ba-b4ed-0d2a746d6c1f")),
+            new DevExpress.XtraBars.BarManagerCategory("Edit", new System.Guid("7c2486e1-92ea-4293-ad55-b819f61ff7f1")),
+            new DevExpress.XtraBars.BarManagerCategory("Format", new System.Guid("d3052f28-4b3e-4bae-b581-b3bb1c432258")),
+            new DevExpress.XtraBars.BarManagerCategory("Help", new System.Guid("e07a4c24-66ac-4de6-bbcb-c0b6cfa7798b")),
+            new DevExpress.XtraBars.BarManagerCategory("Status", new System.Guid("77795bb7-9bc5-4dd2-a297-cc758682e23d"))});
+            this.ribbonControlMain.ExpandCollapseItem.Id = 0;
+            this.ribbonControlMain.ExpandCollapseItem.Name = "";
+            this.ribbonControlMain.Images = this.imageCollectionRibbon;
+            this.ribbonControlMain.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            this.ribbonControlMain.ExpandCollapseItem,
+            this.idNew,
+            this.iSaveAs,
+            this.iPrint,
+            this.barButtonItemExit,
+            this.iPaste,
+            this.iClear,
+            this.iSelectAll,
+            this.iNhapMaSanPham,
+            this.iFont,
+            this.iFontColor,
+            this.siDocName,
+            this.bgFontStyle,
+            this.bgAlign,
+            this.bgFont,
+            this.bgBullets,
+            this.sbiSave,
+            this.sbiPaste,
+            this.barButtonItemLicense,
+            this.iPasteSpecial,
+            this.iNew,
+            this.iLargeUndo,
+            this.iTemplate,
+            this.iPaintStyle,
+            this.rgbiSkins,
+            this.beiFontSize,
+            this.rgbiFont,
+            this.bbiFontColorPopup,
+            this.rgbiFontColor,
+            this.barButtonItemSoCaiMotTaiKhoan,
+            this.barButtonItemSoTongHopChuT,
+            this.barButtonItemBangCanDoiSoPhatSinh,
+            this.barButtonItemBangSoDuCacTaiKhoan,
+            this.barButtonItemBangKeKhaiVatDauVao,
+            this.barButtonItem8,
+            this.barButtonItem9,
+            this.barButtonItem10,
+            this.barButtonItem11,
+            this.barButtonItem13,
+            this.barButtonItem14,
+            this.barButtonItem15,
+            this.barSubItem2,
+            this.barButtonItem16,
+            this.barButtonItem12,
+            this.barButtonItem17,
+            this.barSubItem1,
+            this.barButtonItem18,
+            this.barButtonItem19,
+            this.barButtonItem20,
+            this.barButtonItem21,
+            this.barSubItem3,
+            this.barSubItem4,
+            this.barButtonItem22,
+            this.barButtonItem23,
+            this.barButtonItem24,
+            this.barSubItem5,
+            this.barButtonItem26,
+            this.barButtonItem27,
+            this.barButtonItem28,
+            this.barButtonItem25,
+            this.barButtonItemLoginLogout,
+            this.barButtonItem29,
+            this.barButtonItem30,
+            this.barButtonGroup1,
+            this.barButtonGroup2,
+            this.barButtonItem31,
+            this.barButtonItem32,
+            this.barButtonItem33,
+            this.barButtonGroup3,
+            this.barButtonItem34,
+            this.barButtonItem35,
+            this.barButtonItem36,
+            this.barStaticItemNgayKhoaSo,
+            this.barButtonItem41,
+            this.barButtonItem42,
+            this.barButtonItem43,
+            this.barButtonItem44,
+            this.barButtonItem45,
+            this.barButtonItem46,
+            this.barButtonItem47,
+            this.barButtonItem49,
+            this.barButtonItem50,
+            this.barButtonItem51,
+            this.barButtonItem52,
+            this.barButtonItem53,
+            this.barButtonItem54,
+            this.barButtonItem55,
+            this.barButtonItem56,
+            this.barButtonItem57,
+            this.barButtonItem58,
+            this.barButtonItem59,
+            this.barButtonItem40,
+            this.barButtonItem61,
+            this.barButtonItem62,
+            this.barButtonItem63,
+            this.barButtonItem64,
+            this.barButtonItem65,
+            this.barButtonItem66,
+            this.barButtonItem67,
+            this.barButtonItem68,
+            this.barButtonItem71,
+            this.barButtonItem73,
+            this.barButtonItem75,
+            this.barButtonItem77,
+            this.barButtonItem78,
+            this.barButtonItemMainMnuLoginLogout,
+            this.barButtonItemMainMnuExit,
+            this.barStaticItemCurrentUser,
+            this.barButtonItemBangKeKhaiVatDauRa,
+            this.barButtonItemToKhaiVat,
+            this.barButtonItemInfo,
+            this.barButtonItem60,
+            this.barButtonItem80,
+            this.barButtonItemSoChiTietCongNo,
+            this.barButtonItemBangKeCongNo,
+            this.barButtonItem1,
+            this.barButtonItem5,
+            this.barButtonItem79,
+            this.barButtonItem4,
+            this.barButtonItem81,
+            this.btnReload,
+            this.barButtonItem38,
+            this.barButtonItem82,
+            this.barButtonItem85,
+            this.barButtonItem37,
+            this.barButtonGroup4,
+            this.barButtonItem86,
+            this.barButtonItem87,
+            this.barButtonItem90,
+            this.barButtonItemCongCuDatHang,
+            this.barButtonItem91,
+            this.barButtonGroup5,
+            this.barButtonGroup6,
+            this.barButtonGroup7,
+            this.barButtonGroup8,
+            this.barButtonGroup9,
+            this.barButtonGroup10,
+            this.barButtonGroup11,
+            this.barButtonGroup12,
+            this.barButtonItem92,
+            this.barButtonItem93,
+            this.barButtonItem72,
+            this.barButtonGroup13,
+            this.barButtonGroup14,
+            this.barButtonGroup15,
+            this.barButtonGroup16,
+            this.barButtonItem88,
+            this.barButtonItem94,
+            this.barStaticItemUserLogin,
+            this.barButtonItem95,
+            this.barButtonItem96,
+            this.btnReindexForDB,
+            this.barButtonItem6,
+            this.btnHanSuDung,
+            this.btnlaiLoChiTiet,
+            this.btnThongKeKHBanLe,
+            this.barButtonItem7,
+            this.barButtonItem69,
+            this.barButtonItem70,
+            this.barButtonItem74,
+            this.barButtonItem76,
+            this.barButtonItem97,
+            this.barButtonItem99,
+            this.barButtonItem100,
+            this.barButtonItem101,
+            this.barButtonItem102,
+            this.barButtonItem103,
+            this.barButtonItem104,
+            this.barButtonItem105,
+            this.barButtonItem106,
+            this.barButtonItem107,
+            this.barButtonItem108,
+            this.barButtonItem84,
+            this.barStaticItemVersion,
+            this.barBtnTaoFileNenChoUpdate,
+            this.barButtonItem48,
+            this.btnDsNhaCungUng,
+            this.btnTinhLaiHanSuDung,
+            this.barTinhGiaVon,
+            this.barbtnNhapKey,
+            this.barStaticItemThoiDienKhoaSo,
+            this.barButtonItem83,
+            this.barButtonItem109,
+            this.barButtonItem110,
+            this.barButtonItem111,
+            this.barButtonItem112,
+            this.barButtonItem113,
+            this.barButtonItem39,
+            this.btnNhanLuc,
+            this.btnBaoCaoTongHopPurchasing,
+            this.btnBCNhanSuPhanCong,
+            this.btnBCChuaHoanThanh,
+            this.btnXemSuKien,
+            this.btnXemFinalSetup,
+            this.btnTaoSuKien,
+            this.btnTinhTP,
+            this.btnKiemTraChungTu,
+            this.btnDongSuKien,
+            this.btnVanDeGiaiPhap,
+            this.barButtonItem120,
+            this.btnXemLichMaybay,
+            this.btnXemLichXe,
+            this.btnXemLichKS,
+            this.btnXemTaiChinh,
+            this.btnTrangThietBi,
+            this.btnBCSapToiHan,
+            this.btnUploadFile,
+            this.btnTongHopSLSuKien,
+            this.btnCompareCongViec});
+            this.ribbonControlMain.LargeImages = this.imageCollectionRibbon;
+            this.ribbonControlMain.Location = new System.Drawing.Point(0, 0);
+            this.ribbonControlMain.MaxItemId = 463;
+            this.ribbonControlMain.Name = "ribbonControlMain";
+            this.ribbonControlMain.PageCategoryAlignment = DevExpress.XtraBars.Ribbon.RibbonPageCategoryAlignment.Right;
+            this.ribbonControlMain.PageHeaderItemLinks.Add(this.barStaticItemThoiDienKhoaSo);
+            this.ribbonControlMain.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
+            this.ribbonPageHeThong,
+            this.ribbonPageDanhMuc,
+            this.ribbonPageKiemSoat,
+            this.ribbonPageDaoTao,
+            this.ribbonPageNhanSu,
+            this.ribbonPageThongTinSuKien});
+            this.ribbonControlMain.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.repositoryItemMarqueeProgressBar1});
+            this.ribbonControlMain.Size = new System.Drawing.Size(1014, 144);
+            this.ribbonControlMain.StatusBar = this.ribbonStatusBarFormVelletixDoanh;
+            this.ribbonControlMain.Toolbar.ItemLinks.Add(this.iPaintStyle);
+            this.ribbonControlMain.ToolbarLocation = DevExpress.XtraBars.Ribbon.RibbonQuickAccessToolbarLocation.Above;
+            this.ribbonControlMain.TransparentEditors = true;
+            this.ribbonControlMain.Click += new System.EventHandler(this.ribbonControlMain_Click);
+            // 
+            // applicationMenu
+            // 
+            this.applicationMenu.ItemLinks.Add(this.barButtonItemMainMnuLoginLogout);
+            this.applicationMenu.ItemLinks.Add(this.barButtonItemMainMnuExit);
+            this.applicationMenu.Name = "applicationMenu";
+            this.applicationMenu.Ribbon = this.ribbonControlMain;
+            // 
+            // barButtonItemMainMnuLoginLogout
+            // 
+            this.barButtonItemMainMnuLoginLogout.Caption = "Đăng nhập";
+            this.barButtonItemMainMnuLoginLogout.Id = 219;
+            this.barButtonItemMainMnuLoginLogout.ImageIndex = 10;
+            this.barButtonItemMainMnuLoginLogout.Name = "barButtonItemMainMnuLoginLogout";
+            this.barButtonItemMainMnuLoginLogout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemMainMnuLoginLogout_ItemClick);
+            // 
+            // barButtonItemMainMnuExit
+            // 
+            this.barButtonItemMainMnuExit.Caption = "Thoát";
+            this.barButtonItemMainMnuExit.Id = 220;
+            this.barButtonItemMainMnuExit.ImageIndex = 1;
+            this.barButtonItemMainMnuExit.Name = "barButtonItemMainMnuExit";
+            this.barButtonItemMainMnuExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemMainMnuExit_ItemClick);
+            // 
+            // imageCollectionRibbon
+            // 
+            this.imageCollectionRibbon.ImageSize = new System.Drawing.Size(32, 32);
+            this.imageCollectionRibbon.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("imageCollectionRibbon.ImageStream")));
+            this.imageCollectionRibbon.Images.SetKeyName(64, "Refresh32x32.ico");
+            // 
+            // idNew
+            // 
+            this.idNew.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+            this.idNew.Caption = "New";
+            this.idNew.Description = "Creates a new, blank file.";
+            this.idNew.Hint = "Creates a new, blank file";
+            this.idNew.Id = 0;
+            this.idNew.ImageIndex = 6;
+            this.idNew.LargeImageIndex = 0;
+            this.idNew.Name = "idNew";
+            // 
+            // iSaveAs
+            // 
+            this.iSaveAs.Caption = "Save &As...";
+            this.iSaveAs.Description = "Saves the active document with a different file name.";
+            this.iSaveAs.Hint = "Saves the active document with a different file name";
+            this.iSaveAs.Id = 4;
+            this.iSaveAs.ImageIndex = 21;
+            this.iSaveAs.LargeImageIndex = 2;
+            this.iSaveAs.Name = "iSaveAs";
+            // 
+            // iPrint
+            // 
+            this.iPrint.Caption = "&Print";
+            this.iPrint.Description = "Prints the active document.";
+            this.iPrint.Hint = "Prints the active document";
+            this.iPrint.Id = 5;
+            this.iPrint.ImageIndex = 9;
+            this.iPrint.LargeImageIndex = 6;
+            this.iPrint.Name = "iPrint";
+            this.iPrint.RibbonStyle = ((DevExpress.XtraBars.Ribbon.RibbonItemStyles)((DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText | DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithoutText)));
+            // 
+            // barButtonItemExit
+            // 
+            this.barButtonItemExit.Caption = "Thoát";
+            this.barButtonItemExit.Description = "Thoát khỏi chương trình";
+            this.barButtonItemExit.Hint = "Thoát khỏi chương trình";
+            this.barButtonItemExit.Id = 6;
+            this.barButtonItemExit.ImageIndex = 22;
+            this.barButtonItemExit.LargeImageIndex = 1;
+            this.barButtonItemExit.Name = "barButtonItemExit";
+            this.barButtonItemExit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemExit_ItemClick);
+            // 
+            // iNhapMaSanPham
+            // 
+            this.iNhapMaSanPham.Caption = "Nhập mã sản phẩm";
+            this.iNhapMaSanPham.Description = "Searches for the specified text.";
+            this.iNhapMaSanPham.Hint = "Find";
+            this.iNhapMaSanPham.Id = 14;
+            this.iNhapMaSanPham.ImageIndex = 23;
+            this.iNhapMaSanPham.Name = "iNhapMaSanPham";
+            this.iNhapMaSanPham.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.iNhapMaSanPham_ItemClick);
+            // 
+            // iFontColor
+            // 
+            this.iFontColor.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+            this.iFontColor.Caption = "Font C&olor";
+            this.iFontColor.Description = "Formats the selected text with the color you click.";
+            this.iFontColor.Hint = "Font Color";
+            this.iFontColor.Id = 30;
+            this.iFontColor.ImageIndex = 5;
+            this.iFontColor.Name = "iFontColor";
+            // 
+            // siDocName
+            // 
+            this.siDocName.Id = 2;
+            this.siDocName.Name = "siDocName";
+            this.siDocName.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // bgFontStyle
+            // 
+            this.bgFontStyle.Caption = "FontStyle";
+            this.bgFontStyle.Id = 0;
+            this.bgFontStyle.Name = "bgFontStyle";
+            // 
+            // bgAlign
+            // 
+            this.bgAlign.Caption = "Align";
+            this.bgAlign.Id = 0;
+            this.bgAlign.Name = "bgAlign";
+            // 
+            // bgFont
+            // 
+            this.bgFont.Caption = "Font";
+            this.bgFont.Id = 0;
+            this.bgFont.ItemLinks.Add(this.iFont);
+            this.bgFont.ItemLinks.Add(this.iFontColor);
+            this.bgFont.ItemLinks.Add(this.iFont);
+            this.bgFont.ItemLinks.Add(this.iFontColor);
+            this.bgFont.Name = "bgFont";
+            // 
+            // bgBullets
+            // 
+            this.bgBullets.Caption = "Bullets";
+            this.bgBullets.Id = 1;
+            this.bgBullets.Name = "bgBullets";
+            // 
+            // sbiSave
+            // 
+            this.sbiSave.Caption = "Save";
+            this.sbiSave.Description = "Saves the active document";
+            this.sbiSave.Hint = "Saves the active document";
+            this.sbiSave.Id = 0;
+            this.sbiSave.ImageIndex = 10;
+            this.sbiSave.LargeImageIndex = 2;
+            this.sbiSave.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.iSaveAs)});
+            this.sbiSave.Name = "sbiSave";
+            // 
+            // sbiPaste
+            // 
+            this.sbiPaste.Caption = "Paste";
+            this.sbiPaste.Description = "Inserts the contents of the Clipboard at the insertion point";
+            this.sbiPaste.Hint = "Inserts the contents of the Clipboard at the insertion point";
+            this.sbiPaste.Id = 1;
+            this.sbiPaste.ImageIndex = 8;
+            this.sbiPaste.LargeImageIndex = 3;
+            this.sbiPaste.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.iPaste),
+            new DevExpress.XtraBars.LinkPersistInfo(this.iPasteSpecial)});
+            this.sbiPaste.Name = "sbiPaste";
+            // 
+            // iPasteSpecial
+            // 
+            this.iPasteSpecial.Caption = "Paste &Special...";
+            this.iPasteSpecial.Description = "Opens the Paste Special dialog";
+            this.iPasteSpecial.Enabled = false;
+            this.iPasteSpecial.Hint = "Opens the Paste Special dialog";
+            this.iPasteSpecial.Id = 3;
+            this.iPasteSpecial.ImageIndex = 8;
+            this.iPasteSpecial.Name = "iPasteSpecial";
+            // 
+            // barButtonItemLicense
+            // 
+            this.barButtonItemLicense.Caption = "Bản quyền";
+            this.barButtonItemLicense.Id = 2;
+            this.barButtonItemLicense.ImageIndex = 54;
+            this.barButtonItemLicense.LargeImageIndex = 55;
+            this.barButtonItemLicense.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.iNhapMaSanPham),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItemInfo)});
+            this.barButtonItemLicense.Name = "barButtonItemLicense";
+            this.barButtonItemLicense.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            // 
+            // barButtonItemInfo
+            // 
+            this.barButtonItemInfo.Caption = "Thông tin sản phẩm";
+            this.barButtonItemInfo.Id = 244;
+            this.barButtonItemInfo.ImageIndex = 21;
+            this.barButtonItemInfo.Name = "barButtonItemInfo";
+            this.barButtonItemInfo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemInfo_ItemClick);
+            // 
+            // iNew
+            // 
+            this.iNew.Caption = "&New";
+            this.iNew.Description = "Creates a new, blank file.";
+            this.iNew.Hint = "Creates a new, blank file";
+            this.iNew.Id = 0;
+            this.iNew.ImageIndex = 6;
+            this.iNew.LargeImageIndex = 0;
+            this.iNew.Name = "iNew";
+            // 
+            // iLargeUndo
+            // 
+            this.iLargeUndo.Caption = "&Undo";
+            this.iLargeUndo.Hint = "Undo";
+            this.iLargeUndo.Id = 0;
+            this.iLargeUndo.ImageIndex = 11;
+            this.iLargeUndo.LargeImageIndex = 5;
+            this.iLargeUndo.Name = "iLargeUndo";
+            // 
+            // iTemplate
+            // 
+            this.iTemplate.Caption = "Template...";
+            this.iTemplate.Description = "Creates a new template";
+            this.iTemplate.Enabled = false;
+            this.iTemplate.Hint = "Creates a new template";
+            this.iTemplate.Id = 1;
+            this.iTemplate.ImageIndex = 6;
+            this.iTemplate.Name = "iTemplate";
+            // 
+            // iPaintStyle
+            // 
+            this.iPaintStyle.Caption = "Màu sắc giao diện";
+            this.iPaintStyle.Description = "Chọn màu sắc giao diện";
+            this.iPaintStyle.Hint = "Chọn màu sắc giao diện";
+            this.iPaintStyle.Id = 7;
+            this.iPaintStyle.ImageIndex = 13;
+            this.iPaintStyle.Name = "iPaintStyle";
+            // 
+            // rgbiSkins
+            // 
+            this.rgbiSkins.Caption = "Skins";
+            this.rgbiSkins.Gallery.AllowHoverImages = true;
+            this.rgbiSkins.Gallery.Appearance.ItemCaptionAppearance.Normal.Options.UseFont = true;
+            this.rgbiSkins.Gallery.Appearance.ItemCaptionAppearance.Normal.Options.UseTextOptions = true;
+            this.rgbiSkins.Gallery.Appearance.ItemCaptionAppearance.Normal.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.rgbiSkins.Gallery.ColumnCount = 4;
+            this.rgbiSkins.Gallery.FixedHoverImageSize = false;
+            galleryItemGroup1.Caption = "Main Skins";
+            galleryItemGroup2.Caption = "Office Skins";
+            this.rgbiSkins.Gallery.Groups.AddRange(new DevExpress.XtraBars.Ribbon.GalleryItemGroup[] {
+            galleryItemGroup1,
+            galleryItemGroup2});
+            this.rgbiSkins.Gallery.ImageSize = new System.Drawing.Size(32, 17);
+            this.rgbiSkins.Gallery.ItemImageLocation = DevExpress.Utils.Locations.Top;
+            this.rgbiSkins.Gallery.RowCount = 4;
+            this.rgbiSkins.Gallery.InitDropDownGallery += new DevExpress.XtraBars.Ribbon.InplaceGalleryEventHandler(this.rgbiSkins_Gallery_InitDropDownGallery);
+            this.rgbiSkins.Gallery.ItemClick += new DevExpress.XtraBars.Ribbon.GalleryItemClickEventHandler(this.rgbiSkins_Gallery_ItemClick);
+            this.rgbiSkins.Id = 13;
+            this.rgbiSkins.Name = "rgbiSkins";
+            // 
+            // rgbiFont
+            // 
+            this.rgbiFont.Caption = "Font";
+            this.rgbiFont.Gallery.AllowHoverImages = true;
+            galleryItemGroup3.Caption = "Main";
+            this.rgbiFont.Gallery.Groups.AddRange(new DevExpress.XtraBars.Ribbon.GalleryItemGroup[] {
+            galleryItemGroup3});
+            this.rgbiFont.Id = 29;
+            this.rgbiFont.Name = "rgbiFont";
+            // 
+            // rgbiFontColor
+            // 
+            this.rgbiFontColor.Caption = "Color";
+            this.rgbiFontColor.Gallery.ColumnCount = 10;
+            galleryItemGroup4.Caption = "Main";
+            this.rgbiFontColor.Gallery.Groups.AddRange(new DevExpress.XtraBars.Ribbon.GalleryItemGroup[] {
+            galleryItemGroup4});
+            this.rgbiFontColor.Gallery.ImageSize = new System.Drawing.Size(10, 7);
+            this.rgbiFontColor.Id = 37;
+            this.rgbiFontColor.Name = "rgbiFontColor";
+            // 
+            // barButtonItemSoCaiMotTaiKhoan
+            // 
+            this.barButtonItemSoCaiMotTaiKhoan.Caption = "Sổ chi tiết các tài khoản";
+            this.barButtonItemSoCaiMotTaiKhoan.Id = 105;
+            this.barButtonItemSoCaiMotTaiKhoan.ImageIndex = 42;
+            this.barButtonItemSoCaiMotTaiKhoan.Name = "barButtonItemSoCaiMotTaiKhoan";
+            this.barButtonItemSoCaiMotTaiKhoan.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItemSoCaiMotTaiKhoan.Tag = "FrmThamSoSoChiTietCacTaiKhoan";
+            this.barButtonItemSoCaiMotTaiKhoan.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemSoCaiMotTaiKhoan.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemSoCaiMotTaiKhoan_ItemClick);
+            // 
+            // barButtonItemSoTongHopChuT
+            // 
+            this.barButtonItemSoTongHopChuT.Caption = "Sổ tổng hợp chữ T của một tài khoản";
+            this.barButtonItemSoTongHopChuT.Id = 106;
+            this.barButtonItemSoTongHopChuT.ImageIndex = 42;
+            this.barButtonItemSoTongHopChuT.Name = "barButtonItemSoTongHopChuT";
+            this.barButtonItemSoTongHopChuT.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItemSoTongHopChuT.Tag = "FrmThamSoSoTongHopChuT";
+            this.barButtonItemSoTongHopChuT.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemSoTongHopChuT.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemSoTongHopChuT_ItemClick);
+            // 
+            // barButtonItemBangCanDoiSoPhatSinh
+            // 
+            this.barButtonItemBangCanDoiSoPhatSinh.Caption = "Bảng cân đối số phát sinh";
+            this.barButtonItemBangCanDoiSoPhatSinh.Id = 107;
+            this.barButtonItemBangCanDoiSoPhatSinh.ImageIndex = 46;
+            this.barButtonItemBangCanDoiSoPhatSinh.Name = "barButtonItemBangCanDoiSoPhatSinh";
+            this.barButtonItemBangCanDoiSoPhatSinh.Tag = "FrmThamSoBangCanDoiSoPhatSinh";
+            this.barButtonItemBangCanDoiSoPhatSinh.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemBangCanDoiSoPhatSinh.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemBangCanDoiSoPhatSinh_ItemClick);
+            // 
+            // barButtonItemBangSoDuCacTaiKhoan
+            // 
+            this.barButtonItemBangSoDuCacTaiKhoan.Caption = "Bảng số dư các tài khoản";
+            this.barButtonItemBangSoDuCacTaiKhoan.Id = 108;
+            this.barButtonItemBangSoDuCacTaiKhoan.ImageIndex = 46;
+            this.barButtonItemBangSoDuCacTaiKhoan.Name = "barButtonItemBangSoDuCacTaiKhoan";
+            this.barButtonItemBangSoDuCacTaiKhoan.Tag = "FrmThamSoBangSoDuCacTaiKhoan";
+            this.barButtonItemBangSoDuCacTaiKhoan.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemBangSoDuCacTaiKhoan.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemBangSoDuCacTaiKhoan_ItemClick);
+            // 
+            // barButtonItemBangKeKhaiVatDauVao
+            // 
+            this.barButtonItemBangKeKhaiVatDauVao.Caption = "Bảng kê khai thuế GTGT đầu vào";
+            this.barButtonItemBangKeKhaiVatDauVao.Id = 111;
+            this.barButtonItemBangKeKhaiVatDauVao.ImageIndex = 27;
+            this.barButtonItemBangKeKhaiVatDauVao.Name = "barButtonItemBangKeKhaiVatDauVao";
+            this.barButtonItemBangKeKhaiVatDauVao.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItemBangKeKhaiVatDauVao.Tag = "FrmThamSoKeKhaiVatDauVaoTT60";
+            this.barButtonItemBangKeKhaiVatDauVao.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemBangKeKhaiVatDauVao.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemBangKeKhaiVatDauVao_ItemClick);
+            // 
+            // barButtonItem8
+            // 
+            this.barButtonItem8.Caption = "Bảng cân đối số phát sinh";
+            this.barButtonItem8.Id = 112;
+            this.barButtonItem8.Name = "barButtonItem8";
+            this.barButtonItem8.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            // 
+            // barButtonItem9
+            // 
+            this.barButtonItem9.Caption = "Báo cáo kết quả hoạt động velletix doanh";
+            this.barButtonItem9.Id = 113;
+            this.barButtonItem9.Name = "barButtonItem9";
+            this.barButtonItem9.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            // 
+            // barButtonItem10
+            // 
+            this.barButtonItem10.Caption = "Báo cáo lưu chuyển tiền tệ (trực tiếp)";
+            this.barButtonItem10.Id = 114;
+            this.barButtonItem10.Name = "barButtonItem10";
+            this.barButtonItem10.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            // 
+            // barButtonItem11
+            // 
+            this.barButtonItem11.Caption = "Bảng cân đối số phát sinh";
+            this.barButtonItem11.Id = 115;
+            this.barButtonItem11.ImageIndex = 27;
+            this.barButtonItem11.Name = "barButtonItem11";
+            this.barButtonItem11.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            // 
+            // barButtonItem13
+            // 
+            this.barButtonItem13.Caption = "barButtonItem13";
+            this.barButtonItem13.Id = 118;
+            this.barButtonItem13.Name = "barButtonItem13";
+            // 
+            // barButtonItem14
+            // 
+            this.barButtonItem14.Caption = "barButtonItem14";
+            this.barButtonItem14.Id = 119;
+            this.barButtonItem14.Name = "barButtonItem14";
+            // 
+            // barButtonItem15
+            // 
+            this.barButtonItem15.Caption = "barButtonItem15";
+            this.barButtonItem15.Id = 120;
+            this.barButtonItem15.Name = "barButtonItem15";
+            // 
+            // barSubItem2
+            // 
+            this.barSubItem2.Caption = "Báo cáo tiền";
+            this.barSubItem2.Id = 122;
+            this.barSubItem2.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem16),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem12),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem17)});
+            this.barSubItem2.Name = "barSubItem2";
+            // 
+            // barButtonItem16
+            // 
+            this.barButtonItem16.Caption = "Sổ quỹ tiền mặt";
+            this.barButtonItem16.Id = 123;
+            this.barButtonItem16.Name = "barButtonItem16";
+            // 
+            // barButtonItem12
+            // 
+            this.barButtonItem12.Caption = "Sổ kế toán chi tiết quỹ tiền mặt";
+            this.barButtonItem12.Id = 124;
+            this.barButtonItem12.Name = "barButtonItem12";
+            // 
+            // barButtonItem17
+            // 
+            this.barButtonItem17.Caption = "Sổ tiền gửi ngân hàng";
+            this.barButtonItem17.Id = 125;
+            this.barButtonItem17.Name = "barButtonItem17";
+            // 
+            // barSubItem1
+            // 
+            this.barSubItem1.Caption = "Mua bán thuốc";
+            this.barSubItem1.Id = 127;
+            this.barSubItem1.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem18),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem19),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem20),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem21)});
+            this.barSubItem1.Name = "barSubItem1";
+            // 
+            // barButtonItem18
+            // 
+            this.barButtonItem18.Caption = "Sổ chi tiết bán thuốc";
+            this.barButtonItem18.Id = 128;
+            this.barButtonItem18.Name = "barButtonItem18";
+            // 
+            // barButtonItem19
+            // 
+            this.barButtonItem19.Caption = "Sổ chi tiết thanh toán với người mua (bán)";
+            this.barButtonItem19.Id = 129;
+            this.barButtonItem19.Name = "barButtonItem19";
+            // 
+            // barButtonItem20
+            // 
+            this.barButtonItem20.Caption = "Sổ chi tiết thanh toán với người mua (bán) bằng ngoại tệ";
+            this.barButtonItem20.Id = 130;
+            this.barButtonItem20.Name = "barButtonItem20";
+            // 
+            // barButtonItem21
+            // 
+            this.barButtonItem21.Caption = "Sổ chi tiết tiền vay";
+            this.barButtonItem21.Id = 131;
+            this.barButtonItem21.Name = "barButtonItem21";
+            // 
+            // barSubItem3
+            // 
+            this.barSubItem3.Caption = "Tài sản cố định";
+            this.barSubItem3.Id = 132;
+            this.barSubItem3.Name = "barSubItem3";
+            // 
+            // barSubItem4
+            // 
+            this.barSubItem4.Caption = "Tài sản cố định";
+            this.barSubItem4.Id = 134;
+            this.barSubItem4.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem22),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem23),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem24)});
+            this.barSubItem4.Name = "barSubItem4";
+            // 
+            // barButtonItem22
+            // 
+            this.barButtonItem22.Caption = "Sổ tài sản cố định";
+            this.barButtonItem22.Id = 135;
+            this.barButtonItem22.Name = "barButtonItem22";
+            // 
+            // barButtonItem23
+            // 
+            this.barButtonItem23.Caption = "Sổ theo dõi TSCĐ và công cụ dụng cụ tại nơi sử dụng";
+            this.barButtonItem23.Id = 136;
+            this.barButtonItem23.Name = "barButtonItem23";
+            // 
+            // barButtonItem24
+            // 
+            this.barButtonItem24.Caption = "Thẻ tài sản cố định";
+            this.barButtonItem24.Id = 137;
+            this.barButtonItem24.Name = "barButtonItem24";
+            // 
+            // barSubItem5
+            // 
+            this.barSubItem5.Caption = "Sản xuất - giá thành";
+            this.barSubItem5.Id = 138;
+            this.barSubItem5.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem26),
+            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem27)});
+            this.barSubItem5.Name = "barSubItem5";
+            // 
+            // barButtonItem26
+            // 
+            this.barButtonItem26.Caption = "Sổ chi phí sản xuất, velletix doanh";
+            this.barButtonItem26.Id = 140;
+            this.barButtonItem26.Name = "barButtonItem26";
+            // 
+            // barButtonItem27
+            // 
+            this.barButtonItem27.Caption = "Thẻ tính giá thành sản phầm, dịch vụ";
+            this.barButtonItem27.Id = 141;
+            this.barButtonItem27.Name = "barButtonItem27";
+            // 
+            // barButtonItem28
+            // 
+            this.barButtonItem28.Caption = "Sổ chi tiết các tài khoản";
+            this.barButtonItem28.Id = 142;
+            this.barButtonItem28.Name = "barButtonItem28";
+            this.barButtonItem28.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            // 
+            // barButtonItem25
+            // 
+            this.barButtonItem25.Caption = "Thẻ kho (Sổ kho)";
+            this.barButtonItem25.Id = 143;
+            this.barButtonItem25.Name = "barButtonItem25";
+            this.barButtonItem25.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            // 
+            // barButtonItemLoginLogout
+            // 
+            this.barButtonItemLoginLogout.Caption = "Đăng nhập";
+            this.barButtonItemLoginLogout.Id = 150;
+            this.barButtonItemLoginLogout.ImageIndex = 10;
+            this.barButtonItemLoginLogout.Name = "barButtonItemLoginLogout";
+            this.barButtonItemLoginLogout.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItemLoginLogout.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemLoginLogout_ItemClick);
+            // 
+            // barButtonItem29
+            // 
+            this.barButtonItem29.Caption = "barButtonItem29";
+            this.barButtonItem29.Id = 151;
+            this.barButtonItem29.Name = "barButtonItem29";
+            // 
+            // barButtonItem30
+            // 
+            this.barButtonItem30.Caption = "barButtonItem30";
+            this.barButtonItem30.Id = 154;
+            this.barButtonItem30.Name = "barButtonItem30";
+            // 
+            // barButtonGroup1
+            // 
+            this.barButtonGroup1.Caption = "barButtonGroup1";
+            this.barButtonGroup1.Id = 155;
+            this.barButtonGroup1.Name = "barButtonGroup1";
+            // 
+            // barButtonGroup2
+            // 
+            this.barButtonGroup2.Caption = "barButtonGroup2";
+            this.barButtonGroup2.Id = 156;
+            this.barButtonGroup2.Name = "barButtonGroup2";
+            // 
+            // barButtonItem31
+            // 
+            this.barButtonItem31.Caption = "Tài khoản";
+            this.barButtonItem31.Id = 158;
+            this.barButtonItem31.ImageIndex = 38;
+            this.barButtonItem31.Name = "barButtonItem31";
+            this.barButtonItem31.Tag = "FrmDanhMucTaiKhoan";
+            this.barButtonItem31.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem31_ItemClick);
+            // 
+            // barButtonItem32
+            // 
+            this.barButtonItem32.Caption = "Tiền tệ";
+            this.barButtonItem32.Id = 159;
+            this.barButtonItem32.ImageIndex = 59;
+            this.barButtonItem32.Name = "barButtonItem32";
+            this.barButtonItem32.Tag = "FrmDanhMucTienTe";
+            this.barButtonItem32.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem32_ItemClick);
+            // 
+            // barButtonItem33
+            // 
+            this.barButtonItem33.Caption = "Nhà cung cấp            ";
+            this.barButtonItem33.GroupIndex = 1;
+            this.barButtonItem33.Id = 160;
+            this.barButtonItem33.ImageIndex = 16;
+            this.barButtonItem33.Name = "barButtonItem33";
+            this.barButtonItem33.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem33.Tag = "FrmDanhMucNhaCungCap";
+            this.barButtonItem33.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem33_ItemClick);
+            // 
+            // barButtonGroup3
+            // 
+            this.barButtonGroup3.Caption = "barButtonGroup3";
+            this.barButtonGroup3.Id = 161;
+            this.barButtonGroup3.ItemLinks.Add(this.barButtonItem34);
+            this.barButtonGroup3.ItemLinks.Add(this.barButtonItem35);
+            this.barButtonGroup3.ItemLinks.Add(this.barButtonItem34);
+            this.barButtonGroup3.ItemLinks.Add(this.barButtonItem35);
+            this.barButtonGroup3.Name = "barButtonGroup3";
+            // 
+            // barButtonItem34
+            // 
+            this.barButtonItem34.Caption = "barButtonItem34";
+            this.barButtonItem34.Id = 162;
+            this.barButtonItem34.Name = "barButtonItem34";
+            // 
+            // barButtonItem35
+            // 
+            this.barButtonItem35.Caption = "barButtonItem35";
+            this.barButtonItem35.Id = 163;
+            this.barButtonItem35.Name = "barButtonItem35";
+            // 
+            // barButtonItem36
+            // 
+            this.barButtonItem36.Caption = "Bút toán kết chuyển";
+            this.barButtonItem36.Id = 164;
+            this.barButtonItem36.ImageIndex = 63;
+            this.barButtonItem36.Name = "barButtonItem36";
+            this.barButtonItem36.Tag = "FrmDanhMucKetChuyen";
+            this.barButtonItem36.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItem36.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem36_ItemClick);
+            // 
+            // barStaticItemNgayKhoaSo
+            // 
+            this.barStaticItemNgayKhoaSo.Caption = "Ngày khóa sổ gần nhất";
+            this.barStaticItemNgayKhoaSo.Id = 172;
+            this.barStaticItemNgayKhoaSo.Name = "barStaticItemNgayKhoaSo";
+            this.barStaticItemNgayKhoaSo.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // barButtonItem41
+            // 
+            this.barButtonItem41.Caption = "Nhật ký sử dụng";
+            this.barButtonItem41.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem41.Glyph")));
+            this.barButtonItem41.Id = 176;
+            this.barButtonItem41.ImageIndex = 54;
+            this.barButtonItem41.Name = "barButtonItem41";
+            this.barButtonItem41.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem41.Tag = "FrmDsNhatKySuDung";
+            this.barButtonItem41.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem41_ItemClick);
+            // 
+            // barButtonItem42
+            // 
+            this.barButtonItem42.Caption = "Người dùng           ";
+            this.barButtonItem42.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem42.Glyph")));
+            this.barButtonItem42.Id = 177;
+            this.barButtonItem42.Name = "barButtonItem42";
+            this.barButtonItem42.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem42.Tag = "FrmDsUser";
+            this.barButtonItem42.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem42_ItemClick);
+            // 
+            // barButtonItem43
+            // 
+            this.barButtonItem43.Caption = "Nhóm người dùng";
+            this.barButtonItem43.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem43.Glyph")));
+            this.barButtonItem43.Id = 178;
+            this.barButtonItem43.ImageIndex = 44;
+            this.barButtonItem43.Name = "barButtonItem43";
+            this.barButtonItem43.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem43.Tag = "FrmDsRole";
+            this.barButtonItem43.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem43_ItemClick);
+            // 
+            // barButtonItem44
+            // 
+            this.barButtonItem44.Caption = "Sao lưu dữ liệu";
+            this.barButtonItem44.Id = 179;
+            this.barButtonItem44.ImageIndex = 11;
+            this.barButtonItem44.Name = "barButtonItem44";
+            this.barButtonItem44.Tag = "FrmBackupDb";
+            this.barButtonItem44.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem44_ItemClick);
+            // 
+            // barButtonItem45
+            // 
+            this.barButtonItem45.Caption = "Khôi phục dữ liệu";
+            this.barButtonItem45.Id = 180;
+            this.barButtonItem45.ImageIndex = 11;
+            this.barButtonItem45.Name = "barButtonItem45";
+            this.barButtonItem45.Tag = "FrmRestoreDb";
+            this.barButtonItem45.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem45_ItemClick);
+            // 
+            // barButtonItem46
+            // 
+            this.barButtonItem46.Caption = "Thông tin doanh nghiệp";
+            this.barButtonItem46.Id = 181;
+            this.barButtonItem46.ImageIndex = 53;
+            this.barButtonItem46.Name = "barButtonItem46";
+            this.barButtonItem46.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem46.Tag = "FrmThongTinDoanhNghiep";
+            this.barButtonItem46.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem46_ItemClick);
+            // 
+            // barButtonItem47
+            // 
+            this.barButtonItem47.Caption = "Năm tài khóa";
+            this.barButtonItem47.Id = 182;
+            this.barButtonItem47.Name = "barButtonItem47";
+            this.barButtonItem47.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
+            this.barButtonItem47.Tag = "FrmNamTaiChinh";
+            this.barButtonItem47.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem47_ItemClick);
+            // 
+            // barButtonItem49
+            // 
+            this.barButtonItem49.Caption = "Sổ đầu kỳ         ";
+            this.barButtonItem49.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem49.Glyph")));
+            this.barButtonItem49.Id = 184;
+            this.barButtonItem49.Name = "barButtonItem49";
+            this.barButtonItem49.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem49.Tag = "FrmSoDuTonKhoKhoaSo";
+            this.barButtonItem49.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem49_ItemClick);
+            // 
+            // barButtonItem50
+            // 
+            this.barButtonItem50.Caption = "Thuế suất";
+            this.barButtonItem50.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem50.Glyph")));
+            this.barButtonItem50.Id = 185;
+            this.barButtonItem50.Name = "barButtonItem50";
+            this.barButtonItem50.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem50.Tag = "FrmDanhMucThueSuat";
+            this.barButtonItem50.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem50_ItemClick);
+            // 
+            // barButtonItem51
+            // 
+            this.barButtonItem51.Caption = "Kho";
+            this.barButtonItem51.Id = 186;
+            this.barButtonItem51.ImageIndex = 58;
+            this.barButtonItem51.Name = "barButtonItem51";
+            this.barButtonItem51.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem51.Tag = "FrmDanhMucKho";
+            this.barButtonItem51.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem51_ItemClick);
+            // 
+            // barButtonItem52
+            // 
+            this.barButtonItem52.Caption = "Dạng nhập kho";
+            this.barButtonItem52.Id = 187;
+            this.barButtonItem52.Name = "barButtonItem52";
+            this.barButtonItem52.Tag = "FrmDanhMucDangNhap";
+            this.barButtonItem52.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem52_ItemClick);
+            // 
+            // barButtonItem53
+            // 
+            this.barButtonItem53.Caption = "Dạng xuất kho";
+            this.barButtonItem53.Id = 188;
+            this.barButtonItem53.Name = "barButtonItem53";
+            this.barButtonItem53.Tag = "FrmDanhMucDangXuat";
+            this.barButtonItem53.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem53_ItemClick);
+            // 
+            // barButtonItem54
+            // 
+            this.barButtonItem54.Caption = "Loại tài sản cố định";
+            this.barButtonItem54.Id = 190;
+            this.barButtonItem54.Name = "barButtonItem54";
+            this.barButtonItem54.Tag = "FrmDanhMucLoaiTaiSanCoDinh";
+            this.barButtonItem54.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem54_ItemClick);
+            // 
+            // barButtonItem55
+            // 
+            this.barButtonItem55.Caption = "Lý do tăng tài sản cố dịnh";
+            this.barButtonItem55.Id = 191;
+            this.barButtonItem55.Name = "barButtonItem55";
+            this.barButtonItem55.Tag = "FrmDanhMucLyDoTangTaiSanCoDinh";
+            this.barButtonItem55.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem55_ItemClick);
+            // 
+            // barButtonItem56
+            // 
+            this.barButtonItem56.Caption = "Lý do giảm tài sản cố định";
+            this.barButtonItem56.Id = 192;
+            this.barButtonItem56.Name = "barButtonItem56";
+            this.barButtonItem56.Tag = "FrmDanhMucLyDoGiamTaiSanCoDinh";
+            this.barButtonItem56.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem56_ItemClick);
+            // 
+            // barButtonItem57
+            // 
+            this.barButtonItem57.Caption = "Loại công cụ dụng cụ";
+            this.barButtonItem57.Id = 193;
+            this.barButtonItem57.Name = "barButtonItem57";
+            this.barButtonItem57.Tag = "FrmDanhMucLoaiCongCuDungCu";
+            this.barButtonItem57.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem57_ItemClick);
+            // 
+            // barButtonItem58
+            // 
+            this.barButtonItem58.Caption = "Lý do tăng công cụ dụng cụ";
+            this.barButtonItem58.Id = 194;
+            this.barButtonItem58.Name = "barButtonItem58";
+            this.barButtonItem58.Tag = "FrmDanhMucLyDoTangCongCuDungCu";
+            this.barButtonItem58.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem58_ItemClick);
+            // 
+            // barButtonItem59
+            // 
+            this.barButtonItem59.Caption = "Lý do giảm công cụ dụng cụ";
+            this.barButtonItem59.Id = 195;
+            this.barButtonItem59.Name = "barButtonItem59";
+            this.barButtonItem59.Tag = "FrmDanhMucLyDoGiamCongCuDungCu";
+            this.barButtonItem59.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem59_ItemClick);
+            // 
+            // barButtonItem40
+            // 
+            this.barButtonItem40.Caption = "Nhóm";
+            this.barButtonItem40.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem40.Glyph")));
+            this.barButtonItem40.Id = 197;
+            this.barButtonItem40.Name = "barButtonItem40";
+            this.barButtonItem40.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem40.Tag = "FrmDanhMucNhomVatTuHangHoa";
+            this.barButtonItem40.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem40_ItemClick);
+            // 
+            // barButtonItem61
+            // 
+            this.barButtonItem61.Caption = "Phiếu thu           ";
+            this.barButtonItem61.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem61.Glyph")));
+            this.barButtonItem61.Id = 199;
+            this.barButtonItem61.Name = "barButtonItem61";
+            this.barButtonItem61.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem61.Tag = "FrmDanhSachPhieuThu";
+            this.barButtonItem61.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem61_ItemClick);
+            // 
+            // barButtonItem62
+            // 
+            this.barButtonItem62.Caption = "Phiếu chi            ";
+            this.barButtonItem62.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem62.Glyph")));
+            this.barButtonItem62.Id = 200;
+            this.barButtonItem62.Name = "barButtonItem62";
+            this.barButtonItem62.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem62.Tag = "FrmDanhSachPhieuChi";
+            this.barButtonItem62.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem62_ItemClick);
+            // 
+            // barButtonItem63
+            // 
+            this.barButtonItem63.Caption = "Giấy báo nợ               ";
+            this.barButtonItem63.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem63.Glyph")));
+            this.barButtonItem63.Id = 201;
+            this.barButtonItem63.Name = "barButtonItem63";
+            this.barButtonItem63.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem63.Tag = "FrmDanhSachGiayBaoNo";
+            this.barButtonItem63.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem63_ItemClick);
+            // 
+            // barButtonItem64
+            // 
+            this.barButtonItem64.Caption = "Giấy báo có";
+            this.barButtonItem64.Id = 202;
+            this.barButtonItem64.ImageIndex = 14;
+            this.barButtonItem64.Name = "barButtonItem64";
+            this.barButtonItem64.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem64.Tag = "FrmDanhSachGiayBaoCo";
+            this.barButtonItem64.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem64_ItemClick);
+            // 
+            // barButtonItem65
+            // 
+            this.barButtonItem65.Caption = "Phiếu nhập kho";
+            this.barButtonItem65.Id = 203;
+            this.barButtonItem65.Name = "barButtonItem65";
+            this.barButtonItem65.Tag = "FrmDanhSachPhieuNhapKho";
+            this.barButtonItem65.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem65_ItemClick);
+            // 
+            // barButtonItem66
+            // 
+            this.barButtonItem66.Caption = "Phiếu xuất kho";
+            this.barButtonItem66.Id = 204;
+            this.barButtonItem66.Name = "barButtonItem66";
+            this.barButtonItem66.Tag = "FrmDanhSachPhieuXuatKho";
+            this.barButtonItem66.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem66_ItemClick);
+            // 
+            // barButtonItem67
+            // 
+            this.barButtonItem67.Caption = "Phiếu chuyển kho";
+            this.barButtonItem67.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem67.Glyph")));
+            this.barButtonItem67.Id = 205;
+            this.barButtonItem67.Name = "barButtonItem67";
+            this.barButtonItem67.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem67.Tag = "FrmDanhSachPhieuChuyenKho";
+            this.barButtonItem67.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem67_ItemClick);
+            // 
+            // barButtonItem68
+            // 
+            this.barButtonItem68.Caption = "Hóa đơn mua thuốc";
+            this.barButtonItem68.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem68.Glyph")));
+            this.barButtonItem68.Id = 206;
+            this.barButtonItem68.Name = "barButtonItem68";
+            this.barButtonItem68.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem68.Tag = "FrmDanhSachHoaDonMuaHang";
+            this.barButtonItem68.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem68_ItemClick);
+            // 
+            // barButtonItem71
+            // 
+            this.barButtonItem71.Caption = "Trả lại thuốc đã mua";
+            this.barButtonItem71.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem71.Glyph")));
+            this.barButtonItem71.Id = 209;
+            this.barButtonItem71.Name = "barButtonItem71";
+            this.barButtonItem71.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem71.Tag = "FrmDanhSachHangMuaTraLai";
+            this.barButtonItem71.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem71_ItemClick);
+            // 
+            // barButtonItem73
+            // 
+            this.barButtonItem73.Caption = "Hóa đơn bán thuốc";
+            this.barButtonItem73.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem73.Glyph")));
+            this.barButtonItem73.Id = 211;
+            this.barButtonItem73.Name = "barButtonItem73";
+            this.barButtonItem73.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem73.Tag = "FrmDanhSachHoaDonBanHang";
+            this.barButtonItem73.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem73_ItemClick);
+            // 
+            // barButtonItem75
+            // 
+            this.barButtonItem75.Caption = "Nhận lại thuốc đã bán";
+            this.barButtonItem75.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem75.Glyph")));
+            this.barButtonItem75.Id = 213;
+            this.barButtonItem75.Name = "barButtonItem75";
+            this.barButtonItem75.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem75.Tag = "FrmDanhSachHangBanTraLai";
+            this.barButtonItem75.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem75_ItemClick);
+            // 
+            // barButtonItem77
+            // 
+            this.barButtonItem77.Caption = "Phiếu kế toán             ";
+            this.barButtonItem77.Id = 215;
+            this.barButtonItem77.ImageIndex = 52;
+            this.barButtonItem77.Name = "barButtonItem77";
+            this.barButtonItem77.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem77.Tag = "FrmDanhSachPhieuKeToan";
+            this.barButtonItem77.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem77_ItemClick);
+            // 
+            // barButtonItem78
+            // 
+            this.barButtonItem78.Caption = "Phiếu kết chuyển           ";
+            this.barButtonItem78.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem78.Glyph")));
+            this.barButtonItem78.Id = 216;
+            this.barButtonItem78.Name = "barButtonItem78";
+            this.barButtonItem78.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText;
+            this.barButtonItem78.Tag = "FrmDanhSachPhieuKetChuyenTuDong";
+            this.barButtonItem78.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem78_ItemClick);
+            // 
+            // barStaticItemCurrentUser
+            // 
+            this.barStaticItemCurrentUser.Id = 223;
+            this.barStaticItemCurrentUser.Name = "barStaticItemCurrentUser";
+            this.barStaticItemCurrentUser.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // barButtonItemBangKeKhaiVatDauRa
+            // 
+            this.barButtonItemBangKeKhaiVatDauRa.Caption = "Bảng kê khai thuế GTGT đầu ra";
+            this.barButtonItemBangKeKhaiVatDauRa.Id = 237;
+            this.barButtonItemBangKeKhaiVatDauRa.Name = "barButtonItemBangKeKhaiVatDauRa";
+            this.barButtonItemBangKeKhaiVatDauRa.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItemBangKeKhaiVatDauRa.Tag = "FrmThamSoKeKhaiVatDauRaTT60";
+            this.barButtonItemBangKeKhaiVatDauRa.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemBangKeKhaiVatDauRa.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemBangKeKhaiVatDauRa_ItemClick);
+            // 
+            // barButtonItemToKhaiVat
+            // 
+            this.barButtonItemToKhaiVat.Caption = "Tờ khai thuế";
+            this.barButtonItemToKhaiVat.Id = 238;
+            this.barButtonItemToKhaiVat.Name = "barButtonItemToKhaiVat";
+            this.barButtonItemToKhaiVat.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItemToKhaiVat.Tag = "FrmToKhaiVatTT60";
+            this.barButtonItemToKhaiVat.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItemToKhaiVat.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemToKhaiVat_ItemClick);
+            // 
+            // barButtonItem60
+            // 
+            this.barButtonItem60.Caption = "barButtonItem60";
+            this.barButtonItem60.Id = 247;
+            this.barButtonItem60.Name = "barButtonItem60";
+            // 
+            // barButtonItem80
+            // 
+            this.barButtonItem80.Caption = "barButtonItem80";
+            this.barButtonItem80.Id = 248;
+            this.barButtonItem80.Name = "barButtonItem80";
+            // 
+            // barButtonItemSoChiTietCongNo
+            // 
+            this.barButtonItemSoChiTietCongNo.Caption = "Sổ chi tiết công nợ ";
+            this.barButtonItemSoChiTietCongNo.Hint = "Sổ chi tiết công nợ (theo đối tượng)";
+            this.barButtonItemSoChiTietCongNo.Id = 249;
+            this.barButtonItemSoChiTietCongNo.Name = "barButtonItemSoChiTietCongNo";
+            this.barButtonItemSoChiTietCongNo.Tag = "FrmThamSoSoChiTietCongNo";
+            this.barButtonItemSoChiTietCongNo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemSoChiTietCongNo_ItemClick);
+            // 
+            // barButtonItemBangKeCongNo
+            // 
+            this.barButtonItemBangKeCongNo.Caption = "Bảng kê công nợ (theo TK)";
+            this.barButtonItemBangKeCongNo.Id = 254;
+            this.barButtonItemBangKeCongNo.Name = "barButtonItemBangKeCongNo";
+            this.barButtonItemBangKeCongNo.Tag = "FrmThamSoBangKeCongNoTheoTaiKhoan";
+            this.barButtonItemBangKeCongNo.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemBangKeCongNo_ItemClick);
+            // 
+            // barButtonItem1
+            // 
+            this.barButtonItem1.Caption = "Mặc định tài khoản";
+            this.barButtonItem1.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem1.Glyph")));
+            this.barButtonItem1.Id = 267;
+            this.barButtonItem1.Name = "barButtonItem1";
+            this.barButtonItem1.Tag = "FrmCauHinhTaiKhoanMacDinh";
+            this.barButtonItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            // 
+            // barButtonItem5
+            // 
+            this.barButtonItem5.Caption = "Tính lại giá thuốc xuất kho";
+            this.barButtonItem5.Id = 276;
+            this.barButtonItem5.ImageIndex = 11;
+            this.barButtonItem5.Name = "barButtonItem5";
+            this.barButtonItem5.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem5.Tag = "FrmCapNhatGiaXuatKho";
+            this.barButtonItem5.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem5_ItemClick);
+            // 
+            // barButtonItem79
+            // 
+            this.barButtonItem79.Caption = "Tên máy tính";
+            this.barButtonItem79.Id = 285;
+            this.barButtonItem79.Name = "barButtonItem79";
+            this.barButtonItem79.Tag = "FrmCauHinhTenMayTinh";
+            this.barButtonItem79.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem79_ItemClick);
+            // 
+            // barButtonItem4
+            // 
+            this.barButtonItem4.Caption = "Mặc định thông số từng máy";
+            this.barButtonItem4.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem4.Glyph")));
+            this.barButtonItem4.Hint = "Chỉ lưu tại máy người dùng hiện tại, không có tác dụng với máy tính khác";
+            this.barButtonItem4.Id = 287;
+            this.barButtonItem4.Name = "barButtonItem4";
+            this.barButtonItem4.Tag = "DefaultLocalSettings";
+            this.barButtonItem4.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem4_ItemClick_1);
+            // 
+            // barButtonItem81
+            // 
+            this.barButtonItem81.Caption = "Hóa đơn bán lẻ";
+            this.barButtonItem81.Id = 292;
+            this.barButtonItem81.ImageIndex = 60;
+            this.barButtonItem81.Name = "barButtonItem81";
+            this.barButtonItem81.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem81.Tag = "FrmDanhSachHoaDonBanLe";
+            this.barButtonItem81.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem81_ItemClick);
+            // 
+            // btnReload
+            // 
+            this.btnReload.Caption = "Cập nhật danh mục";
+            this.btnReload.Id = 298;
+            this.btnReload.ImageIndex = 64;
+            this.btnReload.Name = "btnReload";
+            this.btnReload.Tag = "ReloadAllDanhMuc";
+            this.btnReload.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnReload_ItemClick);
+            // 
+            // barButtonItem38
+            // 
+            this.barButtonItem38.Caption = "PTTT mua thuốc";
+            this.barButtonItem38.Id = 310;
+            this.barButtonItem38.Name = "barButtonItem38";
+            this.barButtonItem38.Tag = "FrmDanhMucPhuongThucThanhToanMuaHang";
+            this.barButtonItem38.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem38_ItemClick_2);
+            // 
+            // barButtonItem82
+            // 
+            this.barButtonItem82.Caption = "PTTT bán thuốc";
+            this.barButtonItem82.Id = 311;
+            this.barButtonItem82.Name = "barButtonItem82";
+            this.barButtonItem82.Tag = "FrmDanhMucPhuongThucThanhToanBanHang";
+            this.barButtonItem82.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem82_ItemClick_2);
+            // 
+            // barButtonItem85
+            // 
+            this.barButtonItem85.Caption = "Phiếu bù trừ công nợ";
+            this.barButtonItem85.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem85.Glyph")));
+            this.barButtonItem85.Id = 314;
+            this.barButtonItem85.Name = "barButtonItem85";
+            this.barButtonItem85.Tag = "FrmDanhSachPhieuBuTruCongNo";
+            this.barButtonItem85.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem85_ItemClick);
+            // 
+            // barButtonItem37
+            // 
+            this.barButtonItem37.Caption = "barButtonItem37";
+            this.barButtonItem37.Id = 323;
+            this.barButtonItem37.Name = "barButtonItem37";
+            // 
+            // barButtonGroup4
+            // 
+            this.barButtonGroup4.Caption = "barButtonGroup4";
+            this.barButtonGroup4.Id = 324;
+            this.barButtonGroup4.Name = "barButtonGroup4";
+            // 
+            // barButtonItem86
+            // 
+            this.barButtonItem86.Id = 326;
+            this.barButtonItem86.Name = "barButtonItem86";
+            // 
+            // barButtonItem87
+            // 
+            this.barButtonItem87.Caption = "Lưu lại các chứng từ";
+            this.barButtonItem87.Id = 328;
+            this.barButtonItem87.Name = "barButtonItem87";
+            this.barButtonItem87.Tag = "FrmGhiSoLaiCacChungTu";
+            this.barButtonItem87.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem87_ItemClick);
+            // 
+            // barButtonItem90
+            // 
+            this.barButtonItem90.Caption = "Phiếu đặt thuốc";
+            this.barButtonItem90.Id = 339;
+            this.barButtonItem90.ImageIndex = 3;
+            this.barButtonItem90.Name = "barButtonItem90";
+            this.barButtonItem90.Tag = "FrmDanhSachPhieuDatHang ";
+            this.barButtonItem90.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem90_ItemClick);
+            // 
+            // barButtonItemCongCuDatHang
+            // 
+            this.barButtonItemCongCuDatHang.Caption = "Hỗ trợ đặt thuốc";
+            this.barButtonItemCongCuDatHang.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItemCongCuDatHang.Glyph")));
+            this.barButtonItemCongCuDatHang.Id = 342;
+            this.barButtonItemCongCuDatHang.Name = "barButtonItemCongCuDatHang";
+            this.barButtonItemCongCuDatHang.Tag = "FrmCongCuDatHang";
+            this.barButtonItemCongCuDatHang.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemCongCuDatHang_ItemClick_1);
+            // 
+            // barButtonItem91
+            // 
+            this.barButtonItem91.Caption = "Cấu hình chung            ";
+            this.barButtonItem91.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem91.Glyph")));
+            this.barButtonItem91.Id = 344;
+            this.barButtonItem91.Name = "barButtonItem91";
+            this.barButtonItem91.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem91.Tag = "FrmGeneralSettings";
+            this.barButtonItem91.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem91_ItemClick);
+            // 
+            // barButtonGroup5
+            // 
+            this.barButtonGroup5.Caption = "barButtonGroup5";
+            this.barButtonGroup5.Id = 345;
+            this.barButtonGroup5.Name = "barButtonGroup5";
+            // 
+            // barButtonGroup6
+            // 
+            this.barButtonGroup6.Caption = "barButtonGroup6";
+            this.barButtonGroup6.Id = 346;
+            this.barButtonGroup6.Name = "barButtonGroup6";
+            // 
+            // barButtonGroup7
+            // 
+            this.barButtonGroup7.Caption = "barButtonGroup7";
+            this.barButtonGroup7.Id = 347;
+            this.barButtonGroup7.Name = "barButtonGroup7";
+            // 
+            // barButtonGroup8
+            // 
+            this.barButtonGroup8.Caption = "barButtonGroup8";
+            this.barButtonGroup8.Id = 348;
+            this.barButtonGroup8.Name = "barButtonGroup8";
+            // 
+            // barButtonGroup9
+            // 
+            this.barButtonGroup9.Caption = "barButtonGroup9";
+            this.barButtonGroup9.Id = 349;
+            this.barButtonGroup9.Name = "barButtonGroup9";
+            // 
+            // barButtonGroup10
+            // 
+            this.barButtonGroup10.Caption = "barButtonGroup10";
+            this.barButtonGroup10.Id = 350;
+            this.barButtonGroup10.Name = "barButtonGroup10";
+            // 
+            // barButtonGroup11
+            // 
+            this.barButtonGroup11.Caption = "barButtonGroup11";
+            this.barButtonGroup11.Id = 351;
+            this.barButtonGroup11.Name = "barButtonGroup11";
+            // 
+            // barButtonGroup12
+            // 
+            this.barButtonGroup12.Caption = "barButtonGroup12";
+            this.barButtonGroup12.Id = 352;
+            this.barButtonGroup12.Name = "barButtonGroup12";
+            // 
+            // barButtonItem92
+            // 
+            this.barButtonItem92.Caption = "Phiếu kiểm kê";
+            this.barButtonItem92.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem92.Glyph")));
+            this.barButtonItem92.Id = 353;
+            this.barButtonItem92.Name = "barButtonItem92";
+            this.barButtonItem92.Tag = "FrmDanhSachPhieuKiemKe";
+            this.barButtonItem92.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem92_ItemClick);
+            // 
+            // barButtonItem93
+            // 
+            this.barButtonItem93.Caption = "Thống kê kiểm kê";
+            this.barButtonItem93.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem93.Glyph")));
+            this.barButtonItem93.Id = 354;
+            this.barButtonItem93.Name = "barButtonItem93";
+            this.barButtonItem93.Tag = "FrmThongKeHangDaKiemKe";
+            this.barButtonItem93.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem93_ItemClick);
+            // 
+            // barButtonItem72
+            // 
+            this.barButtonItem72.Caption = "Velletix doanh thông minh";
+            this.barButtonItem72.Id = 355;
+            this.barButtonItem72.ImageIndex = 52;
+            this.barButtonItem72.Name = "barButtonItem72";
+            this.barButtonItem72.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.All;
+            this.barButtonItem72.Tag = "BIMainForm";
+            this.barButtonItem72.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem72_ItemClick_1);
+            // 
+            // barButtonGroup13
+            // 
+            this.barButtonGroup13.Caption = "barButtonGroup13";
+            this.barButtonGroup13.Id = 356;
+            this.barButtonGroup13.Name = "barButtonGroup13";
+            // 
+            // barButtonGroup14
+            // 
+            this.barButtonGroup14.Caption = "barButtonGroup14";
+            this.barButtonGroup14.Id = 357;
+            this.barButtonGroup14.Name = "barButtonGroup14";
+            // 
+            // barButtonGroup15
+            // 
+            this.barButtonGroup15.Caption = "barButtonGroup15";
+            this.barButtonGroup15.Id = 358;
+            this.barButtonGroup15.Name = "barButtonGroup15";
+            // 
+            // barButtonGroup16
+            // 
+            this.barButtonGroup16.Caption = "barButtonGroup16";
+            this.barButtonGroup16.Id = 359;
+            this.barButtonGroup16.Name = "barButtonGroup16";
+            // 
+            // barButtonItem88
+            // 
+            this.barButtonItem88.Caption = "barButtonItem88";
+            this.barButtonItem88.Id = 360;
+            this.barButtonItem88.Name = "barButtonItem88";
+            // 
+            // barButtonItem94
+            // 
+            this.barButtonItem94.Caption = "Doanh số - lãi lỗ tổng hợp                             ";
+            this.barButtonItem94.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem94.Glyph")));
+            this.barButtonItem94.Id = 361;
+            this.barButtonItem94.ImageIndex = 52;
+            this.barButtonItem94.Name = "barButtonItem94";
+            this.barButtonItem94.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem94.Tag = "BIMainForm";
+            this.barButtonItem94.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItem94.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem94_ItemClick);
+            // 
+            // barStaticItemUserLogin
+            // 
+            this.barStaticItemUserLogin.Caption = "userLogin";
+            this.barStaticItemUserLogin.Id = 368;
+            this.barStaticItemUserLogin.Name = "barStaticItemUserLogin";
+            this.barStaticItemUserLogin.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // barButtonItem95
+            // 
+            this.barButtonItem95.Caption = "Khuyến mại theo tổng tiền tích lũy";
+            this.barButtonItem95.Id = 369;
+            this.barButtonItem95.Name = "barButtonItem95";
+            this.barButtonItem95.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem95.Tag = "FrmDanhSachChuongTrinhKhuyenMaiTheoTongTienTichLuy";
+            this.barButtonItem95.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.barButtonItem95.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem95_ItemClick);
+            // 
+            // barButtonItem96
+            // 
+            this.barButtonItem96.Caption = "Khuyến mại theo thời gian";
+            this.barButtonItem96.Id = 370;
+            this.barButtonItem96.Name = "barButtonItem96";
+            this.barButtonItem96.Tag = "FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian";
+            this.barButtonItem96.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem96_ItemClick);
+            // 
+            // btnReindexForDB
+            // 
+            this.btnReindexForDB.Caption = "Đánh lại chỉ mục cho CSDL";
+            this.btnReindexForDB.Id = 375;
+            this.btnReindexForDB.Name = "btnReindexForDB";
+            this.btnReindexForDB.Tag = "ReIndex";
+            this.btnReindexForDB.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem97_ItemClick);
+            // 
+            // barButtonItem6
+            // 
+            this.barButtonItem6.Caption = "barButtonItem6";
+            this.barButtonItem6.Id = 384;
+            this.barButtonItem6.Name = "barButtonItem6";
+            // 
+            // btnHanSuDung
+            // 
+            this.btnHanSuDung.Caption = "Thống kê - cảnh báo     hạn sử dụng";
+            this.btnHanSuDung.Glyph = ((System.Drawing.Image)(resources.GetObject("btnHanSuDung.Glyph")));
+            this.btnHanSuDung.Id = 390;
+            this.btnHanSuDung.Name = "btnHanSuDung";
+            this.btnHanSuDung.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnHanSuDung.Tag = "FrmQuanLyHanSuDung";
+            // 
+            // btnlaiLoChiTiet
+            // 
+            this.btnlaiLoChiTiet.Caption = "Lãi lỗ chi tiết               ";
+            this.btnlaiLoChiTiet.Glyph = ((System.Drawing.Image)(resources.GetObject("btnlaiLoChiTiet.Glyph")));
+            this.btnlaiLoChiTiet.Id = 391;
+            this.btnlaiLoChiTiet.Name = "btnlaiLoChiTiet";
+            this.btnlaiLoChiTiet.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnlaiLoChiTiet.Tag = "FrmThamSoBaoCaoVelletixDoanhLaiLo";
+            this.btnlaiLoChiTiet.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnlaiLoChiTiet_ItemClick);
+            // 
+            // btnThongKeKHBanLe
+            // 
+            this.btnThongKeKHBanLe.Caption = "Thống kê KH mua lẻ";
+            this.btnThongKeKHBanLe.Glyph = ((System.Drawing.Image)(resources.GetObject("btnThongKeKHBanLe.Glyph")));
+            this.btnThongKeKHBanLe.Id = 392;
+            this.btnThongKeKHBanLe.Name = "btnThongKeKHBanLe";
+            // 
+            // barButtonItem7
+            // 
+            this.barButtonItem7.Caption = "Tổng hợp nhập xuất tồn";
+            this.barButtonItem7.CausesValidation = true;
+            this.barButtonItem7.Id = 394;
+            this.barButtonItem7.Name = "barButtonItem7";
+            // 
+            // barButtonItem69
+            // 
+            this.barButtonItem69.Caption = "Chi tiết nhập xuất tồn";
+            this.barButtonItem69.Id = 395;
+            this.barButtonItem69.Name = "barButtonItem69";
+            // 
+            // barButtonItem70
+            // 
+            this.barButtonItem70.Caption = "Thống kê chuyển kho";
+            this.barButtonItem70.Id = 396;
+            this.barButtonItem70.Name = "barButtonItem70";
+            // 
+            // barButtonItem74
+            // 
+            this.barButtonItem74.Caption = "Thống kê chi tiết theo tài khoản";
+            this.barButtonItem74.Id = 397;
+            this.barButtonItem74.Name = "barButtonItem74";
+            // 
+            // barButtonItem76
+            // 
+            this.barButtonItem76.Caption = "Thống kê chi tiết lãi lỗ";
+            this.barButtonItem76.Id = 398;
+            this.barButtonItem76.Name = "barButtonItem76";
+            // 
+            // barButtonItem97
+            // 
+            this.barButtonItem97.Caption = "Sổ chi tiết công nợ";
+            this.barButtonItem97.Id = 400;
+            this.barButtonItem97.Name = "barButtonItem97";
+            // 
+            // barButtonItem99
+            // 
+            this.barButtonItem99.Caption = "Sổ chi tiết công nợ kết hợp";
+            this.barButtonItem99.Id = 402;
+            this.barButtonItem99.Name = "barButtonItem99";
+            // 
+            // barButtonItem100
+            // 
+            this.barButtonItem100.Caption = "barButtonItem100";
+            this.barButtonItem100.Id = 403;
+            this.barButtonItem100.Name = "barButtonItem100";
+            // 
+            // barButtonItem101
+            // 
+            this.barButtonItem101.Caption = "barButtonItem101";
+            this.barButtonItem101.Id = 404;
+            this.barButtonItem101.Name = "barButtonItem101";
+            // 
+            // barButtonItem102
+            // 
+            this.barButtonItem102.Caption = "barButtonItem102";
+            this.barButtonItem102.Id = 405;
+            this.barButtonItem102.Name = "barButtonItem102";
+            // 
+            // barButtonItem103
+            // 
+            this.barButtonItem103.Caption = "barButtonItem103";
+            this.barButtonItem103.Id = 406;
+            this.barButtonItem103.Name = "barButtonItem103";
+            // 
+            // barButtonItem104
+            // 
+            this.barButtonItem104.Caption = "Sổ quỹ tiền mặt";
+            this.barButtonItem104.Id = 407;
+            this.barButtonItem104.Name = "barButtonItem104";
+            // 
+            // barButtonItem105
+            // 
+            this.barButtonItem105.Caption = "Sổ nhật ký thu tiền";
+            this.barButtonItem105.Id = 408;
+            this.barButtonItem105.Name = "barButtonItem105";
+            // 
+            // barButtonItem106
+            // 
+            this.barButtonItem106.Caption = "Sổ nhật ký chi tiền";
+            this.barButtonItem106.Id = 409;
+            this.barButtonItem106.Name = "barButtonItem106";
+            // 
+            // barButtonItem107
+            // 
+            this.barButtonItem107.Caption = "Thống kê - tra cứu bán thuốc";
+            this.barButtonItem107.Id = 410;
+            this.barButtonItem107.Name = "barButtonItem107";
+            // 
+            // barButtonItem108
+            // 
+            this.barButtonItem108.Caption = "Thống kê - tra cứu mua thuốc";
+            this.barButtonItem108.Id = 412;
+            this.barButtonItem108.Name = "barButtonItem108";
+            // 
+            // barButtonItem84
+            // 
+            this.barButtonItem84.Caption = "Sổ tổng hợp công nợ kết hợp";
+            this.barButtonItem84.Id = 415;
+            this.barButtonItem84.Name = "barButtonItem84";
+            // 
+            // barStaticItemVersion
+            // 
+            this.barStaticItemVersion.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
+            this.barStaticItemVersion.Caption = "version";
+            this.barStaticItemVersion.Id = 419;
+            this.barStaticItemVersion.Name = "barStaticItemVersion";
+            this.barStaticItemVersion.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // barBtnTaoFileNenChoUpdate
+            // 
+            this.barBtnTaoFileNenChoUpdate.Caption = "Tạo file nén update";
+            this.barBtnTaoFileNenChoUpdate.Id = 420;
+            this.barBtnTaoFileNenChoUpdate.Name = "barBtnTaoFileNenChoUpdate";
+            this.barBtnTaoFileNenChoUpdate.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnTaoFileNenChoUpdate_ItemClick);
+            // 
+            // barButtonItem48
+            // 
+            this.barButtonItem48.Caption = "    Báo cáo kết quả   hoạt động velletix doanh";
+            this.barButtonItem48.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem48.Glyph")));
+            this.barButtonItem48.Id = 422;
+            this.barButtonItem48.Name = "barButtonItem48";
+            this.barButtonItem48.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem48.Tag = "FrmThamSoBaoCaoKetQuaHoatDongVelletixDoanh";
+            this.barButtonItem48.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem48_ItemClick_1);
+            // 
+            // btnDsNhaCungUng
+            // 
+            this.btnDsNhaCungUng.Caption = "Ds nhà cung ứng";
+            this.btnDsNhaCungUng.Glyph = ((System.Drawing.Image)(resources.GetObject("btnDsNhaCungUng.Glyph")));
+            this.btnDsNhaCungUng.Id = 423;
+            this.btnDsNhaCungUng.Name = "btnDsNhaCungUng";
+            this.btnDsNhaCungUng.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnDsNhaCungUng.Tag = "FrmDanhSachNhaCungUng";
+            this.btnDsNhaCungUng.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnDsNhaCungUng_ItemClick);
+            // 
+            // btnTinhLaiHanSuDung
+            // 
+            this.btnTinhLaiHanSuDung.Caption = "Tính lại hạn sử dụng";
+            this.btnTinhLaiHanSuDung.Id = 424;
+            this.btnTinhLaiHanSuDung.Name = "btnTinhLaiHanSuDung";
+            // 
+            // barTinhGiaVon
+            // 
+            this.barTinhGiaVon.Caption = "Tính giá vốn";
+            this.barTinhGiaVon.Id = 425;
+            this.barTinhGiaVon.Name = "barTinhGiaVon";
+            // 
+            // barbtnNhapKey
+            // 
+            this.barbtnNhapKey.Caption = "Nhập key";
+            this.barbtnNhapKey.Id = 426;
+            this.barbtnNhapKey.ImageIndex = 23;
+            this.barbtnNhapKey.Name = "barbtnNhapKey";
+            this.barbtnNhapKey.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barbtnNhapKey.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barbtnNhapKey_ItemClick);
+            // 
+            // barStaticItemThoiDienKhoaSo
+            // 
+            this.barStaticItemThoiDienKhoaSo.Caption = "thoiDiemKhoaSoGanNhat";
+            this.barStaticItemThoiDienKhoaSo.Id = 429;
+            this.barStaticItemThoiDienKhoaSo.Name = "barStaticItemThoiDienKhoaSo";
+            this.barStaticItemThoiDienKhoaSo.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // barButtonItem83
+            // 
+            this.barButtonItem83.Caption = "Khách hàng            ";
+            this.barButtonItem83.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem83.Glyph")));
+            this.barButtonItem83.Id = 430;
+            this.barButtonItem83.Name = "barButtonItem83";
+            this.barButtonItem83.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem83.Tag = "FrmDanhMucKhachHang";
+            this.barButtonItem83.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem83_ItemClick);
+            // 
+            // barButtonItem109
+            // 
+            this.barButtonItem109.Caption = "Danh sách sự kiện              ";
+            this.barButtonItem109.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem109.Glyph")));
+            this.barButtonItem109.Id = 432;
+            this.barButtonItem109.Name = "barButtonItem109";
+            this.barButtonItem109.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem109.Tag = "FrmDanhMucSuKien";
+            this.barButtonItem109.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem109_ItemClick);
+            // 
+            // barButtonItem110
+            // 
+            this.barButtonItem110.Caption = "Báo cáo";
+            this.barButtonItem110.Id = 433;
+            this.barButtonItem110.Name = "barButtonItem110";
+            // 
+            // barButtonItem111
+            // 
+            this.barButtonItem111.Caption = "Trang thiết bị             ";
+            this.barButtonItem111.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem111.Glyph")));
+            this.barButtonItem111.Id = 434;
+            this.barButtonItem111.Name = "barButtonItem111";
+            this.barButtonItem111.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem111.Tag = "FrmDanhMucTrangThietBi";
+            this.barButtonItem111.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem111_ItemClick);
+            // 
+            // barButtonItem112
+            // 
+            this.barButtonItem112.Caption = "Công việc";
+            this.barButtonItem112.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem112.Glyph")));
+            this.barButtonItem112.Id = 435;
+            this.barButtonItem112.Name = "barButtonItem112";
+            this.barButtonItem112.Tag = "FrmDanhMucCongViec";
+            this.barButtonItem112.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem112_ItemClick);
+            // 
+            // barButtonItem113
+            // 
+            this.barButtonItem113.Caption = "Trạng thái sự kiện";
+            this.barButtonItem113.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem113.Glyph")));
+            this.barButtonItem113.Id = 436;
+            this.barButtonItem113.Name = "barButtonItem113";
+            this.barButtonItem113.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem113.Tag = "FrmDanhMucTrangThaiSuKien";
+            this.barButtonItem113.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem113_ItemClick);
+            // 
+            // barButtonItem39
+            // 
+            this.barButtonItem39.Caption = "Biểu mẫu công việc";
+            this.barButtonItem39.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem39.Glyph")));
+            this.barButtonItem39.Id = 438;
+            this.barButtonItem39.Name = "barButtonItem39";
+            this.barButtonItem39.Tag = "FrmDanhMucBieuMauCongViecSuKien";
+            this.barButtonItem39.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem39_ItemClick);
+            // 
+            // btnNhanLuc
+            // 
+            this.btnNhanLuc.Caption = "Nhân sự      ";
+            this.btnNhanLuc.Glyph = ((System.Drawing.Image)(resources.GetObject("btnNhanLuc.Glyph")));
+            this.btnNhanLuc.Id = 439;
+            this.btnNhanLuc.Name = "btnNhanLuc";
+            this.btnNhanLuc.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnNhanLuc.Tag = "FrmDanhSachNhanSu";
+            this.btnNhanLuc.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnNhanLuc_ItemClick_1);
+            // 
+            // btnBaoCaoTongHopPurchasing
+            // 
+            this.btnBaoCaoTongHopPurchasing.Caption = "Tổng hợp cho Purchasing";
+            this.btnBaoCaoTongHopPurchasing.Glyph = ((System.Drawing.Image)(resources.GetObject("btnBaoCaoTongHopPurchasing.Glyph")));
+            this.btnBaoCaoTongHopPurchasing.Id = 441;
+            this.btnBaoCaoTongHopPurchasing.Name = "btnBaoCaoTongHopPurchasing";
+            this.btnBaoCaoTongHopPurchasing.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnBaoCaoTongHopPurchasing.Tag = "FrmBaoCaoTongHopPurchasing";
+            this.btnBaoCaoTongHopPurchasing.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnBaoCaoTongHopPurchasing_ItemClick);
+            // 
+            // btnBCNhanSuPhanCong
+            // 
+            this.btnBCNhanSuPhanCong.Caption = "Theo dõi nhân sự theo phân công";
+            this.btnBCNhanSuPhanCong.Glyph = ((System.Drawing.Image)(resources.GetObject("btnBCNhanSuPhanCong.Glyph")));
+            this.btnBCNhanSuPhanCong.Id = 442;
+            this.btnBCNhanSuPhanCong.Name = "btnBCNhanSuPhanCong";
+            this.btnBCNhanSuPhanCong.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnBCNhanSuPhanCong.Tag = "FrmCaoCaoNhanSuTheoPhanCong";
+            this.btnBCNhanSuPhanCong.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem114_ItemClick_1);
+            // 
+            // btnBCChuaHoanThanh
+            // 
+            this.btnBCChuaHoanThanh.Caption = "Theo dõi các việc chưa hoàn thành";
+            this.btnBCChuaHoanThanh.Glyph = ((System.Drawing.Image)(resources.GetObject("btnBCChuaHoanThanh.Glyph")));
+            this.btnBCChuaHoanThanh.Id = 443;
+            this.btnBCChuaHoanThanh.Name = "btnBCChuaHoanThanh";
+            this.btnBCChuaHoanThanh.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnBCChuaHoanThanh.Tag = "FrmCaoCaoCongViecChuaHoanThanh";
+            this.btnBCChuaHoanThanh.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.btnBCChuaHoanThanh.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem115_ItemClick);
+            // 
+            // btnXemSuKien
+            // 
+            this.btnXemSuKien.Caption = "Xem thông tin chung                ";
+            this.btnXemSuKien.Glyph = ((System.Drawing.Image)(resources.GetObject("btnXemSuKien.Glyph")));
+            this.btnXemSuKien.Id = 444;
+            this.btnXemSuKien.Name = "btnXemSuKien";
+            this.btnXemSuKien.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnXemSuKien.Tag = "ThongTinChungSuKien";
+            this.btnXemSuKien.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnXemSuKien_ItemClick);
+            // 
+            // btnXemFinalSetup
+            // 
+            this.btnXemFinalSetup.Caption = "Final Setup               ";
+            this.btnXemFinalSetup.Glyph = ((System.Drawing.Image)(resources.GetObject("btnXemFinalSetup.Glyph")));
+            this.btnXemFinalSetup.Id = 446;
+            this.btnXemFinalSetup.Name = "btnXemFinalSetup";
+            this.btnXemFinalSetup.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnXemFinalSetup.Tag = "FinalSetupSuKien";
+            this.btnXemFinalSetup.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnXemFinalSetup_ItemClick);
+            // 
+            // btnTaoSuKien
+            // 
+            this.btnTaoSuKien.Caption = "Tạo sự kiện        ";
+            this.btnTaoSuKien.Glyph = ((System.Drawing.Image)(resources.GetObject("btnTaoSuKien.Glyph")));
+            this.btnTaoSuKien.Id = 447;
+            this.btnTaoSuKien.Name = "btnTaoSuKien";
+            this.btnTaoSuKien.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnTaoSuKien.Tag = "TaoSuKien";
+            this.btnTaoSuKien.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnTaoSuKien_ItemClick);
+            // 
+            // btnTinhTP
+            // 
+            this.btnTinhTP.Caption = "Tỉnh thành";
+            this.btnTinhTP.Glyph = ((System.Drawing.Image)(resources.GetObject("btnTinhTP.Glyph")));
+            this.btnTinhTP.Id = 448;
+            this.btnTinhTP.Name = "btnTinhTP";
+            this.btnTinhTP.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnTinhTP.Tag = "FrmDanhMucTinhTP";
+            this.btnTinhTP.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnTinhTP_ItemClick);
+            // 
+            // btnKiemTraChungTu
+            // 
+            this.btnKiemTraChungTu.Caption = "Kiểm tra chứng từ";
+            this.btnKiemTraChungTu.Glyph = ((System.Drawing.Image)(resources.GetObject("btnKiemTraChungTu.Glyph")));
+            this.btnKiemTraChungTu.Id = 449;
+            this.btnKiemTraChungTu.Name = "btnKiemTraChungTu";
+            this.btnKiemTraChungTu.Tag = "FrmEditUploadFile";
+            this.btnKiemTraChungTu.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnKiemTraChungTu_ItemClick);
+            // 
+            // btnDongSuKien
+            // 
+            this.btnDongSuKien.Caption = "Đóng sự kiện";
+            this.btnDongSuKien.Glyph = ((System.Drawing.Image)(resources.GetObject("btnDongSuKien.Glyph")));
+            this.btnDongSuKien.Id = 450;
+            this.btnDongSuKien.Name = "btnDongSuKien";
+            this.btnDongSuKien.Tag = "DongSuKien";
+            this.btnDongSuKien.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnDongSuKien_ItemClick);
+            // 
+            // btnVanDeGiaiPhap
+            // 
+            this.btnVanDeGiaiPhap.Caption = "Vấn đề / giải pháp               ";
+            this.btnVanDeGiaiPhap.Glyph = ((System.Drawing.Image)(resources.GetObject("btnVanDeGiaiPhap.Glyph")));
+            this.btnVanDeGiaiPhap.Id = 452;
+            this.btnVanDeGiaiPhap.Name = "btnVanDeGiaiPhap";
+            this.btnVanDeGiaiPhap.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnVanDeGiaiPhap.Tag = "FrmDanhMucSuKienVanDeGiaiPhap";
+            this.btnVanDeGiaiPhap.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnVanDeGiaiPhap_ItemClick);
+            // 
+            // barButtonItem120
+            // 
+            this.barButtonItem120.Caption = "Hỏi / đáp thường gặp                    ";
+            this.barButtonItem120.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem120.Glyph")));
+            this.barButtonItem120.Id = 453;
+            this.barButtonItem120.Name = "barButtonItem120";
+            this.barButtonItem120.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.barButtonItem120.Tag = "FrmDanhMucSuKienHoiDap";
+            this.barButtonItem120.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem120_ItemClick);
+            // 
+            // btnXemLichMaybay
+            // 
+            this.btnXemLichMaybay.Caption = "Lịch máy bay";
+            this.btnXemLichMaybay.Glyph = ((System.Drawing.Image)(resources.GetObject("btnXemLichMaybay.Glyph")));
+            this.btnXemLichMaybay.Id = 454;
+            this.btnXemLichMaybay.Name = "btnXemLichMaybay";
+            this.btnXemLichMaybay.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnXemLichMaybay.Tag = "FrmEditLichMayBay";
+            this.btnXemLichMaybay.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnXemLichMaybay_ItemClick);
+            // 
+            // btnXemLichXe
+            // 
+            this.btnXemLichXe.Caption = "Lịch xe";
+            this.btnXemLichXe.Glyph = ((System.Drawing.Image)(resources.GetObject("btnXemLichXe.Glyph")));
+            this.btnXemLichXe.Id = 455;
+            this.btnXemLichXe.Name = "btnXemLichXe";
+            this.btnXemLichXe.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnXemLichXe.Tag = "FrmEditLichXe";
+            this.btnXemLichXe.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnXemLichXe_ItemClick);
+            // 
+            // btnXemLichKS
+            // 
+            this.btnXemLichKS.Caption = "Lịch khách sạn";
+            this.btnXemLichKS.Glyph = ((System.Drawing.Image)(resources.GetObject("btnXemLichKS.Glyph")));
+            this.btnXemLichKS.Id = 456;
+            this.btnXemLichKS.Name = "btnXemLichKS";
+            this.btnXemLichKS.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnXemLichKS.Tag = "FrmEditLichKhachSan";
+            this.btnXemLichKS.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnXemLichKS_ItemClick);
+            // 
+            // btnXemTaiChinh
+            // 
+            this.btnXemTaiChinh.Caption = "Tài chính     ";
+            this.btnXemTaiChinh.Glyph = ((System.Drawing.Image)(resources.GetObject("btnXemTaiChinh.Glyph")));
+            this.btnXemTaiChinh.Id = 457;
+            this.btnXemTaiChinh.Name = "btnXemTaiChinh";
+            this.btnXemTaiChinh.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnXemTaiChinh.Tag = "FrmEditNguonLuc";
+            this.btnXemTaiChinh.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnXemTaiChinh_ItemClick);
+            // 
+            // btnTrangThietBi
+            // 
+            this.btnTrangThietBi.Caption = "Trang thiết bị               ";
+            this.btnTrangThietBi.Glyph = ((System.Drawing.Image)(resources.GetObject("btnTrangThietBi.Glyph")));
+            this.btnTrangThietBi.Id = 458;
+            this.btnTrangThietBi.Name = "btnTrangThietBi";
+            this.btnTrangThietBi.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnTrangThietBi.Tag = "FrmEditTrangThietBiSuDung";
+            this.btnTrangThietBi.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnTrangThietBi_ItemClick);
+            // 
+            // btnBCSapToiHan
+            // 
+            this.btnBCSapToiHan.Caption = "Theo dõi các việc sắp tới hạn";
+            this.btnBCSapToiHan.Glyph = ((System.Drawing.Image)(resources.GetObject("btnBCSapToiHan.Glyph")));
+            this.btnBCSapToiHan.Id = 459;
+            this.btnBCSapToiHan.Name = "btnBCSapToiHan";
+            this.btnBCSapToiHan.RibbonStyle = ((DevExpress.XtraBars.Ribbon.RibbonItemStyles)((DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large | DevExpress.XtraBars.Ribbon.RibbonItemStyles.SmallWithText)));
+            this.btnBCSapToiHan.Tag = "FrmCaoCaoCongViecSapDenHan";
+            this.btnBCSapToiHan.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem116_ItemClick);
+            // 
+            // btnUploadFile
+            // 
+            this.btnUploadFile.Caption = "Uoload chứng từ               ";
+            this.btnUploadFile.Glyph = ((System.Drawing.Image)(resources.GetObject("btnUploadFile.Glyph")));
+            this.btnUploadFile.Id = 460;
+            this.btnUploadFile.Name = "btnUploadFile";
+            this.btnUploadFile.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnUploadFile.Tag = "FrmEditUploadFile";
+            this.btnUploadFile.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnUploadFile_ItemClick);
+            // 
+            // btnTongHopSLSuKien
+            // 
+            this.btnTongHopSLSuKien.Caption = "Tổng hợp số lượng sự kiện     theo từng giai đoạn";
+            this.btnTongHopSLSuKien.Glyph = ((System.Drawing.Image)(resources.GetObject("btnTongHopSLSuKien.Glyph")));
+            this.btnTongHopSLSuKien.Id = 461;
+            this.btnTongHopSLSuKien.Name = "btnTongHopSLSuKien";
+            this.btnTongHopSLSuKien.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnTongHopSLSuKien.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnTongHopSLSuKien_ItemClick);
+            // 
+            // ribbonPageHeThong
+            // 
+            this.ribbonPageHeThong.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup8,
+            this.ribbonPageGroupCongCu});
+            this.ribbonPageHeThong.Name = "ribbonPageHeThong";
+            this.ribbonPageHeThong.Text = "Hệ thống";
+            // 
+            // ribbonPageGroup8
+            // 
+            this.ribbonPageGroup8.ImageIndex = 25;
+            this.ribbonPageGroup8.ItemLinks.Add(this.barButtonItem46);
+            this.ribbonPageGroup8.ItemLinks.Add(this.barButtonItem41, true);
+            this.ribbonPageGroup8.ItemLinks.Add(this.barButtonItem42, true);
+            this.ribbonPageGroup8.ItemLinks.Add(this.barButtonItem43);
+            this.ribbonPageGroup8.ItemLinks.Add(this.barButtonItem91, true);
+            this.ribbonPageGroup8.ItemLinks.Add(this.barButtonItem79);
+            this.ribbonPageGroup8.ItemLinks.Add(this.btnReindexForDB);
+            this.ribbonPageGroup8.Name = "ribbonPageGroup8";
+            this.ribbonPageGroup8.Text = "Ngươi dùng";
+            // 
+            // ribbonPageGroupCongCu
+            // 
+            this.ribbonPageGroupCongCu.ItemLinks.Add(this.barBtnTaoFileNenChoUpdate);
+            this.ribbonPageGroupCongCu.Name = "ribbonPageGroupCongCu";
+            this.ribbonPageGroupCongCu.Text = "Công cụ";
+            // 
+            // ribbonPageDanhMuc
+            // 
+            this.ribbonPageDanhMuc.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup3,
+            this.ribbonPageGroup10,
+            this.ribbonPageGroupReload});
+            this.ribbonPageDanhMuc.Name = "ribbonPageDanhMuc";
+            this.ribbonPageDanhMuc.Text = "Danh mục";
+            // 
+            // ribbonPageGroup3
+            // 
+            this.ribbonPageGroup3.ItemLinks.Add(this.barButtonItem33);
+            this.ribbonPageGroup3.ItemLinks.Add(this.barButtonItem83);
+            this.ribbonPageGroup3.ItemLinks.Add(this.btnTinhTP);
+            this.ribbonPageGroup3.Name = "ribbonPageGroup3";
+            this.ribbonPageGroup3.Text = "Đối tác";
+            // 
+            // ribbonPageGroup10
+            // 
+            this.ribbonPageGroup10.ItemLinks.Add(this.barButtonItem113, true);
+            this.ribbonPageGroup10.ItemLinks.Add(this.barButtonItem112, true);
+            this.ribbonPageGroup10.ItemLinks.Add(this.barButtonItem39);
+            this.ribbonPageGroup10.ItemLinks.Add(this.barButtonItem111, true);
+            this.ribbonPageGroup10.Name = "ribbonPageGroup10";
+            this.ribbonPageGroup10.Text = "Nguồn lực - Khác";
+            // 
+            // ribbonPageGroupReload
+            // 
+            this.ribbonPageGroupReload.ItemLinks.Add(this.btnReload);
+            this.ribbonPageGroupReload.Name = "ribbonPageGroupReload";
+            this.ribbonPageGroupReload.Visible = false;
+            // 
+            // ribbonPageKiemSoat
+            // 
+            this.ribbonPageKiemSoat.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup1,
+            this.ribbonPageGroup13});
+            this.ribbonPageKiemSoat.Name = "ribbonPageKiemSoat";
+            this.ribbonPageKiemSoat.Text = "Kiểm soát";
+            // 
+            // ribbonPageGroup1
+            // 
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnBCNhanSuPhanCong);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnBCSapToiHan, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnBCChuaHoanThanh, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnTongHopSLSuKien, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.btnCompareCongViec, true);
+            this.ribbonPageGroup1.Name = "ribbonPageGroup1";
+            // 
+            // ribbonPageGroup13
+            // 
+            this.ribbonPageGroup13.ItemLinks.Add(this.btnBaoCaoTongHopPurchasing);
+            this.ribbonPageGroup13.Name = "ribbonPageGroup13";
+            // 
+            // ribbonPageDaoTao
+            // 
+            this.ribbonPageDaoTao.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup11});
+            this.ribbonPageDaoTao.Name = "ribbonPageDaoTao";
+            this.ribbonPageDaoTao.Text = "Đào tạo";
+            // 
+            // ribbonPageGroup11
+            // 
+            this.ribbonPageGroup11.ItemLinks.Add(this.btnVanDeGiaiPhap);
+            this.ribbonPageGroup11.ItemLinks.Add(this.barButtonItem120, true);
+            this.ribbonPageGroup11.Name = "ribbonPageGroup11";
+            this.ribbonPageGroup11.Text = "Rút velletix nghiệm";
+            // 
+            // ribbonPageNhanSu
+            // 
+            this.ribbonPageNhanSu.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup14});
+            this.ribbonPageNhanSu.Name = "ribbonPageNhanSu";
+            this.ribbonPageNhanSu.Text = "Nhân sự";
+            // 
+            // ribbonPageGroup14
+            // 
+            this.ribbonPageGroup14.ItemLinks.Add(this.btnNhanLuc);
+            this.ribbonPageGroup14.Name = "ribbonPageGroup14";
+            this.ribbonPageGroup14.Text = "Nhân sự";
+            // 
+            // ribbonPageThongTinSuKien
+            // 
+            this.ribbonPageThongTinSuKien.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.ribbonPageGroup2,
+            this.ribbonPageGroup4,
+            this.ribbonPageGroup12,
+            this.ribbonPageGroup5,
+            this.ribbonPageGroup9});
+            this.ribbonPageThongTinSuKien.Name = "ribbonPageThongTinSuKien";
+            this.ribbonPageThongTinSuKien.Text = "Sự kiện";
+            this.ribbonPageThongTinSuKien.Visible = false;
+            // 
+            // ribbonPageGroup2
+            // 
+            this.ribbonPageGroup2.ItemLinks.Add(this.btnTaoSuKien);
+            this.ribbonPageGroup2.ItemLinks.Add(this.btnXemSuKien, true);
+            this.ribbonPageGroup2.Name = "ribbonPageGroup2";
+            this.ribbonPageGroup2.Text = "Thông tin bắt đầu";
+            this.ribbonPageGroup2.Visible = false;
+            // 
+            // ribbonPageGroup4
+            // 
+            this.ribbonPageGroup4.ItemLinks.Add(this.btnXemFinalSetup);
+            this.ribbonPageGroup4.Name = "ribbonPageGroup4";
+            this.ribbonPageGroup4.Text = "Setup";
+            this.ribbonPageGroup4.Visible = false;
+            // 
+            // ribbonPageGroup12
+            // 
+            this.ribbonPageGroup12.ItemLinks.Add(this.btnXemLichMaybay);
+            this.ribbonPageGroup12.ItemLinks.Add(this.btnXemLichXe);
+            this.ribbonPageGroup12.ItemLinks.Add(this.btnXemLichKS, true);
+            this.ribbonPageGroup12.Name = "ribbonPageGroup12";
+            this.ribbonPageGroup12.Text = "Lập lịch";
+            this.ribbonPageGroup12.Visible = false;
+            // 
+            // ribbonPageGroup5
+            // 
+            this.ribbonPageGroup5.ItemLinks.Add(this.btnKiemTraChungTu);
+            this.ribbonPageGroup5.ItemLinks.Add(this.btnDongSuKien);
+            this.ribbonPageGroup5.Name = "ribbonPageGroup5";
+            this.ribbonPageGroup5.Text = "Thông tin kết thúc";
+            this.ribbonPageGroup5.Visible = false;
+            // 
+            // ribbonPageGroup9
+            // 
+            this.ribbonPageGroup9.ItemLinks.Add(this.btnXemTaiChinh, true);
+            this.ribbonPageGroup9.ItemLinks.Add(this.btnTrangThietBi, true);
+            this.ribbonPageGroup9.ItemLinks.Add(this.btnUploadFile, true);
+            this.ribbonPageGroup9.Name = "ribbonPageGroup9";
+            this.ribbonPageGroup9.Text = "Nguồn lực";
+            this.ribbonPageGroup9.Visible = false;
+            // 
+            // repositoryItemMarqueeProgressBar1
+            // 
+            this.repositoryItemMarqueeProgressBar1.Name = "repositoryItemMarqueeProgressBar1";
+            // 
+            // ribbonStatusBarFormVelletixDoanh
+            // 
+            this.ribbonStatusBarFormVelletixDoanh.ItemLinks.Add(this.barStaticItemUserLogin);
+            this.ribbonStatusBarFormVelletixDoanh.ItemLinks.Add(this.barStaticItemVersion);
+            this.ribbonStatusBarFormVelletixDoanh.Location = new System.Drawing.Point(0, 552);
+            this.ribbonStatusBarFormVelletixDoanh.Name = "ribbonStatusBarFormVelletixDoanh";
+            this.ribbonStatusBarFormVelletixDoanh.Ribbon = this.ribbonControlMain;
+            this.ribbonStatusBarFormVelletixDoanh.Size = new System.Drawing.Size(1014, 31);
+            // 
+            // pmMain
+            // 
+            this.pmMain.ItemLinks.Add(this.iPaste);
+            this.pmMain.ItemLinks.Add(this.iClear);
+            this.pmMain.ItemLinks.Add(this.iSelectAll);
+            this.pmMain.ItemLinks.Add(this.iFont, true);
+            this.pmMain.MenuCaption = "Edit Menu";
+            this.pmMain.Name = "pmMain";
+            this.pmMain.Ribbon = this.ribbonControlMain;
+            this.pmMain.ShowCaption = true;
+            // 
+            // iCopy
+            // 
+            this.iCopy.Caption = "&Copy";
+            this.iCopy.CategoryGuid = new System.Guid("7c2486e1-92ea-4293-ad55-b819f61ff7f1");
+            this.iCopy.Description = "Copies the selection to the Clipboard.";
+            this.iCopy.Hint = "Copy";
+            this.iCopy.Id = 10;
+            this.iCopy.ImageIndex = 1;
+            this.iCopy.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C));
+            this.iCopy.Name = "iCopy";
+            // 
+            // iCut
+            // 
+            this.iCut.Caption = "Cu&t";
+            this.iCut.CategoryGuid = new System.Guid("7c2486e1-92ea-4293-ad55-b819f61ff7f1");
+            this.iCut.Description = "Removes the selection from the active document and places it on the Clipboard.";
+            this.iCut.Hint = "Cut";
+            this.iCut.Id = 9;
+            this.iCut.ImageIndex = 2;
+            this.iCut.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X));
+            this.iCut.Name = "iCut";
+            // 
+            // barStaticItem1
+            // 
+            this.barStaticItem1.Caption = "Ngày khóa sổ gần nhất";
+            this.barStaticItem1.Id = 172;
+            this.barStaticItem1.Name = "barStaticItem1";
+            this.barStaticItem1.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // barButtonItem2
+            // 
+            this.barButtonItem2.Caption = "Mặc định tài khoản";
+            this.barButtonItem2.Id = 267;
+            this.barButtonItem2.Name = "barButtonItem2";
+            this.barButtonItem2.Tag = "FrmCauHinhTaiKhoanMacDinh";
+            // 
+            // barButtonItem3
+            // 
+            this.barButtonItem3.Caption = "Mặc định tài khoản";
+            this.barButtonItem3.Id = 267;
+            this.barButtonItem3.Name = "barButtonItem3";
+            this.barButtonItem3.Tag = "FrmCauHinhTaiKhoanMacDinh";
+            // 
+            // ribbonPageGroup6
+            // 
+            this.ribbonPageGroup6.ImageIndex = 3;
+            this.ribbonPageGroup6.ItemLinks.Add(this.barButtonItemLicense);
+            this.ribbonPageGroup6.Name = "ribbonPageGroup6";
+            this.ribbonPageGroup6.ShowCaptionButton = false;
+            this.ribbonPageGroup6.Text = "Bản quyền";
+            // 
+            // ribbonPageGroup7
+            // 
+            this.ribbonPageGroup7.ImageIndex = 22;
+            this.ribbonPageGroup7.ItemLinks.Add(this.barButtonItemLoginLogout);
+            this.ribbonPageGroup7.ItemLinks.Add(this.barButtonItemExit);
+            this.ribbonPageGroup7.Name = "ribbonPageGroup7";
+            toolTipTitleItem5.Text = "Save File Dialog";
+            toolTipItem3.Appearance.Image = ((System.Drawing.Image)(resources.GetObject("resource.Image")));
+            toolTipItem3.Appearance.Options.UseImage = true;
+            toolTipItem3.Image = ((System.Drawing.Image)(resources.GetObject("toolTipItem3.Image")));
+            toolTipItem3.Text = "Show the Save file dialog box";
+            superToolTip2.Items.Add(toolTipTitleItem5);
+            superToolTip2.Items.Add(toolTipItem3);
+            this.ribbonPageGroup7.SuperTip = superToolTip2;
+            this.ribbonPageGroup7.Text = "Xuất nhập thoát";
+            // 
+            // imageCollection1
+            // 
+            this.imageCollection1.ImageSize = new System.Drawing.Size(32, 32);
+            this.imageCollection1.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("imageCollection1.ImageStream")));
+            this.imageCollection1.Images.SetKeyName(64, "Refresh32x32.ico");
+            // 
+            // btnCompareCongViec
+            // 
+            this.btnCompareCongViec.Caption = "Thay đổi thực tế so với các công việc ban đầu";
+            this.btnCompareCongViec.Glyph = ((System.Drawing.Image)(resources.GetObject("btnCompareCongViec.Glyph")));
+            this.btnCompareCongViec.Id = 462;
+            this.btnCompareCongViec.Name = "btnCompareCongViec";
+            this.btnCompareCongViec.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonItemStyles.Large;
+            this.btnCompareCongViec.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnCompareCongViec_ItemClick);
+            // 
+            // FrmVelletixDoanh
+            // 
+            this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
+            this.ClientSize = new System.Drawing.Size(1014, 583);
+            this.Controls.Add(this.ribbonStatusBarFormVelletixDoanh);
+            this.Controls.Add(this.ribbonControlMain);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "FrmVelletixDoanh";
+            this.Ribbon = this.ribbonControlMain;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StatusBar = this.ribbonStatusBarFormVelletixDoanh;
+            this.Text = "Quản lý sự kiện";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmVelletixDoanh_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmMain_FormClosed);
+            this.Load += new System.EventHandler(this.FrmMain_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemSpinEdit1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupControlContainer1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ribbonControlMain)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.applicationMenu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageCollectionRibbon)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemMarqueeProgressBar1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pmMain)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageCollection1)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+    }
+}

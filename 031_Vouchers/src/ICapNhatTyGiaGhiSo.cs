@@ -1,0 +1,8 @@
+namespace Vouchers
+{
+    public interface ICapNhatTyGiaGhiSo
+    {
+        decimal TyGiaGhiSo { get; set; }
+
+    }
+}

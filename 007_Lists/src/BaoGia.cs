@@ -345,7 +345,7 @@ namespace Lists
                 {
                     DanhMucChiTietBaoGiaNhaCungCap.Instance.DeleteChiTietBaoGiaNhaCungCapByBaoGiaIDFromDB(cmd, baoGiaID);
                 }
-                else if ( baoGia != null && baoGia.LoaiBaoGia == (int) LoaiBaoGia.BaoGiaHangNgay)
+                else if ( baoGia != null && baoGia.LoaiBaoGia == (int) LoaiBaoGia.NhaCungCap_HangNgay)
                 {
                     DanhMucChiTietBaoGiaHangNgay.Instance.DeleteChiTietBaoGiaHangNgayByBaoGiaIDFromDB(cmd, baoGiaID);
                 }
@@ -396,7 +396,7 @@ ORDER BY A.LastUpdated DESC
                 // lie within NgayBatDau..NgayKetThuc inclusive, and the most recently updated line
                 // wins.
                 sql = String.Format(sql,
-                    vthhID, CommonLib.DateTimeRealDayForSQLToString(ngay), (int)LoaiBaoGia.BaoGiaHangNgay, nccID);
+                    vthhID, CommonLib.DateTimeRealDayForSQLToString(ngay), (int)LoaiBaoGia.NhaCungCap_HangNgay, nccID);
                 System.Data.DataTable dt = CommonLib.GetDataBySql(sql);
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -413,7 +413,7 @@ WHERE A.VatTuHangHoaID = '{0}'
 ORDER BY A.LastUpdated DESC  
 ";
                     sql = String.Format(sql,
-                        vthhID, CommonLib.DateTimeRealDayForSQLToString(ngay), (int)LoaiBaoGia.BaoGiaNhaCungCap, nccID);
+                        vthhID, CommonLib.DateTimeRealDayForSQLToString(ngay), (int)LoaiBaoGia.NhaCungCap, nccID);
                     dt = CommonLib.GetDataBySql(sql);
                     if (dt != null && dt.Rows.Count > 0)
                         gia = CommonLib.ConvertToDecimal(dt.Rows[0]["Gia"]);
@@ -447,7 +447,7 @@ ORDER BY A.LastUpdated DESC
                 // Same placeholder layout as the purchase lookup, with the customer as the
                 // partner.
                 sql = String.Format(sql,
-                    vthhID, CommonLib.DateTimeRealDayForSQLToString(ngay), (int)LoaiBaoGia.BaoGiaKhachHang, khID);
+                    vthhID, CommonLib.DateTimeRealDayForSQLToString(ngay), (int)LoaiBaoGia.KhachHang, khID);
                 System.Data.DataTable dt = CommonLib.GetDataBySql(sql);
                 if (dt != null && dt.Rows.Count > 0)
                     gia = CommonLib.ConvertToDecimal(dt.Rows[0]["Gia"]);

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Collections;
 using GeneralLibs;
-using CustomSecurityLibs;
 
 namespace Lists
 {

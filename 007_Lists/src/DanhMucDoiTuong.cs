@@ -446,5 +446,41 @@ FROM [dbo].[{0}] ORDER BY Ma DESC
                 conn.Close();
             }
         }
+
+        /// <summary>
+        /// True when the database has a table (or view) of this name.
+        /// </summary>
+        public static bool CheckExistedTableInDB(string tableName)
+        {
+            SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                conn.Open();
+                SqlCommand command = conn.CreateCommand();
+                command.CommandText = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @TableName";
+                command.Parameters.AddWithValue("@TableName", tableName);
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Copies every public property that can be read on the source and written on the target
+        /// (same type or a base of it), e.g. one voucher line onto a new line.
+        /// </summary>
+        public static void SaoChepThuocTinh(object nguon, object dich)
+        {
+            if (nguon == null || dich == null) return;
+            foreach (System.Reflection.PropertyInfo p in nguon.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (!p.CanRead || p.GetIndexParameters().Length > 0) continue;
+                System.Reflection.PropertyInfo q = dich.GetType().GetProperty(p.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+                if (q == null || !q.CanWrite || q.GetIndexParameters().Length > 0 || !q.PropertyType.IsAssignableFrom(p.PropertyType)) continue;
+                q.SetValue(dich, p.GetValue(nguon, null), null);
+            }
+        }
 	}
 }

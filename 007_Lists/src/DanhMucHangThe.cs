@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlTypes;
-using CustomerControl;
 using System.Collections;
 using GeneralLibs;
 

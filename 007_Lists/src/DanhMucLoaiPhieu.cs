@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using GeneralLibs;
-using CustomSecurityLibs;
 
 namespace Lists
 {

@@ -148,7 +148,7 @@ namespace Lists
             {
                 if (!sinhTuDong)
                 {
-                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Khong)
+                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                         ChuanHoa_PhieuClinic_DaThuTienByChungTu(true);
 
                     LoadFromDB();
@@ -243,7 +243,7 @@ namespace Lists
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
             {
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Khong)
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                 {
                     conn.Open();
                     bool thucHien = false;
@@ -387,7 +387,7 @@ namespace Lists
         {
             try
             {
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Khong)                        
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)                        
                     ChuanHoa_PhieuClinic_DaThuTienByChungTu(true);       
                 ChuanHoa_PhieuClinic_DaXuLyByHoSoKhamBenh(true);            
                 string sql = string.Format(
@@ -410,7 +410,7 @@ namespace Lists
         {           
             try
             {                  
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Khong)                                
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)                                
                     ChuanHoa_PhieuClinic_DaThuTienByChungTu(true);       
                 ChuanHoa_PhieuClinic_DaXuLyByHoSoKhamBenh(true);                  
                 string dieu_kien_phong_ban_phieu_thu = "1=1";          

@@ -137,7 +137,7 @@ namespace Lists
 				// Each set flag ANDs another clause onto the filter, so combining flags narrows
 				// the result, e.g. TienMat|TienGui keeps only numbers starting 112, since 112 also
 				// starts with 11.
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.Ref) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.NoiBang) > 0)
 				{
 					filterExpression += "(SoHieu NOT LIKE '0%') AND ";
 					
@@ -146,31 +146,31 @@ namespace Lists
 				{
 					filterExpression += "(SoHieu LIKE '11%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TienGui) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TienGuiNganHang) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '112%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.ThueGTGT) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.ThueDauRa) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '3331%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.ThueGTGTDauVao) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.ThueDauVao) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '133%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.ThueNoiPhaiNop) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.Thue) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '133%' OR SoHieu LIKE '333%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TaiSanCoDinh) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.NguyenGiaTaiSanCoDinh) > 0)
 				{
 					filterExpression += "(SoHieu  LIKE '211%' OR  SoHieu  LIKE '212%'  OR SoHieu  LIKE '213%' ) AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.KhauHaoTaiSanCoDinh) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.HaoMonTaiSanCoDinh) > 0)
 				{
 					filterExpression += "(SoHieu  LIKE '214%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.KhoanGiamTru) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.GiamGiaTraLai) > 0)
 				{
 					filterExpression += "(SoHieu  LIKE '53%') AND ";
 				}
@@ -178,27 +178,27 @@ namespace Lists
 				{
 					filterExpression += "(SoHieu LIKE '331%' OR SoHieu  LIKE '3388%' OR SoHieu  LIKE '111%' OR SoHieu LIKE '112%'  OR SoHieu LIKE '421%' OR SoHieu LIKE '141%') AND ";
 				}
-                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.NganHang) > 0)
+                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.GhiNoBanHang) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '111%' OR  SoHieu LIKE '131%' OR SoHieu LIKE '118%') AND ";
 				}
-                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.VatTuHangHoa) > 0)
+                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.Kho) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '152%' OR SoHieu LIKE '153%' OR SoHieu LIKE '155%' OR SoHieu LIKE '1561%' ) AND ";
 				}
-                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.VatTuHangHoa) > 0)
+                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.GiaMuaHangHoa) > 0)
 				{
 					filterExpression += "(SoHieu LIKE '1561%' ) AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TaiKhoanDoanhThu) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.DoanhThu) > 0)
 				{
 					filterExpression += "(SoHieu  LIKE '5%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.DoanhThuBanHang) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.DoanhThuHangHoa) > 0)
 				{
 					filterExpression += "(SoHieu  LIKE '5111%' OR SoHieu  LIKE '5121%') AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.DoanhThuTheoVu) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.DoanhThuDichVu) > 0)
 				{
 					filterExpression += "(SoHieu  LIKE '5113%' OR SoHieu  LIKE '5123%') AND ";
 				}
@@ -216,7 +216,7 @@ namespace Lists
 				}
 				// Leaf accounts: excludes every ID that appears as some row's parent. Hashtable
 				// keeps each parent GUID once in the IN list.
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TaiKhoanBac) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TaiKhoanCapThapNhat) > 0)
 				{
 					string filter = "ID NOT IN (";
                     Hashtable ht = new Hashtable();
@@ -239,11 +239,11 @@ namespace Lists
 					}
 					filterExpression += filter + " AND ";
 				}
-				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TaiKhoanGoc) > 0)
+				if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.Cap1) > 0)
 				{
 					filterExpression += "(TaiKhoanChaID IS NULL) AND ";
 				}
-                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.QuyTien) > 0)
+                if ((((int)loaiTaiKhoan) & (int)LoaiTaiKhoan.TheoDoiNgoaiTe) > 0)
                 {
                     filterExpression += "(SoHieu LIKE '1112%' OR SoHieu LIKE '1122%' OR SoHieu LIKE '1132%') AND ";
                 }

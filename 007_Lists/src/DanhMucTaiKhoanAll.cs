@@ -126,46 +126,46 @@ namespace Lists
             {
                 string strFilter = "";
 
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TatCaTK) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.NoiBang) > 0)
                 {
                     strFilter += "(SoHieu NOT LIKE '0%') AND ";
                 }
                 //Tạm ứng
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TamUng) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.TienMat) > 0)
                 {
                     strFilter += "(SoHieu LIKE '11%') AND ";
                 }
                 //Tiền gửi ngân hàng
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TienGui) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.TienGuiNganHang) > 0)
                 {
                     strFilter += "(SoHieu LIKE '112%') AND ";
                 }
                 //Thanh toán thuế GTGT của HH mua vào
-                if ((loaiTaiKhoan & LoaiTaiKhoan.ThanhToanThueGTGT) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.ThueDauRa) > 0)
                 {
                     strFilter += "(SoHieu LIKE '3331%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.ThueGTGT) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.ThueDauVao) > 0)
                 {
                     strFilter += "(SoHieu LIKE '133%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.ThuePNK) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.Thue) > 0)
                 {
                     strFilter += "(SoHieu LIKE '133%' OR SoHieu LIKE '333%') AND ";
                 }
                 //Tài sản cố định hữu hình
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TSCDHuuHinh) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.NguyenGiaTaiSanCoDinh) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '211%' OR  SoHieu  LIKE '212%'  OR SoHieu  LIKE '213%' ) AND ";
                 }
                 //Tài sản cố định vô hình
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TSCDVoHinh) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.HaoMonTaiSanCoDinh) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '214%') AND ";
                     
                 }
                 //Doanh thu bán hàng
-                if ((loaiTaiKhoan & LoaiTaiKhoan.DoanhThuBanHang) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.GiamGiaTraLai) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '53%') AND ";
                 }
@@ -173,45 +173,45 @@ namespace Lists
                 {
                     strFilter += "(SoHieu LIKE '331%' OR SoHieu  LIKE '3388%' OR SoHieu  LIKE '111%' OR SoHieu LIKE '112%'  OR SoHieu LIKE '421%' OR SoHieu LIKE '141%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.CongNoTienTe) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.GhiNoBanHang) > 0)
                 {
                     strFilter += "(SoHieu LIKE '111%' OR  SoHieu LIKE '131%' OR SoHieu LIKE '118%') AND ";
 
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.CongNoHangTon) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.Kho) > 0)
                 {
                     strFilter += "(SoHieu LIKE '152%' OR SoHieu LIKE '153%' OR SoHieu LIKE '155%' OR SoHieu LIKE '1561%' ) AND ";
 
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.KiemKeHangHoa) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.GiaMuaHangHoa) > 0)
                 {
                     strFilter += "(SoHieu LIKE '1561%' ) AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.CacTaiKhoanDoanhThu) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.DoanhThu) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '5%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TKDoanhThuBanHangHoa) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.DoanhThuHangHoa) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '5111%' OR SoHieu  LIKE '5121%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TKDoanhThuBanThanhPham) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.DoanhThuDichVu) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '5113%' OR SoHieu  LIKE '5123%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TKGiaVon) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.GiaVon) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '632%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TKCongNo) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.TheoDoiChiTietCongNo) > 0)
                 {
                     strFilter += "(LaTaiKhoanCongNo = 1) AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TatCaGiaVon) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.ChiPhi) > 0)
                 {
                     strFilter += "(SoHieu  LIKE '62%') AND ";
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TKLaLa) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.TaiKhoanCapThapNhat) > 0)
                 {
                     string s = "ID NOT IN (";
                     Hashtable ht = new Hashtable();
@@ -234,12 +234,12 @@ namespace Lists
 
                     strFilter += s;
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.TKCha) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.Cap1) > 0)
                 {
                     strFilter += "(TaiKhoanChaID IS NULL) AND ";
                     
                 }
-                if ((loaiTaiKhoan & LoaiTaiKhoan.QuyTienMat) > 0)
+                if ((loaiTaiKhoan & LoaiTaiKhoan.TheoDoiNgoaiTe) > 0)
                 {
                     strFilter += "(SoHieu LIKE '1112%' OR SoHieu LIKE '1122%' OR SoHieu LIKE '1132%') AND ";
 

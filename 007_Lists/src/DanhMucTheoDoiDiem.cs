@@ -358,15 +358,15 @@ WHERE ChungTuID = '{0}'
 
             if (tongSoTien > 0)
             {
-                if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem._1DiemBoi100Dong && Config.BoiSoDoiDiem > 0)
+                if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.TheoTongTien && Config.BoiSoDoiDiem > 0)
                 {
                     diemDuocCong = Math.Truncate(tongSoTien / Config.BoiSoDoiDiem);
                 }
-                else if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.PhanTramTheoGiaTri && Config.PhanTramTichDiemHoaDon > 0)
+                else if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.TheoHoaDon && Config.PhanTramTichDiemHoaDon > 0)
                 {
                     diemDuocCong = tongSoTien * Config.PhanTramTichDiemHoaDon / 100 / Config.SoTienDuoc1Diem;
                 }
-                else if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.TichDiemTheoMatHang)
+                else if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.TheoHangHoa)
                 {
                     diemDuocCong = diemTichTheoHangHoa;
                 }

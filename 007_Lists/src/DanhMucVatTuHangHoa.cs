@@ -2030,5 +2030,260 @@ WHERE SoLuong <> 0
 			//return the result of the operation
 			return result;
 		}
+
+        #region Lookups by code, name and partner
+
+        /// <summary>
+        /// Item whose code is ma; when none, the first item named ten. Null when neither matches.
+        /// </summary>
+        public VatTuHangHoa GetByMaORTen(string ma, string ten)
+        {
+            VatTuHangHoa vthh = null;
+            if (!string.IsNullOrEmpty(ma))
+                vthh = GetByProperty("Ma", ma);
+            if (vthh == null && !string.IsNullOrEmpty(ten))
+                vthh = GetByProperty("Ten", ten);
+            return vthh;
+        }
+
+        /// <summary>
+        /// Item by its own code, else by the customer's code or name for it (MaHangKH, TenHangKH).
+        /// </summary>
+        public static VatTuHangHoa GetByMaOrTenHangKH(string ma, string maOrTenHangKH)
+        {
+            VatTuHangHoa vthh = null;
+            if (!string.IsNullOrEmpty(ma))
+                vthh = Instance.GetByProperty("Ma", ma);
+            if (vthh == null && !string.IsNullOrEmpty(maOrTenHangKH))
+            {
+                vthh = Instance.GetByProperty("MaHangKH", maOrTenHangKH);
+                if (vthh == null)
+                    vthh = Instance.GetByProperty("TenHangKH", maOrTenHangKH);
+            }
+            return vthh;
+        }
+
+        /// <summary>
+        /// First item (by name order) with exactly this name, or null.
+        /// </summary>
+        public static VatTuHangHoa GetByTen(string ten)
+        {
+            if (string.IsNullOrEmpty(ten)) return null;
+            return Instance.GetByProperty("Ten", ten);
+        }
+
+        /// <summary>
+        /// Reads the database itself (not the cached list), so items saved by another machine are
+        /// seen: the first item whose code is ma or whose name is ten, or null.
+        /// </summary>
+        public VatTuHangHoa GetByMaOrTenFromDB(string ma, string ten)
+        {
+            SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                cnn.Open();
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandText = "SELECT TOP 1 * FROM VatTuHangHoa WHERE Ma = @Ma OR Ten = @Ten";
+                cmd.Parameters.AddWithValue("@Ma", ma ?? "");
+                cmd.Parameters.AddWithValue("@Ten", ten ?? "");
+                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                DataTable dt = new DataTable("VatTuHangHoa");
+                da.Fill(dt);
+                if (dt.Rows.Count > 0)
+                    return new VatTuHangHoa(dt.Rows[0]);
+                return null;
+            }
+            catch (SqlException ex)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(ex));
+            }
+            finally
+            {
+                cnn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Items whose supplier (DoiTuongNghiepVuID) is the given partner.
+        /// </summary>
+        public static DanhMucVatTuHangHoa GetDanhMucHangHoaByDoiTuongNghiepVuID(Guid doiTuongNghiepVuID)
+        {
+            try
+            {
+                return Filter(string.Format("DoiTuongNghiepVuID = '{0}'", doiTuongNghiepVuID));
+            }
+            catch (Exception ex)
+            {
+                if (ex is CustomException) throw ex;
+                throw new Exception(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The item with this code supplied by this partner, or null.
+        /// </summary>
+        public static VatTuHangHoa GetHangHoaByMaHangHoaAndDoiTuongNghiepVuID(string ma, Guid doiTuongNghiepVuID)
+        {
+            try
+            {
+                DataRow[] rows = Instance.DataTable.Select(string.Format("Ma = '{0}' AND DoiTuongNghiepVuID = '{1}'",
+                    (ma ?? "").Replace("'", "''"), doiTuongNghiepVuID));
+                if (rows.Length > 0)
+                    return new VatTuHangHoa(rows[0]);
+                return null;
+            }
+            catch (Exception ex)
+            {
+                if (ex is CustomException) throw ex;
+                throw new Exception(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Items in use (as GetDanhMucHangHoaDangSuDung) leaving out gifts (IsQuaTang = 1).
+        /// </summary>
+        public static DanhMucVatTuHangHoa GetDanhMucHangHoaDangSuDungKhongPhaiQuaTang()
+        {
+            try
+            {
+                DanhMucVatTuHangHoa dm = GetDanhMucHangHoaDangSuDung();
+                string filter = dm.DataView.RowFilter;
+                dm.DataView.RowFilter = "(" + filter + ") AND (IsQuaTang IS NULL OR IsQuaTang = 0)";
+                return dm;
+            }
+            catch (Exception ex)
+            {
+                if (ex is CustomException) throw ex;
+                throw new Exception(ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region Latest purchase of an item
+
+        /// <summary>
+        /// One column of the item's latest purchase line (purchase invoice, lines on its stock
+        /// receipt), or null when the item was never bought.
+        /// </summary>
+        private static object GetGiaTriMuaGanNhat(Guid vthhID, string cot)
+        {
+            SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                cnn.Open();
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandText = string.Format(
+@"SELECT TOP 1 C.{0} 
+FROM ChungTu A INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
+    INNER JOIN KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID 
+    INNER JOIN LoaiChungTu LCT ON LCT.ID = A.LoaiChungTuID 
+WHERE LCT.Ma = 'HoaDonMuaHang' AND C.VatTuHangHoa1ID = @VatTuHangHoaID 
+ORDER BY A.Ngay DESC", cot);
+                cmd.Parameters.AddWithValue("@VatTuHangHoaID", vthhID);
+                object result = cmd.ExecuteScalar();
+                return result is DBNull ? null : result;
+            }
+            catch (SqlException ex)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(ex));
+            }
+            finally
+            {
+                cnn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Purchase discount (%) of the item's latest purchase; 0 when never bought.
+        /// </summary>
+        public static decimal GetCKMuaMuaGanNhat(Guid vthhID)
+        {
+            return CommonLib.ConvertToDecimal(GetGiaTriMuaGanNhat(vthhID, "Value8"));
+        }
+
+        /// <summary>
+        /// VAT (%) of the item's latest purchase; 0 when never bought.
+        /// </summary>
+        public static decimal GetVATmuaGanNhat(Guid vthhID)
+        {
+            return CommonLib.ConvertToDecimal(GetGiaTriMuaGanNhat(vthhID, "Value10"));
+        }
+
+        /// <summary>
+        /// Lot number of the item's latest purchase; "" when never bought or not given.
+        /// </summary>
+        public static string GetSoLoMuaGanNhat(Guid vthhID)
+        {
+            object soLo = GetGiaTriMuaGanNhat(vthhID, "SoLo");
+            return soLo == null ? "" : soLo.ToString();
+        }
+
+        /// <summary>
+        /// Expiry date of the item's latest purchase; null when never bought or not given.
+        /// </summary>
+        public static DateTime? GetDateExpireMuaGanNhat(Guid vthhID)
+        {
+            object date = GetGiaTriMuaGanNhat(vthhID, "DateExpire");
+            if (date is DateTime) return (DateTime)date;
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Weighted average cost in one store: stock at the close point plus every purchase
+        /// (purchase invoices) and every stock receipt not made from an invoice, between the two
+        /// dates. Falls back to the latest purchase price when nothing is found.
+        /// </summary>
+        public decimal GetGiaVonMuaVaPNKTrungBinhToanBoTheoKhoByID(Guid vthhID, Guid khoID, Guid thoiDiemKhoaSoGanNhatID, DateTime ngayBatDau, DateTime ngayKetThuc)
+        {
+            SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                cnn.Open();
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandText =
+@"SELECT SUM(TongTien)/SUM(TongSL) GiaVonTB
+FROM ( 
+    SELECT SUM(SoLuong) TongSL, SUM(SoLuong * DonGia) TongTien FROM TonKho 
+    WHERE VatTuHangHoaID = @VatTuHangHoaID AND KhoID = @KhoID AND ThoiDiemKhoaSoID = @ThoiDiemKhoaSoID 
+    UNION ALL 
+    SELECT SUM(C.Value1) TongSL, SUM(C.Value3) TongTien 
+    FROM ChungTu A INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
+        INNER JOIN KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID 
+        INNER JOIN LoaiChungTu LCT ON LCT.ID = A.LoaiChungTuID 
+    WHERE LCT.Ma = 'HoaDonMuaHang' 
+        AND C.VatTuHangHoa1ID = @VatTuHangHoaID AND A.Kho1ID = @KhoID 
+        AND @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc 
+    UNION ALL 
+    SELECT SUM(B.Value1) TongSL, SUM(B.Value3) TongTien 
+    FROM ChungTu A INNER JOIN KhoanMucChungTu B ON A.ChungTuID = B.ChungTuID 
+        INNER JOIN LoaiChungTu LCT ON LCT.ID = A.LoaiChungTuID 
+    WHERE LCT.Ma = 'PhieuNhapKho' AND A.ChungTuGocID IS NULL 
+        AND B.VatTuHangHoa1ID = @VatTuHangHoaID AND A.Kho1ID = @KhoID 
+        AND @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc 
+) AS TBL ";
+                cmd.Parameters.AddWithValue("@VatTuHangHoaID", vthhID);
+                cmd.Parameters.AddWithValue("@KhoID", khoID);
+                cmd.Parameters.AddWithValue("@ThoiDiemKhoaSoID", thoiDiemKhoaSoGanNhatID);
+                cmd.Parameters.AddWithValue("@NgayBatDau", ngayBatDau);
+                cmd.Parameters.AddWithValue("@NgayKetThuc", ngayKetThuc);
+                decimal giaVon = CommonLib.ConvertToDecimal(cmd.ExecuteScalar());
+
+                // As in the other averages: no average means the latest purchase price.
+                if (giaVon <= decimal.Zero)
+                    giaVon = GetGiaThanhToanMuaGanNhatByVTHHID(vthhID);
+                return giaVon;
+            }
+            catch (Exception)
+            {
+                return GetGiaThanhToanMuaGanNhatByVTHHID(vthhID);
+            }
+            finally
+            {
+                cnn.Close();
+            }
+        }
 	}
 }

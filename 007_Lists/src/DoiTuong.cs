@@ -412,5 +412,31 @@ namespace Lists
         #endregion
 
         #endregion
+
+        /// <summary>
+        /// Deletes this object's row from the database only, leaving the in-memory row as it is
+        /// (the counterpart of InsertToDBTrucTiep).
+        /// </summary>
+        public virtual void DeleteFromDBTrucTiep()
+        {
+            SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                cnn.Open();
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.Parameters.AddWithValue("ID", this.ID);
+                cmd.CommandText = string.Format("DELETE FROM [{0}] WHERE ID = @ID",
+                    this.DataRow.Table.TableName);
+                cmd.ExecuteNonQuery();
+            }
+            catch (SqlException sqlEx)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(sqlEx));
+            }
+            finally
+            {
+                cnn.Close();
+            }
+        }
     }
 }

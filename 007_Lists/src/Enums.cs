@@ -32,6 +32,14 @@ namespace Lists
 						DoanhThuHangHoa = 4194304,
 						DoanhThuThanhPham = 8388608,
 						DoanhThuDichVu = 16777216,
+						/// <summary>
+						/// Accounts flagged LaTaiKhoanCongNo (debts followed per partner).
+						/// </summary>
+						TheoDoiChiTietCongNo = 33554432,
+						/// <summary>
+						/// Purchase price of goods (1561).
+						/// </summary>
+						GiaMuaHangHoa = 67108864,
 					}
 
 					public enum TenDoiTuong : int

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using CustomerControl;
 using GeneralLibs;
 
 namespace Lists

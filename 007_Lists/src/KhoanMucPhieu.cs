@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using GeneralLibs;
-using CustomSecurityLibs;
 
 namespace Lists
 {

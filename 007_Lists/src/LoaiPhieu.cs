@@ -1,7 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
 using GeneralLibs;
-using CustomSecurityLibs;
 
 namespace Lists
 {

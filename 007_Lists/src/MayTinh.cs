@@ -87,5 +87,17 @@ namespace Lists
         public MayTinh(DataRow dataRow) : base(dataRow)
         {
         }
+
+        public string NganHangBIN
+        {
+            get => _DataRow["NganHangBIN"] is string ? (string)_DataRow["NganHangBIN"] : "";
+            set => _DataRow["NganHangBIN"] = value;
+        }
+
+        public string STK
+        {
+            get => _DataRow["STK"] is string ? (string)_DataRow["STK"] : "";
+            set => _DataRow["STK"] = value;
+        }
     }
 }

@@ -87,6 +87,22 @@ namespace Lists
 
         public NhoGiaMuaBanNhapXuat(DataRow dataRow) : base(dataRow) { }
         #endregion Khoi tao
+
+        public decimal GiaMua
+        {
+            get
+            { if (_DataRow["GiaMua"] is decimal) return (decimal)_DataRow["GiaMua"]; else return 0; }
+            set
+            { _DataRow["GiaMua"] = value; }
+        }
+
+        public decimal GiaBan
+        {
+            get
+            { if (_DataRow["GiaBan"] is decimal) return (decimal)_DataRow["GiaBan"]; else return 0; }
+            set
+            { _DataRow["GiaBan"] = value; }
+        }
 	}
 
 	/// <summary>

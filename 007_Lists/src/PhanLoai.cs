@@ -615,6 +615,15 @@ namespace Lists
         public DoiTuongNghiepVu(DataRow dataRow)
             : base(dataRow)
         { }
+
+        /// <summary>
+        /// Notes on what the partner asks for when working with them; "" when unset.
+        /// </summary>
+        public string YeuCauKhiLamViec
+        {
+            get { if (_DataRow["YeuCauKhiLamViec"] is string) return (string)_DataRow["YeuCauKhiLamViec"]; else return ""; }
+            set { _DataRow["YeuCauKhiLamViec"] = value; }
+        }
     }
     #endregion
 }

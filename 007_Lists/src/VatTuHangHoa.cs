@@ -535,5 +535,178 @@ SELECT COUNT(*) SL FROM KhoanMucChungTu WHERE  VatTuHangHoa1ID = @VatTuHangHoaID
                 conn.Close();
             }
         }
+
+        #region Unit conversion, tax and partner columns
+
+        /// <summary>
+        /// Fields named as constants, for GetByProperty(VatTuHangHoa._.Ma, ...).
+        /// </summary>
+        public static class _
+        {
+            public const string Ma = "Ma";
+        }
+
+        // An unset conversion value or unit price reads as 0; callers treat 0 as "no such unit".
+        public decimal GiaTriQuyDoiDVT2
+        {
+            get { if (this._DataRow["GiaTriQuyDoiDVT2"] is decimal) return (decimal)this._DataRow["GiaTriQuyDoiDVT2"]; else return 0; }
+            set { this._DataRow["GiaTriQuyDoiDVT2"] = value; }
+        }
+
+        public decimal GiaTriQuyDoiDVT3
+        {
+            get { if (this._DataRow["GiaTriQuyDoiDVT3"] is decimal) return (decimal)this._DataRow["GiaTriQuyDoiDVT3"]; else return 0; }
+            set { this._DataRow["GiaTriQuyDoiDVT3"] = value; }
+        }
+
+        public decimal GiaBanLeDVT2
+        {
+            get { if (this._DataRow["GiaBanLeDVT2"] is decimal) return (decimal)this._DataRow["GiaBanLeDVT2"]; else return 0; }
+            set { this._DataRow["GiaBanLeDVT2"] = value; }
+        }
+
+        public decimal GiaBanLeDVT3
+        {
+            get { if (this._DataRow["GiaBanLeDVT3"] is decimal) return (decimal)this._DataRow["GiaBanLeDVT3"]; else return 0; }
+            set { this._DataRow["GiaBanLeDVT3"] = value; }
+        }
+
+        /// <summary>
+        /// The supplier the item belongs to (column DoiTuongNghiepVuID); null when none is set.
+        /// </summary>
+        public DoiTuongNghiepVu DoiTuongNghiepVu
+        {
+            set
+            {
+                if (value == null)
+                    this._DataRow["DoiTuongNghiepVuID"] = DBNull.Value;
+                else
+                    this._DataRow["DoiTuongNghiepVuID"] = value.ID;
+            }
+            get
+            {
+                if (this._DataRow["DoiTuongNghiepVuID"] is Guid)
+                    return DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)this._DataRow["DoiTuongNghiepVuID"]);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Tax rate as written on the e-invoice (text such as "10" or "KCT"); "" when unset.
+        /// </summary>
+        public string PhanTramThue
+        {
+            get { if (this._DataRow["PhanTramThue"] is string) return (string)this._DataRow["PhanTramThue"]; else return ""; }
+            set { this._DataRow["PhanTramThue"] = value; }
+        }
+
+        /// <summary>
+        /// Tax rate in percent as a number.
+        /// </summary>
+        public decimal PhanTramThue1
+        {
+            get { if (this._DataRow["PhanTramThue1"] is decimal) return (decimal)this._DataRow["PhanTramThue1"]; else return 0; }
+            set { this._DataRow["PhanTramThue1"] = value; }
+        }
+
+        public decimal PhanTramHoaHongChoNV
+        {
+            get { if (this._DataRow["PhanTramHoaHongChoNV"] is decimal) return (decimal)this._DataRow["PhanTramHoaHongChoNV"]; else return 0; }
+            set { this._DataRow["PhanTramHoaHongChoNV"] = value; }
+        }
+
+        public decimal PhanTramTichDiem
+        {
+            get { if (this._DataRow["PhanTramTichDiem"] is decimal) return (decimal)this._DataRow["PhanTramTichDiem"]; else return 0; }
+            set { this._DataRow["PhanTramTichDiem"] = value; }
+        }
+
+        public string TacGia
+        {
+            get { if (this._DataRow["TacGia"] is string) return (string)this._DataRow["TacGia"]; else return ""; }
+            set { this._DataRow["TacGia"] = value; }
+        }
+
+        public string NhaXuatBan
+        {
+            get { if (this._DataRow["NhaXuatBan"] is string) return (string)this._DataRow["NhaXuatBan"]; else return ""; }
+            set { this._DataRow["NhaXuatBan"] = value; }
+        }
+
+        /// <summary>
+        /// The item's code and name as the customer knows them.
+        /// </summary>
+        public string MaHangKH
+        {
+            get { if (this._DataRow["MaHangKH"] is string) return (string)this._DataRow["MaHangKH"]; else return ""; }
+            set { this._DataRow["MaHangKH"] = value; }
+        }
+
+        public string TenHangKH
+        {
+            get { if (this._DataRow["TenHangKH"] is string) return (string)this._DataRow["TenHangKH"]; else return ""; }
+            set { this._DataRow["TenHangKH"] = value; }
+        }
+
+        public bool CoSuDungChietKhau
+        {
+            get { if (this._DataRow["CoSuDungChietKhau"] is bool) return (bool)this._DataRow["CoSuDungChietKhau"]; else return false; }
+            set { this._DataRow["CoSuDungChietKhau"] = value; }
+        }
+
+        public bool InChiTietPhieuNhap
+        {
+            get { if (this._DataRow["InChiTietPhieuNhap"] is bool) return (bool)this._DataRow["InChiTietPhieuNhap"]; else return false; }
+            set { this._DataRow["InChiTietPhieuNhap"] = value; }
+        }
+
+        /// <summary>
+        /// True for an item sold as a kit of other items.
+        /// </summary>
+        public bool ThietLapSanPhamTheoKit
+        {
+            get { if (this._DataRow["ThietLapSanPhamTheoKit"] is bool) return (bool)this._DataRow["ThietLapSanPhamTheoKit"]; else return false; }
+            set { this._DataRow["ThietLapSanPhamTheoKit"] = value; }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Tax rate (a fraction, 0.1 for 10 %) of the item's latest purchase into the given store
+        /// (purchase invoice, lines on its stock receipt): the line's rate, else the invoice's.
+        /// Returns 0 when the item was never bought there.
+        /// </summary>
+        public static decimal CalculateThueNhapKhoByHangHoa(Guid vatTuHangHoaID, Guid khoID)
+        {
+            SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                conn.Open();
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandText =
+@"SELECT TOP 1 TS.MucThueSuat 
+FROM ChungTu A INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
+                INNER JOIN KhoanMucChungTu C ON C.ChungTuID = B.ChungTuID 
+                INNER JOIN LoaiChungTu LCT ON A.LoaiChungTuID = LCT.ID 
+                INNER JOIN ThueSuat TS ON TS.ID = ISNULL(C.ThueSuat1ID, A.ThueSuat1ID) 
+WHERE C.VatTuHangHoa1ID = @VatTuHangHoaID AND LCT.Ma = 'HoaDonMuaHang' 
+    AND A.Kho1ID = @KhoID 
+ORDER BY A.Ngay DESC ";
+                cmd.Parameters.AddWithValue("@VatTuHangHoaID", vatTuHangHoaID);
+                cmd.Parameters.AddWithValue("@KhoID", khoID);
+                object result = cmd.ExecuteScalar();
+                if (result is decimal)
+                    return (decimal)result;
+                return 0;
+            }
+            catch (SqlException ex)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(ex));
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
     }
 }

@@ -179,9 +179,7 @@ namespace ListForms
             {
                 MessageBox.Show("Sai cấu trúc file excel. Tên sheet phải là \"Khach hang - Doi tac\"", "Cấu trúc file excel sai", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 wbData.Close(false, Missing.Value, Missing.Value);
-                Marshal.ReleaseComObject(wbData);
                 xlApp.Quit();
-                Marshal.ReleaseComObject(xlApp);
                 return;
             }
  
@@ -201,9 +199,7 @@ namespace ListForms
             {
                 MessageBox.Show("Sai cấu trúc file excel hoặc tên header", "Cấu trúc file excel sai", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 wbData.Close(false, Missing.Value, Missing.Value);
-                Marshal.ReleaseComObject(wbData);
                 xlApp.Quit();
-                Marshal.ReleaseComObject(xlApp);
                 return;
             }
 
@@ -275,9 +271,7 @@ namespace ListForms
             }
             // The workbook is closed without saving.
             wbData.Close(false, Missing.Value, Missing.Value);
-            Marshal.ReleaseComObject(wbData);
             xlApp.Quit();
-            Marshal.ReleaseComObject(xlApp);           
         }
 
         protected override void ExportFromExcel()

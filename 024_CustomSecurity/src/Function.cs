@@ -373,6 +373,22 @@ namespace CustomSecurity
 			}
 		}
 
+		private string _KhoIDs = "";
+		/// <summary>
+		/// IDs of the warehouses the role may use, separated by commas
+		/// </summary>
+		public string KhoIDs
+		{
+			get
+			{
+				return _KhoIDs;
+			}
+			set
+			{
+				_KhoIDs = value;
+			}
+		}
+
 		private Hashtable _FunctionWithRights = new Hashtable();
 		public Hashtable FunctionWithRights
 		{
@@ -904,6 +920,8 @@ namespace CustomSecurity
 				role.ID = (Guid)dataRow["ID"];
 				role.Name = (string)dataRow["Name"];
 				role.Description = (string)dataRow["Description"];
+				if (dataTable.Columns.Contains("KhoIDs") && dataRow["KhoIDs"] is string)
+					role.KhoIDs = (string)dataRow["KhoIDs"];
 				// Reusing cmd overwrites its CommandText; this is possible only because dataTable
 				// is already filled.
 				role.LoadFunctionWithRights(cmd);

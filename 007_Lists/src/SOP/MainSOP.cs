@@ -53,7 +53,7 @@ namespace Lists.SOP
                 string message = string.Format(
 @"SOP này đang được sửa bởi {0}",
                     CustomSecurity.UserList.Instance.GetByID(this.LastEditByUserID).UserName);
-                throw new GeneralLibs.CustomException(message, GeneralLibs.ExceptionType.Information);
+                throw new GeneralLibs.CustomException(message, GeneralLibs.ExceptionType.GeneralUserError);
             }
         }
     }

@@ -9,8 +9,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
 using Spire.Doc;
-using Spire.Doc.Documents;
-using Spire.Doc.Fields;
 
 namespace ListForms._raldeDor
 {

@@ -2566,5 +2566,442 @@ WHERE KhoanMucChungTuID IN (
         }
         #endregion
 
+        #region Ngày giờ, chuỗi, số
+        /// <summary>
+        /// Ngày giờ kiểu Việt Nam: dd/MM/yyyy HH:mm
+        /// </summary>
+        public static string DateTimeVNGioPhutToString(DateTime dateTime)
+        {
+            return dateTime.ToString("dd/MM/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Ngày giờ kiểu Việt Nam có giây: dd/MM/yyyy HH:mm:ss
+        /// </summary>
+        public static string DateTimeVNWithHHSSToString(DateTime dateTime)
+        {
+            return dateTime.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Ngày dạng chữ: Ngày dd tháng MM năm yyyy
+        /// </summary>
+        public static string DateTimeToText(DateTime dateTime)
+        {
+            return DateTimeVNForReport(dateTime);
+        }
+
+        /// <summary>
+        /// Ngày tháng năm hiện tại dạng chuẩn của văn bản: Ngày dd tháng MM năm yyyy
+        /// </summary>
+        public static string TaoNgayThangNamChuan()
+        {
+            return DateTimeVNForReport(DateTime.Now);
+        }
+
+        /// <summary>
+        /// Đầu ngày (00:00:00) của ngày đã cho
+        /// </summary>
+        public static DateTime DateTimeStartDay(DateTime dateTime)
+        {
+            return dateTime.Date;
+        }
+
+        /// <summary>
+        /// Đầu ngày (00:00:00) của ngày đã cho
+        /// </summary>
+        public static DateTime ConvertToDateTimeStartDay(DateTime dateTime)
+        {
+            return dateTime.Date;
+        }
+
+        /// <summary>
+        /// Cuối ngày (23:59:59) của ngày đã cho
+        /// </summary>
+        public static DateTime DateTimeToEndDay(DateTime dateTime)
+        {
+            return dateTime.Date.AddDays(1).AddSeconds(-1);
+        }
+
+        /// <summary>
+        /// Chuyển giá trị (ô dữ liệu) sang ngày giờ; DateTime.MinValue khi không chuyển được
+        /// </summary>
+        public static DateTime convertNgay(object obj)
+        {
+            return ConvertToDateTime(obj);
+        }
+
+        /// <summary>
+        /// Thêm dòng "tiêu đề + nội dung" vào cuối chuỗi khi nội dung không rỗng
+        /// </summary>
+        public static string AppendIfHas(string text, string tieuDe, string noiDung)
+        {
+            if (string.IsNullOrWhiteSpace(noiDung)) return text;
+            return text + tieuDe + noiDung.Trim() + Environment.NewLine;
+        }
+
+        /// <summary>
+        /// Canh phải chuỗi trong độ rộng doDai (thêm khoảng trắng bên trái)
+        /// </summary>
+        public static string FormatCanhLePhai(string text, int doDai)
+        {
+            return (text ?? "").PadLeft(doDai);
+        }
+
+        /// <summary>
+        /// Làm tròn theo số chữ số; soChuSo âm làm tròn đến hàng chục, trăm, nghìn... (-3: hàng nghìn)
+        /// </summary>
+        public static decimal Round(decimal giaTri, int soChuSo)
+        {
+            if (soChuSo >= 0) return Math.Round(giaTri, soChuSo, MidpointRounding.AwayFromZero);
+            decimal heSo = 1;
+            for (int i = 0; i < -soChuSo; i++) heSo *= 10;
+            return Math.Round(giaTri / heSo, 0, MidpointRounding.AwayFromZero) * heSo;
+        }
+
+        /// <summary>
+        /// Đọc số thập phân có thể âm (dấu chấm hoặc phẩy thập phân); 0 khi không phải số
+        /// </summary>
+        public static decimal ConvertToDecimalAm(string text)
+        {
+            decimal result;
+            string s = (text ?? "").Trim().Replace(',', '.');
+            if (decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result))
+                return result;
+            return 0;
+        }
+
+        /// <summary>
+        /// Chuyển giá trị (ô Excel, chuỗi, số) sang đúng/sai: true, 1, "x", "có" là đúng
+        /// </summary>
+        public static bool ConvertToBoolean(object obj)
+        {
+            if (obj == null || obj is DBNull) return false;
+            if (obj is bool) return (bool)obj;
+            string s = obj.ToString().Trim().ToLower();
+            if (s == "") return false;
+            decimal so;
+            if (decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out so))
+                return so != 0;
+            return s == "true" || s == "x" || s == "có" || s == "co" || s == "yes" || s == "checked";
+        }
+
+        /// <summary>
+        /// Bỏ dấu tiếng Việt (đ -> d)
+        /// </summary>
+        public static string convertToUnSign3(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+            string formD = text.Normalize(NormalizationForm.FormD);
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in formD)
+            {
+                if (System.Globalization.CharUnicodeInfo.GetUnicodeCategory(c) != System.Globalization.UnicodeCategory.NonSpacingMark)
+                    sb.Append(c);
+            }
+            return sb.ToString().Normalize(NormalizationForm.FormC).Replace('đ', 'd').Replace('Đ', 'D');
+        }
+
+        /// <summary>
+        /// Chuỗi mã hex (UTF-8) sang chuỗi, ví dụ họ tên và địa chỉ trên mã QR thẻ BHYT
+        /// </summary>
+        public static string HextoString(string hex)
+        {
+            hex = (hex ?? "").Trim();
+            if (hex.Length % 2 != 0) hex = hex.Substring(0, hex.Length - 1);
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            return Encoding.UTF8.GetString(bytes);
+        }
+
+        /// <summary>
+        /// Lấy số điện thoại 10 số (bắt đầu bằng 0) đầu tiên trong chuỗi; "" nếu không có
+        /// </summary>
+        public static string ExtractPhone10NumberFromText(string text)
+        {
+            System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(text ?? "", @"(?<!\d)0\d{9}(?!\d)");
+            return m.Success ? m.Value : "";
+        }
+        #endregion
+
+        #region Số chứng từ phòng khám, số tăng dần theo cột
+        /// <summary>
+        /// Tiền tố số phiếu phòng khám theo chuẩn: ký hiệu + yyMMdd (ngày của máy chủ), ví dụ BN240305
+        /// </summary>
+        public static string TaoTienToSoPhieuClinicTheoChuan(string kiHieuPhieu)
+        {
+            DateTime systemDateTime = GetSystemDateTime();
+            return kiHieuPhieu + systemDateTime.ToString("yyMMdd", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Số tiếp theo của cột columnName trong bảng tableName với tiền tố prefix: tiền tố + số thứ tự 4 chữ số
+        /// (lớn nhất đang có + 1), ví dụ BN240305-0001
+        /// </summary>
+        public static string GetSoChungTuMacDinhForClinic(string tableName, string columnName, string prefix)
+        {
+            return GetSoTiepTheoTheoCot(tableName, columnName, prefix + "-", 4);
+        }
+
+        /// <summary>
+        /// Số tiếp theo của cột columnName trong bảng tableName với tiền tố prefix: tiền tố + số thứ tự 5 chữ số
+        /// (lớn nhất đang có + 1), ví dụ EVENT00012
+        /// </summary>
+        public static string GetSoChungTuMacDinhTangDanTheoCot(string tableName, string columnName, string prefix)
+        {
+            return GetSoTiepTheoTheoCot(tableName, columnName, prefix, 5);
+        }
+
+        private static string GetSoTiepTheoTheoCot(string tableName, string columnName, string prefix, int noDigits)
+        {
+            prefix = prefix ?? "";
+            using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                try
+                {
+                    conn.Open();
+                    SqlCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = string.Format("SELECT [{1}] FROM [{0}] WHERE [{1}] LIKE @MauSo",
+                        tableName.Replace("]", "]]"), columnName.Replace("]", "]]"));
+                    cmd.Parameters.AddWithValue("@MauSo", prefix.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + "%");
+                    int soLonNhat = 0;
+                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    {
+                        while (dr.Read())
+                        {
+                            if (dr[0] is DBNull) continue;
+                            string phanSo = dr[0].ToString().Substring(prefix.Length);
+                            int so;
+                            if (int.TryParse(phanSo, out so) && so > soLonNhat) soLonNhat = so;
+                        }
+                    }
+                    return prefix + FormatSoTheoDoDai((soLonNhat + 1).ToString(), noDigits);
+                }
+                catch (SqlException loi)
+                {
+                    throw new CustomException(CustomException.GetSqlExceptionMessage(loi));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Tăng số chứng từ lên 1
+        /// </summary>
+        public static string TangSoChungTuTuDong(string oldSoChungTu)
+        {
+            return TangSoChungTuTuDong(oldSoChungTu, 1);
+        }
+
+        /// <summary>
+        /// Số hiệu mặc định cho chương trình khuyến mại, không kèm số máy
+        /// </summary>
+        public static string GetSoHieuMacDinhChoChuongTrinhKhuyenMai(int kieuKhuyenMai, string fieldName, string prefix, int noDigits)
+        {
+            return GetSoHieuMacDinhChoChuongTrinhKhuyenMai(kieuKhuyenMai, fieldName, prefix, noDigits, false);
+        }
+        #endregion
+
+        #region Truy cập CSDL
+        /// <summary>
+        /// Kết nối (chưa mở) đến CSDL chính
+        /// </summary>
+        public static SqlConnection GetSqlConnection()
+        {
+            return new SqlConnection(LocalSettings.ConnectString);
+        }
+
+        /// <summary>
+        /// Chạy thủ tục lưu sẵn (không tham số) trên CSDL của chuỗi kết nối đã cho, trả về bảng kết quả
+        /// </summary>
+        public static DataTable GetDataByProc(string procName, string connectStringPrivate)
+        {
+            SqlConnection conn = new SqlConnection(connectStringPrivate);
+            try
+            {
+                conn.Open();
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandTimeout = Config.TimeOut;
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandText = procName;
+                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                DataTable result = new DataTable();
+                da.Fill(result);
+                return result;
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Bảng rỗng có cấu trúc (các cột) của bảng tableName trong CSDL
+        /// </summary>
+        public static DataTable GetStructureTableInDB(string tableName)
+        {
+            return GetDataBySql(string.Format("SELECT TOP 0 * FROM [{0}]", tableName.Replace("]", "]]")));
+        }
+
+        /// <summary>
+        /// Thêm dòng dr vào bảng tableName (các cột có giá trị, theo tham số)
+        /// </summary>
+        public static void InsertToDBTrucTiep(string tableName, DataRow dr)
+        {
+            using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                conn.Open();
+                InsertToDBTrucTiep(conn.CreateCommand(), tableName, dr);
+            }
+        }
+
+        /// <summary>
+        /// Thêm dòng dr vào bảng tableName bằng lệnh cmd (dùng được trong giao dịch của cmd)
+        /// </summary>
+        public static void InsertToDBTrucTiep(SqlCommand cmd, string tableName, DataRow dr)
+        {
+            List<string> cot = new List<string>();
+            List<string> thamSo = new List<string>();
+            cmd.Parameters.Clear();
+            int i = 0;
+            foreach (DataColumn col in dr.Table.Columns)
+            {
+                if (dr[col] is DBNull || col.AutoIncrement) continue;
+                cot.Add("[" + col.ColumnName.Replace("]", "]]") + "]");
+                thamSo.Add("@p" + i);
+                cmd.Parameters.AddWithValue("@p" + i, dr[col]);
+                i++;
+            }
+            cmd.CommandText = string.Format("INSERT INTO [{0}]({1}) VALUES({2})",
+                tableName.Replace("]", "]]"), string.Join(", ", cot), string.Join(", ", thamSo));
+            cmd.ExecuteNonQuery();
+            cmd.Parameters.Clear();
+        }
+
+        /// <summary>
+        /// Cập nhật lại tổng tiền phiếu thu phòng khám (ChungTu.SoTienNT) theo tổng các dòng (Value1)
+        /// cho các phiếu lệch tiền từ thời điểm khóa sổ gần nhất
+        /// </summary>
+        public static void UpdatePhieuThuLechTien()
+        {
+            string selectSQL = @"DECLARE @ThoiDiemKhoaSoGanNhat DATETIME 
+SELECT TOP 1 @ThoiDiemKhoaSoGanNhat = ThoiDiem FROM ThoiDiemKhoaSo ORDER BY ThoiDiem DESC 
+UPDATE ChungTu SET SoTienNT = (SELECT SUM(K.Value1) FROM KhoanMucChungTu K WHERE K.ChungTuID = ChungTu.ChungTuID) 
+WHERE ChungTuID IN ( 
+	SELECT G.ChungTuID 
+	FROM ChungTu G INNER JOIN KhoanMucChungTu B ON G.ChungTuID = B.ChungTuID 
+		INNER JOIN LoaiChungTu C ON G.LoaiChungTuID = C.ID 
+	WHERE C.Ma = 'PhieuThu' AND G.Clinic_PhieuID IS NOT NULL 
+		AND (@ThoiDiemKhoaSoGanNhat IS NULL OR G.Ngay >= @ThoiDiemKhoaSoGanNhat) 
+	GROUP BY G.ChungTuID, G.SoTienNT 
+	HAVING ABS(SUM(B.Value1) - ISNULL(G.SoTienNT, 0)) > 0) 
+";
+            RunSQLNonQueryNoShowError(selectSQL);
+        }
+
+        /// <summary>
+        /// Sửa tổng tiền hóa đơn bán buôn và bán lẻ lệch với tổng các dòng
+        /// </summary>
+        public static void UpdateHoaDonLechTienThread(Form form)
+        {
+            UpdateHoaDonLechTienThread(form, true, true);
+        }
+
+        private static string _DanhSachKhachHangCu = null;
+        /// <summary>
+        /// Cửa hàng (tên viết hoa) có nằm trong danh sách khách hàng cũ (Config KhachHangCu, các tên cách nhau
+        /// bởi dấu phẩy; đọc một lần) hay không; không có danh sách thì không phải khách hàng cũ
+        /// </summary>
+        public static bool CheckKhachHangCu(string tenStoreUpper)
+        {
+            if (string.IsNullOrEmpty(tenStoreUpper)) return false;
+            if (_DanhSachKhachHangCu == null)
+            {
+                try
+                {
+                    _DanhSachKhachHangCu = Config.Instance["KhachHangCu"] ?? "";
+                }
+                catch (Exception)
+                {
+                    // Chưa có mã KhachHangCu trong Config
+                    _DanhSachKhachHangCu = "";
+                }
+            }
+            foreach (string ten in _DanhSachKhachHangCu.Split(','))
+            {
+                if (ten.Trim() != "" && tenStoreUpper.ToUpper().Contains(ten.Trim().ToUpper()))
+                    return true;
+            }
+            return false;
+        }
+        #endregion
+
+        #region Máy chủ thẻ thành viên, thư mục
+        /// <summary>
+        /// Kiểm tra máy chủ thẻ thành viên: "" khi kết nối được cổng SQL Server (1433, hoặc cổng ghi sau dấu phẩy)
+        /// của address trong thoiGianCho mili giây, ngược lại là thông báo lỗi
+        /// </summary>
+        public static string TestServerTheThanhVienOK(string address, int thoiGianCho)
+        {
+            try
+            {
+                string host = (address ?? "").Trim();
+                int port = 1433;
+                int i = host.IndexOf(',');
+                if (i >= 0)
+                {
+                    int.TryParse(host.Substring(i + 1).Trim(), out port);
+                    host = host.Substring(0, i).Trim();
+                }
+                if (host == "") return "Chưa cấu hình máy chủ thẻ thành viên";
+                using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    IAsyncResult result = socket.BeginConnect(host, port, null, null);
+                    bool connected = result.AsyncWaitHandle.WaitOne(thoiGianCho, true) && socket.Connected;
+                    socket.Close();
+                    if (!connected) return "Máy chủ thẻ thành viên không hoạt động";
+                }
+                return "";
+            }
+            catch (Exception)
+            {
+                return "Lỗi không xác định khi kiểm tra kết nối Server";
+            }
+        }
+
+        /// <summary>
+        /// Mở thư mục chứa tập tin (trên Windows chọn sẵn tập tin)
+        /// </summary>
+        public static void OpenFolderAndSelectFile(string pathFile)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                System.Diagnostics.Process.Start("explorer.exe", "/select,\"" + pathFile + "\"");
+            else
+                System.Diagnostics.Process.Start("xdg-open", "\"" + Path.GetDirectoryName(Path.GetFullPath(pathFile)) + "\"");
+        }
+
+        /// <summary>
+        /// Thêm cột vào lưới: tên, tiêu đề, trường dữ liệu, độ rộng, thứ tự, kiểu tổng cuối cột, gộp ô, cố định cột
+        /// </summary>
+        public static void AddColummToGridControl(DevExpress.XtraGrid.Views.Grid.GridView gridView, string name, string caption, string fieldName,
+            int width, int visibleIndex, DevExpress.Data.SummaryItemType summaryType, DevExpress.Utils.DefaultBoolean allowMerge,
+            DevExpress.XtraGrid.Columns.FixedStyle fixedStyle)
+        {
+            DevExpress.XtraGrid.Columns.GridColumn col = new DevExpress.XtraGrid.Columns.GridColumn();
+            col.Caption = caption;
+            col.FieldName = fieldName;
+            col.Name = name;
+            col.Visible = true;
+            col.Width = width;
+            col.VisibleIndex = visibleIndex;
+            col.FilterMode = DevExpress.XtraGrid.ColumnFilterMode.DisplayText;
+            col.OptionsColumn.AllowMerge = allowMerge;
+            col.Fixed = fixedStyle;
+            if (summaryType != DevExpress.Data.SummaryItemType.None)
+                col.Summary.Add(summaryType, fieldName, summaryType == DevExpress.Data.SummaryItemType.Count ? "{0:n0}" : "{0:#,##0.##}");
+            gridView.Columns.Add(col);
+        }
+        #endregion
+
     }
 }

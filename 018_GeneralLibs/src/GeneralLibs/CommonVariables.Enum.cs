@@ -1,5 +1,3 @@
-using Aspose.Cells;
-using SP.Kho.BanLe;
 using System.Collections.Concurrent;
 
 namespace GeneralLibs
@@ -423,6 +421,42 @@ namespace GeneralLibs
         Sach_VPP = 0,
 
         Ruou = 1
+    }
+
+    public enum DuocPhepSuDungPhieuThuKhiĐKHayKhong
+    {
+        ChuaXacDinh = -1,
+
+        DuocPhep = 0,
+
+        KhongDuocPhep = 1
+    }
+
+    public enum DuocPhepSuaTienPDKPCDDaThuHayKhong
+    {
+        ChuaXacDinh = -1,
+
+        DuocPhep = 0,
+
+        KhongDuocPhep = 1
+    }
+
+    public enum DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong
+    {
+        ChuaXacDinh = -1,
+
+        CoBacSy = 0,
+
+        KhongCoBacSy = 1
+    }
+
+    public enum DuocPhepInA5DocHayKhong
+    {
+        ChuaXacDinh = -1,
+
+        CoDuocPhepInA5Doc = 0,
+
+        KhongDuocPhepInA5Doc = 1
     }
     #endregion
 }

@@ -1,7 +1,5 @@
 using System;
 
-using Aspose.Cells;
-using SP.Kho.BanLe;
 using System.Collections.Concurrent;
 
 namespace GeneralLibs
@@ -16,6 +14,13 @@ namespace GeneralLibs
             public interface ISubject
             {
                 void RegisterInterest(IObserver obs);
+            }
+
+            /// <summary>
+            /// Đối tượng theo dõi đăng ký với ISubject
+            /// </summary>
+            public interface IObserver
+            {
             }
         }
     }

@@ -637,9 +637,10 @@ namespace GeneralLibs
                     try
                     {
                         cn.Open();
-                        // The value is stored as whatever NullableDate.ToString produces. A null
-                        // value throws inside the try and reports the generic update error.
-                        SqlCommand cmd = new SqlCommand(string.Format("UPDATE Config SET GiaTri = N'{0}' WHERE Ma = N'ThoiDiemBDSD'", value.ToString()), cn);
+                        // The date is stored as yyyy-MM-dd HH:mm:ss text, which the CAST in the getter
+                        // reads back. A null value throws inside the try and reports the generic
+                        // update error.
+                        SqlCommand cmd = new SqlCommand(string.Format("UPDATE Config SET GiaTri = N'{0}' WHERE Ma = N'ThoiDiemBDSD'", value.Date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)), cn);
                         cmd.ExecuteNonQuery();
                         _ThoiDiemBatDauSuDung = value;
                     }
@@ -1979,10 +1980,10 @@ namespace GeneralLibs
                         SqlCommand cmd = cn.CreateCommand();
                         cmd.CommandText = "DELETE FROM Config WHERE Ma = N'ThoiDiemReIndexGanNhat'";
                         cmd.ExecuteNonQuery();
-                        // value.ToString() runs after the DELETE above. A null value throws at
-                        // this point, leaving no row for the key and the cache unchanged.
+                        // value.Date runs after the DELETE above. A null value throws at this
+                        // point, leaving no row for the key and the cache unchanged.
                         cmd.CommandText = string.Format("INSERT INTO Config(Ma, DienGiai, GiaTri) {0}"
-                            + "VALUES (N'{1}', N'{2}', N'{3}')", "\n", "ThoiDiemReIndexGanNhat", "Thời điểm reindex gần nhất", value.ToString());
+                            + "VALUES (N'{1}', N'{2}', N'{3}')", "\n", "ThoiDiemReIndexGanNhat", "Thời điểm reindex gần nhất", value.Date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                         cmd.ExecuteNonQuery();
                         _ThoiDiemReIndexGanNhat = value;
                     }
@@ -2036,7 +2037,7 @@ namespace GeneralLibs
                         cmd.CommandText = "DELETE FROM Config WHERE Ma = N'TimeFixDinhKhoanGanNhat'";
                         cmd.ExecuteNonQuery();
                         cmd.CommandText = string.Format("INSERT INTO Config(Ma, DienGiai, GiaTri) {0}"
-                            + "VALUES (N'{1}', N'{2}', N'{3}')", "\n", "TimeFixDinhKhoanGanNhat", "Time chuẩn hóa định khoản gần nhất", value.ToString());
+                            + "VALUES (N'{1}', N'{2}', N'{3}')", "\n", "TimeFixDinhKhoanGanNhat", "Time chuẩn hóa định khoản gần nhất", value.Date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                         cmd.ExecuteNonQuery();
                         _TimeFixDinhKhoanGanNhat = value;
                     }
@@ -3003,6 +3004,534 @@ namespace GeneralLibs
         }
         #endregion
 
+
+        #region Thông số đọc theo mã (StringQRCode, kết nối phần mềm thuốc/phòng khám, tích điểm, phím tắt...)
+        /// <summary>
+        /// Đọc GiaTri của mã trong bảng Config; null khi chưa có dòng. Lỗi kết nối được báo bằng
+        /// CustomException có tên mã.
+        /// </summary>
+        private static string DocGiaTriConfig(string ma)
+        {
+            using (SqlConnection cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                try
+                {
+                    cn.Open();
+                    SqlCommand cmd = new SqlCommand("SELECT Top 1 GiaTri FROM Config WHERE Ma = @Ma", cn);
+                    cmd.Parameters.AddWithValue("@Ma", ma);
+                    object giaTri = cmd.ExecuteScalar();
+                    if (giaTri == null) return null;
+                    return giaTri.ToString();
+                }
+                catch (SqlException ex)
+                {
+                    throw new CustomException(CustomException.GetSqlExceptionMessage(ex)); //Lỗi từ SQL
+                }
+                catch (Exception ex)
+                {
+                    throw new CustomException("Có lỗi khi load " + ma + ". Có thể do không kết nối được server", ex.Message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Ghi GiaTri của mã vào bảng Config (xóa rồi thêm, như các thuộc tính khác)
+        /// </summary>
+        private static void GhiGiaTriConfig(string ma, string dienGiai, string giaTri)
+        {
+            using (SqlConnection cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                try
+                {
+                    cn.Open();
+                    SqlCommand cmd = cn.CreateCommand();
+                    cmd.CommandText = "DELETE FROM Config WHERE Ma = @Ma";
+                    cmd.Parameters.AddWithValue("@Ma", ma);
+                    cmd.ExecuteNonQuery();
+                    cmd.CommandText = "INSERT INTO Config(Ma, DienGiai, GiaTri) VALUES (@Ma, @DienGiai, @GiaTri)";
+                    cmd.Parameters.AddWithValue("@DienGiai", dienGiai);
+                    cmd.Parameters.AddWithValue("@GiaTri", giaTri ?? "");
+                    cmd.ExecuteNonQuery();
+                }
+                catch (Exception)
+                {
+                    throw new CustomException("Có lỗi khi cập nhật " + ma + ". Có thể do không kết nối được server");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Đọc mã có giá trị số nguyên (enum); -1 (chưa xác định) khi chưa có dòng hoặc không phải số
+        /// </summary>
+        private static int DocSoNguyenConfig(string ma)
+        {
+            int giaTri;
+            if (int.TryParse((DocGiaTriConfig(ma) ?? "").Trim(), out giaTri)) return giaTri;
+            return -1;
+        }
+
+        /// <summary>
+        /// Đọc mã có giá trị số thập phân; giaTriMacDinh khi chưa có dòng hoặc không phải số
+        /// </summary>
+        private static decimal DocSoThapPhanConfig(string ma, decimal giaTriMacDinh)
+        {
+            decimal giaTri;
+            if (decimal.TryParse((DocGiaTriConfig(ma) ?? "").Trim(), System.Globalization.NumberStyles.Number,
+                System.Globalization.CultureInfo.InvariantCulture, out giaTri)) return giaTri;
+            return giaTriMacDinh;
+        }
+
+        /// <summary>
+        /// Đọc phím tắt (ký tự đầu của GiaTri); '\0' (không có phím tắt) khi chưa cấu hình
+        /// </summary>
+        private static char DocPhimTatConfig(string ma)
+        {
+            string giaTri = DocGiaTriConfig(ma) ?? "";
+            return giaTri.Length > 0 ? giaTri[0] : '\0';
+        }
+
+        private static string _StringQRCode = null;
+        /// <summary>
+        /// Nội dung mã QR in trên hóa đơn; "" khi chưa cấu hình
+        /// </summary>
+        public static string StringQRCode
+        {
+            get
+            {
+                if (_StringQRCode == null) _StringQRCode = DocGiaTriConfig("StringQRCode");
+                return _StringQRCode ?? "";
+            }
+            set
+            {
+                GhiGiaTriConfig("StringQRCode", "Nội dung mã QR in trên hóa đơn", value);
+                _StringQRCode = value;
+            }
+        }
+
+        private static string _ConnectionStringPMThuoc = null;
+        /// <summary>
+        /// Kết nối đến CSDL phần mềm nhà thuốc; "" khi không dùng
+        /// </summary>
+        public static string ConnectionStringPMThuoc
+        {
+            get
+            {
+                if (_ConnectionStringPMThuoc == null)
+                {
+                    try
+                    {
+                        _ConnectionStringPMThuoc = DocGiaTriConfig("ConnectionStringPMThuoc") ?? "";
+                    }
+                    catch (Exception)
+                    {
+                        _ConnectionStringPMThuoc = "";
+                    }
+                }
+                return _ConnectionStringPMThuoc.Trim();
+            }
+            set
+            {
+                GhiGiaTriConfig("ConnectionStringPMThuoc", "Kết nối phần mềm nhà thuốc", value);
+                _ConnectionStringPMThuoc = value ?? "";
+            }
+        }
+
+        private static string _ConnectionStringPMPhongKham = null;
+        /// <summary>
+        /// Kết nối đến CSDL phần mềm phòng khám; "" khi không dùng
+        /// </summary>
+        public static string ConnectionStringPMPhongKham
+        {
+            get
+            {
+                if (_ConnectionStringPMPhongKham == null)
+                {
+                    try
+                    {
+                        _ConnectionStringPMPhongKham = DocGiaTriConfig("ConnectionStringPMPhongKham") ?? "";
+                    }
+                    catch (Exception)
+                    {
+                        _ConnectionStringPMPhongKham = "";
+                    }
+                }
+                return _ConnectionStringPMPhongKham.Trim();
+            }
+            set
+            {
+                GhiGiaTriConfig("ConnectionStringPMPhongKham", "Kết nối phần mềm phòng khám", value);
+                _ConnectionStringPMPhongKham = value ?? "";
+            }
+        }
+
+        private static decimal _SoTienDuoc1Diem = -1;
+        /// <summary>
+        /// Số tiền quy đổi được 1 điểm tích lũy; 1 khi chưa cấu hình (giá trị này là số chia)
+        /// </summary>
+        public static decimal SoTienDuoc1Diem
+        {
+            get
+            {
+                if (_SoTienDuoc1Diem <= 0)
+                {
+                    _SoTienDuoc1Diem = DocSoThapPhanConfig("SoTienDuoc1Diem", -1);
+                    if (_SoTienDuoc1Diem <= 0) return 1;
+                }
+                return _SoTienDuoc1Diem;
+            }
+            set
+            {
+                GhiGiaTriConfig("SoTienDuoc1Diem", "Số tiền được 1 điểm", value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                _SoTienDuoc1Diem = value;
+            }
+        }
+
+        private static decimal _BoiSoDoiDiem = -1;
+        /// <summary>
+        /// Bội số tiền đổi 1 điểm; 0 khi chưa cấu hình
+        /// </summary>
+        public static decimal BoiSoDoiDiem
+        {
+            get
+            {
+                if (_BoiSoDoiDiem < 0)
+                {
+                    _BoiSoDoiDiem = DocSoThapPhanConfig("BoiSoDoiDiem", -1);
+                    if (_BoiSoDoiDiem < 0) return 0;
+                }
+                return _BoiSoDoiDiem;
+            }
+            set
+            {
+                GhiGiaTriConfig("BoiSoDoiDiem", "Bội số đổi điểm", value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                _BoiSoDoiDiem = value;
+            }
+        }
+
+        private static decimal _PhanTramTichDiemHoaDon = -1;
+        /// <summary>
+        /// Phần trăm giá trị hóa đơn được tích điểm; 0 khi chưa cấu hình
+        /// </summary>
+        public static decimal PhanTramTichDiemHoaDon
+        {
+            get
+            {
+                if (_PhanTramTichDiemHoaDon < 0)
+                {
+                    _PhanTramTichDiemHoaDon = DocSoThapPhanConfig("PhanTramTichDiemHoaDon", -1);
+                    if (_PhanTramTichDiemHoaDon < 0) return 0;
+                }
+                return _PhanTramTichDiemHoaDon;
+            }
+            set
+            {
+                GhiGiaTriConfig("PhanTramTichDiemHoaDon", "Phần trăm tích điểm theo hóa đơn", value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                _PhanTramTichDiemHoaDon = value;
+            }
+        }
+
+        private static PhuongPhapTichDiem _PhuongPhapTichDiem = GeneralLibs.PhuongPhapTichDiem.ChuaXacDinh;
+        public static PhuongPhapTichDiem PhuongPhapTichDiem
+        {
+            get
+            {
+                if (_PhuongPhapTichDiem == GeneralLibs.PhuongPhapTichDiem.ChuaXacDinh)
+                    _PhuongPhapTichDiem = (PhuongPhapTichDiem)DocSoNguyenConfig("PhuongPhapTichDiem");
+                return _PhuongPhapTichDiem;
+            }
+            set
+            {
+                GhiGiaTriConfig("PhuongPhapTichDiem", "Phương pháp tích điểm", ((int)value).ToString());
+                _PhuongPhapTichDiem = value;
+            }
+        }
+
+        private static BatBuocChonKhoKhiLogin _BatBuocChonKhoKhiLogin = GeneralLibs.BatBuocChonKhoKhiLogin.ChuaXacDinh;
+        /// <summary>
+        /// Bắt buộc chọn kho khi đăng nhập hay không
+        /// </summary>
+        public static BatBuocChonKhoKhiLogin BatBuocChonKhoKhiLogin
+        {
+            get
+            {
+                if (_BatBuocChonKhoKhiLogin == GeneralLibs.BatBuocChonKhoKhiLogin.ChuaXacDinh)
+                    _BatBuocChonKhoKhiLogin = (BatBuocChonKhoKhiLogin)DocSoNguyenConfig("BatBuocChonKhoKhiLogin");
+                return _BatBuocChonKhoKhiLogin;
+            }
+            set
+            {
+                GhiGiaTriConfig("BatBuocChonKhoKhiLogin", "Bắt buộc chọn kho khi đăng nhập", ((int)value).ToString());
+                _BatBuocChonKhoKhiLogin = value;
+            }
+        }
+
+        private static DuocPhepInA5DocHayKhong _DuocPhepInA5Doc = DuocPhepInA5DocHayKhong.ChuaXacDinh;
+        public static DuocPhepInA5DocHayKhong DuocPhepInA5Doc
+        {
+            get
+            {
+                if (_DuocPhepInA5Doc == DuocPhepInA5DocHayKhong.ChuaXacDinh)
+                    _DuocPhepInA5Doc = (DuocPhepInA5DocHayKhong)DocSoNguyenConfig("DuocPhepInA5Doc");
+                return _DuocPhepInA5Doc;
+            }
+            set
+            {
+                GhiGiaTriConfig("DuocPhepInA5Doc", "In phiếu khổ A5 dọc", ((int)value).ToString());
+                _DuocPhepInA5Doc = value;
+            }
+        }
+
+        private static DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong _DuocPhepHienBacSy = DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong.ChuaXacDinh;
+        public static DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong DuocPhepHienBacSy
+        {
+            get
+            {
+                if (_DuocPhepHienBacSy == DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong.ChuaXacDinh)
+                    _DuocPhepHienBacSy = (DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong)DocSoNguyenConfig("DuocPhepHienBacSy");
+                return _DuocPhepHienBacSy;
+            }
+            set
+            {
+                GhiGiaTriConfig("DuocPhepHienBacSy", "Hiện bác sỹ khi in phiếu đăng ký, chỉ định", ((int)value).ToString());
+                _DuocPhepHienBacSy = value;
+            }
+        }
+
+        private static DuocPhepSuaTienPDKPCDDaThuHayKhong _DuocPhepSuaTienPDKPCDDaThu = DuocPhepSuaTienPDKPCDDaThuHayKhong.ChuaXacDinh;
+        public static DuocPhepSuaTienPDKPCDDaThuHayKhong DuocPhepSuaTienPDKPCDDaThu
+        {
+            get
+            {
+                if (_DuocPhepSuaTienPDKPCDDaThu == DuocPhepSuaTienPDKPCDDaThuHayKhong.ChuaXacDinh)
+                    _DuocPhepSuaTienPDKPCDDaThu = (DuocPhepSuaTienPDKPCDDaThuHayKhong)DocSoNguyenConfig("DuocPhepSuaTienPDKPCDDaThu");
+                return _DuocPhepSuaTienPDKPCDDaThu;
+            }
+            set
+            {
+                GhiGiaTriConfig("DuocPhepSuaTienPDKPCDDaThu", "Được sửa tiền phiếu đăng ký, chỉ định đã thu", ((int)value).ToString());
+                _DuocPhepSuaTienPDKPCDDaThu = value;
+            }
+        }
+
+        private static DuocPhepSuDungPhieuThuKhiĐKHayKhong _DuocPhepSuDungPhieuThuKhiĐK = DuocPhepSuDungPhieuThuKhiĐKHayKhong.ChuaXacDinh;
+        public static DuocPhepSuDungPhieuThuKhiĐKHayKhong DuocPhepSuDungPhieuThuKhiĐK
+        {
+            get
+            {
+                if (_DuocPhepSuDungPhieuThuKhiĐK == DuocPhepSuDungPhieuThuKhiĐKHayKhong.ChuaXacDinh)
+                    _DuocPhepSuDungPhieuThuKhiĐK = (DuocPhepSuDungPhieuThuKhiĐKHayKhong)DocSoNguyenConfig("DuocPhepSuDungPhieuThuKhiĐK");
+                return _DuocPhepSuDungPhieuThuKhiĐK;
+            }
+            set
+            {
+                GhiGiaTriConfig("DuocPhepSuDungPhieuThuKhiĐK", "Được lập phiếu thu khi đăng ký", ((int)value).ToString());
+                _DuocPhepSuDungPhieuThuKhiĐK = value;
+            }
+        }
+
+        private static string _DuocDayBenhNhanLenCRM = null;
+        /// <summary>
+        /// Đẩy bệnh nhân lên CRM hay không ("1"/"True" là có); không khi chưa cấu hình
+        /// </summary>
+        public static bool DuocDayBenhNhanLenCRM
+        {
+            get
+            {
+                if (_DuocDayBenhNhanLenCRM == null) _DuocDayBenhNhanLenCRM = (DocGiaTriConfig("DuocDayBenhNhanLenCRM") ?? "").Trim();
+                return _DuocDayBenhNhanLenCRM == "1" || _DuocDayBenhNhanLenCRM.ToLower() == "true";
+            }
+            set
+            {
+                GhiGiaTriConfig("DuocDayBenhNhanLenCRM", "Đẩy bệnh nhân lên CRM", value ? "1" : "0");
+                _DuocDayBenhNhanLenCRM = value ? "1" : "0";
+            }
+        }
+
+        private static int _SoLuongDongKhoanMuc = -2;
+        /// <summary>
+        /// Số dòng tối đa của một chứng từ; -1 là không giới hạn (mặc định)
+        /// </summary>
+        public static int SoLuongDongKhoanMuc
+        {
+            get
+            {
+                if (_SoLuongDongKhoanMuc == -2)
+                {
+                    int giaTri = DocSoNguyenConfig("SoLuongDongKhoanMuc");
+                    _SoLuongDongKhoanMuc = giaTri > 0 ? giaTri : -1;
+                }
+                return _SoLuongDongKhoanMuc;
+            }
+            set
+            {
+                GhiGiaTriConfig("SoLuongDongKhoanMuc", "Số dòng tối đa của chứng từ", value.ToString());
+                _SoLuongDongKhoanMuc = value;
+            }
+        }
+
+        private static string _TuDienTuKhoa = null;
+        /// <summary>
+        /// Từ điển từ khóa chăm sóc đặc biệt; "" khi chưa cấu hình
+        /// </summary>
+        public static string TuDienTuKhoa
+        {
+            get
+            {
+                if (_TuDienTuKhoa == null) _TuDienTuKhoa = DocGiaTriConfig("TuDienTuKhoa");
+                return _TuDienTuKhoa ?? "";
+            }
+            set
+            {
+                GhiGiaTriConfig("TuDienTuKhoa", "Từ điển từ khóa", value);
+                _TuDienTuKhoa = value;
+            }
+        }
+
+        private static string _LinkTraCuuMST = null;
+        /// <summary>
+        /// Địa chỉ tra cứu mã số thuế (nối thêm mã số thuế vào cuối); "" khi chưa cấu hình
+        /// </summary>
+        public static string LinkTraCuuMST
+        {
+            get
+            {
+                if (_LinkTraCuuMST == null) _LinkTraCuuMST = DocGiaTriConfig("LinkTraCuuMST");
+                return _LinkTraCuuMST ?? "";
+            }
+            set
+            {
+                GhiGiaTriConfig("LinkTraCuuMST", "Đường dẫn tra cứu mã số thuế", value);
+                _LinkTraCuuMST = value;
+            }
+        }
+
+        private static string _FtpServer = null;
+        /// <summary>
+        /// Máy chủ FTP lưu tập tin; "" khi chưa cấu hình
+        /// </summary>
+        public static string FtpServer
+        {
+            get
+            {
+                if (_FtpServer == null) _FtpServer = DocGiaTriConfig("FtpServer");
+                return _FtpServer ?? "";
+            }
+            set
+            {
+                GhiGiaTriConfig("FtpServer", "Máy chủ FTP", value);
+                _FtpServer = value;
+            }
+        }
+
+        private static string _FtpUser = null;
+        public static string FtpUser
+        {
+            get
+            {
+                if (_FtpUser == null) _FtpUser = DocGiaTriConfig("FtpUser");
+                return _FtpUser ?? "";
+            }
+            set
+            {
+                GhiGiaTriConfig("FtpUser", "Tài khoản FTP", value);
+                _FtpUser = value;
+            }
+        }
+
+        /// <summary>
+        /// Mật khẩu FTP, lưu mã hóa như PasswordInvoice
+        /// </summary>
+        public static string FtpPassword
+        {
+            get
+            {
+                string temp = DocGiaTriConfig("FtpPassword");
+                if (string.IsNullOrEmpty(temp)) return "";
+                return CommonLib.Decrypt(temp, _PassEncrypt);
+            }
+            set
+            {
+                string temp = "";
+                if (!string.IsNullOrEmpty(value)) temp = CommonLib.Encrypt(value, _PassEncrypt);
+                GhiGiaTriConfig("FtpPassword", "Mật khẩu FTP", temp);
+            }
+        }
+
+        /// <summary>
+        /// Mật khẩu liên thông cơ sở khám chữa bệnh, lưu mã hóa như PasswordInvoice
+        /// </summary>
+        public static string PasswordLienThongCSKCB
+        {
+            get
+            {
+                string temp = DocGiaTriConfig("PasswordLienThongCSKCB");
+                if (string.IsNullOrEmpty(temp)) return "";
+                return CommonLib.Decrypt(temp, _PassEncrypt);
+            }
+            set
+            {
+                string temp = "";
+                if (!string.IsNullOrEmpty(value)) temp = CommonLib.Encrypt(value, _PassEncrypt);
+                GhiGiaTriConfig("PasswordLienThongCSKCB", "Mật khẩu liên thông cơ sở KCB", temp);
+            }
+        }
+
+        private static char? _PhimTatTangSoLuongDamBanLe = null;
+        private static char? _PhimTatGiamSoLuongDamBanLe = null;
+        private static char? _PhimTatXoaDamBanLe = null;
+        private static char? _PhimTatTaoHoaDonMoi = null;
+        private static char? _PhimTatInHoaDon = null;
+        /// <summary>
+        /// Phím tắt tăng số lượng dòng đang chọn trên màn hình bán lẻ; '\0' khi chưa cấu hình
+        /// </summary>
+        public static char PhimTatTangSoLuongDamBanLe
+        {
+            get
+            {
+                if (!_PhimTatTangSoLuongDamBanLe.HasValue) _PhimTatTangSoLuongDamBanLe = DocPhimTatConfig("PhimTatTangSoLuongDamBanLe");
+                return _PhimTatTangSoLuongDamBanLe.Value;
+            }
+        }
+        public static char PhimTatGiamSoLuongDamBanLe
+        {
+            get
+            {
+                if (!_PhimTatGiamSoLuongDamBanLe.HasValue) _PhimTatGiamSoLuongDamBanLe = DocPhimTatConfig("PhimTatGiamSoLuongDamBanLe");
+                return _PhimTatGiamSoLuongDamBanLe.Value;
+            }
+        }
+        public static char PhimTatXoaDamBanLe
+        {
+            get
+            {
+                if (!_PhimTatXoaDamBanLe.HasValue) _PhimTatXoaDamBanLe = DocPhimTatConfig("PhimTatXoaDamBanLe");
+                return _PhimTatXoaDamBanLe.Value;
+            }
+        }
+        public static char PhimTatTaoHoaDonMoi
+        {
+            get
+            {
+                if (!_PhimTatTaoHoaDonMoi.HasValue) _PhimTatTaoHoaDonMoi = DocPhimTatConfig("PhimTatTaoHoaDonMoi");
+                return _PhimTatTaoHoaDonMoi.Value;
+            }
+        }
+        public static char PhimTatInHoaDon
+        {
+            get
+            {
+                if (!_PhimTatInHoaDon.HasValue) _PhimTatInHoaDon = DocPhimTatConfig("PhimTatInHoaDon");
+                return _PhimTatInHoaDon.Value;
+            }
+        }
+
+        /// <summary>
+        /// Lần chuẩn hóa gần nhất của phiên làm việc (đặt lịch, đã xử lý, đã thu tiền); chỉ giữ trong bộ nhớ
+        /// </summary>
+        public static DateTime? TimeUpdateDatLich = null;
+        public static DateTime? TimeUpdateDaXuLy = null;
+        public static DateTime? TimeUpdateDaThuTien = null;
+        #endregion
 
         /// <summary>
         /// Truy vấn và gán Config theo mã, dạng multi

@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 
 
 
-using Aspose.Cells;
 
 
 namespace GeneralLibs

@@ -87,11 +87,11 @@ namespace ReportGenerators._raldeDor
 
                     FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read);
                     HSSFWorkbook hssfworkbook = new HSSFWorkbook(file);
-                    Sheet sheet1 = hssfworkbook.GetSheet("A0");
+                    ISheet sheet1 = hssfworkbook.GetSheet("A0");
                     sheet1 = hssfworkbook.GetSheetAt(0);
                     // The cell at row 7, column A (index 6) is the style source copied onto every
                     // data row. The template must contain it, or every row's style becomes null.
-                    NPOI.SS.UserModel.Cell cellMau = (NPOI.SS.UserModel.Cell)sheet1.GetRow(6).GetCell(0);
+                    NPOI.SS.UserModel.ICell cellMau = (NPOI.SS.UserModel.ICell)sheet1.GetRow(6).GetCell(0);
 
                     // Row 3 of the template receives the department name in Cells[11]. Cells is a
                     // list of existing cells, not a column lookup, so creating columns 0 to 14
@@ -305,7 +305,7 @@ SELECT  LEFT(@Txt1,LEN(@Txt1)-1) AS ListThuoc
 
                             row2.Cells[cel++].SetCellValue(sott++);
                             row2.Cells[cel++].SetCellValue(CommonLib.DateTimeVNGioPhutToString(CommonLib.convertNgay(r["Ngay"])));
-                            NPOI.SS.UserModel.Cell cell = sheet1.GetRow(i).GetCell(cel++);
+                            NPOI.SS.UserModel.ICell cell = sheet1.GetRow(i).GetCell(cel++);
                             if (cell != null) cell.SetCellValue(r["Ten"].ToString());
                             cell = sheet1.GetRow(i).GetCell(cel++);
                             if (cell != null) cell.SetCellValue(r["Tuoi"].ToString());
@@ -350,7 +350,7 @@ SELECT  LEFT(@Txt1,LEN(@Txt1)-1) AS ListThuoc
 
                             row2.Cells[cel++].SetCellValue(sott++);
                             row2.Cells[cel++].SetCellValue(CommonLib.DateTimeVNGioPhutToString(CommonLib.convertNgay(r["Ngay"])));
-                            NPOI.SS.UserModel.Cell cell = sheet1.GetRow(i).GetCell(cel++);
+                            NPOI.SS.UserModel.ICell cell = sheet1.GetRow(i).GetCell(cel++);
                             if (cell != null) cell.SetCellValue(r["Ten"].ToString());
                             cell = sheet1.GetRow(i).GetCell(cel++);
                             if (cell != null) cell.SetCellValue(r["Tuoi"].ToString());

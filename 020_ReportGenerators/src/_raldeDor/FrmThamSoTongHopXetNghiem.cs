@@ -48,10 +48,10 @@ namespace ReportGenerators._raldeDor
 				FileStream fFile = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 				HSSFWorkbook wb = new HSSFWorkbook(fFile);
 				fFile.Close();
-				Sheet sheet = wb.GetSheet("A0");
+				ISheet sheet = wb.GetSheet("A0");
 				sheet = wb.GetSheetAt(0);
 				HSSFRow row;
-				Cell c, cStyle1, cStyle2;
+				ICell c, cStyle1, cStyle2;
 
 				// If both insurance boxes are checked, or neither is, no filter is applied and
 				// every visit is included. The chosen fragment is inserted into each query below
@@ -321,9 +321,9 @@ namespace ReportGenerators._raldeDor
 				FileStream fFile = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 				HSSFWorkbook wb = new HSSFWorkbook(fFile);
 				fFile.Close();
-				Sheet sheet = wb.GetSheet("A0");
+				ISheet sheet = wb.GetSheet("A0");
 				sheet = wb.GetSheetAt(0);
-				Cell c, cStyle1, cStyle2, cStyle3;
+				ICell c, cStyle1, cStyle2, cStyle3;
 				Hashtable ht = new Hashtable();
 
 				c = sheet.GetRow(3).GetCell(5); if (c != null) c.SetCellValue(this._KyBaoCao.Ten);

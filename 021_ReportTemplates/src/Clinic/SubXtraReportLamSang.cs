@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using DevExpress.XtraReports.UI;
-using System.Data.OleDb;
 using GeneralLibs;
 using System.Drawing;
 namespace ReportTemplates.Clinic
@@ -15,9 +14,6 @@ namespace ReportTemplates.Clinic
     public class SubXtraReportLamSang : DevExpress.XtraReports.UI.XtraReport
     {
         private DevExpress.XtraReports.UI.DetailBand Detail;
-        private System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter1;
-        private System.Data.OleDb.OleDbCommand oleDbCommand1;
-        private System.Data.OleDb.OleDbConnection oleDbConnection1;
         private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
         private DevExpress.XtraReports.UI.PageHeaderBand PageHeader;
         private DevExpress.XtraReports.UI.ReportFooterBand ReportFooter;
@@ -65,9 +61,6 @@ namespace ReportTemplates.Clinic
         {
             Detail = new DetailBand();
             xrLabel6 = new XRLabel();
-            oleDbDataAdapter1 = new OleDbDataAdapter();
-            oleDbCommand1 = new OleDbCommand();
-            oleDbConnection1 = new OleDbConnection();
             ReportHeader = new ReportHeaderBand();
             PageHeader = new PageHeaderBand();
             ReportFooter = new ReportFooterBand();
@@ -120,21 +113,7 @@ namespace ReportTemplates.Clinic
             xrLabel6.StylePriority.UseTextAlignment = false;
             xrLabel6.Text = "xrLabel6";
             xrLabel6.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
-            // 
-            // oleDbDataAdapter1
-            // 
-            oleDbDataAdapter1.SelectCommand = oleDbCommand1;
-            oleDbDataAdapter1.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] { new System.Data.Common.DataTableMapping("Table", "KhoanMuc_DonThuoc", new System.Data.Common.DataColumnMapping[0]) });
-            // 
-            // oleDbCommand1
-            // 
-            oleDbCommand1.CommandText = "SELECT * FROM KhoanMuc_DonThuoc";
-            oleDbCommand1.Connection = oleDbConnection1;
 
-            // 
-            // oleDbConnection1
-            // 
-            oleDbConnection1.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=DsClinicChung";
             // 
             // ReportHeader
             // 

@@ -3,9 +3,6 @@ namespace ReportTemplates.QuanLyQuy.PhieuThu
     partial class XtraReportPhieuThuClinic
     {
         private DevExpress.XtraReports.UI.DetailBand Detail;
-        private System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter1;
-        private System.Data.OleDb.OleDbCommand oleDbCommand1;
-        private System.Data.OleDb.OleDbConnection oleDbConnection1;
         private DevExpress.XtraReports.UI.ReportHeaderBand ReportHeader;
         private DevExpress.XtraReports.UI.XRLine Line8;
         private DevExpress.XtraReports.UI.XRLine Line7;
@@ -102,9 +99,6 @@ namespace ReportTemplates.QuanLyQuy.PhieuThu
         {
             DevExpress.XtraPrinting.BarCode.QRCodeGenerator qrCodeGenerator1 = new DevExpress.XtraPrinting.BarCode.QRCodeGenerator();
             this.Detail = new DevExpress.XtraReports.UI.DetailBand();
-            this.oleDbDataAdapter1 = new System.Data.OleDb.OleDbDataAdapter();
-            this.oleDbCommand1 = new System.Data.OleDb.OleDbCommand();
-            this.oleDbConnection1 = new System.Data.OleDb.OleDbConnection();
             this.ReportHeader = new DevExpress.XtraReports.UI.ReportHeaderBand();
             this.Line10 = new DevExpress.XtraReports.UI.XRLine();
             this.Ngay2 = new DevExpress.XtraReports.UI.XRLabel();
@@ -193,21 +187,6 @@ namespace ReportTemplates.QuanLyQuy.PhieuThu
             // 
             this.Detail.HeightF = 0F;
             this.Detail.Name = "Detail";
-            // 
-            // oleDbDataAdapter1
-            // 
-            this.oleDbDataAdapter1.SelectCommand = this.oleDbCommand1;
-            this.oleDbDataAdapter1.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
-            new System.Data.Common.DataTableMapping("Table", "ThongTinDoanhNghiep", new System.Data.Common.DataColumnMapping[0])});
-            // 
-            // oleDbCommand1
-            // 
-            this.oleDbCommand1.CommandText = "SELECT * FROM ThongTinDoanhNghiep";
-            this.oleDbCommand1.Connection = this.oleDbConnection1;
-            // 
-            // oleDbConnection1
-            // 
-            this.oleDbConnection1.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=DsPhieuThu";
             // 
             // ReportHeader
             // 

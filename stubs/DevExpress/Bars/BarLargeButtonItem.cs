@@ -1,0 +1,7 @@
+// Stand-in for DevExpress XtraBars (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraBars
+{
+    public partial class BarLargeButtonItem : BarButtonItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress XtraCharts (WinForms): plain Windows Forms code with the members the program calls.
+using System.Drawing;
+
+namespace DevExpress.XtraCharts
+{
+    public partial class LineSeriesView : SeriesViewBase
+    {
+    }
+}

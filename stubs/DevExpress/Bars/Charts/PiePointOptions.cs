@@ -1,0 +1,8 @@
+// Stand-in for DevExpress XtraCharts (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraCharts
+{
+    public partial class PiePointOptions : PointOptions
+    {
+        public PercentOptions PercentOptions { get; } = new PercentOptions();
+    }
+}

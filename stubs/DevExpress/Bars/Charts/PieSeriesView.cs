@@ -1,0 +1,10 @@
+// Stand-in for DevExpress XtraCharts (WinForms): plain Windows Forms code with the members the program calls.
+using System.Drawing;
+
+namespace DevExpress.XtraCharts
+{
+    public partial class PieSeriesView : SeriesViewBase
+    {
+        public PieExplodeMode ExplodeMode { get; set; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress XtraCharts (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraCharts
+{
+    public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress Mvp (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.Mvp.Native
+{
+    // The program only imports this namespace (no type of it is used); this keeps the import valid.
+    internal static partial class NamespaceAnchor
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress XtraBars Docking (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraBars.Docking
+{
+    // The program only imports this namespace (no type of it is used); this keeps the import valid.
+    internal static partial class NamespaceAnchor
+    {
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress XtraBars (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraBars.Ribbon
+{
+    public enum RibbonPageCategoryAlignment { Default, Left, Right }
+}

@@ -1,0 +1,43 @@
+// Stand-in for DevExpress XtraBars Ribbon (WinForms): plain Windows Forms code with the members the program calls.
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public partial class RibbonPageCollection : Collection<RibbonPage>
+    {
+        readonly RibbonControl ribbon;
+        readonly RibbonPageCategory category;
+
+        internal RibbonPageCollection(RibbonControl ribbon) { this.ribbon = ribbon; }
+        internal RibbonPageCollection(RibbonPageCategory category) { this.category = category; }
+
+        public void AddRange(RibbonPage[] pages) { foreach (var p in pages) Add(p); }
+
+        public RibbonPage this[string text]
+        {
+            get { foreach (var p in this) if (p.Text == text || p.Name == text) return p; return null; }
+        }
+
+        RibbonControl Ribbon { get { return ribbon ?? (category != null ? category.Ribbon : null); } }
+
+        protected override void InsertItem(int index, RibbonPage item)
+        {
+            base.InsertItem(index, item);
+            if (ribbon != null) item.OwnerRibbon = ribbon;
+            if (category != null) item.Category = category;
+            if (Ribbon != null) Ribbon.RequestRebuild();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            if (Ribbon != null) Ribbon.RequestRebuild();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            if (Ribbon != null) Ribbon.RequestRebuild();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress XtraScheduler (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraScheduler
+{
+    public partial class CellsAutoHeightOptions
+    {
+        public bool Enabled { get; set; }
+        public int MinHeight { get; set; }
+    }
+}

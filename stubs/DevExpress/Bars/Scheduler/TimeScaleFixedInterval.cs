@@ -1,0 +1,8 @@
+// Stand-in for DevExpress XtraScheduler (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraScheduler
+{
+    public partial class TimeScaleFixedInterval : TimeScale
+    {
+        public System.TimeSpan Value { get; set; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress XtraScheduler (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraScheduler
+{
+    public partial class TimeScaleYear : TimeScale { }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress XtraScheduler (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraScheduler
+{
+    public partial class WeekView : SchedulerViewBase
+    {
+        public WeekView() : base(SchedulerViewType.Week, "Week Calendar") { }
+    }
+}

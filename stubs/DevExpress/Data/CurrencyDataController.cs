@@ -1,0 +1,8 @@
+// Stand-in for DevExpress Data (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.Data
+{
+    public partial class CurrencyDataController
+    {
+        public static bool DisableThreadingProblemsDetection { get; set; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress Data (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.Data
+{
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+}

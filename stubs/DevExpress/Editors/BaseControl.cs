@@ -1,0 +1,35 @@
+// Stand-in for DevExpress XtraEditors (WinForms): plain Windows Forms code with the members the program calls.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    // Root of the editor controls: a plain Control with look-and-feel and tooltip settings.
+    public partial class BaseControl : Control, ISupportInitialize
+    {
+        UserLookAndFeel lookAndFeel;
+        string toolTip;
+        SuperToolTip superTip;
+
+        public BaseControl() { }
+
+        public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
+        public virtual BorderStyles BorderStyle { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public string ToolTip { get { return toolTip; } set { toolTip = value; (ToolTipController ?? ToolTipController.DefaultController).SetToolTip(this, value); } }
+        public string ToolTipTitle { get; set; }
+        public ToolTipIconType ToolTipIconType { get; set; }
+        public ToolTipAnchor ToolTipAnchor { get; set; }
+        public SuperToolTip SuperTip { get { return superTip; } set { superTip = value; (ToolTipController ?? ToolTipController.DefaultController).SetSuperTip(this, value); } }
+        public bool AllowHtmlTextInToolTip { get; set; }
+        public bool IsInitializing { get; private set; }
+
+        public virtual void BeginInit() { IsInitializing = true; }
+        public virtual void EndInit() { IsInitializing = false; OnEndInit(); }
+        protected virtual void OnEndInit() { }
+    }
+}

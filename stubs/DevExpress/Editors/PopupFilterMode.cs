@@ -1,0 +1,5 @@
+// Stand-in for DevExpress XtraEditors (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraEditors
+{
+    public enum PopupFilterMode { Default, StartsWith, Contains }
+}

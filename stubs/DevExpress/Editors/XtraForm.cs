@@ -1,0 +1,36 @@
+// Stand-in for DevExpress XtraEditors (WinForms): plain Windows Forms code with the members the program calls.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public enum FormBorderEffect { Default, None, Shadow, Glow }
+
+    // A Windows Forms Form with the skin settings (which change nothing).
+    public partial class XtraForm : Form
+    {
+        UserLookAndFeel lookAndFeel;
+        readonly AppearanceObject appearance = new AppearanceObject();
+
+        public XtraForm() { appearance.Changed += (s, e) => appearance.ApplyTo(this); }
+
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
+        public AppearanceObject Appearance { get { return appearance; } }
+        public FormBorderEffect FormBorderEffect { get; set; }
+        public bool AllowFormSkin { get; set; } = true;
+        public bool AllowMdiBar { get; set; }
+        public Color InactiveGlowColor { get; set; }
+        public Color ActiveGlowColor { get; set; }
+        public FormIconOptions IconOptions { get; } = new FormIconOptions();
+        public bool ShowMdiChildCaptionInParentTitle { get; set; }
+        public string HtmlText { get; set; }
+    }
+
+    public partial class FormIconOptions : ImageOptions
+    {
+        public Icon Icon { get; set; }
+        public bool ShowIcon { get; set; } = true;
+    }
+}

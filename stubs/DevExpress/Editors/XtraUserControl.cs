@@ -1,0 +1,17 @@
+// Stand-in for DevExpress XtraEditors (WinForms): plain Windows Forms code with the members the program calls.
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public partial class XtraUserControl : UserControl
+    {
+        UserLookAndFeel lookAndFeel;
+        readonly AppearanceObject appearance = new AppearanceObject();
+        public XtraUserControl() { appearance.Changed += (s, e) => appearance.ApplyTo(this); }
+        public UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
+        public AppearanceObject Appearance { get { return appearance; } }
+    }
+}

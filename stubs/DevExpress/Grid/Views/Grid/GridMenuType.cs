@@ -1,0 +1,5 @@
+// Stand-in for DevExpress XtraGrid (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMenuType { User, Column, Group, Summary, Row, AutoFilter, Header }
+}

@@ -1,0 +1,7 @@
+// Stand-in for DevExpress XtraGrid (WinForms): plain Windows Forms code with the members the program calls.
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+}

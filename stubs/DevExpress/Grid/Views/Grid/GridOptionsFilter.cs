@@ -1,0 +1,11 @@
+// Stand-in for DevExpress XtraGrid (WinForms): plain Windows Forms code with the members the program calls.
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public partial class GridOptionsFilter : ColumnViewOptionsFilter
+    {
+        public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
+        public bool ShowAllTableValuesInCheckedFilterPopup { get; set; } = true;
+    }
+}

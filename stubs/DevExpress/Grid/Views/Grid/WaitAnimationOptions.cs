@@ -1,0 +1,8 @@
+// Stand-in for DevExpress XtraGrid (WinForms): plain Windows Forms code with the members the program calls.
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum WaitAnimationOptions { Default, Indicator, Panel }
+}

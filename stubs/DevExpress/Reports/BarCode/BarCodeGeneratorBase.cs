@@ -1,0 +1,7 @@
+// Stand-in for DevExpress XtraPrinting BarCode (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraPrinting.BarCode
+{
+    public abstract partial class BarCodeGeneratorBase
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress XtraReports (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.XtraReports.UI
+{
+    public partial class XRCrossBandBox : XRCrossBandControl
+    {
+        public XRCrossBandBox() { Borders = DevExpress.XtraPrinting.BorderSide.All; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DevExpress Utils (WinForms): plain Windows Forms code with the members the program calls.
+namespace DevExpress.Utils
+{
+    public enum HorzAlignment { Default, Near, Center, Far }
+}

@@ -1,0 +1,36 @@
+// Stand-in for DevExpress Utils (WinForms): plain Windows Forms code with the members the program calls.
+using System.Collections.Generic;
+
+namespace DevExpress.Utils
+{
+    public partial class SuperToolTip
+    {
+        public List<BaseToolTipItem> Items { get; } = new List<BaseToolTipItem>();
+        public bool AllowHtmlText { get; set; }
+        public int MaxWidth { get; set; }
+
+        public void Setup(SuperToolTipSetupArgs args)
+        {
+            Items.Clear();
+            if (!string.IsNullOrEmpty(args.Title.Text)) Items.Add(args.Title);
+            if (!string.IsNullOrEmpty(args.Contents.Text)) Items.Add(args.Contents);
+            if (!string.IsNullOrEmpty(args.Footer.Text)) Items.Add(args.Footer);
+        }
+
+        // The text all items together show (a plain tooltip stands in for the rich one).
+        public override string ToString()
+        {
+            var parts = new List<string>();
+            foreach (var i in Items) if (!string.IsNullOrEmpty(i.Text)) parts.Add(i.Text);
+            return string.Join(System.Environment.NewLine, parts);
+        }
+    }
+
+    public partial class SuperToolTipSetupArgs
+    {
+        public ToolTipTitleItem Title { get; } = new ToolTipTitleItem();
+        public ToolTipItem Contents { get; } = new ToolTipItem();
+        public ToolTipTitleItem Footer { get; } = new ToolTipTitleItem();
+        public bool AllowHtmlText { get; set; }
+    }
+}

@@ -323,6 +323,18 @@ CREATE TABLE [dbo].[ChungTu](
     [Value7] decimal(19, 4) NULL,
     [Value8] decimal(19, 4) NULL,
     [Value9] decimal(19, 4) NULL,
+    [AnhHoaDon] varbinary(max) NULL,
+    [TenAnh] nvarchar(255) NULL,
+    [DiaChi_DienThoaiBacSy] nvarchar(255) NULL,
+    [ChuanDoanBacSy] nvarchar(500) NULL,
+    [IsETC] bit NULL,
+    [MuaOnline] bit NULL,
+    [SoNgayThanhToan] int NULL,
+    [NgayKeDonBacSy] datetime NULL,
+    [NgayThanhToanOnline] datetime NULL,
+    [AlmeTiaID] uniqueidentifier NULL,
+    [Clinic_BenhNhanNopTienID] uniqueidentifier NULL,
+    [Clinic_DichVuID] uniqueidentifier NULL,
     CONSTRAINT [PK_ChungTu] PRIMARY KEY ([ChungTuID])
 )
 GO
@@ -601,7 +613,7 @@ CREATE TABLE [dbo].[Clinic_HoaDonThue](
     [TongThue] decimal(19, 4) NULL,
     [TongTien] decimal(19, 4) NULL,
     [TongTruocThue] decimal(19, 4) NULL,
-    [TrangThai] bit NULL,
+    [TrangThai] nvarchar(50) NULL,
     [TrangThaiCQT] int NULL,
     CONSTRAINT [PK_Clinic_HoaDonThue] PRIMARY KEY ([ID])
 )
@@ -1324,6 +1336,7 @@ CREATE TABLE [dbo].[DoiTuongNghiepVu](
     [WebSite] nvarchar(255) NULL,
     [XuLyAllByPKQ] bit NULL,
     [XuLyAllBySKB] bit NULL,
+    [YeuCauKhiLamViec] nvarchar(max) NULL,
     CONSTRAINT [PK_DoiTuongNghiepVu] PRIMARY KEY ([ID])
 )
 GO
@@ -1592,7 +1605,6 @@ GO
 CREATE TABLE [dbo].[LoaiChungTu](
     [ID] uniqueidentifier NOT NULL DEFAULT (newid()),
     [AutoSave] bit NULL,
-    [ChungTuGocID] uniqueidentifier NULL,
     [DoDaiSoHieuMacDinh] int NULL,
     [Ma] nvarchar(100) NULL,
     [NhoGiaMuaBanNhapXuat] bit NULL,
@@ -2431,6 +2443,16 @@ CREATE TABLE [dbo].[VatTuHangHoa](
     [TenNganGon] nvarchar(255) NULL,
     [ThuocBaoHiem] bit NULL,
     [TrangThai] bit NULL,
+    [GiaTriQuyDoiDVT2] decimal(19, 4) NULL,
+    [GiaTriQuyDoiDVT3] decimal(19, 4) NULL,
+    [GiaBanLeDVT2] decimal(19, 4) NULL,
+    [GiaBanLeDVT3] decimal(19, 4) NULL,
+    [DoiTuongNghiepVuID] uniqueidentifier NULL,
+    [MaHangKH] nvarchar(100) NULL,
+    [TenHangKH] nvarchar(255) NULL,
+    [CoSuDungChietKhau] bit NULL,
+    [InChiTietPhieuNhap] bit NULL,
+    [ThietLapSanPhamTheoKit] bit NULL,
     CONSTRAINT [PK_VatTuHangHoa] PRIMARY KEY ([ID])
 )
 GO

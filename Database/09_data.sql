@@ -38,7 +38,6 @@ VALUES (N'StoreID', N'ID của Store này', N'1'),
        (N'LinkAPIINvoice', N'Địa chỉ hóa đơn điện tử', N''),
        (N'ConnectionStringDMInvoice', N'Kết nối CSDL danh mục hóa đơn', N''),
        (N'NumberOfKhoLimit', N'Số kho tối đa (-1 = tất cả)', N'-1'),
-       (N'BatBuocChonKhoKhiLogin', N'Bắt buộc chọn kho khi đăng nhập', N'0'),
        (N'ThoiDiemReIndexGanNhat', N'Thời điểm reindex gần nhất', CONVERT(nvarchar(19), GETDATE(), 120)),
        (N'CachSinhSoChungTu', N'Cách sinh số chứng từ', N'0'),
        (N'PhuongPhapTinhGiaTonKho', N'Phương pháp tính giá tồn kho', N'0'),
@@ -203,8 +202,8 @@ VALUES ('4B499A64-4A12-5BC2-BD3D-1731BDEEECA0', N'TIEMMAT', N'Tiền mặt', '87
        ('65DAC013-7E35-5908-A637-0D66D59731C6', N'CK', N'Chuyển khoản', '7A442420-D5E6-55DC-BF2F-FB5456D14F62')
 GO
 
-INSERT INTO [dbo].[DoiTuongNghiepVu] ([ID], [Ma], [Ten], [DiaChi], [LaKhachHang], [LaNhaCungCap], [LaNhanVien], [LaNganHang], [LaPhongBan])
-VALUES ('4CCFC796-E25A-57E4-822E-1FFB3AE36F98', N'KL', N'Khách lẻ', N'', 1, 0, 0, 0, 0)
+INSERT INTO [dbo].[DoiTuongNghiepVu] ([ID], [Ma], [Ten], [DiaChi], [MaSoThue], [LaKhachHang], [LaNhaCungCap], [LaNhanVien], [LaNganHang], [LaPhongBan])
+VALUES ('4CCFC796-E25A-57E4-822E-1FFB3AE36F98', N'KL', N'Khách lẻ', N'', N'', 1, 0, 0, 0, 0)
 GO
 
 INSERT INTO [dbo].[NhomVatTuHangHoa] ([ID], [Ma], [Ten], [LienQuanDenKho], [ThueSuatID], [TaiKhoanKhoID], [TaiKhoanDoanhThuID], [TaiKhoanGiaVonID], [TaiKhoanVatRaID], [TaiKhoanVatVaoID], [PhuongPhapTinhGiaTonKhoID])

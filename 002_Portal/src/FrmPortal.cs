@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using BasicForms;
 using GeneralLibs;
 using CustomSecurity;
+using Portal1;
 using System.Diagnostics;
 using System.Security.Principal;
 using System.Net;
@@ -131,7 +132,7 @@ namespace Portal
                 LocalSettings.PasswordInvoice = Config.PasswordInvoice;
                 LocalSettings.KyHieuHoaDonMacDinh = Config.KyHieuHoaDonMacDinh;
             }
-            if (Config.CheckSumBanLe == DuocPhepCheckSumBanLe.Co)
+            if (Config.CheckSumBanLe == DuocPhepCheckSumBanLe.DuocPhep)
                 LocalSettings.CheckSumBanLe = false;
             LocalSettings.PhuongPhapTinhGiaTonKho = Config.PhuongPhapTinhGiaTonKho;
             try
@@ -326,7 +327,7 @@ namespace Portal
                             else
                             {
                                 this.AccessibleDescription = "";
-                                if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Co)
+                                if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep)
                                     this.CausesValidation = true;
                                 else
                                     this.CausesValidation = false;
@@ -562,13 +563,13 @@ namespace Portal
                                             else
                                             {
                                                 this.AccessibleDescription = "";
-                                                if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Co)
+                                                if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep)
                                                     this.CausesValidation = true;
                                                 else
                                                     this.CausesValidation = false;
                                             }
                                         }
-                                        if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+                                        if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
                                         {
                                             if (CustomSecurity.User.CurUser.RoleList.Contains("KeToan") || CustomSecurity.User.CurUser.RoleList.Contains("Kế toán"))
                                             {
@@ -810,7 +811,7 @@ namespace Portal
                 if (ModifierKeys == Keys.Control) 
                 {
                     Right rt = CustomSecurity.User.CurUser.GetRight("FrmDanhSachHoaDonBanLe");
-                    if (rt == Right.Deny) return;
+                    if (rt == CustomSecurity.Right.None) return;
                     FrmProgressBar.StartShowProgress();
                     BanLe.FrmDanhSachHoaDonBanLe f = new BanLe.FrmDanhSachHoaDonBanLe();
                     f.Show(); 
@@ -818,7 +819,7 @@ namespace Portal
                 else 
                 {
                     Right rt = CustomSecurity.User.CurUser.GetRight(btnBanLe.Tag.ToString());
-                    if (rt == Right.Deny) return;
+                    if (rt == CustomSecurity.Right.None) return;
                     if (CommonLib.CheckFormMuaHangDangMo())
                     {
                         MessageBox.Show("Form MUA HÀNG đang mở, bạn cần tắt đi để có thể mở Form Bán lẻ");

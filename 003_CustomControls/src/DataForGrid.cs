@@ -80,6 +80,14 @@ namespace CustomControls
 			}
 		}
 		/// <summary>
+		/// Các cột có thể hiển thị được. The format type is not kept: the pop-up shows each column
+		/// by its data type (decimal columns with NumbericFormatString).
+		/// </summary>
+		public void AddVisibleColumn(string columnName,string caption,int columnWidth,DevExpress.Utils.FormatType formatType)
+		{
+			AddVisibleColumn(columnName,caption,columnWidth);
+		}
+		/// <summary>
 		/// Các cột có thể hiển thị được
 		/// </summary>
 		public void AddVisibleColumn(string columnName,string caption,int columnWidth,int visibleIndex)

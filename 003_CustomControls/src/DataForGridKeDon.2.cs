@@ -2,7 +2,7 @@ using System;
 
 namespace CustomControls
 {
-    public class DataForGridKeDon
+    public partial class DataForGridKeDon
     {
         #region Fields
         /// <summary>

@@ -24,7 +24,7 @@ namespace CustomControls
 	/// Because data source of popup are static in app, so they are stored in this class.
 	/// </remarks>
 	[Serializable()]
-	public class DataForGridKeDon
+	public partial class DataForGridKeDon
 	{
 		/// <summary>
 		/// Nothing shown assigns this, so KeyString always returns an empty string.
@@ -41,78 +41,8 @@ namespace CustomControls
 			}
 		}
 
-		/// <summary>
-		/// The column name of the column value
-		/// </summary>
-		private string _ValueColumn = null;
-		public string ValueColumn
-		{
-			set
-			{
-				_ValueColumn = value;
-			}
-			get
-			{
-				return _ValueColumn;
-			}
-		}
-
-		/// <summary>
-		/// The column name of the column display
-		/// </summary>
-		private string _DisplayColumn = null;
-		public string DisplayColumn
-		{
-			set
-			{
-				_DisplayColumn = value;
-			}
-			get
-			{
-				return _DisplayColumn;
-			}
-		}
-
-		/// <summary>
-		/// The DataView to get the popup data source
-		/// </summary>
-		private DataView _DataSource = null;
-		public DataView DataSource
-		{
-			set
-			{
-				_DataSource = value;
-			}
-			get
-			{
-				return _DataSource;
-			}
-		}
-
-		/// <summary>
-		/// Store child columns info. Format :"Coli", InfoOfCol
-		/// </summary>
-		private Hashtable _VisibleColumns = new Hashtable();
-		/// <summary>
-		/// The columns information of grid inside PopupCOntainerControl.
-		/// There is no need to persist because they get from the visible column of database.
-		/// </summary>
-		/// <value></value>
-		/// <returns></returns>
-		/// <remarks>
-		/// HashTable, This is a Hashtable so we can retrieve the info from"colName" so we can immediately change any info of item
-		/// </remarks>
-		public Hashtable VisibleColumns
-		{
-			set
-			{
-				_VisibleColumns = value;
-			}
-			get
-			{
-				return _VisibleColumns;
-			}
-		}
+		// ValueColumn, DisplayColumn, DataSource and VisibleColumns are in the other half
+		// (DataForGridKeDon.2.cs).
 
 		/// <summary>
 		/// Nơi lưu trữ các dòng xoa cũ

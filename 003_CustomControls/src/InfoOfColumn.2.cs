@@ -2,7 +2,7 @@ using DevExpress.XtraGrid.Columns;
 
 namespace CustomControls
 {
-    public class InfoOfColumn
+    public partial class InfoOfColumn
     {
         public int VisibleIndex = 0;
         public string Caption = "";

@@ -17,20 +17,10 @@ namespace CustomControls
 	/// filter methods.
 	/// </summary>
 	[Serializable()]
-	public class InfoOfColumn
+	public partial class InfoOfColumn
 	{
-		string _CaptionColumn = "";
-		public string Caption
-		{
-			set
-			{
-				_CaptionColumn = value;
-			}
-			get
-			{
-				return _CaptionColumn;
-			}
-		}
+		// Caption, FilterBy, VisibleIndex, NumbericFormatString and ColumnWidth are in the other
+		// half (InfoOfColumn.2.cs), with the defaults the pop-up searches rely on.
 
 		string _ColumnName = "";
 		public string ColumnName
@@ -42,61 +32,6 @@ namespace CustomControls
 			get
 			{
 				return _ColumnName;
-			}
-		}
-
-		bool _FilterBy;
-		public bool FilterBy
-		{
-			set
-			{
-				_FilterBy = value;
-			}
-			get
-			{
-				return _FilterBy;
-			}
-		}
-
-		private int _VisibleIndex = 0;
-		public int VisibleIndex
-		{
-			get
-			{
-				return _VisibleIndex;
-			}
-			set
-			{
-				_VisibleIndex = value;
-			}
-		}
-
-		/// <summary>
-		/// Used as the display and edit format only when the column's type is Decimal.
-		/// </summary>
-		private string _NumbericFormatString = "";
-		public string NumbericFormatString
-		{
-			get
-			{
-				return _NumbericFormatString;
-			}
-			set
-			{
-				_NumbericFormatString = value;
-			}
-		}
-
-		private int _ColumnWidth = 0;
-		public int ColumnWidth
-		{
-			get
-			{
-				return _ColumnWidth;
-			}
-			set
-			{
-				_ColumnWidth = value;
 			}
 		}
 

@@ -95,7 +95,12 @@ namespace CustomControls
         private bool _SearchWithNumber;
         private bool _ColumnsBuilt = false;
         private DevExpress.XtraGrid.GridControl gridControl;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView;
+        public DevExpress.XtraGrid.Views.Grid.GridView gridView;
+        private System.Windows.Forms.PictureBox pictureBoxHangHoa;
+        /// <summary>Connection used to read the goods pictures shown beside the list.</summary>
+        public string _ConnectionString = "";
+        /// <summary>True: the list shows the picture of the focused goods (ImageVatTuHangHoa).</summary>
+        public bool _ShowImage = false;
         private DevExpress.XtraEditors.PopupContainerControl popupContainerControl;
         private System.Windows.Forms.Timer timer;
         private System.ComponentModel.IContainer components = null;
@@ -207,6 +212,29 @@ namespace CustomControls
         {
             get { return _OldEditValue; }
         }
+        /// <summary>The value before the last change (designers write it; EditValue keeps it up to date).</summary>
+        [Browsable(false)]
+        public object OldValue
+        {
+            get { return _OldEditValue; }
+            set { _OldEditValue = value; }
+        }
+        /// <summary>The ValueColumn value of the chosen row, that is EditValue.</summary>
+        [Browsable(false)]
+        public object ColumnKeyValue
+        {
+            get { return _EditValue; }
+        }
+        /// <summary>
+        /// The rows the list shows now (the filtered copy while searching); null until the first
+        /// search or pop-up.
+        /// </summary>
+        [Browsable(false)]
+        public object DataSourceRef
+        {
+            get { return gridControl.DataSource; }
+            set { gridControl.DataSource = value; }
+        }
         public bool SearchWithNumber
         {
             get { return _SearchWithNumber; }
@@ -245,6 +273,13 @@ namespace CustomControls
             try
             {
                 InitializeComponent();
+                // The picture box docks right of the list; it shows only with _ShowImage.
+                pictureBoxHangHoa = new System.Windows.Forms.PictureBox();
+                pictureBoxHangHoa.Dock = System.Windows.Forms.DockStyle.Right;
+                pictureBoxHangHoa.Width = 160;
+                pictureBoxHangHoa.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+                pictureBoxHangHoa.Visible = false;
+                popupContainerControl.Controls.Add(pictureBoxHangHoa);
 
                 _VisibleColumns = new Hashtable();
                 // Runs after InitializeComponent, which creates the plus button as button 1; the
@@ -325,6 +360,14 @@ namespace CustomControls
             catch (Exception ex)
             {
             }
+        }
+        /// <summary>
+        /// Adds a column with a width; the format type is not kept, as the list shows each column
+        /// by its data type (decimal columns with the column's NumbericFormatString).
+        /// </summary>
+        public void AddVisibleColumn(string columnName, string caption, int columnWidth, DevExpress.Utils.FormatType formatType)
+        {
+            AddVisibleColumn(columnName, caption, columnWidth);
         }
         public void AddVisibleColumn(string columnName, string caption, int columnWidth, int visibleIndex)
         {
@@ -902,6 +945,14 @@ namespace CustomControls
             // Raised only while the popup is open; the due flag is cleared either way.
             if (RequireShowThongTinTonKho != null && popupList != null && popupList.IsPopupOpen)
                 RequireShowThongTinTonKho(this, vatTuHangHoaID);
+            if (_ShowImage && popupList != null && popupList.IsPopupOpen)
+            {
+                pictureBoxHangHoa.Visible = true;
+                System.Drawing.Image oldImage = pictureBoxHangHoa.Image;
+                pictureBoxHangHoa.Image = CustomGrid.LoadImageVatTuHangHoa(_ConnectionString, vatTuHangHoaID);
+                if (oldImage != null)
+                    oldImage.Dispose();
+            }
             _LastChangeFocusHangHoa = DateTime.Now;
             if (_RequireShowTonKho == true)
                 _RequireShowTonKho = false;
@@ -941,6 +992,10 @@ namespace CustomControls
             {
                 components.Dispose();
             }
+            // Once shown, the list lives in its drop-down host instead of this control, so it is
+            // disposed here with the control.
+            if (disposing && popupContainerControl != null)
+                popupContainerControl.Dispose();
             base.Dispose(disposing);
         }
 

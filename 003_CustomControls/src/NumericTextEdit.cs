@@ -76,6 +76,35 @@ namespace CustomControls
             }
         }
 
+        /// <summary>
+        /// Alignment of the text, set through the appearance (the designers of the older
+        /// NumericTexBox wrote it as a TextBox alignment).
+        /// </summary>
+        public HorizontalAlignment TextAlign
+        {
+            get
+            {
+                switch (this.Properties.Appearance.TextOptions.HAlignment)
+                {
+                    case DevExpress.Utils.HorzAlignment.Far:
+                        return HorizontalAlignment.Right;
+                    case DevExpress.Utils.HorzAlignment.Center:
+                        return HorizontalAlignment.Center;
+                    default:
+                        return HorizontalAlignment.Left;
+                }
+            }
+            set
+            {
+                if (value == HorizontalAlignment.Right)
+                    this.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+                else if (value == HorizontalAlignment.Center)
+                    this.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+                else
+                    this.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            }
+        }
+
         public bool ShowErrorMessage
         {
             get

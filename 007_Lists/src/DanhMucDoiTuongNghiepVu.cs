@@ -541,5 +541,32 @@ namespace Lists
         }
 
         #endregion Methods
+
+        /// <summary>
+        /// Partner whose code, else whose name, is the given text; null when none.
+        /// </summary>
+        public DoiTuongNghiepVu GetByMaORTen(string maOrTen)
+        {
+            if (string.IsNullOrEmpty(maOrTen)) return null;
+            DoiTuongNghiepVu dtnv = GetByMa(maOrTen);
+            if (dtnv == null)
+                dtnv = GetByTen(maOrTen);
+            return dtnv;
+        }
+
+        /// <summary>
+        /// Customers and suppliers keyed by code (Ma), for imports that update an existing
+        /// partner or add a new one.
+        /// </summary>
+        public static System.Collections.Hashtable GetDanhMucKhachHangNhaCungCap()
+        {
+            System.Collections.Hashtable ht = new System.Collections.Hashtable();
+            foreach (DataRow row in Instance.DataTable.Select("LaKhachHang = 1 OR LaNhaCungCap = 1"))
+            {
+                if (row["Ma"] is string && !ht.ContainsKey((string)row["Ma"]))
+                    ht.Add((string)row["Ma"], new DoiTuongNghiepVu(row));
+            }
+            return ht;
+        }
     }
 }

@@ -178,5 +178,31 @@ namespace Lists
             #endregion IEnumerator Members
 		} // endclass: TokenEnumerator : IEnumerator
 		#endregion Nested Types: class TokenEnumerator : IEnumerator
+
+        /// <summary>
+        /// Store whose code, else whose name, is the given text; null when none.
+        /// </summary>
+        public Kho GetByMaORTen(string maOrTen)
+        {
+            if (string.IsNullOrEmpty(maOrTen)) return null;
+            Kho kho = GetByProperty("Ma", maOrTen);
+            if (kho == null)
+                kho = GetByProperty("Ten", maOrTen);
+            return kho;
+        }
+
+        /// <summary>
+        /// The store this session works in: the one chosen at login, else the first store by
+        /// code. Null only when there is no store at all.
+        /// </summary>
+        public Kho KhoByCurrentUser()
+        {
+            Kho kho = null;
+            if (LocalSettings.KhoIDSelected != Guid.Empty)
+                kho = GetByID(LocalSettings.KhoIDSelected);
+            if (kho == null && DataView.Count > 0)
+                kho = new Kho(DataView[0].Row);
+            return kho;
+        }
 	}
 }

@@ -2285,5 +2285,120 @@ FROM (
                 cnn.Close();
             }
         }
+
+        /// <summary>
+        /// Items in use (TrangThai = 1, in a stock-keeping group) with their expected margin in
+        /// percent of the retail price: (GiaBia - latest purchase price) * 100 / GiaBia. The margin
+        /// is NULL for an item without a retail price or never bought.
+        /// </summary>
+        public static DataTable GetHangHoaDangSuDungVaTyLeLaiDuTinh()
+        {
+            SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                cnn.Open();
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandText =
+@"SELECT T.VatTuHangHoaID, T.Ma, T.Ten, T.GiaBia, T.GiaMuaGanNhat, 
+    CASE WHEN T.GiaBia > 0 AND T.GiaMuaGanNhat IS NOT NULL THEN (T.GiaBia - T.GiaMuaGanNhat) * 100 / T.GiaBia END TyLeLaiDuTinh 
+FROM ( 
+    SELECT HH.ID VatTuHangHoaID, HH.Ma, HH.Ten, HH.GiaBia, 
+        (SELECT TOP 1 C.Value6 
+         FROM ChungTu A INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
+            INNER JOIN KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID 
+            INNER JOIN LoaiChungTu LCT ON LCT.ID = A.LoaiChungTuID 
+         WHERE LCT.Ma = 'HoaDonMuaHang' AND C.VatTuHangHoa1ID = HH.ID 
+         ORDER BY A.Ngay DESC) GiaMuaGanNhat 
+    FROM VatTuHangHoa HH INNER JOIN NhomVatTuHangHoa NHOM ON HH.NhomVatTuHangHoaID = NHOM.ID 
+    WHERE HH.TrangThai = 1 AND NHOM.LienQuanDenKho = 1 
+) AS T 
+ORDER BY T.Ten";
+                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                return dt;
+            }
+            catch (SqlException ex)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(ex));
+            }
+            finally
+            {
+                cnn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Item whose code, else whose name, is the given text; null when none.
+        /// </summary>
+        public VatTuHangHoa GetByMaORTen(string maOrTen)
+        {
+            return GetByMaORTen(maOrTen, maOrTen);
+        }
+
+        #region Item list of the sales software (ConnectionStringDMInvoice)
+
+        /// <summary>
+        /// Brings the item list in line with the sales software's database (the connection in
+        /// LocalSettings.ConnectionStringDMInvoice): every item whose code is not here yet is added
+        /// to this database, with the columns both tables have; a group unknown here is left
+        /// empty. Items already here are not changed. Does nothing when no connection is set.
+        /// Reload the list (LoadFromDB) afterwards to see the new items.
+        /// </summary>
+        public static void LoadDanhMucHangHoaInvoice()
+        {
+            if (LocalSettings.ConnectionStringDMInvoice == "") return;
+            DataTable nguon = CommonLib.GetDataBySql("SELECT * FROM VatTuHangHoa", LocalSettings.ConnectionStringDMInvoice);
+            if (nguon == null) return;
+
+            DataTable bang = Instance.DataTable;
+            foreach (DataRow row in nguon.Rows)
+            {
+                string ma = CommonLib.ConvertToString(row["Ma"]);
+                if (ma == "" || Instance.GetByProperty("Ma", ma) != null) continue;
+
+                VatTuHangHoa moi = new VatTuHangHoa(bang.NewRow());
+                foreach (DataColumn col in bang.Columns)
+                {
+                    if (nguon.Columns.Contains(col.ColumnName))
+                        moi.DataRow[col.ColumnName] = row[col.ColumnName];
+                }
+                if (row["NhomVatTuHangHoaID"] is Guid
+                    && DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)row["NhomVatTuHangHoaID"]) == null)
+                    moi.DataRow["NhomVatTuHangHoaID"] = DBNull.Value;
+                moi.InsertToDBTrucTiep();
+            }
+        }
+
+        /// <summary>
+        /// Runs LoadDanhMucHangHoaInvoice on a worker thread, then reloads the item list on the
+        /// owner's thread. A failure is shown in a message box over the owner.
+        /// </summary>
+        public static void ThreadReloadDanhMucInvoice(System.Windows.Forms.Control owner)
+        {
+            System.Threading.Thread thread = new System.Threading.Thread(delegate()
+            {
+                try
+                {
+                    LoadDanhMucHangHoaInvoice();
+                    owner.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate()
+                    {
+                        Instance.LoadFromDB();
+                    }));
+                }
+                catch (Exception ex)
+                {
+                    string message = ex.Message;
+                    owner.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate()
+                    {
+                        System.Windows.Forms.MessageBox.Show(owner, message);
+                    }));
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        #endregion
 	}
 }

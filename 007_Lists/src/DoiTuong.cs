@@ -438,5 +438,10 @@ namespace Lists
                 cnn.Close();
             }
         }
+
+        /// <summary>
+        /// The ID meaning "no object".
+        /// </summary>
+        public static readonly Guid NO_ID = Guid.Empty;
     }
 }

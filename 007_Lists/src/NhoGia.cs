@@ -475,5 +475,53 @@ namespace Lists
         }
         
         #endregion
+
+        /// <summary>
+        /// As the four-argument SaveSingleRow, and also remembers the price: the purchase price
+        /// (GiaMua) with the purchase discount when isMua is set, else the sale price (GiaBan)
+        /// with the sale discount.
+        /// </summary>
+        public void SaveSingleRow(Guid doiTuongNghiepVuID, Guid vatTuHangHoaID, bool isMua, decimal chietKhau, decimal gia)
+        {
+            SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
+            NhoGiaMuaBanNhapXuat nhoGia = Instance.GetByIDsForNhoGia(doiTuongNghiepVuID, vatTuHangHoaID);
+            try
+            {
+                conn.Open();
+                SqlCommand cmd = conn.CreateCommand();
+
+                if (nhoGia == null)
+                {
+                    nhoGia = Instance.NewDoiTuong();
+                    nhoGia.ThoiGian = DateTime.Now;
+                    nhoGia.VatTuHangHoaID = vatTuHangHoaID;
+                    nhoGia.DoiTuongNghiepVuID = doiTuongNghiepVuID;
+                    if (isMua) { nhoGia.ChietKhauMua = chietKhau; nhoGia.GiaMua = gia; }
+                    else { nhoGia.ChietKhauBan = chietKhau; nhoGia.GiaBan = gia; }
+                    nhoGia.InsertToDB(cmd);
+                }
+                else
+                {
+                    // Nothing is written when both remembered values are unchanged.
+                    // A side never written yet holds NULL, read here as 0.
+                    if (isMua) { if (CommonLib.ConvertToDecimal(nhoGia.DataRow["ChietKhauMua"]) == chietKhau && nhoGia.GiaMua == gia) return; }
+                    else { if (CommonLib.ConvertToDecimal(nhoGia.DataRow["ChietKhauBan"]) == chietKhau && nhoGia.GiaBan == gia) return; }
+                    nhoGia.ThoiGian = DateTime.Now;
+                    nhoGia.DoiTuongNghiepVuID = doiTuongNghiepVuID;
+                    if (isMua) { nhoGia.ChietKhauMua = chietKhau; nhoGia.GiaMua = gia; }
+                    else { nhoGia.ChietKhauBan = chietKhau; nhoGia.GiaBan = gia; }
+                    nhoGia.UpdateToDB(cmd);
+                }
+            }
+            catch (Exception ex)
+            {
+                if (ex is CustomException) throw ex;
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                conn.Close();
+            }
+        }
 	}
 }

@@ -414,5 +414,36 @@ namespace Lists
             }
         }
         #endregion
+
+        /// <summary>
+        /// What is owed to the partner at thoiDiem after netting all its debt accounts
+        /// (LaTaiKhoanCongNo) against each other: credit balances minus debit balances, so a
+        /// supplier the business owes 300 and who owes back 100 gives 200, and a partner who owes
+        /// the business gives a negative amount.
+        /// </summary>
+        public static decimal CalculatorCongNoSauBuTru(DateTime thoiDiem, Guid doiTuongNghiepVuID)
+        {
+            SqlConnection connection = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                connection.Open();
+                SqlCommand cmd = connection.CreateCommand();
+                decimal congNo = 0;
+                foreach (DataRow row in DanhMucTaiKhoan.Instance.DataTable.Select("LaTaiKhoanCongNo = 1"))
+                {
+                    SoDuTheoDoiTuong soDu = CalculateFromDB(cmd, thoiDiem, (Guid)row["ID"], doiTuongNghiepVuID);
+                    congNo += soDu.DuCo - soDu.DuNo;
+                }
+                return congNo;
+            }
+            catch (SqlException ex)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(ex));
+            }
+            finally
+            {
+                connection.Close();
+            }
+        }
     }
 }

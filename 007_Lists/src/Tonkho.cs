@@ -2611,5 +2611,109 @@ ORDER BY Ten
                 throw;
             }
         }
+
+        /// <summary>
+        /// Unit cost of a quantity of an item leaving a store at a given time, by the costing
+        /// method in the settings: FIFO through CalculateGiaXuatKho; otherwise the weighted
+        /// average (of receipts, of purchases, or of purchases and receipts) from the latest
+        /// balance close point up to that time. Before any close point, the average starts at the
+        /// first transaction.
+        /// </summary>
+        public static decimal GetGiaVon(Guid vatTuHangHoaID, Guid khoID, DateTime thoiDiemXuat, decimal soLuong)
+        {
+            if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
+                return VatTuHangHoa.CalculateGiaXuatKho(vatTuHangHoaID, khoID, thoiDiemXuat, soLuong);
+
+            ThoiDiemKhoaSo thoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemXuat);
+            Guid thoiDiemKhoaSoID = thoiDiemKhoaSo == null ? Guid.Empty : thoiDiemKhoaSo.ID;
+            DateTime ngayBatDau = thoiDiemKhoaSo == null ? new DateTime(1900, 1, 1) : thoiDiemKhoaSo.ThoiDiem;
+
+            switch (Config.PhuongPhapTinhGiaTonKho)
+            {
+                case GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaMua:
+                    return DanhMucVatTuHangHoa.Instance.GetGiaVonMuaTrungBinhToanBoTheoKhoByID(vatTuHangHoaID, khoID, thoiDiemKhoaSoID, ngayBatDau, thoiDiemXuat);
+                case GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaMuaVaPNK:
+                    return DanhMucVatTuHangHoa.Instance.GetGiaVonMuaVaPNKTrungBinhToanBoTheoKhoByID(vatTuHangHoaID, khoID, thoiDiemKhoaSoID, ngayBatDau, thoiDiemXuat);
+                default:
+                    return DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoTheoKhoByID(vatTuHangHoaID, khoID, thoiDiemKhoaSoID, ngayBatDau, thoiDiemXuat);
+            }
+        }
+
+        /// <summary>
+        /// Estimated cost value of everything in stock (all stores) at thoiDiem: for each item,
+        /// the quantity on hand times its average cost since the latest balance close point.
+        /// </summary>
+        public static decimal CalculateGiaVonUocTinhConTrongKho(DateTime thoiDiem)
+        {
+            DataTable dt = GetTonKhoNhanhTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(thoiDiem, thoiDiem, null, true, "1=1");
+            decimal tong = 0;
+            if (dt == null) return 0;
+            foreach (DataRow row in dt.Rows)
+                tong += CommonLib.ConvertToDecimal(row["ThanhTienVon"]);
+            return tong;
+        }
+
+        /// <summary>
+        /// The stock line of TinhToanVaHienThiMuaBanTon1Kho (the short one when typeSimple is
+        /// set), followed by the item's latest purchase price, its latest sale price to this
+        /// customer and the quantity of it already on the lines being entered (dongChungTu, rows
+        /// with VatTuHangHoa1ID and Value1).
+        /// </summary>
+        public static string TinhToanVaHienThiMuaBanTonCoHangMuaBanGanNhat(Guid khoID, Guid vatTuHangHoaID, DateTime ngayPhieuOrHoaDon,
+            int widthOfForm, int heightOfForm, bool typeSimple, DataView dongChungTu, Guid doiTuongNghiepVuID)
+        {
+            if (khoID == Guid.Empty || vatTuHangHoaID == Guid.Empty) return "";
+            string result = typeSimple
+                ? TinhToanVaHienThiMuaBanTon1KhoSimple(khoID, vatTuHangHoaID, ngayPhieuOrHoaDon, widthOfForm, heightOfForm)
+                : TinhToanVaHienThiMuaBanTon1Kho(khoID, vatTuHangHoaID, ngayPhieuOrHoaDon, widthOfForm, heightOfForm);
+
+            decimal giaMuaGanNhat = DanhMucVatTuHangHoa.Instance.GetGiaThanhToanMuaGanNhatByVTHHID(vatTuHangHoaID);
+
+            decimal giaBanGanNhat = 0;
+            SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
+            try
+            {
+                cnn.Open();
+                SqlCommand cmd = cnn.CreateCommand();
+                cmd.CommandText =
+@"SELECT TOP 1 C.Value6 
+FROM ChungTu A INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
+    INNER JOIN KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID 
+    INNER JOIN LoaiChungTu LCT ON LCT.ID = A.LoaiChungTuID 
+WHERE LCT.Ma = 'HoaDonBanHang' AND C.VatTuHangHoa1ID = @VatTuHangHoaID 
+    AND A.DoiTuongNghiepVu1ID = @DoiTuongNghiepVuID AND A.Ngay <= @Ngay 
+ORDER BY A.Ngay DESC";
+                cmd.Parameters.AddWithValue("@VatTuHangHoaID", vatTuHangHoaID);
+                cmd.Parameters.AddWithValue("@DoiTuongNghiepVuID", doiTuongNghiepVuID);
+                cmd.Parameters.AddWithValue("@Ngay", ngayPhieuOrHoaDon);
+                giaBanGanNhat = CommonLib.ConvertToDecimal(cmd.ExecuteScalar());
+            }
+            catch (SqlException ex)
+            {
+                throw new CustomException(CustomException.GetSqlExceptionMessage(ex));
+            }
+            finally
+            {
+                cnn.Close();
+            }
+
+            decimal soLuongTrenPhieu = 0;
+            if (dongChungTu != null)
+            {
+                foreach (DataRowView row in dongChungTu)
+                {
+                    if (row["VatTuHangHoa1ID"] is Guid && (Guid)row["VatTuHangHoa1ID"] == vatTuHangHoaID)
+                        soLuongTrenPhieu += CommonLib.ConvertToDecimal(row["Value1"]);
+                }
+            }
+
+            if (widthOfForm >= 1000 && heightOfForm >= 700)
+                result += string.Format(" | Giá mua gần nhất: {0:#,0.##} | Giá bán gần nhất cho khách: {1:#,0.##} | Trên phiếu: {2:0.##}",
+                    giaMuaGanNhat, giaBanGanNhat, soLuongTrenPhieu);
+            else
+                result += string.Format(" |Mua:{0:#,0.##} |Bán KH:{1:#,0.##} |Trên phiếu:{2:0.##}",
+                    giaMuaGanNhat, giaBanGanNhat, soLuongTrenPhieu);
+            return result;
+        }
     }
 }

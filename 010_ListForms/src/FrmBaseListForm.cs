@@ -16,7 +16,7 @@ namespace ListForms
         /// Rights are flags tested with bitwise AND. Until Load assigns the user's rights this
         /// stays None, so every rights-gated shortcut does nothing.
         /// </summary>
-        protected Right _Right = Right.None;
+        protected Right _Right = CustomSecurity.Right.None;
 
         public FrmBaseListForm()
         {
@@ -47,26 +47,26 @@ namespace ListForms
                         this.Close();
                         break;
                     case Keys.F2:
-                        if ((_Right & Right.Edit) > 0)
+                        if ((_Right & CustomSecurity.Right.Edit) > 0)
                             this.CreateNew();
                         break;
                     // Enter opens the selected record, the same as F3.
                     case Keys.Return:
                     case Keys.F3:
-                        if ((_Right & Right.Edit) > 0)
+                        if ((_Right & CustomSecurity.Right.Edit) > 0)
                             this.Edit();
                         break;
                     case Keys.F5:
-                        if ((_Right & Right.Show) > 0)
+                        if ((_Right & CustomSecurity.Right.View) > 0)
                             this.LoadData();
                         break;
                     case Keys.F8:
                     case Keys.Delete:
-                        if ((_Right & Right.Delete) > 0)
+                        if ((_Right & CustomSecurity.Right.DELETE) > 0)
                             this.Delete();
                         break;
                     case Keys.Control | Keys.N: //Insert
-                        if ((_Right & Right.Edit) > 0)
+                        if ((_Right & CustomSecurity.Right.Edit) > 0)
                             this.CreateNew();
                         return true;
                     case Keys.Control | Keys.Q:
@@ -87,7 +87,7 @@ namespace ListForms
         {
             try
             {
-                if ((_Right & Right.Edit) > 0)
+                if ((_Right & CustomSecurity.Right.Edit) > 0)
                     this.Edit();
             }
             catch (Exception ex)
@@ -107,10 +107,10 @@ namespace ListForms
                 _Right = CustomSecurity.User.CurUser.GetRight(this.Name);
                 // The toolbar buttons mirror the keyboard gates. Close and the Excel buttons are
                 // never disabled here.
-                this.barButtonItemNew.Enabled = ((_Right & Right.Edit) > 0);
-                this.barButtonItemOpen.Enabled = ((_Right & Right.Edit) > 0);
-                this.barButtonItemDelete.Enabled = ((_Right & Right.Delete) > 0);
-                this.barButtonItemRefresh.Enabled = ((_Right & Right.Show) > 0);
+                this.barButtonItemNew.Enabled = ((_Right & CustomSecurity.Right.Edit) > 0);
+                this.barButtonItemOpen.Enabled = ((_Right & CustomSecurity.Right.Edit) > 0);
+                this.barButtonItemDelete.Enabled = ((_Right & CustomSecurity.Right.DELETE) > 0);
+                this.barButtonItemRefresh.Enabled = ((_Right & CustomSecurity.Right.View) > 0);
 
                 // Data loads only after the rights are known.
                 this.LoadData();
@@ -215,7 +215,7 @@ namespace ListForms
 
         private void gridDSDoiTuong_DoubleClick(object sender, EventArgs e)
         {
-            if ((_Right & Right.Edit) > 0)
+            if ((_Right & CustomSecurity.Right.Edit) > 0)
                 this.Edit();
         }
 

@@ -395,7 +395,7 @@ namespace ListForms
         /// <summary>
         /// Stays None until Load, so right-gated hotkeys do nothing before the form has loaded.
         /// </summary>
-        protected Right _Right = Right.None;
+        protected Right _Right = CustomSecurity.Right.None;
         #endregion
         #region Event Handlers
         /// <summary>
@@ -426,21 +426,21 @@ namespace ListForms
                         Close();
                         break;
                     case Keys.F2:
-                        if ((this._Right & Right.Edit) > 0)
+                        if ((this._Right & CustomSecurity.Right.Edit) > 0)
                             CreateNew();
                         break;
                     case Keys.Enter:
                     case Keys.F3:
-                        if ((this._Right & Right.Edit) > 0)
+                        if ((this._Right & CustomSecurity.Right.Edit) > 0)
                             Edit();
                         break;
                     case Keys.F5:
-                        if ((this._Right & Right.Load) > 0)
+                        if ((this._Right & CustomSecurity.Right.View) > 0)
                             LoadData();
                         break;
                     case Keys.Delete:
                     case Keys.F8:
-                        if ((this._Right & Right.Edit) > 0)
+                        if ((this._Right & CustomSecurity.Right.Edit) > 0)
                             Delete();
                         break;
                     // Ctrl+N and Ctrl+Q return true, so the key is consumed and reaches no other
@@ -485,10 +485,10 @@ namespace ListForms
                     // Rights are looked up by the form's Name, so each derived list form is
                     // governed by its own permission entry.
                     this._Right = User.CurUser.GetRight(this.Name);
-                    barButtonItemNew.Enabled = (this._Right & Right.Edit) > 0;
-                    barButtonItemOpen.Enabled = (this._Right & Right.Edit) > 0;
-                    barButtonItemDelete.Enabled = (this._Right & Right.Edit) > 0;
-                    barButtonItemRefresh.Enabled = (this._Right & Right.Load) > 0;
+                    barButtonItemNew.Enabled = (this._Right & CustomSecurity.Right.Edit) > 0;
+                    barButtonItemOpen.Enabled = (this._Right & CustomSecurity.Right.Edit) > 0;
+                    barButtonItemDelete.Enabled = (this._Right & CustomSecurity.Right.Edit) > 0;
+                    barButtonItemRefresh.Enabled = (this._Right & CustomSecurity.Right.View) > 0;
 
                     LoadData();
                     // Keeps the user's row focused when LoadData later rebinds or refreshes the

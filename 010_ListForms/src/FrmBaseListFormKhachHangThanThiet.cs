@@ -48,7 +48,7 @@ namespace ListForms
         public DevExpress.XtraBars.BarButtonItem btnImportFromExcel;
         private DevExpress.XtraBars.BarButtonItem barButtonItem1;
         public DevExpress.XtraBars.BarButtonItem btnExportExcel;
-        protected Right _Right = Right.None;
+        protected Right _Right = CustomSecurity.Right.None;
         #region Form events
         //------------------- form events -----------------------------
         

@@ -236,8 +236,8 @@ namespace ListForms
 
 								// The goods account (taikhoanHang) must be present but is never
 								// stored; only the stock and cost accounts are assigned.
-								nhomVTHH.TaiKhoanKho = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanKho) as TaiKhoan;
-								nhomVTHH.TaiKhoanGiaVon = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanGiaVon) as TaiKhoan;
+								nhomVTHH.TaiKhoanKho = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanKho) as Lists.TaiKhoan;
+								nhomVTHH.TaiKhoanGiaVon = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanGiaVon) as Lists.TaiKhoan;
 								nhomVTHH.NhomVatTuHangHoaCha = nhomChaVTHH;
 								nhomVTHH.LienQuanDenKho = true;
 
@@ -253,8 +253,8 @@ namespace ListForms
 								nhomVTHH.Ma = ma;
 								nhomVTHH.Ten = ten;
 
-								nhomVTHH.TaiKhoanKho = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanKho) as TaiKhoan;
-								nhomVTHH.TaiKhoanGiaVon = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanGiaVon) as TaiKhoan;
+								nhomVTHH.TaiKhoanKho = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanKho) as Lists.TaiKhoan;
+								nhomVTHH.TaiKhoanGiaVon = DanhMucTaiKhoan.Instance.GetByProperty("SoHieu", taikhoanGiaVon) as Lists.TaiKhoan;
 								nhomVTHH.NhomVatTuHangHoaCha = nhomChaVTHH;
 								nhomVTHH.LienQuanDenKho = true;
 

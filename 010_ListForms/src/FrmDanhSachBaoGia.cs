@@ -67,10 +67,10 @@ namespace ListForms
         protected int _ItemsPerPage = 5000;
         protected int _PageNumber = 1;
         protected int _NumOfPages = 0;
-        protected Right _Right = Right.None;
+        protected Right _Right = CustomSecurity.Right.None;
         protected Guid _CheckIDChanged = Guid.Empty;
         protected DanhMucBaoGia _DanhMucBaoGia = DanhMucBaoGia.Instance;
-        protected LoaiBaoGia _LoaiBaoGia = LoaiBaoGia.NotDefine;
+        protected LoaiBaoGia _LoaiBaoGia = LoaiBaoGia.ChuaXacDinh;
         private System.ComponentModel.IContainer components = null;
         #endregion
 
@@ -89,7 +89,7 @@ namespace ListForms
             {
                 case System.Windows.Forms.Keys.Delete:
                     // The bitwise test allows for _Right combining several rights.
-                    if ((_Right & Right.Delete) > 0) Delete();
+                    if ((_Right & CustomSecurity.Right.DELETE) > 0) Delete();
                     break;
             }
 
@@ -101,7 +101,7 @@ namespace ListForms
             try
             {
                 // Opening a quotation requires the Add right, not a separate edit right.
-                if ((_Right & Right.Add) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
                     Edit();
             }
             catch (Exception ex)
@@ -172,11 +172,11 @@ namespace ListForms
                 _Right = User.CurUser.GetRight(this.Name);
 
                 // update authority
-                barButtonItemNew.Enabled = (_Right & Right.Add) > 0;
-                barButtonItemDelete.Enabled = (_Right & Right.Delete) > 0;
-                barButtonItemPrint.Enabled = (_Right & Right.View) > 0;
-                barButtonItemRefresh.Enabled = (_Right & Right.View) > 0;
-                barButtonItemSearch.Enabled = (_Right & Right.View) > 0;
+                barButtonItemNew.Enabled = (_Right & CustomSecurity.Right.ADD) > 0;
+                barButtonItemDelete.Enabled = (_Right & CustomSecurity.Right.DELETE) > 0;
+                barButtonItemPrint.Enabled = (_Right & CustomSecurity.Right.View) > 0;
+                barButtonItemRefresh.Enabled = (_Right & CustomSecurity.Right.View) > 0;
+                barButtonItemSearch.Enabled = (_Right & CustomSecurity.Right.View) > 0;
 
                 LoadData();
 
@@ -280,15 +280,15 @@ namespace ListForms
                 // table name empty.
                 switch (_LoaiBaoGia)
                 {
-                    case LoaiBaoGia.BaoGiaHangNgay:
+                    case LoaiBaoGia.NhaCungCap_HangNgay:
                         whereLoaiDoiTacSql = "A0_ChiTietBaoGiaHangNgay";
                         break;
 
-                    case LoaiBaoGia.BaoGiaNhaCungCap:
+                    case LoaiBaoGia.NhaCungCap:
                         whereLoaiDoiTacSql = "A0_ChiTietBaoGiaNhaCungCap";
                         break;
 
-                    case LoaiBaoGia.BaoGiaKhachHang:
+                    case LoaiBaoGia.KhachHang:
                         whereLoaiDoiTacSql = "A0_ChiTietBaoGiaKhachHang";
                         break;
                 }
@@ -452,7 +452,7 @@ FROM
         {
             try
             {
-                if ((_Right & Right.Add) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
                     CreateNew();
             }
             catch (Exception ex)
@@ -465,7 +465,7 @@ FROM
         {
             try
             {
-                if ((_Right & Right.Add) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
                     Edit();
             }
             catch (Exception ex)
@@ -480,7 +480,7 @@ FROM
             {
                 // The toolbar Delete checks the Add right, while the Delete key checks the Delete
                 // right. Delete itself also checks the quotation right and AllowEdit.
-                if ((_Right & Right.Add) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
                     Delete();
             }
             catch (Exception ex)
@@ -493,7 +493,7 @@ FROM
         {
             try
             {
-                if ((_Right & Right.View) > 0)
+                if ((_Right & CustomSecurity.Right.View) > 0)
                     Print();
             }
             catch (Exception ex)
@@ -506,7 +506,7 @@ FROM
         {
             try
             {
-                if ((_Right & Right.View) > 0)
+                if ((_Right & CustomSecurity.Right.View) > 0)
                 {
                     LoadData();
                 }

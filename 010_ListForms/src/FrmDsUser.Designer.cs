@@ -1,6 +1,6 @@
 namespace ListForms
 {
-    partial class FrmDsUser : BasicForms.FrmBaseListForm
+    partial class FrmDsUser : ListForms.FrmBaseListForm
     {
         /// <summary>
         /// Required designer variable.

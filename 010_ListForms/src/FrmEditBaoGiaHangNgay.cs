@@ -610,14 +610,14 @@ namespace ListForms
             {
                 _BaoGiaID = baoGiaID;
                 _BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
-                _EditState = EditState.Modified;
+                _EditState = EditState.Modifying;
             }
             else
             {
                 // A new quote gets a sequential GUID up front, so the detail rows built during
                 // Load can already refer to it.
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.AddNew;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -632,12 +632,12 @@ namespace ListForms
             {                
                 _BaoGia = BaoGia;
                 if (BaoGia != null) _BaoGiaID = BaoGia.ID;
-                _EditState = EditState.ReadOnly;
+                _EditState = EditState.Saved;
             }
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.AddNew;
+                _EditState = EditState.CreatingNew;
             }
         }
         
@@ -677,7 +677,7 @@ namespace ListForms
                     // The header fields are filled from the database only in ReadOnly state. In
                     // every other state the form starts with the current time, empty start and end
                     // dates and an empty description.
-                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.ReadOnly))
+                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.Saved))
                     {
                         BaoGia _Baogia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                         if (_Baogia != null)
@@ -827,11 +827,11 @@ namespace ListForms
                 // An empty Text means no date was entered, because the date editors start with a
                 // null EditValue.
                 if (ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.MissingInfomation);
+                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.LackOfInputInfo);
                 if (ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.MissingInfomation);
+                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.LackOfInputInfo);
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.MissingInfomation);
+                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.LackOfInputInfo);
                 // At least one supplier must be checked before saving.
                 foreach (DataRow row in _DsBaoGia.A0_BaoGiaDoiTuong.Rows)
                 {
@@ -842,7 +842,7 @@ namespace ListForms
                     }                        
                 }
                 if(!IsChecked)
-                    throw new CustomException("Chưa nhập khách hàng nào được tham gia báo giá", ExceptionType.MissingInfomation);
+                    throw new CustomException("Chưa nhập khách hàng nào được tham gia báo giá", ExceptionType.LackOfInputInfo);
 
             }
             catch (SqlException ev)
@@ -933,7 +933,7 @@ namespace ListForms
                                 // one is created.
                                 try
                                 {
-                                    if (_EditState == EditState.Modified)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDung = "sửa Báo giá hàng ngày tạo ngày: {0} start {3} - end {4}, thêm NCC: {1}{2}";
                                         string noiDungMoi = string.Format(noiDung, CommonLib.DateTimeVNGioPhutToString(_baogia.NgayTao.Value), CommonLib.ConvertToString(dr["MaDoiTac"]), "", CommonLib.DateTimeVNGioPhutToString(_baogia.NgayBatDau.Value), CommonLib.DateTimeVNGioPhutToString(_baogia.NgayKetThuc.Value));
@@ -1001,7 +1001,7 @@ namespace ListForms
                                 #region Lưu log edit
                                 try
                                 {
-                                    if (_EditState == EditState.Modified)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDung = "sửa Báo giá hàng ngày tạo ngày: {0} start {3} - end {4}, thêm hàng: {1} giá: {2}";
                                         string noiDungMoi = string.Format(noiDung, CommonLib.DateTimeVNGioPhutToString(_baogia.NgayTao.Value), CommonLib.ConvertToString(dr["Ma"]), ctbg.Gia, CommonLib.DateTimeVNGioPhutToString(_baogia.NgayBatDau.Value), CommonLib.DateTimeVNGioPhutToString(_baogia.NgayKetThuc.Value));
@@ -1119,12 +1119,12 @@ namespace ListForms
 
                 switch (editState)
                 {
-                    case EditState.AddNew:
-                    case EditState.Modified:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Save is enabled only when the user has the modify right on
                         // FrmEditBaoGia. Other users can view the editable fields but cannot store
                         // them.
-                        btnSave.Enabled = User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.AllowModify);
+                        btnSave.Enabled = User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit);
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;
@@ -1140,7 +1140,7 @@ namespace ListForms
                         chkChooseAll.Enabled = true;
                         break;
 
-                    case EditState.ReadOnly:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnPrint.Enabled = true;
                         btnEdit.Enabled = true;
@@ -1360,9 +1360,9 @@ namespace ListForms
             {
                 base.Save();
                 // The log type is chosen from the state after base.Save has run.
-                if (_EditState == EditState.AddNew)
+                if (_EditState == EditState.CreatingNew)
                     NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
-                else if (_EditState == EditState.Modified)
+                else if (_EditState == EditState.Modifying)
                     NhatKySuDung.Insert2DB("Cập nhật", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
             }
             catch (Exception er)

@@ -51,7 +51,7 @@ namespace ListForms
             {
                 _BaoGiaID = baoGiaID;
                 _BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
-                _EditState = EditState.DangEdit;
+                _EditState = EditState.Modifying;
             }
             else
             {
@@ -72,7 +72,7 @@ namespace ListForms
             {
                 _BaoGia = BaoGia;
                 if (BaoGia != null) _BaoGiaID = BaoGia.ID;
-                _EditState = EditState.Show;
+                _EditState = EditState.Saved;
             }
             else
             {
@@ -101,7 +101,7 @@ namespace ListForms
                         // Header fields are filled from the database only in Show state. Every
                         // other state takes the new-entry branch below, which clears the start,
                         // end and description.
-                        if (_BaoGiaID != Guid.Empty && _EditState == EditState.Show)
+                        if (_BaoGiaID != Guid.Empty && _EditState == EditState.Saved)
                         {
                             BaoGia BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
 
@@ -260,17 +260,17 @@ namespace ListForms
                 // The editor's Text is tested rather than DateTime, because an empty DateEdit
                 // still returns a default DateTime.
                 if (ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.GeneralUserError);
                 if (ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.GeneralUserError);
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.Warning);
+                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.GeneralUserError);
 
                 // Compares year, month and day separately. For example, 05/03 08:00 to 05/03 23:59
                 // passes, but 05/03 22:00 to 06/03 06:00 is rejected even though it is under a
                 // day.
                 if (NgayBatDau.Year != NgayKetThuc.Year || NgayBatDau.Month != NgayKetThuc.Month || NgayBatDau.Day != NgayKetThuc.Day)
-                    throw new CustomException("Báo giá HÀNG NGÀY thì ngày bắt đầu và ngày kết thúc chỉ được trong 1 ngày", ExceptionType.Warning);
+                    throw new CustomException("Báo giá HÀNG NGÀY thì ngày bắt đầu và ngày kết thúc chỉ được trong 1 ngày", ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {
@@ -363,7 +363,7 @@ namespace ListForms
                                 {
                                     // Log lines are written only in DangEdit. New quotes are
                                     // logged once as a whole in Save.
-                                    if (_EditState == EditState.DangEdit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDung = string.Format("thêm chi tiết Báo giá hàng ngày tạo ngày: {0}, hàng: {1}, NCC: {2}, giá: {3}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime), cb.MaHangKH, cb.TenHangKH, cb.Gia);
                                         string noiDungSau = "";
@@ -403,7 +403,7 @@ namespace ListForms
                             {
                                 try
                                 {
-                                    if (_EditState == EditState.DangEdit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDungSau = string.Format("chi tiết Báo giá hàng ngày: hàng: {0}, NCC: {1}, giá: {2}", CommonLib.ConvertToString(dr["MaHangKH"]), CommonLib.ConvertToString(dr["TenHangKH"]), CommonLib.ConvertToDecimal(dr["Gia"]));
                                         NhatKySuDung.Insert2DB(command, "Xóa", noiDungSau);
@@ -420,7 +420,7 @@ namespace ListForms
                             {
                                 try
                                 {
-                                    if (_EditState == EditState.DangEdit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDungSau = string.Format("thành hàng: {0}, NCC: {1}, giá: {2}", CommonLib.ConvertToString(dr["MaHangKH"]), CommonLib.ConvertToString(dr["TenHangKH"]), CommonLib.ConvertToDecimal(dr["Gia"]));
                                         NhatKySuDung.Insert2DB(command, noiDung, noiDungSau);
@@ -518,8 +518,8 @@ namespace ListForms
                 switch (editState)
                 {
                     case EditState.DangNhapMoi:
-                    case EditState.DangEdit:
-                        btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.Add);
+                    case EditState.Modifying:
+                        btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD);
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;
@@ -531,7 +531,7 @@ namespace ListForms
                         txtDienGiai.Properties.ReadOnly = false;
 
                         break;
-                    case EditState.Show:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnPrint.Enabled = true;
                         btnEdit.Enabled = true;
@@ -766,15 +766,15 @@ namespace ListForms
             {
                 if (!UserList.CheckQuyenChinhBaoGia()) return;
                 btnSave.Focus();
-                if ((_EditState == EditState.DangNhapMoi || _EditState == EditState.DangEdit) && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.Add))
+                if ((_EditState == EditState.DangNhapMoi || _EditState == EditState.Modifying) && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD))
                 {
                     CheckFullInfo();
                     SetProperties();
-                    SetEditState(EditState.Show);
+                    SetEditState(EditState.Saved);
                 }
                 // These checks run after SetEditState(Show) above has set _EditState.
                 if (_EditState == EditState.DangNhapMoi) NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
-                else if (_EditState == EditState.DangEdit) { NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime))); }
+                else if (_EditState == EditState.Modifying) { NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime))); }
             }
             catch (Exception ex)
             {

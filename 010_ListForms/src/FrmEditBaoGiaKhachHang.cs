@@ -609,12 +609,12 @@ namespace ListForms
             {
                 _BaoGiaID = baoGiaID;
                 _BaoGia = Lists.DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.New;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -635,7 +635,7 @@ namespace ListForms
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.New;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -814,13 +814,13 @@ namespace ListForms
             {
                 bool hasKhachHang = false;
                 if (this.ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.GeneralUserError);
                 if (this.ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.GeneralUserError);
 
                 // The start time must not be later than the end time; equal times are accepted.
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.Warning);
+                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.GeneralUserError);
 
                 foreach (DataRow dr in _DsBaoGia.A0_BaoGiaDoiTuong.Rows)
                 {
@@ -833,7 +833,7 @@ namespace ListForms
                     }
                 }
                 if (!hasKhachHang)
-                    throw new CustomException("Chưa nhập khách hàng nào được tham gia báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập khách hàng nào được tham gia báo giá", ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {
@@ -926,7 +926,7 @@ namespace ListForms
                                 // state, while "removed" entries are written in any state.
                                 try
                                 {
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDung = "sửa Báo giá KH tạo ngày: {0} start {3} - end {4}, thêm NCC: {1}{2}";
 
@@ -991,7 +991,7 @@ namespace ListForms
 
                                 try
                                 {
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string noiDung = "sửa Báo giá KH tạo ngày: {0} start {3} - end {4}, thêm hàng: {1} giá: {2}";
 
@@ -1111,11 +1111,11 @@ namespace ListForms
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.New:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Save is enabled only for users holding the Modify right on
                         // FrmEditBaoGia. The other controls are unlocked regardless.
-                        this.btnSave.Enabled = User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.Modify);
+                        this.btnSave.Enabled = User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit);
                         this.btnPrint.Enabled = false;
                         this.btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;

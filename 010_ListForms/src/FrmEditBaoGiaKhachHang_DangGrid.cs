@@ -28,14 +28,14 @@ namespace ListForms
             {
                 _BaoGiaID = baoGiaID;
                 this._BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
-                _EditState = GeneralLibs.EditState.EDIT;
+                _EditState = GeneralLibs.EditState.Modifying;
             }
             else
             {
                 // A new quote gets its ID up front, so detail rows and imports can carry BaoGiaID
                 // before the header row exists.
                 this._BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = GeneralLibs.EditState.CREATE;
+                _EditState = GeneralLibs.EditState.CreatingNew;
             }
         }
         /// <summary>
@@ -49,12 +49,12 @@ namespace ListForms
             {
                 this._BaoGia = BaoGia;
                 if (BaoGia != null) _BaoGiaID = BaoGia.ID;
-                _EditState = GeneralLibs.EditState.LOAD;
+                _EditState = GeneralLibs.EditState.Undefined;
             }
             else
             {
                 this._BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = GeneralLibs.EditState.CREATE;
+                _EditState = GeneralLibs.EditState.CreatingNew;
             }
         }
 
@@ -75,7 +75,7 @@ namespace ListForms
                         
                         // The header controls are filled from the catalog only in LOAD state. Any
                         // other state gets a fresh header dated now.
-                        if (_BaoGiaID != Guid.Empty && _EditState == GeneralLibs.EditState.LOAD)
+                        if (_BaoGiaID != Guid.Empty && _EditState == GeneralLibs.EditState.Undefined)
                         {
                             var item = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                             if (item != null)
@@ -217,10 +217,10 @@ namespace ListForms
             try
             {
                 //Check Info
-                if (ngayBatDau.Text == "") throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.Warning);
-                if (ngayKetthuc.Text == "") throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.Warning);
+                if (ngayBatDau.Text == "") throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.GeneralUserError);
+                if (ngayKetthuc.Text == "") throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.GeneralUserError);
                 // Both dates carry the time part, so equal start and end values pass this check.
-                if (ngayBatDau.DateTime > ngayKetthuc.DateTime) throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.Warning);
+                if (ngayBatDau.DateTime > ngayKetthuc.DateTime) throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {
@@ -307,7 +307,7 @@ namespace ListForms
                                 //Ghi log
                                 try
                                 {
-                                    if (_EditState == GeneralLibs.EditState.EDIT)
+                                    if (_EditState == GeneralLibs.EditState.Modifying)
                                     {
                                         string line = string.Format("thêm chi tiết Báo giá khách hàng tạo ngày: {0}, hàng: {1}, NCC: {2}, giá: {3}", CommonLib.DateTimeVNGioPhutToString(this.ngayTao.DateTime),
                                             chiTietBaoGiaMoi.MaHangKH, chiTietBaoGiaMoi.TenHangKH, chiTietBaoGiaMoi.Gia);
@@ -355,7 +355,7 @@ namespace ListForms
                                 {
                                     try
                                     {
-                                        if (_EditState == GeneralLibs.EditState.EDIT)
+                                        if (_EditState == GeneralLibs.EditState.Modifying)
                                         {
                                             string dataAffected = string.Format("chi tiết Báo giá khách hàng: hàng: {0}, NCC: {1}, giá: {2}", CommonLib.ConvertToString(dr["MaHangKH"]),
                                                 CommonLib.ConvertToString(dr["TenHangKH"]), CommonLib.ConvertToDecimal(dr["Gia"]));
@@ -374,7 +374,7 @@ namespace ListForms
                                     //Ghi log
                                     try
                                     {
-                                        if (_EditState == GeneralLibs.EditState.EDIT)
+                                        if (_EditState == GeneralLibs.EditState.Modifying)
                                         {
                                             string dataAffected = string.Format("thành hàng: {0}, NCC: {1}, giá: {2}", CommonLib.ConvertToString(dr["MaHangKH"]),
                                                 CommonLib.ConvertToString(dr["TenHangKH"]), CommonLib.ConvertToDecimal(dr["Gia"]));
@@ -465,8 +465,8 @@ namespace ListForms
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case GeneralLibs.EditState.CREATE:
-                    case GeneralLibs.EditState.EDIT:
+                    case GeneralLibs.EditState.CreatingNew:
+                    case GeneralLibs.EditState.Modifying:
                         this.btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit);
                         this.btnPrint.Enabled = false;
                         this.btnEdit.Enabled = false;
@@ -478,7 +478,7 @@ namespace ListForms
                         this.txtDienGiai.Properties.ReadOnly = false;
                         break;
 
-                    case GeneralLibs.EditState.LOAD:
+                    case GeneralLibs.EditState.Undefined:
                         this.btnSave.Enabled = false;
                         this.btnPrint.Enabled = true;
                         this.btnEdit.Enabled = true;
@@ -680,7 +680,7 @@ namespace ListForms
                 // Moving focus to the button first takes focus off the grid, so a cell still being
                 // edited is posted to its row before the save reads the data.
                 btnSave.Focus();
-                if ((_EditState == GeneralLibs.EditState.CREATE || _EditState == GeneralLibs.EditState.EDIT)
+                if ((_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit))
                 {
                     //Check
@@ -688,12 +688,12 @@ namespace ListForms
                     //Write to database
                     SetProperties();
                     // The state becomes LOAD before the log step below runs.
-                    SetEditState(EditState.LOAD);
+                    SetEditState(EditState.Undefined);
                 }
                 // Ghi Log
-                if (_EditState == GeneralLibs.EditState.CREATE)
+                if (_EditState == GeneralLibs.EditState.CreatingNew)
                     NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá khách hàng tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(this.ngayTao.DateTime)));
-                else if (_EditState == GeneralLibs.EditState.EDIT)
+                else if (_EditState == GeneralLibs.EditState.Modifying)
                     NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá khách hàng tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(this.ngayTao.DateTime)));
             }
             catch (Exception ex)

@@ -37,12 +37,12 @@ namespace ListForms
             {
                 _BaoGiaID = baoGiaID;
                 _BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.Add;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -60,13 +60,13 @@ namespace ListForms
             {
                 _BaoGia = BaoGia;
                 if (BaoGia != null) _BaoGiaID = BaoGia.ID;
-                _EditState = EditState.View;
+                _EditState = EditState.Saved;
                 
             }
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.Add;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -111,7 +111,7 @@ namespace ListForms
                         { }
 
                         //báo giá
-                        if (_BaoGiaID != Guid.Empty && _EditState == EditState.View)
+                        if (_BaoGiaID != Guid.Empty && _EditState == EditState.Saved)
                         {
                             BaoGia bg = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                             if (bg != null)
@@ -261,14 +261,14 @@ namespace ListForms
                 // An empty Text means the date editor holds no value. Its DateTime would not be
                 // usable then.
                 if (ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.GeneralUserError);
 
                 if (ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.GeneralUserError);
 
                 // Equal start and end times pass this check.
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.Warning);
+                    throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc", ExceptionType.GeneralUserError);
 
                 foreach (DataRow row in _DsBaoGia.A0_BaoGiaDoiTuong.Rows)
                 {
@@ -281,7 +281,7 @@ namespace ListForms
                 }
 
                 if (hasContract == false)
-                    throw new CustomException("Chưa nhập khách hàng nào được tham gia báo giá", ExceptionType.Warning);
+                    throw new CustomException("Chưa nhập khách hàng nào được tham gia báo giá", ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {
@@ -379,7 +379,7 @@ namespace ListForms
                                     // Adding a supplier is journaled only while editing an
                                     // existing quote. A new quote gets one journal entry in Save
                                     // instead.
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string xmlInfo = string.Format("sửa Báo giá NCC tạo ngày: {0} start {3} - end {4}, thêm NCC: {1}{2}", CommonLib.DateTimeVNGioPhutToString((DateTime)baoGia.NgayTao), CommonLib.ConvertToString(row["MaDoiTac"]), "", CommonLib.DateTimeVNGioPhutToString((DateTime)baoGia.NgayBatDau), CommonLib.DateTimeVNGioPhutToString((DateTime)baoGia.NgayKetThuc));
                                         NhatKySuDung.Insert2DB(cmd, xmlInfo, "");
@@ -438,7 +438,7 @@ namespace ListForms
 
                                 try
                                 {
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         string xmlInfo = string.Format("sửa Báo giá NCC tạo ngày: {0} start {3} - end {4}, thêm hàng: {1} giá: {2}", CommonLib.DateTimeVNGioPhutToString((DateTime)baoGia.NgayTao), CommonLib.ConvertToString(row["Ma"]), item.Gia, CommonLib.DateTimeVNGioPhutToString((DateTime)baoGia.NgayBatDau), CommonLib.DateTimeVNGioPhutToString((DateTime)baoGia.NgayKetThuc));  //nếu là thêm mới
                                         NhatKySuDung.Insert2DB(cmd, xmlInfo, "");
@@ -560,10 +560,10 @@ namespace ListForms
 
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Saving in both Add and Edit depends on the ADD right for FrmEditBaoGia.
-                        btnSave.Enabled = User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.ADD);
+                        btnSave.Enabled = User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD);
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;
@@ -581,7 +581,7 @@ namespace ListForms
                         chkChooseAll.Enabled = true;
                         break;
 
-                    case EditState.View:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnPrint.Enabled = true;
                         btnEdit.Enabled = true;
@@ -842,9 +842,9 @@ namespace ListForms
             {
                 base.Save();
 
-                if (_EditState == EditState.Add)
+                if (_EditState == EditState.CreatingNew)
                     NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá NCC tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
-                else if (_EditState == EditState.Edit)
+                else if (_EditState == EditState.Modifying)
                     NhatKySuDung.Insert2DB("Cập nhật", string.Format("báo giá NCC tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
             }
             catch (Exception exception)

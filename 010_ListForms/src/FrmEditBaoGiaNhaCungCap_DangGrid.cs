@@ -356,12 +356,12 @@ namespace ListForms
             {
                 _BaoGiaID = baoGiaID;
                 _BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.Add;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -376,12 +376,12 @@ namespace ListForms
                 // switched on explicitly.
                 if (BaoGia != null) _BaoGiaID = BaoGia.ID;
 
-                _EditState = EditState.ViewDetail;
+                _EditState = EditState.Saved;
             }
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.Add;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -408,7 +408,7 @@ namespace ListForms
 
                     // Fields are filled from the database only in the detail view; Edit and Add
                     // start from the constructor state, and Add starts with empty validity dates.
-                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.ViewDetail))
+                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.Saved))
                     {
                         BaoGia bg = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                         if (bg != null)
@@ -567,13 +567,13 @@ namespace ListForms
             {
                 // Both dates are required; an empty editor text means no date was chosen.
                 if (ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.MissingInfo);
+                    throw new CustomException("Chưa nhập ngày bắt đầu báo giá", ExceptionType.LackOfInputInfo);
                 if (ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.MissingInfo);
+                    throw new CustomException("Chưa nhập ngày kết thúc báo giá", ExceptionType.LackOfInputInfo);
 
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
                     throw new CustomException("Ngày giờ bắt đầu báo giá phải sau ngày giờ kết thúc",
-                                              ExceptionType.MissingInfo);
+                                              ExceptionType.LackOfInputInfo);
             }
             catch (SqlException e)
             {
@@ -671,7 +671,7 @@ namespace ListForms
 
                                 try
                                 {
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         String txtSuDung =
                                             String.Format("thêm chi tiết Báo giá nhà cung cấp tạo ngày: {0}, hàng: {1}, NCC: {2}, giá: {3}",
@@ -722,7 +722,7 @@ namespace ListForms
                             {
                                 try
                                 {
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         String ghiChu =
                                             String.Format(
@@ -744,7 +744,7 @@ namespace ListForms
                             {
                                 try
                                 {
-                                    if (_EditState == EditState.Edit)
+                                    if (_EditState == EditState.Modifying)
                                     {
                                         String ghiChu =
                                             String.Format("thành hàng: {0}, NCC: {1}, giá: {2}",
@@ -844,11 +844,11 @@ namespace ListForms
 
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Save is enabled only for users with the Edit right on FrmEditBaoGia,
                         // checked separately from the quote-editing right tested in AllowEdit.
-                        btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.Edit);
+                        btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit);
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;
@@ -858,7 +858,7 @@ namespace ListForms
                         ngayTao.Properties.ReadOnly = true;
                         txtDienGiai.Properties.ReadOnly = false;
                         break;
-                    case EditState.ViewDetail:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnPrint.Enabled = true;
                         btnEdit.Enabled = true;
@@ -1089,18 +1089,18 @@ namespace ListForms
                 // Moving focus to the button makes the grid or editor commit its pending value
                 // before the fields are read.
                 btnSave.Focus();
-                if ((_EditState == EditState.Add || _EditState == EditState.Edit)
-                    && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", Right.Edit))
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
+                    && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit))
                 {
                     CheckFullInfo();
                     SetProperties();
                     // After saving the form returns to the detail view, which changes the state
                     // tested just below.
-                    SetEditState(EditState.ViewDetail);
+                    SetEditState(EditState.Saved);
                 }
-                if (_EditState == EditState.Add)
+                if (_EditState == EditState.CreatingNew)
                     NhatKySuDung.Insert2DB("Tạo", String.Format("báo giá nhà cung cấp tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
-                else if (_EditState == EditState.Edit)
+                else if (_EditState == EditState.Modifying)
                     NhatKySuDung.Insert2DB("Lưu sửa ", String.Format("báo giá nhà cung cấp tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
             }
             catch (Exception ex)

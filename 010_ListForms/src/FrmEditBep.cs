@@ -71,16 +71,16 @@ namespace ListForms
         protected override bool CheckFullInfo()
         {
             if (txtMa.Text == "")
-                throw new CustomException("Chưa điền mã Bep", ExceptionType.Warning);
+                throw new CustomException("Chưa điền mã Bep", ExceptionType.GeneralUserError);
 
             if (txtTen.Text == "")
-                throw new CustomException("Chưa điền tên Bep", ExceptionType.Warning);
+                throw new CustomException("Chưa điền tên Bep", ExceptionType.GeneralUserError);
 
             // The cast assumes the drop-down value is a Guid; any other non-null type throws here.
             if (cmbNCC.EditValue == null || (Guid)cmbNCC.EditValue == Guid.Empty)
             {
                 cmbNCC.Focus();
-                throw new CustomException("Cần chọn khách hàng", ExceptionType.Warning);
+                throw new CustomException("Cần chọn khách hàng", ExceptionType.GeneralUserError);
             }
             return true;
         }

@@ -78,7 +78,7 @@ namespace ListForms
                     // rows and every Checked starts false.
                     string sql = @"SELECT CONVERT(Bit,0) Checked, A.ID CVID, A.Ten TenCongViec, A.CongViecChaID, B.* FROM [CongViec] A LEFT JOIN [BieuMauCongViec] B ON A.ID = B.CongViecID AND B.BieuMauCongViecChaID = '00000000-0000-0000-0000-000000000000'";
                     treeList1.DataSource = CommonLib.GetDataBySql(sql);
-                    _EditState = EditState.INSERT;
+                    _EditState = EditState.CreatingNew;
                 }
                 else
                 {
@@ -106,7 +106,7 @@ FROM [CongViec] A LEFT JOIN [BieuMauCongViec] B ON A.ID = B.CongViecID AND B.Bie
                     // rows are not reported as user edits.
                     _GridDataSouce.AcceptChanges();
 
-                    _EditState = EditState.EDIT;
+                    _EditState = EditState.Modifying;
                 }
 
                 foreach (DevExpress.XtraTreeList.Columns.TreeListColumn col in treeList1.Columns)
@@ -170,13 +170,13 @@ FROM [CongViec] A LEFT JOIN [BieuMauCongViec] B ON A.ID = B.CongViecID AND B.Bie
             if (txtTen.Text.Trim() == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Cần điền tên biễu mẫu công việc trong sự kiện mẫu", ExceptionType.TRUONG_DU_LIEU_BI_RONG);
+                throw new CustomException("Cần điền tên biễu mẫu công việc trong sự kiện mẫu", ExceptionType.LackOfInputInfo);
             }
 
             if (txtMa.Text.Trim() == "")
             {
                 txtMa.Focus();
-                throw new CustomException("Cần điền mã biễu mẫu công việc trong sự kiện mẫu", ExceptionType.TRUONG_DU_LIEU_BI_RONG);
+                throw new CustomException("Cần điền mã biễu mẫu công việc trong sự kiện mẫu", ExceptionType.LackOfInputInfo);
             }
 
             return true;
@@ -204,14 +204,14 @@ FROM [CongViec] A LEFT JOIN [BieuMauCongViec] B ON A.ID = B.CongViecID AND B.Bie
 
                 switch (_EditState)
                 {
-                    case EditState.INSERT:
+                    case EditState.CreatingNew:
                         _MasterBieuMauCongViec = DanhMucBieuMauCongViec.Instance.NewDoiTuong();
                         _MasterBieuMauCongViec.Ten = txtTen.Text.Trim();
                         _MasterBieuMauCongViec.Ma = txtMa.Text.Trim();
                         _MasterBieuMauCongViec.STT = 0;
                         _MasterBieuMauCongViec.InsertToDB(comm);
                         break;
-                    case EditState.EDIT:
+                    case EditState.Modifying:
                         _MasterBieuMauCongViec.Ten = txtTen.Text.Trim();
                         _MasterBieuMauCongViec.Ma = txtMa.Text.Trim();
                         _MasterBieuMauCongViec.STT = 0;

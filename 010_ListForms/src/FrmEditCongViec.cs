@@ -52,7 +52,7 @@ namespace ListForms
             {
                 this.Text = "Thêm mới công việc";
                 _MasterCongViec = Lists.DanhMucCongViec.Instance.NewDoiTuong();
-                _EditState = EditState.ADD;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
@@ -70,7 +70,7 @@ namespace ListForms
                 {
 
                 }
-                _EditState = EditState.EDIT;
+                _EditState = EditState.Modifying;
             }
         }
 
@@ -79,7 +79,7 @@ namespace ListForms
             if (txtTen.Text == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên công việc", ExceptionType.Alert);
+                throw new CustomException("Chưa điền tên công việc", ExceptionType.GeneralUserError);
             }
             if (cmbCongViecCha.Text.Trim() == txtTen.Text.Trim())
             {
@@ -94,7 +94,7 @@ namespace ListForms
         private void Save()
         {
             // Both adding and editing require the ADD right.
-            if (!CustomSecurity.User.CurUser.CheckPrivilege("FrmEditCongViec", Right.ADD))
+            if (!CustomSecurity.User.CurUser.CheckPrivilege("FrmEditCongViec", CustomSecurity.Right.ADD))
             {
                 MessageBox.Show("Bạn không có quyền lưu công việc");
                 return;
@@ -110,7 +110,7 @@ namespace ListForms
                 tran = cnn.BeginTransaction();
                 cmd.Transaction = tran;
 
-                if (_EditState == EditState.ADD)
+                if (_EditState == EditState.CreatingNew)
                 {
                     // Add mode builds a new object here even though FillData already made one, so
                     // the row inserted is always fresh.
@@ -119,7 +119,7 @@ namespace ListForms
                     _MasterCongViec.InsertToDB(cmd);
                 }
                 else
-                    if (_EditState == EditState.EDIT)
+                    if (_EditState == EditState.Modifying)
                     {
                         SetDoiTuongPropertiesLocal();
                         _MasterCongViec.UpdateToDB(cmd);
@@ -196,7 +196,7 @@ namespace ListForms
             {
                 // This check applies only while adding or editing. It repeats the save-time rule
                 // so a clash is caught as soon as the parent is picked.
-                if ((_EditState == EditState.ADD || _EditState == EditState.EDIT) && cmbCongViecCha.Text.Trim() == txtTen.Text.Trim())
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && cmbCongViecCha.Text.Trim() == txtTen.Text.Trim())
                 {
                     MessageBox.Show("Bạn đang điền tên công việc và công việc Cha trùng nhau, không được phép thực hiện");
                     cmbCongViecCha.EditValue = null;

@@ -40,7 +40,7 @@ namespace ListForms
         {
             // Only a completely empty text is rejected; whitespace passes the check.
             if (this.txtTDiaChi.Text == "")
-                throw new CustomException("Chưa điền địa chỉ", ExceptionType.NotAllowSave);
+                throw new CustomException("Chưa điền địa chỉ", ExceptionType.GeneralUserError);
 
             return true;
         }

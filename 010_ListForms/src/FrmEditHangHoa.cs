@@ -527,7 +527,7 @@ namespace ListForms
                 WindowState = FormWindowState.Normal;
 
                 //Check xem co quan ly anh hang ko
-                if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DongY)
+                if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DuocPhep)
                 {
                     // The form is widened to 820 to show the photo column and narrowed to 610 to
                     // hide it.
@@ -691,7 +691,7 @@ namespace ListForms
                     try
                     {
 
-                        if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DongY)
+                        if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DuocPhep)
                         {
                             // The photo is loaded only when image handling is enabled. An empty
                             // byte array leaves the picture box empty, and a null result ends up
@@ -714,7 +714,7 @@ namespace ListForms
                     // The code box is locked only when the item has transactions and the
                     // configuration forbids editing codes of traded items; CheckFullInfo enforces
                     // the same rule again on save.
-                    this.txtMa.Properties.ReadOnly = ((Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)) && (GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich == GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDongY));
+                    this.txtMa.Properties.ReadOnly = ((Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)) && (GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich == GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep));
                 }
                 catch (Exception ex)
                 {
@@ -722,7 +722,7 @@ namespace ListForms
             }
             // Users without edit rights are put into read-only mode only when they also hold the
             // "Đặt hàng" role. Other users without the right keep the full form.
-            if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.SUA))
+            if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
             {
 
                 if (CustomSecurity.User.CurUser.RoleList.Contains("Đặt hàng"))
@@ -734,7 +734,7 @@ namespace ListForms
                     cmbNganhHang.Enabled = false;
                     cmbDonViTinh.Enabled = false;
 
-                    SetEditState(GeneralLibs.EditState.Read);
+                    SetEditState(GeneralLibs.EditState.Saved);
                 }
             }
         }
@@ -745,15 +745,15 @@ namespace ListForms
         /// <returns></returns>
         protected override bool CheckFullInfo()
         {
-            if (txtMa.Text == "") throw (new GeneralLibs.CustomException("Chưa điền mã vật tư hàng hóa - dịch vụ", GeneralLibs.ExceptionType.Missing));
-            if (txtTen.Text == "") throw (new GeneralLibs.CustomException("Chưa điền tên vật tư hàng hóa - dịch vụ", GeneralLibs.ExceptionType.Missing));
-            if (cmbNhomVatTuHangHoa.EditValue == null) throw (new GeneralLibs.CustomException("Chưa chọn nhóm vật tư hàng hóa - dịch vụ", GeneralLibs.ExceptionType.Missing));
+            if (txtMa.Text == "") throw (new GeneralLibs.CustomException("Chưa điền mã vật tư hàng hóa - dịch vụ", GeneralLibs.ExceptionType.LackOfInputInfo));
+            if (txtTen.Text == "") throw (new GeneralLibs.CustomException("Chưa điền tên vật tư hàng hóa - dịch vụ", GeneralLibs.ExceptionType.LackOfInputInfo));
+            if (cmbNhomVatTuHangHoa.EditValue == null) throw (new GeneralLibs.CustomException("Chưa chọn nhóm vật tư hàng hóa - dịch vụ", GeneralLibs.ExceptionType.LackOfInputInfo));
 
-            if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked) throw (new GeneralLibs.CustomException("Chưa chọn hàng sử dụng hay không sử dụng", GeneralLibs.ExceptionType.Missing));
+            if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked) throw (new GeneralLibs.CustomException("Chưa chọn hàng sử dụng hay không sử dụng", GeneralLibs.ExceptionType.LackOfInputInfo));
             // A code change on an item that already has transactions is refused unless the
             // configuration explicitly allows it. Creating new items never reaches this check, and
             // an unchanged code passes.
-            if (_EditState == EditState.Modifying && (Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)) && (txtMa.Text != ((Lists.VatTuHangHoa)_DoiTuong).Ma) && (GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich != GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DongY))
+            if (_EditState == EditState.Modifying && (Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)) && (txtMa.Text != ((Lists.VatTuHangHoa)_DoiTuong).Ma) && (GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich != GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
             {
                 throw (new GeneralLibs.CustomException("Không được sửa mã của hàng đã được giao dịch"));
             }
@@ -850,7 +850,7 @@ namespace ListForms
                     // The photo is saved as JPEG. If a stored image row exists it is loaded and
                     // updated; otherwise a new one is created. An insert failure falls back to an
                     // update.
-                    if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DongY)
+                    if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DuocPhep)
                     {
                         byte[] abytePhoto = Lists.DanhMucImageVatTuHangHoa.Instance.GetByVatTuHangHoaID(_DoiTuong.ID);
                         Lists.ImageVatTuHangHoa img = null;
@@ -921,7 +921,7 @@ namespace ListForms
                 // further here.
                 if (cmbNhomVatTuHangHoa.EditValue is Guid
                     && ((Guid)cmbNhomVatTuHangHoa.EditValue != Guid.Empty)
-                    && (!Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich == GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DongY))
+                    && (!Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich == GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
                 {
                     Lists.NhomVatTuHangHoa nvthh = Lists.DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)cmbNhomVatTuHangHoa.EditValue);
                 }

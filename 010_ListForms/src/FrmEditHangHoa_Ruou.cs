@@ -75,10 +75,10 @@ namespace ListForms
                     cmbNCC.EditValue = doiTuongNghiepVuID;
                 }
 
-                FrmBase.FormatTextEdit(txtGiaMua, TextFormatType.NumberSeparate);
-                FrmBase.FormatTextEdit(txtGiaBia, TextFormatType.NumberSeparate);
-                FrmBase.FormatTextEdit(txtChietKhauBanLe, TextFormatType.NumberSeparate);
-                FrmBase.FormatTextEdit(txtChietKhauBan, TextFormatType.NumberSeparate);
+                FrmBase.FormatTextEdit(txtGiaMua, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtGiaBia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtChietKhauBanLe, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtChietKhauBan, TextFormatType.Money);
 
                 cmbNhomVatTuHangHoa.Focus();
             }
@@ -568,7 +568,7 @@ namespace ListForms
         #region Overrided Methods
         private bool CheckQuyen()
         {
-            return User.CurUser.CheckPrivilege(this.Name, Right.Edit);
+            return User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
         }
 
         private void FrmEditHangHoa_Ruou_Load(object sender, EventArgs e)
@@ -577,7 +577,7 @@ namespace ListForms
             {
                 // Without edit rights on the catalogue, DialogResult is set to Abort. For a modal
                 // form this closes it as soon as it loads.
-                if (!User.CurUser.CheckPrivilege("FrmDanhMucVatTuHangHoa", Right.Edit))
+                if (!User.CurUser.CheckPrivilege("FrmDanhMucVatTuHangHoa", CustomSecurity.Right.Edit))
                 {
                     this.DialogResult = DialogResult.Abort;
                 }
@@ -586,7 +586,7 @@ namespace ListForms
 
                 // The form width follows the image setting: 710 wide with the photo panel, 466
                 // wide without it.
-                if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Có)
+                if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
                 {
                     this.Width = 710;
                     this.pictureBoxImage.Visible = true;
@@ -608,7 +608,7 @@ namespace ListForms
                 if (DanhMucStore.CurrentStoreNameUpper().Contains("3BRIVEDEX"))
                     this.txtMa.Properties.CharacterCasing = CharacterCasing.Normal;
 
-                bool flag = User.CurUser.CheckPrivilege("FrmDanhMucVatTuHangHoa", Right.Edit);
+                bool flag = User.CurUser.CheckPrivilege("FrmDanhMucVatTuHangHoa", CustomSecurity.Right.Edit);
 
                 // When catalogue editing is turned off, store "MIREVEXNH" may still create items
                 // with edit rights but may never modify them. Other stores lock the fields for
@@ -851,7 +851,7 @@ namespace ListForms
                     }
                     try
                     {
-                        if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Có)
+                        if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
                         {
                             // An image is shown only when the stored bytes are not empty.
                             byte[] data = DanhMucImageVatTuHangHoa.Instance.GetByVatTuHangHoaID((_DoiTuong as VatTuHangHoa).ID);
@@ -875,7 +875,7 @@ namespace ListForms
                     // The code becomes read-only only when the item already has transactions and
                     // the setting forbids editing the code after transactions.
                     txtMa.Properties.ReadOnly = VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
-                                               && Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Không;
+                                               && Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep;
                 }
                 catch (Exception ex)
                 {
@@ -885,31 +885,31 @@ namespace ListForms
 
             // Users without edit rights on this form but with the "Đặt hàng" role get a read-only
             // view, with no save button and no stock card button.
-            if (!User.CurUser.CheckPrivilege(this.Name, Right.Edit) && User.CurUser.RoleList.Contains("Đặt hàng"))
+            if (!User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit) && User.CurUser.RoleList.Contains("Đặt hàng"))
             {
                 rdoKhongSuDung.Enabled = false;
                 rdoSuDung.Enabled = false;
                 btnTheKho.Visible = false;
                 btnSave.Visible = false;
                 cmbDonViTinh.Enabled = false;
-                SetEditState(GeneralLibs.EditState.Read);
+                SetEditState(GeneralLibs.EditState.Saved);
             }
         }
 
         protected override bool CheckFullInfo()
         {
-            if (txtMa.Text == "") throw new CustomException("Chưa điền mã vật tư hàng hóa - dịch vụ", ExceptionType.Notification);
-            if (txtTen.Text == "") throw new CustomException("Chưa điền tên vật tư hàng hóa - dịch vụ", ExceptionType.Notification);
-            if (cmbNhomVatTuHangHoa.EditValue == null) throw new CustomException("Chưa chọn nhóm vật tư hàng hóa - dịch vụ", ExceptionType.Notification);
-            if (txtGiaMua.EditValue == null && txtGiaMua.Enabled) throw new CustomException("Chưa nhập giá mua mặc định", ExceptionType.Notification);
-            if (txtGiaBia.EditValue == null && txtGiaBia.Enabled) throw new CustomException("Chưa nhập Giá bán lẻ", ExceptionType.Notification);
-            if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked) throw new CustomException("Chưa chọn hàng sử dụng hay không sử dụng", ExceptionType.Notification);
+            if (txtMa.Text == "") throw new CustomException("Chưa điền mã vật tư hàng hóa - dịch vụ", ExceptionType.GeneralUserError);
+            if (txtTen.Text == "") throw new CustomException("Chưa điền tên vật tư hàng hóa - dịch vụ", ExceptionType.GeneralUserError);
+            if (cmbNhomVatTuHangHoa.EditValue == null) throw new CustomException("Chưa chọn nhóm vật tư hàng hóa - dịch vụ", ExceptionType.GeneralUserError);
+            if (txtGiaMua.EditValue == null && txtGiaMua.Enabled) throw new CustomException("Chưa nhập giá mua mặc định", ExceptionType.GeneralUserError);
+            if (txtGiaBia.EditValue == null && txtGiaBia.Enabled) throw new CustomException("Chưa nhập Giá bán lẻ", ExceptionType.GeneralUserError);
+            if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked) throw new CustomException("Chưa chọn hàng sử dụng hay không sử dụng", ExceptionType.GeneralUserError);
             // A code that has been used in transactions may change only when the setting allows
             // it. This repeats the read-only lock set in FillData, because the lock on txtMa does
             // not stop a code set another way, such as by the group handler.
             if (_EditState == EditState.Modifying && VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
                 && txtMa.Text != (_DoiTuong as VatTuHangHoa).Ma
-                && Config.DuocPhepSuaMaHangKhiDaGiaoDich != DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Có)
+                && Config.DuocPhepSuaMaHangKhiDaGiaoDich != DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep)
             {
                 throw new CustomException("Không được sửa mã của hàng đã được giao dịch");
             }
@@ -1010,7 +1010,7 @@ namespace ListForms
                 }
                 try
                 {
-                    if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Có)
+                    if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
                     {
                         // A null result means no image row exists yet, so a new image object is
                         // created. Otherwise the existing row is loaded by its item ID.
@@ -1096,7 +1096,7 @@ namespace ListForms
                 // transactions or code edits are allowed after transactions. It then re-enables
                 // nothing and disables every control tagged "isSach", which keeps this form in
                 // goods mode rather than book mode.
-                if (cmbNhomVatTuHangHoa.EditValue is Guid && (Guid)cmbNhomVatTuHangHoa.EditValue != Guid.Empty && (!VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Có))
+                if (cmbNhomVatTuHangHoa.EditValue is Guid && (Guid)cmbNhomVatTuHangHoa.EditValue != Guid.Empty && (!VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
                 {
                     NhomVatTuHangHoa thisNhom = DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)cmbNhomVatTuHangHoa.EditValue);
                     if (thisNhom != null)

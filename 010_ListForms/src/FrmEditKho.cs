@@ -39,7 +39,7 @@ namespace ListForms
 				// A null Kho passed to the constructor means add mode; the new object comes from
 				// the DanhMucKho catalogue so SetDoiTuongProperties always has a Kho to fill.
 				this._DoiTuong = DanhMucKho.Instance.NewDoiTuong();
-				this._EditState = EditState.New;
+				this._EditState = EditState.CreatingNew;
 			}
 			//2. Nếu đối tượng != null thì hiển thị các thông tin đối tượng
 			else
@@ -71,24 +71,24 @@ namespace ListForms
 					default:
 						break;
 				}
-				this._EditState = EditState.Update;
+				this._EditState = EditState.Modifying;
 			}
 		}
 
 		protected override bool CheckFullInfo()
 		{
 			if (txtMa.Text == "")
-				throw new CustomException("Chưa điền mã kho", ExceptionType.Warning);
+				throw new CustomException("Chưa điền mã kho", ExceptionType.GeneralUserError);
 
 			if (txtTen.Text == "")
-				throw new CustomException("Chưa điền tên kho", ExceptionType.Warning);
+				throw new CustomException("Chưa điền tên kho", ExceptionType.GeneralUserError);
 			
 			// Both checks run because the two radio buttons are toggled by hand in the
 			// CheckedChanged handlers, so neither state can be ruled out here.
 			if (!rdoKho.Checked && !rdoQuay.Checked)
-					throw new CustomException("Phải chọn Thuộc tính là Kho hay là Quầy thuốc", ExceptionType.Warning);
+					throw new CustomException("Phải chọn Thuộc tính là Kho hay là Quầy thuốc", ExceptionType.GeneralUserError);
 			if (rdoKho.Checked && rdoQuay.Checked)
-					throw new CustomException("Không được chọn cả 2 Thuộc tính: Kho và Quầy thuốc", ExceptionType.Warning);
+					throw new CustomException("Không được chọn cả 2 Thuộc tính: Kho và Quầy thuốc", ExceptionType.GeneralUserError);
 			return true;
 		}
 

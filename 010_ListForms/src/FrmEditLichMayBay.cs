@@ -163,8 +163,8 @@ namespace ListForms
 
                 // Editing and Save need the edit right; the delete column needs the delete right.
                 // Both are checked against this form's Name.
-                gridView.OptionsBehavior.Editable = btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.Sua);
-                colDelete.Visible = CustomSecurity.User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.Xoa);
+                gridView.OptionsBehavior.Editable = btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.Edit);
+                colDelete.Visible = CustomSecurity.User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.DELETE);
 
                 // This check comes after the permission checks, so a closed event stays read-only
                 // even for users with the edit right. The delete column stays visible, as it

@@ -170,11 +170,11 @@ namespace ListForms
                 
                 // In any state other than Add or Edit, the fields are copied into _NhanSu but
                 // nothing is written to the database.
-                if (_EditState == GeneralLibs.EditState.Add)
+                if (_EditState == GeneralLibs.EditState.CreatingNew)
                 {
                     _NhanSu.InsertToDB(cmd);
                 }
-                else if (_EditState == GeneralLibs.EditState.Edit)
+                else if (_EditState == GeneralLibs.EditState.Modifying)
                 {
                     _NhanSu.UpdateToDB(cmd);
                 }
@@ -284,7 +284,7 @@ namespace ListForms
                  // The code is regenerated only in Add or Edit state. In any other state, a change
                  // to this field leaves the stored code, years of service and probation date as
                  // they are.
-                 if (_EditState != GeneralLibs.EditState.Add && _EditState != GeneralLibs.EditState.Edit)
+                 if (_EditState != GeneralLibs.EditState.CreatingNew && _EditState != GeneralLibs.EditState.Modifying)
                      return;
                 SinhMaNV();
             }
@@ -298,7 +298,7 @@ namespace ListForms
         {
             try
             {
-                if (_EditState != GeneralLibs.EditState.Add && _EditState != GeneralLibs.EditState.Edit)
+                if (_EditState != GeneralLibs.EditState.CreatingNew && _EditState != GeneralLibs.EditState.Modifying)
                     return;
                 SinhMaNV();
             }
@@ -312,7 +312,7 @@ namespace ListForms
         {
             try
             {
-                if (_EditState != GeneralLibs.EditState.Add && _EditState != GeneralLibs.EditState.Edit)
+                if (_EditState != GeneralLibs.EditState.CreatingNew && _EditState != GeneralLibs.EditState.Modifying)
                     return;
                 SinhMaNV();
             }
@@ -326,7 +326,7 @@ namespace ListForms
         {
             try
             {
-                if (_EditState != GeneralLibs.EditState.Add && _EditState != GeneralLibs.EditState.Edit)
+                if (_EditState != GeneralLibs.EditState.CreatingNew && _EditState != GeneralLibs.EditState.Modifying)
                     return;
                 SinhMaNV();
             }

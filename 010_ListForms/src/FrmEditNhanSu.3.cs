@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 
 namespace ListForms
 {
-    public partial class FrmEditNhanSu : BasicForms.FrmBaseEditForm
+    public partial class FrmEditNhanSu : ListForms.FrmBaseEditForm
     {
         /// <summary>
         /// Callback signature with no parameters, so handlers receive no data from this form.

@@ -257,15 +257,15 @@ namespace ListForms
 
                 switch (editState)
                 {
-                    case EditState.Add:
+                    case EditState.CreatingNew:
                         // The ampersand marks the next letter as the Alt mnemonic, so the button
                         // caption doubles as a shortcut: Alt+L saves, Alt+S switches to editing.
                         this.btnLuu.Text = "&Lưu";
                         break;
-                    case EditState.Edit:
+                    case EditState.Modifying:
                         this.btnLuu.Text = "&Lưu";
                         break;
-                    case EditState.View:
+                    case EditState.Saved:
                         this.btnLuu.Text = "&Sửa";
                         break;
                     default:
@@ -314,7 +314,7 @@ namespace ListForms
                     // The ID is assigned on the client when the record is created, not when it is
                     // saved.
                     this._NhanSu.ID = CustomGuid.NewSequentialId();
-                    SetEditState(EditState.Add);
+                    SetEditState(EditState.CreatingNew);
                 }
                 else
                 {
@@ -406,7 +406,7 @@ namespace ListForms
                     this.txtQuaTrinhTruocKhiVaoCTY.EditValue = _NhanSu.QuaTrinhTruocKhiVaoCTY;
                     this.txtGhiChu.EditValue = _NhanSu.GhiChu;
 
-                    SetEditState(EditState.View);
+                    SetEditState(EditState.Saved);
                 }
 
                 // This runs after both branches and overwrites the SoNamLamViec value loaded from
@@ -485,11 +485,11 @@ namespace ListForms
             {
                 // The one button does both jobs. In View it only unlocks editing. In Add or Edit
                 // it saves and locks the form again. Any other state does nothing.
-                if (_EditState == EditState.View)
+                if (_EditState == EditState.Saved)
                 {
-                    SetEditState(EditState.Edit);
+                    SetEditState(EditState.Modifying);
                 }
-                else if (_EditState == EditState.Add || _EditState == EditState.Edit)
+                else if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // The boolean result is not checked, so Save runs whatever this returns.
                     CheckFullInfo();
@@ -497,7 +497,7 @@ namespace ListForms
                     // The form returns to View only after Save returns normally. If Save throws,
                     // the exception goes to the catch below, the form stays in Add or Edit mode,
                     // and the user's input stays on screen for another try.
-                    this.SetEditState(EditState.View);
+                    this.SetEditState(EditState.Saved);
                 }
             }
             catch (System.Exception exc)

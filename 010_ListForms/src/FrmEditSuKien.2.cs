@@ -89,11 +89,11 @@ namespace ListForms
                     FrmBase.SetDatasourceToCmb(cmbPurchasing, dtUser4.DefaultView, "FullName", "ID", htAdmin);
                 }
                 //TGNgay
-                FrmBase.FormatNumericTextEdit(nmrThoiGianNgay, TextFormatType.integer);
+                FrmBase.FormatNumericTextEdit(nmrThoiGianNgay, TextFormatType.Integer);
                 //Bắt đầu phần FinalSetup
-                FrmBase.FormatNumericTextEdit(nmrSLKhach, TextFormatType.integer);
-                FrmBase.FormatNumericTextEdit(nmrGiaTriPO, TextFormatType.integer);
-                FrmBase.FormatNumericTextEdit(nmrGiaTriHoaDon, TextFormatType.integer);
+                FrmBase.FormatNumericTextEdit(nmrSLKhach, TextFormatType.Integer);
+                FrmBase.FormatNumericTextEdit(nmrGiaTriPO, TextFormatType.Integer);
+                FrmBase.FormatNumericTextEdit(nmrGiaTriHoaDon, TextFormatType.Integer);
                 DataTable dtCongViec = ((DanhMucCongViec)DanhMucCongViec.GetDanhMucCongViecDangSuDung()).DataView.ToTable();
                 Hashtable htCongViec = new Hashtable();
                 htCongViec.Add("Ten", "Tên công việc");
@@ -154,27 +154,27 @@ namespace ListForms
 
         private bool CheckFullInfo()
         {
-            if (txtMa.Text == "") throw new CustomException("Chưa điền mã sự kiện", ExceptionType.warning);
+            if (txtMa.Text == "") throw new CustomException("Chưa điền mã sự kiện", ExceptionType.GeneralUserError);
             if (CommonLib.ConvertToGuid(cmbKhachHang.EditValue) == Guid.Empty)
             {
-                throw new CustomException("Chưa chọn Khách hàng", ExceptionType.warning);
+                throw new CustomException("Chưa chọn Khách hàng", ExceptionType.GeneralUserError);
             }
             if (CommonLib.ConvertToGuid(cmbTrangThai.EditValue) == Guid.Empty)
             {
-                throw new CustomException("Chưa điền trạng thái sự kiện", ExceptionType.warning);
+                throw new CustomException("Chưa điền trạng thái sự kiện", ExceptionType.GeneralUserError);
             }
             // DateTime.MinValue counts as "not entered".
             if (CommonLib.ConvertToDateTime(dateNgayBatDau.DateTime) == DateTime.MinValue)
             {
-                throw new CustomException("Phải điền ngày bắt đầu", ExceptionType.warning);
+                throw new CustomException("Phải điền ngày bắt đầu", ExceptionType.GeneralUserError);
             }
             if (CommonLib.ConvertToDateTime(dateNgayKetThuc.DateTime) == DateTime.MinValue)
             {
-                throw new CustomException("Phải điền ngày kết thúc", ExceptionType.warning);
+                throw new CustomException("Phải điền ngày kết thúc", ExceptionType.GeneralUserError);
             }
             // The end must be strictly later than the start; equal values are rejected.
             if (CommonLib.ConvertToDateTime(dateNgayBatDau.DateTime) >= CommonLib.ConvertToDateTime(dateNgayKetThuc.DateTime))
-                throw new CustomException("Ngày giờ kết thúc phải sau ngày giờ bắt đầu", ExceptionType.warning);
+                throw new CustomException("Ngày giờ kết thúc phải sau ngày giờ bắt đầu", ExceptionType.GeneralUserError);
 
             return true;
         }
@@ -225,16 +225,16 @@ namespace ListForms
                 // The same button switches view to edit, and in add or edit mode it validates and
                 // saves. If validation or save throws, the form stays in edit mode so the input is
                 // kept.
-                if (_EditState == EditState.view)
+                if (_EditState == EditState.Saved)
                 {
-                    SetEditState(EditState.edit);
+                    SetEditState(EditState.Modifying);
                 }
                 else
-                    if (_EditState == EditState.add || _EditState == EditState.edit)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         CheckFullInfo();
                         Save();
-                        SetEditState(EditState.view);
+                        SetEditState(EditState.Saved);
                     }
             }
             catch (Exception ex)
@@ -353,12 +353,12 @@ namespace ListForms
                     #region 
                     // Insert for a new event, update for an existing one. In any other state the
                     // header is not written, but the checklist below still is.
-                    if (_EditState == EditState.add)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         _SuKien.InsertToDB(cmd);
                     }
                     else
-                        if (_EditState == EditState.edit)
+                        if (_EditState == EditState.Modifying)
                         {
                             _SuKien.UpdateToDB(cmd);
                         }
@@ -548,7 +548,7 @@ namespace ListForms
         private void dateNgayBatDau_EditValueChanged(object sender, EventArgs e)
         {
             DateTime dNgayBatDau = dateNgayBatDau.DateTime;
-            if (_EditState == EditState.add || _EditState == EditState.edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Drops seconds and milliseconds, so stored start times are whole minutes. This
                 // only happens while adding or editing; in view mode the loaded value is left as
@@ -570,7 +570,7 @@ namespace ListForms
         private void dateNgayKetThuc_EditValueChanged(object sender, EventArgs e)
         {
             DateTime dNgayKetThuc = dateNgayKetThuc.DateTime;
-            if (_EditState == EditState.add || _EditState == EditState.edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Same whole-minute truncation as the start date, so the two compare on equal
                 // terms.

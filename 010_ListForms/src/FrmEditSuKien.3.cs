@@ -133,7 +133,7 @@ namespace ListForms
 
                     // The code is rewritten only while inserting or updating, so loading a saved
                     // event in view mode keeps its stored code.
-                    if (_EditState == EditState.INSERT || _EditState == EditState.UPDATE)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         txtMa.Text = string.Format("{0}{1}{2}.{3}.{4}", yearStr, monthStr, dayStr, makh, matinhthanh);
                 }
             }
@@ -292,7 +292,7 @@ namespace ListForms
 
         private void nmrSoNgayCanhBao_EditValueChanged(object sender, EventArgs e)
         {
-            if (_EditState == EditState.INSERT || _EditState == EditState.UPDATE)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Zero days means no reminder, so the reminder date is cleared rather than set to
                 // the start date.
@@ -304,7 +304,7 @@ namespace ListForms
         }
         private void nmrSoNgayCanhBao_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            if (_EditState == EditState.INSERT || _EditState == EditState.UPDATE)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Negative day counts are refused; the value is reset to 0 and the edit is
                 // cancelled.

@@ -77,17 +77,17 @@ namespace ListForms
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.AddNew:
+                    case EditState.CreatingNew:
                         this.btnLuu.Text = "&Lưu";
                         // A new event has no saved ID yet, so the screens for meals, vehicles,
                         // flights, files, equipment and resources stay disabled until it is saved.
                         this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = false;
                         break;
-                    case EditState.Copy:
+                    case EditState.CreatingNew:
                         this.btnLuu.Text = "&Lưu";
                         this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = true;
                         break;
-                    case EditState.Edit:
+                    case EditState.Modifying:
                         this.gridViewFINALSETUP.OptionsBehavior.Editable = false;
                         this.btnLuu.Text = "&Sửa";
                         this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = true;
@@ -118,7 +118,7 @@ namespace ListForms
                 {
                     // A restore point can be created only while editing a saved event, and only
                     // when that event has none yet.
-                    this.btnCreateRestorePoint.Enabled = this._EditState == EditState.Edit && !DanhMucSuKienFinalSetupRestorePoint.CheckExistedBySuKienID(this._SuKien.ID);
+                    this.btnCreateRestorePoint.Enabled = this._EditState == EditState.Modifying && !DanhMucSuKienFinalSetupRestorePoint.CheckExistedBySuKienID(this._SuKien.ID);
                 }
                 catch (Exception ex) { }
             }
@@ -161,7 +161,7 @@ namespace ListForms
                     this._SuKien.ID = CustomGuid.NewSequentialId();
                     this._SuKien.LoadKhoanMucFinalSetup();
                     this.gridControlFINALSETUP.DataSource = this._SuKien._DanhSachSuKienFinalSetup.DataTable;
-                    SetEditState(EditState.AddNew);
+                    SetEditState(EditState.CreatingNew);
                 }
                 else
                 {
@@ -275,7 +275,7 @@ namespace ListForms
                     // The grid is bound only after the role branch has loaded the checklist, so
                     // each role sees the rows it is allowed to see.
                     this.gridControlFINALSETUP.DataSource = this._SuKien._DanhSachSuKienFinalSetup.DataTable;
-                    SetEditState(EditState.Edit);
+                    SetEditState(EditState.Modifying);
                 }
                 // Throws NullReferenceException if the grid has no DataTable or DataView bound,
                 // and the catch then shows and logs it. A checklist template can be chosen only
@@ -317,7 +317,7 @@ namespace ListForms
                     
                     this.lblTitle.Text = "Sửa Final Setup sự kiện: " + this._SuKien.Ma;
                     // Saving from the Final Setup tab needs Modify rights on "FinalSetupSuKien".
-                    this.btnLuu.Enabled = User.CurUser.CheckPrivilege("FinalSetupSuKien", Right.Modify);
+                    this.btnLuu.Enabled = User.CurUser.CheckPrivilege("FinalSetupSuKien", CustomSecurity.Right.Edit);
 
                     RepositoryItemButtonEdit repositoryItemMemoEditButtonDelete = new RepositoryItemButtonEdit();
                     repositoryItemMemoEditButtonDelete.Name = "repositoryItemMemoEditButtonDelete";
@@ -329,13 +329,13 @@ namespace ListForms
                     repositoryItemMemoEditButtonDelete.Click += new System.EventHandler(this.repositoryItemMemoEditButtonDelete_Click);
                     // The delete button column is shown only to users with Delete rights on this
                     // form, checked by form name.
-                    colDelete.Visible = User.CurUser.CheckPrivilege(this.Name, Right.Delete);
+                    colDelete.Visible = User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE);
                 }
                 if (this.xtraTabPageThongTinChung.PageVisible)
                 {
                     this.xtraTabControl1.Location = new Point(0, 30);
                     // Save is enabled for View rights on "TaoSuKien" as well as Modify.
-                    this.btnLuu.Enabled = (User.CurUser.CheckPrivilege("TaoSuKien", Right.View) || User.CurUser.CheckPrivilege("TaoSuKien", Right.Modify)) || User.CurUser.CheckPrivilege("ThongTinChungSuKien", Right.Modify);
+                    this.btnLuu.Enabled = (User.CurUser.CheckPrivilege("TaoSuKien", CustomSecurity.Right.View) || User.CurUser.CheckPrivilege("TaoSuKien", CustomSecurity.Right.Edit)) || User.CurUser.CheckPrivilege("ThongTinChungSuKien", CustomSecurity.Right.Edit);
                 }
 
                 this.gridViewFINALSETUP.ShowingEditor += gridControlFINALSETUP_ShowingEditor;
@@ -367,17 +367,17 @@ namespace ListForms
         {
             try
             {
-                    this.btnLichMayBay.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnLichMayBay.Tag), Right.View);
-                    this.btnLichXe.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnLichXe.Tag), Right.View);
-                    this.btnLichKhachSan.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnLichKhachSan.Tag), Right.View);
-                    this.btnBuaAn.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnBuaAn.Tag), Right.View);
-                    this.btnNguonLuc.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnNguonLuc.Tag), Right.View);
-                    this.btnNhanLuc.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnNhanLuc.Tag), Right.View);
-                    this.btnTrangThietBiSuDung.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnTrangThietBiSuDung.Tag), Right.View);
-                    this.btnUploadFile.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnUploadFile.Tag), Right.View);
-                    this.btnVanDeGiaiPhap.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnVanDeGiaiPhap.Tag), Right.Modify);
-                    this.btnHoiDapThuongGap.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnHoiDapThuongGap.Tag), Right.Modify);
-                    this.btnDongSuKien.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnDongSuKien.Tag), Right.View);
+                    this.btnLichMayBay.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnLichMayBay.Tag), CustomSecurity.Right.View);
+                    this.btnLichXe.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnLichXe.Tag), CustomSecurity.Right.View);
+                    this.btnLichKhachSan.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnLichKhachSan.Tag), CustomSecurity.Right.View);
+                    this.btnBuaAn.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnBuaAn.Tag), CustomSecurity.Right.View);
+                    this.btnNguonLuc.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnNguonLuc.Tag), CustomSecurity.Right.View);
+                    this.btnNhanLuc.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnNhanLuc.Tag), CustomSecurity.Right.View);
+                    this.btnTrangThietBiSuDung.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnTrangThietBiSuDung.Tag), CustomSecurity.Right.View);
+                    this.btnUploadFile.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnUploadFile.Tag), CustomSecurity.Right.View);
+                    this.btnVanDeGiaiPhap.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnVanDeGiaiPhap.Tag), CustomSecurity.Right.Edit);
+                    this.btnHoiDapThuongGap.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnHoiDapThuongGap.Tag), CustomSecurity.Right.Edit);
+                    this.btnDongSuKien.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnDongSuKien.Tag), CustomSecurity.Right.View);
 
                 TrangThaiSuKien status = DanhMucTrangThaiSuKien.Instance.GetByID(this._SuKien.TrangThaiID);
                 if (status != null && status.Ten == "Hoàn thành")

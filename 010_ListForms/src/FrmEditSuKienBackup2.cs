@@ -237,17 +237,17 @@ namespace ListForms
         {
             try
             {
-                if (base._EditState == EditState.DetailEdit)
+                if (base._EditState == EditState.Modifying)
                 {
-                    this.SetEditState(EditState.Edit);
+                    this.SetEditState(EditState.Modifying);
                 }
-                else if ((base._EditState == EditState.PrepareCreate) || (base._EditState == EditState.Edit))
+                else if ((base._EditState == EditState.CreatingNew) || (base._EditState == EditState.Modifying))
                 {
                     this.CheckFullInfo();
                     this.Save();
                     // This is reached only when Save did not throw, so a failed save keeps the
                     // form editable.
-                    this.SetEditState(EditState.DetailEdit);
+                    this.SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception exception)
@@ -285,30 +285,30 @@ namespace ListForms
         {
             if (this.txtMa.Text == "")
             {
-                throw new CustomException("Chưa điền mã sự kiện", ExceptionType.Warning);
+                throw new CustomException("Chưa điền mã sự kiện", ExceptionType.GeneralUserError);
             }
             if (CommonLib.ConvertToGuid(this.cmbTrangThai.EditValue) == Guid.Empty)
             {
-                throw new CustomException("Chưa điền trạng thái sự kiện", ExceptionType.Warning);
+                throw new CustomException("Chưa điền trạng thái sự kiện", ExceptionType.GeneralUserError);
             }
             if (CommonLib.ConvertToDateTime(this.dateNgayBatDau.DateTime) == DateTime.MinValue)
             {
-                throw new CustomException("Phải điền ngày bắt đầu", ExceptionType.Warning);
+                throw new CustomException("Phải điền ngày bắt đầu", ExceptionType.GeneralUserError);
             }
             if (CommonLib.ConvertToDateTime(this.dateNgayKetThuc.DateTime) == DateTime.MinValue)
             {
-                throw new CustomException("Phải điền ngày kết thúc", ExceptionType.Warning);
+                throw new CustomException("Phải điền ngày kết thúc", ExceptionType.GeneralUserError);
             }
             // The start date must be strictly before the end date. Because both editors normalise
             // the time, a one-day event passes: 5 Mar 00:00:00 < 5 Mar 23:59:59.
             if (CommonLib.ConvertToDateTime(this.dateNgayBatDau.DateTime) >= CommonLib.ConvertToDateTime(this.dateNgayKetThuc.DateTime))
             {
-                throw new CustomException("Ngày kết thúc phải sau ngày bắt đầu", ExceptionType.Warning);
+                throw new CustomException("Ngày kết thúc phải sau ngày bắt đầu", ExceptionType.GeneralUserError);
             }
             // At least one setup task row is required before saving.
             if (this._FinalSetupDataSouce.Rows.Count <= 0)
             {
-                throw new CustomException("Danh sách công việc trong tab FINAL SETUP không được để trắng", ExceptionType.Warning);
+                throw new CustomException("Danh sách công việc trong tab FINAL SETUP không được để trắng", ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -376,7 +376,7 @@ namespace ListForms
         private void dateNgayBatDau_EditValueChanged(object sender, EventArgs e)
         {
             DateTime dateTime = this.dateNgayBatDau.DateTime;
-            if ((this._EditState == EditState.PrepareCreate) || (this._EditState == EditState.Edit))
+            if ((this._EditState == EditState.CreatingNew) || (this._EditState == EditState.Modifying))
             {
                 if (((dateTime.Hour != 0) || (dateTime.Minute != 0)) && (dateTime != DateTime.MinValue))
                 {
@@ -394,7 +394,7 @@ namespace ListForms
         private void dateNgayKetThuc_EditValueChanged(object sender, EventArgs e)
         {
             DateTime dateTime = this.dateNgayKetThuc.DateTime;
-            if ((this._EditState == EditState.PrepareCreate) || (this._EditState == EditState.Edit))
+            if ((this._EditState == EditState.CreatingNew) || (this._EditState == EditState.Modifying))
             {
                 if (((dateTime.Hour != 0x17) || (dateTime.Minute != 0x3b)) && (dateTime != DateTime.MinValue))
                 {
@@ -464,7 +464,7 @@ namespace ListForms
                     this._SuKien.LoadKhoanMucFinalSetup();
                     this.treeListFinalSetup.DataSource = this._SuKien._DanhSachSuKienFinalSetup.DataTable;
 
-                    this.SetEditState(EditState.PrepareCreate);
+                    this.SetEditState(EditState.CreatingNew);
                 }
                 else
                 {
@@ -509,7 +509,7 @@ namespace ListForms
                     this.treeListFinalSetup.DataSource = this._SuKien._DanhSachSuKienFinalSetup.DataTable;
 
                     // An existing event opens read-only until the Sửa button is pressed.
-                    this.SetEditState(EditState.DetailEdit);
+                    this.SetEditState(EditState.Modifying);
                 }
 
                 // Rows whose CongViecChaID equals Guid.Empty are painted yellow across the whole
@@ -2073,11 +2073,11 @@ namespace ListForms
 
                 // The event row is written before its setup rows, because each setup row is
                 // stamped with this event's ID.
-                if (this._EditState == EditState.PrepareCreate)
+                if (this._EditState == EditState.CreatingNew)
                 {
                     this._SuKien.InsertToDB(myCommand);
                 }
-                else if (this._EditState == EditState.Edit)
+                else if (this._EditState == EditState.Modifying)
                 {
                     this._SuKien.UpdateToDB(myCommand);
                 }
@@ -2121,7 +2121,7 @@ namespace ListForms
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.PrepareCreate:
+                    case EditState.CreatingNew:
                         this.btnLuu.Text = "&Lưu";
                         // Side forms stay disabled until the event exists in the database, because
                         // each of them is opened with this event. The notice on the setup tab
@@ -2129,12 +2129,12 @@ namespace ListForms
                         this.btnDSLuuTrangThai.Enabled = this.btnLichKhachSan.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = false;
                         break;
 
-                    case EditState.Edit:
+                    case EditState.Modifying:
                         this.btnLuu.Text = "&Lưu";
                         this.btnDSLuuTrangThai.Enabled = this.btnLichKhachSan.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = true;
                         break;
 
-                    case EditState.DetailEdit:
+                    case EditState.Modifying:
                         this.btnLuu.Text = "&Sửa";
                         this.btnDSLuuTrangThai.Enabled = this.btnLichKhachSan.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = true;
                         break;
@@ -2214,10 +2214,10 @@ namespace ListForms
                     FrmBase.SetDatasourceToCmb(this.cmbPurchasing, purchasingList.DefaultView, "FullName", "ID", hashtable3);
                 }
 
-                FrmBase.FormatNumericTextEdit(this.nmrThoiGianNgay, TextFormatType.Number);
-                FrmBase.FormatNumericTextEdit(this.nmrSLKhach, TextFormatType.Number);
-                FrmBase.FormatNumericTextEdit(this.nmrGiaTriPO, TextFormatType.Number);
-                FrmBase.FormatNumericTextEdit(this.nmrGiaTriHoaDon, TextFormatType.Number);
+                FrmBase.FormatNumericTextEdit(this.nmrThoiGianNgay, TextFormatType.Integer);
+                FrmBase.FormatNumericTextEdit(this.nmrSLKhach, TextFormatType.Integer);
+                FrmBase.FormatNumericTextEdit(this.nmrGiaTriPO, TextFormatType.Integer);
+                FrmBase.FormatNumericTextEdit(this.nmrGiaTriHoaDon, TextFormatType.Integer);
 
                 DataTable headers;
                 headers = DanhMucCongViec.GetDanhMucCongViecDangSuDung().DataView.ToTable();

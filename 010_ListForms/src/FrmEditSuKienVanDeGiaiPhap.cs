@@ -61,14 +61,14 @@ namespace ListForms
             // Rights are read for the list screen's name, so edit access here follows the rights
             // on that screen.
             Right right = User.CurUser.GetRight("FrmDanhMucSuKienVanDeGiaiPhap");
-            txtNguyenNhanGayRa.Enabled = (right & Right.Modify) > 0;
+            txtNguyenNhanGayRa.Enabled = (right & CustomSecurity.Right.Edit) > 0;
             // Without the Modify bit every input and the save button are disabled. The whole form
             // then becomes read-only.
             txtNguyenNhanCotLoi.Enabled = txtNguyenNhanCotLoi.Enabled = txtHienTuong.Enabled =
             txtGiaiPhapTrietDe.Enabled = txtGiaiPhapTamThoi.Enabled =
-            chkHienThi.Enabled = cmbrChuDe.Enabled = btnSave.Enabled = txtNguyenNhanGayRa.Enabled =  ((right & Right.Modify) > 0);
+            chkHienThi.Enabled = cmbrChuDe.Enabled = btnSave.Enabled = txtNguyenNhanGayRa.Enabled =  ((right & CustomSecurity.Right.Edit) > 0);
             // Hiding Save as well keeps a read-only user from saving through the button.
-            btnSave.Visible = ((right & Right.Modify) > 0);
+            btnSave.Visible = ((right & CustomSecurity.Right.Edit) > 0);
         }
 
         protected override void FillData()
@@ -89,7 +89,7 @@ namespace ListForms
                 {
                     this.Text = "Thêm mới Vấn đề / Giải pháp";
                     _DoiTuong = DanhMucSuKienVanDeGiaiPhap.Instance.NewDoiTuong();
-                    _EditState = EditState.New;
+                    _EditState = EditState.CreatingNew;
                 }
                 else
                 {
@@ -105,7 +105,7 @@ namespace ListForms
                         txtGiaiPhapTamThoi.EditValue = (_DoiTuong as SuKienVanDeGiaiPhap).GiaiPhapTamThoi;
                         txtGiaiPhapTrietDe.EditValue = (_DoiTuong as SuKienVanDeGiaiPhap).GiaiPhapTrietDe;
                         this.chkHienThi.Checked = (_DoiTuong as SuKienVanDeGiaiPhap).HienThi;
-                        _EditState = EditState.Modified;
+                        _EditState = EditState.Modifying;
                     }
                     catch (SqlException ex)
                     {
@@ -141,42 +141,42 @@ namespace ListForms
             {
                 this.cmbrChuDe.Focus();
                 this.cmbrChuDe.Select();
-                throw new CustomException("Chưa chọn hoặc điền Chủ đề", ExceptionType.Required);
+                throw new CustomException("Chưa chọn hoặc điền Chủ đề", ExceptionType.LackOfInputInfo);
             }
 
             if (this.txtHienTuong.Text.Trim() == "")
             {
                 this.txtHienTuong.Focus();
                 this.txtHienTuong.Select();
-                throw new CustomException("Chưa điền Hiện tượng xảy ra khi sử dụng như thế nào", ExceptionType.Required);
+                throw new CustomException("Chưa điền Hiện tượng xảy ra khi sử dụng như thế nào", ExceptionType.LackOfInputInfo);
             }
 
             if (this.txtNguyenNhanGayRa.Text.Trim() == "")
             {
                 this.txtNguyenNhanGayRa.Focus();
                 this.txtNguyenNhanGayRa.Select();
-                throw new CustomException("Chưa điền Vấn đề nào có thể gây ra hiện tượng trên", ExceptionType.Required);
+                throw new CustomException("Chưa điền Vấn đề nào có thể gây ra hiện tượng trên", ExceptionType.LackOfInputInfo);
             }
 
             if (this.txtNguyenNhanCotLoi.Text.Trim() == "")
             {
                 this.txtNguyenNhanCotLoi.Focus();
                 this.txtNguyenNhanCotLoi.Select();
-                throw new CustomException("Chưa điền Nguyên nhân cốt lõi của vấn đề", ExceptionType.Required);
+                throw new CustomException("Chưa điền Nguyên nhân cốt lõi của vấn đề", ExceptionType.LackOfInputInfo);
             }
 
             if (this.txtGiaiPhapTamThoi.Text.Trim() == "")
             {
                 this.txtGiaiPhapTamThoi.Focus();
                 this.txtGiaiPhapTamThoi.Select();
-                throw new CustomException("Chưa điền Giải pháp tạm thời để giải quyết", ExceptionType.Required);
+                throw new CustomException("Chưa điền Giải pháp tạm thời để giải quyết", ExceptionType.LackOfInputInfo);
             }
 
             if (this.txtGiaiPhapTrietDe.Text.Trim() == "")
             {
                 this.txtGiaiPhapTrietDe.Focus();
                 this.txtGiaiPhapTrietDe.Select();
-                throw new CustomException("Chưa điền Giải pháp để giải quyết triệt để", ExceptionType.Required);
+                throw new CustomException("Chưa điền Giải pháp để giải quyết triệt để", ExceptionType.LackOfInputInfo);
             }
             return true;
         }

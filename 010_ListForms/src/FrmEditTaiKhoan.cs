@@ -77,7 +77,7 @@ namespace ListForms
                 // must pick an account nature before saving.
                 cmbTinhChatTaiKhoan.EditValue = Guid.Empty;
                 cmbTinhChatTaiKhoan.EditValue = Guid.Empty;
-                this._EditState = EditState.Insert;
+                this._EditState = EditState.CreatingNew;
             }
             else
             {
@@ -90,7 +90,7 @@ namespace ListForms
                     cmbTaiKhoanCha.EditValue = (this._DoiTuong as Lists.TaiKhoan).TaiKhoanCha.ID;
                 cmbTinhChatTaiKhoan.EditValue = (this._DoiTuong as Lists.TaiKhoan).TinhChatTaiKhoanID;
                 chkLaTKCongNo.Checked = (this._DoiTuong as Lists.TaiKhoan).LaTaiKhoanCongNo;
-                this._EditState = EditState.Edit;
+                this._EditState = EditState.Modifying;
             }
             
         }
@@ -104,15 +104,15 @@ namespace ListForms
         {
 
             if (this.txtMa.Text == "")
-                throw new CustomException("Chưa điền số hiệu tài khoản", ExceptionType.Warning);
+                throw new CustomException("Chưa điền số hiệu tài khoản", ExceptionType.GeneralUserError);
 
             if (this.txtTen.Text == "")
-                throw new CustomException("Chưa điền tên tài khoản", ExceptionType.Warning);
+                throw new CustomException("Chưa điền tên tài khoản", ExceptionType.GeneralUserError);
 
             // The null test must come before the cast, because casting a null EditValue to Guid
             // would throw.
             if (cmbTinhChatTaiKhoan.EditValue == null || (Guid)cmbTinhChatTaiKhoan.EditValue == Guid.Empty)
-                throw new CustomException("Chưa chọn tính chất tài khoản", ExceptionType.Warning);
+                throw new CustomException("Chưa chọn tính chất tài khoản", ExceptionType.GeneralUserError);
             return true;
         }
 

@@ -50,7 +50,7 @@ namespace ListForms
             InitializeComponent();
             _DoiTuong = tienTe;
             // Applies the exchange-rate number format to the rate box.
-            FormatTextEdit(numTxtTyGia, TextFormatType.TyGiaHoiDoai);
+            FormatTextEdit(numTxtTyGia, TextFormatType.Money);
         }
         #endregion
 
@@ -75,7 +75,7 @@ namespace ListForms
                 _DoiTuong = DanhMucTienTe.GetAll().NewDoiTuong();
                 numTxtTyGia.EditValue = 1m;
                 cmbPhuongPhapTinhChenhTyGia.EditValue = DanhMucPhuongPhapTinhGiaTonKho.Instance.GetByProperty("Ma", "BQSMLN").ID;
-                _EditState = EditState.Create;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
@@ -84,7 +84,7 @@ namespace ListForms
                 txtTen.Text = (_DoiTuong as TienTe).Ten;
                 numTxtTyGia.EditValue = (_DoiTuong as TienTe).TyGia;
                 cmbPhuongPhapTinhChenhTyGia.EditValue = (_DoiTuong as TienTe).PhuongPhapTinhGiaTonKhoID;
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
                 // For the base currency the rate is shown as 1, and both the rate and the method
                 // are locked.
                 if ((_DoiTuong as TienTe).LaTienHoachToan)
@@ -100,11 +100,11 @@ namespace ListForms
         {
             // Each missing field throws a CustomException with a message, so this method never
             // returns false.
-            if (txtMa.Text == "") throw new CustomException("Chưa điền mã", ExceptionType.AlertWithoutLogFile);
-            if (txtTen.Text == "") throw new CustomException("Chưa điền tên", ExceptionType.AlertWithoutLogFile);
-            if (numTxtTyGia.Text == "") throw new CustomException("Chưa điền tỷ giá", ExceptionType.AlertWithoutLogFile);
+            if (txtMa.Text == "") throw new CustomException("Chưa điền mã", ExceptionType.GeneralUserError);
+            if (txtTen.Text == "") throw new CustomException("Chưa điền tên", ExceptionType.GeneralUserError);
+            if (numTxtTyGia.Text == "") throw new CustomException("Chưa điền tỷ giá", ExceptionType.GeneralUserError);
             // Only a Guid counts as a selection. Null or any other value is rejected.
-            if (!(cmbPhuongPhapTinhChenhTyGia.EditValue is Guid)) throw new CustomException("Chưa chọn pp tính giá tồn kho", ExceptionType.AlertWithoutLogFile);
+            if (!(cmbPhuongPhapTinhChenhTyGia.EditValue is Guid)) throw new CustomException("Chưa chọn pp tính giá tồn kho", ExceptionType.GeneralUserError);
             return true;
         }
 

@@ -418,7 +418,7 @@ namespace Portal1
                         }
                         // The costing method is read when the screen is created, not when the key
                         // is chosen. Any value other than BinhQuanGiaQuyen gets the FIFO screen.
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BinhQuanGiaQuyen)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             f = new FrmCapNhatGiaXuatKhoBinhQuanGiaQuyen();
                         }

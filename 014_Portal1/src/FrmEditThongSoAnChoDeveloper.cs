@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using BasicForms;
+using QuanLyKho;
 
 namespace Portal1
 {

@@ -14,7 +14,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static BasicForms.CInvoiceFPT;
 
 namespace BasicForms
 {

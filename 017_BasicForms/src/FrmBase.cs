@@ -136,7 +136,7 @@ namespace BasicForms
                     // m_inpType is set before the formats. The money display format is the rounded
                     // one for every store, with an "n0" edit mask, so money is typed as whole
                     // numbers.
-                    numericTextEdit.m_inpType = CustomControls.NumericTextEdit.NumEditType.Money;
+                    numericTextEdit.m_inpType = CustomControls.NumericTextEdit.NumEditType.Currency;
 
                     numericTextEdit.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                     numericTextEdit.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
@@ -154,8 +154,8 @@ namespace BasicForms
         {
             foreach (GridColumn col in gridView.Columns)
             {
-                col.FilterMode = ColumnFilterMode.DisplayText;
-                col.OptionsFilter.AutoFilterCondition = AutoFilterCondition.Contains;
+                col.FilterMode = DevExpress.XtraGrid.ColumnFilterMode.DisplayText;
+                col.OptionsFilter.AutoFilterCondition = DevExpress.XtraGrid.Columns.AutoFilterCondition.Contains;
             }
             // Each call adds one more handler. Calling this more than once on the same view makes
             // the handler run several times per filter change.
@@ -207,7 +207,7 @@ namespace BasicForms
             gridView.ColumnFilterChanged += (sender, e) => gridView_ColumnFilterChanged(sender, e);
             foreach (GridColumn col in gridView.Columns)
             {
-                col.OptionsFilter.AutoFilterCondition = AutoFilterCondition.Contains;
+                col.OptionsFilter.AutoFilterCondition = DevExpress.XtraGrid.Columns.AutoFilterCondition.Contains;
             }
         }
         public static void FormatNumberInGridViewLamTron(GridView gridView)
@@ -361,8 +361,8 @@ namespace BasicForms
             {
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         (control as TextEdit).Properties.ReadOnly = false;
                         break;
                     default:
@@ -374,8 +374,8 @@ namespace BasicForms
             {
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         (control as DateEdit).Properties.ReadOnly = false;
                         break;
                     default:
@@ -387,8 +387,8 @@ namespace BasicForms
             {
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         (control as CheckEdit).Properties.ReadOnly = false;
                         break;
                     default:
@@ -400,8 +400,8 @@ namespace BasicForms
             {
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         (control as CustomControls.CustomGrid).OptionsBehavior.Editable = true;
                         break;
                     default:
@@ -413,8 +413,8 @@ namespace BasicForms
             {
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Every view of the grid is cast to GridView. A view of a different type,
                         // such as a card view, throws here.
                         foreach (GridView view in (control as DevExpress.XtraGrid.GridControl).Views)
@@ -608,7 +608,7 @@ namespace BasicForms
                 // config and the user's roles together cover fewer distinct warehouse IDs than the
                 // full list. For example, roles listing "A,B" and "B,C" give 3 IDs; with 5
                 // warehouses, the user must choose.
-                if (GeneralLibs.Config.CoPhanQuyenNguoiDungTheoKho == GeneralLibs.CoPhanQuyenNguoiDungTheoKho.CoYeuCauChonKho)
+                if (GeneralLibs.Config.CoPhanQuyenNguoiDungTheoKho == GeneralLibs.CoPhanQuyenNguoiDungTheoKho.DuocPhep)
                 {
                     var listStoreInUserHosting = new List<string>();
 
@@ -721,5 +721,197 @@ namespace BasicForms
             }
             gItemGridLookUp.View.BestFitColumns();
         }
+            #region Các hàm dùng chung thêm
+        /// <summary>
+        /// Định dạng ô nhập số tiền không có phần thập phân (mặc định: tiền).
+        /// </summary>
+        public static void FormatTextEditNoDigit(TextEdit textEdit)
+        {
+            FormatTextEditNoDigit(textEdit, TextFormatType.Money);
+        }
+
+        /// <summary>
+        /// Như FormatTextEdit nhưng số luôn làm tròn, không có phần thập phân.
+        /// </summary>
+        public static void FormatTextEditNoDigit(TextEdit textEdit, TextFormatType textFormatType)
+        {
+            switch (textFormatType)
+            {
+                case TextFormatType.Code:
+                    FormatTextEdit(textEdit, textFormatType);
+                    break;
+                default:
+                    textEdit.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+                    textEdit.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    textEdit.Properties.DisplayFormat.FormatString = "n0";
+                    textEdit.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    textEdit.Properties.EditFormat.FormatString = "n0";
+                    textEdit.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+                    textEdit.Properties.Mask.EditMask = "n0";
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Định dạng lưới của phân hệ phòng khám: số làm tròn có dấu phân cách, ngày dạng
+        /// ngày/tháng/năm giờ:phút.
+        /// </summary>
+        public static void FormatNumberAndDatatimeInGridView_Clinic(GridView gridView)
+        {
+            foreach (GridColumn col in gridView.Columns)
+            {
+                if (col.ColumnType == typeof(decimal) || col.ColumnType == typeof(int) || col.ColumnType == typeof(double) || col.ColumnType == typeof(long))
+                {
+                    col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    col.DisplayFormat.FormatString = "#,##0.##";
+                }
+                else if (col.ColumnType == typeof(DateTime))
+                {
+                    col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                    col.DisplayFormat.FormatString = "dd/MM/yyyy HH:mm";
+                }
+                col.OptionsFilter.AutoFilterCondition = DevExpress.XtraGrid.Columns.AutoFilterCondition.Contains;
+            }
+        }
+
+        /// <summary>
+        /// Định dạng số trong lưới không có dấu phân cách hàng nghìn.
+        /// </summary>
+        public static void FormatNumberKhongCoDau(GridView gridView)
+        {
+            foreach (GridColumn col in gridView.Columns)
+            {
+                if (col.ColumnType == typeof(decimal) || col.ColumnType == typeof(int) || col.ColumnType == typeof(double) || col.ColumnType == typeof(long))
+                {
+                    col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    col.DisplayFormat.FormatString = "0.##";
+                    col.RealColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    col.RealColumnEdit.EditFormat.FormatString = "0.##";
+                }
+            }
+        }
+
+        /// <summary>
+        /// Như FormatNumberInGridView, áp cho mọi kiểu số (cả Double, Int64, Int16).
+        /// </summary>
+        public static void FormatNumberInGridViewAdv(GridView gridView)
+        {
+            FormatNumberInGridView(gridView);
+            string numberFormat = GeneralLibs.LocalSettings.HeThong.NumbericFormatString;
+            foreach (GridColumn col in gridView.Columns)
+            {
+                if (col.ColumnType == typeof(double) || col.ColumnType == typeof(long) || col.ColumnType == typeof(short) || col.ColumnType == typeof(float))
+                {
+                    col.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    col.DisplayFormat.FormatString = numberFormat;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Cho phép chọn từng ô trong lưới để sao chép (Ctrl+C).
+        /// </summary>
+        public static void FormatGridViewForCopyCell(GridView gridView)
+        {
+            gridView.OptionsSelection.MultiSelect = true;
+            gridView.OptionsSelection.MultiSelectMode = GridMultiSelectMode.CellSelect;
+        }
+
+        /// <summary>
+        /// Thêm một cột vào lưới.
+        /// </summary>
+        public static GridColumn AddColumnToGridView(GridView gridView, string caption, string fieldName, int width, bool visible, int visibleIndex)
+        {
+            GridColumn col = gridView.Columns.ColumnByFieldName(fieldName);
+            if (col == null)
+            {
+                col = new GridColumn();
+                col.FieldName = fieldName;
+                col.Name = "col" + fieldName;
+                gridView.Columns.Add(col);
+            }
+            col.Caption = caption;
+            if (width > 0) col.Width = width;
+            col.Visible = visible;
+            if (visible) col.VisibleIndex = visibleIndex;
+            return col;
+        }
+
+        /// <summary>
+        /// Thêm một cột vào lưới; wordWrap: nội dung dài xuống dòng trong ô.
+        /// </summary>
+        public static GridColumn AddColumnToGridView(GridView gridView, string caption, string fieldName, int width, bool visible, bool wordWrap, int visibleIndex)
+        {
+            GridColumn col = AddColumnToGridView(gridView, caption, fieldName, width, visible, visibleIndex);
+            if (wordWrap)
+            {
+                RepositoryItemMemoEdit memo = new RepositoryItemMemoEdit();
+                gridView.GridControl.RepositoryItems.Add(memo);
+                col.ColumnEdit = memo;
+                gridView.OptionsView.RowAutoHeight = true;
+            }
+            return col;
+        }
+
+        /// <summary>
+        /// Gán nguồn dữ liệu cho hộp chọn: cột hiển thị, cột giá trị, và các cột hiện trong danh
+        /// sách (tên cột - tiêu đề).
+        /// </summary>
+        public static void SetDatasourceToCmb(CustomControls.MultiSearchDropDown cmb, DataView dataSource, string displayColumn, string valueColumn, Hashtable columnHeaderCaptions)
+        {
+            cmb.DataSource = dataSource;
+            cmb.DisplayColumn = displayColumn;
+            cmb.ValueColumn = valueColumn;
+            if (columnHeaderCaptions != null)
+                foreach (DictionaryEntry entry in columnHeaderCaptions)
+                    cmb.AddVisibleColumn(entry.Key.ToString(), entry.Value == null ? "" : entry.Value.ToString());
+        }
+
+        public static void SetDatasourceToCmbForReason(CustomControls.MultiSearchDropDownForReason cmb, DataView dataSource, string displayColumn, string valueColumn, Hashtable columnHeaderCaptions)
+        {
+            cmb.DataSource = dataSource;
+            cmb.DisplayColumn = displayColumn;
+            cmb.ValueColumn = valueColumn;
+            if (columnHeaderCaptions != null)
+                foreach (DictionaryEntry entry in columnHeaderCaptions)
+                    cmb.AddVisibleColumn(entry.Key.ToString(), entry.Value == null ? "" : entry.Value.ToString());
+        }
+
+        /// <summary>
+        /// Nạp lại danh mục hàng hóa từ cơ sở dữ liệu.
+        /// </summary>
+        protected virtual void DoReloadDanhMucHangHoa()
+        {
+            Lists.DanhMucVatTuHangHoa.Instance.LoadFromDB();
+        }
+
+        /// <summary>
+        /// Tải tập tin lên thư mục FTP của chương trình (LocalSettings Ftp_URL, và Ftp_URL2 nếu có).
+        /// Đường dẫn rỗng hoặc tập tin không có thì bỏ qua.
+        /// </summary>
+        public bool UploadFileToFTP(string pathFile)
+        {
+            return UploadFileToFTP(pathFile, GeneralLibs.LocalSettings.FtpURL, GeneralLibs.LocalSettings.FtpURL2);
+        }
+
+        /// <summary>
+        /// Tải tập tin xuất ra lên thư mục FTP dành cho tập tin xuất (Ftp_URLExport, Ftp_URL2Export).
+        /// </summary>
+        public bool UploadFileExportToFTP(string pathFile)
+        {
+            return UploadFileToFTP(pathFile, GeneralLibs.LocalSettings.FtpURL_Export, GeneralLibs.LocalSettings.FtpURL2_Export);
+        }
+
+        private static bool UploadFileToFTP(string pathFile, string ftpURL, string ftpURL2)
+        {
+            if (string.IsNullOrEmpty(pathFile) || !File.Exists(pathFile)) return false;
+            if (string.IsNullOrEmpty(ftpURL)) return false;
+            string tenTapTin = Path.GetFileName(pathFile);
+            bool ok = FtpLib.UploadFileToFTP(pathFile, ftpURL.TrimEnd('/') + "/" + tenTapTin, GeneralLibs.LocalSettings.FtpUserName, GeneralLibs.LocalSettings.FtpPassword);
+            if (!string.IsNullOrEmpty(ftpURL2))
+                FtpLib.UploadFileToFTP(pathFile, ftpURL2.TrimEnd('/') + "/" + tenTapTin, GeneralLibs.LocalSettings.FtpUserName, GeneralLibs.LocalSettings.FtpPassword);
+            return ok;
+        }
+        #endregion
     }
 }

@@ -72,7 +72,7 @@ namespace BasicForms
             if (DesignMode) return;
             // Every dropdown gets the DataView from its own GetByLoaiTaiKhoan call, not one view
             // shared by all of them. All of them list the same account type, LoaiTaiKhoan.TaiSan.
-            cmbTaiKhoanVatDauVao.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanVatDauVao.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             // The dropdown shows the account number (SoHieu) but holds the ID column as its value.
             // So EditValue is an ID, and btnOK_Click tests it with "is Guid".
             cmbTaiKhoanVatDauVao.DisplayColumn = "SoHieu";
@@ -82,126 +82,126 @@ namespace BasicForms
             cmbTaiKhoanVatDauVao.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanVatDauVao.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanVatDauRa.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanVatDauRa.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanVatDauRa.DisplayColumn = "SoHieu";
             cmbTaiKhoanVatDauRa.ValueColumn = "ID";
             cmbTaiKhoanVatDauRa.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanVatDauRa.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanChietKhauThuongMai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanChietKhauThuongMai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanChietKhauThuongMai.DisplayColumn = "SoHieu";
             cmbTaiKhoanChietKhauThuongMai.ValueColumn = "ID";
             cmbTaiKhoanChietKhauThuongMai.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanChietKhauThuongMai.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanDoanhThuBanHangVaCungCapDichVu.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanDoanhThuBanHangVaCungCapDichVu.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanDoanhThuBanHangVaCungCapDichVu.DisplayColumn = "SoHieu";
             cmbTaiKhoanDoanhThuBanHangVaCungCapDichVu.ValueColumn = "ID";
             cmbTaiKhoanDoanhThuBanHangVaCungCapDichVu.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanDoanhThuBanHangVaCungCapDichVu.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanHangBanBiTraLai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanHangBanBiTraLai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanHangBanBiTraLai.DisplayColumn = "SoHieu";
             cmbTaiKhoanHangBanBiTraLai.ValueColumn = "ID";
             cmbTaiKhoanHangBanBiTraLai.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanHangBanBiTraLai.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanThanhToanHangBanTraLai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanThanhToanHangBanTraLai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanThanhToanHangBanTraLai.DisplayColumn = "SoHieu";
             cmbTaiKhoanThanhToanHangBanTraLai.ValueColumn = "ID";
             cmbTaiKhoanThanhToanHangBanTraLai.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanThanhToanHangBanTraLai.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanThanhToanHangMuaTraLai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanThanhToanHangMuaTraLai.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanThanhToanHangMuaTraLai.DisplayColumn = "SoHieu";
             cmbTaiKhoanThanhToanHangMuaTraLai.ValueColumn = "ID";
             cmbTaiKhoanThanhToanHangMuaTraLai.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanThanhToanHangMuaTraLai.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanNoTienThuVe.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanNoTienThuVe.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanNoTienThuVe.DisplayColumn = "SoHieu";
             cmbTaiKhoanNoTienThuVe.ValueColumn = "ID";
             cmbTaiKhoanNoTienThuVe.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanNoTienThuVe.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanCoDoanhThu.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanCoDoanhThu.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanCoDoanhThu.DisplayColumn = "SoHieu";
             cmbTaiKhoanCoDoanhThu.ValueColumn = "ID";
             cmbTaiKhoanCoDoanhThu.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanCoDoanhThu.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanCoVat.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanCoVat.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanCoVat.DisplayColumn = "SoHieu";
             cmbTaiKhoanCoVat.ValueColumn = "ID";
             cmbTaiKhoanCoVat.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanCoVat.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanNoGiaVon.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanNoGiaVon.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanNoGiaVon.DisplayColumn = "SoHieu";
             cmbTaiKhoanNoGiaVon.ValueColumn = "ID";
             cmbTaiKhoanNoGiaVon.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanNoGiaVon.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanCoXuatKho.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanCoXuatKho.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanCoXuatKho.DisplayColumn = "SoHieu";
             cmbTaiKhoanCoXuatKho.ValueColumn = "ID";
             cmbTaiKhoanCoXuatKho.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanCoXuatKho.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanTienMat.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanTienMat.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanTienMat.DisplayColumn = "SoHieu";
             cmbTaiKhoanTienMat.ValueColumn = "ID";
             cmbTaiKhoanTienMat.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanTienMat.AddVisibleColumn("Ten", "Tên");
 
 
-            cmbTaiKhoanTienGuiNganHang.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanTienGuiNganHang.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanTienGuiNganHang.DisplayColumn = "SoHieu";
             cmbTaiKhoanTienGuiNganHang.ValueColumn = "ID";
             cmbTaiKhoanTienGuiNganHang.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanTienGuiNganHang.AddVisibleColumn("Ten", "Tên");
 
 
-            cmbTaiKhoanGiaMuaHangHoa.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanGiaMuaHangHoa.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanGiaMuaHangHoa.DisplayColumn = "SoHieu";
             cmbTaiKhoanGiaMuaHangHoa.ValueColumn = "ID";
             cmbTaiKhoanGiaMuaHangHoa.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanGiaMuaHangHoa.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanGhiCoNhapKho.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanGhiCoNhapKho.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanGhiCoNhapKho.DisplayColumn = "SoHieu";
             cmbTaiKhoanGhiCoNhapKho.ValueColumn = "ID";
             cmbTaiKhoanGhiCoNhapKho.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanGhiCoNhapKho.AddVisibleColumn("Ten", "Tên");
 
 
-            cmbTaiKhoanGhiNoXuatKho.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanGhiNoXuatKho.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanGhiNoXuatKho.DisplayColumn = "SoHieu";
             cmbTaiKhoanGhiNoXuatKho.ValueColumn = "ID";
             cmbTaiKhoanGhiNoXuatKho.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanGhiNoXuatKho.AddVisibleColumn("Ten", "Tên");
 
 
-            cmbTaiKhoanPhaiThuKhacHang.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanPhaiThuKhacHang.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanPhaiThuKhacHang.DisplayColumn = "SoHieu";
             cmbTaiKhoanPhaiThuKhacHang.ValueColumn = "ID";
             cmbTaiKhoanPhaiThuKhacHang.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanPhaiThuKhacHang.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanPhaiTraNhaCungCap.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanPhaiTraNhaCungCap.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanPhaiTraNhaCungCap.DisplayColumn = "SoHieu";
             cmbTaiKhoanPhaiTraNhaCungCap.ValueColumn = "ID";
             cmbTaiKhoanPhaiTraNhaCungCap.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanPhaiTraNhaCungCap.AddVisibleColumn("Ten", "Tên");
 
 
-            cmbTaiKhoanThuNhapKhac.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanThuNhapKhac.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanThuNhapKhac.DisplayColumn = "SoHieu";
             cmbTaiKhoanThuNhapKhac.ValueColumn = "ID";
             cmbTaiKhoanThuNhapKhac.AddVisibleColumn("SoHieu", "Số hiệu");
             cmbTaiKhoanThuNhapKhac.AddVisibleColumn("Ten", "Tên");
 
-            cmbTaiKhoanChiPhiKhac.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan)).DataView;
+            cmbTaiKhoanChiPhiKhac.DataSource = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat)).DataView;
             cmbTaiKhoanChiPhiKhac.DisplayColumn = "SoHieu";
             cmbTaiKhoanChiPhiKhac.ValueColumn = "ID";
             cmbTaiKhoanChiPhiKhac.AddVisibleColumn("SoHieu", "Số hiệu");

@@ -815,37 +815,37 @@ namespace BasicForms
                         Close();
                         break;
                     case Keys.F2:
-                        if ((_Right & Right.Insert) > 0)
+                        if ((_Right & CustomSecurity.Right.ADD) > 0)
                             CreateNew();
                         break;
                     case Keys.Return:
                     case Keys.F3:
                         // Opening a voucher needs the Insert right, the same as the Open button,
                         // not only Read.
-                        if ((_Right & Right.Insert) > 0)
+                        if ((_Right & CustomSecurity.Right.ADD) > 0)
                             Edit();
                         break;
                     case Keys.F5:
-                        if ((_Right & Right.Read) > 0)
+                        if ((_Right & CustomSecurity.Right.View) > 0)
                             LoadData();
                         break;
                     case Keys.Delete:
                     case Keys.F8:
-                        if ((_Right & Right.Delete) > 0)
+                        if ((_Right & CustomSecurity.Right.DELETE) > 0)
                             Delete();
                         else
                             throw new CustomException("'" + User.CurUser.FullName + "' không có quyền xóa hóa đơn - " + "chứng từ.");
                         break;                    
                     case Keys.F12:
-                        if ((_Right & Right.Read) > 0)
+                        if ((_Right & CustomSecurity.Right.View) > 0)
                             Print();
                         break;
                     case Keys.Control | Keys.P:
-                        if ((_Right & Right.Read) > 0)
+                        if ((_Right & CustomSecurity.Right.View) > 0)
                             PrintDanhSach();
                         break;
                     case Keys.F7:
-                        if ((_Right & Right.Read) > 0)
+                        if ((_Right & CustomSecurity.Right.View) > 0)
                             Print();
                         break;
                     case Keys.Control | Keys.PageDown:
@@ -886,7 +886,7 @@ namespace BasicForms
 		{
             try
             {
-                if ((_Right & Right.Insert) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
                     Edit();
             }
             catch (Exception ex)
@@ -930,12 +930,12 @@ namespace BasicForms
                 // Rights are looked up by the form's Name, so each derived list form gets its own
                 // rights entry.
                 _Right = User.CurUser.GetRight(Name);
-                barButtonItemNew.Enabled = (_Right & Right.Insert) > 0;
-                barButtonItemOpen.Enabled = (_Right & Right.Insert) > 0;
-                barButtonItemDelete.Enabled = (_Right & Right.Delete) > 0;
-                barButtonItemPrint.Enabled = (_Right & Right.Read) > 0;
-                barButtonItemRefresh.Enabled = (_Right & Right.Read) > 0;
-                barButtonItemSearch.Enabled = (_Right & Right.Read) > 0;
+                barButtonItemNew.Enabled = (_Right & CustomSecurity.Right.ADD) > 0;
+                barButtonItemOpen.Enabled = (_Right & CustomSecurity.Right.ADD) > 0;
+                barButtonItemDelete.Enabled = (_Right & CustomSecurity.Right.DELETE) > 0;
+                barButtonItemPrint.Enabled = (_Right & CustomSecurity.Right.View) > 0;
+                barButtonItemRefresh.Enabled = (_Right & CustomSecurity.Right.View) > 0;
+                barButtonItemSearch.Enabled = (_Right & CustomSecurity.Right.View) > 0;
 
 
                 // The column change handlers are attached only after this first load, so filling
@@ -980,7 +980,7 @@ namespace BasicForms
                 {
                     if (Name == "FrmDanhSachHoaDonBanLe")
                     {
-                        gridViewDsChungTu.OptionsView.ShowAutoFilterRow = User.CurUser.CheckPrivilege("FrmThongKeBanLe", Right.Read);
+                        gridViewDsChungTu.OptionsView.ShowAutoFilterRow = User.CurUser.CheckPrivilege("FrmThongKeBanLe", CustomSecurity.Right.View);
                     }
                 }
                 FrmBase.FormatFilterInGridView(gridViewDsChungTu);
@@ -1005,7 +1005,7 @@ namespace BasicForms
 
                 if (e.Column.Caption == "HoaDonDaKiemTra") // CHUNGTU
                 {
-                    if ((right & Right.Insert) > 0)
+                    if ((right & CustomSecurity.Right.ADD) > 0)
                     {
                         ArrayList arrChungTu = new ArrayList();
                         // The edit is applied to every selected row, not just the row that
@@ -1028,7 +1028,7 @@ namespace BasicForms
                     // Only users who have the Insert right and are the "KETOAN" user or hold the
                     // "Kế toán" role can save this change. Rows with an empty ChungTuID are never
                     // saved.
-                    if ((right & Right.Insert) > 0 && (User.CurUser.UserName.ToUpper() == "KETOAN" || User.CurUser.RoleList.Contains("Kế toán")) && CommonLib.ConvertToGuid(row["ChungTuID"]) != Guid.Empty)
+                    if ((right & CustomSecurity.Right.ADD) > 0 && (User.CurUser.UserName.ToUpper() == "KETOAN" || User.CurUser.RoleList.Contains("Kế toán")) && CommonLib.ConvertToGuid(row["ChungTuID"]) != Guid.Empty)
                     {
                         ArrayList arrChungTu = new ArrayList();
                         foreach (int i in gridViewDsChungTu.GetSelectedRows())
@@ -1156,7 +1156,7 @@ namespace BasicForms
                 FrmProgressBar.FinishShowProgress();
                 FrmProgressBar.StartShowProgress("Đang lấy dữ liệu");
 
-                if (Config.CoPhanQuyenNguoiDungTheoKho == CoPhanQuyenNguoiDungTheoKho.CoPhanQuyen)
+                if (Config.CoPhanQuyenNguoiDungTheoKho == CoPhanQuyenNguoiDungTheoKho.DuocPhep)
                 {
                     // When rights per warehouse are on, the warehouse filter is rebuilt from the
                     // current user on every load, which overrides any warehouse picked in the
@@ -1405,13 +1405,13 @@ namespace BasicForms
 
                 // The checks run in a fixed order before anything is deleted: who may delete, then
                 // the closing date, then card or password verification.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("RENVATIX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("RENVATIX"))
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin"
                         && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin")
                         && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        throw new CustomException(string.Format("Chỉ Giám đốc mới có thể xóa hóa đơn - chứng từ. Hãy liên hệ với Giám đốc để thực hiện thao tác này.",Config.NgayKhoaSuaHĐThangTruoc),ExceptionType.BussinessError);
+                        throw new CustomException(string.Format("Chỉ Giám đốc mới có thể xóa hóa đơn - chứng từ. Hãy liên hệ với Giám đốc để thực hiện thao tác này.",Config.NgayKhoaSuaHĐThangTruoc),ExceptionType.GeneralUserError);
                         
                     }
                 }
@@ -1424,7 +1424,7 @@ namespace BasicForms
                         // failing voucher aborts the whole batch.
                         if (User.CurUser.ID != chungTu.UserID)
                         {
-                            if (!User.CurUser.CheckPrivilege(this.Name, Right.ExecOnly))
+                            if (!User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Execute))
                                 throw new CustomException(string.Format("'{0}' không có quyền Xóa hóa đơn - chứng từ do '{1}' tạo ra.", User.CurUser.FullName, UserList.Instance.GetByID(chungTu.UserID).FullName));
                         }
                        
@@ -1468,7 +1468,7 @@ namespace BasicForms
                         // A password dialog is shown only for the retail invoice list, only for
                         // non-admin users, and only when this setting is Khong. In every other
                         // case the delete is allowed.
-                        if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                        if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                         {
                             FrmVerifiedPassword frmPass = new FrmVerifiedPassword();
                             if (frmPass.ShowDialog() == DialogResult.OK)
@@ -1599,7 +1599,7 @@ namespace BasicForms
                             {
                                 // This takes each product's quantity back out of the expiry
                                 // records for fromKhoID.
-                                Lists.DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)en.Key, fromKhoID,(decimal)en.Value, Lists.HanSuDung.UpdateSoLuongTrongHanSuDung.Tru);
+                                Lists.DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)en.Key, fromKhoID,(decimal)en.Value, Lists.HanSuDung.UpdateSoLuongTrongHanSuDung.Giam);
                             }
                             #endregion
                             // Deleting a payment voucher unlinks the vouchers it paid, marking
@@ -1705,7 +1705,7 @@ namespace BasicForms
 		{
 			try
 			{
-				if ((_Right & Right.Insert) > 0)
+				if ((_Right & CustomSecurity.Right.ADD) > 0)
 					CreateNew();
 			}
 			catch (Exception ex)
@@ -1719,7 +1719,7 @@ namespace BasicForms
 		{
 			try
 			{
-                if ((_Right & Right.Insert) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
 					Edit();
 			}
 			catch (Exception ex)
@@ -1735,7 +1735,7 @@ namespace BasicForms
 			{
                 // The toolbar delete checks the Insert right, while the Delete and F8 keys check
                 // the Delete right.
-                if ((_Right & Right.Insert) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
 					Delete();
                 else
                     throw new CustomException("'" + User.CurUser.FullName + "' không có quyền xóa hóa đơn - chứng từ.");
@@ -1752,7 +1752,7 @@ namespace BasicForms
         {
             try
             {
-                if ((_Right & Right.Read) > 0)
+                if ((_Right & CustomSecurity.Right.View) > 0)
                     Print();
             }
             catch (Exception ex)
@@ -1826,7 +1826,7 @@ namespace BasicForms
                     }
                 }
 
-                if ((_Right & Right.Read) > 0)
+                if ((_Right & CustomSecurity.Right.View) > 0)
                 {
                     LoadData();
                     UpdatePageNavigationControls();

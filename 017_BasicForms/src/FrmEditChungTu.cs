@@ -136,11 +136,11 @@ namespace BasicForms
         /// <summary>
         /// Trạng thái hiện tại của chứng từ
         /// </summary>
-        public GeneralLibs.EditState _EditState = EditState.NONE;
+        public GeneralLibs.EditState _EditState = EditState.Undefined;
         /// <summary>
         /// Giữ trạng thái edit trước đây
         /// </summary>
-        protected EditState _PreviousEditState = EditState.NONE;
+        protected EditState _PreviousEditState = EditState.Undefined;
 
         /// <summary>
         /// Điều kiện lọc để tìm chứng từ khác theo ý muốn.
@@ -232,7 +232,7 @@ namespace BasicForms
                         {
                             // F6 is ignored once the voucher is posted. Unposting a posted voucher
                             // is only reached through the button or through F4 and Ctrl+E.
-                            if (this._EditState != EditState.POSTED)
+                            if (this._EditState != EditState.SavedInLedger)
                                 btnSaveLedger_Click(null, null);
                         }
                         return true;
@@ -241,7 +241,7 @@ namespace BasicForms
                     case Keys.Control | Keys.P://In
                         // Printing is blocked while editing. Print itself also requires the VIEW
                         // or POSTED state and a saved voucher ID.
-                        if (this._EditState != EditState.EDIT)
+                        if (this._EditState != EditState.Modifying)
                         {
                             Print(false);
                         }
@@ -258,7 +258,7 @@ namespace BasicForms
                         Edit();
                         return true;
                     case Keys.Control | Keys.S://Ghi sổ
-                        if (this._EditState != EditState.POSTED)
+                        if (this._EditState != EditState.SavedInLedger)
                             btnSaveLedger_Click(null, null);
                         return true;
                     case Keys.Control | Keys.Q://Thoát
@@ -287,7 +287,7 @@ namespace BasicForms
             {
                 // Stores whose name matches this text get a choice of two print templates. All
                 // other stores print the first template directly.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                     contextMenu.Show(btnPrint, new Point(0, 0));
                 else
                     Print(false);
@@ -405,7 +405,7 @@ namespace BasicForms
                 string s2 = string.Format("cùng năm tài chính tồn tại");
                 if (ex.Message.Contains(s1) && ex.Message.Contains(s2))
                 {
-                    if (this._EditState == EditState.NEW && this.ResolveConflictSoChungTu != null)
+                    if (this._EditState == EditState.CreatingNew && this.ResolveConflictSoChungTu != null)
                     {
                         // Row 0 of the dependent voucher list is read without checking the count,
                         // so this path assumes a new voucher always has at least one dependent
@@ -426,7 +426,7 @@ namespace BasicForms
                 }
                 else if (ex.Message == "Lỗi: thao tác vi phạm toàn vẹn duy nhất hoặc ràng buộc khác")
                 {
-                    _EditState = EditState.EDIT;
+                    _EditState = EditState.Modifying;
                     Save();
                 }
                 else
@@ -471,7 +471,7 @@ namespace BasicForms
             try
             {
                 //Chỉ Admin mới được sửa chứng từ đã ghi sổ
-                if (Lists.DanhMucStore.CurrentStoreNameUpper().Contains("THENAME") && _EditState == EditState.POSTED)
+                if (Lists.DanhMucStore.CurrentStoreNameUpper().Contains("THENAME") && _EditState == EditState.SavedInLedger)
                 {
                     // For stores matching this name, a posted voucher may be unposted only by the
                     // SupAdmin user or by someone with an Admin role, whether that role appears as
@@ -480,7 +480,7 @@ namespace BasicForms
                     {
                         throw new CustomException(string.Format("Chỉ Admin mới có thể sửa hóa đơn - chứng từ. Hãy liên hệ với quản lý để thực hiện thao tác này."
                           , GeneralLibs.Config.NgayKhoaSuaHĐThangTruoc),
-                         GeneralLibs.ExceptionType.Business);
+                         GeneralLibs.ExceptionType.GeneralUserError);
                     }
                 }
 
@@ -490,12 +490,12 @@ namespace BasicForms
 
                 // The pre-save notification is sent only while the voucher is new or being edited,
                 // not on unposting.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep && ReceivedSaveCommandFromUser != null && (_EditState == EditState.NEW || _EditState == EditState.EDIT))
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep && ReceivedSaveCommandFromUser != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                     ReceivedSaveCommandFromUser();
 
                 // A progress bar is shown only when posting from NEW or EDIT. The finally block
                 // below always closes it.
-                if (_PreviousEditState != EditState.POSTED && _PreviousEditState != EditState.VIEW)
+                if (_PreviousEditState != EditState.SavedInLedger && _PreviousEditState != EditState.Saved)
                     FrmProgressBar.StartShowProgress("Đang lưu");
 
                 SaveLedger();
@@ -505,7 +505,7 @@ namespace BasicForms
                 Lists.LoaiChungTu loai = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID);
                 if (loai != null)
                 {
-                    if (_PreviousEditState != EditState.POSTED && (loai.Ma == "PhieuThu" || loai.Ma == "GiayBaoCo")) 
+                    if (_PreviousEditState != EditState.SavedInLedger && (loai.Ma == "PhieuThu" || loai.Ma == "GiayBaoCo")) 
                     {
                         FrmProgressBar.FinishShowProgress();
                         if (this.SaveSucceed != null)
@@ -522,7 +522,7 @@ namespace BasicForms
                 string s2 = string.Format("cùng năm tài chính tồn tại");
                 if (ex.Message.Contains(s1) && ex.Message.Contains(s2))
                 {
-                    if (this._EditState == EditState.NEW  && this.ResolveConflictSoChungTu != null)
+                    if (this._EditState == EditState.CreatingNew  && this.ResolveConflictSoChungTu != null)
                     {
                         // If the user answers No, nothing else is done and the voucher stays in
                         // its current state.
@@ -546,7 +546,7 @@ namespace BasicForms
                     // As in btnSave_Click, a unique constraint error is retried once as an update.
                     // Any exception from the retry goes out through the finally block without
                     // being caught here.
-                    _EditState = EditState.EDIT;
+                    _EditState = EditState.Modifying;
                     SaveLedger();
                 }
                 else
@@ -579,7 +579,7 @@ namespace BasicForms
                         // A voucher that is still new or being edited triggers a prompt. Order
                         // (PhieuDatHang) and stock count (PhieuKiemKe) vouchers are offered a
                         // plain save, and every other type is offered posting.
-                        if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         {
                             if (maChungTu != "PhieuDatHang" && maChungTu != "PhieuKiemKe")
                             {
@@ -592,7 +592,7 @@ namespace BasicForms
                                 {
                                     // Declining sets the voucher state to FORMCLOSED, which is the
                                     // marker the voucher layer sees for an unsaved closed voucher.
-                                    _ChungTu.State = Vouchers.ChungTuState.FORMCLOSED;
+                                    _ChungTu.State = Vouchers.ChungTuState.Undefined;
                                 }
                             }
                             else
@@ -604,7 +604,7 @@ namespace BasicForms
                                 }
                                 else
                                 {
-                                    _ChungTu.State = Vouchers.ChungTuState.FORMCLOSED;
+                                    _ChungTu.State = Vouchers.ChungTuState.Undefined;
                                 }
                             }
                         }
@@ -630,7 +630,7 @@ namespace BasicForms
                     if (maChungTu == "HoaDonMuaHang")
                     {
                         // Stores whose name matches this text skip the recalculation.
-                        if (!Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORVONIX"))
+                        if (!Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORVONIX"))
                         {
                             SqlCommand cmd = conn.CreateCommand();
                             cmd.CommandText = @"UPDATE KhoanMucChungTu SET Value2 = ROUND(Value12 * Convert(money, (100 -ROUND(Value8, 2))/ 100), -2) 
@@ -670,8 +670,8 @@ WHERE KhoanMucChungTuID IN(
 
             switch (editState)
             {
-                case EditState.NEW:
-                case EditState.EDIT:
+                case EditState.CreatingNew:
+                case EditState.Modifying:
                     // While new or editing, saving and editing follow the ADD privilege. Printing
                     // is off until the voucher has been saved.
                     btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD);
@@ -679,13 +679,14 @@ WHERE KhoanMucChungTuID IN(
                     btnPrint.Enabled = false;
                     btnSaveLedger.ImageIndex = 0;
                     break;
-                case EditState.VIEW:
+                case EditState.SavedButNotInLedger:
+                case EditState.Saved:
                     btnSave.Enabled = false;
                     btnEdit.Enabled = true;
                     btnPrint.Enabled = true;
                     btnSaveLedger.ImageIndex = 0;
                     break;
-                case EditState.POSTED:
+                case EditState.SavedInLedger:
                     // A posted voucher cannot be saved or edited directly. The post button
                     // switches to the unpost icon (index 1), and pressing it unposts the voucher.
                     btnSave.Enabled = false; //Bắt buộc phải ghi sổ 
@@ -732,7 +733,7 @@ WHERE KhoanMucChungTuID IN(
             // still goes ahead.
             try
             {
-                if (_EditState == EditState.POSTED)
+                if (_EditState == EditState.SavedInLedger)
                     ReSaveLedger();
             }
             catch (Exception)
@@ -742,8 +743,8 @@ WHERE KhoanMucChungTuID IN(
 
             try
             {//Muốn print thì phải có ID
-                if (this._EditState == EditState.POSTED
-                    || this._EditState == EditState.VIEW
+                if (this._EditState == EditState.SavedInLedger
+                    || this._EditState == EditState.Saved
                     )
                 {
                     if (CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.PRINT))
@@ -827,7 +828,7 @@ AS
                     {
                         throw new CustomException(string.Format("Chỉ Giám đốc mới có thể sửa hóa đơn - chứng từ. Hãy liên hệ với Giám đốc để thực hiện thao tác này."
                            , GeneralLibs.Config.NgayKhoaSuaHĐThangTruoc),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                     }
                 }
 
@@ -870,7 +871,7 @@ AS
                         {
                             throw new CustomException(string.Format("Ngày {0} hàng tháng, hóa đơn - chứng từ từ ngày cuối tháng trước trở về sẽ không được phép sửa chữa. Liên hệ với quản lý để biết thêm thông tin."
                            , GeneralLibs.Config.NgayKhoaSuaHĐThangTruoc),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -901,7 +902,7 @@ AS
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn hàng hóa là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                            , GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                             }
                         }
                     }
@@ -915,7 +916,7 @@ AS
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn hàng hóa là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                            , GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                             }
                         }
                     }
@@ -936,7 +937,7 @@ AS
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại chứng từ kế toán là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                            , GeneralLibs.Config.SoNgayDuocPhepSuaChungTuKeToan),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                             }
                         }
                     }
@@ -949,7 +950,7 @@ AS
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại chứng từ kế toán là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                            , GeneralLibs.Config.SoNgayDuocPhepSuaChungTuKeToan),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                             }
                         }
 
@@ -960,7 +961,7 @@ AS
                 // A voucher created by another user, when that voucher is not currently being
                 // edited, may be edited only by users whose name contains ADMIN or who hold the
                 // DELETE privilege on this form. An empty creator ID skips the check.
-                if ((this._EditState == EditState.LOCKED || this._EditState == EditState.VIEW || this._EditState == EditState.POSTED)
+                if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger)
                         
                     && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty 
                     && CustomSecurity.User.CurUser.ID != _ChungTu.UserID 
@@ -972,12 +973,12 @@ AS
 
                 // Only VIEW and POSTED vouchers can enter edit mode, and only with the ADD
                 // privilege. Without it the call quietly does nothing.
-                if ((this._EditState == EditState.VIEW || this._EditState == EditState.POSTED) && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD))
+                if ((this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD))
                 {
                     // The object state is set before the form state, so SetEditState and any
                     // overrides already see a voucher that is being edited.
-                    this._ChungTu.State = Vouchers.ChungTuState.EDIT;
-                    SetEditState(EditState.EDIT);
+                    this._ChungTu.State = Vouchers.ChungTuState.Modifying;
+                    SetEditState(EditState.Modifying);
 
                     //Thao tác Sửa được ghi lại
                     Lists.NhatKySuDung.Insert2DB("Sửa", this._ChungTu.ChungTuID,
@@ -1007,7 +1008,7 @@ AS
             try
             {
                 // The same ownership rule as in Edit. It throws before any data is written.
-                if ((this._EditState == EditState.LOCKED || this._EditState == EditState.VIEW || this._EditState == EditState.POSTED) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
+                if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
                 {
                     if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE))
                         throw new CustomException(string.Format("'{0}' không có quyền sửa hóa đơn - chứng từ do '{1}' tạo ra.", CustomSecurity.User.CurUser.FullName, CustomSecurity.UserList.Instance.GetByID(_ChungTu.UserID).FullName));
@@ -1016,7 +1017,7 @@ AS
 
                 // Only NEW and EDIT vouchers are written, and only with the ADD privilege. Any
                 // other state shows a warning and nothing is saved.
-                if ((this._EditState == EditState.NEW || this._EditState == EditState.EDIT) && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD))
+                if ((this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying) && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD))
                 {
                     // Checked first, so a voucher opened by another user fails before any totals
                     // or properties are changed.
@@ -1031,13 +1032,13 @@ AS
                     // A plain save always leaves the voucher unposted, even if it had been posted
                     // before.
                     _ChungTu.GhiSo = false;
-                    _ChungTu.State = Vouchers.ChungTuState.CLOSE;    //Khi thoát form nếu check thì phải dựa vào cờ này
+                    _ChungTu.State = Vouchers.ChungTuState.SavedButNotInLedger;    //Khi thoát form nếu check thì phải dựa vào cờ này
 
                     // NEW inserts and EDIT updates. The state stays NEW until SetEditState below,
                     // so a failed insert can be retried as an update (see btnSave_Click).
-                    if (this._EditState == EditState.NEW)
+                    if (this._EditState == EditState.CreatingNew)
                         _ChungTu.InsertAllRelatedInfo2DB(true);
-                    else if (this._EditState == EditState.EDIT)
+                    else if (this._EditState == EditState.Modifying)
                         _ChungTu.UpdateAllRelatedInfo2DB(true);
 
 
@@ -1045,7 +1046,7 @@ AS
                     // updating can change the voucher's values.
                     FillTongCong();
 
-                    SetEditState(EditState.VIEW);
+                    SetEditState(EditState.Saved);
 
                     // Listeners are told only after a successful write and the switch to VIEW.
                     if (this.VoucherChanged != null)
@@ -1112,7 +1113,7 @@ AS
                         {
                             throw new CustomException(string.Format("Ngày {0} hàng tháng, hóa đơn - chứng từ từ ngày cuối tháng trước trở về sẽ không được phép sửa chữa. Liên hệ với quản lý để biết thêm thông tin."
                             , GeneralLibs.Config.NgayKhoaSuaHĐThangTruoc),
-                        GeneralLibs.ExceptionType.Business);
+                        GeneralLibs.ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -1122,7 +1123,7 @@ AS
             // until 4 March and is blocked from 5 March.
             if (Config.SoNgayDuocPhepSuaHoaDon > 0)
             {
-                if (_EditState != EditState.NEW || _EditState != EditState.EDIT)
+                if (_EditState != EditState.CreatingNew || _EditState != EditState.Modifying)
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
@@ -1132,7 +1133,7 @@ AS
                         {
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                        , GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon),
-                       GeneralLibs.ExceptionType.Business);
+                       GeneralLibs.ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -1147,13 +1148,13 @@ AS
                     {
                         throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                    , GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon),
-                       GeneralLibs.ExceptionType.Business);
+                       GeneralLibs.ExceptionType.GeneralUserError);
                     }
                 }
             }
 
             // The same ownership rule as in Edit and Save. It runs before any state change.
-            if ((this._EditState == EditState.LOCKED || this._EditState == EditState.VIEW || this._EditState == EditState.POSTED) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
+            if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
             {
                     if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE))
                             throw new CustomException(
@@ -1176,8 +1177,8 @@ AS
 
                 switch (this._EditState)
                 {
-                    case EditState.NEW:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Negative stock and negative cash checks run before validation. Derived
                         // forms that override them can throw to stop posting.
                         CheckXuatHangAm();
@@ -1187,7 +1188,7 @@ AS
 
                         SetChungTuProperties();
 
-                        if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                        if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                         {
                             // For stores matching this name, a voucher with an approver set can be
                             // posted only by that approver. Other users can only save it.
@@ -1232,18 +1233,18 @@ AS
 
                     // The SAVE state is set before the write so the voucher layer treats this as a
                     // post.
-                    _ChungTu.State = Vouchers.ChungTuState.SAVE;
+                    _ChungTu.State = Vouchers.ChungTuState.SavedInLedger;
 
                     // NEW inserts and posts, EDIT updates and posts.
-                    if (_EditState == EditState.NEW)
+                    if (_EditState == EditState.CreatingNew)
                         _ChungTu.InsertAndGhiSo();
-                    else if (_EditState == EditState.EDIT)
+                    else if (_EditState == EditState.Modifying)
                         _ChungTu.UpdateAndGhiSo();
 
                     Lists.NhatKySuDung.Insert2DB("Ghi sổ", this._ChungTu.ChungTuID,
                         Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So);
 
-                    SetEditState(EditState.POSTED);
+                    SetEditState(EditState.SavedInLedger);
 
                     if (this.VoucherChanged != null)
                         this.VoucherChanged(_ChungTu);
@@ -1252,8 +1253,9 @@ AS
                     // A saved but unposted voucher is posted by updating it. It runs the same
                     // checks as the edit path but does not rebuild the changed item list. Unlike
                     // the other branches, no VoucherChanged is raised.
-                    case EditState.VIEW:
-                    if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                    case EditState.SavedButNotInLedger:
+                    case EditState.Saved:
+                    if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                     {
                         if (_ChungTu.UserDuyetID != System.Guid.Empty)
                         {
@@ -1270,27 +1272,27 @@ AS
                         CheckFullInfo();
                         SetChungTuProperties();
 
-                        _ChungTu.State = Vouchers.ChungTuState.SAVE;
+                        _ChungTu.State = Vouchers.ChungTuState.SavedInLedger;
 
                         _ChungTu.UpdateAndGhiSo();
 
                         Lists.NhatKySuDung.Insert2DB("Ghi sổ", this._ChungTu.ChungTuID,
                     Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So);
 
-                    SetEditState(EditState.POSTED);
+                    SetEditState(EditState.SavedInLedger);
 
                         break;
                     // Pressing the button on a posted voucher unposts it and returns it to VIEW.
                     // None of the validation checks run on this path.
-                    case EditState.POSTED:
-                        _ChungTu.State = Vouchers.ChungTuState.CLOSE;
+                    case EditState.SavedInLedger:
+                        _ChungTu.State = Vouchers.ChungTuState.SavedButNotInLedger;
 
                         _ChungTu.BoGhiSo();
 
                         Lists.NhatKySuDung.Insert2DB("Bỏ ghi sổ", this._ChungTu.ChungTuID,
                     Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So);
 
-                        SetEditState(EditState.VIEW);
+                        SetEditState(EditState.Saved);
                         if (this.VoucherChanged != null)
                             this.VoucherChanged(_ChungTu);
                         break;
@@ -1511,7 +1513,7 @@ WHERE ChungTuID IN
                     // The deleted quantity is added back to the item's expiry tracking, with an
                     // empty lot ID. This happens only when the row holds a Guid and a decimal.
                     if (row["VatTuHangHoa1ID"] is Guid && row["Value1"] is decimal)
-                        Lists.DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)row["VatTuHangHoa1ID"], Guid.Empty, (decimal)row["Value1"], Lists.HanSuDung.UpdateSoLuongTrongHanSuDung.Cong);
+                        Lists.DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)row["VatTuHangHoa1ID"], Guid.Empty, (decimal)row["Value1"], Lists.HanSuDung.UpdateSoLuongTrongHanSuDung.Tang);
 
                 }
                 else
@@ -1608,19 +1610,19 @@ WHERE ChungTuID IN
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.DEFAULT || (int)Config.CachSinhSoChungTu == -1)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode || (int)Config.CachSinhSoChungTu == -1)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.DONG_SO_MAY_CU)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.RIENG_BIET_DONG_TIEP_THEO)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.RIENG_SO)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true,false);
                 }
@@ -1645,19 +1647,19 @@ WHERE ChungTuID IN
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.DEFAULT || (int)Config.CachSinhSoChungTu == -1)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode || (int)Config.CachSinhSoChungTu == -1)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.DONG_SO_MAY_CU)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.RIENG_BIET_DONG_TIEP_THEO)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.RIENG_SO)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -1676,7 +1678,7 @@ WHERE ChungTuID IN
         {
             // Only new vouchers are checked. For any other state this returns false without
             // querying.
-            if (this._EditState != EditState.NEW)
+            if (this._EditState != EditState.CreatingNew)
                 return false;
             SqlConnection conn = new SqlConnection(GeneralLibs.LocalSettings.ConnectString);
             try
@@ -1804,6 +1806,36 @@ WHERE ChungTuID IN
             return true;
         }
 
+        /// <summary>
+        /// Chép thông tin nhập trên các ô của form vào chứng từ. Form con ghi đè để chép các ô của mình.
+        /// </summary>
+        protected virtual void GetInformationFromControlsToChungTu()
+        {
+        }
+
+        /// <summary>
+        /// Chép các dòng của lưới vào chứng từ. Form con ghi đè để chép lưới của mình.
+        /// </summary>
+        protected virtual void GetInformationFromDataGridToChungTu()
+        {
+        }
+
+        /// <summary>
+        /// Tỷ giá quy đổi ngoại tệ: tỷ giá thực tế nhập trên form nếu có (lớn hơn 0), nếu không thì
+        /// tỷ giá của loại tiền trong danh mục tiền tệ; 1 khi không xác định được.
+        /// </summary>
+        public decimal GetTiGiaNgoaiTuTheoTiGiaThucTe(Guid tienTeID, string tyGiaThucTe)
+        {
+            decimal tyGia;
+            string text = (tyGiaThucTe ?? "").Trim();
+            if (text != "" && decimal.TryParse(text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out tyGia) && tyGia > 0)
+                return tyGia;
+            Lists.TienTe tienTe = Lists.DanhMucTienTe.Instance.GetByID(tienTeID);
+            if (tienTe != null && tienTe.TyGia > 0)
+                return tienTe.TyGia;
+            return 1;
+        }
+
         virtual protected void SetChungTuProperties()
         {
             try
@@ -1842,12 +1874,12 @@ WHERE ChungTuID IN
                 if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.UserName == "Admin")
                         return true;
 
-                if (!Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (!Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                     return true;
 
                 //Chứng từ đã ghi sổ hay đang xem
-                if ((this._EditState == EditState.POSTED || this._EditState == EditState.VIEW)
-                    && Config.DuocSuaHĐThanhToanTienMat != DuocPhepSuaHoaDonThanhToanTienMatHayKhong.Duoc)
+                if ((this._EditState == EditState.SavedInLedger || this._EditState == EditState.Saved)
+                    && Config.DuocSuaHĐThanhToanTienMat != DuocPhepSuaHoaDonThanhToanTienMatHayKhong.DuocPhep)
                 {
                     //Lấy tên TK
                     Lists.PhuongThucThanhToanBanHang ptthbh = Lists.DanhMucPhuongThucThanhToanBanHang.Instance.GetByID(chungTu.PhuongThucThanhToanMuaBanHangID);
@@ -1974,7 +2006,7 @@ WHERE ChungTuID IN
                 // Runs only when there are rows and the voucher was being edited before this
                 // action (NEW or EDIT). After a plain view, post or unpost, nothing is written.
                 if (this._DanhSachHoaDonThanhToan.DataTable.Rows.Count <= 0
-                    || _PreviousEditState == EditState.LOCKED || _PreviousEditState == EditState.VIEW || _PreviousEditState == EditState.POSTED || _PreviousEditState == EditState.NONE)
+                    || _PreviousEditState == EditState.Saved || _PreviousEditState == EditState.Saved || _PreviousEditState == EditState.SavedInLedger || _PreviousEditState == EditState.Undefined)
                     return;
 
                 foreach (DataRow row in _DanhSachHoaDonThanhToan.DataTable.Rows)

@@ -36,7 +36,7 @@ namespace BasicForms
             if (this.DesignMode)
                 return;
             radioButtonDuocSuaNgayHoaDon.Checked =
-                Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Được;
+                Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
             // Each combo's item order must match its enum's numeric values, because the index is
             // cast to the enum here and cast back when saving. Reordering the Designer items
             // without reordering the enum saves a different setting.
@@ -47,53 +47,53 @@ namespace BasicForms
             // Both buttons of a pair are set from one value, so only the button matching the
             // stored value ends up checked.
             radioButtonDuocPhepXuatHangAm.Checked =
-                Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Được;
+                Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep;
             radioButtonKhongDuocPhepXuatHangAm.Checked =
-                Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Không;
+                Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep;
             radioButtonDuocPhepChiTienAm.Checked =
-                Config.DuocPhepChiTienAm == DuocPhepChiTienAmHayKhong.Được;
+                Config.DuocPhepChiTienAm == DuocPhepChiTienAmHayKhong.DuocPhep;
             radioButtonKhongDuocPhepChiTienAm.Checked =
-                Config.DuocPhepChiTienAm == DuocPhepChiTienAmHayKhong.Không;
+                Config.DuocPhepChiTienAm == DuocPhepChiTienAmHayKhong.KhongDuocPhep;
             radioButtonDuocPhepSuaMaHangKhiDaGiaoDich.Checked =
-               Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Được;
+               Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep;
             radioButtonKhongDuocPhepSuaMaHangKhiDaGiaoDich.Checked =
-                Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Không;
+                Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep;
             radioButtonDuocLuuBanLeKhiTienKhachDuaChuaDu.Checked =
-                Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Được;
+                Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep;
             radioButtonKhongDuocLuuBanLeKhiTienKhachDuaChuaDu.Checked =
-                Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Không;
-            rdoAllowSearchWithNumber.Checked = Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Có;
-            rdoNotAllowSearchWithNumber.Checked = Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Không;
+                Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep;
+            rdoAllowSearchWithNumber.Checked = Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep;
+            rdoNotAllowSearchWithNumber.Checked = Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongDuocPhep;
             numericTexBoxSuaHoaDonTrongVong.Text = Config.SoNgayDuocPhepSuaHoaDon.ToString();
             nmrSuaChungTuKeToanTrongVong.Text = Config.SoNgayDuocPhepSuaChungTuKeToan.ToString();
             nmrNgayKhoaHoaDon.Text = Config.NgayKhoaSuaHĐThangTruoc.ToString();
             nmrTypeThuChi.Text = Config.TypePhieuThuChi.ToString();
-            rdoDuocSuaDanhMuc.Checked = Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.Được;
-            rdoKhongDuocSuaDanhMuc.Checked = Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.Không;
-            rdoChoPhepSuaHĐTienMat.Checked = Config.DuocSuaHĐThanhToanTienMat == DuocPhepSuaHoaDonThanhToanTienMatHayKhong.Được;
-            rdoKhongChoPhepSuaHĐTienMat.Checked = Config.DuocSuaHĐThanhToanTienMat == DuocPhepSuaHoaDonThanhToanTienMatHayKhong.Không;
-            rdoAllowTaoHangTuBanLe.Checked = Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Được;
-            rdoNotAllowTaoHangTuBanLe.Checked = Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Không;
-            rdoCheckMaTheoNCC.Checked = Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.Có;
-            rdoKhongCheckMaTheoNCC.Checked = Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.Không;
-            rdoCheckHoaDonKhongLuu.Checked = Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Có;
-            rdoKhongCheckHoaDonKhongLuu.Checked = Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Không;
-            rdoDuocMoPhieuTrucTiep.Checked = Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.Được;
-            rdoKhongDuocMoPhieuTrucTiep.Checked = Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.Không;
-            rdoMoKhuyenMaiHD.Checked = Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.Có;
-            rdoKhongMoKhuyenMaiHD.Checked = Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.Không;
-            rdoMoXoaHangCanQuetThe.Checked = Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Mở;
-            rdoKhongMoXoaHangCanQuetThe.Checked = Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Không;
-            rdoDuocPhepHangKemAnh.Checked = Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Được;
-            rdoKhongDuocPhepHangKemAnh.Checked = Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Không;
-            rdoCoPhanQuyenKho.Checked = Config.CoPhanQuyenNguoiDungTheoKho == CoPhanQuyenNguoiDungTheoKho.Có;
-            rdoKhongPhanQuyenKho.Checked = Config.CoPhanQuyenNguoiDungTheoKho == CoPhanQuyenNguoiDungTheoKho.Không;
-            rdoCoCheckSumBanLe.Checked = Config.CheckSumBanLe == DuocPhepCheckSumBanLe.Có;
-            rdoKhongCheckSumBanLe.Checked = Config.CheckSumBanLe == DuocPhepCheckSumBanLe.Không;
+            rdoDuocSuaDanhMuc.Checked = Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.DuocPhep;
+            rdoKhongDuocSuaDanhMuc.Checked = Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.KhongDuocPhep;
+            rdoChoPhepSuaHĐTienMat.Checked = Config.DuocSuaHĐThanhToanTienMat == DuocPhepSuaHoaDonThanhToanTienMatHayKhong.DuocPhep;
+            rdoKhongChoPhepSuaHĐTienMat.Checked = Config.DuocSuaHĐThanhToanTienMat == DuocPhepSuaHoaDonThanhToanTienMatHayKhong.KhongDuocPhep;
+            rdoAllowTaoHangTuBanLe.Checked = Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep;
+            rdoNotAllowTaoHangTuBanLe.Checked = Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.KhongDuocPhep;
+            rdoCheckMaTheoNCC.Checked = Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep;
+            rdoKhongCheckMaTheoNCC.Checked = Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KhongDuocPhep;
+            rdoCheckHoaDonKhongLuu.Checked = Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep;
+            rdoKhongCheckHoaDonKhongLuu.Checked = Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep;
+            rdoDuocMoPhieuTrucTiep.Checked = Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.DuocPhep;
+            rdoKhongDuocMoPhieuTrucTiep.Checked = Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.KhongDuocPhep;
+            rdoMoKhuyenMaiHD.Checked = Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep;
+            rdoKhongMoKhuyenMaiHD.Checked = Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep;
+            rdoMoXoaHangCanQuetThe.Checked = Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep;
+            rdoKhongMoXoaHangCanQuetThe.Checked = Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep;
+            rdoDuocPhepHangKemAnh.Checked = Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep;
+            rdoKhongDuocPhepHangKemAnh.Checked = Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.KhongDuocPhep;
+            rdoCoPhanQuyenKho.Checked = Config.CoPhanQuyenNguoiDungTheoKho == CoPhanQuyenNguoiDungTheoKho.DuocPhep;
+            rdoKhongPhanQuyenKho.Checked = Config.CoPhanQuyenNguoiDungTheoKho == CoPhanQuyenNguoiDungTheoKho.KhongDuocPhep;
+            rdoCoCheckSumBanLe.Checked = Config.CheckSumBanLe == DuocPhepCheckSumBanLe.DuocPhep;
+            rdoKhongCheckSumBanLe.Checked = Config.CheckSumBanLe == DuocPhepCheckSumBanLe.KhongDuocPhep;
 
 
-            rdoDuocNhieuLoaiThue.Checked = Config.NhieuLoaiThueTren1HoaDon == DuocPhepNhieuLoaiThueTren1HoaDon.Được;
-            rdoKhongDuocNhieuLoaiThue.Checked = Config.NhieuLoaiThueTren1HoaDon == DuocPhepNhieuLoaiThueTren1HoaDon.Không;
+            rdoDuocNhieuLoaiThue.Checked = Config.NhieuLoaiThueTren1HoaDon == DuocPhepNhieuLoaiThueTren1HoaDon.DuocPhep;
+            rdoKhongDuocNhieuLoaiThue.Checked = Config.NhieuLoaiThueTren1HoaDon == DuocPhepNhieuLoaiThueTren1HoaDon.KhongDuocPhep;
 
 
             txtLinkAutoUpdate.Text = Config.LinkAutoUpdate;
@@ -141,13 +141,13 @@ namespace BasicForms
                     // Only the "allowed" button of each pair is read. Any other state, including
                     // neither button checked, saves the "not allowed" value.
                     Config.DuocPhepXuatHangAm = radioButtonDuocPhepXuatHangAm.Checked
-                        ? DuocPhepXuatHangAmHayKhong.Được : DuocPhepXuatHangAmHayKhong.Không;
+                        ? DuocPhepXuatHangAmHayKhong.DuocPhep : DuocPhepXuatHangAmHayKhong.KhongDuocPhep;
                     Config.DuocPhepChiTienAm = radioButtonDuocPhepChiTienAm.Checked
-                        ? DuocPhepChiTienAmHayKhong.Được : DuocPhepChiTienAmHayKhong.Không;
+                        ? DuocPhepChiTienAmHayKhong.DuocPhep : DuocPhepChiTienAmHayKhong.KhongDuocPhep;
                     Config.DuocPhepSuaMaHangKhiDaGiaoDich = radioButtonDuocPhepSuaMaHangKhiDaGiaoDich.Checked
-                        ? DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Được : DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Không;
+                        ? DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep : DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep;
                     Config.DuocLuuHDBLKhiKhahDuaThieuTien = radioButtonDuocLuuBanLeKhiTienKhachDuaChuaDu.Checked
-                        ? DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Được : DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Không;
+                        ? DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep : DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep;
                     // Convert.ToInt32 throws on empty or non-numeric text. When that happens, the
                     // settings from lines 121 to 131 are already applied and everything after this
                     // line is skipped.
@@ -156,33 +156,33 @@ namespace BasicForms
                     Config.SoNgayDuocPhepSuaChungTuKeToan = Convert.ToInt32(nmrSuaChungTuKeToanTrongVong.Text.Trim().ToString());
                     Config.NgayKhoaSuaHĐThangTruoc = Convert.ToInt32(nmrNgayKhoaHoaDon.Text.Trim().ToString());
                     Config.DuocPhepSuaNgayHoaDon = radioButtonDuocSuaNgayHoaDon.Checked
-                        ? DuocPhepSuaNgayHoaDonHayKhong.Được : DuocPhepSuaNgayHoaDonHayKhong.Không;
+                        ? DuocPhepSuaNgayHoaDonHayKhong.DuocPhep : DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep;
                     Config.DuocPhepSuaDanhMuc = rdoDuocSuaDanhMuc.Checked
-                        ? DuocPhepSuaDanhMucHayKhong.Được : DuocPhepSuaDanhMucHayKhong.Không;
+                        ? DuocPhepSuaDanhMucHayKhong.DuocPhep : DuocPhepSuaDanhMucHayKhong.KhongDuocPhep;
                     Config.SuDungSearchWithNumberChoCombo = rdoAllowSearchWithNumber.Checked
-                        ? SuDungSearchWithNumberChoCombo.Có : SuDungSearchWithNumberChoCombo.Không;
+                        ? SuDungSearchWithNumberChoCombo.DuocPhep : SuDungSearchWithNumberChoCombo.KhongDuocPhep;
                     Config.DuocSuaHĐThanhToanTienMat = rdoChoPhepSuaHĐTienMat.Checked
-                        ? DuocPhepSuaHoaDonThanhToanTienMatHayKhong.Được : DuocPhepSuaHoaDonThanhToanTienMatHayKhong.Không;
+                        ? DuocPhepSuaHoaDonThanhToanTienMatHayKhong.DuocPhep : DuocPhepSuaHoaDonThanhToanTienMatHayKhong.KhongDuocPhep;
                     Config.DuocPhepTaoHangMoiBanLe = rdoAllowTaoHangTuBanLe.Checked
-                        ? DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Được : DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Không;
+                        ? DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep : DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.KhongDuocPhep;
                     Config.KiemTraMaHangTheoNCC = rdoCheckMaTheoNCC.Checked
-                        ? KiemTraMaHangTheoNCC.Có : KiemTraMaHangTheoNCC.Không;
+                        ? KiemTraMaHangTheoNCC.DuocPhep : KiemTraMaHangTheoNCC.KhongDuocPhep;
                     Config.KiemTraHoaDonBanLeKhongLuu = rdoCheckHoaDonKhongLuu.Checked
-                        ? KiemTraHoaDonBanLeKhongLuu.Có : KiemTraHoaDonBanLeKhongLuu.Không;
+                        ? KiemTraHoaDonBanLeKhongLuu.DuocPhep : KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep;
                     Config.MoPhieuTrucTiepTuBaoCao = rdoDuocMoPhieuTrucTiep.Checked
-                        ? DuocPhepMoPhieuTrucTiepTuBaoCao.Được : DuocPhepMoPhieuTrucTiepTuBaoCao.Không;
+                        ? DuocPhepMoPhieuTrucTiepTuBaoCao.DuocPhep : DuocPhepMoPhieuTrucTiepTuBaoCao.KhongDuocPhep;
                     Config.MoChietKhauTheoTongTienHoaDon = rdoMoKhuyenMaiHD.Checked
-                        ? DuocPhepMoChietKhauTheoTongTienHoaDon.Có : DuocPhepMoChietKhauTheoTongTienHoaDon.Không;
+                        ? DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep : DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep;
                     Config.MoXoaHangCanQuetThe = rdoMoXoaHangCanQuetThe.Checked
-                        ? DuocPhepMoXoaHangCanQuetThe.Mở : DuocPhepMoXoaHangCanQuetThe.Không;
+                        ? DuocPhepMoXoaHangCanQuetThe.DuocPhep : DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep;
                     Config.HangHoaKemAnh = rdoDuocPhepHangKemAnh.Checked
-                        ? DuocPhepHangHoaKemAnh.Được : DuocPhepHangHoaKemAnh.Không;
+                        ? DuocPhepHangHoaKemAnh.DuocPhep : DuocPhepHangHoaKemAnh.KhongDuocPhep;
                     Config.CoPhanQuyenNguoiDungTheoKho = rdoCoPhanQuyenKho.Checked
-                        ? CoPhanQuyenNguoiDungTheoKho.Có : CoPhanQuyenNguoiDungTheoKho.Không;
+                        ? CoPhanQuyenNguoiDungTheoKho.DuocPhep : CoPhanQuyenNguoiDungTheoKho.KhongDuocPhep;
                     Config.CheckSumBanLe = rdoCoCheckSumBanLe.Checked
-                        ? DuocPhepCheckSumBanLe.Có : DuocPhepCheckSumBanLe.Không;
+                        ? DuocPhepCheckSumBanLe.DuocPhep : DuocPhepCheckSumBanLe.KhongDuocPhep;
                     Config.NhieuLoaiThueTren1HoaDon = rdoDuocNhieuLoaiThue.Checked
-                        ? DuocPhepNhieuLoaiThueTren1HoaDon.Được : DuocPhepNhieuLoaiThueTren1HoaDon.Không;
+                        ? DuocPhepNhieuLoaiThueTren1HoaDon.DuocPhep : DuocPhepNhieuLoaiThueTren1HoaDon.KhongDuocPhep;
 
 
                   

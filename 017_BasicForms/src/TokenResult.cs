@@ -9,5 +9,11 @@ namespace BasicForms
         public string message { get; set; }
         public bool ok { get; set; }
         public string token { get; set; }
+
+        /// <summary>
+        /// Mã token (tên viết hoa mà một số dịch vụ dùng); cùng giá trị với token.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Token { get { return token; } }
     }
 }

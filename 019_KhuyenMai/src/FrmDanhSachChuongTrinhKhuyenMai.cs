@@ -93,7 +93,7 @@ namespace KhuyenMai
         protected DanhSachChuongTrinhKhuyenMai _DanhSachChuongTrinhKhuyenMai =
             DanhSachChuongTrinhKhuyenMai.Instance;
 
-        protected KieuKhuyenMai _KieuKhuyenMai = KieuKhuyenMai.NA;
+        protected KieuKhuyenMai _KieuKhuyenMai = KieuKhuyenMai.ChuaXacDinh;
 
         #endregion
 
@@ -636,7 +636,7 @@ namespace KhuyenMai
             switch (keyData)
             {
                 case Keys.Delete:
-                    if ((_Right & Right.Delete) > 0)
+                    if ((_Right & CustomSecurity.Right.DELETE) > 0)
                         Delete();
                     break;
             }
@@ -653,7 +653,7 @@ namespace KhuyenMai
         {
             try
             {
-                if ((_Right & Right.Edit) > 0)
+                if ((_Right & CustomSecurity.Right.Edit) > 0)
                     Edit();
             }
             catch (Exception ex)
@@ -733,14 +733,14 @@ namespace KhuyenMai
             {
                 _Right = User.CurUser.GetRight(Name);
 
-                barButtonItemNew.Enabled = (_Right & Right.Add) > 0;
-                barButtonItemOpen.Enabled = (_Right & Right.Add) > 0;
-                barButtonItemDelete.Enabled = (_Right & Right.Delete) > 0;
-                barButtonItemPrint.Enabled = (_Right & Right.Print) > 0;
-                barButtonItemRefresh.Enabled = (_Right & Right.Print) > 0;
-                barButtonItemSearch.Enabled = (_Right & Right.Print) > 0;
-                barButtonItemNext.Enabled = (_Right & Right.Print) > 0;
-                barButtonItemPrev.Enabled = (_Right & Right.Print) > 0;
+                barButtonItemNew.Enabled = (_Right & CustomSecurity.Right.ADD) > 0;
+                barButtonItemOpen.Enabled = (_Right & CustomSecurity.Right.ADD) > 0;
+                barButtonItemDelete.Enabled = (_Right & CustomSecurity.Right.DELETE) > 0;
+                barButtonItemPrint.Enabled = (_Right & CustomSecurity.Right.PRINT) > 0;
+                barButtonItemRefresh.Enabled = (_Right & CustomSecurity.Right.PRINT) > 0;
+                barButtonItemSearch.Enabled = (_Right & CustomSecurity.Right.PRINT) > 0;
+                barButtonItemNext.Enabled = (_Right & CustomSecurity.Right.PRINT) > 0;
+                barButtonItemPrev.Enabled = (_Right & CustomSecurity.Right.PRINT) > 0;
 
                 // The page count must be known before UpdatePageNavigationControls runs, because
                 // the Next button is enabled by comparing the current page with _NumOfPages.
@@ -968,7 +968,7 @@ namespace KhuyenMai
         {
             try
             {
-                if ((_Right & Right.Add) > 0)
+                if ((_Right & CustomSecurity.Right.ADD) > 0)
                     CreateNew();
             }
             catch (Exception ex)
@@ -981,7 +981,7 @@ namespace KhuyenMai
         {
             try
             {
-                if ((_Right & Right.Edit) > 0)
+                if ((_Right & CustomSecurity.Right.Edit) > 0)
                     Edit();
             }
             catch (Exception ex)
@@ -994,7 +994,7 @@ namespace KhuyenMai
         {
             try
             {
-                if ((_Right & Right.Edit) > 0)
+                if ((_Right & CustomSecurity.Right.Edit) > 0)
                     Delete();
             }
             catch (Exception ex)
@@ -1007,7 +1007,7 @@ namespace KhuyenMai
         {
             try
             {
-                if ((_Right & Right.Print) > 0)
+                if ((_Right & CustomSecurity.Right.PRINT) > 0)
                     Print();
             }
             catch (Exception ex)
@@ -1020,7 +1020,7 @@ namespace KhuyenMai
         {
             try
             {
-                if ((_Right & Right.Print) > 0)
+                if ((_Right & CustomSecurity.Right.PRINT) > 0)
                 {
                     LoadData();
                     UpdatePageNavigationControls();

@@ -42,7 +42,7 @@ namespace KhuyenMai
         public FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian()
         {
             InitializeComponent();
-            _KieuKhuyenMai = KieuKhuyenMai.KhuyenMaiTheoNguyenGia;
+            _KieuKhuyenMai = KieuKhuyenMai.TheoThoiGian;
             // The total-amount start and end dates are hidden for this time-based list.
             colNgayBatDauTinhTongTien.Visible = false;
             colNgayKetThucTinhTongTien.Visible = false;

@@ -23,7 +23,7 @@ namespace KhuyenMai
             InitializeComponent();
             // Marks which promotion kind this list handles. It is set after InitializeComponent,
             // once the base form and its controls exist.
-            _KieuKhuyenMai = GeneralLibs.KieuKhuyenMai.TheoThoiGian_NhomHang;
+            _KieuKhuyenMai = GeneralLibs.KieuKhuyenMai.TheoThoiGianNhomHang;
 
             // Programs of this kind do not use the total-amount date range, so those two columns
             // are hidden.

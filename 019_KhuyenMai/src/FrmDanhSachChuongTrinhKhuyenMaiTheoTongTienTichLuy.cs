@@ -21,7 +21,7 @@ namespace KhuyenMai
         {
             InitializeComponent();
 
-            _KieuKhuyenMai = KieuKhuyenMai.KhuyenMaiTongTienTichLuy;
+            _KieuKhuyenMai = KieuKhuyenMai.TheoTongTienTichLuy;
         }
 
         /// <summary>

@@ -18,7 +18,6 @@ using BasicForms;
 using GeneralLibs;
 using CustomControls;
 using Lists;
-using Lists.HeThong;
 using CustomSecurity;
 
 namespace KhuyenMai
@@ -43,12 +42,12 @@ namespace KhuyenMai
                 _ChuongTrinhKhuyenMaiID = chuongTrinhKhuyenMaiID;
                 _ChuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
 
-                _EditState = EditState.EDIT;
+                _EditState = EditState.Modifying;
             }
             else
             {
                 _ChuongTrinhKhuyenMaiID = CustomGuid.NewSequentialId();
-                _EditState = EditState.ADDNEW;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -68,12 +67,12 @@ namespace KhuyenMai
 
 
                 // A program passed in opens read-only; SetEditState later moves it to EDIT.
-                _EditState = EditState.VIEW;
+                _EditState = EditState.Saved;
             }
             else
             {
                 _ChuongTrinhKhuyenMaiID = CustomGuid.NewSequentialId();
-                _EditState = EditState.ADDNEW;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -943,7 +942,7 @@ namespace KhuyenMai
             try
             {
                 // Nếu là sửa mà không được phép sửa thì ra luôn
-                if (editState == EditState.EDIT && !AllowEdit())
+                if (editState == EditState.Modifying && !AllowEdit())
                 {
                     FrmWarning.Show("Cảnh báo", "Chương trình khuyến mại đã hết hạn.\nBạn không thể sửa chương trình khuyến mại này.");
                     return;
@@ -954,11 +953,11 @@ namespace KhuyenMai
 
                 switch (editState)
                 {
-                    case EditState.ADDNEW:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Save is available only when the user holds the UPDATE right for this
                         // form.
-                        btnSave.Enabled = User.CurUser.CheckPrivilege(this.Name, Right.UPDATE);
+                        btnSave.Enabled = User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;
@@ -976,7 +975,7 @@ namespace KhuyenMai
 
                         break;
 
-                    case EditState.VIEW:
+                    case EditState.Saved:
 
                         btnSave.Enabled = false;
                         btnPrint.Enabled = true;
@@ -1053,7 +1052,7 @@ namespace KhuyenMai
 
                     // Header fields are loaded from the database only in VIEW state; EDIT and
                     // ADDNEW get a fresh default code and the current time.
-                    if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState == EditState.VIEW)
+                    if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState == EditState.Saved)
                     {
                         ChuongTrinhKhuyenMai ctkm = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
 
@@ -1309,21 +1308,21 @@ namespace KhuyenMai
                 bool daChonKhachHang = false;
                 bool coChiTietKhuyenMai = true;
                 if (txtMa.Text == "")
-                    throw new CustomException("Chưa nhập mã chương trình khuyến mại", ExceptionType.LOGIC);
+                    throw new CustomException("Chưa nhập mã chương trình khuyến mại", ExceptionType.GeneralUserError);
 
                 if (ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu chương trình khuyến mại", ExceptionType.LOGIC);
+                    throw new CustomException("Chưa nhập ngày bắt đầu chương trình khuyến mại", ExceptionType.GeneralUserError);
 
                 if (ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc chương trình khuyến mại", ExceptionType.LOGIC);
+                    throw new CustomException("Chưa nhập ngày kết thúc chương trình khuyến mại", ExceptionType.GeneralUserError);
 
                 // The start must not fall before the creation time that was set when the form
                 // opened.
                 if (ngayBatDau.DateTime < ngayTao.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu phải sau ngày tạo chương trình khuyến mại", ExceptionType.LOGIC);
+                    throw new CustomException("Ngày giờ bắt đầu phải sau ngày tạo chương trình khuyến mại", ExceptionType.GeneralUserError);
 
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu chương trình khuyến mại phải sau ngày giờ kết thúc", ExceptionType.LOGIC);
+                    throw new CustomException("Ngày giờ bắt đầu chương trình khuyến mại phải sau ngày giờ kết thúc", ExceptionType.GeneralUserError);
 
                 foreach (object obj in DanhMucChuongTrinhKhuyenMai.Instance)
                 {
@@ -1333,7 +1332,7 @@ namespace KhuyenMai
                         if (chuongTrinhKhuyenMai.Ma == this.txtMa.Text)
                         {
                             throw new CustomException(string.Format("Đã tồn tại mã khuyến mại: {0} trong CSDL.",this.txtMa.Text),
-                                ExceptionType.LOGIC);
+                                ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -1349,7 +1348,7 @@ namespace KhuyenMai
                             chuongTrinhKhuyenMai.NgayBatDau <= ngayKetthuc.DateTime && ngayKetthuc.DateTime <= chuongTrinhKhuyenMai.NgayKetThuc)
                         {
                             throw new CustomException(string.Format("Đã tồn tại chương trình khuyến mại: {0} có khoảng thời gian này. Hãy xem lại ngày giờ chương trình khuyến mại.", chuongTrinhKhuyenMai.Ma),
-                                ExceptionType.LOGIC);
+                                ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -1364,7 +1363,7 @@ namespace KhuyenMai
                     }
                 }
                 if (!daChonKhachHang)
-                    throw new CustomException("Chưa nhập khách hàng nào được tham gia chương trình khuyến mại", ExceptionType.LOGIC);
+                    throw new CustomException("Chưa nhập khách hàng nào được tham gia chương trình khuyến mại", ExceptionType.GeneralUserError);
 
                 foreach (DataRow row in dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.Rows)
                 {
@@ -1377,7 +1376,7 @@ namespace KhuyenMai
                     }
                 }
                 if (!coChiTietKhuyenMai)
-                    throw new CustomException("Có Chiết khấu hoặc Giá bán khuyến mại bị âm. Hãy nhập lại", ExceptionType.LOGIC);
+                    throw new CustomException("Có Chiết khấu hoặc Giá bán khuyến mại bị âm. Hãy nhập lại", ExceptionType.GeneralUserError);
             }
             catch (SqlException se)
             {

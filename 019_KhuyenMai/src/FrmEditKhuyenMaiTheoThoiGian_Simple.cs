@@ -29,7 +29,7 @@ namespace KhuyenMai
                 _ChuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
 
             
-                _EditState = EditState.EDIT;
+                _EditState = EditState.Modifying;
             }
             else
             {
@@ -37,7 +37,7 @@ namespace KhuyenMai
                 // use this ID, and SetProperties inserts the header with it.
                 _ChuongTrinhKhuyenMaiID = GeneralLibs.CustomGuid.NewSequentialId();
               
-                _EditState = EditState.ADD;
+                _EditState = EditState.CreatingNew;
             }
         }
         public FrmEditKhuyenMaiTheoThoiGian_Simple(
@@ -51,12 +51,12 @@ namespace KhuyenMai
                 
                 if (chuongTrinhKhuyenMai != null)
                     _ChuongTrinhKhuyenMaiID = chuongTrinhKhuyenMai.ID;
-                _EditState = EditState.VIEW;
+                _EditState = EditState.Saved;
             }
             else
             {
                 _ChuongTrinhKhuyenMaiID = GeneralLibs.CustomGuid.NewSequentialId();
-                _EditState = EditState.ADD;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -101,7 +101,7 @@ namespace KhuyenMai
                     // code and empty dates.
                     if (
                         _ChuongTrinhKhuyenMaiID != System.Guid.Empty 
-                        && _EditState == EditState.VIEW)
+                        && _EditState == EditState.Saved)
                     {
                         ChuongTrinhKhuyenMai chuongTrinhKhuyenMai =
                             DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
@@ -330,18 +330,18 @@ namespace KhuyenMai
                 bool nhapChietKhauGiaBanKMKhongAm = true;
 
                 if (txtMa.Text == "")
-                    throw new CustomException("Chưa nhập mã chương trình khuyến mại", ExceptionType.MISSING_INFO);
+                    throw new CustomException("Chưa nhập mã chương trình khuyến mại", ExceptionType.LackOfInputInfo);
                 if (ngayBatDau.Text == "")
-                    throw new CustomException("Chưa nhập ngày bắt đầu chương trình khuyến mại", ExceptionType.MISSING_INFO);
+                    throw new CustomException("Chưa nhập ngày bắt đầu chương trình khuyến mại", ExceptionType.LackOfInputInfo);
                 if (ngayKetthuc.Text == "")
-                    throw new CustomException("Chưa nhập ngày kết thúc chương trình khuyến mại", ExceptionType.MISSING_INFO);
+                    throw new CustomException("Chưa nhập ngày kết thúc chương trình khuyến mại", ExceptionType.LackOfInputInfo);
 
                 // The start must not be earlier than the creation time. On an existing program
                 // this compares against the stored NgayTao.
                 if (ngayBatDau.DateTime < ngayTao.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu phải sau ngày tạo chương trình khuyến mại", ExceptionType.MISSING_INFO);
+                    throw new CustomException("Ngày giờ bắt đầu phải sau ngày tạo chương trình khuyến mại", ExceptionType.LackOfInputInfo);
                 if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                    throw new CustomException("Ngày giờ bắt đầu chương trình khuyến mại phải sau ngày giờ kết thúc", ExceptionType.MISSING_INFO);
+                    throw new CustomException("Ngày giờ bắt đầu chương trình khuyến mại phải sau ngày giờ kết thúc", ExceptionType.LackOfInputInfo);
 
                 // The code must be unique among all other programs. The program being edited is
                 // skipped by its ID, so saving it again with its own code is allowed.
@@ -353,7 +353,7 @@ namespace KhuyenMai
                         {
                             
                             throw new CustomException(string.Format("Đã tồn tại mã khuyến mại: {0} trong CSDL.", txtMa.Text),
-                                                      ExceptionType.MISSING_INFO);
+                                                      ExceptionType.LackOfInputInfo);
                         }
                     }
                 }
@@ -370,7 +370,7 @@ namespace KhuyenMai
                 }
                 if (!thamGiaKM)
                     throw new CustomException("Chưa nhập khách hàng nào được tham gia chương trình khuyến mại",
-                                              ExceptionType.MISSING_INFO);
+                                              ExceptionType.LackOfInputInfo);
                 foreach (DataRow r in dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.Rows)
                 {
                     // A row is checked only when both columns hold decimals. Rows where either
@@ -384,7 +384,7 @@ namespace KhuyenMai
                 }
                 if (!nhapChietKhauGiaBanKMKhongAm)
                     throw new CustomException("Có Chiết khấu hoặc Giá bán khuyến mại bị âm. Hãy nhập lại",
-                                              ExceptionType.MISSING_INFO);
+                                              ExceptionType.LackOfInputInfo);
             }
             catch (SqlException ex)
             {
@@ -582,7 +582,7 @@ namespace KhuyenMai
             {
                 
                 // When editing is refused, the state and the control settings stay as they were.
-                if (editState == EditState.EDIT && AllowEdit() == false)
+                if (editState == EditState.Modifying && AllowEdit() == false)
                 {
                     FrmWarning.Show("Cảnh báo", "Chương trình khuyến mại đã hết hạn.\nBạn không thể sửa chương trình khuyến mại này.");
                     return;
@@ -594,14 +594,14 @@ namespace KhuyenMai
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.ADD:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Saving additionally requires the Modify right on the
                         // "FrmEditKhuyenMaiTheoThoiGian" privilege key.
                         btnSave.Enabled =
                             User.CurUser.CheckPrivilege(
                                                        "FrmEditKhuyenMaiTheoThoiGian",
-                                                       Right.Modify);
+                                                       CustomSecurity.Right.Edit);
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnExportToExcel.Enabled = false;
@@ -618,7 +618,7 @@ namespace KhuyenMai
                         nmrChietKhauNew.Enabled = true;
                         break;
 
-                    case EditState.VIEW:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnPrint.Enabled = true;
                         btnEdit.Enabled = true;

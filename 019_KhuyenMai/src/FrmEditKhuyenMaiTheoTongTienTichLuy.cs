@@ -629,14 +629,14 @@ namespace KhuyenMai
             {
                 _ChuongTrinhKhuyenMaiID = chuongTrinhKhuyenMaiID;
                 _ChuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
-                _EditState = EditState.EDIT;
+                _EditState = EditState.Modifying;
             }
             else
             {
                 // A new sequential ID becomes the key of the program created on save. It also keys
                 // the customer rows built on load.
                 _ChuongTrinhKhuyenMaiID = CustomGuid.NewSequentialId();
-                _EditState = EditState.ADD;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -649,12 +649,12 @@ namespace KhuyenMai
                 if (chuongTrinhKhuyenMai != null) _ChuongTrinhKhuyenMaiID = chuongTrinhKhuyenMai.ID;
                 // A program passed in as an object opens read-only; editing starts from the Edit
                 // button.
-                _EditState = EditState.VIEW;
+                _EditState = EditState.Saved;
             }
             else
             {
                 _ChuongTrinhKhuyenMaiID = CustomGuid.NewSequentialId();
-                _EditState = EditState.ADD;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -681,7 +681,7 @@ namespace KhuyenMai
                 int nChiTietKhuyenMai = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().Count;
                 // Stored values are loaded only in VIEW state. Any other state gets a generated
                 // code, the current time as the creation date, and empty dates.
-                if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState == EditState.VIEW)
+                if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState == EditState.Saved)
                 {
                     ChuongTrinhKhuyenMai chuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
                     if (chuongTrinhKhuyenMai != null)
@@ -885,11 +885,11 @@ namespace KhuyenMai
             #region Check thong tin m bt kt
 
             if (txtMa.Text == "")
-                throw new CustomException("Chưa nhập mã chương trình khuyến mại", ExceptionType.DATA);
+                throw new CustomException("Chưa nhập mã chương trình khuyến mại", ExceptionType.InvalidInputInfo);
             if (ngayBatDau.Text == "")
-                throw new CustomException("Chưa nhập ngày bắt đầu chương trình khuyến mại", ExceptionType.DATA);
+                throw new CustomException("Chưa nhập ngày bắt đầu chương trình khuyến mại", ExceptionType.InvalidInputInfo);
             if (ngayKetthuc.Text == "")
-                throw new CustomException("Chưa nhập ngày kết thúc chương trình khuyến mại", ExceptionType.DATA);
+                throw new CustomException("Chưa nhập ngày kết thúc chương trình khuyến mại", ExceptionType.InvalidInputInfo);
 
             #endregion
 
@@ -897,15 +897,15 @@ namespace KhuyenMai
 
             // The start may equal the creation time but must not come before it.
             if (ngayBatDau.DateTime < ngayTao.DateTime)
-                throw new CustomException("Ngày giờ bắt đầu phải sau ngày tạo chương trình khuyến mại", ExceptionType.DATA);
+                throw new CustomException("Ngày giờ bắt đầu phải sau ngày tạo chương trình khuyến mại", ExceptionType.InvalidInputInfo);
             if (ngayBatDau.DateTime > ngayKetthuc.DateTime)
-                throw new CustomException("Ngày giờ bắt đầu chương trình khuyến mại phải sau ngày giờ kết thúc", ExceptionType.DATA);
+                throw new CustomException("Ngày giờ bắt đầu chương trình khuyến mại phải sau ngày giờ kết thúc", ExceptionType.InvalidInputInfo);
             if (ngayBatDauTinhTongTien.DateTime > ngayKetThucTinhTongTien.DateTime)
-                throw new CustomException("Ngày giờ bắt đầu tính tổng tiền chương trình khuyến mại phải sau ngày giờ kết thúc tính tổng tiền", ExceptionType.DATA);
+                throw new CustomException("Ngày giờ bắt đầu tính tổng tiền chương trình khuyến mại phải sau ngày giờ kết thúc tính tổng tiền", ExceptionType.InvalidInputInfo);
             // Both total-accrual dates must be no later than the moment of saving. Totals are only
             // counted over time that has already passed.
             if (ngayBatDauTinhTongTien.DateTime > DateTime.Now || ngayKetThucTinhTongTien.DateTime > DateTime.Now)
-                throw new CustomException("Ngày giờ bắt đầu tính tổng tiền và ngày giờ kết thúc tính tổng tiền phải sau ngày giờ hiện tại", ExceptionType.DATA);
+                throw new CustomException("Ngày giờ bắt đầu tính tổng tiền và ngày giờ kết thúc tính tổng tiền phải sau ngày giờ hiện tại", ExceptionType.InvalidInputInfo);
             #endregion
 
             #region Check trong CSDL
@@ -920,7 +920,7 @@ namespace KhuyenMai
                 {
                     if (ctkm.Ma == txtMa.Text)
                     {
-                        throw new CustomException(String.Format("Đã tồn tại mã khuyến mại: {0} trong CSDL.", txtMa.Text), ExceptionType.DATA);
+                        throw new CustomException(String.Format("Đã tồn tại mã khuyến mại: {0} trong CSDL.", txtMa.Text), ExceptionType.InvalidInputInfo);
                     }
                 }
             }
@@ -936,7 +936,7 @@ namespace KhuyenMai
                     // one starts on the 10th, it is rejected.
                     if ((ctkm.NgayBatDau <= ngayBatDau.DateTime && ngayBatDau.DateTime <= ctkm.NgayKetThuc) || (ctkm.NgayBatDau <= ngayKetthuc.DateTime && ngayKetthuc.DateTime <= ctkm.NgayKetThuc))
                     {
-                        throw new CustomException(String.Format("Đã tồn tại chương trình khuyến mại: {0} có khoảng thời gian này. Hãy xem lại ngày giờ chương trình khuyến mại.", ctkm.Ma), ExceptionType.DATA);
+                        throw new CustomException(String.Format("Đã tồn tại chương trình khuyến mại: {0} có khoảng thời gian này. Hãy xem lại ngày giờ chương trình khuyến mại.", ctkm.Ma), ExceptionType.InvalidInputInfo);
                     }
                 }
             }
@@ -958,7 +958,7 @@ namespace KhuyenMai
             }
             // At least one customer must be ticked before the program can be saved.
             if (!checksl)
-                throw new CustomException("Chưa nhập khách hàng nào được tham gia chương trình khuyến mại", ExceptionType.DATA);
+                throw new CustomException("Chưa nhập khách hàng nào được tham gia chương trình khuyến mại", ExceptionType.InvalidInputInfo);
 
 
             //Check chi tiet khuyen mai
@@ -975,7 +975,7 @@ namespace KhuyenMai
             }
             if (!so)
             {
-                throw new CustomException("'Tổng tiền từ' không được lớn hơn 'tổng tiền đến'. Các cột không được để trống hoặc nhập số < 0", ExceptionType.DATA);
+                throw new CustomException("'Tổng tiền từ' không được lớn hơn 'tổng tiền đến'. Các cột không được để trống hoặc nhập số < 0", ExceptionType.InvalidInputInfo);
             }
 
             // Kiem tra bi chong cheo giai doan khuyen mai
@@ -998,7 +998,7 @@ namespace KhuyenMai
                             decimal TongTienDen2 = (decimal)row2["TongTienDen"];
                             string z1 = "";
 
-                            throw new CustomException(String.Format("Bị chồng chéo giữa các khoảng tổng tiền."), ExceptionType.DATA);
+                            throw new CustomException(String.Format("Bị chồng chéo giữa các khoảng tổng tiền."), ExceptionType.InvalidInputInfo);
                         }
                     }
                 }
@@ -1185,7 +1185,7 @@ namespace KhuyenMai
             try
             {
                 //Kiểm tra nếu chương trình khuyến mại đã hết hạn, không được sửa
-                if (editState == EditState.EDIT && !AllowEdit())
+                if (editState == EditState.Modifying && !AllowEdit())
                 {
                     FrmWarning.Show("Cảnh báo", "Chương trình khuyến mại đã hết hạn.\nBạn không thể sửa chương trình khuyến mại này.");
                     return;
@@ -1196,12 +1196,12 @@ namespace KhuyenMai
 
                 switch (editState)
                 {
-                    case EditState.ADD:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         {
                             // Save is enabled only if the current user holds the EDIT right for
                             // this form's name.
-                            btnSave.Enabled = User.CurUser.CheckPrivilege(this.Name, Right.EDIT);
+                            btnSave.Enabled = User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                             btnPrint.Enabled = false;
                             btnEdit.Enabled = false;
                             btnExportToExcel.Enabled = false;
@@ -1222,7 +1222,7 @@ namespace KhuyenMai
                         }
                         break;
 
-                    case EditState.VIEW:
+                    case EditState.Saved:
                         {
                             btnSave.Enabled = false;
                             btnPrint.Enabled = true;

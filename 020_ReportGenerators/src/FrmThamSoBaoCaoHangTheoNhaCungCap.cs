@@ -13,13 +13,10 @@ using Vouchers;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
 using QuanLyQuy;
-using ReportTemplates.KeToan.BaoCao;
-using ReportTemplates.KeToan.SoKeToan;
 using DevExpress.XtraEditors.Controls;
 using CrystalDecisions.ReportSource;
 using System.Data.SqlClient;
 using ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap;
-using ReportTemplates.BanHang.BaoCao;
 
 namespace ReportGenerators
 {

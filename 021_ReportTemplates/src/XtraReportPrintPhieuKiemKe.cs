@@ -7,7 +7,6 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using DevExpress.Data;
 using GeneralLibs;
-using ReportTemplates.PhieuThuChi;
 
 namespace ReportTemplates
 {

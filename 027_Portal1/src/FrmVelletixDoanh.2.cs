@@ -14,15 +14,12 @@ using BanHang;
 using MuaHang;
 using KeToanTongHop;
 using ListForms;
-using PELNOVAN_Food;
 using ReportGenerators;
-using QuanTriHeThong;
 using BanLe;
 
 using DevExpress.XtraBars;
 using BasicForms;
 using Vouchers;
-using a0;
 
 namespace Portal1
 {

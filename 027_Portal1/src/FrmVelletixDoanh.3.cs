@@ -37,7 +37,7 @@ namespace Portal1
                     // Any value other than Right.None lets the call through; this method draws no
                     // finer line between rights. A denied call returns with no message to the
                     // user.
-                    if (r == Right.None)
+                    if (r == CustomSecurity.Right.None)
                         return;
                 }
             }
@@ -425,7 +425,7 @@ namespace Portal1
                         // and each branch searches only for its own class. If the setting changes
                         // while one report is open, the next call opens the other class beside it
                         // instead of reusing the open one.
-                        if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.CoKiemTraMaHangTheoNCC)
+                        if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                         {
                             foreach (Form frm in OwnedForms)
                             {
@@ -744,7 +744,7 @@ namespace Portal1
                         // other value of PhuongPhapTinhGiaTonKho falls through to the FIFO screen,
                         // so a newly added method opens FIFO unless it is listed in this
                         // condition.
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BinhQuanGiaQuyen || Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BinhQuanGiaQuyenCuoiThang)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap || Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaMua)
                             oForm = new QuanLyKho.FrmCapNhatGiaXuatKhoBinhQuanGiaQuyen();
                         else
                             oForm = new QuanLyKho.FrmCapNhatGiaXuatKhoFIFO();

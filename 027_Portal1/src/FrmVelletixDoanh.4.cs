@@ -14,7 +14,6 @@ using DevExpress.XtraBars;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using CustomSecurity;
-using System.Windows;
 using Vouchers;
 
 

@@ -317,14 +317,14 @@ namespace Portal1
                 FrmProgressBar.StartShowProgress("Đang tính lại hạn sử dụng");
                 ThoiDiemKhoaSo TDKS = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoGanNhat(DateTime.Now);
                 string condition = string.Format("ID IN (SELECT DISTINCT VatTuHangHoa1ID FROM KhoanMucChungTu WHERE DateExpire IS NOT NULL)");
-                DataTable vatTuHangHoas = TonKho.GetTonKhoNhanh(TDKS.ThoiDiem, DateTime.Now, DateTime.Now, Guid.Empty, true, condition, false);
+                DataTable vatTuHangHoas = TonKho.GetTonKhoNhanh(TDKS.ThoiDiem, DateTime.Now, DateTime.Now, Guid.Empty, true, condition);
 
                 CommonLib.RunSQLNonQueryNoShowError("DELETE FROM HanSuDung");
                 int number = 1;
                 foreach (DataRow row in vatTuHangHoas.Rows)
                 {
                     FrmProgressBar.Status = string.Format("Đã xử lý được {0}/{1} hàng (có nhập hạn sử dụng khi mua)", number++, vatTuHangHoas.Rows.Count);
-                    DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)row["ID"],Guid.Empty,0,HanSuDung.UpdateSoLuongTrongHanSuDung.ALLTIME);
+                    DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)row["ID"],Guid.Empty,0,HanSuDung.UpdateSoLuongTrongHanSuDung.KhongTangKhongGiam);
                 }
             }
             catch (Exception exc)
@@ -350,14 +350,14 @@ namespace Portal1
                 FrmProgressBar.StartShowProgress("Đang tính lại hạn sử dụng");
                 ThoiDiemKhoaSo TDKS = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoGanNhat(DateTime.Now);
                 string condition = string.Format("ID IN (SELECT DISTINCT VatTuHangHoa1ID FROM KhoanMucChungTu WHERE DateExpire IS NOT NULL)");
-                DataTable vatTuHangHoas = TonKho.GetTonKhoNhanh(TDKS.ThoiDiem, DateTime.Now, DateTime.Now, Guid.Empty, true, condition, false);
+                DataTable vatTuHangHoas = TonKho.GetTonKhoNhanh(TDKS.ThoiDiem, DateTime.Now, DateTime.Now, Guid.Empty, true, condition);
 
                 CommonLib.RunSQLNonQueryNoShowError("DELETE FROM HanSuDung");
                 int number = 1;
                 foreach (DataRow row in vatTuHangHoas.Rows)
                 {
                     FrmProgressBar.Status = string.Format("Đã xử lý được {0}/{1} hàng (có nhập hạn sử dụng khi mua)", number++, vatTuHangHoas.Rows.Count);
-                    DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)row["ID"],Guid.Empty, 0, HanSuDung.UpdateSoLuongTrongHanSuDung.ALLTIME);
+                    DanhMucHanSuDung.Instance.InsertOrUpdateByHangHoaDungTrongNhapXuatHang((Guid)row["ID"],Guid.Empty, 0, HanSuDung.UpdateSoLuongTrongHanSuDung.KhongTangKhongGiam);
                 }
             }
             catch (Exception exc)

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Principal;
+using BasicForms;
 
 namespace Portal1
 {

@@ -106,14 +106,14 @@ namespace Portal1
                     {
                         if (item.Tag is string)
                         {
-                            item.Enabled = User.CurUser.CheckPrivilege(item.Tag as string, CustomSecurity.Right.ChiXEM);
+                            item.Enabled = User.CurUser.CheckPrivilege(item.Tag as string, CustomSecurity.Right.View);
                         }
                     }
                 }
                 else
                     if (control.Tag is string)
                     {
-                        control.Enabled = User.CurUser.CheckPrivilege(control.Tag as string, CustomSecurity.Right.ChiXEM);
+                        control.Enabled = User.CurUser.CheckPrivilege(control.Tag as string, CustomSecurity.Right.View);
                     }
             }
 

@@ -12,7 +12,6 @@ using System.Drawing;
 using QRCoder;
 using Lists;
 using ReportTemplates;
-using ReportTemplates.BanLe.WelleRen;
 using ReportTemplates.BanLe.HoaDonBanLe;
 using System.Drawing.Printing;
 

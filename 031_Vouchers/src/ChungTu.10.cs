@@ -408,7 +408,7 @@ namespace Vouchers
                 && (CustomSecurity.User.CurUser.UserName != "SupAdmin" && CustomSecurity.User.CurUser.UserName.ToUpper() != "QUANLY" && CustomSecurity.User.CurUser.UserName.ToUpper() != "GALDANEX"))
             {
                 string msg = string.Format("Chứng từ này đang được sửa bởi {0}", CustomSecurity.UserList.Instance.GetByID(LastEditByUserID).UserName);
-                throw new CustomException(msg, ExceptionType.Warning);
+                throw new CustomException(msg, ExceptionType.GeneralUserError);
             }
         }
         #endregion

@@ -108,8 +108,8 @@ namespace Vouchers
                         // 1.234.567.
                         if (DanhMucStore.CheckStoreName("KHAITHUE"))
                         {
-                            string chiTietGhiCo = CommonLib.ConvertToString(item["ChiTietGhiCo"]);
-                            string[] values = chiTietGhiCo.Split(',');
+                            string chiTietGhiCoCuaDong = CommonLib.ConvertToString(item["ChiTietGhiCo"]);
+                            string[] values = chiTietGhiCoCuaDong.Split(',');
                             if (values.Length > 0)
                             {
                                 foreach (string val in values)

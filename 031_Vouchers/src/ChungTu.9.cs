@@ -15,8 +15,6 @@ namespace Vouchers
     /// </summary>
     public partial class ChungTu
     {
-        public delegate void OnDaGhiSoButToan(SqlCommand cmd);
-
         #region InsertAllRelatedInfo2DB
         public virtual void InsertAllRelatedInfo2DB(bool thucHienChoChungTuPhuThuocVaLienQuan)
         {
@@ -97,7 +95,7 @@ namespace Vouchers
                     if ((int)sqlDataReader["NumOfRow"] > 0)
                     {
                         sqlDataReader.Close();
-                        throw new CustomException(string.Format("Đã có chứng từ số {0} cùng năm tài chính tồn tại. Hãy chọn số chứng từ khác", So), ExceptionType.CheckDuplicateNumber);
+                        throw new CustomException(string.Format("Đã có chứng từ số {0} cùng năm tài chính tồn tại. Hãy chọn số chứng từ khác", So), ExceptionType.SoChungTuDaCo);
                     }
                     sqlDataReader.Close();
                 }
@@ -366,7 +364,7 @@ namespace Vouchers
                     if ((int)sqlDataReader["NumOfRow"] > 0)
                     {
                         sqlDataReader.Close();
-                        throw new CustomException(string.Format("Đã có chứng từ số {0} cùng năm tài chính tồn tại. Hãy chọn số chứng từ khác", So), ExceptionType.CheckDuplicateNumber);
+                        throw new CustomException(string.Format("Đã có chứng từ số {0} cùng năm tài chính tồn tại. Hãy chọn số chứng từ khác", So), ExceptionType.SoChungTuDaCo);
                     }
                     sqlDataReader.Close();
                 }
@@ -1008,7 +1006,7 @@ namespace Vouchers
             // The posted flag and posting date are cleared before Update2DB, so the stored row is
             // written as not posted.
             GhiSo = false;
-            NgayGhiSo.IsNull = true;
+            NgayGhiSo = new NullableDate();
             //Bỏ bút toán của chứng từ
             Lists.ButToan.DeleteFromDB(cmd, ChungTuID);
             //Cập nhật trạng thái đã ghi sổ và bỏ bút toán của các chứng từ phụ thuộc

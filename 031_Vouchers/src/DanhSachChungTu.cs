@@ -159,6 +159,37 @@ namespace Vouchers
 		}
 
 
+		/// <summary>
+		/// Replaces the list with the vouchers whose column refColumn (a ChungTu column named by
+		/// the code, e.g. "Clinic_PhieuID") holds refID, newest first.
+		/// </summary>
+		public void LoadOneFromDBBRefData(string refColumn, Guid refID)
+		{
+			SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
+			try
+			{
+				SqlCommand cmd = conn.CreateCommand();
+				cmd.CommandTimeout = Config.TimeOut;
+				cmd.Parameters.AddWithValue("@RefID", refID);
+				LoadFromDB(cmd, string.Format("SELECT * FROM ChungTu WHERE [{0}] = @RefID ORDER BY Ngay DESC", refColumn.Replace("]", "]]")));
+			}
+			catch (SqlException sqlE)
+			{
+				throw new CustomException(CustomException.GetSqlExceptionMessage(sqlE));
+			}
+			catch (Exception ex)
+			{
+				if (ex is CustomException)
+					throw ex;
+				else
+					throw new Exception(ex.Message);
+			}
+			finally
+			{
+				conn.Close();
+			}
+		}
+
 		public void LoadChungTuThanhToanFromDB()
 		{
 			try

@@ -21,6 +21,7 @@ namespace Vouchers
         private bool? _DaThanhToan = null;
         private string _MaPhuongThucThanhToanMuaHang = "";
         private string _MaPhuongThucThanhToanBanHang = "";
+        private string _Kho = "";
         #endregion
 
         #region Constructors
@@ -101,6 +102,16 @@ namespace Vouchers
         {
             get { return _MaPhuongThucThanhToanBanHang; }
             set { _MaPhuongThucThanhToanBanHang = value; }
+        }
+        /// <summary>
+        /// The warehouses the user may see, as a list of quoted IDs ready for an IN list
+        /// ("'id1', 'id2'", FrmBase.GetKhoConditionByUser); empty means no restriction. Vouchers
+        /// that name no warehouse are not filtered out.
+        /// </summary>
+        public string Kho
+        {
+            get { return _Kho; }
+            set { _Kho = value ?? ""; }
         }
         #endregion
 
@@ -222,6 +233,8 @@ namespace Vouchers
                     dieuKien += string.Format("DoiTuongNghiepVu1ID = '{0}' AND ", DoiTuongNghiepVu.ID);
                 if (_DieuKienKhac != "")
                     dieuKien += string.Format("{0} AND ", _DieuKienKhac);
+                if (_Kho != "")
+                    dieuKien += string.Format("(Kho1ID IS NULL OR Kho1ID IN ({0}) OR Kho2ID IN ({0})) AND ", _Kho);
                 if (_MaPhuongThucThanhToanMuaHang != "")
                 {
                     PhuongThucThanhToanMuaHang phuongThucThanhToanMuaHang = Lists.DanhMucPhuongThucThanhToanMuaHang.Instance.GetByMa(_MaPhuongThucThanhToanMuaHang);
@@ -283,6 +296,14 @@ ORDER BY {1} {2} ",
                     throw new Exception(e.Message);
             }
 
+        }
+
+        /// <summary>
+        /// Every matching voucher, in one list without paging.
+        /// </summary>
+        public string BuildSqlStatement()
+        {
+            return BuildSqlStatement(0, 1);
         }
 
         public string BuildSqlStatement(double rangeDay)

@@ -253,6 +253,16 @@ namespace Vouchers
         }
         #endregion
 
+        /// <summary>
+        /// Column names of the KhoanMucChungTu table, for filters written against the lines'
+        /// DataTable (DataTable.Select).
+        /// </summary>
+        public static class _
+        {
+            public const string VatTuHangHoa1ID = "VatTuHangHoa1ID";
+            public const string ChungTuLienQuanID = "ChungTuLienQuanID";
+        }
+
         public KhoanMucChungTu(DataRow dr)
 		{
 			_DataRow = dr;

@@ -344,7 +344,6 @@ sealed partial class Session
             foreach (var (k, v) in vtr.Params) tr.Params[Regex.IsMatch(k, @"^@__p\d+$") ? k + "v" + m.Id : k] = v;
             q = Regex.Replace(q, @"@__p(\d+)\b", mm => mm.Value + "v" + m.Id);
             if (vs.Columns.Count > 0) cols = cols.Select((c, i) => c.Copy(vs.Columns[i].Value)).ToList();
-            foreach (var c in cols) c.Key = false;
             return new Src { Sql = "(" + q + ")", BaseName = m.Name, Cols = cols };
         }
         throw new SqlError(208, $"Invalid object name '{(db != null ? db + "." + (schema ?? "") + "." : "")}{name}'.");

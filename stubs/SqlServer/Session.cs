@@ -242,7 +242,8 @@ sealed partial class Session
     {
         if (v == null) return null;
         if (to.K == K.Unknown) return v;
-        return Conv.FromDb(v is DateTime or Guid or bool or decimal ? v : Conv.ToDb(v), to);
+        var r = Conv.FromDb(v is DateTime or Guid or bool or decimal ? v : Conv.ToDb(v), to);
+        return r is string s && to.Len > 0 && s.Length > to.Len ? s[..to.Len] : r; // assignment truncates as in SQL Server
     }
 
     // ---------------- transactions ----------------
@@ -288,6 +289,8 @@ sealed partial class Session
         Db.OpenTrans = 0;
         _io.EnvChangeBytes(10, Array.Empty<byte>(), TxnId);
         Db.Load(Conn);
+        foreach (var t in Temps.Keys.ToList()) // temp tables made inside the transaction are gone with it
+            if (Convert.ToInt64(Scalar($"SELECT count(*) FROM temp.sqlite_master WHERE name = {Sql.Lit(TempName(t))}")) == 0) Temps.Remove(t);
     }
     bool Conn_AutoCommit()
     {
@@ -384,7 +387,7 @@ sealed partial class Session
         foreach (var c in cols)
         {
             _io.I32(0);
-            int flags = 1 | (c.BaseTable != null && !c.Identity ? 0x08 : 0) | (c.Identity ? 0x10 : 0) | (c.Hidden ? 0x2000 : 0) | (c.Key && BrowseMode ? 0x4000 : 0);
+            int flags = 1 | (c.BaseTable != null && !c.Identity ? 0x08 : 0) | (c.Identity ? 0x10 : 0) | (c.Key && BrowseMode ? 0x4000 : 0);
             _io.U16(flags); _io.TypeInfo(c.T); _io.BVarChar(c.Name ?? "");
         }
         if (BrowseMode)
@@ -398,7 +401,7 @@ sealed partial class Session
             {
                 var c = cols[i]; int ti = c.BaseTable == null ? 0 : tables.FindIndex(t => t.Equals(c.BaseTable, StringComparison.OrdinalIgnoreCase)) + 1;
                 bool diff = c.BaseCol != null && !c.BaseCol.Equals(c.Name);
-                int st = (c.BaseTable == null ? 0x04 : 0) | (c.Key ? 0x08 : 0) | (c.Hidden ? 0x10 : 0) | (diff ? 0x20 : 0);
+                int st = (c.BaseTable == null ? 0x04 : 0) | (c.Key ? 0x08 : 0) | (diff ? 0x20 : 0);
                 ci.WriteByte((byte)(i + 1)); ci.WriteByte((byte)ti); ci.WriteByte((byte)st);
                 if (diff) { ci.WriteByte((byte)c.BaseCol.Length); ci.Write(Encoding.Unicode.GetBytes(c.BaseCol)); }
             }

@@ -7,7 +7,7 @@ namespace SqlServerStandIn;
 
 sealed class SCol
 {
-    public string Name; public Ty T; public string BaseTable, BaseCol; public bool Key, Identity, Nullable = true, Hidden;
+    public string Name; public Ty T; public string BaseTable, BaseCol; public bool Key, Identity, Nullable = true;
     public SCol Copy(string name = null) => new() { Name = name ?? Name, T = T, BaseTable = BaseTable, BaseCol = BaseCol, Key = Key, Identity = Identity, Nullable = Nullable };
 }
 sealed class Src { public string Alias, Sql, BaseName; public List<SCol> Cols; public TableDef Table; }
@@ -386,6 +386,7 @@ sealed class Translator
                     var esc = lp.EscapeExpression != null ? " ESCAPE " + E(lp.EscapeExpression, sc).S : "";
                     return $"{E(lp.FirstExpression, sc).S} {(lp.NotDefined ? "NOT " : "")}LIKE {E(lp.SecondExpression, sc).S}{esc}";
                 }
+            case UpdateCall: return "1 = 1"; // IF UPDATE(col) in a trigger: taken as changed
             case ExistsPredicate ep: return $"EXISTS ({Query(ep.Subquery.QueryExpression, sc, out _)})";
             case BooleanTernaryExpression t:
                 {
@@ -501,12 +502,6 @@ sealed class Translator
                     }
                 default: throw Unsupported(el);
             }
-        }
-        if (keyInfo)
-        {   // browse mode: key columns of the base table that the select list lacks come back hidden
-            foreach (var s in sc.Srcs.Where(s => s.Table != null))
-                foreach (var c in s.Cols.Where(c => c.Key && !outCols.Any(x => x.BaseTable == c.BaseTable && x.BaseCol == c.BaseCol)))
-                { items.Add(Sql.Q(s.Alias) + "." + Sql.Q(c.Name)); var h = c.Copy(); h.Hidden = true; cols.Add(h); }
         }
         var sb = new System.Text.StringBuilder("SELECT ");
         if (qs.UniqueRowFilter == UniqueRowFilter.Distinct) sb.Append("DISTINCT ");

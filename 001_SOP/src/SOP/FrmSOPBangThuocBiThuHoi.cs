@@ -82,8 +82,8 @@ namespace SOP
 
                 switch (editState)
                 {
-                    case EditState.AddNew: // Thêm mới
-                    case EditState.Update: // Ghi sổ
+                    case EditState.CreatingNew: // Thêm mới
+                    case EditState.Modifying: // Ghi sổ
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -99,7 +99,7 @@ namespace SOP
                             colKM.OptionsColumn.AllowEdit = true;
                         break;
 
-                    case EditState.NotEditing: // Lưu Nháp
+                    case EditState.Saved: // Lưu Nháp
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -123,14 +123,14 @@ namespace SOP
             {
                 // Edit is ignored unless the ledger is currently read-only, and it is also ignored
                 // when the user lacks the Edit right on this form.
-                if (_EditState == EditState.NotEditing)
+                if (_EditState == EditState.Saved)
                 {
                     // Kiểm tra xem người login có quyền edit hay không?
-                    if (User.CurUser.CheckPrivilege(this.Name, Right.Edit))
+                    if (User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
                     {
                         // Chỉnh sửa: Ghi sổ
-                        base.SetEditState(EditState.Update);
-                        SetEditState(EditState.Update);
+                        base.SetEditState(EditState.Modifying);
+                        SetEditState(EditState.Modifying);
                     }
                 }
             }
@@ -168,7 +168,7 @@ namespace SOP
                     // An existing ledger is checked for another user's edit before it is put into
                     // the draft state.
                     _MainSOP.CheckBeingEditedByOtherUser();
-                    _MainSOP.State = MainSOPState.Nhap;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
 
                 // check open the same ledger at this time
@@ -183,7 +183,7 @@ namespace SOP
                 gridControlKhoanMucSmall.DataSource = danhMucKhoanMucSOP.DataView.ToTable();
                 _GridDataSource.AcceptChanges();
 
-                SetEditState(EditState.NotEditing);
+                SetEditState(EditState.Saved);
                 SetNumberDisplayFormat();
 
                 // The indicator column is widened to fit the 1-based row numbers drawn in
@@ -313,7 +313,7 @@ namespace SOP
 
                     // Leaving edit mode only after the commit keeps the grid editable if the save
                     // throws.
-                    SetEditState(EditState.NotEditing);
+                    SetEditState(EditState.Saved);
 
                     // The shared item list is reloaded so the grid is rebuilt from what was
                     // actually stored, including the new IDs and ordering numbers.

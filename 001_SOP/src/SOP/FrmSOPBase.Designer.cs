@@ -1,6 +1,5 @@
 using BasicForms;
 using CustomControls;
-using BasicForms.CustomGridView;
 namespace SOP
 {
     partial class FrmSOPBase

@@ -14,9 +14,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
-using GeneralLibs.Extensions;
 using Lists;
-using Lists.Directory;
 using Lists.SOP;
 using ReportTemplates;
 using Vouchers;
@@ -103,7 +101,7 @@ namespace SOP
                         {
                             // Print is skipped while editing, so a half-edited book is never
                             // printed. Print itself also requires View state and the Print right.
-                            if (_EditState != GeneralLibs.EditState.Edit) Print();
+                            if (_EditState != GeneralLibs.EditState.Modifying) Print();
                             return true;
                         }
                     default:
@@ -179,13 +177,13 @@ namespace SOP
 
                         // Only New or Edit count as unsaved. Declining the save marks the book
                         // Locked instead of leaving it editable.
-                        if (_EditState == GeneralLibs.EditState.Edit || _EditState == GeneralLibs.EditState.New)
+                        if (_EditState == GeneralLibs.EditState.Modifying || _EditState == GeneralLibs.EditState.CreatingNew)
                         {
                             if (MessageBox.Show("Sổ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
                                 Save();
                             }
-                            else _MainSOP.State = MainSOPState.Locked;
+                            else _MainSOP.State = MainSOPState.Saved;
                         }
                     }
                     catch (Exception ex)
@@ -215,15 +213,15 @@ namespace SOP
 
             switch (editState)
             {
-                case GeneralLibs.EditState.New:
-                case GeneralLibs.EditState.Edit:
+                case GeneralLibs.EditState.CreatingNew:
+                case GeneralLibs.EditState.Modifying:
                     {
                         // Printing is disabled while a book is new or being edited, which matches
                         // the state check in Print.
                         btnPrint.Enabled = false;
                         break;
                     }
-                case GeneralLibs.EditState.View:
+                case GeneralLibs.EditState.Saved:
                     {
                         btnPrint.Enabled = true;
                         // In View state the save button is tinted GreenYellow.
@@ -265,7 +263,7 @@ namespace SOP
             try
             {
                 // Printing needs View state plus the Print right for this form's Name.
-                if (_EditState == EditState.View && User.CurUser.CheckPrivilege(Name, Right.Print))
+                if (_EditState == EditState.Saved && User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.PRINT))
                 {
                     if (_MainSOP.ID != Guid.Empty)
                     {
@@ -298,9 +296,9 @@ namespace SOP
             {
                 // Editing can only start from View state and only for a user holding the Edit
                 // right for this form's Name. Otherwise the call does nothing.
-                if (_EditState == GeneralLibs.EditState.View && User.CurUser.CheckPrivilege(Name, Right.Edit))
+                if (_EditState == GeneralLibs.EditState.Saved && User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.Edit))
                 {
-                    SetEditState(EditState.Edit);
+                    SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception ex)

@@ -68,8 +68,8 @@ namespace SOP
 
                 switch (editState)
                 {
-                    case EditState.ADD:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -80,7 +80,7 @@ namespace SOP
                         foreach (DevExpress.XtraGrid.Columns.GridColumn col in gridViewKhoanMucSmall.Columns)
                             col.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.BROWSE:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -101,10 +101,10 @@ namespace SOP
         {
             try
             {
-                if (_EditState == EditState.BROWSE && User.CurUser.CheckPrivilege(this.Name, Right.Edit))
+                if (_EditState == EditState.Saved && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
                 {
-                    base.SetEditState(EditState.EDIT);
-                    SetEditState(EditState.EDIT);
+                    base.SetEditState(EditState.Modifying);
+                    SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception ex)
@@ -139,7 +139,7 @@ namespace SOP
                     DMKhoanMuc = DanhMucKhoanMucSOP.GetByMainSOPID(_MainSOP.ID);
 
                     _MainSOP.CheckBeingEditedByOtherUser();
-                    _MainSOP.State = MainSOPState.EDIT;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
 
                 bool bError = false;
@@ -153,7 +153,7 @@ namespace SOP
                 // the rows added or edited afterwards.
                 gridControlKhoanMucSmall.DataSource = DMKhoanMuc.DataView.ToTable();
                 _GridDataSource.AcceptChanges();
-                SetEditState(EditState.BROWSE);
+                SetEditState(EditState.Saved);
                 SetNumberDisplayFormat();
                 gridViewKhoanMucSmall.IndicatorWidth = 40;
             }
@@ -242,7 +242,7 @@ namespace SOP
                 // the data is saved.
                 trans.Commit();
 
-                SetEditState(EditState.BROWSE);
+                SetEditState(EditState.Saved);
                 DanhMucKhoanMucSOP.Instance.LoadFromDB();
                 // Rebinding to fresh data and accepting changes leaves every row Unchanged, so a
                 // second save writes nothing again.

@@ -75,7 +75,7 @@ namespace SOP
                 switch (editState)
                 {
                     case EditState.Modifying:
-                    case EditState.Adding:
+                    case EditState.CreatingNew:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -87,7 +87,7 @@ namespace SOP
                         gridViewKhoanMucSmall.OptionsBehavior.Editable = true;
                         foreach (GridColumn col in gridViewKhoanMucSmall.Columns) col.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.Viewing:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -114,7 +114,7 @@ namespace SOP
             {
                 // Editing starts only from viewing mode and only for users with the Edit right on
                 // this form.
-                if (_EditState == EditState.Viewing && User.CurUser.CheckPrivilege(this.Name, Right.Edit))
+                if (_EditState == EditState.Saved && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
                 {
                     base.SetEditState(EditState.Modifying);
                     SetEditState(EditState.Modifying);
@@ -151,7 +151,7 @@ namespace SOP
                     // caught before this form marks it as being modified.
                     _MainSOP.CheckBeingEditedByOtherUser();
 
-                    _MainSOP.State = MainSOPState.ObjBeingModified;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
 
                 #region Dectect object concurrency
@@ -170,7 +170,7 @@ namespace SOP
                 #endregion
 
                 #region Trạng thái sửa
-                SetEditState(EditState.Viewing);
+                SetEditState(EditState.Saved);
                 #endregion
 
                 SetNumberDisplayFormat();
@@ -281,7 +281,7 @@ namespace SOP
 
                 // After commit the list is reloaded and rebound, so new rows get their database
                 // IDs and a second save updates them instead of inserting them again.
-                SetEditState(EditState.Viewing);
+                SetEditState(EditState.Saved);
                 DanhMucKhoanMucSOP.Instance.LoadFromDB();
                 gridControlKhoanMucSmall.DataSource = DanhMucKhoanMucSOP.GetByMainSOPID(_MainSOP.ID).DataView.ToTable();
                 // Accepting changes marks the fresh copy as unchanged, so the next save writes

@@ -87,8 +87,8 @@ namespace SOP {
                 this._EditState = editState;
                 base.SetEditState(editState);
                 switch (editState) {
-                    case EditState.NEW_NOT_SAVED:
-                    case EditState.OLD_NOT_SAVED:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         this.btnPrint.Enabled = false;
                         this.btnSaveLedger.Enabled = true;
                         this.btnExportToExcel.Enabled = false;
@@ -100,7 +100,7 @@ namespace SOP {
                         // off editing for the whole view instead of per column.
                         foreach (GridColumn col in gridViewKhoanMucSmall.Columns) { col.OptionsColumn.AllowEdit = true; }
                         break;
-                    case EditState.OLD_SAVED:
+                    case EditState.Saved:
                         this.btnPrint.Enabled = true;
                         this.btnSaveLedger.Enabled = false;
                         this.btnExportToExcel.Enabled = true;
@@ -121,11 +121,11 @@ namespace SOP {
 
         protected override void Edit() {
             try {
-                if (this._EditState == EditState.OLD_SAVED && User.CurUser.CheckPrivilege(this.Name, Right.Edit)) {
+                if (this._EditState == EditState.Saved && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit)) {
                     // The base state is set first, and then this override adjusts the buttons and
                     // the grid for the editable state.
-                    base.SetEditState(EditState.OLD_NOT_SAVED);
-                    this.SetEditState(EditState.OLD_NOT_SAVED);
+                    base.SetEditState(EditState.Modifying);
+                    this.SetEditState(EditState.Modifying);
                 }
             } catch (Exception exc) { FrmExceptionNotifier.ShowAndLog(exc); }
         }
@@ -143,7 +143,7 @@ namespace SOP {
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 cmbMaHang.AddVisibleColumn("HoatChat", "Hoạt chất", 150, 3);
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.IsYes) cmbMaHang.SearchWithNumber = true;
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
                 DanhMucKhoanMucSOP danhMucKhoanMucSOP = null;
@@ -160,7 +160,7 @@ namespace SOP {
                 // The empty table is marked Unchanged so that Save has nothing to write until the
                 // user adds rows.
                 this._GridDataSource.AcceptChanges();
-                this.SetEditState(EditState.OLD_SAVED);
+                this.SetEditState(EditState.Saved);
                 this.SetNumberDisplayFormat();
 
                 gridViewKhoanMucSmall.IndicatorWidth = 40;
@@ -172,7 +172,7 @@ namespace SOP {
             // so callers must catch the exception.
             if (!(this.cmbMaHang.EditValue is Guid) || (Guid)this.cmbMaHang.EditValue == Guid.Empty) {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Phải chọn thuốc để phần mềm mở đúng sổ", ExceptionType.Coding);
+                throw new CustomException("Phải chọn thuốc để phần mềm mở đúng sổ", ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -209,7 +209,7 @@ namespace SOP {
                     // been called after loading and after each successful save, which marks every
                     // row Unchanged.
                     if (rowData == null || rowData.RowState == DataRowState.Unchanged) continue;
-                    DanhMucKhoanMucSOP danhMucKhoanMucSOP = null;
+                    KhoanMucSOP danhMucKhoanMucSOP = null;
                     // A row with a non-empty Guid ID came from the database and is updated. A row
                     // with a missing or empty ID was typed into the new-item row and is inserted.
                     if (rowData["ID"] is Guid && (Guid)rowData["ID"] != Guid.Empty) {//update
@@ -252,7 +252,7 @@ namespace SOP {
                 // If the commit throws, the rows stay marked as changed, and a later save sends
                 // them again.
                 sqlTrans.Commit();
-                this.SetEditState(EditState.OLD_SAVED);
+                this.SetEditState(EditState.Saved);
                 this._GridDataSource.AcceptChanges();
             } catch (SqlException sqlException) {
                 try {
@@ -361,7 +361,7 @@ namespace SOP {
                     this._MainSOP = danhMucMainSOP[0];
                     DanhMucKhoanMucSOP danhMucKhoanMucSOP = DanhMucKhoanMucSOP.GetByMainSOPID(this._MainSOP.ID);
                     this._MainSOP.CheckBeingEditedByOtherUser();
-                    this._MainSOP.State = MainSOPState.BlockedForEdit;
+                    this._MainSOP.State = MainSOPState.Modifying;
                     gridControlKhoanMucSmall.DataSource = danhMucKhoanMucSOP.DataView.ToTable();
                 } else {
                     this._MainSOP = DanhMucMainSOP.Instance.NewDoiTuong();

@@ -12,14 +12,10 @@ using Microsoft.Win32;
 using System.Data.SqlClient;
 using Lists.SOP;
 using BasicForms;
-using Lists.Vouchers;
 using Vouchers;
 using CustomSecurity;
-using Mgmt.Visit;
-using Mgmt;
 using Lists;
 using DevExpress.XtraGrid.Columns;
-using GeneralLibs.Oracle;
 
 namespace SOP
 {
@@ -305,8 +301,8 @@ namespace SOP
 
                 switch (editState)
                 {
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;                       
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -322,7 +318,7 @@ namespace SOP
                             col.OptionsColumn.AllowEdit = true;
 
                         break;
-                    case EditState.View:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;                        
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -347,11 +343,11 @@ namespace SOP
             {
                 // Editing starts only from view mode and only for users with the Add right on this
                 // form.
-                if (_EditState != EditState.View || !User.CurUser.CheckPrivilege(this.Name, Right.Add))
+                if (_EditState != EditState.Saved || !User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD))
                     return;
 
-                base.SetEditState(EditState.Edit);
-                SetEditState(EditState.Edit);
+                base.SetEditState(EditState.Modifying);
+                SetEditState(EditState.Modifying);
             }
             catch (Exception ex)
             {
@@ -385,7 +381,7 @@ namespace SOP
                     // This check runs before the state is set to Editing.
                     _MainSOP.CheckBeingEditedByOtherUser();
 
-                    _MainSOP.State = MainSOPState.Editing;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
                 #region This portion of code is used to ensure only 1 instance of an opened ChungTu
                 bool prevent = false;
@@ -402,7 +398,7 @@ namespace SOP
                 gridControlKhoanMucSmall.DataSource = khoanMucs.DataView.ToTable();
                 _GridDataSource.AcceptChanges();
                 
-                SetEditState(EditState.View);
+                SetEditState(EditState.Saved);
                 SetNumberDisplayFormat();
                 gridViewKhoanMucSmall.IndicatorWidth = 40;
             }
@@ -532,7 +528,7 @@ namespace SOP
                 transaction.Commit();
                 // Only after commit does the form return to view mode; on failure it stays in edit
                 // mode with the user's changes intact.
-                SetEditState(EditState.View);
+                SetEditState(EditState.Saved);
 
                 // The cached list is reloaded first so the rebound grid shows the saved rows with
                 // their new IDs; AcceptChanges then resets row states so a second save writes

@@ -68,8 +68,8 @@ namespace SOP
 
                 switch (editState)
                 {
-                    case EditState.ADDED:
-                    case EditState.EDITED:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -82,7 +82,7 @@ namespace SOP
                         foreach (GridColumn column in gridViewKhoanMucSmall.Columns)
                             column.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.SAVED:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -109,10 +109,10 @@ namespace SOP
             {
                 // Editing can start only from the SAVED state and only for users holding the EDIT
                 // right on this form. Otherwise the key or button does nothing.
-                if (_EditState == EditState.SAVED && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, Right.EDIT))
+                if (_EditState == EditState.Saved && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
                 {
-                    base.SetEditState(EditState.EDITED);
-                    this.SetEditState(EditState.EDITED);
+                    base.SetEditState(EditState.Modifying);
+                    this.SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception ex)
@@ -144,7 +144,7 @@ namespace SOP
                     // An existing ledger is checked for another user's edit session before it is
                     // marked EDITED.
                     _MainSOP.CheckBeingEditedByOtherUser();
-                    _MainSOP.State = MainSOPState.EDITED;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
 
                 bool concurrency;
@@ -161,7 +161,7 @@ namespace SOP
                 // user added or edited after this point.
                 _GridDataSource.AcceptChanges();
 
-                SetEditState(EditState.SAVED);
+                SetEditState(EditState.Saved);
 
                 SetNumberDisplayFormat();
 
@@ -280,7 +280,7 @@ namespace SOP
                 transaction.Commit();
                 // The grid becomes read-only only after the commit succeeds. If any step above
                 // throws, the form stays in edit mode with the user's rows intact.
-                SetEditState(EditState.SAVED);
+                SetEditState(EditState.Saved);
 
                 // The shared cache is reloaded and the grid rebound, so rows inserted here now
                 // carry their database IDs. The next Save then updates them instead of inserting

@@ -248,8 +248,8 @@ namespace SOP
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.EditNew:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -265,7 +265,7 @@ namespace SOP
                             col.OptionsColumn.AllowEdit = true;
                         break;
 
-                    case EditState.View:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -292,10 +292,10 @@ namespace SOP
             {
                 // Switching to edit mode requires the form to be in View state and the user to
                 // hold the Edit right for this form; otherwise the call does nothing.
-                if (_EditState == EditState.View && User.CurUser.CheckPrivilege(Name, Right.Edit))
+                if (_EditState == EditState.Saved && User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.Edit))
                 {
-                    base.SetEditState(EditState.Edit);
-                    this.SetEditState(EditState.Edit);
+                    base.SetEditState(EditState.Modifying);
+                    this.SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception ex)
@@ -335,7 +335,7 @@ namespace SOP
                     // xem chứng từ này đã có user nào đang sửa hay chưa
                     _MainSOP.CheckBeingEditedByOtherUser();
                     // đánh dấu là sổ này đang được sửa
-                    _MainSOP.State = MainSOPState.InUse;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
                 else
                 {
@@ -353,7 +353,7 @@ namespace SOP
                 // The loaded rows start as Unchanged, so Save skips them unless they are edited.
                 _GridDataSource.AcceptChanges();
 
-                SetEditState(EditState.View);
+                SetEditState(EditState.Saved);
 
                 SetNumberDisplayFormat();
 
@@ -486,7 +486,7 @@ namespace SOP
                 // commit
                 transaction.Commit();
 
-                SetEditState(EditState.View);
+                SetEditState(EditState.Saved);
 
                 // The cache is reloaded and the grid rebound only after a successful commit, so
                 // the grid shows what the database now holds.

@@ -54,7 +54,6 @@ namespace SOP
             // btnPrint
             // 
             this.btnPrint.Location = new System.Drawing.Point(12, 556);
-            this.toolTipShortCut.SetSuperTip(this.btnPrint, null);
             this.toolTipShortCut.SetToolTip(this.btnPrint, "Phím tắt:  Ctrl + P");
             // 
             // btnExportToExcel
@@ -65,19 +64,16 @@ namespace SOP
             // btnEdit
             // 
             this.btnEdit.Location = new System.Drawing.Point(789, 556);
-            this.toolTipShortCut.SetSuperTip(this.btnEdit, null);
             this.toolTipShortCut.SetToolTip(this.btnEdit, "Phím tắt: F4");
             // 
             // btnSaveLedger
             // 
             this.btnSaveLedger.Location = new System.Drawing.Point(856, 556);
-            this.toolTipShortCut.SetSuperTip(this.btnSaveLedger, null);
             this.toolTipShortCut.SetToolTip(this.btnSaveLedger, "Phím tắt: F6");
             // 
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(925, 556);
-            this.toolTipShortCut.SetSuperTip(this.btnClose, null);
             this.toolTipShortCut.SetToolTip(this.btnClose, "Esc");
             // 
             // gridControlKhoanMucSmall

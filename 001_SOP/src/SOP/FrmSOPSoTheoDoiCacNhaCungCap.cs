@@ -70,8 +70,8 @@ namespace SOP
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.EMPTY:
-                    case EditState.BEMPTY:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         this.btnPrint.Enabled = false;
                         this.btnSaveLedger.Enabled = true;
                         this.btnExportToExcel.Enabled = false;
@@ -82,7 +82,7 @@ namespace SOP
                         foreach (DevExpress.XtraGrid.Columns.GridColumn column in this.gridViewKhoanMucSmall.Columns)
                             column.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.DETAILED:
+                    case EditState.Saved:
                         this.btnPrint.Enabled = true;
                         this.btnSaveLedger.Enabled = false;
                         this.btnExportToExcel.Enabled = true;
@@ -107,10 +107,10 @@ namespace SOP
         {
             try
             {
-                if ((this._EditState == EditState.DETAILED) && User.CurUser.CheckPrivilege(this.Name, Right.EDIT))
+                if ((this._EditState == EditState.Saved) && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
                 {
-                    base.SetEditState(EditState.BEMPTY);
-                    this.SetEditState(EditState.BEMPTY);
+                    base.SetEditState(EditState.Modifying);
+                    this.SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception ex)
@@ -143,7 +143,7 @@ namespace SOP
                     // Marking the record as being edited comes after the check for another user's
                     // edit session.
                     this._MainSOP.CheckBeingEditedByOtherUser();
-                    this._MainSOP.State = MainSOPState.BEING_EDITED;
+                    this._MainSOP.State = MainSOPState.Modifying;
                 }
 
                 bool canOpen;
@@ -156,7 +156,7 @@ namespace SOP
                 this.gridControlKhoanMucSmall.DataSource = khoanMucSOPs.DataView.ToTable();
                 this._GridDataSource.AcceptChanges();
 
-                this.SetEditState(EditState.DETAILED);
+                this.SetEditState(EditState.Saved);
 
                 this.SetNumberDisplayFormat();
                 this.gridViewKhoanMucSmall.IndicatorWidth = 40;
@@ -242,7 +242,7 @@ namespace SOP
                 // Nothing is committed until the main record and every changed row have been
                 // written; any exception before this point rolls all of it back.
                 trans.Commit();
-                this.SetEditState(EditState.DETAILED);
+                this.SetEditState(EditState.Saved);
 
                 DanhMucKhoanMucSOP.Instance.LoadFromDB();
 

@@ -256,8 +256,8 @@ namespace SOP
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.AddingNewDocument:
-                    case EditState.EditingNewDocument:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
 
                         // Print, export and edit are disabled while changes are pending. Saving
                         // returns the form to ShowingDocument and re-enables them.
@@ -273,7 +273,7 @@ namespace SOP
                         foreach (DevExpress.XtraGrid.Columns.GridColumn column in gridViewKhoanMucSmall.Columns)
                             column.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.ShowingDocument:
+                    case EditState.Saved:
 
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
@@ -297,11 +297,11 @@ namespace SOP
             {
                 // Editing starts only from the read-only view, and only for users with the Edit
                 // right on this form's name.
-                if (this._EditState != EditState.ShowingDocument || !User.CurUser.CheckPrivilege(this.Name, Right.Edit)) return;
+                if (this._EditState != EditState.Saved || !User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit)) return;
                 // The base state is set first, then this form's own buttons and grid options are
                 // applied on top.
-                base.SetEditState(EditState.EditingNewDocument);
-                SetEditState(EditState.EditingNewDocument);
+                base.SetEditState(EditState.Modifying);
+                SetEditState(EditState.Modifying);
             }
             catch (Exception e)
             {
@@ -330,7 +330,7 @@ namespace SOP
                     // The check against other users runs before the header is marked as being
                     // edited.
                     _MainSOP.CheckBeingEditedByOtherUser();
-                    _MainSOP.State = MainSOPState.Editting;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
 
                 Boolean markLaterReselectDocument;
@@ -345,7 +345,7 @@ namespace SOP
                 this.gridControlKhoanMucSmall.DataSource = danhMucKhoanMucSOP.DataView.ToTable();
                 _GridDataSource.AcceptChanges();
 
-                this.SetEditState(EditState.ShowingDocument);
+                this.SetEditState(EditState.Saved);
 
                 SetNumberDisplayFormat();
                 // A width of 40 leaves room for row numbers in the indicator column.
@@ -454,7 +454,7 @@ namespace SOP
                 // resets the row states, so the next save starts clean.
                 transaction.Commit();
 
-                this.SetEditState(EditState.ShowingDocument);
+                this.SetEditState(EditState.Saved);
                 DanhMucKhoanMucSOP.Instance.LoadFromDB();
                 this.gridControlKhoanMucSmall.DataSource = DanhMucKhoanMucSOP.GetByMainSOPID(_MainSOP.ID).DataView.ToTable();
                 _GridDataSource.AcceptChanges();

@@ -281,8 +281,8 @@ namespace SOP
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.Adding:
-                    case EditState.Editing:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -297,7 +297,7 @@ namespace SOP
                         foreach (GridColumn gridColumn in gridViewKhoanMucSmall.Columns)
                             gridColumn.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.Viewing:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -320,10 +320,10 @@ namespace SOP
             {
                 // Editing starts only from Viewing and only for users who hold the Edit right on
                 // this form. Otherwise the call does nothing.
-                if (_EditState == EditState.Viewing && CustomSecurity.User.CurUser.CheckPrivilege(Name, Right.Edit))
+                if (_EditState == EditState.Saved && CustomSecurity.User.CurUser.CheckPrivilege(Name, CustomSecurity.Right.Edit))
                 {
-                    base.SetEditState(EditState.Editing);
-                    SetEditState(EditState.Editing);
+                    base.SetEditState(EditState.Modifying);
+                    SetEditState(EditState.Modifying);
                 }
             }
             catch (Exception ex)
@@ -355,7 +355,7 @@ namespace SOP
                     _MainSOP = checkMainSOP[0];
                     checkChiTiet = DanhMucKhoanMucSOP.GetByMainSOPID(_MainSOP.ID);
                     _MainSOP.CheckBeingEditedByOtherUser();
-                    _MainSOP.State = MainSOPState.Active;
+                    _MainSOP.State = MainSOPState.Modifying;
                 }
 
                 var preventChungTuConcurrency = false;
@@ -368,7 +368,7 @@ namespace SOP
                 // the user edited or added.
                 gridControlKhoanMucSmall.DataSource = checkChiTiet.DataView.ToTable();
                 _GridDataSource.AcceptChanges();
-                SetEditState(EditState.Viewing);
+                SetEditState(EditState.Saved);
                 SetNumberDisplayFormat();
                 // A width of 40 leaves room for multi-digit row numbers.
                 gridViewKhoanMucSmall.IndicatorWidth = 40;
@@ -466,7 +466,7 @@ namespace SOP
                 // rows show their real IDs and all rows become Unchanged. Without it, saving again
                 // would insert the added rows a second time.
                 trans.Commit();
-                SetEditState(EditState.Viewing);
+                SetEditState(EditState.Saved);
                 DanhMucKhoanMucSOP.Instance.LoadFromDB();
                 gridControlKhoanMucSmall.DataSource = DanhMucKhoanMucSOP.GetByMainSOPID(_MainSOP.ID).DataView.ToTable();
                 _GridDataSource.AcceptChanges();

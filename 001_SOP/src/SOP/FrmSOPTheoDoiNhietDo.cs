@@ -56,8 +56,8 @@ namespace SOP
             this.label6 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
-            this.nmrSoLanKhongDatNhietDo = new CustomControls.NumericTexBox();
-            this.nmrSoLanKhongDatDoAm = new CustomControls.NumericTexBox();
+            this.nmrSoLanKhongDatNhietDo = new CustomControls.NumericTextEdit();
+            this.nmrSoLanKhongDatDoAm = new CustomControls.NumericTextEdit();
             this.txtLyDoKhongDatNhietDo = new DevExpress.XtraEditors.TextEdit();
             this.txtLyDoKhongDatDoAm = new DevExpress.XtraEditors.TextEdit();
             ((System.ComponentModel.ISupportInitialize)(this.gridControlKhoanMucSmall)).BeginInit();
@@ -332,7 +332,7 @@ namespace SOP
             // nmrSoLanKhongDatNhietDo
             // 
             this.nmrSoLanKhongDatNhietDo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.nmrSoLanKhongDatNhietDo.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrSoLanKhongDatNhietDo.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrSoLanKhongDatNhietDo.Location = new System.Drawing.Point(530, 435);
             this.nmrSoLanKhongDatNhietDo.Name = "nmrSoLanKhongDatNhietDo";
             this.nmrSoLanKhongDatNhietDo.Properties.Appearance.Options.UseTextOptions = true;
@@ -343,7 +343,7 @@ namespace SOP
             // nmrSoLanKhongDatDoAm
             // 
             this.nmrSoLanKhongDatDoAm.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.nmrSoLanKhongDatDoAm.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrSoLanKhongDatDoAm.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrSoLanKhongDatDoAm.Location = new System.Drawing.Point(530, 487);
             this.nmrSoLanKhongDatDoAm.Name = "nmrSoLanKhongDatDoAm";
             this.nmrSoLanKhongDatDoAm.Properties.Appearance.Options.UseTextOptions = true;
@@ -445,8 +445,8 @@ namespace SOP
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label8;
-        private CustomControls.NumericTexBox nmrSoLanKhongDatNhietDo;
-        private CustomControls.NumericTexBox nmrSoLanKhongDatDoAm;
+        private CustomControls.NumericTextEdit nmrSoLanKhongDatNhietDo;
+        private CustomControls.NumericTextEdit nmrSoLanKhongDatDoAm;
         private DevExpress.XtraEditors.TextEdit txtLyDoKhongDatNhietDo;
         private DevExpress.XtraEditors.TextEdit txtLyDoKhongDatDoAm;
 
@@ -662,7 +662,7 @@ namespace SOP
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.AddNew:
+                    case EditState.CreatingNew:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -673,7 +673,7 @@ namespace SOP
                         foreach (DevExpress.XtraGrid.Columns.GridColumn colTmp in gridViewKhoanMucSmall.Columns)
                             colTmp.OptionsColumn.AllowEdit = true;
                         break;
-                    case EditState.Edit:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;
                         btnSaveLedger.Enabled = true;
                         btnExportToExcel.Enabled = false;
@@ -687,7 +687,7 @@ namespace SOP
                         // lookup of the sheet for the selected month.
                         cmbNam.EditValue = 2013;
                         break;
-                    case EditState.View:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSaveLedger.Enabled = false;
                         btnExportToExcel.Enabled = true;
@@ -714,10 +714,10 @@ namespace SOP
             {
                 // Editing starts only from View and only when the current user holds modify rights
                 // on this form.
-                if (_EditState == EditState.View && User.CurUser.CheckPrivilege(this.Name, Right.Modify))  // Chỉ được sửa khi View
+                if (_EditState == EditState.Saved && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))  // Chỉ được sửa khi View
                 {
-                    base.SetEditState(EditState.Edit);
-                    SetEditState(EditState.Edit);   // Bắt buộc Edit để hiện ấn Save
+                    base.SetEditState(EditState.Modifying);
+                    SetEditState(EditState.Modifying);   // Bắt buộc Edit để hiện ấn Save
                 }
             }
             catch (Exception ex)
@@ -764,7 +764,7 @@ namespace SOP
                 gridControlKhoanMucSmall.DataSource = dmKhoanMuc.DataView.ToTable();
                 // The loaded rows are marked unchanged so Save does not rewrite them.
                 _GridDataSource.AcceptChanges();
-                SetEditState(EditState.View);
+                SetEditState(EditState.Saved);
 
                 SetNumberDisplayFormat();
                 gridViewKhoanMucSmall.IndicatorWidth = 40;
@@ -782,7 +782,7 @@ namespace SOP
             int iSoLanKhongDatDoAm = 0;
             try
             {
-                if (_EditState == EditState.Edit)
+                if (_EditState == EditState.Modifying)
                 {
                     // Counts are rebuilt from every row on each cell change, not adjusted by the
                     // one edited cell, so deleting or correcting a reading cannot leave a stale
@@ -824,13 +824,13 @@ namespace SOP
             if (!(cmbThang.EditValue is Int32))
             {
                 cmbThang.Focus();
-                throw new CustomException("Phải chọn tháng và năm để phần mềm mở đúng sổ", ExceptionType.Notification);
+                throw new CustomException("Phải chọn tháng và năm để phần mềm mở đúng sổ", ExceptionType.GeneralUserError);
             }
 
             if (!(cmbNam.EditValue is Int32))
             {
                 cmbNam.Focus();
-                throw new CustomException("Phải chọn tháng và năm để phần mềm mở đúng sổ", ExceptionType.Notification);
+                throw new CustomException("Phải chọn tháng và năm để phần mềm mở đúng sổ", ExceptionType.GeneralUserError);
             }
 
             return true;
@@ -964,7 +964,7 @@ namespace SOP
                     // commit; a failure skips this, so the edited rows stay marked as changed for
                     // the next try.
                     sqlTrans.Commit();
-                    SetEditState(EditState.View);
+                    SetEditState(EditState.Saved);
                     DanhMucMainSOP.Instance.LoadFromDB();
                     DanhMucKhoanMucSOP.Instance.LoadFromDB();
                     _GridDataSource.AcceptChanges();
@@ -1144,7 +1144,7 @@ namespace SOP
                 // and before the grid is swapped, so an exception here leaves the previous month's
                 // rows on screen.
                 _MainSOP.CheckBeingEditedByOtherUser();
-                _MainSOP.State = MainSOPState.Edited;
+                _MainSOP.State = MainSOPState.Modifying;
                 gridControlKhoanMucSmall.DataSource = dmKhoanMuc.DataView.ToTable();
 
             }
@@ -1183,7 +1183,7 @@ namespace SOP
                 _MainSOP = dmDetailSearch[0];
                 DanhMucKhoanMucSOP dmKhoanMuc = DanhMucKhoanMucSOP.GetByMainSOPID(_MainSOP.ID);
                 _MainSOP.CheckBeingEditedByOtherUser();
-                _MainSOP.State = MainSOPState.Edited;
+                _MainSOP.State = MainSOPState.Modifying;
                 gridControlKhoanMucSmall.DataSource = dmKhoanMuc.DataView.ToTable();
 
             }

@@ -1,5 +1,7 @@
 using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
+using GeneralLibs;
 
 namespace SOPStandard
 {
@@ -14,6 +16,25 @@ namespace SOPStandard
             // Visual styles and text rendering have to be set up before any window is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+
+            // Kết nối CSDL theo thông số của máy này (Settings.dat, LocalSettings) như chương trình chính.
+            try
+            {
+                using (SqlConnection con = new SqlConnection(LocalSettings.ConnectString))
+                    con.Open();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Không kết nối được cơ sở dữ liệu (Settings.dat):\n" + ex.Message, "SOP");
+                return;
+            }
+
+            // Đăng nhập (CustomSecurity.User), rồi chọn sổ SOP để mở.
+            using (FrmDangNhap frmDangNhap = new FrmDangNhap())
+            {
+                if (frmDangNhap.ShowDialog() != DialogResult.OK) return;
+            }
+            Application.Run(new FrmChonSoSOP());
         }
     }
 }

@@ -11,8 +11,9 @@ using DevExpress.XtraEditors;
 using CustomControls;
 using CustomSecurity;
 using Lists;
+using BasicForms;
 
-namespace Portal.PhanHe
+namespace Portal1.PhanHe
 {
 	/// <summary>
 	/// Summary description for UcDangNhap.
@@ -345,7 +346,7 @@ namespace Portal.PhanHe
 								{
 									if(AcceptLoginSuccess!= null)
 										AcceptLoginSuccess(User.CurUser);
-	                                if (Config.BatBuocChonKhoKhiLogin == BatBuocChonKhoKhiLogin.Có )
+	                                if (Config.BatBuocChonKhoKhiLogin == BatBuocChonKhoKhiLogin.DuocPhep )
 									{
 	                                    FrmChonKhoLogin frm = new FrmChonKhoLogin();
 	                                    if (frm.ShowDialog() == DialogResult.OK)

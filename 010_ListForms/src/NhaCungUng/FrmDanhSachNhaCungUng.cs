@@ -69,13 +69,13 @@ namespace ListForms.NhaCungUng
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.Insert:
+                    case EditState.CreatingNew:
                         this.gridViewDs.OptionsBehavior.Editable = true;
                         this.btnCreateNew.Enabled = false;
                         this.btnClose.Enabled = false;
                         this.btnSaveLedger.Enabled = true;
                         break;
-                    case EditState.Inspect:
+                    case EditState.Saved:
                         this.gridViewDs.OptionsBehavior.Editable = false;
                         this.btnCreateNew.Enabled = true;
                         this.btnClose.Enabled = true;
@@ -114,7 +114,7 @@ namespace ListForms.NhaCungUng
 
                 //Phải thực hiện lệnh này, nếu không khi thêm mới sang mode Inspect luôn hiện hỏi lưu lại dữ liệu
                 this._GridDataSouce.AcceptChanges();
-                this.SetEditState(EditState.Inspect);
+                this.SetEditState(EditState.Saved);
                 foreach (DataRow row in _GridDataSouce.Rows)
                 {
                     if (row.RowState == DataRowState.Added)
@@ -132,7 +132,7 @@ namespace ListForms.NhaCungUng
         {
             try
             {
-                this.SetEditState(EditState.Insert);
+                this.SetEditState(EditState.CreatingNew);
                 this.gridViewDs.OptionsView.NewItemRowPosition = NewItemRowPosition.Bottom;
 
                 //Phải thực hiện lệnh này, nếu không khi thêm mới sang mode Inspect luôn hiện hỏi lưu lại dữ liệu
@@ -155,7 +155,7 @@ namespace ListForms.NhaCungUng
             try
             {
                 this.Save();
-                this.SetEditState(EditState.Inspect);
+                this.SetEditState(EditState.Saved);
                 this.gridViewDs.OptionsView.NewItemRowPosition = NewItemRowPosition.None;
 
                 //Phải thực hiện lệnh này, nếu không khi thêm mới sang mode Inspect luôn hiện hỏi lưu lại dữ liệu

@@ -35,7 +35,7 @@ namespace ListForms.VatTuHangHoa
             {
                 InitializeComponent();
                 _DoiTuong = VatTuHangHoa;
-                FormatTextEdit(txtGiaBia, TextFormatType.CurrencyFormat);
+                FormatTextEdit(txtGiaBia, TextFormatType.Money);
             }
             catch (Exception ex)
             {
@@ -54,7 +54,7 @@ namespace ListForms.VatTuHangHoa
                 InitializeComponent();
                 _DoiTuong = null;
                 txtTen.EditValue = ten;
-                FormatTextEdit(txtGiaBia, TextFormatType.CurrencyFormat);
+                FormatTextEdit(txtGiaBia, TextFormatType.Money);
 
                 cmbNhomVatTuHangHoa.Focus();
             }
@@ -76,7 +76,7 @@ namespace ListForms.VatTuHangHoa
                 _DoiTuong = null;
                 txtMa.EditValue = ma;
                 txtTen.EditValue = ten;
-                FormatTextEdit(txtGiaBia, TextFormatType.CurrencyFormat);
+                FormatTextEdit(txtGiaBia, TextFormatType.Money);
 
                 cmbNhomVatTuHangHoa.Focus();
             }
@@ -205,7 +205,7 @@ namespace ListForms.VatTuHangHoa
                     _EditState = EditState.Modifying;
 
                     //khong dc sua ma hang khi da dc giao dich
-                    txtMa.Properties.ReadOnly = Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) && Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Khong;
+                    txtMa.Properties.ReadOnly = Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) && Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep;
                 }
                 catch (Exception ex)
                 { }
@@ -215,17 +215,17 @@ namespace ListForms.VatTuHangHoa
         protected override bool CheckFullInfo()
         {
             // Empty checks run before the trade check, so a missing field is reported first.
-            if (txtMa.Text == "") throw new CustomException("Chưa điền mã vật tư hàng hóa - dịch vụ", ExceptionType.DataEntryMissing);
-            if (txtTen.Text == "") throw new CustomException("Chưa điền tên vật tư hàng hóa - dịch vụ", ExceptionType.DataEntryMissing);
-            if (cmbNhomVatTuHangHoa.EditValue == null) throw new CustomException("Chưa chọn nhóm vật tư hàng hóa - dịch vụ", ExceptionType.DataEntryMissing);
-            if (txtGiaBia.EditValue == null && txtGiaBia.Enabled) throw new CustomException("Chưa nhập Giá bán lẻ mặc định", ExceptionType.DataEntryMissing);
+            if (txtMa.Text == "") throw new CustomException("Chưa điền mã vật tư hàng hóa - dịch vụ", ExceptionType.LackOfInputInfo);
+            if (txtTen.Text == "") throw new CustomException("Chưa điền tên vật tư hàng hóa - dịch vụ", ExceptionType.LackOfInputInfo);
+            if (cmbNhomVatTuHangHoa.EditValue == null) throw new CustomException("Chưa chọn nhóm vật tư hàng hóa - dịch vụ", ExceptionType.LackOfInputInfo);
+            if (txtGiaBia.EditValue == null && txtGiaBia.Enabled) throw new CustomException("Chưa nhập Giá bán lẻ mặc định", ExceptionType.LackOfInputInfo);
             // The designer checks rdoSuDung by default, so this is reached only if both radios are
             // cleared.
-            if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked) throw new CustomException("Chưa chọn hàng sử dụng hay không sử dụng", ExceptionType.DataEntryMissing);
+            if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked) throw new CustomException("Chưa chọn hàng sử dụng hay không sử dụng", ExceptionType.LackOfInputInfo);
 
             //khong dc sua ma hang khi da dc giao dich
             if (_EditState == EditState.Modifying)
-                if (Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) && txtMa.Text != (_DoiTuong as Lists.VatTuHangHoa).Ma && Config.DuocPhepSuaMaHangKhiDaGiaoDich != DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Co)
+                if (Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) && txtMa.Text != (_DoiTuong as Lists.VatTuHangHoa).Ma && Config.DuocPhepSuaMaHangKhiDaGiaoDich != DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep)
                 {
                     throw new CustomException("Không được sửa mã của hàng đã được giao dịch");
                 }
@@ -314,7 +314,7 @@ namespace ListForms.VatTuHangHoa
                 // setting allows code changes. Otherwise a traded item's group pick leaves the
                 // title, the book-only controls and the code untouched.
                 if (cmbNhomVatTuHangHoa.EditValue is Guid && (Guid)cmbNhomVatTuHangHoa.EditValue != Guid.Empty &&
-                    (!Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.Co))
+                    (!Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
                 {
                     NhomVatTuHangHoa nvthh = DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)cmbNhomVatTuHangHoa.EditValue);
                     if (nvthh != null)

@@ -15,7 +15,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 namespace ListForms._raldeDor
 {
-    public class FrmDanhMucDichVuClinic : BasicForms.FrmBaseListForm
+    public class FrmDanhMucDichVuClinic : ListForms.FrmBaseListForm
     {
         private TreeList tlvDanhMucNhomVatTuHangHoa;
         private System.ComponentModel.IContainer components = null;
@@ -288,7 +288,7 @@ namespace ListForms._raldeDor
             {
                 // Editing requires the Edit right on FrmEditDichVuClinic; without it nothing
                 // opens.
-                if (User.CurUser.CheckPrivilege("FrmEditDichVuClinic", Right.Edit) == false)
+                if (User.CurUser.CheckPrivilege("FrmEditDichVuClinic", CustomSecurity.Right.Edit) == false)
                 {
                     MessageBox.Show("Bạn không có quyền xem Dịch vụ");
                     return;

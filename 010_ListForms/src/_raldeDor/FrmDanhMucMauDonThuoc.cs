@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace ListForms._raldeDor
 {
-    public class FrmDanhMucMauDonThuoc : BasicForms.FrmBaseListForm
+    public class FrmDanhMucMauDonThuoc : ListForms.FrmBaseListForm
     {
         private TreeList tlvDSDoiTuong;
         private IContainer components = null;

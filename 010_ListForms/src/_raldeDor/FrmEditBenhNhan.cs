@@ -30,7 +30,7 @@ namespace ListForms._raldeDor
                 this.Text = "Thêm mới bệnh nhân";
                 _DoiTuong = DanhMucBenhNhan.NewDoiTuong();
                 ucBenhNhanInfo1.SinhSo();
-                this._EditState = EditState.Insert;                
+                this._EditState = EditState.CreatingNew;                
             }
             else
             {
@@ -60,7 +60,7 @@ namespace ListForms._raldeDor
                 ucBenhNhanInfo1.txtSoCMND.Text = (_DoiTuong as BenhNhan).SoCMND;
                 ucBenhNhanInfo1.txtMaSoThue.Text = (_DoiTuong as BenhNhan).MaSoThue;                
                 ucBenhNhanInfo1.txtSoTheBHYT.Text = (_DoiTuong as BenhNhan).SoTheBHYT;
-                this._EditState = EditState.Update;
+                this._EditState = EditState.Modifying;
             }
         }
 
@@ -135,7 +135,7 @@ namespace ListForms._raldeDor
 
                     // A new record is filled without asking; an existing one only after the user
                     // answers Yes.
-                    if (this._EditState == EditState.Insert)
+                    if (this._EditState == EditState.CreatingNew)
                     {
                         ucBenhNhanInfo1.txtTen.Text = HoTen;
                         ucBenhNhanInfo1.DatNgaySinhTuThe(NgaySinh);
@@ -143,7 +143,7 @@ namespace ListForms._raldeDor
                         ucBenhNhanInfo1.txtDiaChi.Text = DiaChi;
                         ucBenhNhanInfo1.txtSoTheBHYT.Text = SoBHYT;
                     }
-                    else if (this._EditState == EditState.Update)
+                    else if (this._EditState == EditState.Modifying)
                     {
                         // Declining leaves every field as it was, including the card number.
                         if (MessageBox.Show

@@ -43,7 +43,7 @@ namespace ListForms._raldeDor
                 _DoiTuong = DanhMucBenhNhan.NewDoiTuong();
                 this.ucBenhNhanInfo1.SinhSo();
                 // _EditState decides whether a card scan fills fields directly or asks first.
-                _EditState = EditState.Insert;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
@@ -74,7 +74,7 @@ namespace ListForms._raldeDor
                 ucBenhNhanInfo1.txtNguoiGioiThieu.Text = (((BenhNhan)_DoiTuong) as BenhNhan).NguoiGioiThieu;
                 ucBenhNhanInfo1.txtNguonDen.Text = (((BenhNhan)_DoiTuong) as BenhNhan).NguonDen;
 
-                _EditState = EditState.Update;
+                _EditState = EditState.Modifying;
             }
         }
 
@@ -172,7 +172,7 @@ namespace ListForms._raldeDor
 
                     // Every field is parsed before any editor is touched, so a failed parse leaves
                     // the form unchanged.
-                    if (_EditState == GeneralLibs.EditState.Insert)
+                    if (_EditState == GeneralLibs.EditState.CreatingNew)
                     {
                         ucBenhNhanInfo1.txtTen.Text = hoten;
                         if (dt != DateTime.MinValue)
@@ -181,7 +181,7 @@ namespace ListForms._raldeDor
                         ucBenhNhanInfo1.txtDiaChi.Text = (diachi);
                         this.ucBenhNhanInfo1.txtSoTheBHYT.Text = (sothebh);
                     }
-                    else if (_EditState == GeneralLibs.EditState.Update)
+                    else if (_EditState == GeneralLibs.EditState.Modifying)
                     {
                         // In edit mode the card overwrites fields only after the user answers Yes.
                         if (System.Windows.Forms.MessageBox.Show("Bệnh nhân này đang ở trạng thái sửa.\nBạn có muốn cập nhật lại: họ tên, tuổi, năm sinh, địa chỉ của bệnh nhân theo thông tin BHYT không?", "Thông báo", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)

@@ -44,7 +44,7 @@ namespace ListForms._raldeDor
             {
                 this.Text = "Thêm mới cơ quan";
                 _DoiTuong = DanhMucCoQuan.Instance.NewDoiTuong();
-                _EditState = EditState.New;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
@@ -54,7 +54,7 @@ namespace ListForms._raldeDor
                 txtDiaChi.Text = (_DoiTuong as CoQuan).DiaChi;
                 txtMaSoThue.Text = (_DoiTuong as CoQuan).MaSoThue;
                 txtGhiChu.Text = (_DoiTuong as CoQuan).GhiChu;
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
         }
         
@@ -67,10 +67,10 @@ namespace ListForms._raldeDor
             if (txtMa.Text == "")
             {
                 txtMa.Focus();
-                throw new CustomException("Chưa điền mã", ExceptionType.EmptyInfo);
+                throw new CustomException("Chưa điền mã", ExceptionType.LackOfInputInfo);
             }
             // The duplicate lookup runs only for new records and uses the trimmed code.
-            if (_EditState == EditState.New)
+            if (_EditState == EditState.CreatingNew)
             {
                 CoQuan CoQuanCheck = DanhMucCoQuan.Instance.GetByMa(txtMa.Text.Trim());
                 if (CoQuanCheck != null)
@@ -82,12 +82,12 @@ namespace ListForms._raldeDor
             if (txtTen.Text == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên", ExceptionType.EmptyInfo);
+                throw new CustomException("Chưa điền tên", ExceptionType.LackOfInputInfo);
             }
             if (txtDiaChi.Text == "")
             {
                 txtDiaChi.Focus();
-                throw new CustomException("Chưa điền địa chỉ", ExceptionType.EmptyInfo);
+                throw new CustomException("Chưa điền địa chỉ", ExceptionType.LackOfInputInfo);
             }
             return true;
         }

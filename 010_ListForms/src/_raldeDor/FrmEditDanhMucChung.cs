@@ -53,7 +53,7 @@ namespace ListForms._raldeDor
                 // Insert mode starts from a fresh object and ticks the active flag, so new entries
                 // default to active.
                 _DoiTuong = DanhMucDanhMucChung.Instance.NewDoiTuong();
-                _EditState = EditState.Insert;
+                _EditState = EditState.CreatingNew;
                 chkTrangThai.Checked = true;
             }
             else
@@ -65,7 +65,7 @@ namespace ListForms._raldeDor
                 txtTen.Text = (_DoiTuong as DanhMucChung).Ten;
                 txtMoTa.Text = (_DoiTuong as DanhMucChung).MoTa;
                 chkTrangThai.Checked = (_DoiTuong as DanhMucChung).TrangThai;
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
         }
 
@@ -77,12 +77,12 @@ namespace ListForms._raldeDor
             {
                 txtMa.Focus();
                 // Throwing stops the save and focuses the empty field before the message is shown.
-                throw new CustomException("Chưa điền mã", ExceptionType.Show_Message);
+                throw new CustomException("Chưa điền mã", ExceptionType.GeneralUserError);
             }
             if (txtTen.Text.Trim() == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên", ExceptionType.Show_Message);
+                throw new CustomException("Chưa điền tên", ExceptionType.GeneralUserError);
             }
             return true;
         }

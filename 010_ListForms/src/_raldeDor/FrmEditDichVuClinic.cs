@@ -97,7 +97,7 @@ namespace ListForms._raldeDor
                     {
                         // Ctrl+S is always consumed, even when the form is in neither insert nor
                         // edit state.
-                        if (_EditState == EditState.INSERT || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             Save();
                         return true;
                     }
@@ -159,7 +159,7 @@ namespace ListForms._raldeDor
             {
                 this.Text = "Thêm mới dịch vụ";
                 _MasterDichVu = DanhMucDichVu.Instance.NewDoiTuong();
-                _EditState = EditState.INSERT;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
@@ -198,7 +198,7 @@ namespace ListForms._raldeDor
                 }
               
 
-                _EditState = EditState.EDIT;
+                _EditState = EditState.Modifying;
             }
             // Package rows are loaded in both modes, so the grid always has a table to bind to.
             _MasterDichVu.LoaKhoanMucDichVuTheoGoi();
@@ -233,12 +233,12 @@ namespace ListForms._raldeDor
             customGridKhoanMuc.HtDataForGridClinic.Add("DichVuID", df);
 
 
-            FrmBase.FormatTextEdit(txtGiaDichVu, TextFormatType.TienVND);
-            FrmBase.FormatTextEdit(txtGiaBHYT, TextFormatType.TienVND);
-            FrmBase.FormatTextEdit(txtGiaBenThu3, TextFormatType.TienVND);
-            FrmBase.FormatTextEdit(txtCKChoBS, TextFormatType.TienVND);
-            FrmBase.FormatTextEdit(txtCKChoYTa, TextFormatType.TienVND);
-            FrmBase.FormatTextEdit(txtCKAlmeTia, TextFormatType.TienVND);
+            FrmBase.FormatTextEdit(txtGiaDichVu, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtGiaBHYT, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtGiaBenThu3, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtCKChoBS, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtCKChoYTa, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtCKAlmeTia, TextFormatType.Money);
             KhoiTaoThue();
             FormatNumberAndDatatimeInGridView_Clinic(customGridKhoanMuc.gridViewKhoanMuc);
             // Changing a row's DichVuID recalculates the package total through SumGoi. Changes to
@@ -298,9 +298,9 @@ namespace ListForms._raldeDor
             if (txtMa.Text == "")
             {
                 txtMa.Focus();
-                throw new CustomException("Chưa điền mã", ExceptionType.INFO);
+                throw new CustomException("Chưa điền mã", ExceptionType.GeneralUserError);
             }
-            if (_EditState == EditState.INSERT)
+            if (_EditState == EditState.CreatingNew)
             {
                 // The duplicate-code check runs only on insert, against the trimmed code. Editing
                 // an existing service does not re-check its code.
@@ -314,22 +314,22 @@ namespace ListForms._raldeDor
             if (txtTen.Text == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên", ExceptionType.INFO);
+                throw new CustomException("Chưa điền tên", ExceptionType.GeneralUserError);
 
             }
             if (cmbrDVT.Text == "")
             {
                 cmbrDVT.Focus();
-                throw new CustomException("Chưa điền Đơn vị tính", ExceptionType.INFO);
+                throw new CustomException("Chưa điền Đơn vị tính", ExceptionType.GeneralUserError);
             }
             // This cast assumes the drop-down holds a Guid value whenever it is not null.
             if (cmbNhomDichVu.EditValue == null || (Guid)cmbNhomDichVu.EditValue == Guid.Empty)
             {
                 cmbNhomDichVu.Focus();
-                throw new CustomException("Chưa điền nhóm dịch vụ", ExceptionType.INFO);
+                throw new CustomException("Chưa điền nhóm dịch vụ", ExceptionType.GeneralUserError);
             }
             if (!rdoSuDung.Checked && !rdoKhongSuDung.Checked)
-                throw new CustomException("Chưa chọn dịch vụ sử dụng hay không sử dụng", ExceptionType.INFO);
+                throw new CustomException("Chưa chọn dịch vụ sử dụng hay không sử dụng", ExceptionType.GeneralUserError);
 
             return true;
         }
@@ -369,7 +369,7 @@ namespace ListForms._raldeDor
                         // On insert, a fresh object replaces the one created in FillData.
                         // Everything it holds comes from the controls through
                         // SetDoiTuongPropertiesLocal.
-                        if (_EditState == EditState.INSERT)
+                        if (_EditState == EditState.CreatingNew)
                         {
                             _MasterDichVu = DanhMucDichVu.Instance.NewDoiTuong();
                             SetDoiTuongPropertiesLocal();
@@ -377,7 +377,7 @@ namespace ListForms._raldeDor
                         }
 
                         
-                        else if (_EditState == EditState.EDIT)
+                        else if (_EditState == EditState.Modifying)
                         {
                             SetDoiTuongPropertiesLocal();
                             _MasterDichVu.UpdateToDB(cmd);

@@ -84,10 +84,10 @@ namespace ListForms._raldeDor
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.NEW:
+                    case EditState.CreatingNew:
                         nmrThang.Enabled = nmrNam.Enabled = txtGhiChu.Enabled = true;
                         break;
-                    case EditState.EDIT:
+                    case EditState.Modifying:
                         nmrThang.Enabled = nmrNam.Enabled = txtGhiChu.Enabled = false;
                         break;
                     case EditState.DELETE://xoa
@@ -123,13 +123,13 @@ namespace ListForms._raldeDor
 
             if (_BangChamCong != null)
             {
-                SetEditState(EditState.EDIT);
+                SetEditState(EditState.Modifying);
                 _BangChamCong.LoadKhoanMuc();
                 gridControl1.DataSource = _BangChamCong._DanhSachKhoanMucBangChamCong.DataTable;
             }
             else
             {
-                SetEditState(EditState.NEW);
+                SetEditState(EditState.CreatingNew);
                 _BangChamCong = DanhMucBangChamCong.Instance.NewDoiTuong();
                 _BangChamCong.LoadKhoanMuc();
                 gridControl1.DataSource = _BangChamCong._DanhSachKhoanMucBangChamCong.DataTable;
@@ -610,7 +610,7 @@ namespace ListForms._raldeDor
 
                 // The duplicate-period check runs only for a new sheet. An existing sheet cannot
                 // change its period, because the month and year are locked in EDIT.
-                if (this._EditState == EditState.NEW)
+                if (this._EditState == EditState.CreatingNew)
                 {
                     command.CommandText = String.Format(
                         "SELECT Count(*) AS NumOfRow FROM BangChamCong WHERE Thang = {0} AND Nam = {1}",

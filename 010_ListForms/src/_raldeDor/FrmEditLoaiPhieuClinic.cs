@@ -35,7 +35,7 @@ namespace ListForms._raldeDor
             {
                 this.Text = "Thêm mới loại phiếu";
                 _DoiTuong = DanhMucLoaiPhieu.Instance.NewDoiTuong();
-                _EditState = EditState.INSERT;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
@@ -43,7 +43,7 @@ namespace ListForms._raldeDor
                 txtMa.Text = (_DoiTuong as LoaiPhieu).Ma;
                 txtTen.Text = (_DoiTuong as LoaiPhieu).Ten;
                 txtMoTa.Text = (_DoiTuong as LoaiPhieu).MoTa;
-                _EditState = EditState.UPDATE;
+                _EditState = EditState.Modifying;
             }
         }
 
@@ -54,12 +54,12 @@ namespace ListForms._raldeDor
             if (txtMa.Text == "")
             {
                 txtMa.Focus();
-                throw new CustomException("Chưa điền mã", ExceptionType.NOT_DATA);
+                throw new CustomException("Chưa điền mã", ExceptionType.LackOfInputInfo);
             }
 
             // Uniqueness is checked only on insert, against the trimmed code, so an edited code is
             // never checked again.
-            if (_EditState == EditState.INSERT)
+            if (_EditState == EditState.CreatingNew)
             {
                 LoaiPhieu dtk = DanhMucLoaiPhieu.Instance.GetByMa(txtMa.Text.Trim());
                 if (dtk != null)
@@ -72,7 +72,7 @@ namespace ListForms._raldeDor
             if (txtTen.Text == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên", ExceptionType.NOT_DATA);
+                throw new CustomException("Chưa điền tên", ExceptionType.LackOfInputInfo);
             }
 
             return true;

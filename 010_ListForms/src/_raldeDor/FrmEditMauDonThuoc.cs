@@ -112,7 +112,7 @@ namespace ListForms._raldeDor
 				// loaded; Save creates another one before inserting.
 				_MasterMauDonThuoc = DanhMucMauDonThuoc.Instance.NewDoiTuong() as MauDonThuoc;
 
-				_EditState = EditStates.New;
+				_EditState = EditStates.CreatingNew;
 			}
 			else
 			{
@@ -120,7 +120,7 @@ namespace ListForms._raldeDor
 				txtTen.EditValue = _MasterMauDonThuoc.TenDon;
 				txtMa.Text = _MasterMauDonThuoc.MaDon;
 
-				_EditState = EditStates.Update;
+				_EditState = EditStates.Modifying;
 			}
 			// Lines are loaded after the mode is decided, so the grid is bound to the template's
 			// list in both new and edit modes.
@@ -135,18 +135,18 @@ namespace ListForms._raldeDor
 			if (txtTen.Text.Trim() == "")
 			{
 				txtTen.Focus();
-				throw new CustomException("Cần điền tên đơn thuốc mẫu", ExceptionType.DoSomething);
+				throw new CustomException("Cần điền tên đơn thuốc mẫu", ExceptionType.GeneralUserError);
 			}
 			if (txtMa.Text.Trim() == "")
 			{
 				txtMa.Focus();
-				throw new CustomException("Cần điền mã đơn thuốc mẫu", ExceptionType.DoSomething);
+				throw new CustomException("Cần điền mã đơn thuốc mẫu", ExceptionType.GeneralUserError);
 			}
 
 			// Blank drug lines are rejected here, before anything is written.
 			if (!customGridKeDon.CheckDetailKhoanMuc())
 			{
-				throw new CustomException("Không được để dòng trắng trong Thuốc chi tiết", ExceptionType.DoSomething);
+				throw new CustomException("Không được để dòng trắng trong Thuốc chi tiết", ExceptionType.GeneralUserError);
 			}
 			return true;
 		}
@@ -172,7 +172,7 @@ namespace ListForms._raldeDor
 					dr["ThuTuHienThi"] = ii++;
 				}
 				#endregion
-				if (_EditState == EditState.New)
+				if (_EditState == EditState.CreatingNew)
 				{
 					_MasterMauDonThuoc = Lists.DanhMucMauDonThuoc.Instance.NewDoiTuong() as MauDonThuoc;
 					_MasterMauDonThuoc.TenDon = txtTen.Text.Trim();
@@ -196,7 +196,7 @@ namespace ListForms._raldeDor
 						}
 					}
 				}
-				else if (_EditState == EditState.Update)
+				else if (_EditState == EditState.Modifying)
 				{
 					_MasterMauDonThuoc.TenDon = txtTen.Text.Trim();
 					_MasterMauDonThuoc.MaDon = txtMa.Text.Trim();

@@ -14,7 +14,7 @@ namespace ListForms._raldeDor
     /// Edit form for one NhomDichVu; a null argument opens it in insert mode, otherwise the given
     /// object is edited in place.
     /// </summary>
-    public class FrmEditNhomDichVuClinic : BasicForms.FrmBaseEditForm
+    public class FrmEditNhomDichVuClinic : ListForms.FrmBaseEditForm
     {
         private DevExpress.XtraEditors.TextEdit txtTen;
         private DevExpress.XtraEditors.LabelControl label3;
@@ -48,7 +48,7 @@ namespace ListForms._raldeDor
                 {
                     Text = "Thêm mới nhóm dịch vụ";
                     _DoiTuong = DanhMucNhomDichVu.Instance.NewDoiTuong();
-                    this._EditState = EditState.INSERT;
+                    this._EditState = EditState.CreatingNew;
                 }
                 else
                 {
@@ -59,7 +59,7 @@ namespace ListForms._raldeDor
                     // PhongBanID is matched against the "ID" value column set above, so the
                     // department list must be bound before this assignment.
                     this.cmbPhongBan.EditValue = (_DoiTuong as NhomDichVu).PhongBanID;
-                    this._EditState = EditState.UPDATE;
+                    this._EditState = EditState.Modifying;
                 }
             }
         }
@@ -74,11 +74,11 @@ namespace ListForms._raldeDor
             if (txtMa.Text == "")
             {
                 this.txtMa.Focus();
-                throw new CustomException("Chưa điền mã", ExceptionType.INVALID_FORM_DATA);
+                throw new CustomException("Chưa điền mã", ExceptionType.InvalidInputInfo);
             }
             // Uniqueness of the code is checked only on insert, using the trimmed text; an edited
             // code is not checked against other groups.
-            if (this._EditState == EditState.INSERT)
+            if (this._EditState == EditState.CreatingNew)
             {
                 NhomDichVu mdc = DanhMucNhomDichVu.Instance.GetByMa(this.txtMa.Text.Trim());
                 if (mdc != null)
@@ -90,13 +90,13 @@ namespace ListForms._raldeDor
             if (txtTen.Text == "")
             {
                 this.txtTen.Focus();
-                throw new CustomException("Chưa điền tên", ExceptionType.INVALID_FORM_DATA);
+                throw new CustomException("Chưa điền tên", ExceptionType.InvalidInputInfo);
             }
             // An empty or unconvertible department value becomes Guid.Empty and is rejected.
             if (CommonLib.ConvertToGuid(cmbPhongBan.EditValue) == Guid.Empty)
             {
                 this.cmbPhongBan.Focus();
-                throw new CustomException("Chưa điền phòng ban", ExceptionType.INVALID_FORM_DATA);
+                throw new CustomException("Chưa điền phòng ban", ExceptionType.InvalidInputInfo);
             }
             return true;
         }

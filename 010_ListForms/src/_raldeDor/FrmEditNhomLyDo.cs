@@ -33,14 +33,14 @@ namespace ListForms._raldeDor
             {
                 this.Text = "Thêm mới nhóm lý do";
                 _DoiTuong = DanhMucNhomLyDo.Instance.NewDoiTuong();
-                _EditState = EditState.New;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
                 this.Text = "Sửa thông tin nhóm lý do";
                 txtTen.Text = (_DoiTuong as NhomLyDo).Ten;
   
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
         }
         
@@ -51,7 +51,7 @@ namespace ListForms._raldeDor
             if (txtTen.Text == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên lý do", ExceptionType.EmptyInfo);
+                throw new CustomException("Chưa điền tên lý do", ExceptionType.LackOfInputInfo);
             }
             return true;
         }

@@ -30,13 +30,13 @@ namespace ListForms._raldeDor
                 // A new object is made here so SetDoiTuongProperties always has a target to write
                 // to.
                 _DoiTuong = DanhMucTieuDeDonThuoc.Instance.NewDoiTuong();
-                _EditState = EditState.Insert;
+                _EditState = EditState.CreatingNew;
             }
             else
             {
                 this.Text = "Sửa thông tin tiêu đề đơn thuốc";
                 txtHoTen.Text = (_DoiTuong as TieuDeDonThuoc).Ten;
-                _EditState = EditState.Edit;
+                _EditState = EditState.Modifying;
             }
         }
 
@@ -47,7 +47,7 @@ namespace ListForms._raldeDor
             if (txtHoTen.Text == "")
             {
                 txtHoTen.Focus();
-                throw new CustomException("Chưa điền tên tiêu đề đơn thuốc", ExceptionType.Show_Message);
+                throw new CustomException("Chưa điền tên tiêu đề đơn thuốc", ExceptionType.GeneralUserError);
             }
             return true;
         }

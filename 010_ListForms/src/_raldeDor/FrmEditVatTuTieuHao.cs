@@ -71,7 +71,7 @@ namespace ListForms._raldeDor
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.Viewing:
+                    case EditState.Saved:
                         btnSave.ImageIndex = 1;
                         break;
                 }
@@ -166,13 +166,13 @@ namespace ListForms._raldeDor
                 {
                     this.Text = @"Thêm mới thông tin vật tư tiêu hao theo dịch vụ";
                     _DichVu = DanhMucDichVu.Instance.NewDoiTuong();
-                    SetEditState(EditState.Adding);
+                    SetEditState(EditState.CreatingNew);
                 }
                 else
                 {
                     this.Text = @"Sửa thông tin vật tư tiêu hao theo dịch vụ";
                     cmbDichVu.EditValue = _DichVu.ID;
-                    SetEditState(EditState.Viewing);
+                    SetEditState(EditState.Saved);
                 }
                 _DichVu.LoaKhoanMucdVatTuTieuHao();
                 customGridKhoanMuc.DataSource = _DichVu._DanhSachVatTuTieuHao.DataTable;
@@ -300,7 +300,7 @@ namespace ListForms._raldeDor
                 // AcceptChanges runs only after every row has been written. If a write throws,
                 // earlier rows are already in the database while all rows keep their changed
                 // state, so the next save sends them again.
-                this.SetEditState(EditState.Viewing);
+                this.SetEditState(EditState.Saved);
                 _GridDataSouce?.AcceptChanges();
                 this.DialogResult = DialogResult.OK;
                 if (!this.Modal) this.Close();
@@ -315,7 +315,7 @@ namespace ListForms._raldeDor
         {
             try
             {
-                SetEditState(EditState.Editing);
+                SetEditState(EditState.Modifying);
             }
             catch (Exception ex)
             {

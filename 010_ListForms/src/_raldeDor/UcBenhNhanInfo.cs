@@ -182,30 +182,30 @@ namespace ListForms._raldeDor
                 if (Parent.Name == "FrmEditPhieuChiDinh" || Parent.Name == "FrmEditPhieuDangKyKham")
                 {
                     cmbBenhNhan.Focus();
-                    throw new CustomException("Chưa chọn bệnh nhân tái khám", ExceptionType.Warning);
+                    throw new CustomException("Chưa chọn bệnh nhân tái khám", ExceptionType.GeneralUserError);
                 }
             }
             if (txtMa.Text == "")
             {
                 txtMa.Focus();
-                throw new CustomException("Chưa điền mã bệnh nhân", ExceptionType.Warning);
+                throw new CustomException("Chưa điền mã bệnh nhân", ExceptionType.GeneralUserError);
             }
             if (txtTen.Text == "")
             {
                 txtTen.Focus();
-                throw new CustomException("Chưa điền tên bệnh nhân", ExceptionType.Warning);
+                throw new CustomException("Chưa điền tên bệnh nhân", ExceptionType.GeneralUserError);
             }
             if (cmbGioiTinh.Text == "")
             {
                 cmbGioiTinh.Focus();
-                throw new CustomException("Chưa điền giới tính bệnh nhân", ExceptionType.Warning);
+                throw new CustomException("Chưa điền giới tính bệnh nhân", ExceptionType.GeneralUserError);
             }
             if (NhapNgaySinhDayDu)
             {
                 if (dateNgaySinh.EditValue == null)
                 {
                     dateNgaySinh.Focus();
-                    throw new CustomException("Chưa điền tuổi bệnh nhân", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền tuổi bệnh nhân", ExceptionType.GeneralUserError);
                 }
             }
             else
@@ -213,13 +213,13 @@ namespace ListForms._raldeDor
                 if (nmrTuoi.Text == "")
                 {
                     nmrTuoi.Focus();
-                    throw new CustomException("Chưa điền tuổi bệnh nhân", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền tuổi bệnh nhân", ExceptionType.GeneralUserError);
                 }
             }
             if (txtDiaChi.Text == "")
             {
                 txtDiaChi.Focus();
-                throw new CustomException("Chưa điền địa chỉ bệnh nhân", ExceptionType.Warning);
+                throw new CustomException("Chưa điền địa chỉ bệnh nhân", ExceptionType.GeneralUserError);
             }
             // When the phone box is read-only (a returning patient is selected), the number is not
             // checked here.
@@ -231,12 +231,12 @@ namespace ListForms._raldeDor
                 if (SoDienThoai == "")
                 {
                     txtDienTHoai.Focus();
-                    throw new CustomException("Chưa điền số điện thoại bệnh nhân", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền số điện thoại bệnh nhân", ExceptionType.GeneralUserError);
                 }
                 if (SoDienThoai.Length < 9)
                 {
                     txtDienTHoai.Focus();
-                    throw new CustomException("Số điện thoại bệnh nhân chưa đúng, cần ít nhất 9 chữ số", ExceptionType.Warning);
+                    throw new CustomException("Số điện thoại bệnh nhân chưa đúng, cần ít nhất 9 chữ số", ExceptionType.GeneralUserError);
                 }
             }
 
@@ -470,7 +470,7 @@ namespace ListForms._raldeDor
             // empty.
             try
             {
-                _EditState = EditState.Add;
+                _EditState = EditState.CreatingNew;
                 // Setting Checked to true and then false makes CheckedChanged fire even if the box
                 // was already clear. That runs the "new patient" branch, which unlocks the fields
                 // and generates a fresh code. _EditState must already be Add, or no code is
@@ -513,7 +513,7 @@ namespace ListForms._raldeDor
                     {
                         cmbBenhNhan.Enabled = false;
                         SetReadOnly(false);
-                        if (_EditState == EditState.Add)
+                        if (_EditState == EditState.CreatingNew)
                         {
                             cmbBenhNhan.EditValue = null;
                             // This repeats the code lock, because SetReadOnly(false) just above
@@ -582,7 +582,7 @@ namespace ListForms._raldeDor
                 {
                     // Only in Add mode does clearing the selection start a new patient object. In
                     // edit mode the loaded _BenhNhan is kept.
-                    if (_EditState == EditState.Add) _BenhNhan = DanhMucBenhNhan.NewDoiTuong();
+                    if (_EditState == EditState.CreatingNew) _BenhNhan = DanhMucBenhNhan.NewDoiTuong();
                     txtMa.Text = "";
                     txtTen.Text = "";
                     cmbGioiTinh.EditValue = "";

@@ -50,19 +50,19 @@ namespace ListForms._raldeDor
             {
                 if (this.Parent.Name== "FrmEditPhieuChiDinh" || this.Parent.Name == "FrmEditPhieuDangKyKham")
                 {
-                    cmbBenhNhan.Focus(); throw new CustomException("Chưa chọn bệnh nhân tái khám", ExceptionType.Warning);
+                    cmbBenhNhan.Focus(); throw new CustomException("Chưa chọn bệnh nhân tái khám", ExceptionType.GeneralUserError);
                 }                
             }
-            if (txtMa.Text == "") { txtMa.Focus(); throw new CustomException("Chưa điền mã bệnh nhân", ExceptionType.Warning); }
-            if (txtTen.Text == "") { txtTen.Focus(); throw new CustomException("Chưa điền tên bệnh nhân", ExceptionType.Warning); }
-            if (cmbGioiTinh.Text == "") { cmbGioiTinh.Focus(); throw new CustomException("Chưa điền giới tính bệnh nhân", ExceptionType.Warning); }
+            if (txtMa.Text == "") { txtMa.Focus(); throw new CustomException("Chưa điền mã bệnh nhân", ExceptionType.GeneralUserError); }
+            if (txtTen.Text == "") { txtTen.Focus(); throw new CustomException("Chưa điền tên bệnh nhân", ExceptionType.GeneralUserError); }
+            if (cmbGioiTinh.Text == "") { cmbGioiTinh.Focus(); throw new CustomException("Chưa điền giới tính bệnh nhân", ExceptionType.GeneralUserError); }
             // Birth date is required only for this store. Elsewhere it stays optional despite the
             // label.
             if (DanhMucStore.CheckStoreName("SYDENEX"))
             {
-                if (dateNgaySinh.EditValue == null) { dateNgaySinh.Focus(); throw new CustomException("Chưa điền ngày sinh bệnh nhân", ExceptionType.Warning); }
+                if (dateNgaySinh.EditValue == null) { dateNgaySinh.Focus(); throw new CustomException("Chưa điền ngày sinh bệnh nhân", ExceptionType.GeneralUserError); }
             }
-            if (txtDiaChi.Text == "") { txtDiaChi.Focus(); throw new CustomException("Chưa điền địa chỉ bệnh nhân", ExceptionType.Warning); }
+            if (txtDiaChi.Text == "") { txtDiaChi.Focus(); throw new CustomException("Chưa điền địa chỉ bệnh nhân", ExceptionType.GeneralUserError); }
 
             return true;
         }
@@ -222,7 +222,7 @@ namespace ListForms._raldeDor
                     SetReadOnly(false);
                     // A new code is generated only for a new record. An existing record keeps its
                     // loaded code.
-                    if (_EditState==EditState.New)
+                    if (_EditState==EditState.CreatingNew)
                     {
                         cmbBenhNhan.EditValue = null;
                         // SetReadOnly(false) does not unlock the code. This keeps it locked for
@@ -284,7 +284,7 @@ namespace ListForms._raldeDor
                 {
                     
                     // In edit state _BenhNhan is kept. Only a new record gets a fresh object.
-                    if (_EditState==EditState.New)
+                    if (_EditState==EditState.CreatingNew)
                         _BenhNhan = DanhMucBenhNhan.NewDoiTuong();
                     txtMa.Text = "";
                     txtTen.Text = "";

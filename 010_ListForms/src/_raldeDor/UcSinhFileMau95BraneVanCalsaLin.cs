@@ -23,7 +23,7 @@ namespace ListForms._raldeDor
         /// An empty string counts as no doctor and blocks report creation.
         /// </summary>
         public string _BacSiKham = "";
-        public EditState _EditState = EditState.None;
+        public EditState _EditState = EditState.Undefined;
 
         public UcSinhFileMau95BraneVanCalsaLin()
         {

@@ -21,7 +21,7 @@ namespace ListForms._raldeDor
         /// Thông tin bác sỹ khám -> Thể hiện trên dữ liệu
         /// </summary>
         public string _BacSiKham = "";
-        public GeneralLibs.EditState _EditState = GeneralLibs.EditState.View;
+        public GeneralLibs.EditState _EditState = GeneralLibs.EditState.Saved;
         /// <summary>
         /// kết luận được chép ngược vào đây, sẽ chép sang panel kết luận
         /// </summary>

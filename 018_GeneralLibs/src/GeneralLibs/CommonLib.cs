@@ -1798,7 +1798,12 @@ ORDER BY Ngay DESC");
         //Chạy kiểu nào cũng được
         public static void RunSQLNonQueryNoShowError(string sqlNonQuery)
         {
-            SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
+            RunSQLNonQueryNoShowError(sqlNonQuery, LocalSettings.ConnectString);
+        }
+
+        public static void RunSQLNonQueryNoShowError(string sqlNonQuery, string connectionString)
+        {
+            SqlConnection conn = new SqlConnection(connectionString);
             try
             {
                 conn.Open();

@@ -183,16 +183,24 @@ namespace GeneralLibs
         }
 
         /// <summary>
-        /// Địa chỉ (tên máy/IP, không có cổng) của máy chủ thẻ thành viên của cửa hàng tenStore
+        /// Địa chỉ máy chủ thẻ thành viên của cửa hàng tenStore: tên máy/IP, kèm ",cổng" nếu thông số có cổng
+        /// (tên instance "\\..." được bỏ)
         /// </summary>
         public static string IPServerTheThanhVien(string tenStore)
         {
             string server = string.IsNullOrEmpty(HeThong.TheThanhVien_Server) ? HeThong.DB_Server : HeThong.TheThanhVien_Server;
             server = (server ?? "").Trim();
-            int i = server.IndexOfAny(new char[] { ',', '\\' });
+            string cong = "";
+            int i = server.IndexOf(',');
+            if (i >= 0)
+            {
+                cong = server.Substring(i).Trim();
+                server = server.Substring(0, i).Trim();
+            }
+            i = server.IndexOf('\\');
             if (i >= 0) server = server.Substring(0, i);
             if (server == "" || server == "." || server.ToLower() == "(local)") server = "127.0.0.1";
-            return server;
+            return server + cong;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using ReportTemplates.SoKeToan;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -20,11 +20,20 @@ namespace DevExpress.XtraEditors
         public virtual UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
         public virtual BorderStyles BorderStyle { get; set; }
         public ToolTipController ToolTipController { get; set; }
-        public string ToolTip { get { return toolTip; } set { toolTip = value; (ToolTipController ?? ToolTipController.DefaultController).SetToolTip(this, value); } }
+        public string ToolTip { get { return toolTip; } set { toolTip = value; ApplyTip(this); } }
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
         public ToolTipAnchor ToolTipAnchor { get; set; }
-        public SuperToolTip SuperTip { get { return superTip; } set { superTip = value; (ToolTipController ?? ToolTipController.DefaultController).SetSuperTip(this, value); } }
+        public SuperToolTip SuperTip { get { return superTip; } set { superTip = value; ApplyTip(this); } }
+
+        // The tip shows over the editor and over its inner parts (text box, buttons).
+        void ApplyTip(Control c)
+        {
+            var t = ToolTipController ?? ToolTipController.DefaultController;
+            var text = !string.IsNullOrEmpty(toolTip) ? toolTip : superTip != null ? superTip.ToString() : null;
+            t.SetToolTip(c, text);
+            foreach (Control k in c.Controls) ApplyTip(k);
+        }
         public bool AllowHtmlTextInToolTip { get; set; }
         public bool IsInitializing { get; private set; }
 

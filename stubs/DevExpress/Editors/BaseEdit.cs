@@ -19,6 +19,8 @@ namespace DevExpress.XtraEditors
         public BaseEdit()
         {
             SetStyle(ControlStyles.Selectable, true);
+            // the inner control is the tab stop; the editor itself only passes focus on
+            base.TabStop = false;
             properties = CreateRepositoryItem();
             properties.OwnerEdit = this;
             properties.PropertiesChanged += PropertiesChangedHandler;
@@ -46,6 +48,9 @@ namespace DevExpress.XtraEditors
         protected virtual void OnPropertiesChanged()
         {
             properties.Appearance.ApplyTo(this);
+            if (!string.IsNullOrEmpty(properties.AccessibleName)) AccessibleName = properties.AccessibleName;
+            if (!string.IsNullOrEmpty(properties.AccessibleDescription)) AccessibleDescription = properties.AccessibleDescription;
+            if (properties.AccessibleRole != AccessibleRole.Default) AccessibleRole = properties.AccessibleRole;
             UpdateDisplay();
         }
 
@@ -54,6 +59,23 @@ namespace DevExpress.XtraEditors
         public object OldEditValue { get; private set; }
         public bool IsModified { get; set; }
         public bool EnterMoveNextControl { get; set; }
+
+        bool tabStop = true;
+        // The inner control takes focus for the editor (the text box of a TextEdit, the check box of a CheckEdit...).
+        protected virtual Control InnerControl { get { return null; } }
+        public new bool TabStop { get { return tabStop; } set { tabStop = value; var c = InnerControl; if (c != null) c.TabStop = value; } }
+
+        Control FocusedLeaf()
+        {
+            Control c = this;
+            while (true)
+            {
+                Control next = null;
+                foreach (Control k in c.Controls) if (k.ContainsFocus) { next = k; break; }
+                if (next == null) return c;
+                c = next;
+            }
+        }
         public virtual bool IsEditorActive { get { return ContainsFocus; } }
         public new bool Focused { get { return ContainsFocus; } }
         public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; } }
@@ -65,9 +87,12 @@ namespace DevExpress.XtraEditors
         public event InvalidValueExceptionEventHandler InvalidValue;
 
         // Sets the value as the user or the code did; returns false when an EditValueChanging handler cancelled it.
+        // Set while the user types, so the text being typed is not rewritten from the value.
+        protected bool SuppressDisplayUpdate { get; set; }
+
         protected internal bool SetEditValue(object value, bool byUser)
         {
-            if (ValuesEqual(value, editValue)) { if (!byUser) UpdateDisplay(); return true; }
+            if (ValuesEqual(value, editValue)) { if (!SuppressDisplayUpdate) UpdateDisplay(); return true; }
             var args = new ChangingEventArgs(editValue, value);
             OnEditValueChanging(args);
             if (args.Cancel) { UpdateDisplay(); return false; }
@@ -79,7 +104,7 @@ namespace DevExpress.XtraEditors
                 properties.RaiseModified(this, EventArgs.Empty);
                 var m = Modified; if (m != null) m(this, EventArgs.Empty);
             }
-            else UpdateDisplay();
+            if (!SuppressDisplayUpdate) UpdateDisplay();
             OnEditValueChanged();
             return true;
         }
@@ -154,6 +179,9 @@ namespace DevExpress.XtraEditors
         public virtual void CancelPopup() { ClosePopup(); }
         public void SendMouse(Point p, MouseButtons buttons) { }
 
+        // Settings made without BeginInit/EndInit still show once the editor appears.
+        protected override void OnCreateControl() { base.OnCreateControl(); OnPropertiesChanged(); }
+
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); FocusInner(); }
         protected virtual void FocusInner() { }
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); properties.RaiseEnter(this, e); }
@@ -171,7 +199,7 @@ namespace DevExpress.XtraEditors
             if (!e.Handled && EnterMoveNextControl && e.KeyCode == Keys.Enter && !e.Control && !e.Alt)
             {
                 var f = FindForm();
-                if (f != null) { f.SelectNextControl(this, !e.Shift, true, true, true); e.Handled = true; e.SuppressKeyPress = true; }
+                if (f != null) { f.SelectNextControl(FocusedLeaf(), !e.Shift, true, true, true); e.Handled = true; e.SuppressKeyPress = true; }
             }
         }
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); properties.RaiseValidating(this, e); }

@@ -64,8 +64,8 @@ namespace DevExpress.XtraEditors
 
         protected virtual Control CreateButtonControl(EditorButton eb)
         {
-            var b = new Button { FlatStyle = FlatStyle.System, TabStop = false, Tag = eb, Enabled = eb.Enabled && Properties.Enabled, Margin = Padding.Empty, Padding = Padding.Empty };
-            b.Image = eb.Image ?? eb.ImageOptions.Image;
+            var b = new EditorButtonControl { Tag = eb, Enabled = eb.Enabled && Properties.Enabled, Margin = Padding.Empty, Padding = Padding.Empty };
+            b.Image = eb.Image ?? eb.ImageOptions.ResolveImage() ?? (string.IsNullOrEmpty(eb.Caption) ? EditorButtonGlyphs.For(eb.Kind) : null);
             b.Text = b.Image != null && string.IsNullOrEmpty(eb.Caption) ? "" : eb.GetDisplayText();
             int w = eb.Width > 0 ? eb.Width : Math.Max(20, TextRenderer.MeasureText(b.Text, b.Font).Width + 8);
             if (b.Image != null && eb.Width <= 0) w = Math.Max(w, b.Image.Width + 8);

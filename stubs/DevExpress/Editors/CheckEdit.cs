@@ -87,6 +87,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void FocusInner() { box.Focus(); }
+        protected override Control InnerControl { get { return box; } }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (box != null && !Properties.Appearance.Options.UseFont) box.Font = Font; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); if (box != null) box.ForeColor = ForeColor; }
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (box != null) box.BackColor = BackColor; }

@@ -71,6 +71,26 @@ namespace DevExpress.XtraEditors
             return v;
         }
 
+        int lastTypedLength;
+
+        // AutoComplete: typing the start of an item completes it, the added part selected.
+        protected override void OnUserTyped(string text)
+        {
+            base.OnUserTyped(text);
+            bool grew = text.Length > lastTypedLength;
+            lastTypedLength = text.Length;
+            if (!Properties.AutoComplete || !grew || text.Length == 0 || MaskBox.SelectionStart != text.Length) return;
+            foreach (var item in Properties.Items)
+            {
+                var s = Convert.ToString(item);
+                if (s.Length <= text.Length || !s.StartsWith(text, Properties.CaseSensitiveSearch ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase)) continue;
+                SetEditValue(ItemValue(item), true);
+                SetTextSilently(s);
+                MaskBox.Select(text.Length, s.Length - text.Length);
+                return;
+            }
+        }
+
         protected override Control GetPopupContent()
         {
             if (list == null)

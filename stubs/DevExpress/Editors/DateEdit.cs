@@ -84,7 +84,8 @@ namespace DevExpress.XtraEditors
             if (Properties.MaxValue != DateTime.MinValue) calendar.MaxDate = Properties.MaxValue;
             if (cur >= calendar.MinDate && cur <= calendar.MaxDate) calendar.SetDate(cur);
             picked = cur;
-            calendar.Size = calendar.GetPreferredSize(Size.Empty);
+            var size = calendar.SingleMonthSize;
+            calendar.Size = size.Width > 0 && size.Height > 0 ? size : calendar.GetPreferredSize(Size.Empty);
             return calendar;
         }
 

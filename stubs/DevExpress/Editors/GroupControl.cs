@@ -56,10 +56,4 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum GroupCaptionImageLocation { Default, BeforeText, AfterText }
-
-    public partial class GroupCaptionButtonCollection : System.Collections.ObjectModel.Collection<object>
-    {
-        public void AddRange(object[] buttons) { foreach (var b in buttons) Add(b); }
-    }
 }

@@ -20,7 +20,8 @@ namespace DevExpress.XtraEditors
         }
 
         public LabelAutoSizeMode AutoSizeMode { get { return autoSizeMode; } set { autoSizeMode = value; AdjustSize(); } }
-        public bool AllowHtmlString { get; set; }
+        bool allowHtmlString;
+        public bool AllowHtmlString { get { return allowHtmlString; } set { allowHtmlString = value; AdjustSize(); Invalidate(); } }
         public bool LineVisible { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
         public LineLocation LineLocation { get; set; }
@@ -52,7 +53,8 @@ namespace DevExpress.XtraEditors
         {
             var img = Appearance.Image ?? ImageOptions.Image;
             Size s;
-            if (autoSizeMode == LabelAutoSizeMode.Vertical) s = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, TextFont, new Size(Width, int.MaxValue), Flags);
+            if (AllowHtmlString) s = SimpleMarkup.Measure(Text.Length == 0 ? " " : Text, TextFont);
+            else if (autoSizeMode == LabelAutoSizeMode.Vertical) s = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, TextFont, new Size(Width, int.MaxValue), Flags);
             else s = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, TextFont, Size.Empty, Flags & ~TextFormatFlags.WordBreak);
             if (img != null) s = new Size(s.Width + img.Width + 4, Math.Max(s.Height, img.Height));
             return s + Padding.Size;
@@ -88,12 +90,17 @@ namespace DevExpress.XtraEditors
             }
             var fore = Appearance.Options.UseForeColor && !Appearance.ForeColor.IsEmpty ? Appearance.ForeColor : ForeColor;
             if (!Enabled) fore = SystemColors.GrayText;
-            TextRenderer.DrawText(e.Graphics, Text, TextFont, r, fore, Flags);
+            if (AllowHtmlString)
+            {
+                var h = Appearance.TextOptions.HAlignment;
+                SimpleMarkup.Draw(e.Graphics, Text, TextFont, fore, r, h == HorzAlignment.Center ? StringAlignment.Center : h == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near);
+            }
+            else TextRenderer.DrawText(e.Graphics, Text, TextFont, r, fore, Flags);
             if (LineVisible)
                 using (var p = new Pen(SystemColors.ControlDark))
                 {
                     int y = r.Y + r.Height / 2;
-                    var tw = TextRenderer.MeasureText(Text, TextFont).Width;
+                    var tw = AllowHtmlString ? SimpleMarkup.Measure(Text, TextFont).Width : TextRenderer.MeasureText(Text, TextFont).Width;
                     if (r.X + tw + 4 < r.Right) e.Graphics.DrawLine(p, r.X + tw + 4, y, r.Right, y);
                 }
         }
@@ -106,6 +113,4 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum LabelLineOrientation { Default, Horizontal, Vertical }
-    public enum LineLocation { Default, Left, Right, Top, Bottom, Center }
 }

@@ -123,14 +123,26 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        // With the drop-down open and the focus still in the text, Enter takes the current row and Up/Down move into the list.
+        // (Mono's drop-down may swallow the key-down of these keys, so the key-up does it too.)
+        bool HandlePopupKey(KeyEventArgs e)
+        {
+            if (!IsPopupOpen || grid == null || grid.ContainsFocus || e.Alt) return false;
+            if (e.KeyCode == Keys.Enter) { chosenIndex = grid.CurrentRow == null ? -1 : RowSourceIndex(grid.CurrentRow.Index); ClosePopup(); return true; }
+            if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) { grid.Focus(); return true; }
+            return false;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            if (IsPopupOpen && grid != null && !grid.ContainsFocus && !e.Alt)
-            {
-                if (e.KeyCode == Keys.Enter) { chosenIndex = grid.CurrentRow == null ? -1 : RowSourceIndex(grid.CurrentRow.Index); ClosePopup(); e.Handled = true; e.SuppressKeyPress = true; return; }
-                if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) { grid.Focus(); e.Handled = true; return; }
-            }
+            if (HandlePopupKey(e)) { e.Handled = true; e.SuppressKeyPress = true; return; }
             base.OnKeyDown(e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            if (HandlePopupKey(e)) { e.Handled = true; return; }
+            base.OnKeyUp(e);
         }
         protected virtual bool ShowColumnHeaders { get { return true; } }
         protected virtual int PopupRowCount { get { return 10; } }

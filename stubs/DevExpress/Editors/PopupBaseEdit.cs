@@ -2,7 +2,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -12,9 +11,7 @@ namespace DevExpress.XtraEditors
     // A ButtonEdit whose first button (or Alt+Down/F4) drops down a popup control under the editor.
     public partial class PopupBaseEdit : ButtonEdit
     {
-        static readonly ConditionalWeakTable<Control, ToolStripDropDown> hosts = new ConditionalWeakTable<Control, ToolStripDropDown>();
-        ToolStripDropDown dropDown;
-        bool closing;
+        PopupHostForm host;
         OuterClickFilter filter;
 
         // Watches clicks while the popup is open; a click outside the editor and the popup closes it.
@@ -26,13 +23,13 @@ namespace DevExpress.XtraEditors
             {
                 if (m.Msg != 0x201 && m.Msg != 0x204 && m.Msg != 0x207 && m.Msg != 0xA1 && m.Msg != 0xA4) return false;
                 var c = Control.FromHandle(m.HWnd);
-                if (c != null && (edit.Contains(c) || c == edit || (edit.dropDown != null && (c == edit.dropDown || edit.dropDown.Contains(c))))) return false;
+                if (c != null && (edit.Contains(c) || c == edit || (edit.host != null && (c == edit.host || edit.host.Contains(c))))) return false;
                 if (edit.IsPopupOpen && edit.Properties.CloseOnOuterMouseClick && !edit.IsDisposed) edit.BeginInvoke((MethodInvoker)edit.CloseFromOutside);
                 return false;
             }
         }
 
-        void CloseFromOutside() { if (IsPopupOpen) CloseCore(AcceptOnOuterClose, AcceptOnOuterClose ? PopupCloseMode.Normal : PopupCloseMode.Cancel); }
+        void CloseFromOutside() { if (IsPopupOpen) CloseCore(AcceptOnOuterClose, AcceptOnOuterClose ? PopupCloseMode.Normal : PopupCloseMode.Cancel, false); }
 
         void RemoveFilter() { if (filter != null) { Application.RemoveMessageFilter(filter); filter = null; } }
 
@@ -40,7 +37,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnLeave(e);
             if (IsPopupOpen && Properties.CloseOnLostFocus && IsHandleCreated)
-                BeginInvoke((MethodInvoker)delegate { if (IsPopupOpen && !ContainsFocus && !dropDown.ContainsFocus) CloseFromOutside(); });
+                BeginInvoke((MethodInvoker)delegate { if (IsPopupOpen && !ContainsFocus && !host.ContainsFocus) CloseFromOutside(); });
         }
 
         public PopupBaseEdit() { }
@@ -49,8 +46,8 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
 
-        public bool IsPopupOpen { get { return dropDown != null && dropDown.Visible; } }
-        public Control PopupForm { get { return dropDown; } }
+        public bool IsPopupOpen { get { return host != null && !host.IsDisposed && host.Visible; } }
+        public Control PopupForm { get { return host; } }
 
         public event CancelEventHandler QueryPopUp;
         public event EventHandler Popup;
@@ -84,63 +81,57 @@ namespace DevExpress.XtraEditors
             var content = GetPopupContent();
             if (content == null) return;
             content.Size = GetPopupSize(content);
-            dropDown = HostFor(content);
-            dropDown.Closed -= DropDownClosed;
-            dropDown.Closed += DropDownClosed;
+            host = HostFor(content);
+            host.Edit = this;
             content.Visible = true;
-            dropDown.AutoClose = false;
-            dropDown.Show(this, new Point(0, Height));
+            var owner = FindForm();
+            var screen = Screen.FromControl(this).WorkingArea;
+            var p = PointToScreen(new Point(0, Height));
+            if (p.Y + content.Height > screen.Bottom) p.Y = Math.Max(screen.Top, PointToScreen(Point.Empty).Y - content.Height);
+            if (p.X + content.Width > screen.Right) p.X = Math.Max(screen.Left, screen.Right - content.Width);
+            host.Location = p;
+            host.ClientSize = content.Size;
+            if (owner != null && host.Owner != owner) host.Owner = owner;
+            bool hadFocus = ContainsFocus, ownerActive = owner != null && Form.ActiveForm == owner;
+            host.Show();
+            // the popup window must not take the keyboard from the editor
+            if (ownerActive) owner.Activate();
+            if (hadFocus) FocusInner();
             if (filter == null) { filter = new OuterClickFilter(this); Application.AddMessageFilter(filter); }
             OnPopupShown(content);
             Properties.RaisePopup(this, EventArgs.Empty);
             var ph = Popup; if (ph != null) ph(this, EventArgs.Empty);
         }
 
-        static ToolStripDropDown HostFor(Control content)
+        static PopupHostForm HostFor(Control content)
         {
-            ToolStripDropDown dd;
-            if (hosts.TryGetValue(content, out dd) && !dd.IsDisposed)
-            {
-                var h = (ToolStripControlHost)dd.Items[0];
-                h.Size = content.Size;
-                return dd;
-            }
+            var h = content.Parent as PopupHostForm;
+            if (h != null && !h.IsDisposed) return h;
             if (content.Parent != null) content.Parent.Controls.Remove(content);
-            dd = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true, DropShadowEnabled = true };
-            var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
-            dd.Items.Add(host);
-            hosts.Remove(content);
-            hosts.Add(content, dd);
-            return dd;
-        }
-
-        void DropDownClosed(object sender, ToolStripDropDownClosedEventArgs e)
-        {
-            ((ToolStripDropDown)sender).Closed -= DropDownClosed;
-            RemoveFilter();
-            if (closing) return;
-            // clicked outside: DevExpress keeps the value chosen in the popup unless cancelled
-            bool accept = e.CloseReason != ToolStripDropDownCloseReason.Keyboard && (AcceptOnOuterClose || e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || e.CloseReason == ToolStripDropDownCloseReason.CloseCalled);
-            FinishClose(accept, accept ? PopupCloseMode.Normal : PopupCloseMode.Cancel);
+            h = new PopupHostForm();
+            content.Location = Point.Empty;
+            h.Controls.Add(content);
+            return h;
         }
 
         public override void ClosePopup() { ClosePopup(PopupCloseMode.Normal); }
-        public void ClosePopup(PopupCloseMode mode) { if (IsPopupOpen) CloseCore(true, mode); }
-        public override void CancelPopup() { if (IsPopupOpen) CloseCore(false, PopupCloseMode.Cancel); }
+        public void ClosePopup(PopupCloseMode mode) { if (IsPopupOpen) CloseCore(true, mode, true); }
+        public override void CancelPopup() { if (IsPopupOpen) CloseCore(false, PopupCloseMode.Cancel, true); }
 
-        void CloseCore(bool accept, PopupCloseMode mode)
+        void CloseCore(bool accept, PopupCloseMode mode, bool refocus)
         {
             var q = new CancelEventArgs();
             Properties.RaiseQueryCloseUp(this, q);
             var qh = QueryCloseUp; if (qh != null) qh(this, q);
             if (q.Cancel) return;
-            closing = true;
-            try { dropDown.Close(); }
-            finally { closing = false; RemoveFilter(); }
-            FinishClose(accept, mode);
+            bool hadFocus = host.ContainsFocus;
+            host.Hide();
+            RemoveFilter();
+            if (hadFocus && refocus) { var f = FindForm(); if (f != null) f.Activate(); }
+            FinishClose(accept, mode, refocus && (hadFocus || ContainsFocus));
         }
 
-        void FinishClose(bool accept, PopupCloseMode mode)
+        void FinishClose(bool accept, PopupCloseMode mode, bool refocus)
         {
             var e = new CloseUpEventArgs(accept ? GetPopupValue() : EditValue, accept, mode);
             Properties.RaiseCloseUp(this, e);
@@ -149,7 +140,7 @@ namespace DevExpress.XtraEditors
             var ce = new ClosedEventArgs(mode);
             Properties.RaiseClosed(this, ce);
             var dh = Closed; if (dh != null) dh(this, ce);
-            if (!IsDisposed) FocusInner();
+            if (!IsDisposed && refocus) FocusInner();
         }
 
         protected override void OnClickButton(EditorButton button)
@@ -170,13 +161,33 @@ namespace DevExpress.XtraEditors
             else if (e.KeyCode == Keys.Escape && IsPopupOpen) { CancelPopup(); e.Handled = true; }
         }
 
+        // Alt+Down and F4 arrive as command keys on some platforms rather than as KeyDown.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == (Keys.Alt | Keys.Down) || keyData == Keys.F4)
+            {
+                if (IsPopupOpen) ClosePopup(PopupCloseMode.CloseUpKey); else ShowPopup();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
             if (Properties.ShowDropDown == ShowDropDown.DoubleClick) ShowPopup();
         }
 
-        protected override void Dispose(bool disposing) { if (disposing) RemoveFilter(); base.Dispose(disposing); }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                RemoveFilter();
+                // the editor's own popup window goes with it; a shared PopupContainerControl stays with its form
+                if (host != null && !host.IsDisposed && !(host.Controls.Count > 0 && host.Controls[0] is PopupContainerControl)) host.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         protected override void OnClick(EventArgs e)
         {

@@ -13,7 +13,7 @@ namespace DevExpress.XtraEditors
         protected override void OnParentChanged(System.EventArgs e)
         {
             base.OnParentChanged(e);
-            if (Parent != null && !(Parent is System.Windows.Forms.ToolStripDropDown)) Visible = false;
+            if (Parent != null && !(Parent is PopupHostForm)) Visible = false;
         }
     }
 }

@@ -61,13 +61,14 @@ namespace DevExpress.XtraEditors
                 table.Controls.Add(rb, i % cols, i / cols);
             }
             table.ResumeLayout();
+            UpdateDisplay();
         }
 
         protected override void UpdateDisplay()
         {
             if (table == null) return;
             int sel = SelectedIndex;
-            foreach (Control c in table.Controls) { var rb = c as RadioButton; if (rb != null) rb.Checked = (int)rb.Tag == sel; }
+            foreach (Control c in table.Controls) { var rb = c as RadioButton; if (rb != null) { rb.Checked = (int)rb.Tag == sel; rb.TabStop = TabStop && ((int)rb.Tag == sel || (sel < 0 && (int)rb.Tag == 0)); } }
         }
 
         protected override void OnEditValueChanged()

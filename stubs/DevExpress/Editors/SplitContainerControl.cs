@@ -25,12 +25,31 @@ namespace DevExpress.XtraEditors
 
         public SplitGroupPanel Panel1 { get; private set; }
         public SplitGroupPanel Panel2 { get; private set; }
-        public bool Horizontal { get { return horizontal; } set { horizontal = value; split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
+        public bool Horizontal { get { return horizontal; } set { int p = SplitterPosition; horizontal = value; split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; pendingPosition = p; ApplyPosition(); } }
+        int pendingPosition = -1;
+
+        // Measured from the fixed panel side (the right/bottom one when FixedPanel is Panel2); kept until the control is big enough.
         public int SplitterPosition
         {
-            get { return split.SplitterDistance; }
-            set { try { split.SplitterDistance = Math.Max(0, value); } catch (InvalidOperationException) { } catch (ArgumentException) { } }
+            get
+            {
+                if (pendingPosition >= 0) return pendingPosition;
+                return FixedPanel == SplitFixedPanel.Panel2 ? Total - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+            }
+            set { pendingPosition = Math.Max(0, value); ApplyPosition(); }
         }
+
+        int Total { get { return split.Orientation == Orientation.Vertical ? split.Width : split.Height; } }
+
+        void ApplyPosition()
+        {
+            if (pendingPosition < 0) return;
+            int d = FixedPanel == SplitFixedPanel.Panel2 ? Total - pendingPosition - split.SplitterWidth : pendingPosition;
+            if (d < split.Panel1MinSize || d > Total - split.Panel2MinSize - split.SplitterWidth) return;
+            try { split.SplitterDistance = d; pendingPosition = -1; } catch (InvalidOperationException) { } catch (ArgumentException) { }
+        }
+
+        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); ApplyPosition(); }
         public SplitFixedPanel FixedPanel { get { return (SplitFixedPanel)(int)split.FixedPanel; } set { split.FixedPanel = (FixedPanel)(int)value; } }
         public SplitPanelVisibility PanelVisibility
         {
@@ -48,5 +67,4 @@ namespace DevExpress.XtraEditors
 
     }
 
-    public enum SplitCollapsePanel { None, Panel1, Panel2 }
 }

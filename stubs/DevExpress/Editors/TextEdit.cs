@@ -57,6 +57,7 @@ namespace DevExpress.XtraEditors
         public int TextLength { get { return box.TextLength; } }
         public new bool Focus() { return box.Focus(); }
         protected override void FocusInner() { box.Focus(); }
+        protected override Control InnerControl { get { return box; } }
 
         // Typed text becomes a value: ParseEditValue handlers first, then the mask.
         protected virtual object ParseText(string text)
@@ -90,7 +91,14 @@ namespace DevExpress.XtraEditors
             {
                 var value = ParseText(box.Text);
                 bool halfTyped = !AcceptsParsed(value, box.Text);
-                if (!halfTyped && !SetEditValue(value, true)) { ShowCurrentText(); return; }
+                bool ok = true;
+                if (!halfTyped)
+                {
+                    SuppressDisplayUpdate = true;
+                    try { ok = SetEditValue(value, true); }
+                    finally { SuppressDisplayUpdate = false; }
+                }
+                if (!ok) { ShowCurrentText(); return; }
                 OnTextChanged(EventArgs.Empty);
                 OnUserTyped(box.Text);
                 return;
@@ -154,12 +162,15 @@ namespace DevExpress.XtraEditors
             if (p.Appearance.Options.UseForeColor) box.ForeColor = p.Appearance.ForeColor;
             if (p.Appearance.Options.UseBackColor && !p.Appearance.BackColor.IsEmpty) box.BackColor = p.Appearance.BackColor;
             else if (p.ReadOnly && p.AppearanceReadOnly.Options.UseBackColor) box.BackColor = p.AppearanceReadOnly.BackColor;
+            else if (!explicitBackColor) box.BackColor = SystemColors.Window;
             box.Enabled = p.Enabled;
         }
 
-        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (!Properties.Appearance.Options.UseFont) box.Font = Font; }
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); box.BackColor = BackColor; }
-        protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); box.ForeColor = ForeColor; }
+
+        // Only colours set on the editor itself reach the text box; the parent's colours (inherited by the editor) do not.
+        bool explicitBackColor;
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; explicitBackColor = !value.IsEmpty; if (box != null) box.BackColor = value.IsEmpty ? SystemColors.Window : value; } }
+        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; if (box != null && !Properties.Appearance.Options.UseForeColor) box.ForeColor = value.IsEmpty ? SystemColors.WindowText : value; } }
     }
 }

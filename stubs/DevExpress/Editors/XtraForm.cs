@@ -6,8 +6,6 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public enum FormBorderEffect { Default, None, Shadow, Glow }
-
     // A Windows Forms Form with the skin settings (which change nothing).
     public partial class XtraForm : Form
     {
@@ -28,9 +26,4 @@ namespace DevExpress.XtraEditors
         public string HtmlText { get; set; }
     }
 
-    public partial class FormIconOptions : ImageOptions
-    {
-        public Icon Icon { get; set; }
-        public bool ShowIcon { get; set; } = true;
-    }
 }

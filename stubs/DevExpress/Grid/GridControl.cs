@@ -18,6 +18,8 @@ namespace DevExpress.XtraGrid
         object dataSource; string dataMember = ""; BaseView mainView; int initCount;
         internal readonly DataGridView Grid;
         internal readonly Panel Footer;
+        internal readonly Panel FilterBar;
+        internal readonly Label NewRowBar;
 
         public GridControl()
         {
@@ -29,7 +31,10 @@ namespace DevExpress.XtraGrid
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize
             };
             Footer = new Panel { Dock = DockStyle.Bottom, Height = 22, Visible = false };
-            Controls.Add(Grid); Controls.Add(Footer);
+            FilterBar = new Panel { Dock = DockStyle.Top, Height = 22, Visible = false };
+            NewRowBar = new Label { Dock = DockStyle.Bottom, Height = 20, Visible = false, TextAlign = ContentAlignment.MiddleLeft, ForeColor = SystemColors.GrayText, BorderStyle = BorderStyle.FixedSingle, Cursor = Cursors.Hand };
+            NewRowBar.Click += (s, e) => { var v = mainView as ColumnView; if (v != null) v.AddNewRowByUser(); };
+            Controls.Add(Grid); Controls.Add(NewRowBar); Controls.Add(Footer); Controls.Add(FilterBar);
             ViewCollection = new ViewRepositoryCollection(this);
             LevelTree = new GridLevelTree(this);
             EmbeddedNavigator = new GridControlNavigator();
@@ -108,9 +113,28 @@ namespace DevExpress.XtraGrid
             Grid.GotFocus += (s, e) => { OnGotFocus(e); };
             Grid.Leave += (s, e) => { OnLeave(e); };
             Footer.Paint += (s, e) => { var v = mainView as ColumnView; if (v != null) v.PaintFooter(e.Graphics, Footer.ClientRectangle); };
-            Grid.Scroll += (s, e) => Footer.Invalidate();
-            Grid.ColumnWidthChanged += (s, e) => Footer.Invalidate();
+            Grid.Scroll += (s, e) => { Footer.Invalidate(); LayoutFilterBar(); };
+            Grid.ColumnWidthChanged += (s, e) => { Footer.Invalidate(); LayoutFilterBar(); };
+            Grid.ColumnDisplayIndexChanged += (s, e) => { Footer.Invalidate(); LayoutFilterBar(); };
+            Grid.Resize += (s, e) => LayoutFilterBar();
+            Grid.Paint += (s, e) => LayoutFilterBar();
         }
+        // The auto-filter row: one box per shown column, kept under the column.
+        internal void LayoutFilterBar()
+        {
+            if (FilterBar.Controls.Count == 0) return;
+            foreach (Control c in FilterBar.Controls)
+            {
+                var dc = c.Tag as DataGridViewColumn;
+                if (dc == null || dc.DataGridView != Grid) { c.Visible = false; continue; }
+                var r = Grid.GetColumnDisplayRectangle(dc.Index, false);
+                bool show = r.Width > 4;
+                if (c.Visible != show) c.Visible = show;
+                var b = new System.Drawing.Rectangle(r.X + Grid.Left, 0, r.Width, FilterBar.Height);
+                if (show && c.Bounds != b) c.Bounds = b;
+            }
+        }
+
         MouseEventArgs Shift(MouseEventArgs e) { return new MouseEventArgs(e.Button, e.Clicks, e.X + Grid.Left, e.Y + Grid.Top, e.Delta); }
         internal void RaiseGridMouseDown(MouseEventArgs e) { }
 

@@ -14,7 +14,7 @@ namespace DevExpress.XtraGrid
 {
     // Export and printing of a table of display texts (a view's visible columns and rows).
     // Spreadsheets are written as an Office Open XML workbook (one sheet, numbers as numbers).
-    internal static class GridExporter
+    internal static partial class GridExporter
     {
         internal sealed class Table
         {
@@ -125,47 +125,68 @@ namespace DevExpress.XtraGrid
         }
 
         // ---------- printing: the table drawn page by page ----------
+        // Draws the header and as many rows as fit from row 'next'; returns true while rows remain.
+        static bool DrawPage(Graphics g, Rectangle m, Table t, ref int next)
+        {
+            using (var font = new Font(FontFamily.GenericSansSerif, 8f))
+            using (var bold = new Font(font, FontStyle.Bold))
+            {
+                float total = Math.Max(1, t.Widths.Sum()); float scale = Math.Min(1f, m.Width / total);
+                float rowH = font.GetHeight(g) + 4; float y = m.Top;
+                var fmt = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap, LineAlignment = StringAlignment.Center };
+                Action<IList<string>, Font> drawRow = (cells, f) =>
+                {
+                    float x = m.Left;
+                    for (int i = 0; i < cells.Count && i < t.Widths.Count; i++)
+                    {
+                        float w = t.Widths[i] * scale; var r = new RectangleF(x, y, w, rowH);
+                        g.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);
+                        g.DrawString(cells[i] ?? "", f, Brushes.Black, new RectangleF(r.X + 2, r.Y, r.Width - 4, r.Height), fmt);
+                        x += w;
+                    }
+                    y += rowH;
+                };
+                if (!string.IsNullOrEmpty(t.Title)) { g.DrawString(t.Title, bold, Brushes.Black, m.Left, y); y += rowH * 1.5f; }
+                drawRow(t.Headers, bold);
+                int first = next;
+                while (next < t.Texts.Count && (y + rowH <= m.Bottom || next == first)) drawRow(t.Texts[next++], font);
+                return next < t.Texts.Count;
+            }
+        }
+
         static PrintDocument MakeDocument(Table t)
         {
             var doc = new PrintDocument { DocumentName = string.IsNullOrEmpty(t.Title) ? "Grid" : t.Title };
             int next = 0;
             doc.BeginPrint += (s, e) => next = 0;
-            doc.PrintPage += (s, e) =>
-            {
-                var g = e.Graphics; var m = e.MarginBounds;
-                using (var font = new Font(FontFamily.GenericSansSerif, 8f))
-                using (var bold = new Font(font, FontStyle.Bold))
-                {
-                    float total = Math.Max(1, t.Widths.Sum()); float scale = Math.Min(1f, m.Width / total);
-                    float rowH = font.GetHeight(g) + 4; float y = m.Top;
-                    var fmt = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap, LineAlignment = StringAlignment.Center };
-                    Action<IList<string>, Font> drawRow = (cells, f) =>
-                    {
-                        float x = m.Left;
-                        for (int i = 0; i < cells.Count; i++)
-                        {
-                            float w = t.Widths[i] * scale; var r = new RectangleF(x, y, w, rowH);
-                            g.DrawRectangle(Pens.Gray, r.X, r.Y, r.Width, r.Height);
-                            g.DrawString(cells[i] ?? "", f, Brushes.Black, new RectangleF(r.X + 2, r.Y, r.Width - 4, r.Height), fmt);
-                            x += w;
-                        }
-                        y += rowH;
-                    };
-                    drawRow(t.Headers, bold);
-                    while (next < t.Texts.Count && y + rowH <= m.Bottom) drawRow(t.Texts[next++], font);
-                    e.HasMorePages = next < t.Texts.Count;
-                }
-            };
+            doc.PrintPage += (s, e) => { e.HasMorePages = DrawPage(e.Graphics, e.MarginBounds, t, ref next); };
             return doc;
         }
 
+        static bool HasPrinter() { try { return PrinterSettings.InstalledPrinters.Count > 0; } catch (Exception) { return false; } }
+
+        // With a printer: the standard preview dialog. Without one (the preview dialog cannot lay out pages then),
+        // the pages are drawn into images (A4 at 100 dpi) shown in a scrolling window.
         public static void ShowPreview(Table t)
         {
-            var dlg = new PrintPreviewDialog { Document = MakeDocument(t), Width = 900, Height = 700 };
-            dlg.Show();
+            if (HasPrinter()) { new PrintPreviewDialog { Document = MakeDocument(t), Width = 900, Height = 700 }.Show(); return; }
+            var form = new Form { Text = string.IsNullOrEmpty(t.Title) ? "Print Preview" : t.Title, Width = 900, Height = 700, StartPosition = FormStartPosition.CenterScreen };
+            var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
+            form.Controls.Add(panel);
+            int next = 0, pages = 0; bool more = true;
+            while (more && pages < 500)
+            {
+                var bmp = new Bitmap(827, 1169);
+                using (var g = Graphics.FromImage(bmp)) { g.Clear(Color.White); more = DrawPage(g, new Rectangle(60, 60, 707, 1049), t, ref next); }
+                panel.Controls.Add(new PictureBox { Image = bmp, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
+                pages++;
+            }
+            form.FormClosed += (s, e) => { foreach (Control c in panel.Controls) { var pb = c as PictureBox; if (pb != null && pb.Image != null) pb.Image.Dispose(); } };
+            form.Show();
         }
         public static void Print(Table t)
         {
+            if (!HasPrinter()) return;
             try { MakeDocument(t).Print(); } catch (InvalidPrinterException) { }
         }
     }

@@ -12,7 +12,12 @@ namespace DevExpress.Utils
         Font font;
         Image image;
 
-        public AppearanceObject() { Options = CreateOptions(); TextOptions = new TextOptions(); }
+        public AppearanceObject()
+        {
+            Options = CreateOptions(); TextOptions = new TextOptions();
+            Options.Changed += (s, e) => OnChanged();
+            TextOptions.Changed += (s, e) => OnChanged();
+        }
         public AppearanceObject(string name) : this() { Name = name; }
 
         protected virtual AppearanceOptions CreateOptions() { return new AppearanceOptions(); }

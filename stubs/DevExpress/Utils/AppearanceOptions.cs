@@ -3,12 +3,17 @@ namespace DevExpress.Utils
 {
     public partial class AppearanceOptions
     {
-        public bool UseBackColor { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseBorderColor { get; set; }
-        public bool UseFont { get; set; }
-        public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
+        bool useBackColor, useForeColor, useBorderColor, useFont, useTextOptions, useImage;
+
+        public event System.EventHandler Changed;
+        void OnChanged() { var h = Changed; if (h != null) h(this, System.EventArgs.Empty); }
+
+        public bool UseBackColor { get { return useBackColor; } set { if (useBackColor == value) return; useBackColor = value; OnChanged(); } }
+        public bool UseForeColor { get { return useForeColor; } set { if (useForeColor == value) return; useForeColor = value; OnChanged(); } }
+        public bool UseBorderColor { get { return useBorderColor; } set { if (useBorderColor == value) return; useBorderColor = value; OnChanged(); } }
+        public bool UseFont { get { return useFont; } set { if (useFont == value) return; useFont = value; OnChanged(); } }
+        public bool UseTextOptions { get { return useTextOptions; } set { if (useTextOptions == value) return; useTextOptions = value; OnChanged(); } }
+        public bool UseImage { get { return useImage; } set { if (useImage == value) return; useImage = value; OnChanged(); } }
 
         public void Assign(AppearanceOptions source)
         {

@@ -26,11 +26,4 @@ namespace DevExpress.Utils
         }
     }
 
-    public partial class SuperToolTipSetupArgs
-    {
-        public ToolTipTitleItem Title { get; } = new ToolTipTitleItem();
-        public ToolTipItem Contents { get; } = new ToolTipItem();
-        public ToolTipTitleItem Footer { get; } = new ToolTipTitleItem();
-        public bool AllowHtmlText { get; set; }
-    }
 }

@@ -5,11 +5,20 @@ namespace DevExpress.Utils
 {
     public partial class TextOptions
     {
-        public HorzAlignment HAlignment { get; set; }
-        public VertAlignment VAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
-        public Trimming Trimming { get; set; }
-        public HKeyPrefix HotkeyPrefix { get; set; }
+        HorzAlignment hAlignment;
+        VertAlignment vAlignment;
+        WordWrap wordWrap;
+        Trimming trimming;
+        HKeyPrefix hotkeyPrefix;
+
+        public event System.EventHandler Changed;
+        void OnChanged() { var h = Changed; if (h != null) h(this, System.EventArgs.Empty); }
+
+        public HorzAlignment HAlignment { get { return hAlignment; } set { hAlignment = value; OnChanged(); } }
+        public VertAlignment VAlignment { get { return vAlignment; } set { vAlignment = value; OnChanged(); } }
+        public WordWrap WordWrap { get { return wordWrap; } set { wordWrap = value; OnChanged(); } }
+        public Trimming Trimming { get { return trimming; } set { trimming = value; OnChanged(); } }
+        public HKeyPrefix HotkeyPrefix { get { return hotkeyPrefix; } set { hotkeyPrefix = value; OnChanged(); } }
 
         public void Assign(TextOptions source)
         {

@@ -5,12 +5,6 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipLocation { Default, BottomLeft, BottomRight, BottomCenter, TopLeft, TopRight, TopCenter, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
-    public enum ToolTipIconSize { Small, Large }
-    public enum ToolTipAnchor { Default, Object, Cursor }
-
     // A real ToolTip shown for the given control.
     public partial class ToolTipController : Component
     {
@@ -60,25 +54,4 @@ namespace DevExpress.Utils
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
     }
 
-    public partial class ToolTipControlInfo
-    {
-        public ToolTipControlInfo() { }
-        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
-        public ToolTipControlInfo(object obj, string text, string title) { Object = obj; Text = text; Title = title; }
-        public object Object { get; set; }
-        public string Text { get; set; }
-        public string Title { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipType ToolTipType { get; set; }
-    }
-
-    public partial class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
-    {
-        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, System.Drawing.Point p) { SelectedControl = control; ControlMousePosition = p; }
-        public Control SelectedControl { get; private set; }
-        public System.Drawing.Point ControlMousePosition { get; private set; }
-        public ToolTipControlInfo Info { get; set; }
-    }
-
-    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 }

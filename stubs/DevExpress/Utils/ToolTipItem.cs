@@ -1,24 +1,9 @@
 // Stand-in for DevExpress Utils (WinForms): plain Windows Forms code with the members the program calls.
 namespace DevExpress.Utils
 {
-    public partial class BaseToolTipItem
-    {
-        public string Text { get; set; }
-        public System.Drawing.Image Image { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowHtmlText { get; set; }
-    }
-
     public partial class ToolTipItem : BaseToolTipItem
     {
         public int LeftIndent { get; set; }
     }
 
-    public partial class ToolTipTitleItem : BaseToolTipItem
-    {
-    }
-
-    public partial class ToolTipSeparatorItem : BaseToolTipItem
-    {
-    }
 }

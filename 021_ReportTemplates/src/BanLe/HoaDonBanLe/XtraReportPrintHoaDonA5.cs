@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using GeneralLibs.Helpers;
 
 namespace ReportTemplates.BanLe.HoaDonBanLe
 {

@@ -1,7 +1,6 @@
 namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
 {
     using DevExpress.XtraReports.UI;
-    using ReportLib;
 
     public partial class XtraReportBangKeCongNoTheoTaiKhoan : DevExpress.XtraReports.UI.XtraReport
     {

@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using GeneralLibs.Extensions;
 
 namespace ReportTemplates.Khac.BaoCaoCacKhoanNoPhaiThuPhaiTra
 {

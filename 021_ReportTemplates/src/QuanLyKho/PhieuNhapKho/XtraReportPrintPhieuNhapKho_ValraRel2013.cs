@@ -1,4 +1,3 @@
-using ReportSupportClasses;
 using System;
 using System.ComponentModel;
 using DevExpress.XtraReports.UI;

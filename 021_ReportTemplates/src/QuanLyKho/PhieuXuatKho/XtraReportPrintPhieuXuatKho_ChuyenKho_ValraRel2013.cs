@@ -5,8 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
-using GeneralLibs.Utils;
-using ReportTemplates.Common;
 
 namespace ReportTemplates.QuanLyKho.PhieuXuatKho
 {

@@ -82,7 +82,9 @@ namespace DevExpress.XtraNavBar
                     if (l.Item == null || !l.Item.Visible) continue;
                     var link = l;
                     bool large = g.GroupStyle == NavBarGroupStyle.LargeIconsText || g.GroupStyle == NavBarGroupStyle.LargeIconsList;
-                    Image img = large ? (l.Item.LargeImage ?? l.Item.SmallImage) : (l.Item.SmallImage ?? l.Item.LargeImage);
+                    Image li = l.Item.LargeImage ?? DevExpress.XtraBars.BarItem.ImageAt(LargeImages, l.Item.LargeImageIndex);
+                    Image si = l.Item.SmallImage ?? DevExpress.XtraBars.BarItem.ImageAt(SmallImages, l.Item.SmallImageIndex);
+                    Image img = large ? (li ?? si) : (si ?? li);
                     var b = new Button
                     {
                         Text = l.Caption, Image = img, FlatStyle = FlatStyle.Flat, Enabled = l.Item.Enabled,

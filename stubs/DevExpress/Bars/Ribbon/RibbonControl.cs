@@ -11,19 +11,18 @@ namespace DevExpress.XtraBars.Ribbon
     // the selected page's groups' item links as a ToolStrip of clickable buttons.
     public partial class RibbonControl : Control, ISupportInitialize
     {
-        const int GroupCaptionHeight = 16;
+        const int GroupCaptionHeight = 18;
         readonly ToolStrip header;
         readonly Dictionary<RibbonPage, ToolStrip> pageStrips = new Dictionary<RibbonPage, ToolStrip>();
         RibbonPage selectedPage;
         RibbonStatusBar statusBar;
         bool minimized, dirty = true, rebuildPosted;
-        int initCount;
+        int initCount, lastWidth;
 
         public RibbonControl()
         {
             Items = new BarItems(i => { i.Ribbon = this; });
             Pages = new RibbonPageCollection(this);
-            PageCategories = new RibbonPageCategoryCollection(this);
             Toolbar = new RibbonQuickAccessToolbar(this);
             PageHeaderItemLinks = new BarItemLinkCollection(RequestRebuild);
             header = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, CanOverflow = true };
@@ -34,7 +33,6 @@ namespace DevExpress.XtraBars.Ribbon
 
         public BarItems Items { get; private set; }
         public RibbonPageCollection Pages { get; private set; }
-        public RibbonPageCategoryCollection PageCategories { get; private set; }
         public RibbonQuickAccessToolbar Toolbar { get; private set; }
         public BarItemLinkCollection PageHeaderItemLinks { get; private set; }
         public List<BarManagerCategory> Categories { get; } = new List<BarManagerCategory>();
@@ -46,11 +44,9 @@ namespace DevExpress.XtraBars.Ribbon
         public object ApplicationButtonDropDownControl { get; set; }
         public RibbonPageCategoryAlignment PageCategoryAlignment { get; set; }
         public bool TransparentEditors { get; set; }
-        public BarManager Manager { get; set; }
 
         public event ItemClickEventHandler ItemClick;
         public event EventHandler SelectedPageChanged;
-        public event RibbonPageChangingEventHandler SelectedPageChanging;
 
         public RibbonStatusBar StatusBar
         {
@@ -70,25 +66,13 @@ namespace DevExpress.XtraBars.Ribbon
             set
             {
                 if (selectedPage == value) return;
-                if (SelectedPageChanging != null && value != null)
-                {
-                    var e = new RibbonPageChangingEventArgs(value);
-                    SelectedPageChanging(this, e);
-                    if (e.Cancel) return;
-                }
                 selectedPage = value;
                 ShowSelectedStrip();
                 if (SelectedPageChanged != null) SelectedPageChanged(this, EventArgs.Empty);
             }
         }
 
-        // All pages shown as tabs: the plain pages, then the pages of visible categories.
-        internal List<RibbonPage> AllPages()
-        {
-            var all = new List<RibbonPage>(Pages);
-            foreach (RibbonPageCategory c in PageCategories) if (c.Visible) all.AddRange(c.Pages);
-            return all;
-        }
+        internal List<RibbonPage> AllPages() { return new List<RibbonPage>(Pages); }
 
         internal void RaiseItemClick(ItemClickEventArgs e) { if (ItemClick != null) ItemClick(this, e); }
 
@@ -156,7 +140,6 @@ namespace DevExpress.XtraBars.Ribbon
             {
                 var p = page;
                 var tab = new ToolStripButton(page.Text) { Tag = page, Visible = page.Visible };
-                if (page.Category != null && page.Category.Color != Color.Empty) tab.BackColor = page.Category.Color;
                 tab.DoubleClickEnabled = true;
                 tab.Click += (s, e) => { SelectedPage = p; ShowSelectedStrip(); };
                 tab.DoubleClick += (s, e) => { Minimized = !Minimized; };
@@ -167,28 +150,44 @@ namespace DevExpress.XtraBars.Ribbon
                     Dock = DockStyle.Fill,
                     GripStyle = ToolStripGripStyle.Hidden,
                     AutoSize = false,
+                    LayoutStyle = ToolStripLayoutStyle.Flow,
+                    Padding = new Padding(0, 0, 0, 4),
                     ImageScalingSize = new Size(32, 32),
                     Visible = false
                 };
-                var captions = new List<KeyValuePair<ToolStripItem[], string>>();
+                var captions = new List<KeyValuePair<List<ToolStripItem>, string>>();
                 foreach (RibbonPageGroup g in page.Groups)
                 {
                     if (!g.Visible || g.ItemLinks.Count == 0) continue;
                     if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator { ToolTipText = g.Text });
                     int first = strip.Items.Count;
                     BarViews.Fill(strip.Items, g.ItemLinks, BarViews.Kind.Ribbon);
-                    if (strip.Items.Count > first)
-                        captions.Add(new KeyValuePair<ToolStripItem[], string>(new[] { strip.Items[first], strip.Items[strip.Items.Count - 1] }, g.Text));
+                    var groupItems = new List<ToolStripItem>();
+                    for (int i = first; i < strip.Items.Count; i++)
+                    {
+                        // each row keeps room under its items for the group captions
+                        strip.Items[i].Margin = new Padding(1, 2, 1, GroupCaptionHeight);
+                        groupItems.Add(strip.Items[i]);
+                    }
+                    captions.Add(new KeyValuePair<List<ToolStripItem>, string>(groupItems, g.Text));
                 }
                 // each group's caption is written under its items
-                strip.Padding = new Padding(0, 0, 0, GroupCaptionHeight);
+                // each group's caption is written under the last row of its items
                 strip.Paint += (s, e) =>
                 {
                     foreach (var c in captions)
                     {
-                        if (string.IsNullOrEmpty(c.Value) || !c.Key[0].Visible && !c.Key[1].Visible) continue;
-                        int x0 = c.Key[0].Bounds.Left, x1 = c.Key[1].Bounds.Right;
-                        var r = new Rectangle(x0, strip.Height - GroupCaptionHeight - 1, Math.Max(x1 - x0, 10), GroupCaptionHeight);
+                        if (string.IsNullOrEmpty(c.Value)) continue;
+                        int lastTop = -1;
+                        foreach (var it in c.Key) if (it.Available && !(it is ToolStripSeparator)) lastTop = Math.Max(lastTop, it.Bounds.Top);
+                        if (lastTop < 0) continue;
+                        int x0 = int.MaxValue, x1 = 0, y = 0;
+                        foreach (var it in c.Key)
+                        {
+                            if (!it.Available || it is ToolStripSeparator || it.Bounds.Top != lastTop) continue;
+                            x0 = Math.Min(x0, it.Bounds.Left); x1 = Math.Max(x1, it.Bounds.Right); y = Math.Max(y, it.Bounds.Bottom);
+                        }
+                        var r = new Rectangle(x0, y, Math.Max(x1 - x0, 10), GroupCaptionHeight + 2);
                         TextRenderer.DrawText(e.Graphics, c.Value, strip.Font, r, SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPadding);
                     }
                 };
@@ -216,8 +215,17 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (ToolStripItem b in header.Items)
                 if (b is ToolStripButton && b.Tag is RibbonPage) ((ToolStripButton)b).Checked = b.Tag == selectedPage;
             ToolStrip cur;
-            int body = !minimized && selectedPage != null && pageStrips.TryGetValue(selectedPage, out cur) ? Math.Max(cur.GetPreferredSize(Size.Empty).Height, 64 + GroupCaptionHeight) : 0;
+            int body = !minimized && selectedPage != null && pageStrips.TryGetValue(selectedPage, out cur) ? Math.Max(cur.GetPreferredSize(new Size(Math.Max(ClientSize.Width, 100), 0)).Height + 4, 48 + GroupCaptionHeight) : 0;
             Height = header.Height + body;
+        }
+
+        // rows of buttons wrap to the width: the height follows
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (Width == lastWidth) return;
+            lastWidth = Width;
+            ShowSelectedStrip();
         }
 
         protected override void Dispose(bool disposing)

@@ -18,10 +18,9 @@ namespace DevExpress.XtraBars.Ribbon
         public int ImageIndex { get; set; } = -1;
         public Image Image { get; set; }
         public string KeyTip { get; set; }
-        public RibbonPageCategory Category { get; internal set; }
         internal RibbonControl OwnerRibbon { get; set; }
 
-        public RibbonControl Ribbon { get { return OwnerRibbon ?? (Category != null ? Category.Ribbon : null); } }
+        public RibbonControl Ribbon { get { return OwnerRibbon; } }
 
         public string Text { get { return text; } set { text = value ?? ""; if (Ribbon != null) Ribbon.PageChanged(this); } }
         public bool Visible { get { return visible; } set { visible = value; if (Ribbon != null) Ribbon.PageChanged(this); } }

@@ -6,10 +6,8 @@ namespace DevExpress.XtraBars.Ribbon
     public partial class RibbonPageCollection : Collection<RibbonPage>
     {
         readonly RibbonControl ribbon;
-        readonly RibbonPageCategory category;
 
         internal RibbonPageCollection(RibbonControl ribbon) { this.ribbon = ribbon; }
-        internal RibbonPageCollection(RibbonPageCategory category) { this.category = category; }
 
         public void AddRange(RibbonPage[] pages) { foreach (var p in pages) Add(p); }
 
@@ -18,13 +16,12 @@ namespace DevExpress.XtraBars.Ribbon
             get { foreach (var p in this) if (p.Text == text || p.Name == text) return p; return null; }
         }
 
-        RibbonControl Ribbon { get { return ribbon ?? (category != null ? category.Ribbon : null); } }
+        RibbonControl Ribbon { get { return ribbon; } }
 
         protected override void InsertItem(int index, RibbonPage item)
         {
             base.InsertItem(index, item);
-            if (ribbon != null) item.OwnerRibbon = ribbon;
-            if (category != null) item.Category = category;
+            item.OwnerRibbon = ribbon;
             if (Ribbon != null) Ribbon.RequestRebuild();
         }
 

@@ -178,12 +178,17 @@ namespace DevExpress.XtraScheduler
             // navigation strip
             var nav = new Rectangle(0, 0, Width, NavHeight);
             g.FillRectangle(SystemBrushes.Control, nav);
-            prevRect = new Rectangle(4, 3, 80, NavHeight - 6);
-            nextRect = new Rectangle(Width - 84, 3, 80, NavHeight - 6);
-            ButtonRenderer.DrawButton(g, prevRect, "< " + OptionsView.NavigationButtons.PrevCaption, Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
-            ButtonRenderer.DrawButton(g, nextRect, OptionsView.NavigationButtons.NextCaption + " >", Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
-            string range = count == 1 ? first.ToString("dd/MM/yyyy") : first.ToString("dd/MM/yyyy") + " - " + first.AddDays(count - 1).ToString("dd/MM/yyyy");
-            TextRenderer.DrawText(g, ActiveView.DisplayName + ": " + range, Font, new Rectangle(90, 0, Width - 180, NavHeight), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            string prevText = "< " + OptionsView.NavigationButtons.PrevCaption, nextText = OptionsView.NavigationButtons.NextCaption + " >";
+            int pw = TextRenderer.MeasureText(prevText, Font).Width + 16, nw = TextRenderer.MeasureText(nextText, Font).Width + 16;
+            prevRect = new Rectangle(4, 3, pw, NavHeight - 6);
+            nextRect = new Rectangle(Width - nw - 4, 3, nw, NavHeight - 6);
+            ButtonRenderer.DrawButton(g, prevRect, prevText, Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
+            ButtonRenderer.DrawButton(g, nextRect, nextText, Font, false, System.Windows.Forms.VisualStyles.PushButtonState.Normal);
+            if (DateNavigationBar.Visible)
+            {
+                string range = count == 1 ? first.ToString("dd/MM/yyyy") : first.ToString("dd/MM/yyyy") + " - " + first.AddDays(count - 1).ToString("dd/MM/yyyy");
+                TextRenderer.DrawText(g, ActiveView.DisplayName + ": " + range, Font, new Rectangle(prevRect.Right + 6, 0, nextRect.Left - prevRect.Right - 12, NavHeight), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
 
             var area = new Rectangle(0, NavHeight, Width, Height - NavHeight);
             if (viewType == SchedulerViewType.Month || viewType == SchedulerViewType.Year) PaintMonth(g, area, first, count);
@@ -405,17 +410,18 @@ namespace DevExpress.XtraScheduler
             base.OnMouseDown(e);
         }
 
+        // The navigation buttons go to the nearest appointment before or after the visible days.
         void Navigate(int dir)
         {
-            switch (viewType)
+            if (storage == null) return;
+            TimeInterval range = ActiveViewInterval;
+            Appointment target = null;
+            foreach (Appointment a in storage.Appointments)
             {
-                case SchedulerViewType.Month:
-                case SchedulerViewType.Year: Start = start.AddMonths(dir); break;
-                case SchedulerViewType.Week:
-                case SchedulerViewType.WorkWeek:
-                case SchedulerViewType.FullWeek: Start = start.AddDays(7 * dir); break;
-                default: { DateTime f; int c; VisibleDays(out f, out c); Start = start.AddDays(c * dir); break; }
+                if (dir < 0 && a.Start < range.Start && (target == null || a.Start > target.Start)) target = a;
+                if (dir > 0 && a.Start >= range.End && (target == null || a.Start < target.Start)) target = a;
             }
+            if (target != null) Start = target.Start.Date;
         }
 
         protected override void OnDoubleClick(EventArgs e)

@@ -49,6 +49,9 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         public int EditValueChangedDelay { get; set; }
         public string NullText { get; set; } = "";
+        public string AccessibleName { get; set; }
+        public string AccessibleDescription { get; set; }
+        public System.Windows.Forms.AccessibleRole AccessibleRole { get; set; } = System.Windows.Forms.AccessibleRole.Default;
         public ContextButtonCollection ContextButtons { get; } = new ContextButtonCollection();
 
         public event EventHandler EditValueChanged;
@@ -69,9 +72,10 @@ namespace DevExpress.XtraEditors.Repository
         public event System.Windows.Forms.MouseEventHandler MouseUp;
         public event CancelEventHandler Validating;
 
-        protected internal virtual void RaiseEditValueChanged(object sender, EventArgs e) { var h = EditValueChanged; if (h != null) h(sender, e); }
-        protected internal virtual void RaiseEditValueChanging(object sender, ChangingEventArgs e) { var h = EditValueChanging; if (h != null) h(sender, e); }
-        protected internal virtual void RaiseModified(object sender, EventArgs e) { var h = Modified; if (h != null) h(sender, e); }
+        // While LockEvents is set (e.g. a grid loading a cell value into its editor) the value events are not raised.
+        protected internal virtual void RaiseEditValueChanged(object sender, EventArgs e) { var h = EditValueChanged; if (h != null && !LockEvents) h(sender, e); }
+        protected internal virtual void RaiseEditValueChanging(object sender, ChangingEventArgs e) { var h = EditValueChanging; if (h != null && !LockEvents) h(sender, e); }
+        protected internal virtual void RaiseModified(object sender, EventArgs e) { var h = Modified; if (h != null && !LockEvents) h(sender, e); }
         protected internal virtual void RaiseFormatEditValue(object sender, ConvertEditValueEventArgs e) { var h = FormatEditValue; if (h != null) h(sender, e); }
         protected internal virtual void RaiseParseEditValue(object sender, ConvertEditValueEventArgs e) { var h = ParseEditValue; if (h != null) h(sender, e); }
         protected internal virtual void RaiseClick(object sender, EventArgs e) { var h = Click; if (h != null) h(sender, e); }

@@ -33,8 +33,8 @@ namespace DevExpress.XtraEditors.Repository
         public event QueryCheckStateByValueEventHandler QueryCheckStateByValue;
         public event QueryValueByCheckStateEventHandler QueryValueByCheckState;
 
-        protected internal void RaiseCheckedChanged(object sender, EventArgs e) { var h = CheckedChanged; if (h != null) h(sender, e); }
-        protected internal void RaiseCheckStateChanged(object sender, EventArgs e) { var h = CheckStateChanged; if (h != null) h(sender, e); }
+        protected internal void RaiseCheckedChanged(object sender, EventArgs e) { var h = CheckedChanged; if (h != null && !LockEvents) h(sender, e); }
+        protected internal void RaiseCheckStateChanged(object sender, EventArgs e) { var h = CheckStateChanged; if (h != null && !LockEvents) h(sender, e); }
 
         public CheckState GetStateByValue(object value)
         {
@@ -80,5 +80,4 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2, Style3, Style4, Style5, Style6, Style7, Style8, Style9, Style10, Style11, Style12, Style13, Style14, Style15, Style16 }
 }

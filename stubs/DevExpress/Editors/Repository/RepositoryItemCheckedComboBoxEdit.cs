@@ -6,8 +6,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum EditValueTypeCollection { CSV, List }
-
     // A popup list of check boxes; the value is the checked values joined by SeparatorChar.
     public partial class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupBase
     {

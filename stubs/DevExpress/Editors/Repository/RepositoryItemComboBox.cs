@@ -4,8 +4,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum HighlightStyle { Default, Standard, Skinned }
-
     public partial class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         ComboBoxItemCollection items;
@@ -30,7 +28,7 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         public event ListBoxDrawItemEventHandler DrawItem;
-        protected internal void RaiseSelectedIndexChanged(object sender, EventArgs e) { var h = SelectedIndexChanged; if (h != null) h(sender, e); }
+        protected internal void RaiseSelectedIndexChanged(object sender, EventArgs e) { var h = SelectedIndexChanged; if (h != null && !LockEvents) h(sender, e); }
         protected internal void RaiseSelectedValueChanged(object sender, EventArgs e) { var h = SelectedValueChanged; if (h != null) h(sender, e); }
 
         public override void Assign(RepositoryItem item)

@@ -6,8 +6,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum VistaCalendarViewStyle { Default, MonthView, YearView, YearsGroupView, CenturyView, All }
-
     public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public RepositoryItemDateEdit()
@@ -69,5 +67,4 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum DateOnError { Today, NullDate, Undo }
 }

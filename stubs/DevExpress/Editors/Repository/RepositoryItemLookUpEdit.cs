@@ -3,10 +3,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
-    public enum SearchMode { OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
-    public enum HeaderClickMode { Default, Sorting, AutoSearch }
-
     public partial class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         public override string EditorTypeName { get { return "LookUpEdit"; } }

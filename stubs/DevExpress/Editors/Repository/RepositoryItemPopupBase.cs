@@ -7,10 +7,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum ShowDropDown { SingleClick, DoubleClick, Never }
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
-    public enum ResizeMode { Default, NoResize, LiveResize, FrameResize }
-
     public partial class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         protected override ButtonPredefines DefaultButtonKind { get { return ButtonPredefines.Combo; } }

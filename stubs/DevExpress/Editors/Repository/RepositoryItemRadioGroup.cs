@@ -5,8 +5,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum RadioGroupItemsLayout { Default, Column, Flow }
-
     public partial class RepositoryItemRadioGroup : RepositoryItem
     {
         int columns;
@@ -21,7 +19,7 @@ namespace DevExpress.XtraEditors.Repository
         public RadioGroupItemsLayout ItemsLayout { get; set; }
 
         public event EventHandler SelectedIndexChanged;
-        protected internal void RaiseSelectedIndexChanged(object sender, EventArgs e) { var h = SelectedIndexChanged; if (h != null) h(sender, e); }
+        protected internal void RaiseSelectedIndexChanged(object sender, EventArgs e) { var h = SelectedIndexChanged; if (h != null && !LockEvents) h(sender, e); }
 
         protected override string GetValueText(FormatInfo format, object editValue)
         {

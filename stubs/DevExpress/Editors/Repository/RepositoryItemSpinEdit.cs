@@ -5,8 +5,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum SpinStyles { Vertical, Horizontal }
-
     public partial class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
         public RepositoryItemSpinEdit()
@@ -28,11 +26,12 @@ namespace DevExpress.XtraEditors.Repository
         // Keeps a value inside MinValue..MaxValue when a range is set (both zero means no range).
         public decimal CheckValue(decimal value)
         {
-            if (MinValue != 0m || MaxValue != 0m)
+            if (MaxValue > MinValue)
             {
                 if (value < MinValue) value = MinValue;
                 if (value > MaxValue) value = MaxValue;
             }
+            else if (MaxValue == 0m && MinValue != 0m && value < MinValue) value = MinValue;
             if (!IsFloatValue) value = Math.Round(value);
             return value;
         }

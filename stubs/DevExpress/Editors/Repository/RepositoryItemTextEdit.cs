@@ -34,7 +34,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ValidateOnEnterKey { get; set; }
         public bool UseReadOnlyAppearance { get; set; } = true;
         public bool AutoSize { get; set; }
-        public TextEditStyles TextEditStyle { get; set; }
+        TextEditStyles textEditStyle;
+        public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
 
         // With a numeric/date mask used as display format, the mask formats the value; otherwise DisplayFormat does.
         protected override string GetValueText(DevExpress.Utils.FormatInfo format, object editValue)

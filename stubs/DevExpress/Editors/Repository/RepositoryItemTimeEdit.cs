@@ -17,5 +17,4 @@ namespace DevExpress.XtraEditors.Repository
         public TimeEditStyle TimeEditStyle { get; set; }
     }
 
-    public enum TimeEditStyle { SpinButtons, TouchUI }
 }

@@ -5,6 +5,7 @@ namespace DevExpress.XtraEditors.ViewInfo
 {
     public partial class TrackBarViewInfo : BaseEditViewInfo
     {
+        public TrackBarViewInfo(DevExpress.XtraEditors.Repository.RepositoryItem item) : base(item) { }
         public Rectangle ThumbBounds { get; set; }
         public Rectangle TrackLineRect { get; set; }
     }

@@ -53,7 +53,9 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnFilterMode FilterMode { get; set; }
         public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
         public int SortIndex { get; set; } = -1;
-        public int GroupIndex { get; set; } = -1;
+        int groupIndex = -1;
+        // Grouping is shown as sorting by the grouped columns, each group's value written on its first row only.
+        public int GroupIndex { get { return groupIndex; } set { if (groupIndex == value) return; groupIndex = value; if (View != null) View.ApplySort(); } }
         public string FieldNameSortGroup { get; set; }
         public FixedStyle Fixed { get; set; }
         public Image Image { get; set; }

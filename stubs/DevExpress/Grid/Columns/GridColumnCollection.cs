@@ -40,13 +40,15 @@ namespace DevExpress.XtraGrid.Columns
 
         protected override void OnInsertComplete(int index, object value)
         {
+            if (View == null) return; // a detached list (VisibleColumns, GroupedColumns...) does not own its columns
             var c = (GridColumn)value; c.View = View;
-            if (View != null) View.OnColumnsChanged();
+            View.OnColumnsChanged();
         }
         protected override void OnRemoveComplete(int index, object value)
         {
+            if (View == null) return;
             var c = (GridColumn)value; if (c.View == View) c.View = null;
-            if (View != null) View.OnColumnsChanged();
+            View.OnColumnsChanged();
         }
         protected override void OnClearComplete() { if (View != null) View.OnColumnsChanged(); }
     }

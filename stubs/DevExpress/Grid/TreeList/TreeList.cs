@@ -45,7 +45,7 @@ namespace DevExpress.XtraTreeList
             tree.Click += (s, e) => OnClick(e);
             tree.MouseDown += (s, e) => { var n = tree.GetNodeAt(e.Location); if (n != null && e.Button == MouseButtons.Right) tree.SelectedNode = n; OnMouseDown(e); };
             tree.MouseUp += (s, e) => OnMouseUp(e);
-            tree.KeyDown += (s, e) => OnKeyDown(e);
+            tree.KeyDown += (s, e) => { OnKeyDown(e); if (!e.Handled && e.KeyCode == Keys.F2) { ShowEditor(); e.Handled = true; } };
             tree.KeyUp += (s, e) => OnKeyUp(e);
             tree.KeyPress += (s, e) => OnKeyPress(e);
         }
@@ -98,10 +98,46 @@ namespace DevExpress.XtraTreeList
         public void ExpandAll() { tree.ExpandAll(); }
         public void CollapseAll() { tree.CollapseAll(); }
         public void BestFitColumns() { }
-        public void PostEditor() { }
-        public void CloseEditor() { }
-        public void ShowEditor() { }
-        public void HideEditor() { }
+        // ---------- in-place editing of one column of the focused node (F2 or ShowEditor); Boolean columns use the check boxes ----------
+        DevExpress.XtraEditors.BaseEdit editor; TreeListNode editNode; TreeListColumn editColumn;
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor { get { return editor; } }
+        public void ShowEditor()
+        {
+            if (editor != null || focused == null || !OptionsBehavior.Editable || OptionsBehavior.ReadOnly) return;
+            var check = CheckColumn();
+            var col = FocusedColumn != null && FocusedColumn.Visible && FocusedColumn != check && FocusedColumn.OptionsColumn.AllowEdit && !FocusedColumn.OptionsColumn.ReadOnly ? FocusedColumn
+                : VisibleColumns().FirstOrDefault(c => c != check && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly);
+            if (col == null) return;
+            FocusedColumn = col;
+            var h = ShowingEditor; if (h != null) { var ce = new CancelEventArgs(); h(this, ce); if (ce.Cancel) return; }
+            DevExpress.XtraEditors.BaseEdit ed;
+            try { ed = col.RealColumnEdit.CreateEditor(); } catch (Exception) { return; }
+            var b = focused.View.Bounds;
+            ed.Bounds = new Rectangle(b.Left, b.Top, Math.Max(120, tree.ClientSize.Width - b.Left), Math.Max(b.Height + 4, 20));
+            ed.EditValue = GetNodeValue(focused, col);
+            editor = ed; editNode = focused; editColumn = col;
+            ed.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter) { CloseEditor(); e.Handled = true; }
+                else if (e.KeyCode == Keys.Escape) { HideEditor(); e.Handled = true; }
+            };
+            ed.Leave += (s, e) => { if (tree.IsHandleCreated) tree.BeginInvoke((Action)(() => { if (editor == ed && !ed.ContainsFocus) CloseEditor(); })); };
+            tree.Controls.Add(ed); ed.BringToFront(); ed.Focus();
+        }
+        public void PostEditor()
+        {
+            if (editor == null) return;
+            var v = editor.EditValue;
+            if (!DevExpress.XtraGrid.Views.Base.ColumnView.ValuesEqual(v, GetNodeValue(editNode, editColumn))) SetNodeValue(editNode, editColumn, v);
+        }
+        public void CloseEditor() { if (editor == null) return; PostEditor(); HideEditor(); }
+        public void HideEditor()
+        {
+            var ed = editor; if (ed == null) return;
+            editor = null; editNode = null; editColumn = null;
+            bool had = ed.ContainsFocus; tree.Controls.Remove(ed); ed.Dispose();
+            if (had) tree.Focus();
+        }
         public void ClearNodes() { BuildFrom(new object[0]); }
         public void PopulateColumns()
         {
@@ -169,6 +205,7 @@ namespace DevExpress.XtraTreeList
         {
             object focusedKey = focused == null ? null : GetRawValue(focused.Row, KeyFieldName);
             var expanded = new HashSet<object>(all.Where(n => n.Expanded).Select(n => GetRawValue(n.Row, KeyFieldName)).Where(k => k != null));
+            HideEditor();
             building = true;
             tree.BeginUpdate();
             try
@@ -330,7 +367,7 @@ namespace DevExpress.XtraTreeList
             SetNodeValue(n, c, e.Node.Checked);
         }
 
-        void OnTreeAfterSelect(TreeViewEventArgs e) { SetFocused(e.Node == null ? null : e.Node.Tag as TreeListNode); }
+        void OnTreeAfterSelect(TreeViewEventArgs e) { if (editor != null) CloseEditor(); SetFocused(e.Node == null ? null : e.Node.Tag as TreeListNode); }
         void SetFocused(TreeListNode n)
         {
             if (focused == n) return;

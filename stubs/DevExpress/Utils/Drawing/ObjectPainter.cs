@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum PainterKind { GroupPanel, Border, Button }
-
     // Draws panels, borders and buttons the plain Windows way.
     public partial class ObjectPainter
     {

@@ -34,5 +34,4 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    public enum DXMenuItemPriority { Normal, Low, High }
 }

@@ -21,8 +21,8 @@ namespace DevExpress.XtraGrid.Views.Base
         BindingSource source;
         int lastFocused = GridControl.InvalidRowHandle;
         GridColumn focusedColumn;
-        bool dirty, hooked, syncing;
-        string activeFilter = "";
+        bool dirty, hooked, syncing, sortApplied, filterApplied;
+        string activeFilter = "", baseFilter = "";
         DevExpress.XtraEditors.BaseEdit inplace; int inplaceRow = -1; GridColumn inplaceCol; bool inplaceClosing;
         readonly Dictionary<object, Dictionary<string, object>> unbound = new Dictionary<object, Dictionary<string, object>>();
         readonly HashSet<int> selection = new HashSet<int>();
@@ -71,16 +71,33 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsMain) return;
             var gc = GridControl;
             if (source != null) { source.PositionChanged -= OnPositionChanged; source.ListChanged -= OnListChanged; }
-            source = null; unbound.Clear(); selection.Clear();
+            source = null; unbound.Clear(); selection.Clear(); sortApplied = filterApplied = false;
             object ds = gc.DataSource; string dm = gc.DataMember;
             var set = ds as DataSet;
             if (set != null && string.IsNullOrEmpty(dm) && set.Tables.Count > 0) dm = set.Tables[0].TableName;
             if (ds != null)
             {
-                source = new BindingSource();
-                try { source.DataSource = ds; source.DataMember = dm ?? ""; }
-                catch (ArgumentException) { source.DataMember = ""; }
+                // a DataView keeps the filter and sort the program gave it (binding must not reset them)
+                DataView before = null;
+                try { before = ListBindingHelper.GetList(ds, dm ?? "") as DataView; } catch (Exception) { }
+                string rowFilter = before == null ? null : before.RowFilter, sort = before == null ? null : before.Sort;
+                // a BindingSource given by the program is used as it is, so its Current follows the focused row
+                var given = ds as BindingSource;
+                if (given != null && string.IsNullOrEmpty(dm)) source = given;
+                else
+                {
+                    source = new BindingSource();
+                    try { source.DataSource = ds; source.DataMember = dm ?? ""; }
+                    catch (ArgumentException) { source.DataMember = ""; }
+                }
+                var after = source.List as DataView;
+                if (after != null && ReferenceEquals(after, before))
+                {
+                    if (!string.IsNullOrEmpty(rowFilter) && after.RowFilter != rowFilter) after.RowFilter = rowFilter;
+                    if (!string.IsNullOrEmpty(sort) && after.Sort != sort) after.Sort = sort;
+                }
                 source.PositionChanged += OnPositionChanged; source.ListChanged += OnListChanged;
+                if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumns();
                 ApplySortCore(); ApplyFilterCore();
             }
             if (InUpdate) dirty = true; else SyncGrid();
@@ -118,7 +135,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual IEnumerable<GridColumn> OrderedVisibleColumns()
         {
-            return Columns.Items.Where(c => c.Visible).Select((c, i) => new { c, i }).OrderBy(x => x.c.VisibleIndex).ThenBy(x => x.i).Select(x => x.c).ToList();
+            // columns fixed to the left come first, those fixed to the right last
+            return Columns.Items.Where(c => c.Visible).Select((c, i) => new { c, i })
+                .OrderBy(x => x.c.Fixed == FixedStyle.Left ? 0 : x.c.Fixed == FixedStyle.Right ? 2 : 1).ThenBy(x => x.c.VisibleIndex).ThenBy(x => x.i).Select(x => x.c).ToList();
         }
 
         PropertyDescriptorCollection ItemProperties()
@@ -162,7 +181,7 @@ namespace DevExpress.XtraGrid.Views.Base
             dirty = false;
             var g = Grid;
             if (g == null || !IsMain || GridControl.Initializing) { dirty = true; return; }
-            if (Columns.Count == 0 && source != null) { PopulateColumns(); dirty = false; }
+            if (inplace != null) CloseEditor();
             HookGrid(g);
             syncing = true;
             try
@@ -170,15 +189,65 @@ namespace DevExpress.XtraGrid.Views.Base
                 g.DataSource = null;
                 g.Columns.Clear();
                 foreach (var c in OrderedVisibleColumns()) g.Columns.Add(MakeGridColumn(c));
+                var lastLeft = g.Columns.Cast<DataGridViewColumn>().LastOrDefault(dc => dc.Tag is GridColumn && ((GridColumn)dc.Tag).Fixed == FixedStyle.Left);
+                if (lastLeft != null) lastLeft.Frozen = true;
                 ApplyViewOptions(g);
                 if (source != null && g.Columns.Count > 0) g.DataSource = source;
             }
             finally { syncing = false; }
             GridControl.Footer.Visible = FooterVisible;
+            GridControl.NewRowBar.Visible = CanAddRows;
+            GridControl.NewRowBar.Text = NewRowText;
+            BuildFilterBar(g);
             GridControl.Footer.Invalidate();
         }
 
         internal virtual bool FooterVisible { get { return false; } }
+        internal virtual string NewRowText { get { return ""; } }
+        internal virtual bool AutoFilterRowVisible { get { return false; } }
+
+        // ---------- auto-filter row: typing in a column's box filters the rows on that column ----------
+        readonly Dictionary<GridColumn, string> autoFilterTexts = new Dictionary<GridColumn, string>();
+        void BuildFilterBar(DataGridView g)
+        {
+            var bar = GridControl.FilterBar;
+            var old = bar.Controls.Cast<Control>().ToList();
+            bar.Controls.Clear();
+            foreach (var c in old) c.Dispose();
+            bool show = AutoFilterRowVisible && source != null && source.SupportsFiltering;
+            bar.Visible = show;
+            if (!show) return;
+            foreach (DataGridViewColumn dc in g.Columns)
+            {
+                var c = dc.Tag as GridColumn; if (c == null || !IsBoundField(c)) continue;
+                string text; autoFilterTexts.TryGetValue(c, out text);
+                var box = new TextBox { Tag = dc, Text = text ?? "", BorderStyle = BorderStyle.FixedSingle };
+                box.TextChanged += (s, e) => { autoFilterTexts[c] = box.Text; KeepFocus(ApplyFilterCore, 0); RaiseColumnFilterChanged(); };
+                bar.Controls.Add(box);
+            }
+            GridControl.LayoutFilterBar();
+        }
+
+        string AutoFilterExpression()
+        {
+            var parts = new List<string>();
+            foreach (var kv in autoFilterTexts)
+            {
+                var c = kv.Key; var text = (kv.Value ?? "").Trim();
+                if (text.Length == 0 || c.View != this || !IsBoundField(c)) continue;
+                string field = "[" + c.FieldName.Replace("]", "\\]") + "]", q = text.Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
+                var t = FieldType(c);
+                decimal d;
+                if (IsNumeric(t) && decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out d)) parts.Add(field + " = " + d.ToString(CultureInfo.InvariantCulture));
+                else if (t == typeof(string))
+                {
+                    var cond = c.OptionsFilter.AutoFilterCondition;
+                    parts.Add(field + (cond == AutoFilterCondition.Contains ? " LIKE '%" + q + "%'" : cond == AutoFilterCondition.Equals ? " = '" + text.Replace("'", "''") + "'" : " LIKE '" + q + "%'"));
+                }
+                else parts.Add("CONVERT(" + field + ", 'System.String') LIKE '%" + q + "%'");
+            }
+            return string.Join(" AND ", parts);
+        }
         internal virtual void ApplyViewOptions(DataGridView g)
         {
             g.ReadOnly = false;
@@ -200,6 +269,8 @@ namespace DevExpress.XtraGrid.Views.Base
             dc.Width = Math.Max(c.Width, 10);
             dc.DataPropertyName = IsBoundField(c) ? c.FieldName : "";
             dc.SortMode = IsBoundField(c) && CanSort(c) ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+            if (!string.IsNullOrEmpty(c.ToolTip)) dc.ToolTipText = c.ToolTip;
+            if (!c.OptionsColumn.AllowSize || c.OptionsColumn.FixedWidth) dc.Resizable = DataGridViewTriState.False;
             var ce = c.ColumnEdit;
             if (IsNumeric(FieldType(c)) && (ce == null || ce is RepositoryItemSpinEdit || ce is RepositoryItemCalcEdit || (ce is RepositoryItemTextEdit && !(ce is RepositoryItemButtonEdit)))) dc.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             ApplyAppearance(c.AppearanceCell, dc.DefaultCellStyle);
@@ -436,7 +507,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var h = CustomColumnDisplayText;
             if (h != null)
             {
-                var e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, text, GetDataSourceRowIndex(rowHandle));
+                var e = new CustomColumnDisplayTextEventArgs(rowHandle, column, value, text, () => GetDataSourceRowIndex(rowHandle));
                 h(this, e); text = e.DisplayText;
             }
             return text ?? "";
@@ -445,13 +516,18 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---------- focus ----------
         public virtual int FocusedRowHandle
         {
-            get { if (source == null || source.Count == 0) return GridControl.InvalidRowHandle; return source.Position; }
+            get
+            {
+                if (source == null || source.Count == 0) return GridControl.InvalidRowHandle;
+                return source.Position;
+            }
             set
             {
                 int i = Resolve(value);
+                if (value == GridControl.NewItemRowHandle && i < 0) { if (CanAddRows) AddNewRow(); return; }
                 if (source == null || i < 0) return;
                 if (inplace != null && inplaceRow != i) CloseEditor();
-                if (source.Position != i) source.Position = i;
+                try { if (source.Position != i) source.Position = i; } catch (InvalidOperationException) { }
                 MoveGridTo(i);
             }
         }
@@ -565,7 +641,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int i = Resolve(rowHandle); if (i < 0) return;
             var row = source[i];
-            source.RemoveAt(i);
+            KeepFocus(() => source.RemoveAt(i), Math.Min(FocusedRowHandle, RowCount - 2));
             unbound.Remove(row); selection.Clear();
             RaiseRowCountChanged(); InvalidateFooter();
         }
@@ -579,9 +655,24 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public void CloseEditor() { if (inplace != null) { PostInplace(); RemoveInplace(); return; } var g = Grid; if (g != null && IsMain && g.IsCurrentCellInEditMode) g.EndEdit(); }
         public void HideEditor() { if (inplace != null) { RemoveInplace(); return; } var g = Grid; if (g != null && IsMain && g.IsCurrentCellInEditMode) g.CancelEdit(); }
+        // The new item row: the grid's own "new row" line is not used (Mono's DataGridView adds two rows for it);
+        // a line under the rows ("click here to add a new row"), Down on the last row or ShowEditor on an empty grid add a row with AddNewRow.
+        internal virtual bool CanAddRows { get { return false; } }
+        internal void AddNewRowByUser()
+        {
+            if (!CanAddRows) return;
+            AddNewRow();
+            var g = Grid; int h = FocusedRowHandle;
+            var c = OrderedVisibleColumns().FirstOrDefault(x => CanEditColumn(x));
+            int ci = GridIndexOf(c);
+            if (g != null && ci >= 0 && h >= 0 && h < g.Rows.Count) { try { g.CurrentCell = g.Rows[h].Cells[ci]; } catch (InvalidOperationException) { } g.Focus(); }
+        }
+
         public void ShowEditor()
         {
-            var g = Grid; if (g == null || !IsMain || g.CurrentCell == null || inplace != null) return;
+            var g = Grid; if (g == null || !IsMain || inplace != null) return;
+            if (g.CurrentCell == null && RowCount == 0 && CanAddRows) AddNewRowByUser();
+            if (g.CurrentCell == null) return;
             var c = ColumnAt(g.CurrentCell.ColumnIndex);
             if (UsesInplaceEditor(c)) { if (CanEditColumn(c) && RaiseShowingEditor()) ShowInplaceEditor(g.CurrentCell.RowIndex, c); }
             else if (!g.ReadOnly) g.BeginEdit(true);
@@ -631,7 +722,7 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---------- refresh/layout ----------
         public override void RefreshData()
         {
-            if (source != null) source.ResetBindings(false);
+            if (source != null) KeepFocus(() => source.ResetBindings(false), FocusedRowHandle);
             Invalidate(); InvalidateFooter();
         }
         public void RefreshRow(int rowHandle)
@@ -662,26 +753,79 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BeginSort() { BeginUpdate(); }
         public void EndSort() { EndUpdate(); ApplySort(); }
         public void ClearSorting() { foreach (GridColumn c in Columns) c.SortOrder = ColumnSortOrder.None; SortInfo.Clear(); ApplySort(); }
-        internal void ApplySort() { ApplySortCore(); }
+        internal void ApplySort() { KeepFocus(ApplySortCore, 0); Invalidate(); }
+        internal List<GridColumn> GroupedColumnList() { return Columns.Items.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList(); }
+        internal virtual bool CellMergeEnabled { get { return false; } }
+
+        // Whether the cell shows nothing because the row above shows the same group / merged value.
+        bool HiddenAsRepeat(int rowHandle, GridColumn c, object v)
+        {
+            if (rowHandle <= 0) return false;
+            var grouped = GroupedColumnList();
+            int gi = grouped.IndexOf(c);
+            if (gi >= 0)
+            {
+                for (int i = 0; i <= gi; i++) if (!ValuesEqual(GetRowCellValue(rowHandle - 1, grouped[i]), GetRowCellValue(rowHandle, grouped[i]))) return false;
+                return true;
+            }
+            if (!CellMergeEnabled || c.OptionsColumn.AllowMerge == DefaultBoolean.False) return false;
+            bool merge;
+            if (RaiseCellMergeCore(rowHandle - 1, rowHandle, c, out merge)) return merge;
+            return ValuesEqual(GetRowCellValue(rowHandle - 1, c), v) && !(v == null || v is DBNull);
+        }
+        internal virtual bool RaiseCellMergeCore(int h1, int h2, GridColumn c, out bool merge) { merge = false; return false; }
+
+        // Runs a change of the list keeping the focused row (or, when it is gone, the given handle), with one FocusedRowChanged at the end.
+        int focusLock;
+        void KeepFocus(Action change, int fallback)
+        {
+            if (source == null) { change(); return; }
+            var focusedRow = IsDataRow(FocusedRowHandle) ? source[FocusedRowHandle] : null;
+            focusLock++;
+            try
+            {
+                change();
+                int h = focusedRow == null ? -1 : source.IndexOf(focusedRow);
+                if (h < 0) h = Math.Max(0, Math.Min(fallback, RowCount - 1));
+                if (RowCount > 0 && source.Position != h) source.Position = h;
+                MoveGridTo(h);
+            }
+            finally { focusLock--; }
+            int now = FocusedRowHandle;
+            if (now != lastFocused) { int prev = lastFocused; lastFocused = now; RaiseFocusedRowChanged(prev, now); }
+        }
         void ApplySortCore()
         {
             if (source == null || !source.SupportsSorting) return;
-            var cols = Columns.Items.Where(c => c.SortOrder != ColumnSortOrder.None && IsBoundField(c)).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList();
+            var cols = GroupedColumnList().Where(IsBoundField).ToList();
+            cols.AddRange(Columns.Items.Where(c => c.SortOrder != ColumnSortOrder.None && c.GroupIndex < 0 && IsBoundField(c)).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex));
             foreach (GridColumnSortInfo s in SortInfo) if (s.Column != null && !cols.Contains(s.Column) && IsBoundField(s.Column)) cols.Add(s.Column);
-            string sort = string.Join(", ", cols.Select(c => "[" + c.FieldName + "]" + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC")));
-            try { if (sort.Length > 0 || !string.IsNullOrEmpty(source.Sort)) source.Sort = sort.Length > 0 ? sort : null; } catch (Exception) { }
+            string sort = string.Join(", ", cols.Select(c => c.FieldName + (c.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC")));
+            // the list's own sort (set by the program on a DataView) is left alone unless the view sorts
+            try { if (sort.Length > 0) { source.Sort = sort; sortApplied = true; } else if (sortApplied) { source.Sort = null; sortApplied = false; } } catch (Exception) { }
         }
         public string ActiveFilterString
         {
             get { return activeFilter; }
-            set { activeFilter = value ?? ""; ApplyFilterCore(); RaiseColumnFilterChanged(); }
+            set { activeFilter = value ?? ""; KeepFocus(ApplyFilterCore, 0); RaiseColumnFilterChanged(); }
         }
-        public void ClearColumnsFilter() { ActiveFilterString = ""; }
-        public void ApplyColumnsFilter() { ApplyFilterCore(); }
+        public void ClearColumnsFilter() { autoFilterTexts.Clear(); if (GridControl != null && IsMain) foreach (Control c in GridControl.FilterBar.Controls) c.Text = ""; ActiveFilterString = ""; }
+        public void ApplyColumnsFilter() { KeepFocus(ApplyFilterCore, 0); }
         void ApplyFilterCore()
         {
             if (source == null || !source.SupportsFiltering) return;
-            try { source.Filter = ActiveFilterEnabled && activeFilter.Length > 0 ? activeFilter : null; } catch (Exception) { }
+            try
+            {
+                // the view's filter is added to the list's own filter, which comes back when the view's filter is cleared
+                if (!filterApplied) { var dv = source.List as DataView; baseFilter = dv == null ? "" : (dv.RowFilter ?? ""); }
+                var parts = new List<string>();
+                if (baseFilter.Length > 0) parts.Add(baseFilter);
+                if (ActiveFilterEnabled && activeFilter.Length > 0) parts.Add(activeFilter);
+                var auto = AutoFilterExpression(); if (auto.Length > 0) parts.Add(auto);
+                if (parts.Count > (baseFilter.Length > 0 ? 1 : 0)) { source.Filter = parts.Count == 1 ? parts[0] : "(" + string.Join(") AND (", parts) + ")"; filterApplied = true; }
+                else if (filterApplied) { if (baseFilter.Length > 0) source.Filter = baseFilter; else source.RemoveFilter(); filterApplied = false; }
+            }
+            catch (Exception) { }
             InvalidateFooter();
         }
 
@@ -746,7 +890,6 @@ namespace DevExpress.XtraGrid.Views.Base
             var g = Grid; if (g == null || !IsMain || c == null) return false;
             if (inplace != null) CloseEditor();
             if (!CanEditColumn(c)) return false;
-            if (row >= RowCount) { if (!g.AllowUserToAddRows) return false; AddNewRow(); row = FocusedRowHandle; }
             int ci = GridIndexOf(c);
             if (row < 0 || row >= RowCount || ci < 0) return false;
             DevExpress.XtraEditors.BaseEdit ed;
@@ -754,7 +897,9 @@ namespace DevExpress.XtraGrid.Views.Base
             var r = g.GetCellDisplayRectangle(ci, row, false);
             if (r.Width <= 0 || r.Height <= 0) { MakeRowVisible(row); r = g.GetCellDisplayRectangle(ci, row, false); }
             ed.Bounds = r;
-            ed.EditValue = GetRowCellValue(row, c);
+            bool locked = c.ColumnEdit.LockEvents;
+            c.ColumnEdit.LockEvents = true;
+            try { ed.EditValue = GetRowCellValue(row, c); } finally { c.ColumnEdit.LockEvents = locked; }
             ed.IsModified = false;
             inplace = ed; inplaceRow = row; inplaceCol = c;
             ed.EditValueChanged += OnInplaceValueChanged;
@@ -894,6 +1039,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (c != null && CanEditColumn(c) && !(g.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)) g.BeginEdit(true);
             };
             g.Scroll += (s, e) => { if (IsMain && inplace != null) CloseEditor(); };
+            g.KeyDown += (s, e) =>
+            {
+                if (!IsMain || e.Handled || e.KeyCode != Keys.Down || !CanAddRows || g.IsCurrentCellInEditMode) return;
+                if (RowCount == 0 || FocusedRowHandle == RowCount - 1) { if (RowCount > 0 && !UpdateCurrentRow()) return; AddNewRowByUser(); e.Handled = true; }
+            };
             g.EditingControlShowing += (s, e) => { if (IsMain) RaiseShownEditor(); };
             g.CellEndEdit += (s, e) => { if (IsMain) RaiseHiddenEditor(); };
             g.CellValidating += (s, e) => { if (IsMain && !syncing) OnCellValidating(e); };
@@ -941,7 +1091,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 try { b = v != null && !(v is DBNull) && Convert.ToBoolean(v); } catch (Exception) { }
                 e.Value = b; e.FormattingApplied = true;
             }
-            else { e.Value = DisplayText(e.RowIndex, c, v); e.FormattingApplied = true; }
+            else { e.Value = HiddenAsRepeat(e.RowIndex, c, v) ? "" : DisplayText(e.RowIndex, c, v); e.FormattingApplied = true; }
             ApplyCellStyle(e.RowIndex, c, e.CellStyle);
         }
         internal virtual void ApplyCellStyle(int rowHandle, GridColumn c, DataGridViewCellStyle style) { }
@@ -1007,18 +1157,34 @@ namespace DevExpress.XtraGrid.Views.Base
             if (inplace != null && (cc == null || cc.RowIndex != inplaceRow || ColumnAt(cc.ColumnIndex) != inplaceCol)) CloseEditor();
             var c = FocusedColumn;
             if (c != focusedColumn) { var prev = focusedColumn; focusedColumn = c; RaiseFocusedColumnChanged(prev, c); }
+            if (focusLock == 0) { int now = FocusedRowHandle; if (now != lastFocused) { int p = lastFocused; lastFocused = now; RaiseFocusedRowChanged(p, now); } }
         }
 
         void OnPositionChanged(object sender, EventArgs e)
         {
+            if (focusLock > 0) return;
             int now = FocusedRowHandle;
             if (now == lastFocused) return;
             int prev = lastFocused; lastFocused = now;
             RaiseFocusedRowChanged(prev, now);
         }
 
+        bool resyncPosted;
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            // Mono's DataView reports a committed new row as added a second time and its DataGridView then shows a ghost row: rebuild the rows
+            var g = Grid;
+            if (e.ListChangedType == ListChangedType.ItemAdded && g != null && IsMain && g.IsHandleCreated && !resyncPosted)
+            {
+                resyncPosted = true;
+                g.BeginInvoke((Action)(() =>
+                {
+                    resyncPosted = false;
+                    if (source != null && g.DataSource == source && g.Rows.Count > source.Count + (g.AllowUserToAddRows ? 1 : 0))
+                        KeepFocus(() => source.ResetBindings(false), FocusedRowHandle);
+                }));
+            }
+            if (focusLock > 0) return;
             if (e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset)
             {
                 RaiseRowCountChanged();

@@ -3,7 +3,9 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public partial class ColumnViewOptionsView
     {
-        public bool ShowFooter { get; set; }
+        bool showFooter;
+        internal System.Action FooterChanged;
+        public bool ShowFooter { get { return showFooter; } set { if (showFooter == value) return; showFooter = value; if (FooterChanged != null) FooterChanged(); } }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowViewCaption { get; set; }
     }

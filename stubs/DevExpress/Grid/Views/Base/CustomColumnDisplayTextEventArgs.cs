@@ -6,11 +6,14 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public partial class CustomColumnDisplayTextEventArgs : EventArgs
     {
+        readonly Func<int> listSourceIndex;
         public CustomColumnDisplayTextEventArgs(int rowHandle, GridColumn column, object value, string displayText, int listSourceRowIndex)
-        { RowHandle = rowHandle; GroupRowHandle = rowHandle; Column = column; Value = value; DisplayText = displayText; ListSourceRowIndex = listSourceRowIndex; }
+            : this(rowHandle, column, value, displayText, () => listSourceRowIndex) { }
+        internal CustomColumnDisplayTextEventArgs(int rowHandle, GridColumn column, object value, string displayText, Func<int> listSourceRowIndex)
+        { RowHandle = rowHandle; GroupRowHandle = rowHandle; Column = column; Value = value; DisplayText = displayText; listSourceIndex = listSourceRowIndex; }
         public int RowHandle { get; private set; }
         public int GroupRowHandle { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
+        public int ListSourceRowIndex { get { return listSourceIndex(); } }
         public GridColumn Column { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }

@@ -8,7 +8,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
-        public bool ShowAutoFilterRow { get; set; }
+        bool showAutoFilterRow;
+        internal System.Action Changed;
+        public bool ShowAutoFilterRow { get { return showAutoFilterRow; } set { if (showAutoFilterRow == value) return; showAutoFilterRow = value; if (Changed != null) Changed(); } }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowHorizontalLines { get; set; } = true;
         public bool ShowVerticalLines { get; set; } = true;

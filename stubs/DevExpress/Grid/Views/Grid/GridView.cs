@@ -24,6 +24,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             OptionsMenu = new GridOptionsMenu(); OptionsDetail = new GridOptionsDetail();
             GroupSummary = new GridGroupSummaryItemCollection(this);
             FocusRectStyle = DrawFocusRectStyle.CellFocus;
+            OptionsView.Changed = () => { if (GridControl != null && IsMain && !InUpdate) SyncGrid(); };
+            OptionsView.FooterChanged = () => { if (GridControl != null && IsMain) { GridControl.Footer.Visible = OptionsView.ShowFooter; GridControl.Footer.Invalidate(); } };
             GroupPanelText = "Drag a column header here to group by that column";
             NewItemRowText = "";
         }
@@ -73,8 +75,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public GridScrollStyle ScrollStyle { get; set; }
         public Rectangle CustomizationFormBounds { get; set; }
-        public int GroupCount { get { return 0; } }
-        public GridColumnCollection GroupedColumns { get { return new GridColumnCollection(null); } }
+        public int GroupCount { get { return GroupedColumnList().Count; } }
+        public GridColumnCollection GroupedColumns { get { var c = new GridColumnCollection(null); foreach (var x in GroupedColumnList()) c.Add(x); return c; } }
+        public void ClearGrouping() { foreach (GridColumn c in Columns) c.GroupIndex = -1; }
+        internal override bool CellMergeEnabled { get { return OptionsView.AllowCellMerge; } }
+        internal override bool RaiseCellMergeCore(int h1, int h2, GridColumn c, out bool merge) { return RaiseCellMerge(h1, h2, c, out merge); }
         public bool IsShowingDetails { get { return false; } }
 
         public void ExpandAllGroups() { }
@@ -105,6 +110,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal override bool FooterVisible { get { return OptionsView.ShowFooter; } }
+        internal override bool CanAddRows { get { return CanEditView && OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False && Source != null && Source.AllowNew; } }
+        internal override string NewRowText { get { return string.IsNullOrEmpty(NewItemRowText) ? "Click here to add a new row" : NewItemRowText; } }
+        internal override bool AutoFilterRowVisible { get { return OptionsView.ShowAutoFilterRow; } }
         internal override bool CanSort(GridColumn c) { return OptionsCustomization.AllowSort && base.CanSort(c); }
 
         internal override void ApplyViewOptions(DataGridView g)
@@ -118,11 +126,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (o.ColumnAutoWidth) foreach (DataGridViewColumn dc in g.Columns) { var c = dc.Tag as GridColumn; dc.FillWeight = Math.Max(1, c != null ? c.Width : 75); if (c != null && c.OptionsColumn.FixedWidth) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None; }
             g.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
             g.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
-            g.AllowUserToAddRows = CanEditView && o.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False && Source != null && Source.AllowNew;
-            g.AllowUserToDeleteRows = CanEditView && OptionsBehavior.AllowDeleteRows == DefaultBoolean.True;
+            g.AllowUserToAddRows = false;
+            g.AllowUserToDeleteRows = false; // rows are deleted by the program (DeleteRow), not by the Delete key
             bool fullRow = FocusRectStyle == DrawFocusRectStyle.RowFocus || FocusRectStyle == DrawFocusRectStyle.RowFullFocus || !OptionsSelection.EnableAppearanceFocusedCell || !CanEditView;
             g.SelectionMode = fullRow ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
-            g.ScrollBars = (HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.None : ScrollBars.Horizontal) | (VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.None : ScrollBars.Vertical);
+            g.ScrollBars = (HorzScrollVisibility == ScrollVisibility.Never || (o.ColumnAutoWidth && HorzScrollVisibility != ScrollVisibility.Always) ? ScrollBars.None : ScrollBars.Horizontal) | (VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.None : ScrollBars.Vertical);
             if (RowHeight > 0) g.RowTemplate.Height = RowHeight;
             if (ColumnPanelRowHeight > 0) { g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.EnableResizing; g.ColumnHeadersHeight = ColumnPanelRowHeight; }
             g.CellBorderStyle = o.ShowVerticalLines && o.ShowHorzLines != DefaultBoolean.False ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.SingleHorizontal;

@@ -1,0 +1,16 @@
+namespace ReportTemplates.Clinic.DonThuoc
+{
+    /// <summary>ĐƠN THUỐC: the header fields and lines its caller fills (KhoanMuc_DonThuoc).</summary>
+    public class XtraReportDonThuocDangA4_CoDonGia : ReportTemplates.DataSetReport
+    {
+        public XtraReportDonThuocDangA4_CoDonGia()
+        {
+            Build("ĐƠN THUỐC",
+                  new string[,] { { "Số hồ sơ:", "[Master_DonThuoc.SoHoSo]" }, { "Họ tên:", "[Master_DonThuoc.TenBenhNhan]" }, { "Ngày:", "[Master_DonThuoc.Ngay]" }, { "Cận lâm sàng đã làm:", "[Master_DonThuoc.CacCLSDaLam]" } },
+                  "KhoanMuc_DonThuoc",
+                  null,
+                  new string[,] { { "Lời dặn:", "[Master_DonThuoc.LoiDan]" } },
+                  false, false);
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace ReportTemplates.MuaHang.HoaDonMuaHang {
+    using CrystalDecisions.CrystalReports.Engine;
+
+    /// <summary>
+    /// Crystal report over the embedded template "ReportTemplates.MuaHang.HoaDonMuaHang.RptPrintHoaDonMuaHang_QUAMEVIA.rpt"; the data comes from the
+    /// typed DataSet its caller hands to SetDataSource.
+    /// </summary>
+    public class RptPrintHoaDonMuaHang_QUAMEVIA : ReportClass {
+
+        public RptPrintHoaDonMuaHang_QUAMEVIA() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "RptPrintHoaDonMuaHang_QUAMEVIA.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "ReportTemplates.MuaHang.HoaDonMuaHang.RptPrintHoaDonMuaHang_QUAMEVIA.rpt";
+            }
+            set {
+            }
+        }
+    }
+}

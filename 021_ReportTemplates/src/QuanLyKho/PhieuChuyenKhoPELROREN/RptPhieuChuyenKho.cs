@@ -1,0 +1,37 @@
+namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN {
+    using CrystalDecisions.CrystalReports.Engine;
+
+    /// <summary>
+    /// Crystal report over the embedded template "ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN.RptPhieuChuyenKho.rpt"; the data comes from the
+    /// typed DataSet its caller hands to SetDataSource.
+    /// </summary>
+    public class RptPhieuChuyenKho : ReportClass {
+
+        public RptPhieuChuyenKho() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "RptPhieuChuyenKho.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN.RptPhieuChuyenKho.rpt";
+            }
+            set {
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace ReportTemplates.QuanLyKho.PhieuXuatKho {
+    using CrystalDecisions.CrystalReports.Engine;
+
+    /// <summary>
+    /// Crystal report over the embedded template "ReportTemplates.QuanLyKho.PhieuXuatKho.RptPrintPhieuXuatKho_ChuyenKho_ValraRel2013.rpt"; the data comes from the
+    /// typed DataSet its caller hands to SetDataSource.
+    /// </summary>
+    public class RptPrintPhieuXuatKho_ChuyenKho_ValraRel2013 : ReportClass {
+
+        public RptPrintPhieuXuatKho_ChuyenKho_ValraRel2013() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "RptPrintPhieuXuatKho_ChuyenKho_ValraRel2013.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "ReportTemplates.QuanLyKho.PhieuXuatKho.RptPrintPhieuXuatKho_ChuyenKho_ValraRel2013.rpt";
+            }
+            set {
+            }
+        }
+    }
+}

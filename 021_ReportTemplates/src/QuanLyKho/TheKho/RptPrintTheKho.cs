@@ -1,0 +1,37 @@
+namespace ReportTemplates.QuanLyKho.TheKho {
+    using CrystalDecisions.CrystalReports.Engine;
+
+    /// <summary>
+    /// Crystal report over the embedded template "ReportTemplates.QuanLyKho.TheKho.RptPrintTheKho.rpt"; the data comes from the
+    /// typed DataSet its caller hands to SetDataSource.
+    /// </summary>
+    public class RptPrintTheKho : ReportClass {
+
+        public RptPrintTheKho() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "RptPrintTheKho.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "ReportTemplates.QuanLyKho.TheKho.RptPrintTheKho.rpt";
+            }
+            set {
+            }
+        }
+    }
+}

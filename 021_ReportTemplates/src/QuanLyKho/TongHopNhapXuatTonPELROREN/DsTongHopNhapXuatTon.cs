@@ -1,0 +1,75 @@
+// Typed DataSet DsTongHopNhapXuatTon (hand-written in place of the .xsd-generated code): the tables and columns
+// its callers fill and its report templates bind.
+using System;
+using System.Data;
+
+namespace ReportTemplates.QuanLyKho.TongHopNhapXuatTonPELROREN
+{
+    public partial class DsTongHopNhapXuatTon : ReportTemplates.ReportDataSet
+    {
+        public DsTongHopNhapXuatTon()
+            : base("DsTongHopNhapXuatTon",
+                  new ChiTietTongHopNhapXuatTonDataTable(),
+                  new KhoanMucTongHopNhapXuatTonDataTable(),
+                  new ThongTinDoanhNghiepDataTable())
+        {
+        }
+
+        public ChiTietTongHopNhapXuatTonDataTable ChiTietTongHopNhapXuatTon { get { return Table<ChiTietTongHopNhapXuatTonDataTable>("ChiTietTongHopNhapXuatTon"); } }
+
+        public KhoanMucTongHopNhapXuatTonDataTable KhoanMucTongHopNhapXuatTon { get { return Table<KhoanMucTongHopNhapXuatTonDataTable>("KhoanMucTongHopNhapXuatTon"); } }
+
+        public ThongTinDoanhNghiepDataTable ThongTinDoanhNghiep { get { return Table<ThongTinDoanhNghiepDataTable>("ThongTinDoanhNghiep"); } }
+
+        public partial class ChiTietTongHopNhapXuatTonDataTable : ReportTemplates.ReportDataTable<ChiTietTongHopNhapXuatTonRow>
+        {
+            public ChiTietTongHopNhapXuatTonDataTable()
+                : base("ChiTietTongHopNhapXuatTon")
+            {
+            }
+
+            public ChiTietTongHopNhapXuatTonRow NewChiTietTongHopNhapXuatTonRow() { return NewTypedRow(); }
+
+            public void AddChiTietTongHopNhapXuatTonRow(ChiTietTongHopNhapXuatTonRow row) { AddTypedRow(row); }
+        }
+
+        public partial class ChiTietTongHopNhapXuatTonRow : ReportTemplates.ReportDataRow
+        {
+            internal ChiTietTongHopNhapXuatTonRow(DataRowBuilder builder) : base(builder) { }
+        }
+
+        public partial class KhoanMucTongHopNhapXuatTonDataTable : ReportTemplates.ReportDataTable<KhoanMucTongHopNhapXuatTonRow>
+        {
+            public KhoanMucTongHopNhapXuatTonDataTable()
+                : base("KhoanMucTongHopNhapXuatTon")
+            {
+            }
+
+            public KhoanMucTongHopNhapXuatTonRow NewKhoanMucTongHopNhapXuatTonRow() { return NewTypedRow(); }
+
+            public void AddKhoanMucTongHopNhapXuatTonRow(KhoanMucTongHopNhapXuatTonRow row) { AddTypedRow(row); }
+        }
+
+        public partial class KhoanMucTongHopNhapXuatTonRow : ReportTemplates.ReportDataRow
+        {
+            internal KhoanMucTongHopNhapXuatTonRow(DataRowBuilder builder) : base(builder) { }
+        }
+
+        public partial class ThongTinDoanhNghiepDataTable : ReportTemplates.ReportDataTable<ThongTinDoanhNghiepRow>
+        {
+            public ThongTinDoanhNghiepDataTable()
+                : base("ThongTinDoanhNghiep")
+            {
+            }
+
+            public ThongTinDoanhNghiepRow NewThongTinDoanhNghiepRow() { return NewTypedRow(); }
+
+            public void AddThongTinDoanhNghiepRow(ThongTinDoanhNghiepRow row) { AddTypedRow(row); }
+        }
+
+        public partial class ThongTinDoanhNghiepRow : ReportTemplates.ReportDataRow
+        {
+            internal ThongTinDoanhNghiepRow(DataRowBuilder builder) : base(builder) { }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+#!/bin/bash
+# Starts the program (Portal1), or SOPStandard with "sop", under Mono against the SQL Server stand-in:
+# builds what is missing, starts the stand-in on 127.0.0.1 (port ERP_SQL_PORT, default 14330) with the
+# database out/data/ERP.db made from Database/, points the program's Settings.dat at it, and runs the
+# program (under xvfb-run when there is no display).
+set -e
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+exe=Portal1.exe; proj=027_Portal1/Portal1.csproj
+if [ "${1:-}" = sop ]; then exe=SOPStandard.exe; proj=001_SOP/SOPStandard.csproj; fi
+[ -f out/bin/$exe ] || dotnet build $proj -v q -nologo
+[ -f out/sqlserver/SqlServer.dll ] || dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o out/sqlserver -v q -nologo
+port=${ERP_SQL_PORT:-14330}
+if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
+  mkdir -p out/data
+  nohup dotnet out/sqlserver/SqlServer.dll --port $port --data out/data/ERP.db > out/data/sqlserver.log 2>&1 &
+  for i in $(seq 150); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
+fi
+python3 - out/bin/Settings.dat "127.0.0.1,$port" <<'PY'
+import os, sys, xml.etree.ElementTree as ET
+path, server = sys.argv[1], sys.argv[2]
+root = ET.parse(path).getroot() if os.path.exists(path) else ET.Element('LocalSettings')
+for tag, value in (('DB_Server', server), ('DB_Name', 'ERP'), ('DB_UID', 'sa'), ('DB_PASS', 'sa'), ('UseExpertMode', 'false')):
+    e = root.find(tag)
+    if e is None: e = ET.SubElement(root, tag)
+    e.text = value
+ET.ElementTree(root).write(path, encoding='utf-8', xml_declaration=True)
+PY
+if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a mono out/bin/$exe; else exec mono out/bin/$exe; fi

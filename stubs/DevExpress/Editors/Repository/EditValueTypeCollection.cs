@@ -1,0 +1,10 @@
+// Stand-in for DevExpress XtraEditors (WinForms): plain Windows Forms code with the members the program calls.
+using System;
+using System.Collections.Generic;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public enum EditValueTypeCollection { CSV, List }
+}

@@ -404,7 +404,13 @@ VALUES ('CD570AC7-C4FF-57E2-BEC0-FF6EDE1FB219', 'A9BF486A-C4FD-4EC7-A420-D45916D
        ('408FB2B5-9AEF-95C9-D667-3A0ECC17BFCA', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucDiaChi', N'Danh sách địa chỉ Khách hàng', 63),
        ('D21E56FF-EBC8-E058-A5E6-3A2253279554', '49875364-CBD9-4663-AB56-EB6F172D813B', N'FrmThongKeCanhBaoTonHangNgay', N'Thống kê cảnh báo tồn hàng ngày', 4),
        ('44500CCB-7C95-BCCF-757A-3A22394887BB', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucHangThe', N'Danh mục hạng thẻ', 6),
-       ('3673379A-076A-BC3C-117A-3A223948C45B', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucKhachHangThanThiet', N'Danh mục khách hàng thân thiết', 6)
+       ('3673379A-076A-BC3C-117A-3A223948C45B', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucKhachHangThanThiet', N'Danh mục khách hàng thân thiết', 6),
+       ('0AB04AC4-4905-5645-BDD8-B87430D55BA0', '49875364-CBD9-4663-AB56-EB6F172D813B', N'FrmEditPhieuKiemKe', N'Phiếu kiểm kê', 63),
+       ('F61A9C31-E30B-5147-BC68-9A4B147FE935', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoThoiGian', N'Khuyến mại theo thời gian', 63),
+       ('8AA8E8B8-3E5F-5D26-97F3-D36ADD00C7CA', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoThoiGian_Simple', N'Khuyến mại theo thời gian (đơn giản)', 63),
+       ('8DD1310C-586F-5F10-882B-722475EE60D8', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoTongTienTichLuy', N'Khuyến mại theo tổng tiền tích lũy', 63),
+       ('424B61E6-6118-5814-BC7A-7D6D78D1820C', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoThoiGian_NhomHang', N'Khuyến mại theo nhóm hàng', 63),
+       ('51282CE6-710F-5F42-B69F-3D26F033FD2D', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang', N'Danh sách khuyến mại theo nhóm hàng', 63)
 GO
 
 INSERT INTO [dbo].[Role] ([ID], [Name], [Description], [KhoIDs])

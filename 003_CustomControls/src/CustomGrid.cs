@@ -369,10 +369,25 @@ namespace CustomControls
 				if (colHangHoa != null && colHangHoa.Visible && !requiredFields.Contains(_VatTuHangHoaField))
 					requiredFields.Add(_VatTuHangHoaField);
 
-				int soDong = 0;
-				for (int rowHandle = 0; rowHandle < gridViewKhoanMuc.DataRowCount; rowHandle++)
+				// All lines of the table count, also those a filter row hides.
+				List<DataRow> rows = new List<DataRow>();
+				DataTable table = gridControlKhoanMuc.DataSource as DataTable;
+				if (table == null && gridControlKhoanMuc.DataSource is DataView)
+					table = (gridControlKhoanMuc.DataSource as DataView).Table;
+				if (table != null)
 				{
-					DataRow row = gridViewKhoanMuc.GetDataRow(rowHandle);
+					foreach (DataRow row in table.Rows)
+						rows.Add(row);
+				}
+				else
+				{
+					for (int rowHandle = 0; rowHandle < gridViewKhoanMuc.DataRowCount; rowHandle++)
+						rows.Add(gridViewKhoanMuc.GetDataRow(rowHandle));
+				}
+
+				int soDong = 0;
+				foreach (DataRow row in rows)
+				{
 					if (row == null || row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Detached)
 						continue;
 					soDong++;

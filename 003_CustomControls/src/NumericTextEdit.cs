@@ -77,8 +77,8 @@ namespace CustomControls
         }
 
         /// <summary>
-        /// Alignment of the text, set through the appearance (the designers of the older
-        /// NumericTexBox wrote it as a TextBox alignment).
+        /// Alignment of the text, set through the appearance (some designers write it as a
+        /// TextBox alignment).
         /// </summary>
         public HorizontalAlignment TextAlign
         {

@@ -68,36 +68,36 @@ namespace KiemKe
 
                 switch (editState)
                 {
-                    case EditState.AddNew:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Ledger and delete actions are allowed only for dates after the last
                         // closing point. The ledger button is always hidden at the end of this
                         // method.
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.KhoaSo;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnSave.Enabled = true;
                         btnPrint.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
                         // Unless the configuration allows it, the voucher date is locked when
                         // adding or editing.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
 
                         break;
-                    case EditState.Reedit:
+                    case EditState.Saved:
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.KhoaSo;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnEdit.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         break;
-                    case EditState.KhoaSo:
+                    case EditState.SavedInLedger:
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.KhoaSo;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
@@ -115,9 +115,9 @@ namespace KiemKe
         {
             FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
 
-            FrmBase.FormatTextEdit(txtSoTienVon, TextFormatType.Decimal2);
-            FrmBase.FormatTextEdit(txtTongTienGiaBia, TextFormatType.Decimal2);
-            FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Decimal2);
+            FrmBase.FormatTextEdit(txtSoTienVon, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtTongTienGiaBia, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
         }
 
         #region Event Handlers
@@ -133,7 +133,7 @@ namespace KiemKe
 
                 // Returns before anything is loaded when the same voucher is already open in
                 // another form.
-                PreventOpenMultiSameChungTuConcurrency(ref shouldExistFormEdit);
+                PreventOpenMultiSameChungTuConcurrency(out shouldExistFormEdit);
 
                 if (shouldExistFormEdit) return;
 
@@ -150,7 +150,7 @@ namespace KiemKe
                 cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -179,7 +179,7 @@ namespace KiemKe
                 DataForGrid dfg = null;
 
                 dfg = new DataForGrid();
-                dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK154156).DataView;
+                dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.Kho).DataView;
                 dfg.AddVisibleColumn("SoHieu", "Số hiệu");
                 dfg.AddVisibleColumn("Ten", "Tên");
                 dfg.DisplayColumn = "SoHieu";
@@ -187,7 +187,7 @@ namespace KiemKe
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dfg);
 
                 dfg = new DataForGrid();
-                dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK154156).DataView;
+                dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.Kho).DataView;
                 dfg.AddVisibleColumn("SoHieu", "Số hiệu");
                 dfg.AddVisibleColumn("Ten", "Tên");
                 dfg.DisplayColumn = "SoHieu";
@@ -222,7 +222,7 @@ namespace KiemKe
                     txtTongTienGiaBia.EditValue = _ChungTu.Value13;
                     txtGhiChu.EditValue = _ChungTu.DienGiai;
 
-                    SetEditState(EditState.Edit);
+                    SetEditState(EditState.Modifying);
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace KiemKe
 
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     txtGhiChu.EditValue = "";
-                    SetEditState(EditState.AddNew);
+                    SetEditState(EditState.CreatingNew);
 
                 }
                 #endregion
@@ -512,8 +512,8 @@ namespace KiemKe
             // With a non-shared numbering scheme, a number that already exists in the database is
             // raised by 1 without asking, before the empty-number check.
             if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID)
-                    && (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongDong
-                        || Config.CachSinhSoChungTu == CachSinhSoChungTu.DongTungQuyen)
+                    && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay
+                        || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
             )
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
@@ -521,12 +521,12 @@ namespace KiemKe
             // that fails throws and stops the save.
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số phiếu kiểm kê", ExceptionType.Error_ValidatingInfo);
+                throw new CustomException("Hãy nhập số phiếu kiểm kê", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của phiếu kiểm kê", ExceptionType.Error_ValidatingInfo);
+                throw new CustomException("Hãy nhập ngày của phiếu kiểm kê", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbKho.EditValue is Guid
@@ -535,12 +535,12 @@ namespace KiemKe
             ) { }
             else
             {
-                throw new CustomException("Hãy chọn kho kiểm kê", ExceptionType.Error_ValidatingInfo);
+                throw new CustomException("Hãy chọn kho kiểm kê", ExceptionType.InvalidInputInfo);
             }
 
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Error_ValidatingInfo);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
             }
 
             return true;
@@ -552,7 +552,7 @@ namespace KiemKe
 
             // Voucher posting is switched on when saving from AddNew or Edit. The constructor
             // switches it off.
-            if (_EditState == EditState.AddNew || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 _ChungTu.DinhKhoan = true;
 
             // Header fields are copied only when the grid has at least one row. CheckFullInfo
@@ -790,7 +790,7 @@ namespace KiemKe
                             // A code that matches no item by "Ma" is tried again against "GhiChu",
                             // but only when the current store's name contains the given text,
                             // compared in upper case.
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("RENVATIX")
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("RENVATIX")
                                 && vthh == null)
                                 vthh = DanhMucVatTuHangHoa.Instance.GetByProperty("GhiChu", ma);
 
@@ -1188,7 +1188,7 @@ namespace KiemKe
                     if (vthh1 == null)
                     {
                         string ma = cmbMaHang.Text;
-                        FrmEditHangHoa frmEdit = new FrmEditHangHoa(null, ma, ma, Guid.Empty);
+                        FrmEditHangHoa frmEdit = new FrmEditHangHoa(ma, ma, Guid.Empty);
                         if (frmEdit.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             VatTuHangHoa _vthh = (VatTuHangHoa)frmEdit.DoiTuong;
@@ -1234,7 +1234,7 @@ namespace KiemKe
             // cancelled, Tab moves focus out of the cell.
             if (gridView.FocusedColumn.FieldName == "VatTuHangHoa1ID" && inputText != "")
             {
-                FrmEditHangHoa frmEdit = new FrmEditHangHoa(null, inputText, inputText, Guid.Empty);
+                FrmEditHangHoa frmEdit = new FrmEditHangHoa(inputText, inputText, Guid.Empty);
                 if (frmEdit.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     VatTuHangHoa _vthh = (VatTuHangHoa)frmEdit.DoiTuong;
@@ -1266,7 +1266,7 @@ namespace KiemKe
             {
                 try
                 {
-                    lblThongTinTonKho.Text = TonKho.TinhToanVaHienThiTonOnly((Guid)cmbKho.EditValue, vatTuHangHoaID,
+                    lblThongTinTonKho.Text = TonKho.TinhToanVaHienThiMuaBanTonSimple((Guid)cmbKho.EditValue, vatTuHangHoaID,
                         dateNgay.DateTime, this.Width, this.Height);
                     lblThongTinTonKho.Visible = true;
                 }
@@ -1294,7 +1294,7 @@ namespace KiemKe
             {
                 try
                 {
-                    lblThongTinTonKho.Text = TonKho.TinhToanVaHienThiTonOnly((Guid)cmbKho.EditValue, vatTuHangHoaID,
+                    lblThongTinTonKho.Text = TonKho.TinhToanVaHienThiMuaBanTonSimple((Guid)cmbKho.EditValue, vatTuHangHoaID,
                         dateNgay.DateTime, this.Width, this.Height);
                     lblThongTinTonKho.Visible = true;
                 }

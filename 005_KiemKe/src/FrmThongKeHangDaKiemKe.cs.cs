@@ -534,7 +534,7 @@ namespace KiemKe
             this.rdoGiaVonConTrongKho = new System.Windows.Forms.RadioButton();
             this.rdoGiaVonMuaVao = new System.Windows.Forms.RadioButton();
             this.chkTinhTonTheoMay = new System.Windows.Forms.CheckBox();
-            this.nmrPhanTram = new CustomControls.NumericTexBox();
+            this.nmrPhanTram = new CustomControls.NumericTextEdit();
             this.cmbKho = new CustomControls.MultiSearchDropDown();
             this.cmbThoiDiemKhoaSoTinhGiaVon = new CustomControls.MultiSearchDropDown();
             this.label7 = new System.Windows.Forms.Label();
@@ -920,7 +920,7 @@ namespace KiemKe
             // 
             // nmrPhanTram
             // 
-            this.nmrPhanTram.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrPhanTram.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrPhanTram.Location = new System.Drawing.Point(283, 76);
             this.nmrPhanTram.Name = "nmrPhanTram";
             this.nmrPhanTram.Size = new System.Drawing.Size(66, 21);
@@ -1275,7 +1275,7 @@ namespace KiemKe
         private DevExpress.XtraGrid.Columns.GridColumn colTonTheoKho;
         protected System.Windows.Forms.Label label7;
         private CustomControls.MultiSearchDropDown cmbThoiDiemKhoaSoTinhGiaVon;
-        private CustomControls.NumericTexBox nmrPhanTram;
+        private CustomControls.NumericTextEdit nmrPhanTram;
         private System.Windows.Forms.CheckBox chkTinhTonTheoMay;
         protected DevExpress.XtraEditors.SimpleButton btnUpdateHangKDung;
         private System.Windows.Forms.Label label5;

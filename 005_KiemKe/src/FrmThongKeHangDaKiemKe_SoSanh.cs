@@ -395,12 +395,12 @@ ORDER BY D.Ten ", GeneralLibs.CommonLib.DateTimeRealDayForSQLToString(thoiDiemDa
                     // for the selected warehouse. With no warehouse selected, both get Guid.Empty.
                     System.Data.DataTable tonKhoTatCaKhoTheoNgay =
                         Lists.TonKho.GetTonKhoNhanh(tdKhoaSoGanNhat.ThoiDiem, ngayTinhTonKho, tdKhoaSoTinhGiaVon.ThoiDiem,
-                        Guid.Empty, true, "1=1", "1=1", false);
+                        Guid.Empty, true, "1=1 AND 1=1");
 
                     System.Data.DataTable tonKhoTheoKhoTheoNgay =
                         Lists.TonKho.GetTonKhoNhanh(tdKhoaSoGanNhat.ThoiDiem, ngayTinhTonKho,
                         tdKhoaSoTinhGiaVon.ThoiDiem,// tinh gia von tai thoi diem nay
-                        selectedKhoID, true, "1=1", "1=1", false);
+                        selectedKhoID, true, "1=1 AND 1=1");
 
 
                     System.Data.DataTable dtDienGiai = null;
@@ -826,7 +826,7 @@ WHERE ID NOT IN(
         }
         private void InitializeComponent()
         {
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(FrmThongKeHangDaKiemKe_SoSanh));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmThongKeHangDaKiemKe_SoSanh));
             DevExpress.XtraGrid.GridLevelNode gridLevelNode1 = new DevExpress.XtraGrid.GridLevelNode();
             this.gridControl = new DevExpress.XtraGrid.GridControl();
             this.gridView = new DevExpress.XtraGrid.Views.Grid.GridView();

@@ -102,8 +102,7 @@ namespace QuanLyQuy
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.ThemMoi:
-                    case EditState.Coppy:
+                    case EditState.CreatingNew:
                         this.btnSave.Enabled = true;
                         this.btnEdit.Enabled = false;
                         // Save-to-ledger and delete are only enabled when the voucher date is
@@ -113,33 +112,33 @@ namespace QuanLyQuy
                         this.btnSaveLedger.Text = "&Ghi sổ";
                         // _EditState was set above, so the BoGhi test is false in this case and in
                         // Sua, and true only in the BoGhi case.
-                        this.btnDelete.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.BoGhi;
+                        this.btnDelete.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         this.btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
                         // When invoice dates may not be edited, a new or copied voucher keeps the
                         // date that Load set.
-                        bool autoDisplay = Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Duoc;
+                        bool autoDisplay = Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         if (!autoDisplay)
                             this.dateNgay.Properties.ReadOnly = true;
                         this.txtTenDoiTuong.Properties.ReadOnly = true;
                         break;
-                    case EditState.Sua:
+                    case EditState.Saved:
                         this.btnSave.Enabled = false;
                         this.btnEdit.Enabled = true;
                         this.btnSaveLedger.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         this.btnSaveLedger.Text = "&Ghi sổ";
-                        this.btnDelete.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.BoGhi;
+                        this.btnDelete.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         this.btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         break;
                     // A posted voucher cannot be saved or edited; the ledger button becomes
                     // "unpost".
-                    case EditState.BoGhi:
+                    case EditState.SavedInLedger:
                         this.btnSave.Enabled = false;
                         this.btnEdit.Enabled = false;
                         this.btnSaveLedger.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         this.btnSaveLedger.Text = "&Bỏ ghi";
-                        this.btnDelete.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.BoGhi;
+                        this.btnDelete.Enabled = this.dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         this.btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
@@ -150,7 +149,7 @@ namespace QuanLyQuy
                 // The source-document text can be edited only for one store-name match, and only
                 // by the SupAdmin user or the Admin role. Otherwise it is filled from ticked
                 // invoices.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin")))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin")))
                     this.txtSoChungTuGo.Properties.ReadOnly = false;
                 else
                     this.txtSoChungTuGo.Properties.ReadOnly = true;
@@ -165,10 +164,10 @@ namespace QuanLyQuy
 
         protected override void SetNumberDisplayFormat()
         {
-            FormatTextEdit(this.txtTyGia, TextFormatType.So4ChuSo);
-            FormatTextEdit(this.txtSoTienNT, TextFormatType.So4ChuSo);
-            FormatTextEdit(this.txtSoTienQD, TextFormatType.So4ChuSo);
-            FormatTextEdit(this.txtCongNo, TextFormatType.So4ChuSo);
+            FormatTextEdit(this.txtTyGia, TextFormatType.Money);
+            FormatTextEdit(this.txtSoTienNT, TextFormatType.Money);
+            FormatTextEdit(this.txtSoTienQD, TextFormatType.Money);
+            FormatTextEdit(this.txtCongNo, TextFormatType.Money);
             FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
             FormatNumberInGridView(this.gridViewDsHoaDon);
         }
@@ -183,7 +182,7 @@ namespace QuanLyQuy
         {
             try
             {
-                if (Config.TypePhieuThuChi == 2)
+                if (Config.TypePhieuThuChi == 2 && !(this is FrmEditGiayBaoNo_Type2))
                 {
                     FrmEditGiayBaoNo_Type2 activeForm = new FrmEditGiayBaoNo_Type2(chungTu);
                     activeForm.Show();
@@ -209,7 +208,7 @@ namespace QuanLyQuy
             {
                 bool alreadyOpen = false;
                 // Stops loading if the same voucher is already open in another window.
-                this.PreventOpenMultiSameChungTuConcurrency(ref alreadyOpen);
+                this.PreventOpenMultiSameChungTuConcurrency(out alreadyOpen);
                 if (alreadyOpen)
                     return;
 
@@ -233,7 +232,7 @@ namespace QuanLyQuy
                 cmbTienTe.AddVisibleColumn("Ma", "Mã");
                 cmbTienTe.AddVisibleColumn("Ten", "Tên");
 
-                DataView data2 = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TKNgoaiBangTien).DataView;
+                DataView data2 = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.NgoaiBang).DataView;
                 cmbTaiKhoanCo.DataSource = data2;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
@@ -260,7 +259,7 @@ namespace QuanLyQuy
                 //Init for grid
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TKNhom).DataView;
+                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -270,7 +269,7 @@ namespace QuanLyQuy
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TKNhom).DataView;
+                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -278,7 +277,7 @@ namespace QuanLyQuy
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TKNhom).DataView;
+                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -286,7 +285,7 @@ namespace QuanLyQuy
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TKNhom).DataView;
+                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -294,7 +293,7 @@ namespace QuanLyQuy
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TKNhom).DataView;
+                dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -340,9 +339,9 @@ namespace QuanLyQuy
 
                     // A posted voucher opens in the BoGhi state; an unposted one opens in Sua.
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.BoGhi);
+                        SetEditState(EditState.SavedInLedger);
                     else
-                        SetEditState(EditState.Sua);
+                        SetEditState(EditState.Saved);
                 }
                 else //Tạo số chứng từ tự động
                 {
@@ -354,7 +353,7 @@ namespace QuanLyQuy
 
                     this.txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, false);
                     this.dateNgay.DateTime = CommonLib.GetSystemDateTime();
-                    SetEditState(EditState.ThemMoi);
+                    SetEditState(EditState.CreatingNew);
                 }
 
                 // Copying runs after the defaults, so the source voucher's values overwrite them.
@@ -495,9 +494,9 @@ namespace QuanLyQuy
         {
             try
             {
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                 {
-                    if (_EditState == EditState.ThemMoi || _EditState == EditState.Coppy)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                     {
                         DateTime oldDate = new DateTime();
                         DateTime newDate = new DateTime();
@@ -533,7 +532,7 @@ namespace QuanLyQuy
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin")
                         {
                             // A date change is written to the usage log only in the copy state.
-                            if (_EditState == EditState.Coppy)
+                            if (_EditState == EditState.CreatingNew)
                             {
                                 Lists.NhatKySuDung.Insert2DB("Sửa",
                                                              string.Format("ngày chứng từ {0} từ {1} thành {2}",
@@ -905,39 +904,39 @@ namespace QuanLyQuy
         protected override bool CheckFullInfo()
         {
             if (CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSo.Text, this._ChungTu.ChungTuID) &&
-                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TatVaCoSanhCacNamKeToanK ||
-                 Config.CachSinhSoChungTu == CachSinhSoChungTu.Manual))
+                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay ||
+                 Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSo.Text, true, false);
 
             if (this.txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.GeneralUserError);
             }
             if (this.dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbDoiTuong.EditValue is Guid) || (Guid)this.cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.GeneralUserError);
             }
             if (this.cmbNganHang.EditValue == null)
             {
-                throw new CustomException("Hãy chọn ngân hàng", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy chọn ngân hàng", ExceptionType.GeneralUserError);
             }
             if (this.cmbTaiKhoanCo.EditValue == null)
             {
-                throw new CustomException("Hãy chọn tài khoản có", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy chọn tài khoản có", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbTienTe.EditValue is Guid) || (Guid)this.cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             // The line-item test compares the shown text with "0" and with "". Any other rendering
             // of zero would pass.
             if (this.txtSoTienNT.Text == "0" || this.txtSoTienQD.Text == "")
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.BusinessLogicException);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -949,7 +948,7 @@ namespace QuanLyQuy
         protected override void SetChungTuProperties()
         {
             base.SetChungTuProperties();
-            if (this._EditState == EditState.ThemMoi || this._EditState == EditState.Coppy)
+            if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
                 this._ChungTu.DinhKhoan = true;
 
             // SoKhongKemSoMay holds the number without its machine prefix, when txtSo starts with

@@ -49,6 +49,21 @@ namespace QuanLyQuy
             _ChungTu = chungTuNew;
             _ChungTu.DinhKhoan = true;
         }
+        /// <summary>
+        /// Row read from Excel by FrmImportExcelPhieuThuChi; Load fills the new voucher from it.
+        /// </summary>
+        DataRow _RowImport = null;
+        bool _AutoSave = false;
+        /// <summary>
+        /// Import mode: a new voucher filled on Load from one imported row (date, partner, payee,
+        /// reason, up to two account/amount lines), then saved at once when autoSave is true.
+        /// </summary>
+        public FrmEditPhieuChi(ChungTu phieuChi, DataRow rowImport, bool autoSave)
+            : this(phieuChi)
+        {
+            _RowImport = rowImport;
+            _AutoSave = autoSave;
+        }
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -70,7 +85,7 @@ namespace QuanLyQuy
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.ADDNEW:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         // The last period-lock time is read from DanhMucThoiDiemKhoaSo each time
@@ -78,7 +93,7 @@ namespace QuanLyQuy
                         // and the remaining button settings for this state are not applied.
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = false;
                         chkNoiBo.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
@@ -87,12 +102,12 @@ namespace QuanLyQuy
                         if(duocPhepSuaNgayHoaDon) dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = false;
                         break;
-                    case EditState.EDIT:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = false;
                         chkNoiBo.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
@@ -101,12 +116,12 @@ namespace QuanLyQuy
                         if (duocPhepSuaNgayHoaDon) dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = false;
                         break;
-                    case EditState.ALREADYSAVE:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         chkNoiBo.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
@@ -115,12 +130,12 @@ namespace QuanLyQuy
                     // In the posted state the post button is relabelled to un-post and shows image
                     // 1. Delete stays disabled here, because _EditState is LEDGER by the time the
                     // condition is checked.
-                    case EditState.LEDGER:
+                    case EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         chkNoiBo.Enabled = false;
                         btnSaveLedger.ImageIndex = 1;
@@ -138,7 +153,7 @@ namespace QuanLyQuy
             // The original-document number field can be edited only when the current store name
             // contains the given text and the user is the named admin user or has the Admin role.
             // In every other case the field is filled only by ticking invoices.
-            var showTaiKhoan = Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"));
+            var showTaiKhoan = Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"));
             if (showTaiKhoan) txtSoChungTuGoc.Properties.ReadOnly = false;
             else txtSoChungTuGoc.Properties.ReadOnly = true;
             txtCongNo.Properties.ReadOnly = true;
@@ -147,10 +162,10 @@ namespace QuanLyQuy
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Number);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
                 FrmBase.FormatNumberInGridView(gridViewDsHoaDon);
             }
@@ -181,7 +196,7 @@ namespace QuanLyQuy
             try
             {
                 bool flag = false;
-                PreventOpenMultiSameChungTuConcurrency(ref flag);
+                PreventOpenMultiSameChungTuConcurrency(out flag);
                 if (flag)
                 {
                     return;
@@ -206,7 +221,7 @@ namespace QuanLyQuy
                 cmbTienTe.AddVisibleColumn("Ten", "Tên");
 
                 //Tài khoản có
-                DataView dtvTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TAI_KHOAN_TIEN_MAT).DataView; // Tai khoan 131072 là Tài khoản chỉ tiền mặt được hiện thị trên phiếu chi
+                DataView dtvTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TienMat).DataView; // Tai khoan 131072 là Tài khoản chỉ tiền mặt được hiện thị trên phiếu chi
                 cmbTaiKhoanCo.DataSource = dtvTaiKhoanCo;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
@@ -226,7 +241,7 @@ namespace QuanLyQuy
                 // Dữ liệu cho cột tài khoản nỳ
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TAI_KHOAN_CHI_TIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -236,7 +251,7 @@ namespace QuanLyQuy
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TAI_KHOAN_CHI_TIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -244,7 +259,7 @@ namespace QuanLyQuy
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TAI_KHOAN_CHI_TIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -252,7 +267,7 @@ namespace QuanLyQuy
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TAI_KHOAN_CHI_TIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -260,7 +275,7 @@ namespace QuanLyQuy
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TAI_KHOAN_CHI_TIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -299,23 +314,27 @@ namespace QuanLyQuy
                     cmbTaiKhoanCo.EditValue = _ChungTu.TaiKhoan1ID;
                     chkNoiBo.Checked = _ChungTu.NoiBo;
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.LEDGER);
-                    else SetEditState(EditState.ALREADYSAVE);
+                        SetEditState(EditState.SavedInLedger);
+                    else SetEditState(EditState.Saved);
                 }
                 else
                 {
                     cmbTienTe.EditValue = DanhMucTienTe.Instance.GetTienHoachToan().ID;
                     cmbTaiKhoanCo.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("TienMat");
-                    txtSo.Text = base.GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuChi").ID, "PC",4);
+                    txtSo.Text = base.GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuChi").ID, "PC",4, true);
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
-                    SetEditState(EditState.ADDNEW);
+                    SetEditState(EditState.CreatingNew);
                 }
                 // Copying runs after the new-voucher defaults are set, so the copied header values
                 // replace them. The date and number stay as newly generated.
                 if (_IsCopy)
                     CopyChungTu();
+                if (_RowImport != null)
+                    LoadFromRowImport();
                 // Number formats are applied last, after every field and grid has its data.
                 SetNumberDisplayFormat();
+                if (_RowImport != null && _AutoSave)
+                    btnSave_Click(null, null);
             }
             catch (Exception ex)
             {
@@ -358,6 +377,37 @@ namespace QuanLyQuy
         }
 
         /// <summary>
+        /// Fills the header from the imported row and adds one line for each of its two
+        /// account/amount pairs that has an account number and a non-zero amount.
+        /// </summary>
+        private void LoadFromRowImport()
+        {
+            if (_RowImport["Ngay"] is DateTime)
+                dateNgay.DateTime = (DateTime)_RowImport["Ngay"];
+            if (_RowImport["DoiTuongNghiepVu1ID"] is Guid)
+                cmbDoiTuong.EditValue = (Guid)_RowImport["DoiTuongNghiepVu1ID"];
+            if (CommonLib.ConvertToString(_RowImport["NguoiNhanTien"]) != "")
+                txtTenDoiTuong.Text = CommonLib.ConvertToString(_RowImport["NguoiNhanTien"]);
+            cmbLyDo.EditValue = CommonLib.ConvertToString(_RowImport["LyDo"]);
+            AddKhoanMucFromRowImport(_RowImport["SoHieuTK1"], _RowImport["GiaTriTK1"]);
+            AddKhoanMucFromRowImport(_RowImport["SoHieuTK2"], _RowImport["GiaTriTK2"]);
+        }
+        private void AddKhoanMucFromRowImport(object soHieu, object giaTri)
+        {
+            string soHieuTaiKhoan = CommonLib.ConvertToString(soHieu);
+            decimal soTien = giaTri is decimal ? (decimal)giaTri : 0;
+            if (soHieuTaiKhoan == "" || soTien == 0)
+                return;
+            TaiKhoan taiKhoan = DanhMucTaiKhoan.Instance.GetBySoHieu(soHieuTaiKhoan);
+            if (taiKhoan == null)
+                throw new CustomException(string.Format("Không tìm thấy tài khoản {0}", soHieuTaiKhoan), ExceptionType.InvalidInputInfo);
+            KhoanMucChungTu khoanMuc = _ChungTu.DanhSachKhoanMuc.CreateNew();
+            _ChungTu.DanhSachKhoanMuc.Add(khoanMuc);
+            khoanMuc.TaiKhoan1ID = ((DoiTuong)taiKhoan).ID;
+            khoanMuc.Value1 = soTien;
+        }
+
+        /// <summary>
         /// When the configured voucher layout is type 2, the other form is opened with the same
         /// voucher and this one closes. The caller must then stop loading.
         /// </summary>
@@ -365,7 +415,7 @@ namespace QuanLyQuy
         {
             try
             {
-                if (Config.TypePhieuThuChi == 2)
+                if (Config.TypePhieuThuChi == 2 && !(this is FrmEditPhieuChi_Type2))
                 {
                     FrmEditPhieuChi_Type2 frmEditPhieuChi_Type1 = new FrmEditPhieuChi_Type2(chungTu);
                     frmEditPhieuChi_Type1.Show();
@@ -474,9 +524,9 @@ namespace QuanLyQuy
         {
             try
             {
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                 {
-                    if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         DateTime dtOldValue = DateTime.MinValue;
                         DateTime dtNewValue = DateTime.MinValue;
@@ -512,7 +562,7 @@ namespace QuanLyQuy
                         // voucher number and both dates.
                         if (User.CurUser.UserName != "SupAdmin")
                         {
-                            if(_EditState == EditState.EDIT)
+                            if(_EditState == EditState.Modifying)
                             {
                                 NhatKySuDung.Insert2DB("Sửa", string.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, dtOldValue, dtNewValue));
                             }
@@ -964,40 +1014,40 @@ namespace QuanLyQuy
         /// </summary>
         protected override bool CheckFullInfo()
         {
-            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.FROM_SOCUOICUNG_HIENTHI_SOMAY || Config.CachSinhSoChungTu == CachSinhSoChungTu.FROM_SOCUOICUNG_HIENTHI_KOSOMAY))
+            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay))
             {
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
             }
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
             if (!(cmbDoiTuong.EditValue is Guid))
             {
-                throw new CustomException("Hãy chọn đối tượng chi", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn đối tượng chi", ExceptionType.GeneralUserError);
             }
             if (!(cmbTaiKhoanCo.EditValue is Guid))
             {
-                throw new CustomException("Hãy chọn tài khoản có", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn tài khoản có", ExceptionType.GeneralUserError);
             }
             if (!(cmbTienTe.EditValue is Guid))
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             // A voucher is rejected when the foreign-currency total shows "0" or the converted
             // total is zero. Because FillTongCong skips non-positive lines, a voucher made only of
             // such lines fails here.
             if ((txtSoTienNT.Text == "0" || ((txtSoTienQD.EditValue is decimal) && ((decimal)(txtSoTienQD.EditValue) == 0))))
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             return true;
@@ -1018,7 +1068,7 @@ namespace QuanLyQuy
                     txtSoChungTuGoc.Text = txtSoChungTuGoc.Text.Substring(0, txtSoChungTuGoc.Text.Length - 2);
                 if (txtSoChungTuGoc.Text.StartsWith(", "))
                     txtSoChungTuGoc.Text = txtSoChungTuGoc.Text.Substring(2, txtSoChungTuGoc.Text.Length - 2);
-                if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     _ChungTu.DinhKhoan = true;
                 // The number is stored twice: as typed, and without any machine prefix that
                 // CommonLib recognises.
@@ -1091,7 +1141,7 @@ namespace QuanLyQuy
                     txtSoDuHienTai.EditValue = soDuHienTai;
                     lblSoDuHienTai.Visible = true;
                     txtSoDuHienTai.Visible = true;
-                    FrmBase.FormatTextEdit(txtSoDuHienTai, TextFormatType.Number);
+                    FrmBase.FormatTextEdit(txtSoDuHienTai, TextFormatType.Money);
                 }
             }
             catch (Exception)

@@ -104,7 +104,7 @@ namespace QuanLyQuy
 
 				switch (editState)
 				{
-					case GeneralLibs.EditState.ADD:
+					case GeneralLibs.EditState.CreatingNew:
 						// Saving is allowed only when the voucher date is after the latest closing
 						// date; a date equal to that closing date also disables Save.
 						btnSaveLedger.Enabled = dateNgay.DateTime > ((DanhMucThoiDiemKhoaSo)DanhMucThoiDiemKhoaSo.Instance).GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -117,7 +117,7 @@ namespace QuanLyQuy
 							dateNgay.Properties.ReadOnly = true;
 						txtTenDoiTuong.Properties.ReadOnly = false;
 						break;
-					case GeneralLibs.EditState.EDIT:
+					case GeneralLibs.EditState.Modifying:
 						btnSaveLedger.Enabled = dateNgay.DateTime > ((DanhMucThoiDiemKhoaSo)DanhMucThoiDiemKhoaSo.Instance).GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
 						btnSaveLedger.Text = "&Lưu";
 						btnPrint.Enabled = false;
@@ -127,7 +127,7 @@ namespace QuanLyQuy
 							dateNgay.Properties.ReadOnly = true;
 						txtTenDoiTuong.Properties.ReadOnly = false;
 						break;
-					case GeneralLibs.EditState.SHOW:
+					case GeneralLibs.EditState.Saved:
 						btnSaveLedger.Enabled = dateNgay.DateTime > ((DanhMucThoiDiemKhoaSo)DanhMucThoiDiemKhoaSo.Instance).GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
 						btnSaveLedger.Text = "&Sửa";
 						btnPrint.Enabled = true;
@@ -140,7 +140,7 @@ namespace QuanLyQuy
 				// set DinhKhoan to true.
 				btnSaveLedger.Visible = _ChungTu.DinhKhoan;
 
-				((RepositoryItemSearchLookUpEdit)cmbBenhNhan.popupList.Properties).ReadOnly = true;
+				cmbBenhNhan.popupList.Properties.ReadOnly = true;
 
 			}
 			catch (Exception ex)
@@ -155,9 +155,9 @@ namespace QuanLyQuy
 		{
 			try
 			{
-				FormatTextEdit(txtTyGia, TextFormatType.Currency);
-				FormatTextEdit(txtSoTienNT, TextFormatType.Currency);
-				FormatTextEdit(txtSoTienQD, TextFormatType.Currency);
+				FormatTextEdit(txtTyGia, TextFormatType.Money);
+				FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+				FormatTextEdit(txtSoTienQD, TextFormatType.Money);
 
 				FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
 			}
@@ -184,14 +184,14 @@ namespace QuanLyQuy
 				bool FlagCheck = false;
 				// Stops loading when the same voucher is already open elsewhere; FlagCheck is set
 				// by the base class.
-				PreventOpenMultiSameChungTuConcurrency(ref FlagCheck);
+				PreventOpenMultiSameChungTuConcurrency(out FlagCheck);
 				if (FlagCheck) return;
 
 				//<---------------------------------------------------------------------------------
 				cmbBenhNhan.Focus();
 
 				//<---------------------------------------------------------------------------------
-				DataView dvLyDo = _ChungTu.GetListComment().DefaultView;
+				DataView dvLyDo = _ChungTu.GetListCommentByDoiTuongNghiepVuID(_ChungTu.DoiTuongNghiepVu1ID).DefaultView;
 				cmbLyDo.DataSource = dvLyDo;
 				cmbLyDo.DisplayColumn = "DienGiai"; //The field from the LookUpTable  
 				cmbLyDo.ValueColumn = "DienGiai";    //The field from the LookUpTable 
@@ -237,7 +237,7 @@ namespace QuanLyQuy
 				cmbTienTe.AddVisibleColumn("Ten", "Tên");
 
 				//<---------------------------------------------------------------------------------
-				DataView dvTkNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK_TIEN_MAT).DataView;
+				DataView dvTkNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TienMat).DataView;
 				cmbTaiKhoanNo.DataSource = dvTkNo;
 				cmbTaiKhoanNo.DisplayColumn = "SoHieu"; //The field from the LookUpTable  
 				cmbTaiKhoanNo.ValueColumn = "ID";     //The field from the LookUpTable 
@@ -256,7 +256,7 @@ namespace QuanLyQuy
 				//Số hiệu tài khoản
 				DataForGrid item = null;
 				item = new DataForGrid();
-				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK_CHI_PHI_TONG_HOP).DataView;
+				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiPhi).DataView;
 				item.AddVisibleColumn("SoHieu", "Số hiệu");
 				item.AddVisibleColumn("Ten", "Tên");
 				item.DisplayColumn = "SoHieu";
@@ -266,7 +266,7 @@ namespace QuanLyQuy
 				customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", item);
 
 				item = new DataForGrid();
-				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK_CHI_PHI_TONG_HOP).DataView;
+				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiPhi).DataView;
 				item.AddVisibleColumn("SoHieu", "Số hiệu");
 				item.AddVisibleColumn("Ten", "Tên");
 				item.DisplayColumn = "SoHieu";
@@ -274,7 +274,7 @@ namespace QuanLyQuy
 				customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", item);
 
 				item = new DataForGrid();
-				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK_CHI_PHI_TONG_HOP).DataView;
+				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiPhi).DataView;
 				item.AddVisibleColumn("SoHieu", "Số hiệu");
 				item.AddVisibleColumn("Ten", "Tên");
 				item.DisplayColumn = "SoHieu";
@@ -282,7 +282,7 @@ namespace QuanLyQuy
 				customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", item);
 
 				item = new DataForGrid();
-				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK_CHI_PHI_TONG_HOP).DataView;
+				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiPhi).DataView;
 				item.AddVisibleColumn("SoHieu", "Số hiệu");
 				item.AddVisibleColumn("Ten", "Tên");
 				item.DisplayColumn = "SoHieu";
@@ -290,7 +290,7 @@ namespace QuanLyQuy
 				customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", item);
 
 				item = new DataForGrid();
-				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TK_CHI_PHI_TONG_HOP).DataView;
+				item.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiPhi).DataView;
 				item.AddVisibleColumn("SoHieu", "Số hiệu");
 				item.AddVisibleColumn("Ten", "Tên");
 				item.DisplayColumn = "SoHieu";
@@ -331,7 +331,7 @@ namespace QuanLyQuy
 
 					// The state is set to SHOW before the slip is assigned, so
 					// cmbSoPhieu_EditValueChanged adds no extra line for an existing voucher.
-					SetEditState(GeneralLibs.EditState.SHOW);
+					SetEditState(GeneralLibs.EditState.Saved);
 
 					cmbSoPhieu.EditValue = _ChungTu.Clinic_PhieuID;
 				}
@@ -345,7 +345,7 @@ namespace QuanLyQuy
 
 					// The state is set to ADD before the slip is assigned, so its change handler
 					// adds the slip's line and fills the patient.
-					SetEditState(GeneralLibs.EditState.ADD);
+					SetEditState(GeneralLibs.EditState.CreatingNew);
 
 					if (_PhieuDKKham_Clinic != null)
 					{
@@ -367,7 +367,7 @@ namespace QuanLyQuy
 				CheckTienClinic();
 				// When opened with a slip and not in SHOW state, the form saves itself straight
 				// away, so a receipt created from a slip needs no click on Save.
-				if (_PhieuDKKham_Clinic != null && _EditState != GeneralLibs.EditState.SHOW)
+				if (_PhieuDKKham_Clinic != null && _EditState != GeneralLibs.EditState.Saved)
 					btnSaveLedger_Click(null, null);
 			}
 			catch (Exception ex) { BasicForms.FrmExceptionNotifier.ShowAndLog(ex); }
@@ -515,34 +515,34 @@ namespace QuanLyQuy
 			// A duplicate number under the two machine-number numbering modes is raised by one
 			// without asking, before the empty-field checks below.
 			if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) &&
-				(Config.CachSinhSoChungTu == CachSinhSoChungTu.TU_DONG_SINH_SO_KEM_SO_MAY ||
-				 Config.CachSinhSoChungTu == CachSinhSoChungTu.TU_DONG_SINH_SO_KEM_YEAR_SO_MAY))
+				(Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay ||
+				 Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
 				FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
 			if (txtSo.Text == "")
 			{
-				throw new CustomException("Hãy nhập số", ExceptionType.DataInputError);
+				throw new CustomException("Hãy nhập số", ExceptionType.InvalidInputInfo);
 			}
 			if (dateNgay.Text == "")
 			{
-				throw new CustomException("Hãy nhập ngày", ExceptionType.DataInputError);
+				throw new CustomException("Hãy nhập ngày", ExceptionType.InvalidInputInfo);
 			}
 			if (!(cmbBenhNhan.EditValue is Guid))
 			{
-				throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.DataInputError);
+				throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.InvalidInputInfo);
 			}
 			if (!(cmbTaiKhoanNo.EditValue is Guid))
 			{
-				throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.DataInputError);
+				throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
 			}
 			if (!(cmbTienTe.EditValue is Guid))
 			{
-				throw new CustomException("Hãy chọn tiền tệ", ExceptionType.DataInputError);
+				throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
 			}
-			// CheckDetailKhoanMuc returns true when there is no usable line.
-			if (customGridKhoanMuc.CheckDetailKhoanMuc())
+			// CheckDetailKhoanMuc returns false when there is no usable line.
+			if (!customGridKhoanMuc.CheckDetailKhoanMuc())
 			{
-				throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.DataInputError);
+				throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
 			}
 			return true;
 		}
@@ -551,7 +551,7 @@ namespace QuanLyQuy
 		{
 			try
 			{
-				if (_EditState == GeneralLibs.EditState.ADD || _EditState == GeneralLibs.EditState.EDIT)
+				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
 					_ChungTu.DinhKhoan = true;
 
 				_ChungTu.So = txtSo.Text;
@@ -626,7 +626,7 @@ namespace QuanLyQuy
 
 			// In SHOW state the form closes after saving, which runs FormClosing and marks the
 			// slip as paid.
-			if (_EditState == GeneralLibs.EditState.SHOW)
+			if (_EditState == GeneralLibs.EditState.Saved)
 				this.Close();	//Luu xong Phieu thu thi tu dong close
 		}
 
@@ -635,7 +635,7 @@ namespace QuanLyQuy
 			try
 			{
 				// The deletion is logged before the line is removed from the database.
-				base.LogXoaKhoanMuc(row);
+				base.LogXoaKhoanMuc(row, txtSo.Text, "", DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
 				_ChungTu.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
 			}
 			catch (Exception ex) { BasicForms.FrmExceptionNotifier.ShowAndLog(ex); }
@@ -668,7 +668,7 @@ namespace QuanLyQuy
 			{
 				// Selecting a slip adds one new line with the slip's amount on every change while
 				// adding or editing, so choosing a slip twice adds two lines.
-				if (_EditState == GeneralLibs.EditState.ADD || _EditState == GeneralLibs.EditState.EDIT)
+				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
 				{
 					if (cmbSoPhieu.EditValue != null && (Guid)cmbSoPhieu.EditValue != Guid.Empty)
 					{

@@ -80,7 +80,7 @@ namespace ListForms
                     case (Keys.Escape): this.Close(); break;
                     // F2 creates only when _Right carries the New flag. Ctrl+N below does not test
                     // it.
-                    case (Keys.F2): if ((_Right & Right.New) > 0) CreateNew(); break;                   
+                    case (Keys.F2): if ((_Right & CustomSecurity.Right.ADD) > 0) CreateNew(); break;                   
                     case (Keys.Return): Edit(); break;
                     case (Keys.F5): LoadData(); break;
                     // F8 falls through and shares the Delete action.

@@ -177,8 +177,8 @@ namespace ListForms
                     {
                         // The log text is built from the values read before the edit, so it shows
                         // the old code and name.
-                        var formName = string.Format("Sửa biễu mẫu công việc: {0} - {1}", bieuMau.Ma, bieuMau.Ten);
-                        NhatKySuDung.Insert2DB(formName);
+                        var formName = string.Format("biễu mẫu công việc: {0} - {1}", bieuMau.Ma, bieuMau.Ten);
+                        NhatKySuDung.Insert2DB("Sửa", formName);
                         // Reloading the catalogue raises Change, which reloads the tree through
                         // Instance_Change.
                         DanhMucBieuMauCongViec.Instance.LoadFromDB();
@@ -212,12 +212,12 @@ namespace ListForms
                     if (System.Windows.Forms.MessageBox.Show("Bạn có thực sự muốn xóa biễu mẫu công việc trong sự kiện mẫu", "Xác nhận", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
                         return;
 
-                    var formName = string.Format("Xóa biễu mẫu công việc: {0} - {1}", dt.Ma, dt.Ten);
+                    var formNameXoa = string.Format("biễu mẫu công việc: {0} - {1}", dt.Ma, dt.Ten);
                     // The statement deletes the template and its direct children only; deeper
                     // descendants are left in place.
                     var strSql1 = string.Format("DELETE FROM [BieuMauCongViec] WHERE ID = '{0}' OR BieuMauCongViecChaID = '{0}'", id);
                     CommonLib.RunSQLNonQuery(strSql1);
-                    NhatKySuDung.Insert2DB(formName);
+                    NhatKySuDung.Insert2DB("Xóa", formNameXoa);
                     // The tree is reloaded directly because the delete goes through raw SQL and
                     // not through the catalogue.
                     LoadData();

@@ -221,9 +221,9 @@ namespace ListForms
                     if (MessageBox.Show("Bạn có thực sự muốn xóa?", "Xác nhận", MessageBoxButtons.YesNo) == DialogResult.No) return;
                     // The description is built before deletion because the log entry is written
                     // after the record is gone.
-                    string strDesc = string.Format("Xóa công việc: {0}", work.Ten);
+                    string strDesc = string.Format("công việc: {0}", work.Ten);
                     work.DeleteFromDB();
-                    NhatKySuDung.Insert2DB(strDesc);
+                    NhatKySuDung.Insert2DB("Xóa", strDesc);
                 }
             }
             catch (System.Data.SqlClient.SqlException sqlE)

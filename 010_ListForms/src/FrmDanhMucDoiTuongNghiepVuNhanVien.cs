@@ -115,7 +115,7 @@ namespace ListForms
                             string strTen = dt.Ten;
                             if (MessageBox.Show("Bạn có thực sự muốn xóa?", "Xác nhận", MessageBoxButtons.YesNo) == DialogResult.No) return;
                             dt.DeleteFromDB();
-                            NhatKySuDung.Insert2DB(string.Format("Xóa nhân viên trực thuộc khách hàng - Tên: {0}", strTen));
+                            NhatKySuDung.Insert2DB("Xóa", string.Format("nhân viên trực thuộc khách hàng - Tên: {0}", strTen));
                         }
 
 

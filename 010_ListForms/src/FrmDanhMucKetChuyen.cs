@@ -62,7 +62,7 @@ namespace ListForms
             repositoryItemColumnTKDi.DisplayMember = "SoHieu";
             // Both account lookups bind to the same filtered account set, and grid cells store the
             // account ID while showing its "SoHieu".
-            repositoryItemColumnTKDi.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ElementTK_N).DataView;
+            repositoryItemColumnTKDi.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 
             DevExpress.XtraGrid.Columns.GridColumn colTKDi = new DevExpress.XtraGrid.Columns.GridColumn();
             colTKDi.Caption = "Tài khoản đi";
@@ -78,7 +78,7 @@ namespace ListForms
             repositoryItemColumnTKDen.Columns.Add(columnInfoTKDen);
             repositoryItemColumnTKDen.ValueMember = "ID";
             repositoryItemColumnTKDen.DisplayMember = "SoHieu";
-            repositoryItemColumnTKDen.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ElementTK_N).DataView;
+            repositoryItemColumnTKDen.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 
             DevExpress.XtraGrid.Columns.GridColumn colTKDen = new DevExpress.XtraGrid.Columns.GridColumn();
             colTKDen.Caption = "Tài khoản đến";

@@ -52,7 +52,7 @@ namespace ListForms
                 // The shared instance is reloaded before the customer view is taken, so the grid
                 // shows what the database holds at this moment.
                 DanhMucDoiTuongNghiepVu.Instance.LoadFromDB();
-                gridDSDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.GetDanhMucKH().DataView;
+                gridDSDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang().DataView;
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace ListForms
                             dt.DeleteFromDB();
                             // The log entry is written only after DeleteFromDB returns; if the
                             // delete throws, nothing is logged.
-                            NhatKySuDung.Insert2DB(string.Format("Xóa khách hàng - mã: {0}", strMaDT));
+                            NhatKySuDung.Insert2DB("Xóa", string.Format("khách hàng - mã: {0}", strMaDT));
                         }
 
 

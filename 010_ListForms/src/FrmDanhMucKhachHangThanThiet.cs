@@ -257,7 +257,7 @@ namespace ListForms
                     doiTuongNghiepVu.LaNhaCungCap = isNhaCungCap; 
                                        
                     // Saved row by row, so a file imported halfway stays partly applied.
-                    doiTuongNghiepVu.SaveToDB();
+                    if (DanhMucDoiTuong.CheckExistInDB(doiTuongNghiepVu, "DoiTuongNghiepVu")) doiTuongNghiepVu.UpdateToDB(); else doiTuongNghiepVu.InsertToDB();
                 }
                 catch (CustomException cus)
                 {
@@ -265,7 +265,7 @@ namespace ListForms
                 }
                 catch (Exception ex)
                 {
-                    ex.ShowMessageBox("Lỗi");
+                    MessageBox.Show(ex.Message, "Lỗi");
                 }
                 j++;
             }
@@ -327,7 +327,7 @@ namespace ListForms
                 adapter.TableMappings.Add("Table", "Danh muc Khach hang - Doi tac");
                 adapter.Fill(ds);                
 
-                Utils.ExportDatasetToExcel(ds, "", true);
+                GeneralLibs.ExportToExcel.ExportDataToExcel(ds.Tables["Danh muc Khach hang - Doi tac"]);
             }
             catch(Exception ex)
             {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Views.Grid;
 
-using Core;
 using Lists;
 using CustomControls;
 using DevExpress.XtraEditors.Repository;
@@ -74,7 +73,7 @@ namespace ListForms
             izlDMTK.DisplayMember = "SoHieu";
             // The lookup stores the account ID and shows its SoHieu. Only asset-type accounts are
             // offered.
-            izlDMTK.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+            izlDMTK.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 
             GridColumn clmDMTKKho = new GridColumn();
             clmDMTKKho.Caption = "Tài khoản kho";
@@ -90,7 +89,7 @@ namespace ListForms
             izlDMTK1.Columns.Add(lkpTK1);
             izlDMTK1.ValueMember = "ID";
             izlDMTK1.DisplayMember = "SoHieu";
-            izlDMTK1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+            izlDMTK1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 
             GridColumn clmDMTKHangHoa = new GridColumn();
             clmDMTKHangHoa.Caption = "Tài khoản giá vốn";

@@ -110,7 +110,7 @@ namespace ListForms
                             item.DeleteFromDB();
 
                             //ghi nhật ký sử dụng 
-                            Lists.NhatKySuDung.Insert2DB(string.Format("Xóa tỉnh thành - mã: {0}", ma));
+                            Lists.NhatKySuDung.Insert2DB("Xóa", string.Format("tỉnh thành - mã: {0}", ma));
                         }
                     }
                 }

@@ -115,7 +115,7 @@ namespace ListForms
                             dt.DeleteFromDB();
                             // Only {1} is used by the format string, so the user name passed as
                             // {0} never appears in the log text.
-                            NhatKySuDung.Insert2DB(string.Format("Xóa danh mục trang thiết bị - mã: {1}", User.CurUser.UserName, tenDoiTuong));
+                            NhatKySuDung.Insert2DB("Xóa", string.Format("danh mục trang thiết bị - mã: {1}", User.CurUser.UserName, tenDoiTuong));
                         }
                     }
                 }

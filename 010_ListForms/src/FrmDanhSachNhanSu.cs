@@ -527,7 +527,7 @@ namespace ListForms
                                 if (MessageBox.Show("Bạn có thực sự muốn xóa?", "Xác nhận", MessageBoxButtons.YesNo) == DialogResult.No) return;
                                 nhanSu.DeleteFromDB();
 
-                                NhatKySuDung.Insert2DB(string.Format("Xóa nhân sự - mã: {1}", CustomSecurity.User.CurUser.UserName, maNhanSu));
+                                NhatKySuDung.Insert2DB("Xóa", string.Format("nhân sự - mã: {1}", CustomSecurity.User.CurUser.UserName, maNhanSu));
                             }
                         }
                     }

@@ -734,7 +734,7 @@ namespace ListForms
                     // quoted", and saving never stores it.
                     foreach (var tempValue in DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung())
                     {
-                        VatTuHangHoa item = tempValue as VatTuHangHoa;
+                        Lists.VatTuHangHoa item = tempValue as Lists.VatTuHangHoa;
                         try
                         {
                             if (item != null)
@@ -1202,7 +1202,7 @@ namespace ListForms
                     {
                         try
                         {
-                            VatTuHangHoa item = null;
+                            Lists.VatTuHangHoa item = null;
                             // Column2 holds the item code, Column3 the customer item code and
                             // Column6 the price. An item is found by either of the two codes.
                             string maHang = CommonLib.ConvertToString(table.Rows[i]["Column2"].ToString().Trim());

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GeneralLibs;
 using Lists;
-using ListForms.A0_BaoGiaKhachHang;
 using ReportTemplates;
 using System.Linq;
 using BasicForms;
@@ -56,7 +55,7 @@ namespace ListForms
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.DangNhapMoi;
+                _EditState = EditState.CreatingNew;
             }
 
         }
@@ -77,7 +76,7 @@ namespace ListForms
             else
             {
                 _BaoGiaID = CustomGuid.NewSequentialId();
-                _EditState = EditState.DangNhapMoi;
+                _EditState = EditState.CreatingNew;
             }
         }
 
@@ -517,7 +516,7 @@ namespace ListForms
                 btnExportToExcel.Visible = true;
                 switch (editState)
                 {
-                    case EditState.DangNhapMoi:
+                    case EditState.CreatingNew:
                     case EditState.Modifying:
                         btnSave.Enabled = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD);
                         btnPrint.Enabled = false;
@@ -594,7 +593,7 @@ namespace ListForms
                 {
                     try
                     {
-                        VatTuHangHoa vatTuHangHoa = null;
+                        Lists.VatTuHangHoa vatTuHangHoa = null;
                         DoiTuongNghiepVu nhacungcap = null;
 
                         var mahang = CommonLib.ConvertToString(dtExcel.Rows[i]["Column2"].ToString().Trim());
@@ -766,14 +765,14 @@ namespace ListForms
             {
                 if (!UserList.CheckQuyenChinhBaoGia()) return;
                 btnSave.Focus();
-                if ((_EditState == EditState.DangNhapMoi || _EditState == EditState.Modifying) && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD))
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD))
                 {
                     CheckFullInfo();
                     SetProperties();
                     SetEditState(EditState.Saved);
                 }
                 // These checks run after SetEditState(Show) above has set _EditState.
-                if (_EditState == EditState.DangNhapMoi) NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
+                if (_EditState == EditState.CreatingNew) NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
                 else if (_EditState == EditState.Modifying) { NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime))); }
             }
             catch (Exception ex)
@@ -796,7 +795,7 @@ namespace ListForms
                 string doituongnvu = "";
                 try
                 {
-                    VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(row["VatTuHanghoaID"]));
+                    Lists.VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(row["VatTuHanghoaID"]));
                     if (vatTuHangHoa != null)
                         hanghoa = vatTuHangHoa.Ma;
                 }

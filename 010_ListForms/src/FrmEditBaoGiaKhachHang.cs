@@ -630,7 +630,7 @@ namespace ListForms
                 _BaoGia = BaoGia;
                 if (BaoGia != null)
                     _BaoGiaID = BaoGia.ID;
-                _EditState = EditState.KhongCoQuyen;
+                _EditState = EditState.Saved;
             }
             else
             {
@@ -672,7 +672,7 @@ namespace ListForms
 
                     // The header fields are filled from the database only in KhongCoQuyen state.
                     // Any other state gets the current time as NgayTao and empty dates and text.
-                    if (_BaoGiaID != Guid.Empty && this._EditState == EditState.KhongCoQuyen)
+                    if (_BaoGiaID != Guid.Empty && this._EditState == EditState.Saved)
                     {
                         Lists.BaoGia curBaoGia = Lists.DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                         if (curBaoGia != null)
@@ -1128,7 +1128,7 @@ namespace ListForms
                         this.gridViewHangHoa.OptionsBehavior.Editable = true;
 
                         break;
-                    case EditState.KhongCoQuyen:
+                    case EditState.Saved:
 
                         this.btnSave.Enabled = false;
                         this.btnPrint.Enabled = true;

@@ -7,7 +7,6 @@ using CustomControls;
 using DevExpress.XtraGrid.Views.Base;
 using BasicForms;
 using GeneralLibs;
-using ListForms.A0_BaoGiaKhachHang;
 using Lists;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -190,7 +189,7 @@ namespace ListForms
                 switch (e.Column.Caption)
                 {
                     case "VatTuHanghoaID":
-                        VatTuHangHoa vatTuHangHoa = Lists.DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(dr["VatTuHanghoaID"]));
+                        Lists.VatTuHangHoa vatTuHangHoa = Lists.DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(dr["VatTuHanghoaID"]));
                         if (vatTuHangHoa != null)
                         {
                             dr["DonViTinh"] = vatTuHangHoa.DonViTinh;
@@ -541,7 +540,7 @@ namespace ListForms
                 {
                     try
                     {
-                        VatTuHangHoa vatTuHangHoa = null;
+                        Lists.VatTuHangHoa vatTuHangHoa = null;
                         DoiTuongNghiepVu doiTuongNghiepVu = null;
 
                         string Ma = CommonLib.ConvertToString(dt.Rows[i]["Column2"].ToString().Trim());
@@ -717,7 +716,7 @@ namespace ListForms
                 //Ghi log
                 try
                 {
-                    VatTuHangHoa vatTuHangHoa = Lists.DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(row["VatTuHanghoaID"]));
+                    Lists.VatTuHangHoa vatTuHangHoa = Lists.DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(row["VatTuHanghoaID"]));
                     if (vatTuHangHoa != null) vatTuHanghoaID = vatTuHangHoa.Ma;
                 }
                 catch (Exception ex)

@@ -167,7 +167,7 @@ namespace ListForms
                             }
                         }
 
-                        foreach (VatTuHangHoa hangHoa in DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung())
+                        foreach (Lists.VatTuHangHoa hangHoa in DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung())
                         {
                             try
                             {
@@ -667,7 +667,7 @@ namespace ListForms
                     {
                         try
                         {
-                            VatTuHangHoa vatTuHangHoa = null;
+                            Lists.VatTuHangHoa vatTuHangHoa = null;
                             string ma = CommonLib.ConvertToString(dtImport.Rows[i]["Column2"].ToString().Trim());
                             string tenHangKH = CommonLib.ConvertToString(dtImport.Rows[i]["Column3"].ToString().Trim());
                             decimal gia = CommonLib.ConvertToDecimal(dtImport.Rows[i]["Column6"].ToString().Trim());

@@ -531,7 +531,7 @@ namespace ListForms
                 {
                     case "VatTuHanghoaID":
                         {
-                            VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID((CommonLib.ConvertToGuid(rowchiTietBaoGia["VatTuHanghoaID"])));
+                            Lists.VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID((CommonLib.ConvertToGuid(rowchiTietBaoGia["VatTuHanghoaID"])));
                             if (vt != null)
                             {
                                 // Choosing an item copies its code, unit and name into the row for
@@ -930,7 +930,7 @@ namespace ListForms
                     {
                         try
                         {
-                            VatTuHangHoa vt = null;
+                            Lists.VatTuHangHoa vt = null;
                             DoiTuongNghiepVu dtnv = null;
                             // Column positions are fixed: Column2 is the item code, Column3 its
                             // name, Column6 the unit price and Column7 the supplier code or name.
@@ -1117,7 +1117,7 @@ namespace ListForms
                 String maNCC = "";
                 try
                 {
-                    VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(row["VatTuHanghoaID"]));
+                    Lists.VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(row["VatTuHanghoaID"]));
                     if (vt != null)
                         maHang = vt.Ma;
                 }

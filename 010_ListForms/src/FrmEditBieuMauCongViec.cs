@@ -200,7 +200,8 @@ FROM [CongViec] A LEFT JOIN [BieuMauCongViec] B ON A.ID = B.CongViecID AND B.Bie
 
                 // xóa hết dữ liệu cũ
                 string sqlText = string.Format("DELETE FROM BieuMauCongViec WHERE BieuMauCongViecChaID= '{0}'", _MasterBieuMauCongViec.ID);
-                CommonLib.RunSQLNonQuery(comm, sqlText);
+                comm.CommandText = sqlText;
+                comm.ExecuteNonQuery();
 
                 switch (_EditState)
                 {

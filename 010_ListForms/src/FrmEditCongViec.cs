@@ -125,7 +125,7 @@ namespace ListForms
                         _MasterCongViec.UpdateToDB(cmd);
                         // The log entry shares the transaction, so a failed update also discards
                         // its log line.
-                        Lists.NhatKySuDung.Insert2DB(cmd, String.Format("Sửa công việc: {0}", _MasterCongViec.Ten));
+                        Lists.NhatKySuDung.Insert2DB(cmd, "Sửa", String.Format("công việc: {0}", _MasterCongViec.Ten));
                     }
                 tran.Commit();
                 this.DialogResult = DialogResult.OK;

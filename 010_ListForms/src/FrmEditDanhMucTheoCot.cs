@@ -82,6 +82,11 @@ namespace ListForms
             return Add(new DevExpress.XtraEditors.SpinEdit(), column, caption, required, 120, 20);
         }
 
+        protected DevExpress.XtraEditors.DateEdit AddDate(string column, string caption, bool required)
+        {
+            return Add(new DevExpress.XtraEditors.DateEdit(), column, caption, required, 150, 20);
+        }
+
         protected DevExpress.XtraEditors.CheckEdit AddCheck(string column, string caption)
         {
             DevExpress.XtraEditors.CheckEdit chk = new DevExpress.XtraEditors.CheckEdit();
@@ -158,6 +163,8 @@ namespace ListForms
                 (f.Editor as DevExpress.XtraEditors.CheckEdit).Checked = value is bool && (bool)value;
             else if (f.Editor is DevExpress.XtraEditors.SpinEdit)
                 (f.Editor as DevExpress.XtraEditors.SpinEdit).EditValue = CommonLib.ConvertToDecimal(value);
+            else if (f.Editor is DevExpress.XtraEditors.DateEdit)
+                (f.Editor as DevExpress.XtraEditors.DateEdit).EditValue = value is DateTime ? value : null;
             else if (f.Editor is DevExpress.XtraEditors.TextEdit)
                 (f.Editor as DevExpress.XtraEditors.TextEdit).Text = CommonLib.ConvertToString(value);
             else if (f.Editor is CustomControls.MultiSearchDropDown)
@@ -178,6 +185,11 @@ namespace ListForms
             {
                 decimal d = CommonLib.ConvertToDecimal((f.Editor as DevExpress.XtraEditors.SpinEdit).EditValue);
                 return Convert.ChangeType(d, columnType);
+            }
+            if (f.Editor is DevExpress.XtraEditors.DateEdit)
+            {
+                object v = (f.Editor as DevExpress.XtraEditors.DateEdit).EditValue;
+                return v is DateTime ? v : (object)DBNull.Value;
             }
             if (f.Editor is DevExpress.XtraEditors.TextEdit)
                 return (f.Editor as DevExpress.XtraEditors.TextEdit).Text.Trim();

@@ -546,7 +546,7 @@ namespace ListForms
 
 
                 // Neu phan mem ro rang hien thi la o Configuration yeu cau chi cho nguoi co quyen admin moi duoc sua du lieu danh muc + nguoi dung dang ko phai admin
-                if (GeneralLibs.Config.DuocPhepSuaDanhMuc == GeneralLibs.DuocPhepSuaDanhMucHayKhong.KhongDongY)
+                if (GeneralLibs.Config.DuocPhepSuaDanhMuc == GeneralLibs.DuocPhepSuaDanhMucHayKhong.KhongDuocPhep)
                 {
                     // Admin role holders and the SupAdmin user keep full editing. Everyone else
                     // gets key fields locked when configuration forbids catalogue edits.
@@ -642,7 +642,7 @@ namespace ListForms
                     cmbDonViTinh.DataSource = Lists.DanhMucVatTuHangHoa.GetAllDonViTinh();
                     cmbDonViTinh.DisplayMember = "DonViTinh";
                     cmbDonViTinh.Text = "";
-                    _EditState = EditState.CreatingNew;
+                    _EditState = GeneralLibs.EditState.CreatingNew;
                 }
                 catch (System.Data.SqlClient.SqlException ex)
                 {
@@ -710,7 +710,7 @@ namespace ListForms
                     cmbDonViTinh.DisplayMember = "DonViTinh";
                     cmbDonViTinh.Text = ((Lists.VatTuHangHoa)_DoiTuong).DonViTinh;
 
-                    _EditState = EditState.Modifying;
+                    _EditState = GeneralLibs.EditState.Modifying;
                     // The code box is locked only when the item has transactions and the
                     // configuration forbids editing codes of traded items; CheckFullInfo enforces
                     // the same rule again on save.
@@ -753,7 +753,7 @@ namespace ListForms
             // A code change on an item that already has transactions is refused unless the
             // configuration explicitly allows it. Creating new items never reaches this check, and
             // an unchanged code passes.
-            if (_EditState == EditState.Modifying && (Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)) && (txtMa.Text != ((Lists.VatTuHangHoa)_DoiTuong).Ma) && (GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich != GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
+            if (_EditState == GeneralLibs.EditState.Modifying && (Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)) && (txtMa.Text != ((Lists.VatTuHangHoa)_DoiTuong).Ma) && (GeneralLibs.Config.DuocPhepSuaMaHangKhiDaGiaoDich != GeneralLibs.DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
             {
                 throw (new GeneralLibs.CustomException("Không được sửa mã của hàng đã được giao dịch"));
             }
@@ -775,7 +775,7 @@ namespace ListForms
                 // re-checked here, so renaming to an existing name or code is not caught by this
                 // method. The name is checked before the code, so when both clash only the name
                 // message is shown.
-                if (_EditState == EditState.CreatingNew)
+                if (_EditState == GeneralLibs.EditState.CreatingNew)
                 {
                     Lists.VatTuHangHoa temp = Lists.DanhMucVatTuHangHoa.Instance.GetByProperty("Ten", ten);
                     if (temp != null)
@@ -834,7 +834,7 @@ namespace ListForms
                 // compares the typed code with the object's stored Ma; copying first would hide a
                 // code change.
                 SetDoiTuongProperties();
-                if (_EditState == FrmBaseEditForm.EditState.CreatingNew)
+                if (_EditState == GeneralLibs.EditState.CreatingNew)
                 {
                     _DoiTuong.InsertToDB();
                     Lists.NhatKySuDung.Insert2DB("Thêm", "VatTuHangHoa mã " + ((Lists.VatTuHangHoa)_DoiTuong).Ma + " với trạng thái " + ((Lists.VatTuHangHoa)_DoiTuong).TrangThai.ToString());

@@ -51,7 +51,7 @@ namespace ListForms
         #endregion
 
         #region Constructors and Destructor
-        public FrmEditHangHoa_Ruou(VatTuHangHoa vthh, string ma, string ten, Guid doiTuongNghiepVuID)
+        public FrmEditHangHoa_Ruou(Lists.VatTuHangHoa vthh, string ma, string ten, Guid doiTuongNghiepVuID)
         {
             try
             {
@@ -613,7 +613,7 @@ namespace ListForms
                 // When catalogue editing is turned off, store "MIREVEXNH" may still create items
                 // with edit rights but may never modify them. Other stores lock the fields for
                 // everyone. Admin and SupAdmin are always exempt in both cases.
-                if (Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.Không)
+                if (Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.KhongDuocPhep)
                 {
                     if (DanhMucStore.CheckStoreName("MIREVEXNH"))
                     {
@@ -775,7 +775,7 @@ namespace ListForms
                     // stop the others from loading. Failures are dropped without any message.
                     try
                     {
-                        txtTen.Text = (_DoiTuong as VatTuHangHoa).Ten;
+                        txtTen.Text = (_DoiTuong as Lists.VatTuHangHoa).Ten;
                     }
                     catch (Exception ex)
                     {
@@ -783,22 +783,22 @@ namespace ListForms
                     }
                     try
                     {
-                        if ((_DoiTuong as VatTuHangHoa).DoiTuongNghiepVu != null)
-                            cmbNCC.EditValue = (_DoiTuong as VatTuHangHoa).DoiTuongNghiepVu.ID;
+                        if ((_DoiTuong as Lists.VatTuHangHoa).DoiTuongNghiepVu != null)
+                            cmbNCC.EditValue = (_DoiTuong as Lists.VatTuHangHoa).DoiTuongNghiepVu.ID;
                     }
                     catch (Exception ex)
                     {
                     }
                     try
                     {
-                        txtChietKhauBanLe.EditValue = (_DoiTuong as VatTuHangHoa).ChietKhauBanLe;
+                        txtChietKhauBanLe.EditValue = (_DoiTuong as Lists.VatTuHangHoa).ChietKhauBanLe;
                     }
                     catch (Exception ex)
                     {
                     }
                     try
                     {
-                        txtChietKhauBan.EditValue = (_DoiTuong as VatTuHangHoa).ChietKhauBan;
+                        txtChietKhauBan.EditValue = (_DoiTuong as Lists.VatTuHangHoa).ChietKhauBan;
                     }
                     catch (Exception ex)
                     {
@@ -806,7 +806,7 @@ namespace ListForms
                     try
                     {
 
-                        rdoSuDung.Checked = (_DoiTuong as VatTuHangHoa).TrangThai;
+                        rdoSuDung.Checked = (_DoiTuong as Lists.VatTuHangHoa).TrangThai;
                         rdoKhongSuDung.Checked = !rdoSuDung.Checked;
                     }
                     catch (Exception ex)
@@ -815,14 +815,14 @@ namespace ListForms
 
                     try
                     {
-                        cmbNhomVatTuHangHoa.EditValue = (_DoiTuong as VatTuHangHoa).NhomVatTuHangHoa.ID;
+                        cmbNhomVatTuHangHoa.EditValue = (_DoiTuong as Lists.VatTuHangHoa).NhomVatTuHangHoa.ID;
                     }
                     catch (Exception ex)
                     {
                     }
                     try
                     {
-                        txtGiaMua.EditValue = (_DoiTuong as VatTuHangHoa).GiaMuaHienTai;
+                        txtGiaMua.EditValue = (_DoiTuong as Lists.VatTuHangHoa).GiaMuaHienTai;
                     }
                     catch (Exception ex)
                     {
@@ -830,21 +830,21 @@ namespace ListForms
 
                     try
                     {
-                        txtMa.Text = (_DoiTuong as VatTuHangHoa).Ma;
+                        txtMa.Text = (_DoiTuong as Lists.VatTuHangHoa).Ma;
                     }
                     catch (Exception ex)
                     {
                     }
                     try
                     {
-                        txtGiaBia.EditValue = (_DoiTuong as VatTuHangHoa).GiaBia;
+                        txtGiaBia.EditValue = (_DoiTuong as Lists.VatTuHangHoa).GiaBia;
                     }
                     catch (Exception ex)
                     {
                     }
                     try
                     {
-                        txtGhiChu.EditValue = (_DoiTuong as VatTuHangHoa).GhiChu;
+                        txtGhiChu.EditValue = (_DoiTuong as Lists.VatTuHangHoa).GhiChu;
                     }
                     catch
                     {
@@ -854,7 +854,7 @@ namespace ListForms
                         if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
                         {
                             // An image is shown only when the stored bytes are not empty.
-                            byte[] data = DanhMucImageVatTuHangHoa.Instance.GetByVatTuHangHoaID((_DoiTuong as VatTuHangHoa).ID);
+                            byte[] data = DanhMucImageVatTuHangHoa.Instance.GetByVatTuHangHoaID((_DoiTuong as Lists.VatTuHangHoa).ID);
                             MemoryStream stream = new MemoryStream(data);
                             if (stream.Length > 0)
                                 pictureBoxImage.Image = Image.FromStream(stream);
@@ -867,14 +867,14 @@ namespace ListForms
                     cmbDonViTinh.DataSource = DanhMucVatTuHangHoa.GetAllDonViTinh();
                     cmbDonViTinh.DisplayMember = "DonViTinh";
 
-                    cmbDonViTinh.Text = (_DoiTuong as VatTuHangHoa).DonViTinh;
+                    cmbDonViTinh.Text = (_DoiTuong as Lists.VatTuHangHoa).DonViTinh;
                     
-                    chkHangKhongThue.Checked = (_DoiTuong as VatTuHangHoa).HangKhongThue;
+                    chkHangKhongThue.Checked = (_DoiTuong as Lists.VatTuHangHoa).HangKhongThue;
 
                     _EditState = EditState.Modifying;
                     // The code becomes read-only only when the item already has transactions and
                     // the setting forbids editing the code after transactions.
-                    txtMa.Properties.ReadOnly = VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
+                    txtMa.Properties.ReadOnly = Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
                                                && Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep;
                 }
                 catch (Exception ex)
@@ -907,8 +907,8 @@ namespace ListForms
             // A code that has been used in transactions may change only when the setting allows
             // it. This repeats the read-only lock set in FillData, because the lock on txtMa does
             // not stop a code set another way, such as by the group handler.
-            if (_EditState == EditState.Modifying && VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
-                && txtMa.Text != (_DoiTuong as VatTuHangHoa).Ma
+            if (_EditState == EditState.Modifying && Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
+                && txtMa.Text != (_DoiTuong as Lists.VatTuHangHoa).Ma
                 && Config.DuocPhepSuaMaHangKhiDaGiaoDich != DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep)
             {
                 throw new CustomException("Không được sửa mã của hàng đã được giao dịch");
@@ -929,7 +929,7 @@ namespace ListForms
                 {
                     // A new item is rejected when its code or name already exists in the database.
                     // The message names the existing item's code and name.
-                    VatTuHangHoa dtBySQLCode = DanhMucVatTuHangHoa.Instance.GetByMaOrTenFromDB(maParams, tenParams);
+                    Lists.VatTuHangHoa dtBySQLCode = DanhMucVatTuHangHoa.Instance.GetByMaOrTenFromDB(maParams, tenParams);
                     if (dtBySQLCode != null)
                     {
                         throw new CustomException(
@@ -938,53 +938,53 @@ namespace ListForms
                     }
                 }
 
-                ((VatTuHangHoa)_DoiTuong).ChietKhauBan = 0;
-                ((VatTuHangHoa)_DoiTuong).ChietKhauMua = 0;
-                ((VatTuHangHoa)_DoiTuong).ChietKhauBanLe = 0;
+                ((Lists.VatTuHangHoa)_DoiTuong).ChietKhauBan = 0;
+                ((Lists.VatTuHangHoa)_DoiTuong).ChietKhauMua = 0;
+                ((Lists.VatTuHangHoa)_DoiTuong).ChietKhauBanLe = 0;
 
-                ((VatTuHangHoa)_DoiTuong).Ma = txtMa.Text.Trim();
-                ((VatTuHangHoa)_DoiTuong).Ten = txtTen.Text.Trim();
-                ((VatTuHangHoa)_DoiTuong).TrangThai = rdoSuDung.Checked;
+                ((Lists.VatTuHangHoa)_DoiTuong).Ma = txtMa.Text.Trim();
+                ((Lists.VatTuHangHoa)_DoiTuong).Ten = txtTen.Text.Trim();
+                ((Lists.VatTuHangHoa)_DoiTuong).TrangThai = rdoSuDung.Checked;
 
                 // The cast is unboxed straight from EditValue, so it throws if the box is empty or
                 // holds a type other than decimal. A change is logged before the new retail price
                 // is stored, and the log records the old and new values, e.g. "từ 120000 -> 135000
                 // đ". When the price is unchanged, nothing is logged and nothing is written.
-                if (((VatTuHangHoa)_DoiTuong).GiaBia != (decimal)txtGiaBia.EditValue)
+                if (((Lists.VatTuHangHoa)_DoiTuong).GiaBia != (decimal)txtGiaBia.EditValue)
                 {
                     Lists.NhatKySuDung.Insert2DB("Sửa", string.Format("giá bán lẻ hàng {0} từ {1} -> {2} đ", txtMa.Text,
-                                                                    ((VatTuHangHoa)_DoiTuong).GiaBia, txtGiaBia.EditValue));
-                    ((VatTuHangHoa)_DoiTuong).GiaBia = (decimal)txtGiaBia.EditValue;
+                                                                    ((Lists.VatTuHangHoa)_DoiTuong).GiaBia, txtGiaBia.EditValue));
+                    ((Lists.VatTuHangHoa)_DoiTuong).GiaBia = (decimal)txtGiaBia.EditValue;
                 }
-                ((VatTuHangHoa)_DoiTuong).NhomVatTuHangHoa = DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)cmbNhomVatTuHangHoa.EditValue);
-                ((VatTuHangHoa)_DoiTuong).NguonCungCap = cmbNCC.Text.Trim();
+                ((Lists.VatTuHangHoa)_DoiTuong).NhomVatTuHangHoa = DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)cmbNhomVatTuHangHoa.EditValue);
+                ((Lists.VatTuHangHoa)_DoiTuong).NguonCungCap = cmbNCC.Text.Trim();
                 // The supplier link changes only for a GUID value from an enabled dropdown.
                 // Otherwise the previous link stays, while the NguonCungCap text is always
                 // overwritten.
                 if ((cmbNCC.EditValue != null && cmbNCC.EditValue is Guid) && (this.cmbNCC.Enabled == true))
                 {
-                    (_DoiTuong as VatTuHangHoa).DoiTuongNghiepVu = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbNCC.EditValue);
+                    (_DoiTuong as Lists.VatTuHangHoa).DoiTuongNghiepVu = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbNCC.EditValue);
                 }
 
                 if (this.txtChietKhauBanLe.Enabled)
-                    ((VatTuHangHoa)_DoiTuong).ChietKhauBanLe = Convert.ToDecimal(txtChietKhauBanLe.EditValue);
+                    ((Lists.VatTuHangHoa)_DoiTuong).ChietKhauBanLe = Convert.ToDecimal(txtChietKhauBanLe.EditValue);
 
                 if (this.txtChietKhauBan.Enabled)
-                    ((VatTuHangHoa)_DoiTuong).ChietKhauBan = Convert.ToDecimal(txtChietKhauBan.EditValue);
+                    ((Lists.VatTuHangHoa)_DoiTuong).ChietKhauBan = Convert.ToDecimal(txtChietKhauBan.EditValue);
 
                 // A buy price that is disabled is saved as zero, not left unchanged.
                 if (this.txtGiaMua.Enabled)
-                    ((VatTuHangHoa)_DoiTuong).GiaMuaHienTai = Convert.ToDecimal(txtGiaMua.EditValue);
+                    ((Lists.VatTuHangHoa)_DoiTuong).GiaMuaHienTai = Convert.ToDecimal(txtGiaMua.EditValue);
                 else
-                    ((VatTuHangHoa)_DoiTuong).GiaMuaHienTai = 0;
+                    ((Lists.VatTuHangHoa)_DoiTuong).GiaMuaHienTai = 0;
 
                 if (cmbDonViTinh.Enabled)
-                    ((VatTuHangHoa)_DoiTuong).DonViTinh = cmbDonViTinh.Text.Trim();
+                    ((Lists.VatTuHangHoa)_DoiTuong).DonViTinh = cmbDonViTinh.Text.Trim();
 
                 if (this.txtGhiChu.Enabled)
-                    ((VatTuHangHoa)_DoiTuong).GhiChu = this.txtGhiChu.Text.Trim();
+                    ((Lists.VatTuHangHoa)_DoiTuong).GhiChu = this.txtGhiChu.Text.Trim();
 
-                ((VatTuHangHoa)_DoiTuong).HangKhongThue = chkHangKhongThue.Checked;
+                ((Lists.VatTuHangHoa)_DoiTuong).HangKhongThue = chkHangKhongThue.Checked;
             }
             catch (Exception ex)
             {
@@ -1096,7 +1096,7 @@ namespace ListForms
                 // transactions or code edits are allowed after transactions. It then re-enables
                 // nothing and disables every control tagged "isSach", which keeps this form in
                 // goods mode rather than book mode.
-                if (cmbNhomVatTuHangHoa.EditValue is Guid && (Guid)cmbNhomVatTuHangHoa.EditValue != Guid.Empty && (!VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
+                if (cmbNhomVatTuHangHoa.EditValue is Guid && (Guid)cmbNhomVatTuHangHoa.EditValue != Guid.Empty && (!Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) || Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.DuocPhep))
                 {
                     NhomVatTuHangHoa thisNhom = DanhMucNhomVatTuHangHoa.Instance.GetByID((Guid)cmbNhomVatTuHangHoa.EditValue);
                     if (thisNhom != null)
@@ -1197,7 +1197,7 @@ namespace ListForms
 
         private void btnTheKho_Click(object sender, EventArgs e)
         {
-            FrmThamSoTheKho frm = new FrmThamSoTheKho((_DoiTuong as VatTuHangHoa));
+            FrmThamSoTheKho frm = new FrmThamSoTheKho((_DoiTuong as Lists.VatTuHangHoa));
             frm.Show();
         }
 
@@ -1242,7 +1242,7 @@ namespace ListForms
                     // now. Any positive quantity forces the radio back to "Sử dụng", so goods
                     // still in stock cannot be saved as inactive. A failed lookup is swallowed and
                     // leaves the inactive choice in place.
-                    TonKho ton = TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddSeconds(-1), (_DoiTuong as VatTuHangHoa).ID);
+                    TonKho ton = TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddSeconds(-1), (_DoiTuong as Lists.VatTuHangHoa).ID);
                     if (ton.SoLuong > 0)
                     {
                         MessageBox.Show(String.Format("Hàng này đang còn tồn với số lượng: {0}, không thể chuyển thành không dùng", ton.SoLuong.ToString("### ### ### ###")));

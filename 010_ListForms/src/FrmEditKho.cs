@@ -29,7 +29,7 @@ namespace ListForms
 		{
 			// Falls back to Khac when the stored attribute cannot be read, so neither radio button
 			// is checked and CheckFullInfo will demand a choice before saving.
-			Kho.ThuocTinhKho thuocTinh = Kho.ThuocTinhKho.Khac;
+			Kho.ThuocTinhKho thuocTinh = Kho.ThuocTinhKho.None;
 		
 			txtMa.Select();
 			//1.Nếu đối tượng bằng null thì khởi tạo _DoiTuong là đối tượng mới

@@ -110,7 +110,7 @@ namespace ListForms
                             if (System.Windows.Forms.MessageBox.Show("Bạn có thực sự muốn xóa?", "Xác nhận",System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) return;
                             docInDB.DeleteFromDBTrucTiep();
                             (row as DataRowView).Delete();
-                            NhatKySuDung.Insert2DB(string.Format("Xóa lịch máy bay - chi tiết: {0}", chiTietDocBan));
+                            NhatKySuDung.Insert2DB("Xóa", string.Format("lịch máy bay - chi tiết: {0}", chiTietDocBan));
                         }
                         else
                         {
@@ -409,7 +409,7 @@ namespace ListForms
                             xe.DeleteFromDB(cmd);
                             // This log entry goes through the same command, so it is rolled back
                             // together with the delete.
-                            NhatKySuDung.Insert2DB(cmd, string.Format("Xóa lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan1));
+                            NhatKySuDung.Insert2DB(cmd, "Xóa", string.Format("lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan1));
                         }
 
                         // Drop-off 1 takes flight number 2 and the times of flight 2, with the
@@ -458,7 +458,7 @@ namespace ListForms
                                     chiTietDocBan2 += item1.ToString() + " | ";
                             }
                             xe.DeleteFromDB(cmd);
-                            NhatKySuDung.Insert2DB(cmd, string.Format("Xóa lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan2));
+                            NhatKySuDung.Insert2DB(cmd, "Xóa", string.Format("lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan2));
                         }
 
                         // Pickup 2 reuses flight number 1 and the times of flight 1, like pickup
@@ -507,7 +507,7 @@ namespace ListForms
                                     chiTietDocBan3 += item1.ToString() + " | ";
                             }
                             xe.DeleteFromDB(cmd);
-                            NhatKySuDung.Insert2DB(cmd, string.Format("Xóa lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan3));
+                            NhatKySuDung.Insert2DB(cmd, "Xóa", string.Format("lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan3));
                         }
 
                         // Drop-off 2 reuses flight 2, like drop-off 1, but with its own date and
@@ -558,7 +558,7 @@ namespace ListForms
                                     chiTietDocBan4 += item1.ToString() + " | ";
                             }
                             xe.DeleteFromDB(cmd);
-                            NhatKySuDung.Insert2DB(cmd, string.Format("Xóa lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan4));                        
+                            NhatKySuDung.Insert2DB(cmd, "Xóa", string.Format("lịch xe (do sửa lịch bay) - chi tiết: {0}", chiTietDocBan4));                        
                         }
 
     #endregion

@@ -382,7 +382,7 @@ namespace ListForms
                             // is written only after both steps succeed.
                             SuKienLichXe.DeleteFromDBTrucTiep();
                             (row as DataRowView).Delete();
-                            NhatKySuDung.Insert2DB("Xóa lịch xe - chi tiết: " + sukien);
+                            NhatKySuDung.Insert2DB("Xóa", "lịch xe - chi tiết: " + sukien);
                             
 
                         }

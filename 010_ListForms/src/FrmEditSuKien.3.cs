@@ -196,7 +196,7 @@ namespace ListForms
                             obj.DeleteFromDBTrucTiep();
                             (row as DataRowView).Delete();
 
-                            NhatKySuDung.Insert2DB(string.Format("Xóa công việc FinalSetup - chi tiết: {0}",
+                            NhatKySuDung.Insert2DB("Xóa", string.Format("công việc FinalSetup - chi tiết: {0}",
                                 sDetail));
                         }
                         else
@@ -281,7 +281,7 @@ namespace ListForms
 
                    
                     _SuKien.UpdateToDB();
-                    NhatKySuDung.Insert2DB(string.Format("Đã chuyển trạng thái sự kiện Hoàn thành- mã: {0} - tên: {1}", _SuKien.Ma, _SuKien.Ten));
+                    NhatKySuDung.Insert2DB("Sửa", string.Format("đã chuyển trạng thái sự kiện Hoàn thành- mã: {0} - tên: {1}", _SuKien.Ma, _SuKien.Ten));
                 }
             }
             catch (Exception ex)
@@ -378,7 +378,7 @@ namespace ListForms
                     // After a restore point is saved the button stays enabled only in view mode
                     // and only while the event has no restore point, so at most one is created
                     // from here.
-                    btnCreateRestorePoint.Enabled = _EditState == EditState.NOTEDIT &&
+                    btnCreateRestorePoint.Enabled = _EditState == EditState.Saved &&
                         !DanhMucSuKienFinalSetupRestorePoint.CheckExistedBySuKienID(_SuKien.ID);
                 }
                 catch (Exception)

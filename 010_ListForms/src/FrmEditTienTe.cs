@@ -17,7 +17,6 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors;
 using ReportTemplates;
 using Spire.Doc;
-using Lists.HeThong;
 using DevExpress.XtraEditors.Registrator;
 
 namespace ListForms

@@ -577,7 +577,7 @@ namespace ListForms
                     string ChkSaiKhac;
                     string MaHang, NhomHang, TenHang, MaThueSuat, DonViTinh;
                     decimal GiaBan, CKBanLe, CKMua, CKMuaBuon;
-                    VatTuHangHoa vthh;
+                    Lists.VatTuHangHoa vthh;
                     ThueSuat ts;
                     foreach (DataRow row in dt.Rows)
                     {
@@ -668,7 +668,7 @@ namespace ListForms
                 {
                     bool choose = false;
                     Guid Vthh1ID;
-                    VatTuHangHoa vthh;
+                    Lists.VatTuHangHoa vthh;
                     string MaHang, TenHang;
                     // Walks every row, including rows hidden by the auto filter. Only the Choose
                     // flag decides what is written.
@@ -745,7 +745,7 @@ namespace ListForms
         /// Copies the sheet columns onto the item without saving it. The caller sets Ma and Ten
         /// afterwards, then inserts or updates.
         /// </summary>
-        private VatTuHangHoa SetProperty(VatTuHangHoa vthh, DataRow row)
+        private Lists.VatTuHangHoa SetProperty(Lists.VatTuHangHoa vthh, DataRow row)
         {
             try
             {

@@ -41,8 +41,8 @@ namespace KeToanTongHop
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.AddNew:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         {
                             btnSave.Enabled = true;
                             btnEdit.Enabled = false;
@@ -53,35 +53,35 @@ namespace KeToanTongHop
                             btnSaveLedger.Text = "&Ghi sổ";
                             // This runs after _EditState is assigned, so the Ledger test is always
                             // true in this branch and only the date decides.
-                            btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledger;
+                            btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                             btnPrint.Enabled = false;
                             btnSaveLedger.ImageIndex = 0;
                             // Without permission to edit the voucher date, the date is locked
                             // while the voucher is edited. Nothing shown unlocks it again.
-                            if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Yes)
+                            if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                                 dateNgay.Properties.ReadOnly = true;
                         }
                         break;
 
-                    case EditState.Read:
+                    case EditState.Saved:
                         {
                             btnSave.Enabled = false;
                             btnEdit.Enabled = true;
                             btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                             btnSaveLedger.Text = "&Ghi sổ";
-                            btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledger;
+                            btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                             btnPrint.Enabled = true;
                             btnSaveLedger.ImageIndex = 0;
                         }
                         break;
 
-                    case EditState.Ledger:
+                    case EditState.SavedInLedger:
                         {
                             btnSave.Enabled = false;
                             btnEdit.Enabled = false;
                             btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                             btnSaveLedger.Text = "&Bỏ ghi";
-                            btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledger;
+                            btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                             btnPrint.Enabled = true;
                             btnSaveLedger.ImageIndex = 1;
                         }
@@ -105,7 +105,7 @@ namespace KeToanTongHop
                 bool stopLoad = false;
                 // Stops loading when the same voucher is already open elsewhere, before any list
                 // or grid is bound.
-                PreventOpenMultiSameChungTuConcurrency(ref stopLoad);
+                PreventOpenMultiSameChungTuConcurrency(out stopLoad);
                 if (stopLoad)
                     return;
 
@@ -139,7 +139,7 @@ namespace KeToanTongHop
                 #region Tạo grid
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanChiTiet).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -147,7 +147,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanChiTiet).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -155,7 +155,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanChiTiet).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -163,7 +163,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanChiTiet).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -171,7 +171,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanChiTiet).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -223,16 +223,16 @@ namespace KeToanTongHop
                     txtSoTienNT.EditValue = _ChungTu.SoTienNT;
                     txtSoTienQD.EditValue = _ChungTu.SoTienQD;
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.Ledger);
+                        SetEditState(EditState.SavedInLedger);
                     else
-                        SetEditState(EditState.Read);
+                        SetEditState(EditState.Saved);
                 }
                 else
                 {
                     cmbTienTe.EditValue = DanhMucTienTe.Instance.GetTienHoachToan().ID;
                     txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, false);
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
-                    SetEditState(EditState.AddNew);
+                    SetEditState(EditState.CreatingNew);
                 }
 
                 // Copying runs after the new-voucher defaults, so the source voucher's currency,
@@ -310,9 +310,9 @@ namespace KeToanTongHop
 
         protected override void SetNumberDisplayFormat()
         {
-            FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Number3);
-            FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Number3);
-            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Number3);
+            FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Money);
 
             FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
         }
@@ -453,19 +453,19 @@ namespace KeToanTongHop
             // numbering rule is PhieuChi or PhieuThu. Otherwise the duplicate passes this check
             // unchanged.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID)
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhieuChi || Config.CachSinhSoChungTu == CachSinhSoChungTu.PhieuThu))
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số của chứng từ", ExceptionType.Medium);
+                throw new CustomException("Hãy nhập số của chứng từ", ExceptionType.GeneralUserError);
             }
 
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày của chứng từ", ExceptionType.Medium);
+                throw new CustomException("Hãy nhập ngày của chứng từ", ExceptionType.GeneralUserError);
             }
 
             // Partner 2 is reported as the customer and partner 1 as the supplier, which follows
@@ -473,13 +473,13 @@ namespace KeToanTongHop
             if (!(cmbDoiTac2.EditValue is Guid))
             {
                 cmbDoiTac2.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.Medium);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
 
             if (!(cmbDoiTac1.EditValue is Guid))
             {
                 cmbDoiTac1.Focus();
-                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.Medium);
+                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.GeneralUserError);
             }
 
             // An empty Guid is rejected as well, since a Guid that was never set still passes the
@@ -487,14 +487,14 @@ namespace KeToanTongHop
             if (!(cmbTienTe.EditValue is Guid) || ((Guid)cmbTienTe.EditValue) == Guid.Empty)
             {
                 cmbTienTe.Focus();
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.Medium);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
 
             // An empty original total counts as "no lines" only when it shows as "0"; the
             // converted total is checked for empty text instead.
             if (txtSoTienNT.Text == "0" || txtSoTienQD.Text == "")
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Medium);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             return true;
@@ -506,7 +506,7 @@ namespace KeToanTongHop
 
             // Only vouchers being added or edited are flagged as having entries. Saving from other
             // states leaves the flag unchanged.
-            if (_EditState == EditState.AddNew || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 _ChungTu.DinhKhoan = true;
 
             // The number is stored twice: in full, and without the machine-number prefix for the

@@ -101,8 +101,8 @@ namespace KeToanTongHop
                 _EditState = editState;
                 switch (editState)
                 {
-                    case EditState.Adding:
-                    case EditState.Editting:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         tblPnlGeneral.Enabled = true;
                         customGridKhoanMuc.gridViewKhoanMuc.OptionsBehavior.Editable = true;
                         txtSoTienNT.Enabled = true;
@@ -120,13 +120,13 @@ namespace KeToanTongHop
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
                         btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem
-                            && _EditState != EditState.Copy;
+                            && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
                         if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.Reviewing:
+                    case EditState.Saved:
                         tblPnlGeneral.Enabled = false;
                         customGridKhoanMuc.gridViewKhoanMuc.OptionsBehavior.Editable = false;
                         txtSoTienNT.Enabled = false;
@@ -141,13 +141,13 @@ namespace KeToanTongHop
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
                         btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem
-                            && _EditState != EditState.Copy;
+                            && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         break;
                     // Copy is the state used for vouchers that are already posted, as set in the
                     // Load handler. The header stays locked, but the item grid stays editable.
-                    case EditState.Copy:
+                    case EditState.SavedInLedger:
                         tblPnlGeneral.Enabled = false;
                         customGridKhoanMuc.gridViewKhoanMuc.OptionsBehavior.Editable = true;
                         txtSoTienNT.Enabled = false;
@@ -164,7 +164,7 @@ namespace KeToanTongHop
                         // second image. Reviewing and editing show "post" with the first image.
                         btnSaveLedger.Text = "&Bỏ ghi";
                         btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem
-                            && _EditState != EditState.Copy;
+                            && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
@@ -194,7 +194,7 @@ namespace KeToanTongHop
                 bool hasError = false;
                 // The guard against another user editing the same voucher runs before anything
                 // else. When it fails, the form stays open but no data source is bound.
-                this.PreventOpenMultiSameChungTuConcurrency(ref hasError);
+                this.PreventOpenMultiSameChungTuConcurrency(out hasError);
                 if (hasError) return;
 
                 //Focus vào đối tượng lúc load
@@ -318,8 +318,8 @@ namespace KeToanTongHop
 
                     // Posted vouchers open in the Copy state, unposted ones in Reviewing. Neither
                     // opens straight into editing.
-                    if (_ChungTu.GhiSo) SetEditState(EditState.Copy);
-                    else SetEditState(EditState.Reviewing);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger);
+                    else SetEditState(EditState.Saved);
                 }
                 else
                 {
@@ -329,7 +329,7 @@ namespace KeToanTongHop
                     cmbTienTe.EditValue = DanhMucTienTe.Instance.GetTienHoachToan().ID;
                     txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, false);
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
-                    SetEditState(EditState.Adding);
+                    SetEditState(EditState.CreatingNew);
                 }
                 // Copying runs after the new-voucher defaults, so the source voucher's header
                 // values replace them. The number and date stay the newly generated ones.
@@ -424,9 +424,9 @@ namespace KeToanTongHop
         protected override void SetNumberDisplayFormat()
         {
             //Set display format cho số tiền
-            FrmBase.FormatTextEdit(txtTyGia, TextFormatType.VndCurrency);
-            FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.VndCurrency);
-            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.VndCurrency);
+            FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Money);
             FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
         }
 
@@ -815,7 +815,7 @@ namespace KeToanTongHop
         {
             //Kiểm tra số đã có hay chưa nếu cấu hình là cả số có hoặc 1 trong 2 thì sau khi save sẽ tự động tăng số lớn nhất lên 1 (lưu ý quan trọng bản thân số này phải lớn nhất nếu có trước đó chưa thì vẫn lưu bình thường)
 
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.BoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.NhapTay))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             //Kiểm tra các điều kiện khác
@@ -823,27 +823,27 @@ namespace KeToanTongHop
             {
                 // A CustomException with Warning type stops the save and shows the message. The
                 // checks run in field order, so only the first missing field is reported.
-                throw new CustomException("Hãy nhập số của chứng từ", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số của chứng từ", ExceptionType.GeneralUserError);
             }
             if (string.IsNullOrEmpty(dateNgay.Text))
             {
-                throw new CustomException("Hãy nhập ngày của chứng từ", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày của chứng từ", ExceptionType.GeneralUserError);
             }
             if (!(cmbDoiTuong.EditValue is Guid))
             {
-                throw new CustomException("Hãy chọn đối tượng", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn đối tượng", ExceptionType.GeneralUserError);
             }
             // An empty Guid counts as no currency, even though it passes the type check.
             if (!(cmbTienTe.EditValue is Guid) || ((Guid)cmbTienTe.EditValue) == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             // The "at least one item" check looks only at the displayed text of the foreign total
             // being "0" and at the converted total being empty. It therefore depends on how these
             // boxes are formatted.
             if (txtSoTienNT.Text == "0" || txtSoTienQD.Text == "")
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             return true;
@@ -858,7 +858,7 @@ namespace KeToanTongHop
 
             // The voucher is marked as carrying accounting entries only while adding or editing.
             // In other states the existing flag is kept.
-            if (_EditState == EditState.Adding || _EditState == EditState.Editting)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 _ChungTu.DinhKhoan = true;
 
             // When the number starts with the machine prefix, the stored bare number has that

@@ -420,14 +420,14 @@ namespace KeToanTongHop
         protected System.Windows.Forms.TableLayoutPanel tblPnlGeneral;
         private System.Windows.Forms.Panel panel1;
         private DevExpress.XtraEditors.TextEdit txtSo;
-        private DevExpress.XtraEditors.DateEdit dateNgay;
+        protected DevExpress.XtraEditors.DateEdit dateNgay;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label2;
         private DividerPanel.Divider divider2;
         private System.Windows.Forms.Label lblTaiKhoanChung;
         private DividerPanel.Divider divider5;
         private System.Windows.Forms.RadioButton radioNNo1Co;
-        private System.Windows.Forms.RadioButton radio1No1Co;
+        protected System.Windows.Forms.RadioButton radio1No1Co;
         private DividerPanel.Divider divider3;
         private DevExpress.XtraEditors.TextEdit txtSoTienQD;
         private DevExpress.XtraEditors.TextEdit txtSoTienNT;
@@ -437,7 +437,7 @@ namespace KeToanTongHop
         private CustomControls.CustomGrid customGridKhoanMuc;
         private System.Windows.Forms.Panel pnlLeft;
         private System.Windows.Forms.Label label17;
-        private DevExpress.XtraEditors.TextEdit txtLyDo;
+        protected DevExpress.XtraEditors.TextEdit txtLyDo;
         private DividerPanel.Divider divider7;
         private System.Windows.Forms.RadioButton radio1NoNCo;
     }

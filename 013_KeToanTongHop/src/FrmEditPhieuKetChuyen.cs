@@ -6,7 +6,6 @@ using Lists;
 using Vouchers;
 using CustomControls;
 using GeneralLibs;
-using KeToanTongHopLib;
 using DevExpress.Utils;
 
 namespace KeToanTongHop
@@ -26,8 +25,8 @@ namespace KeToanTongHop
                 _EditState = editState;
                 switch (editState)
                 {
-                    case EditState.Create:
-                    case EditState.Update:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         tblPnlGeneral.Enabled = true;
                         customGridKhoanMuc.gridViewKhoanMuc.OptionsBehavior.Editable= true;
                         txtSoTienNT.Enabled = true;
@@ -41,10 +40,10 @@ namespace KeToanTongHop
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
 
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.True)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.View:
+                    case EditState.Saved:
                         tblPnlGeneral.Enabled = false;
                         customGridKhoanMuc.gridViewKhoanMuc.OptionsBehavior.Editable= false;
                         txtSoTienNT.Enabled = false;
@@ -77,7 +76,7 @@ namespace KeToanTongHop
             try
             {
                 bool framelessForm = false;
-                PreventOpenMultiSameChungTuConcurrency(ref framelessForm);
+                PreventOpenMultiSameChungTuConcurrency(out framelessForm);
                 if (framelessForm) return;
 
                 txtLyDo.Focus();
@@ -101,7 +100,7 @@ namespace KeToanTongHop
                 DataForGrid dataTemp = null;
 
                 dataTemp = new DataForGrid();
-                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataTemp.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataTemp.AddVisibleColumn("Ten", "Tên");                
                 dataTemp.DisplayColumn = "SoHieu";
@@ -109,7 +108,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataTemp);
 
                 dataTemp = new DataForGrid();
-                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataTemp.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataTemp.AddVisibleColumn("Ten", "Tên");                
                 dataTemp.DisplayColumn = "SoHieu";
@@ -117,7 +116,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataTemp);
 
                 dataTemp = new DataForGrid();
-                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataTemp.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataTemp.AddVisibleColumn("Ten", "Tên");                
                 dataTemp.DisplayColumn = "SoHieu";
@@ -125,7 +124,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataTemp);
 
                 dataTemp = new DataForGrid();
-                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataTemp.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataTemp.AddVisibleColumn("Ten", "Tên");                
                 dataTemp.DisplayColumn = "SoHieu";
@@ -133,7 +132,7 @@ namespace KeToanTongHop
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataTemp);
 
                 dataTemp = new DataForGrid();
-                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                dataTemp.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataTemp.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataTemp.AddVisibleColumn("Ten", "Tên");                
                 dataTemp.DisplayColumn = "SoHieu";
@@ -160,14 +159,14 @@ namespace KeToanTongHop
                     else
                         radioNNo1Co.Checked = true;
                      SetCachGhiButToan();
-                    SetEditState(EditState.View);
+                    SetEditState(EditState.Saved);
                 }
                 else
                 {                    
                     radio1No1Co.Checked = true;
                     txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, false);
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
-                    SetEditState(EditState.Create);
+                    SetEditState(EditState.CreatingNew);
                 }
                 #endregion
 
@@ -206,8 +205,8 @@ namespace KeToanTongHop
         }
         protected override void SetNumberDisplayFormat()
         {
-            FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.So);
-            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.So);
+            FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Money);
             FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
         }
        
@@ -379,42 +378,42 @@ namespace KeToanTongHop
         protected override bool CheckFullInfo()
         {
             if (CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSo.Text, _ChungTu.ChungTuID ))
-                if ((Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMay) || (Config.CachSinhSoChungTu == CachSinhSoChungTu.CoKemSoMay))
+                if ((Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay) || (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSo.Text, true, false); // số ko kèm sổ máy trùng
 
             if (this.txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của chứng từ", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số của chứng từ", ExceptionType.GeneralUserError);
             }
             else if (this.dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của chứng từ", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày của chứng từ", ExceptionType.GeneralUserError);
             }
             else if (this.txtSoTienNT.Text.Trim() == "0" || this.txtSoTienQD.Text.Trim() == "")
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             if ((cmbTaiKhoanChung.Visible) && ((cmbTaiKhoanChung.EditValue == null) || (((Guid)cmbTaiKhoanChung.EditValue) == Guid.Empty)))
             {
                 if (this.radio1NoNCo.Checked)
-                    throw new CustomException("Phải lựa chọn tài khoản nợ", ExceptionType.Warning);
+                    throw new CustomException("Phải lựa chọn tài khoản nợ", ExceptionType.GeneralUserError);
                 else if (this.radioNNo1Co.Checked)
-                    throw new CustomException("Phải lựa chọn tài khoản có", ExceptionType.Warning);
+                    throw new CustomException("Phải lựa chọn tài khoản có", ExceptionType.GeneralUserError);
             }
             if ((cmbTaiKhoanChung.Visible) && ((cmbTaiKhoanChung.EditValue == null) || (((Guid)cmbTaiKhoanChung.EditValue) == Guid.Empty)))
             {
                 if (this.radio1NoNCo.Checked)
-                    throw new CustomException("Phải lựa chọn tài khoản nợ", ExceptionType.Warning);
+                    throw new CustomException("Phải lựa chọn tài khoản nợ", ExceptionType.GeneralUserError);
                 else if (this.radioNNo1Co.Checked)
-                    throw new CustomException("Phải lựa chọn tài khoản có", ExceptionType.Warning);
+                    throw new CustomException("Phải lựa chọn tài khoản có", ExceptionType.GeneralUserError);
             }
 
             return true;
         }
         protected override void SetChungTuProperties()
         {
-            if ((_EditState == EditState.Create) || (_EditState == EditState.Update)) _ChungTu.DinhKhoan = true;
+            if ((_EditState == EditState.CreatingNew) || (_EditState == EditState.Modifying)) _ChungTu.DinhKhoan = true;
 
             if (CommonLib.StartWithSoMay(txtSo.Text))
                 _ChungTu.SoKhongKemSoMay = CommonLib.CutSoMayWithOutSoChungTu(txtSo.Text);

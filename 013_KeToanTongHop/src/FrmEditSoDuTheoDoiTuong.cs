@@ -123,8 +123,8 @@ namespace KeToanTongHop
 
             grdSoDuTheoDoiTuong.BeginInit();
             grdSoDuTheoDoiTuong.EndInit();
-            FrmBase.FormatTextEdit(txtTongDuNo, TextFormatType.TienTe);
-            FrmBase.FormatTextEdit(txtTongDuCo, TextFormatType.TienTe);
+            FrmBase.FormatTextEdit(txtTongDuNo, TextFormatType.Money);
+            FrmBase.FormatTextEdit(txtTongDuCo, TextFormatType.Money);
             FrmBase.FormatNumberInGridView(gridViewSoDuTheoDoiTuong);
         }
         #endregion

@@ -478,7 +478,7 @@ WHERE ThoiDiemKhoaSoID = '{0}' ", _ThoiDiemKhoaSoID);
                     SqlDataAdapter dataadapter = new SqlDataAdapter(comm);
                     dataadapter.Fill(datatable);
 
-                    cmbTaiKhoan.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangTonKho).DataView;
+                    cmbTaiKhoan.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.Kho).DataView;
                     cmbTaiKhoan.DisplayColumn = "SoHieu";
                     cmbTaiKhoan.ValueColumn = "ID";
                     cmbTaiKhoan.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -655,7 +655,7 @@ WHERE ThoiDiemKhoaSoID = '{0}' ", _ThoiDiemKhoaSoID);
                             VatTuHangHoa hang = DanhMucVatTuHangHoa.Instance.GetByID(tonKho.VatTuHangHoaID);
                             string ndDatabase = String.Format("Thay đổi tồn đầu kỳ hàng: {0} ", hang.Ma);
                             string navKhac = String.Format("thành số lượng {0}", tonKho.SoLuong);
-                            if (!(DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NINHBINH")))
+                            if (!(DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NINHBINH")))
                             NhatKySuDung.Insert2DB(comm, ndDatabase, navKhac);
                         }
                         catch (Exception ex) { }

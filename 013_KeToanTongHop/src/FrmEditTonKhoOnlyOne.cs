@@ -13,7 +13,6 @@ using Lists;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
-using KeToanTongHop.Properties;
 using KeToanTongHop.SoDuBanDau.DsSoDuTableAdapters;
 using System.Collections;
 using System.Globalization;
@@ -74,7 +73,7 @@ namespace KeToanTongHop
                 dsSoDu = new SoDuBanDau.DsSoDu();
                 grdTonKho.DataSource = dsSoDu.TonKho;
 
-                cmbTaiKhoan.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.NhomTheoLoai).DataView;
+                cmbTaiKhoan.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.Kho).DataView;
                 cmbTaiKhoan.DisplayColumn = "SoHieu";
                 cmbTaiKhoan.ValueColumn = "ID";
                 cmbTaiKhoan.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -120,7 +119,7 @@ namespace KeToanTongHop
             dsSoDu.TonKho.ColumnChanged += new DataColumnChangeEventHandler(TonKho_ColumnChanged);
             grdTonKho.BeginInit();
             grdTonKho.EndInit();
-            FormatTextEdit(txtTongGiaTri, TextFormatType.VND);
+            FormatTextEdit(txtTongGiaTri, TextFormatType.Money);
             FormatNumberInGridView(gridViewTonKho);
             #endregion
         }
@@ -172,7 +171,7 @@ namespace KeToanTongHop
                         string content = string.Format("thành số lượng {0}",item.SoLuong);
                         // The usage log entry is skipped when the current store's name, in upper
                         // case, contains "NINHBINH".
-                        if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NINHBINH"))
+                        if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NINHBINH"))
                             NhatKySuDung.Insert2DB(command, s, content);
                         FrmProgressBar.Status = string.Format("Đã xử lý {0}/{1} mặt hàng", ++i, dsSoDu.TonKho.Rows.Count);
                     }
@@ -514,7 +513,7 @@ AND T1.KhoID = T2.KhoID AND T1.VatTuHangHoaID = T2.VatTuHangHoaID
             FrmProgressBar.FinishShowProgress();
             grdTonKho.BeginInit();
             grdTonKho.EndInit();
-            FormatTextEdit(txtTongGiaTri, TextFormatType.VND);
+            FormatTextEdit(txtTongGiaTri, TextFormatType.Money);
             FormatNumberInGridView(gridViewTonKho);
         }
 

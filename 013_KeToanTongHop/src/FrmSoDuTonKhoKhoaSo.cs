@@ -220,7 +220,7 @@ namespace KeToanTongHop
                 soDu.DuCo = (Decimal)rowSoDu["DuCo"];
                 // Balances may be entered only for detail-level accounts. Parent balances come
                 // from aggregation.
-                if (!DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanChiTiet).ContainsTaiKhoanID(soDu.TaiKhoanID))
+                if (!DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).ContainsTaiKhoanID(soDu.TaiKhoanID))
                 {
                     MessageBox.Show("Chỉ cho phép nhập số dư trực tiếp của tài khoản cấp thấp nhất");
                     return;
@@ -503,7 +503,7 @@ namespace KeToanTongHop
                     // Accounts that can be tracked per partner get a balance for every partner
                     // before the account total is stored. All of it goes through one transaction,
                     // so a failure anywhere discards the whole recalculation.
-                    if (DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCoTheCoChiTietTheoDoiTuongNghiepVu).ContainsTaiKhoanID(taiKhoan.ID))
+                    if (DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TheoDoiChiTietCongNo).ContainsTaiKhoanID(taiKhoan.ID))
                         foreach (DoiTuongNghiepVu doiTac in DanhMucDoiTuongNghiepVu.GetDanhMucDoiTac())
                         {
                             FrmProgressBar.Status = string.Format("Đang tính công nợ TK {0} cho đối tượng {1}", taiKhoan.SoHieu, doiTac.Ma);
@@ -638,7 +638,7 @@ WHERE ThoiDiemKhoaSoID = '{0}' AND KhoID = '{1}' AND SoLuong <> 0", thoiDiemKhoa
                     string filter3 = " (TrangThai IS NULL OR TrangThai = 1) ";
                     // This computes the theoretical stock from that earlier base up to the
                     // selected date, for this warehouse only.
-                    DataTable tonKhoLyThuyet = TonKho.GetTonKhoNhanh(thoiDiemChotSoDuTruoc.ThoiDiem, thoiDiemKhoaSo.ThoiDiem, thoiDiemChotSoDuTruoc.ThoiDiem, CurKho.ID, true, "1=1", filter3,false);
+                    DataTable tonKhoLyThuyet = TonKho.GetTonKhoNhanh(thoiDiemChotSoDuTruoc.ThoiDiem, thoiDiemKhoaSo.ThoiDiem, thoiDiemChotSoDuTruoc.ThoiDiem, CurKho.ID, true, "1=1 AND " + filter3);
 
                     DataTable dtTonKhoThucTe = dt_TonKhoThucTe.DefaultView.ToTable(false, "Ma", "SoLuongTon");
                     DataTable dtTonKhoLyThuyet = tonKhoLyThuyet.DefaultView.ToTable(false, "Ma", "SoLuongTon");

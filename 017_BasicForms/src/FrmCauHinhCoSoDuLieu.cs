@@ -11,7 +11,7 @@ namespace BasicForms
     /// Đồng ý: thử kết nối, nếu được thì ghi vào LocalSettings (Settings.dat, C.dat) và trả về
     /// DialogResult.OK.
     /// </summary>
-    public partial class FrmCauHinhCoSoDuLieu : FrmOKCancel
+    public partial class FrmCauHinhCoSoDuLieu : DevExpress.XtraEditors.XtraForm
     {
         public FrmCauHinhCoSoDuLieu()
         {
@@ -135,7 +135,7 @@ namespace BasicForms
             }
         }
 
-        protected override void btnOK_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             try
             {

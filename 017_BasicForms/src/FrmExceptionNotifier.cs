@@ -11,7 +11,7 @@ namespace BasicForms
     /// nhật ký, Log chỉ ghi nhật ký. Lỗi người dùng (CustomException) chỉ hiện thông báo, không
     /// kèm chi tiết kỹ thuật.
     /// </summary>
-    public partial class FrmExceptionNotifier : FrmBase
+    public partial class FrmExceptionNotifier : DevExpress.XtraEditors.XtraForm
     {
         private static readonly object _LockLog = new object();
 

@@ -27,8 +27,9 @@ namespace BasicForms
                 if (storeID > 0)
                 {
                     spnStoreID.Value = storeID;
-                    Lists.Store store = Lists.DanhMucStore.Instance.GetByStoreID(storeID);
-                    if (store != null) txtTen.Text = store.Ten;
+                    string dau = storeID.ToString() + " - ";
+                    foreach (object item in cmbStore.Properties.Items)
+                        if (item.ToString().StartsWith(dau)) txtTen.Text = item.ToString().Substring(dau.Length);
                 }
             }
             catch (Exception ex)
@@ -40,7 +41,13 @@ namespace BasicForms
         private void NapDanhSach()
         {
             cmbStore.Properties.Items.Clear();
-            foreach (DataRowView row in Lists.DanhMucStore.Instance.DataView)
+            DataTable dt = new DataTable("Store");
+            using (SqlConnection cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                new SqlDataAdapter(new SqlCommand("SELECT StoreID, Name FROM Store ORDER BY StoreID", cn)).Fill(dt);
+            }
+            foreach (DataRow row in dt.Rows)
                 cmbStore.Properties.Items.Add(string.Format("{0} - {1}", row["StoreID"], row["Name"]));
         }
 

@@ -6,7 +6,7 @@ namespace BasicForms
     /// <summary>
     /// Hộp cảnh báo: tiêu đề và nội dung (nội dung dài thì cuộn được), nút Đóng.
     /// </summary>
-    public partial class FrmWarning : FrmBase
+    public partial class FrmWarning : DevExpress.XtraEditors.XtraForm
     {
         public FrmWarning()
         {

@@ -116,7 +116,7 @@ namespace KhuyenMai
         private DevExpress.XtraEditors.DateEdit ngayTao;
         private DevExpress.XtraPrinting.PrintingSystem printingSystem;
         private DevExpress.XtraPrinting.PrintableComponentLink printableComponentLink;
-        private NumericTexBox nmrChietKhauNew;
+        private NumericTextEdit nmrChietKhauNew;
         protected Label label6;
         private MultiSearchDropDown cmbNhọmHang;
         private Label label7;
@@ -193,7 +193,7 @@ namespace KhuyenMai
             this.panel1 = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.ngayTao = new DevExpress.XtraEditors.DateEdit();
-            this.nmrChietKhauNew = new CustomControls.NumericTexBox();
+            this.nmrChietKhauNew = new CustomControls.NumericTextEdit();
             this.label6 = new System.Windows.Forms.Label();
             this.cmbNhọmHang = new CustomControls.MultiSearchDropDown();
             this.label7 = new System.Windows.Forms.Label();
@@ -660,7 +660,7 @@ namespace KhuyenMai
             // 
             // nmrChietKhauNew
             // 
-            this.nmrChietKhauNew.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrChietKhauNew.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrChietKhauNew.Location = new System.Drawing.Point(642, 162);
             this.nmrChietKhauNew.Name = "nmrChietKhauNew";
             this.nmrChietKhauNew.Size = new System.Drawing.Size(41, 21);

@@ -64,7 +64,7 @@ namespace KhuyenMai
             this.colTenDoiTuong = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colThamGiaKhuyenMai = new DevExpress.XtraGrid.Columns.GridColumn();
             this.divider1 = new DividerPanel.Divider();
-            this.nmrChietKhauNew = new CustomControls.NumericTexBox();
+            this.nmrChietKhauNew = new CustomControls.NumericTextEdit();
             this.label6 = new System.Windows.Forms.Label();
             this.cmbNhọmHang = new CustomControls.MultiSearchDropDown();
             this.label7 = new System.Windows.Forms.Label();
@@ -499,7 +499,7 @@ namespace KhuyenMai
             // 
             // nmrChietKhauNew
             // 
-            this.nmrChietKhauNew.InputType = CustomControls.NumericTexBox.NumEditType.Money;
+            this.nmrChietKhauNew.InputType = CustomControls.NumericTextEdit.NumEditType.Currency;
             this.nmrChietKhauNew.Location = new System.Drawing.Point(452, 164);
             this.nmrChietKhauNew.Name = "nmrChietKhauNew";
             this.nmrChietKhauNew.Size = new System.Drawing.Size(41, 21);
@@ -702,7 +702,7 @@ namespace KhuyenMai
         private DevExpress.XtraEditors.DateEdit ngayTao;
         private DevExpress.XtraPrinting.PrintingSystem printingSystem;
         private DevExpress.XtraPrinting.PrintableComponentLink printableComponentLink;
-        private CustomControls.NumericTexBox nmrChietKhauNew;
+        private CustomControls.NumericTextEdit nmrChietKhauNew;
         protected System.Windows.Forms.Label label6;
         private CustomControls.MultiSearchDropDown cmbNhọmHang;
         private System.Windows.Forms.Label label7;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CustomControls;
 
 using GeneralLibs;
-using AccountingObjects;
 using BasicForms;
 namespace MuaHang
 {

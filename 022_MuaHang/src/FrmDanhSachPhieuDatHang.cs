@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using GeneralLibs;
-using AccountingObjects;
 using CustomControls;
 using BasicForms;
 namespace MuaHang

@@ -41,7 +41,7 @@ namespace MuaHang
                     Guid oldDoiTuongNghiepVu1ID = _ChungTu.DoiTuongNghiepVu1ID;
 
                     #region Tạo DataForGrid cho hàng hóa được thiết kế hiển thị theo nhà cung cấp!
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.MaHangTheoNhaCungCap)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         // Once lines have been entered and supplier-based item codes are in use,
                         // the supplier can no longer change. The selection is set back to the
@@ -124,7 +124,7 @@ namespace MuaHang
                     // Price memory runs only when the voucher type enables it, the form is adding
                     // or editing, and a previous supplier existed. The first time a supplier is
                     // chosen, nothing is saved or deleted.
-                    if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.AddNewRow || _EditState == EditState.EditRow)
+                    if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         && oldDoiTuongNghiepVu1ID != Guid.Empty)
                     {
                         Hashtable ht = new Hashtable();
@@ -167,7 +167,7 @@ namespace MuaHang
                     // The rate is only recalculated while the voucher is being added or edited.
                     // Posted, unposted, saved or idle states leave both the rows and the totals as
                     // they are.
-                    if (_EditState == EditState.Posted || _EditState == EditState.Unposted || _EditState == EditState.AddToDataBase || _EditState == EditState.Nothing)
+                    if (_EditState == EditState.SavedInLedger || _EditState == EditState.SavedButNotInLedger || _EditState == EditState.Saved || _EditState == EditState.Undefined)
                         return;
                     if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                         return;

@@ -35,27 +35,27 @@ namespace MuaHang
             // The duplicate-number check runs only when the config says to check the database. Any
             // conflict is resolved before the empty-number check below.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID)
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.KIEM_TRA_DATABASE
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.KIEM_TRA_VA_GOI_Y_NEU_TRUNG))
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
             // This checks the number after any conflict has been resolved, so it tests the final
             // text.
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.InvalidInputInfo);
 
             }
 
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
 
             // A null value and an empty Guid both count as no supplier chosen.
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.InvalidInputInfo);
             }
 
      
@@ -64,23 +64,23 @@ namespace MuaHang
 
             if (cmbTaiKhoanCo.EditValue == null || (Guid)cmbTaiKhoanCo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.InvalidInputInfo);
             }
 
 
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
             }
 
 
@@ -89,43 +89,43 @@ namespace MuaHang
             // to be rejected.
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbPhuongThucThanhToan.EditValue == null)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.InvalidInputInfo);
             }
 
             // Check Chung tu phu thuoc
             if (this.CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"])
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.KIEM_TRA_DATABASE
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.KIEM_TRA_VA_GOI_Y_NEU_TRUNG))
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
             // The goods-receipt slip is checked the same way as the invoice, but its conflict is
             // resolved with the slip's own ChungTuID.
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
 
             // The `is Guid` test rejects both null and any value that is not a Guid before the
             // cast.
             if (!(cmbKho.EditValue is Guid) || ((Guid)cmbKho.EditValue == Guid.Empty))
             {
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
 
             // Runs last, so every header field has already passed before the detail lines are
             // checked.
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.TEXTBOX_ERROR);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
             }
 
             return true;
@@ -149,7 +149,7 @@ namespace MuaHang
 
                 // Only insert and update mark the invoice for posting. Other states leave
                 // DinhKhoan as it is.
-                if (_EditState == EditState.INSERT || _EditState == EditState.UPDATE)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     _ChungTu.DinhKhoan = true;
 
                 // When the number starts with a machine prefix, SoKhongKemSoMay keeps only the
@@ -295,7 +295,7 @@ namespace MuaHang
                 {
                     // When supplier item-code checking is off, goods that have no supplier yet are
                     // assigned the current supplier and written to the database at once.
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KHONG)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KhongDuocPhep)
                     {
                         DoiTuongNghiepVu doiTuongNghiepVu = (DoiTuongNghiepVu)DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue);
                         if (doiTuongNghiepVu != null)
@@ -379,7 +379,7 @@ namespace MuaHang
             {
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
-                    if ((_EditState == EditState.INSERT || _EditState == EditState.UPDATE))
+                    if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                     {
                         Hashtable ht = new Hashtable();
                         foreach (KhoanMucChungTu subItem in _PhieuBangKeMuaHang.DanhSachKhoanMuc)
@@ -431,7 +431,7 @@ namespace MuaHang
                 {
                     // Per-supplier discount: the remembered discount is used, or 0 when nothing is
                     // remembered. This applies only when the voucher type remembers prices.
-                    case CachTinhGiaMuaBanBuon.ChietKhauRieng:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         nho = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                         {
@@ -447,7 +447,7 @@ namespace MuaHang
                         break;
                     // Per-supplier price: works the same way, but sets the price instead of the
                     // discount.
-                    case CachTinhGiaMuaBanBuon.GiaBanRieng:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         nho = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                         // Chỉ lấy giá mua đã nhớ khi loại chứng từ có nhớ giá
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -464,7 +464,7 @@ namespace MuaHang
                         break;
                     // Shared discount: the discount is always taken from the goods record,
                     // whatever the voucher type.
-                    case CachTinhGiaMuaBanBuon.ChietKhauChung:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauMua;
                         break;
                     default:
@@ -562,7 +562,7 @@ namespace MuaHang
                             if (!(_Row["Value1"] is decimal)) _Row["Value1"] = 1;
 
                             // Sửa hóa đơn thì cứ lấy chiết khấu ra, coi như đó là chiết khấu chung
-                            if (_EditState == EditState.UPDATE || _EditState == EditState.INSERT)
+                            if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                             {
                                 _Row["Value12"] = (decimal)vatTuHangHoa.GiaBia;
                                 _Row["Value8"] = (decimal)chietKhauMua;
@@ -579,7 +579,7 @@ namespace MuaHang
 
                             // Fill nhớ giá giao giám đốc về đại lý,
                             // phần này phải đặt cuối.
-                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaBanRieng)
+                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                                 _Row["Value6"] = gia;
                         }
 
@@ -589,7 +589,7 @@ namespace MuaHang
                         // For an existing invoice, a quantity that would drive other invoices'
                         // stock negative is rolled back to amount ÷ price. This happens only when
                         // negative stock is not left at its default setting.
-                        if (_EditState != EditState.INSERT
+                        if (_EditState != EditState.CreatingNew
                             && _Row["Value1"] is decimal
                             && _Row["VatTuHangHoa1ID"] is Guid
                             && TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime,

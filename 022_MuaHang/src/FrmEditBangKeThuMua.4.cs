@@ -367,7 +367,7 @@ namespace MuaHang
                 if (!((((GridView) sender).FocusedColumn.FieldName != "VatTuHangHoa1ID") || e.Valid))
                 {
                     string zoomString = ((GridView) sender).GetFocusedDisplayText();
-                    FrmEditHangHoa faddhh = new FrmEditHangHoa(null, zoomString, zoomString, Guid.Empty);
+                    FrmEditHangHoa faddhh = new FrmEditHangHoa(zoomString, zoomString, Guid.Empty);
                     if (faddhh.ShowDialog() == DialogResult.OK)
                     {
                         VatTuHangHoa item = (VatTuHangHoa) faddhh.DoiTuong;
@@ -395,15 +395,15 @@ namespace MuaHang
                 if ((gridView.FocusedColumn.FieldName == "VatTuHangHoa1ID") && (inputText != ""))
                 {
                     FrmEditHangHoa faddhh;
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.CoKiemTra)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         // This cast assumes a supplier is selected. With no supplier it throws,
                         // and the handler below logs it.
-                        faddhh = new FrmEditHangHoa(null, inputText, inputText, (Guid) this.cmbDoiTuong.EditValue);
+                        faddhh = new FrmEditHangHoa(inputText, inputText, (Guid) this.cmbDoiTuong.EditValue);
                     }
                     else
                     {
-                        faddhh = new FrmEditHangHoa(null, "", inputText, Guid.Empty);
+                        faddhh = new FrmEditHangHoa("", inputText, Guid.Empty);
                     }
                     if (faddhh.ShowDialog() == DialogResult.OK)
                     {
@@ -470,7 +470,7 @@ namespace MuaHang
                     VatTuHangHoa hangHoaByMaHangHoaAndDoiTuongNghiepVuID;
                     // With per-supplier checking, the code must belong to the chosen supplier.
                     // Otherwise any active item with that code is used.
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.CoKiemTra)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         hangHoaByMaHangHoaAndDoiTuongNghiepVuID = DanhMucVatTuHangHoa.GetHangHoaByMaHangHoaAndDoiTuongNghiepVuID(this.cmbMaHang.Text, (Guid) this.cmbDoiTuong.EditValue);
                         if (hangHoaByMaHangHoaAndDoiTuongNghiepVuID != null)
@@ -506,7 +506,7 @@ namespace MuaHang
                             if (hangHoa == null)
                             {
                                 string maHang = this.cmbMaHang.Text;
-                                FrmEditHangHoa faddhh = new FrmEditHangHoa(null, maHang, maHang, Guid.Empty);
+                                FrmEditHangHoa faddhh = new FrmEditHangHoa(maHang, maHang, Guid.Empty);
                                 if (faddhh.ShowDialog() == DialogResult.OK)
                                 {
                                     VatTuHangHoa hanghoa = (VatTuHangHoa) faddhh.DoiTuong;
@@ -520,7 +520,7 @@ namespace MuaHang
                             else if ((hangHoa.DoiTuongNghiepVu != null) && (MessageBox.Show(string.Format("Mã này đã nhập cho NCC: '{0}'.\nBạn có muốn tạo mã mới cho NCC này không?", hangHoa.DoiTuongNghiepVu.Ten), "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes))
                             {
                                 string maHang = this.cmbMaHang.Text;
-                                FrmEditHangHoa faddhh = new FrmEditHangHoa(null, maHang, maHang, (Guid) this.cmbDoiTuong.EditValue);
+                                FrmEditHangHoa faddhh = new FrmEditHangHoa(maHang, maHang, (Guid) this.cmbDoiTuong.EditValue);
                                 if (faddhh.ShowDialog() == DialogResult.OK)
                                 {
                                     VatTuHangHoa hanghoa = (VatTuHangHoa) faddhh.DoiTuong;
@@ -562,7 +562,7 @@ namespace MuaHang
                             if (hangHoa == null)
                             {
                                 string maHang = this.cmbMaHang.Text;
-                                FrmEditHangHoa faddhh = new FrmEditHangHoa(null, maHang, maHang, Guid.Empty);
+                                FrmEditHangHoa faddhh = new FrmEditHangHoa(maHang, maHang, Guid.Empty);
                                 if (faddhh.ShowDialog() == DialogResult.OK)
                                 {
                                     VatTuHangHoa hanghoa = (VatTuHangHoa) faddhh.DoiTuong;
@@ -726,7 +726,7 @@ namespace MuaHang
         {
             try
             {
-                FrmEditHangHoa faddhh = new FrmEditHangHoa(null, "", "", Guid.Empty);
+                FrmEditHangHoa faddhh = new FrmEditHangHoa("", "", Guid.Empty);
                 if (faddhh.ShowDialog() == DialogResult.OK)
                 {
                     VatTuHangHoa item = (VatTuHangHoa) faddhh.DoiTuong;

@@ -179,8 +179,8 @@ namespace MuaHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.INSERT:
-                    case EditState.UPDATE:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         this.btnSave.Enabled = true;
                         this.btnEdit.Enabled = false;
                         // Ledger posting is allowed only for a voucher dated strictly after the
@@ -190,12 +190,12 @@ namespace MuaHang
                         this.btnSaveLedger.Text = "&Ghi sổ";
                         // The LOCK check here is always true because _EditState was set to INSERT
                         // or UPDATE above, so only the date decides.
-                        this.btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (this._EditState != EditState.LOCK);
+                        this.btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (this._EditState != EditState.SavedInLedger);
                         this.btnPrint.Enabled = false;
                         this.btnSaveLedger.ImageIndex = 0;
 
                         //Cau hinh khi sua nguoi dung khong duoc sua ngay hoa don 
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             this.dateNgay.Properties.ReadOnly = true;
 
                         this.txtCongNo.Properties.ReadOnly = this.txtTenDoiTuong.Properties.ReadOnly = true;
@@ -203,16 +203,16 @@ namespace MuaHang
                         nmrSoNgayThanhToan.Properties.ReadOnly = false;
                         btnReadFromExcel.Enabled = true;
 
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             this.dateNgayPhieu.Properties.ReadOnly = true;
 
                         break;
-                    case EditState.VIEW:
+                    case EditState.Saved:
                         this.btnSave.Enabled = false;
                         this.btnEdit.Enabled = true;
                         this.btnSaveLedger.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
                         this.btnSaveLedger.Text = "&Ghi sổ";
-                        this.btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (this._EditState != EditState.LOCK);
+                        this.btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (this._EditState != EditState.SavedInLedger);
                         this.btnPrint.Enabled = true;
                         this.btnSaveLedger.ImageIndex = 0;
 
@@ -220,7 +220,7 @@ namespace MuaHang
 
                         btnReadFromExcel.Enabled = false;
                         break;
-                    case EditState.LOCK:
+                    case EditState.SavedInLedger:
                         this.btnSave.Enabled = false;
                         this.btnEdit.Enabled = false;
                         this.btnSaveLedger.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
@@ -229,7 +229,7 @@ namespace MuaHang
                         this.btnSaveLedger.Text = "&Bỏ ghi";
                         // _EditState is LOCK in this branch, so Delete is always disabled for a
                         // posted voucher whatever its date.
-                        this.btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (this._EditState != EditState.LOCK);
+                        this.btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (this._EditState != EditState.SavedInLedger);
                         this.btnPrint.Enabled = true;
                         this.btnSaveLedger.ImageIndex = 1;
 
@@ -242,11 +242,11 @@ namespace MuaHang
                 // For one particular store, payment method and tax rate stay editable only if they
                 // were already enabled and the user holds the edit-voucher right. This runs after
                 // the switch so it can narrow what the switch enabled.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
                     // Reads the Enabled value left by the base state logic, so this can only turn
                     // the combos off, never on.
-                    bool canEdit = this.cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.SuaChungTu);
+                    bool canEdit = this.cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                     this.cmbPhuongThucThanhToan.Enabled = canEdit;
                     this.cmbThueSuat.Enabled = canEdit;
                 }
@@ -269,17 +269,17 @@ namespace MuaHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(this.txtTienChietKhauNT, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Tien);
-                FrmBase.FormatTextEdit(this.txtCongNo, TextFormatType.Tien);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTienChietKhauNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtCongNo, TextFormatType.Money);
                 //Format cac column trong Grid
                 FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(this.txtSoTienNTPhieu, TextFormatType.Tien);
+                FrmBase.FormatTextEdit(this.txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (SqlException ex)
             {
@@ -319,7 +319,7 @@ namespace MuaHang
                 this.cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                 this.cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 this.cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
-                this.cmbMaHang.SearchWithNumber = GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.CoSuDung;
+                this.cmbMaHang.SearchWithNumber = GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep;
 
                 // An existing listing restores its own warehouse, amount, number and date. A new
                 // one takes its date from the source voucher and the local default warehouse when
@@ -351,7 +351,7 @@ namespace MuaHang
                 // five blocks differ only in the column key they register under.
                 htHangHoa = null;
                 htHangHoa = new DataForGrid();
-                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htHangHoa.AddVisibleColumn("SoHieu", "Số hiệu");
                 htHangHoa.AddVisibleColumn("Ten", "Tên");
                 htHangHoa.DisplayColumn = "SoHieu";
@@ -360,7 +360,7 @@ namespace MuaHang
 
                 htHangHoa = null;
                 htHangHoa = new DataForGrid();
-                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htHangHoa.AddVisibleColumn("SoHieu", "Số hiệu");
                 htHangHoa.AddVisibleColumn("Ten", "Tên");
                 htHangHoa.DisplayColumn = "SoHieu";
@@ -369,7 +369,7 @@ namespace MuaHang
 
                 htHangHoa = null;
                 htHangHoa = new DataForGrid();
-                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htHangHoa.AddVisibleColumn("SoHieu", "Số hiệu");
                 htHangHoa.AddVisibleColumn("Ten", "Tên");
                 htHangHoa.DisplayColumn = "SoHieu";
@@ -378,7 +378,7 @@ namespace MuaHang
 
                 htHangHoa = null;
                 htHangHoa = new DataForGrid();
-                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htHangHoa.AddVisibleColumn("SoHieu", "Số hiệu");
                 htHangHoa.AddVisibleColumn("Ten", "Tên");
                 htHangHoa.DisplayColumn = "SoHieu";
@@ -387,7 +387,7 @@ namespace MuaHang
 
                 htHangHoa = null;
                 htHangHoa = new DataForGrid();
-                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                htHangHoa.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htHangHoa.AddVisibleColumn("SoHieu", "Số hiệu");
                 htHangHoa.AddVisibleColumn("Ten", "Tên");
                 htHangHoa.DisplayColumn = "SoHieu";
@@ -425,7 +425,7 @@ namespace MuaHang
                 bool isConcurrency = false;
                 // If the same voucher is already open elsewhere, the header setup is skipped. The
                 // edit state and conflict handler below are still applied.
-                PreventOpenMultiSameChungTuConcurrency(ref isConcurrency);
+                PreventOpenMultiSameChungTuConcurrency(out isConcurrency);
                 if (isConcurrency)
                     return;
 
@@ -456,7 +456,7 @@ namespace MuaHang
                 //
                 // cmbTaiKhoanCo
                 // 
-                DataView ddvTaiKhoan = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                DataView ddvTaiKhoan = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanCo.DataSource = ddvTaiKhoan;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
@@ -465,7 +465,7 @@ namespace MuaHang
                 //
                 // cmbTaiKhoanVAT
                 // 
-                DataView ddvTaiKhoan2 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTiet).DataView;
+                DataView ddvTaiKhoan2 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanVat.DataSource = ddvTaiKhoan2;
                 cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                 cmbTaiKhoanVat.ValueColumn = "ID";
@@ -518,9 +518,9 @@ namespace MuaHang
                     // same choice is repeated after this try block so it holds even when this
                     // stage fails.
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.LOCK);
+                        SetEditState(EditState.SavedInLedger);
                     else
-                        SetEditState(EditState.VIEW);
+                        SetEditState(EditState.Saved);
                 }
                 else
                 {
@@ -543,7 +543,7 @@ namespace MuaHang
                     // A new voucher is dated from the system clock, not the local machine's clock.
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     this.cmbTaiKhoanVat.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("VatDauVao");
-                    SetEditState(EditState.INSERT);
+                    SetEditState(EditState.CreatingNew);
 
                     // The defaults are payment by "CONGNO", tax code "V00" and the first warehouse
                     // if none is chosen. A missing catalogue entry is caught here and silently
@@ -572,13 +572,13 @@ namespace MuaHang
             if (_ChungTu.ChungTuID != Guid.Empty)
             {
                 if (_ChungTu.GhiSo)
-                    SetEditState(EditState.LOCK);
+                    SetEditState(EditState.SavedInLedger);
                 else
-                    SetEditState(EditState.VIEW);
+                    SetEditState(EditState.Saved);
             }
             else
             {
-                SetEditState(EditState.INSERT);
+                SetEditState(EditState.CreatingNew);
             }
             // Formatting is applied again after the state change, since state handling may have
             // reset editors.

@@ -49,7 +49,7 @@ namespace MuaHang
             // The base check sets prevent when this voucher may not be opened here. The
             // constructor then returns before InitializeComponent, so no controls exist and the
             // return-slip link is never set up.
-            PreventOpenMultiSameChungTuConcurrency(ref prevent);
+            PreventOpenMultiSameChungTuConcurrency(out prevent);
             if (prevent == true)
             {
                 return;
@@ -135,8 +135,8 @@ namespace MuaHang
                 _EditState = editState; //Coding ngay-28/03/2012 chan Ghi so; Sua; Xoa;               
                 switch (editState)
                 {
-                    case EditState.ADD:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         // Posting is allowed only when the voucher date is strictly after the last
@@ -144,31 +144,31 @@ namespace MuaHang
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem ? true : false;
                         btnSaveLedger.Text = "&Ghi sổ";
                         //Coding ngay-28/03/2012 chan Ghi so; Sua; Xoa;
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(_EditState == EditState.READONLY_LEDGER);
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = true;
                         btnReadFromExcelFile.Enabled = true;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.READONLY_UNLEDGER:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem ? true : false;
                         btnSaveLedger.Text = "&Ghi sổ";                        
                         //Coding ngay-28/03/2012 chan Ghi so; Sua; Xoa;
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(_EditState == EditState.READONLY_LEDGER);
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         btnTinhGiaXuatKho.Enabled = false;
                         btnReadFromExcelFile.Enabled = false;
                         break;
 
-                    case EditState.READONLY_LEDGER:
+                    case EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem ? true : false;
@@ -176,7 +176,7 @@ namespace MuaHang
                         // switch so one button serves both actions.
                         btnSaveLedger.Text = "&Bỏ ghi";
                         //Coding ngay-28/03/2012 chan Ghi so; Sua; Xoa;
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(_EditState == EditState.READONLY_LEDGER);
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -187,9 +187,9 @@ namespace MuaHang
                 // For a store whose name contains this marker, the payment-method and VAT-rate
                 // boxes stay enabled only if they were already enabled by the state above and the
                 // user holds EDIT rights on this form.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
-                    bool success = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.EDIT);
+                    bool success = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                     cmbPhuongThucThanhToan.Enabled = success;
                     cmbThueSuat.Enabled = success;
                 }
@@ -209,18 +209,18 @@ namespace MuaHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTienHangQD, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTienVatQD, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Number);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangQD, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatQD, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Number);
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (SqlException ex)
             {
@@ -250,20 +250,20 @@ namespace MuaHang
             // The designer runs Load too. Returning early keeps it from touching catalogues and
             // the database.
             if (this.DesignMode) return;
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Co)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 this.cmbMaHang._ShowImage = this.customGridKhoanMuc._ShowImage = true;
                 this.cmbMaHang._ConnectionString = this.customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
             }
             // Bật ô nhập thuế cho tất cả hoadon
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                 cmbThueSuat.Enabled = false;
             else
                 cmbThueSuat.Enabled = true;
             #region tien hang voi thieu mirevex moi
             // For stores whose name contains this marker, the total cost field is shown only to
             // SupAdmin or to users with the Admin role. Every other store always shows it.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEXNH"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEXNH"))
             {
                 // Tất cả user gồm cả SupAdmin và Admin (mới sửa sau này gồm cả admin store nếu có chức năng)
                 if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
@@ -297,13 +297,13 @@ namespace MuaHang
                 cmbKho.ValueColumn = "ID";
                 cmbKho.AddVisibleColumn("Ma", "Mã");
                 cmbKho.AddVisibleColumn("Ten", "Tên");
-                DataView viewTaiKhoanNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                DataView viewTaiKhoanNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = viewTaiKhoanNo;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
                 cmbTaiKhoanKho.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanKho.AddVisibleColumn("Ten", "Tên");
-                DataView viewTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                DataView viewTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanGiaVon.DataSource = viewTaiKhoanCo;
                 cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
                 cmbTaiKhoanGiaVon.ValueColumn = "ID";
@@ -317,7 +317,7 @@ namespace MuaHang
                 cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -328,7 +328,7 @@ namespace MuaHang
                     cmbKho.EditValue = _PhieuXuatKho.Kho1ID;
                     // For stores whose name contains this marker, the warehouse account shown
                     // comes from TaiKhoan1ID of the slip. Otherwise it comes from TaiKhoan2ID.
-                    if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                    if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                         cmbTaiKhoanKho.EditValue = _PhieuXuatKho.TaiKhoan1ID;
                     else
                         cmbTaiKhoanKho.EditValue = _PhieuXuatKho.TaiKhoan2ID;
@@ -364,7 +364,7 @@ namespace MuaHang
                 DataForGrid dataForGrid = null;
                 dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -375,7 +375,7 @@ namespace MuaHang
                     //Col tài khoản có
                 dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -384,7 +384,7 @@ namespace MuaHang
                     //Col tài khoản có
                 dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -392,7 +392,7 @@ namespace MuaHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -400,7 +400,7 @@ namespace MuaHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -436,11 +436,11 @@ namespace MuaHang
                     // The state is set before the header combos get their data sources. It is set
                     // again at the end of Load, once the date is known, so the lock-date checks
                     // see the real voucher date.
-                    if (_ChungTu.GhiSo) SetEditState(EditState.READONLY_LEDGER); else SetEditState(EditState.READONLY_UNLEDGER);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger); else SetEditState(EditState.Saved);
                 }
                 else
                 {
-                    SetEditState(EditState.ADD);
+                    SetEditState(EditState.CreatingNew);
                 }
                 cmbDoiTuong.Focus();
                 cmbDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.GetDanhMucNhaCungCap().DataView;
@@ -454,14 +454,14 @@ namespace MuaHang
                 cmbPhuongThucThanhToan.AddVisibleColumn("Ma", "Mã");
                 cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");
 
-                DataView viewTaiKhoanTraTruoc = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                DataView viewTaiKhoanTraTruoc = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanNo.DataSource = viewTaiKhoanTraTruoc;
                 cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanNo.ValueColumn = "ID";
                 cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
-                DataView viewTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Co).DataView;
+                DataView viewTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanVat.DataSource = viewTaiKhoanCo;
                 cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                 cmbTaiKhoanVat.ValueColumn = "ID";
@@ -571,11 +571,11 @@ namespace MuaHang
             // the post and delete buttons in line with the actual voucher date.
             if (_ChungTu.ChungTuID != Guid.Empty)
             {
-                if (_ChungTu.GhiSo) SetEditState(EditState.READONLY_LEDGER); else SetEditState(EditState.READONLY_UNLEDGER);
+                if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger); else SetEditState(EditState.Saved);
             }
             else
             {
-                SetEditState(EditState.ADD);
+                SetEditState(EditState.CreatingNew);
             }
             // Number formats are applied last, after every bound control has its value.
             SetNumberDisplayFormat();

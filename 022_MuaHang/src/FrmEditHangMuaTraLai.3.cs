@@ -43,7 +43,7 @@ namespace MuaHang
             {
                 // No recalculation happens while viewing, just after saving or while the form is
                 // loading.
-                if (_EditState == EditState.DeletedView || _EditState == EditState.EditingSaved || _EditState == EditState.NewSave || _EditState == EditState.Init)
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger || _EditState == EditState.Undefined)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
@@ -94,11 +94,11 @@ namespace MuaHang
                 // These limits apply only to the store whose name contains this text, for users
                 // that are neither the SupAdmin account nor in the Admin role, and only while
                 // creating or editing.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
                     {
-                        if (_EditState == EditState.New || _EditState == EditState.Edit)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         {
                             DateTime dtOld = default(DateTime);
                             DateTime dtNew = default(DateTime);
@@ -136,7 +136,7 @@ namespace MuaHang
                             {
                                 // The log entry is written in Edit state whether or not the change
                                 // was cancelled above.
-                                if (_EditState == EditState.Edit)
+                                if (_EditState == EditState.Modifying)
                                 {
                                     NhatKySuDung.Insert2DB("Sửa", string.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, dtOld, dtNew));
                                 }
@@ -633,7 +633,7 @@ namespace MuaHang
         /// </summary>
         protected override bool CheckXuatHangAm()
         {
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.CanhBao)
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 return true;
             SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
             try
@@ -641,7 +641,7 @@ namespace MuaHang
                 cnn.Open();
                 SqlCommand cmd = cnn.CreateCommand();
                 if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
-                    throw new CustomException("Chưa chọn kho xuất", ExceptionType.Error);
+                    throw new CustomException("Chưa chọn kho xuất", ExceptionType.GeneralUserError);
                 string st = "Không đủ hàng để xuất:\r\n";
                 foreach (DataRow row in _GridDataSouce.Rows)
                 {
@@ -657,7 +657,7 @@ namespace MuaHang
                 }
                 // All shortages are collected first and raised together as one warning. The
                 // message is raised only when at least one line was added after the header.
-                if (st != "Không đủ hàng để xuất:\r\n" && st != "") throw new CustomException(st, ExceptionType.Warning);
+                if (st != "Không đủ hàng để xuất:\r\n" && st != "") throw new CustomException(st, ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {

@@ -29,27 +29,27 @@ namespace MuaHang {
             // A number clash is resolved before the empty check. This applies only to the
             // numbering modes without a machine prefix.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) &&
-                (Config.CachSinhSoChungTu == CachSinhSoChungTu.KHONG_KEM_SO_MAY || Config.CachSinhSoChungTu == CachSinhSoChungTu.MAC_DINH_NGAM))
+                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (txtSo.Text == "") {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.USER_INPUT);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgay.Text == "") {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.USER_INPUT);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty) {
-                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.USER_INPUT);
+                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbTaiKhoanNo.EditValue == null || (Guid)cmbTaiKhoanNo.EditValue == Guid.Empty) {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.USER_INPUT);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty) {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.USER_INPUT);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.InvalidInputInfo);
             }
 
             // When the rate field is disabled, the voucher is forced to the tax rate coded V00
@@ -57,45 +57,45 @@ namespace MuaHang {
             if (cmbThueSuat.Enabled) {
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty) {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.USER_INPUT);
+                    throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.InvalidInputInfo);
                 }
             } else
                 cmbThueSuat.EditValue = ((Lists.DoiTuong)Lists.DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
 
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == Guid.Empty) {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.USER_INPUT);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
             }
 
             // This compares the formatted text, so a total shown as "0.00" or "0,00" passes this
             // check.
             if (txtSoTienNT.Text == "0") {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.USER_INPUT);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
             }
 
             // Row 0 of the dependent vouchers is assumed to be the stock-issue voucher. An empty
             // list throws here before any issue field is checked.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) &&
-                (Config.CachSinhSoChungTu == CachSinhSoChungTu.KHONG_KEM_SO_MAY || Config.CachSinhSoChungTu == CachSinhSoChungTu.MAC_DINH_NGAM))
+                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
 
             if (txtSoPhieu.Text == "") {
-                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.USER_INPUT);
+                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgayPhieu.EditValue == null) {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.USER_INPUT);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbKho.EditValue == null || (Guid)cmbKho.EditValue == Guid.Empty) {
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.USER_INPUT);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbTaiKhoanKho.EditValue == null || (Guid)cmbTaiKhoanKho.EditValue == Guid.Empty) {
-                throw new CustomException("Phải chọn kho tài khoản xuất kho", ExceptionType.USER_INPUT);
+                throw new CustomException("Phải chọn kho tài khoản xuất kho", ExceptionType.InvalidInputInfo);
             }
 
             if (!customGridKhoanMuc.CheckDetailKhoanMuc()) {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.USER_INPUT);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
             }
             return true;
         }
@@ -108,7 +108,7 @@ namespace MuaHang {
                 Store currentStore = store.GetByStoreID(Config.StoreID);
                 // Only new vouchers are marked for posting. Edits keep whatever posting flag they
                 // already had.
-                if (_EditState == EditState.ADD || _EditState == EditState.INSERT) _ChungTu.DinhKhoan = true;
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
                 // SoKhongKemSoMay stores the number with any machine prefix removed, which keeps
                 // the duplicate check in CheckFullInfo comparable across machines.
                 if (GeneralLibs.CommonLib.StartWithSoMay(txtSo.Text))
@@ -134,7 +134,7 @@ namespace MuaHang {
                 // At a zero tax rate Value1 takes the grand total, except in a store whose name
                 // contains VELRIDEX, where it takes the goods amount as at other rates.
                 if (thueSuatSo0 != null && thueSuatSo0.MucThueSuat == 0) {
-                    if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")) _ChungTu.Value1 = (decimal)txtTienHangNT.EditValue;
+                    if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")) _ChungTu.Value1 = (decimal)txtTienHangNT.EditValue;
                     else _ChungTu.Value1 = (decimal)txtSoTienNT.EditValue;
                 } else _ChungTu.Value1 = (decimal)txtTienHangNT.EditValue;
                 _ChungTu.Value2 = (decimal)txtTienHangNT.EditValue;
@@ -289,7 +289,7 @@ namespace MuaHang {
             try {
                 NhoGiaMuaBanNhapXuat danhMucNhoGia;
                 switch (Config.CachTinhGiaMuaBanBuon) {
-                    case CachTinhGiaMuaBanBuon.NHO_GIA_THEO_NHA_CUNG_CAP:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         danhMucNhoGia = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat) {
                             if (danhMucNhoGia != null) {
@@ -299,7 +299,7 @@ namespace MuaHang {
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.GIA_MUA_LA_GIA_MOI_NHAT:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         danhMucNhoGia = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat) {
                             if (danhMucNhoGia != null) {
@@ -309,10 +309,10 @@ namespace MuaHang {
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.TU_NHAP:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauMua;
                         break;
-                    case CachTinhGiaMuaBanBuon.MUA_GAN_NHAT:
+                    case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                         chietKhau = Lists.DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                         break;
                     default:
@@ -357,7 +357,7 @@ namespace MuaHang {
                             // A new line defaults to a quantity of 1 so that the product totals
                             // have something to multiply.
                             if (!(row["Value1"] is decimal)) row["Value1"] = 1;
-                            if (_EditState == EditState.ADD || _EditState == EditState.INSERT) {
+                            if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) {
                                 row["Value12"] = vatTuHangHoa.GiaBia;
                                 row["Value8"] = chietKhau;
                             }
@@ -374,7 +374,7 @@ namespace MuaHang {
                             }
                             // Only this mode fills the purchase price. In the other modes gia
                             // stays 0 and is not written to the row.
-                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GIA_MUA_LA_GIA_MOI_NHAT) row["Value6"] = gia;
+                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang) row["Value6"] = gia;
                         }
                         break;
                     case "Value1":

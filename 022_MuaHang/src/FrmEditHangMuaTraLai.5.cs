@@ -145,11 +145,11 @@ namespace MuaHang
                     // Cost is recalculated only for lines added or edited since the last load, so
                     // saved lines keep their stored cost.
                     if (r.DataRow.RowState != DataRowState.Unchanged)
-                        r.Value2 = TonKho.GetGiaVonFull(r.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, r.Value1);
+                        r.Value2 = TonKho.GetGiaVon(r.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, r.Value1);
 
                     // For the TTSHN store Value4 is derived from Value6 divided by one plus the
                     // rate T.
-                    if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+                    if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
                     {
                         decimal T = 0;
                         VatTuHangHoa.CalculateThueNhapKhoByHangHoa(r.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);

@@ -167,7 +167,7 @@ namespace MuaHang
                     // _ChungTu.DoiTuongNghiepVu1ID; the price memory block at the end needs the
                     // earlier value.
                     Guid doituong_truoc = _ChungTu.DoiTuongNghiepVu1ID;
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.CoKiemTra)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         // When item codes are checked per supplier, the supplier may not change
                         // once the grid has rows. The old value is put back and the handler leaves
@@ -238,7 +238,7 @@ namespace MuaHang
 
                     // Nho gia mua nhap xuat
                     if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat
-                        && (_EditState == EditState.Insert || _EditState == EditState.Update)
+                        && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         && doituong_truoc != Guid.Empty)
                     {
                         Hashtable deletedVattuhanghoa = new Hashtable();
@@ -281,7 +281,7 @@ namespace MuaHang
             {
                 try
                 {
-                    if (_EditState != EditState.Insert && _EditState != EditState.Update) return;
+                    if (_EditState != EditState.CreatingNew && _EditState != EditState.Modifying) return;
                     if ((!(cmbThueSuat.EditValue is Guid)) || ((Guid)cmbThueSuat.EditValue) == Guid.Empty) return;
                     txtMucThueSuat.Text = Math.Round(((ThueSuat)DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue)).MucThueSuat * 100).ToString() + " %";
                     _ChungTu.ThueSuat1ID = ((DoiTuong)DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue)).ID;
@@ -371,10 +371,10 @@ namespace MuaHang
             {
                 // For the store whose name holds this text, users who are not SupAdmin and not in
                 // the Admin role can only change dates within limits while inserting or updating.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
                     && User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
                 {
-                    if (_EditState == EditState.Insert || _EditState == EditState.Update)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         DateTime oldVal = DateTime.MinValue, newVal = DateTime.MinValue;
                         try
@@ -411,7 +411,7 @@ namespace MuaHang
                             // A date change is written to the usage log only when editing a saved
                             // voucher, not a new one. It is logged even if the change was
                             // cancelled above.
-                            if (_EditState == EditState.Update)
+                            if (_EditState == EditState.Modifying)
                             {
                                 NhatKySuDung.Insert2DB("Sửa", String.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, oldVal, newVal));
                             }

@@ -189,52 +189,52 @@ namespace MuaHang
             // sees whatever number the conflict handling leaves in the box. This only happens in
             // the two numbering modes that carry a machine number.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSo.Text, _ChungTu.ChungTuID)
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.ThuSuDongTheoSoMay
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.NhapThuCongKemSoMay))
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (this.txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.GotFocus);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.InvalidInputInfo);
             }
             if (this.dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.GotFocus);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.InvalidInputInfo);
             }
             if (this.cmbDoiTuong.EditValue == null || (Guid)this.cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.GotFocus);
+                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.InvalidInputInfo);
             }
             if (this.cmbTaiKhoanCo.EditValue == null || (Guid)this.cmbTaiKhoanCo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.GotFocus);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
             }
             if (this.cmbTaiKhoanVat.EditValue == null || (Guid)this.cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.GotFocus);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.InvalidInputInfo);
             }
             if (this.cmbThueSuat.Enabled)
             {
                 if (this.cmbThueSuat.EditValue == null || (Guid)this.cmbThueSuat.EditValue == Guid.Empty)
                 {
                     this.cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất hàng", ExceptionType.GotFocus);
+                    throw new CustomException("Hãy chọn thuế suất hàng", ExceptionType.InvalidInputInfo);
                 }
             }
             else this.cmbThueSuat.EditValue = ((DoiTuong)DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
             if (this.cmbTienTe.EditValue == null || (Guid)this.cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GotFocus);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
             }
             // This compares the displayed text rather than the value, so it relies on a zero total
             // being formatted as exactly "0".
             if (this.txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.GotFocus);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
             }
             if (this.cmbPhuongThucThanhToan.EditValue == null)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.GotFocus);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.InvalidInputInfo);
             }
             // This assumes the invoice already has at least one dependent voucher. Row 0 of that
             // list is taken as the goods-received note, and its ID is excluded from the
@@ -243,43 +243,43 @@ namespace MuaHang
                                                     (Guid)
                                                     _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0][
                                                         "ChungTuID"]) 
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.ThuSuDongTheoSoMay
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.NhapThuCongKemSoMay))
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
 
             if (this.txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.GotFocus);
+                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
             if (this.dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.GotFocus);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
             // The warehouse must be a non-empty Guid. The stock account only has to be a Guid, so
             // an empty one passes.
             if (!(this.cmbKho.EditValue is Guid) || (Guid)this.cmbKho.EditValue == Guid.Empty)
             {
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.GotFocus);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
             if (!(this.cmbTaiKhoanKho.EditValue is Guid))
             {
-                throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.GotFocus);
+                throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.InvalidInputInfo);
             }
             // Blank grid lines block the save.
             if (!this.customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.GotFocus);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
             }
 
             if (txtLyDo.Text.Trim() == "")
             {
                 // A blank reason is rejected only when the current store's name contains the tag
                 // checked here. Other stores may save without one.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     this.txtLyDo.Focus();
                     txtLyDo.SelectAll();
-                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.GotFocus);
+                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.InvalidInputInfo);
                 }
             }
             return true;
@@ -301,7 +301,7 @@ namespace MuaHang
 
                 // Only new or copied invoices are switched to posting. An edited invoice keeps its
                 // stored flag.
-                if(_EditState == EditState.Adding || _EditState == EditState.Copy)
+                if(_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                     _ChungTu.DinhKhoan = true; 
 
                 // The number without the machine prefix is stored separately. A number that has no
@@ -471,7 +471,7 @@ namespace MuaHang
                                 // invoice restores the cover price and discount already saved for
                                 // that item on this invoice, which undoes the catalogue overwrite
                                 // above.
-                                if (_EditState == EditState.Adding || _EditState == EditState.Copy)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                 {
                                     rw["Value8"] = chietkhau;
                                 }
@@ -505,7 +505,7 @@ namespace MuaHang
                                 {
                                     rw["Value12"] = vthh.GiaBia;
                                     GetChietKhauMua(vthh, ref chietkhau, ref giatrithue);
-                                    if (_EditState == EditState.Adding || _EditState == EditState.Copy)
+                                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                     {
                                         rw["Value8"] = chietkhau;
                                     }
@@ -533,7 +533,7 @@ namespace MuaHang
                 // In the mode that splits item codes by supplier, new or edited lines link their
                 // item to this supplier. This is done only when the item has no supplier yet, so
                 // an existing link is never replaced.
-                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.Chia_ma_hang_theo_ncc)
+                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                 {
                     try
                     {
@@ -624,7 +624,7 @@ namespace MuaHang
             try
             {
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat
-                    && (_EditState == EditState.Adding || _EditState == EditState.Copy))
+                    && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
                 {
                     Hashtable htCheck = new Hashtable();
                     foreach (KhoanMucChungTu kmct in _PhieuNhapKho.DanhSachKhoanMuc)

@@ -46,7 +46,7 @@ namespace MuaHang
                 {
                     // Latest-purchase mode takes only the remembered discount for this item and
                     // supplier. The price is left to the caller.
-                    case CachTinhGiaMuaBanBuon.GiaMuaGanNhat:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         Parameters = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         tableCheck = CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", Parameters));
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -63,7 +63,7 @@ namespace MuaHang
                         break;
                     // Per-supplier mode takes only the remembered price, and no remembered row
                     // means a price of 0.
-                    case CachTinhGiaMuaBanBuon.GiaMuaVoiTungDoiTac:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         Parameters = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         tableCheck = CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", Parameters));
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -78,10 +78,10 @@ namespace MuaHang
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.MacDinh:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauMua;
                         break;
-                    case CachTinhGiaMuaBanBuon.KhongTinhCK_GiaVon:
+                    case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                         chietKhau = DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                         break;
                     default:
@@ -182,7 +182,7 @@ namespace MuaHang
                             // is used. Otherwise the stored line for this item on this voucher
                             // supplies the list price and discount. This assumes Filter finds a
                             // match.
-                            if (_EditState == EditState.Insert || _EditState == EditState.Update)
+                            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                 r["Value8"] = chietKhau;
                             else
                             {
@@ -193,14 +193,14 @@ namespace MuaHang
                                 r["Value8"] = kmct.Value8;
                             }
 
-                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaMuaVoiTungDoiTac)
+                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                                 r["Value6"] = gia;
                         }
                         break;
                     case "Value1":
                         // Runs only when editing an existing voucher, and only when the new
                         // quantity would drive stock negative in earlier sales history.
-                        if (_EditState != EditState.Insert && r["Value1"] is decimal && r["VatTuHangHoa1ID"] is Guid && Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)r["VatTuHangHoa1ID"], (decimal)r["Value1"]))
+                        if (_EditState != EditState.CreatingNew && r["Value1"] is decimal && r["VatTuHangHoa1ID"] is Guid && Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)r["VatTuHangHoa1ID"], (decimal)r["Value1"]))
                         {
                             if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
@@ -475,7 +475,7 @@ namespace MuaHang
                                         // When items are checked by supplier, an item that belongs
                                         // to another supplier is rejected and added to the
                                         // rejected list.
-                                        if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KiemTraMaHang && vatTuHangHoa.DoiTuongNghiepVu != null && vatTuHangHoa.DoiTuongNghiepVu.ID != (Guid)doiTuong)
+                                        if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep && vatTuHangHoa.DoiTuongNghiepVu != null && vatTuHangHoa.DoiTuongNghiepVu.ID != (Guid)doiTuong)
                                         {
                                             MessageBox.Show(string.Format("Hàng '{0}' đã nhập của nhà '{1}'.\nHàng này sẽ không nhập được vào hóa đơn", vatTuHangHoa.Ten, vatTuHangHoa.DoiTuongNghiepVu.Ten));
                                             DataRow drNotAdd = dtCheckStop.NewRow();
@@ -688,7 +688,7 @@ namespace MuaHang
                     if (!e.Valid)
                     {
                         string ma = (sender as GridView).GetFocusedDisplayText();
-                        FrmEditHangHoa frmEditVatTuHangHoa = new FrmEditHangHoa(null, ma,ma, Guid.Empty);
+                        FrmEditHangHoa frmEditVatTuHangHoa = new FrmEditHangHoa(ma,ma, Guid.Empty);
                         if (frmEditVatTuHangHoa.ShowDialog() == DialogResult.OK)
                         {
                             VatTuHangHoa vatTuHangHoa = (VatTuHangHoa)frmEditVatTuHangHoa.DoiTuong;
@@ -717,23 +717,23 @@ namespace MuaHang
                 if (gridView.FocusedColumn.FieldName == "VatTuHangHoa1ID" && inputText != "")
                 {
                     FrmEditHangHoa frmEditVatTuHangHoa = null;
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KiemTraMaHang)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
                         {
                             throw new CustomException("Thông tin hàng hóa tạo mới cần gắn với nhà cung cấp. Bạn cần nhập thông tin nhà cung cấp");
                         }
                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                            frmEditVatTuHangHoa = new FrmEditHangHoa(null, inputText, inputText, (Guid)cmbDoiTuong.EditValue);
+                            frmEditVatTuHangHoa = new FrmEditHangHoa(inputText, inputText, (Guid)cmbDoiTuong.EditValue);
                         else
-                            frmEditVatTuHangHoa = new FrmEditHangHoa(null, "", inputText, (Guid)cmbDoiTuong.EditValue);
+                            frmEditVatTuHangHoa = new FrmEditHangHoa("", inputText, (Guid)cmbDoiTuong.EditValue);
                     }
                     else
                     {
                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                            frmEditVatTuHangHoa = new FrmEditHangHoa(null, inputText, inputText, Guid.Empty);
+                            frmEditVatTuHangHoa = new FrmEditHangHoa(inputText, inputText, Guid.Empty);
                         else
-                            frmEditVatTuHangHoa = new FrmEditHangHoa(null, "", inputText, Guid.Empty);
+                            frmEditVatTuHangHoa = new FrmEditHangHoa("", inputText, Guid.Empty);
                     }
                     if (frmEditVatTuHangHoa.ShowDialog() == DialogResult.OK)
                     {

@@ -64,7 +64,7 @@ namespace MuaHang
                 {
                     // With no per-supplier code check, a scanned code must be matched together
                     // with the chosen supplier, so a supplier has to be selected first.
-                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.Khong_kiem_tra)
+                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KhongDuocPhep)
                     {
                         if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
                         {
@@ -116,9 +116,9 @@ namespace MuaHang
                                 // given the scanned code in both code fields; otherwise the first
                                 // one is left blank.
                                 if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                                    frm = new FrmEditHangHoa(null, ma, ma, Guid.Empty);
+                                    frm = new FrmEditHangHoa(ma, ma, Guid.Empty);
                                 else 
-                                    frm = new FrmEditHangHoa(null, "", ma, Guid.Empty);
+                                    frm = new FrmEditHangHoa("", ma, Guid.Empty);
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
                                     VatTuHangHoa hh = (VatTuHangHoa)frm.DoiTuong;
@@ -141,7 +141,7 @@ namespace MuaHang
                                     if (MessageBox.Show(string.Format("Mã này đã nhập cho NCC: '{0}'.\nBạn có muốn tạo mã mới cho NCC này không?", vt.DoiTuongNghiepVu.Ten), "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                     {
                                         string ma = cmbMaHang.Text; 
-                                        FrmEditHangHoa frm = new FrmEditHangHoa(null, ma,ma, (Guid)cmbDoiTuong.EditValue);
+                                        FrmEditHangHoa frm = new FrmEditHangHoa(ma,ma, (Guid)cmbDoiTuong.EditValue);
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa hh = (VatTuHangHoa)frm.DoiTuong;
@@ -186,9 +186,9 @@ namespace MuaHang
                                 string ma = cmbMaHang.Text;
                                 FrmEditHangHoa frm = null;
                                 if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                                    frm = new FrmEditHangHoa(null, ma, ma, Guid.Empty);
+                                    frm = new FrmEditHangHoa(ma, ma, Guid.Empty);
                                 else
-                                    frm = new FrmEditHangHoa(null, "", ma, Guid.Empty);
+                                    frm = new FrmEditHangHoa("", ma, Guid.Empty);
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
                                     VatTuHangHoa hh = (VatTuHangHoa)frm.DoiTuong;
@@ -443,7 +443,7 @@ namespace MuaHang
         {
             try
             {
-                FrmEditHangHoa frm = new FrmEditHangHoa(null, "", "", Guid.Empty);
+                FrmEditHangHoa frm = new FrmEditHangHoa("", "", Guid.Empty);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     VatTuHangHoa hh = (VatTuHangHoa)frm.DoiTuong;
@@ -566,9 +566,9 @@ ORDER BY ThuTuKhoanMucTrongChungTu
             {
                 // Editing an item is allowed only while the voucher is open for editing and the
                 // user has the edit-voucher right on this form.
-                if (this._EditState == EditState.AddNew || this._EditState == EditState.Edit)
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                 {
-                    if ((User.CurUser.GetRight(this.Name.ToString()) & (int)ActionInForm.SuaChungTu) > 0)
+                    if (((int)User.CurUser.GetRight(this.Name.ToString()) & (int)ActionInForm.SuaChungTu) > 0)
                     {
                         // Only the first selected row is used. With no selection the index access
                         // throws, and the empty catch ignores it.
@@ -578,7 +578,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
                             VatTuHangHoa vthh = Lists.DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                             if (vthh != null)
                             {
-                                FrmEditHangHoa frm = new FrmEditHangHoa(vthh, null, null, Guid.Empty);
+                                FrmEditHangHoa frm = new FrmEditHangHoa(vthh);
 
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
@@ -599,7 +599,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
         {
             try
             {
-                if (this._EditState == EditState.AddNew || this._EditState == EditState.Edit)
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                 {
                     if (MessageBox.Show("Bạn có chắc chắn muốn cập nhật lại Giá bán lẻ cho toàn bộ hàng hóa", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {

@@ -85,6 +85,59 @@ namespace MuaHang
             _PhieuNhapKho = phieuNhapKho;
         }
 
+        private DateTime? _NgayInput = null;
+        private DataTable _DataTableImport = null;
+        private Guid _DoiTuongNghiepVuImport = Guid.Empty;
+        private bool _AutoSave = false;
+
+        /// <summary>
+        /// A new invoice prefilled from the Excel order import (HoaDonMuaHang.FrmImportExcel): the
+        /// supplier, the date and one line per imported row (item, received quantity, and the last
+        /// quoted price when there is one). When autoSave is true, Load saves it at once, provided
+        /// at least one line was added.
+        /// </summary>
+        public FrmEditHoaDonMuaHang(Vouchers.ChungTu chungTuGoc, DateTime ngayInput, DataTable dt, Guid doiTuongNghiepVu, bool autoSave)
+            : this(chungTuGoc)
+        {
+            _NgayInput = ngayInput;
+            _DataTableImport = dt;
+            _DoiTuongNghiepVuImport = doiTuongNghiepVu;
+            _AutoSave = autoSave;
+        }
+
+        /// <summary>
+        /// Adds the imported rows to the receipt lines shown in the grid. Rows whose item is unknown
+        /// or whose quantity is not above 0 are skipped. The received quantity is used, or the
+        /// ordered quantity when nothing was entered as received.
+        /// </summary>
+        private void LoadDataFromImport()
+        {
+            if (_NgayInput.HasValue)
+            {
+                dateNgay.DateTime = _NgayInput.Value;
+                dateNgayPhieu.DateTime = _NgayInput.Value;
+            }
+            cmbDoiTuong.EditValue = _DoiTuongNghiepVuImport;
+            foreach (DataRow dr in _DataTableImport.Rows)
+            {
+                VatTuHangHoa hang = DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(dr["VatTuHangHoa1ID"]));
+                if (hang == null)
+                    continue;
+                decimal soLuong = _DataTableImport.Columns.Contains("SoLuongThucNhan") ? CommonLib.ConvertToDecimal(dr["SoLuongThucNhan"]) : 0;
+                if (soLuong <= 0 && _DataTableImport.Columns.Contains("SoLuongDat"))
+                    soLuong = CommonLib.ConvertToDecimal(dr["SoLuongDat"]);
+                if (soLuong <= 0)
+                    continue;
+                DataRow row = _PhieuNhapKho.DanhSachKhoanMuc.DataTable.NewRow();
+                row["VatTuHangHoa1ID"] = hang.ID;
+                row["Value1"] = soLuong;
+                _PhieuNhapKho.DanhSachKhoanMuc.DataTable.Rows.Add(row);
+                decimal gia = _DataTableImport.Columns.Contains("GiaTheoBaoGiaGanNhat") ? CommonLib.ConvertToDecimal(dr["GiaTheoBaoGiaGanNhat"]) : 0;
+                if (gia > 0)
+                    row["Value4"] = gia;
+            }
+        }
+
         /// <summary>
         /// Shortcuts are caught before the focused control sees the key, and returning true
         /// swallows it. If a handler throws, the error is shown and logged and the key is reported
@@ -132,8 +185,8 @@ namespace MuaHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.ADD:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         // Posting and deleting are allowed only when the invoice date is strictly
@@ -143,23 +196,23 @@ namespace MuaHang
                         btnSaveLedger.Text = "&Ghi sổ";
                         // _EditState is ADD or EDIT in this branch, so the state test always
                         // passes and only the closing date decides.
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.DELETED_BUT_NOTSAVE);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DUOCPHEP) dateNgay.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
                         txtCongNo.Properties.ReadOnly = txtTenDoiTuong.Properties.ReadOnly = true;
                         nmrSoNgayThanhToan.Properties.ReadOnly = false;
                         btnTaoVTHH.Enabled = true;
                         btnPrintPhieu.Enabled = false;
                         btnReadFromExcel.Enabled = true;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DUOCPHEP) dateNgayPhieu.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgayPhieu.Properties.ReadOnly = true;
                         break;
-                    case EditState.PREVIEW:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.DELETED_BUT_NOTSAVE);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
@@ -167,7 +220,7 @@ namespace MuaHang
                         btnPrintPhieu.Enabled = true;
                         btnReadFromExcel.Enabled = false;
                         break;
-                    case EditState.DELETED_BUT_NOTSAVE:
+                    case EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
@@ -176,7 +229,7 @@ namespace MuaHang
                         btnSaveLedger.Text = "&Bỏ ghi";
                         // _EditState is DELETED_BUT_NOTSAVE in this branch, so delete is always
                         // disabled for a posted document.
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.DELETED_BUT_NOTSAVE);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
@@ -189,9 +242,9 @@ namespace MuaHang
                 }
                 // For one store, payment method and tax rate stay enabled only if the payment
                 // method was already enabled and the user has the print right on this form.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
-                    bool check = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.IN);
+                    bool check = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.PRINT);
                     cmbPhuongThucThanhToan.Enabled = check;
                     cmbThueSuat.Enabled = check;
                 }
@@ -208,17 +261,17 @@ namespace MuaHang
         {
             try
             {
-                FormatTextEdit(this.txtTyGia, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtTienHangNT, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtTienVatNT, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtSoTienNT, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtTongSoLuong, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtTienChietKhauNT, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtTienTheoGiaBiaNT, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtCongNo, TextFormatType.NhomTien);
-                FormatTextEdit(this.txtTienTheoGiaBiaNT, TextFormatType.NhomTien);
+                FormatTextEdit(this.txtTyGia, TextFormatType.Money);
+                FormatTextEdit(this.txtTienHangNT, TextFormatType.Money);
+                FormatTextEdit(this.txtTienVatNT, TextFormatType.Money);
+                FormatTextEdit(this.txtSoTienNT, TextFormatType.Money);
+                FormatTextEdit(this.txtTongSoLuong, TextFormatType.Money);
+                FormatTextEdit(this.txtTienChietKhauNT, TextFormatType.Money);
+                FormatTextEdit(this.txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FormatTextEdit(this.txtCongNo, TextFormatType.Money);
+                FormatTextEdit(this.txtTienTheoGiaBiaNT, TextFormatType.Money);
                 FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
-                FormatTextEdit(this.txtSoTienNTPhieu, TextFormatType.NhomTien);
+                FormatTextEdit(this.txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
@@ -242,7 +295,7 @@ namespace MuaHang
 
             // The goods pickers need a connection string to load item images when images are
             // turned on.
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DUOCPHEP)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -272,7 +325,7 @@ namespace MuaHang
                 cmbMaHang.AddVisibleColumn("Ma", "Mã",100,1);
                 cmbMaHang.AddVisibleColumn("Ten", "Tên",320,2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán",80,3);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DUOCPHEP)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -377,7 +430,7 @@ namespace MuaHang
                 // If this document is already open elsewhere, the check sets the flag and loading
                 // stops here. That also skips the defaults, copying and final state setup below.
                 bool bouncedTrip = false;
-                PreventOpenMultiSameChungTuConcurrency(ref bouncedTrip);
+                PreventOpenMultiSameChungTuConcurrency(out bouncedTrip);
                 if (bouncedTrip) return;
                 cmbDoiTuong.Focus();
 
@@ -452,9 +505,9 @@ namespace MuaHang
                     txtTongSoLuong.EditValue = _ChungTu.Value11;
                     nmrSoNgayThanhToan.EditValue = _ChungTu.SoNgayThanhToan;
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.DELETED_BUT_NOTSAVE);//Ghi sổ
+                        SetEditState(EditState.SavedInLedger);//Ghi sổ
                     else
-                        SetEditState(EditState.PREVIEW);
+                        SetEditState(EditState.Saved);
                 }
                 else
                 {
@@ -474,13 +527,13 @@ namespace MuaHang
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     dateNgayPhieu.DateTime = CommonLib.GetSystemDateTime();
                     cmbTaiKhoanVat.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("VatDauVao");
-                    SetEditState(EditState.ADD);
+                    SetEditState(EditState.CreatingNew);
                     // Defaults are filled in order. If one lookup throws, the remaining defaults
                     // are skipped without a message.
                     try
                     {
                         cmbPhuongThucThanhToan.EditValue = DanhMucPhuongThucThanhToanMuaHang.Instance.GetByMa("CONGNO").ID;
-                        if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                        if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             cmbThueSuat.EditValue = DanhMucThueSuat.Instance.GetByProperty("Ma", "V00").ID;//Không thuế
                         }
@@ -506,19 +559,35 @@ namespace MuaHang
             if (_ChungTu.ChungTuID != Guid.Empty)
             {
                 if (_ChungTu.GhiSo)
-                    SetEditState(EditState.DELETED_BUT_NOTSAVE);//Ghi sổ
+                    SetEditState(EditState.SavedInLedger);//Ghi sổ
                 else
-                    SetEditState(EditState.PREVIEW);//Chỉ view
+                    SetEditState(EditState.Saved);//Chỉ view
             }
             else
             {
-                SetEditState(EditState.ADD);
+                SetEditState(EditState.CreatingNew);
             }
 
             SetNumberDisplayFormat();
             btnPrint.Enabled = true;
             // The handler for number conflicts is registered last, once the form is fully filled.
             ResolveConflictSoChungTu += new FrmEditChungTu.OnResolveConflictSoChungTu(FrmEditRelativeChungTu_ResolveConflictSoChungTu);
+
+            // Lines from the Excel import are added once the defaults are set, because pricing
+            // each line needs the supplier and the tax rate.
+            if (_DataTableImport != null && _ChungTu.ChungTuID == Guid.Empty)
+            {
+                try
+                {
+                    LoadDataFromImport();
+                    if (_AutoSave && _GridDataSouce != null && _GridDataSouce.Rows.Count > 0)
+                        btnSave_Click(null, null);
+                }
+                catch (Exception ex)
+                {
+                    FrmExceptionNotifier.ShowAndLog(ex);
+                }
+            }
         }
         #endregion Event handlers
     }

@@ -25,7 +25,7 @@ namespace MuaHang
 
             // Images in the goods lookups load only when the config allows goods with images; they
             // then read from the local connection.
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Co)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -41,7 +41,7 @@ namespace MuaHang
                 cmbKho.AddVisibleColumn("Ma", "Mã");
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
-                DataView dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                DataView dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = dv;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
@@ -58,7 +58,7 @@ namespace MuaHang
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
                 // The number search is turned on when the setting is "not used". It stays as
                 // written.
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongSuDung) cmbMaHang.SearchWithNumber = true;
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongDuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
                 // An existing goods receipt shows its stored values. A new one takes the invoice
@@ -91,7 +91,7 @@ namespace MuaHang
                 // its own lookup.
                 DataForGrid htData = null;
                 htData = new DataForGrid();
-                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htData.AddVisibleColumn("SoHieu", "Số hiệu");
                 htData.AddVisibleColumn("Ten", "Tên");
                 htData.DisplayColumn = "SoHieu";
@@ -99,7 +99,7 @@ namespace MuaHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", htData);
 
                 htData = new DataForGrid();
-                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htData.AddVisibleColumn("SoHieu", "Số hiệu");
                 htData.AddVisibleColumn("Ten", "Tên");
                 htData.DisplayColumn = "SoHieu";
@@ -107,7 +107,7 @@ namespace MuaHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", htData);
 
                 htData = new DataForGrid();
-                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htData.AddVisibleColumn("SoHieu", "Số hiệu");
                 htData.AddVisibleColumn("Ten", "Tên");
                 htData.DisplayColumn = "SoHieu";
@@ -115,7 +115,7 @@ namespace MuaHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", htData);
 
                 htData = new DataForGrid();
-                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htData.AddVisibleColumn("SoHieu", "Số hiệu");
                 htData.AddVisibleColumn("Ten", "Tên");
                 htData.DisplayColumn = "SoHieu";
@@ -123,7 +123,7 @@ namespace MuaHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", htData);
 
                 htData = new DataForGrid();
-                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                htData.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 htData.AddVisibleColumn("SoHieu", "Số hiệu");
                 htData.AddVisibleColumn("Ten", "Tên");
                 htData.DisplayColumn = "SoHieu";
@@ -162,7 +162,7 @@ namespace MuaHang
                 // When this voucher is already open elsewhere, the rest of loading stops here. The
                 // supplier, payment and account combos then stay unbound, and the conflict handler
                 // is never attached.
-                PreventOpenMultiSameChungTuConcurrency(ref lockEditValue);
+                PreventOpenMultiSameChungTuConcurrency(out lockEditValue);
                 if (lockEditValue) return;
                 cmbDoiTuong.Focus();
                 // The payment term is limited to 1–90 days. The fixed-day calculation in the
@@ -188,14 +188,14 @@ namespace MuaHang
 
                 DataView dv;
 
-                dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanCo.DataSource = dv;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
                 cmbTaiKhoanCo.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanCo.AddVisibleColumn("Ten", "Tên");
 
-                dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiSan).DataView;
+                dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanVat.DataSource = dv;
                 cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                 cmbTaiKhoanVat.ValueColumn = "ID";
@@ -244,8 +244,8 @@ namespace MuaHang
 
                     // Posted vouchers open in the signing state, and unposted ones open for
                     // update.
-                    if (_ChungTu.GhiSo) SetEditState(EditState.TrinhKy);
-                    else SetEditState(EditState.Update);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger);
+                    else SetEditState(EditState.Modifying);
 
                 }
                 #endregion
@@ -267,14 +267,14 @@ namespace MuaHang
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     dateNgayPhieu.DateTime = CommonLib.GetSystemDateTime();
                     cmbTaiKhoanVat.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("VatDauVao");
-                    SetEditState(EditState.Insert);
+                    SetEditState(EditState.CreatingNew);
                     try
                     {
                         cmbPhuongThucThanhToan.EditValue =
                             DanhMucPhuongThucThanhToanMuaHang.Instance.GetByMa("CONGNO").ID;
                         // For a store whose name contains this text, new invoices start with no
                         // tax rate; all others start with the rate coded "V00".
-                        if(DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                        if(DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             cmbThueSuat.EditValue = null;
                         }
@@ -306,13 +306,13 @@ namespace MuaHang
             // state.
             if (_ChungTu.ChungTuID != Guid.Empty)
             {
-                if (_ChungTu.GhiSo) SetEditState(EditState.TrinhKy);
-                else SetEditState(EditState.Update);
+                if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger);
+                else SetEditState(EditState.Modifying);
 
             }
             else
             {
-                SetEditState(EditState.Insert);
+                SetEditState(EditState.CreatingNew);
 
             }
             SetNumberDisplayFormat();
@@ -359,7 +359,7 @@ namespace MuaHang
                     // Each copied line gets a fresh sequential ID and belongs to the new voucher,
                     // so it does not collide with the source lines.
                     KhoanMucChungTu d = _PhieuNhapKho.DanhSachKhoanMuc.CreateNew();
-                    DanhMucDoiTuong.SaoChepThuocTinh<KhoanMucChungTu, KhoanMucChungTu>(s, d);
+                    DanhMucDoiTuong.SaoChepThuocTinh(s, d);
                     d.KhoanMucChungTuID = CustomGuid.NewSequentialId();
                     d.ChungTuID = _ChungTu.ChungTuID;
                     _PhieuNhapKho.DanhSachKhoanMuc.Add(d);
@@ -454,7 +454,7 @@ namespace MuaHang
                 // Read before the assignments below so the price-memory step can still see the
                 // previous supplier.
                 Guid htOldSupplier = _ChungTu.DoiTuongNghiepVu1ID;
-                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.Co)
+                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                 {
                     // Once lines exist, the supplier cannot change. The combo is set back to the
                     // stored supplier, which raises this handler again with an equal value, so it
@@ -527,7 +527,7 @@ namespace MuaHang
                 // editing, and only when a supplier was already set before this change. The first
                 // choice of supplier on a new voucher therefore saves nothing.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && 
-                    (_EditState == EditState.Insert || _EditState == EditState.Edit) &&
+                    (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) &&
                     htOldSupplier != Guid.Empty)
                 {
                     Hashtable htVatTuHangHoa = new Hashtable();

@@ -30,7 +30,7 @@ namespace MuaHang
         {
             try
             {
-                if (_EditState == EditState.EditPosting || _EditState == EditState.VouchersSearch || _EditState == EditState.SearchFast || _EditState == EditState.EditNothing)
+                if (_EditState == EditState.SavedInLedger || _EditState == EditState.Undefined || _EditState == EditState.Undefined || _EditState == EditState.Saved)
                 {
                     return;
                 }
@@ -40,7 +40,7 @@ namespace MuaHang
                 {
                     return;
                 }
-                Lists.MucThueSuat muc = Lists.DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue);
+                Lists.ThueSuat muc = Lists.DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue);
                 // The stored rate is a fraction, shown as a whole percent. For example, 0.1
                 // becomes "10 %". Math.Round uses banker's rounding, so a rate of 0.125 shows as
                 // "12 %".
@@ -156,11 +156,11 @@ namespace MuaHang
         {
             try
             {
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
                     if ((CustomSecurity.User.CurUser.UserName != "SupAdmin") && !CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                     {
-                        if (_EditState == EditState.Creatnew || _EditState == EditState.EditOld)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         {
                             DateTime oldTime = new DateTime();
                             DateTime newTime = new DateTime();
@@ -202,7 +202,7 @@ namespace MuaHang
                                 // Edits to an existing voucher are written to the usage log with
                                 // the old and new dates. This happens even when one of the checks
                                 // above has cancelled the change.
-                                if (_EditState == EditState.EditOld)
+                                if (_EditState == EditState.Modifying)
                                 {
                                     NhatKySuDung.Insert2DB("Sửa", String.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, oldTime, newTime));
                                 }
@@ -713,39 +713,39 @@ namespace MuaHang
 
             // Under relative or return numbering, a number already used by another voucher is
             // resolved before the empty-number check. The resolution can change txtSo.Text.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuongDoi ||
-Config.CachSinhSoChungTu == CachSinhSoChungTu.TraVe))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay ||
+Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
 
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.ValidateError);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
 
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.ValidateError);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.InvalidInputInfo);
             }
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.ValidateError);
+                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.InvalidInputInfo);
             }
             if (cmbTaiKhoanCo.EditValue == null || (Guid)cmbTaiKhoanCo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.ValidateError);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
             }
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.ValidateError);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.InvalidInputInfo);
             }
             if (cmbThueSuat.Enabled)
             {
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất hàng", ExceptionType.ValidateError);
+                    throw new CustomException("Hãy chọn thuế suất hàng", ExceptionType.InvalidInputInfo);
                 }
             }
             else
@@ -753,57 +753,57 @@ Config.CachSinhSoChungTu == CachSinhSoChungTu.TraVe))
 
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.ValidateError);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
             }
             // This compares the displayed text, so it catches only a total shown exactly as "0".
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.ValidateError);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
             }
             if (cmbPhuongThucThanhToan.EditValue == null)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.ValidateError);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.InvalidInputInfo);
             }
 
 
 
             // The first dependent voucher is taken to be the warehouse receipt. An invoice with no
             // dependent voucher throws here.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuongDoi ||
-Config.CachSinhSoChungTu == CachSinhSoChungTu.TraVe))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay ||
+Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
 
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.ValidateError);
+                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.ValidateError);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
             if (!(this.cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.ValidateError);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
             }
             if (!(this.cmbTaiKhoanKho.EditValue is Guid))
             {
-                throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.ValidateError);
+                throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.InvalidInputInfo);
             }
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.ValidateError);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
             }
 
             // An empty reason is rejected only for the store whose upper-cased name contains the
             // given text. Other stores may leave it blank.
             if (txtLyDo.Text.Trim() == "")
             {
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     txtLyDo.Focus();
                     txtLyDo.SelectAll();
-                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.ValidateError);
+                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.InvalidInputInfo);
                 }
             }
             return true;

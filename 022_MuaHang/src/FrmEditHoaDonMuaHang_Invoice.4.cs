@@ -79,7 +79,7 @@ namespace MuaHang
                     #region Thiết lập chứng từ gốc
                     // Only new or duplicated invoices are forced to post entries. An edited
                     // invoice keeps its existing flag.
-                    if (_EditState == EditState.ADD || _EditState == EditState.DUPLICATE)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                         _ChungTu.DinhKhoan = true;
 
                     // The number is stored both in full and without its machine-number prefix when
@@ -264,7 +264,7 @@ namespace MuaHang
                                 {
                                     drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                     GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
-                                    if (_EditState == EditState.ADD || _EditState == EditState.DUPLICATE)
+                                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                     {
                                         drDataSource["Value8"] = chietKhau;
                                     }
@@ -297,7 +297,7 @@ namespace MuaHang
                                     {
                                         drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                         GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
-                                        if (_EditState == EditState.ADD || _EditState == EditState.DUPLICATE)
+                                        if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                         {
                                             drDataSource["Value8"] = chietKhau;
                                         }
@@ -324,7 +324,7 @@ namespace MuaHang
                     // Only when item codes are not checked per supplier: each changed receipt
                     // line's item that has no supplier yet gets the invoice supplier and is saved
                     // to the database at once.
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KHONGKIEMTRA)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KhongDuocPhep)
                     {
                         try
                         {
@@ -407,7 +407,7 @@ namespace MuaHang
 		{
 			try
 			{
-				if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.ADD || _EditState == EditState.DUPLICATE))
+				if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
 				{
 					Hashtable dsDoiTuong = new Hashtable();
 					foreach (KhoanMucChungTu khoanMuc in _PhieuNhapKho.DanhSachKhoanMuc)
@@ -441,7 +441,7 @@ namespace MuaHang
 			{
 				switch (Config.CachTinhGiaMuaBanBuon)
 				{
-					case CachTinhGiaMuaBanBuon.XUATTHEODANHSACH:
+					case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
 						{
 							string where = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
 							// This first row is taken as the remembered value. The IDs are
@@ -460,7 +460,7 @@ namespace MuaHang
 							}
 						}
 						break;
-					case CachTinhGiaMuaBanBuon.THEODOITUONG:
+					case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
 						{
 							string where = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
 							DataTable dt = CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", where));
@@ -477,10 +477,10 @@ namespace MuaHang
 							}
 						}
 						break;
-					case CachTinhGiaMuaBanBuon.CHUNG:
+					case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
 						chietKhau = vatTuHangHoa.ChietKhauMua;
 						break;
-					case CachTinhGiaMuaBanBuon.LAYTUDONMUAHANGGANNHAT:
+					case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
 						chietKhau = DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
 						break;
 					default:

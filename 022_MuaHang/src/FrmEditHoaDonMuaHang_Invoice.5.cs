@@ -74,7 +74,7 @@ namespace MuaHang
                                 // New and copied vouchers take the discount from the supplier
                                 // price lookup. An existing voucher instead reloads the list price
                                 // and discount stored on its saved line for these goods.
-                                if (_EditState == EditState.Add || _EditState == EditState.Copy)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                     row["Value8"] = giaMuaBia; // Fill gia nhap
                                 else
                                 {
@@ -88,7 +88,7 @@ namespace MuaHang
 
                                 // Value6 is taken from the supplier price only when wholesale
                                 // prices are computed from actual purchases.
-                                if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.NhapThucTe)
+                                if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                                     row["Value6"] = GiaMuaThu;
 
                                 // Fill thue
@@ -103,11 +103,11 @@ namespace MuaHang
                     case "Value1":
                         {
                             // Check Xuat am
-                            if (this._EditState != EditState.Add &&
+                            if (this._EditState != EditState.CreatingNew &&
                                 row["Value1"] is decimal && row["VatTuHangHoa1ID"] is Guid
                                 && Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(this.dateNgay.DateTime, (Guid)row["VatTuHangHoa1ID"],
                                                                                (decimal)row["Value1"])
-                                && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong))
+                                && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep))
                             {
                                 // If the new quantity would cause negative stock and differs from
                                 // the stock quantity divided by the conversion, the quantity is
@@ -472,7 +472,7 @@ namespace MuaHang
                                     // another supplier are rejected. Such a row is added to the
                                     // export table, but it does not set isInfoWithError, so it
                                     // alone does not prompt the export.
-                                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.CoKiemTra
+                                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep
                                         && vt.DoiTuongNghiepVu != null
                                         && vt.DoiTuongNghiepVu.ID != (Guid)guid)
                                     {
@@ -675,7 +675,7 @@ namespace MuaHang
                     var strInValid = (sender as DevExpress.XtraGrid.Views.Grid.GridView).GetFocusedDisplayText();
                     // The invalid text typed in the goods cell is used as both code and name for
                     // the new goods.
-                    ListForms.FrmEditHangHoa frmAdd = new ListForms.FrmEditHangHoa(null, strInValid, strInValid, Guid.Empty);
+                    ListForms.FrmEditHangHoa frmAdd = new ListForms.FrmEditHangHoa(strInValid, strInValid, Guid.Empty);
                     if (frmAdd.ShowDialog() == DialogResult.OK)
                     {
                         var addedDoiTuong = (VatTuHangHoa)frmAdd.DoiTuong;
@@ -699,7 +699,7 @@ namespace MuaHang
                 if (gridView.FocusedColumn.FieldName == "VatTuHangHoa1ID" && inputText != "")
                 {
                     ListForms.FrmEditHangHoa frmAdd = null;
-                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.CoKiemTra)
+                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         // When codes are checked per supplier, new goods must be tied to the
                         // selected supplier.
@@ -710,16 +710,16 @@ namespace MuaHang
                         // Only for the VALRAREL store is the typed text also passed as the second
                         // argument. Other stores pass "".
                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                            frmAdd = new ListForms.FrmEditHangHoa(null, inputText, inputText, (Guid)cmbDoiTuong.EditValue);
+                            frmAdd = new ListForms.FrmEditHangHoa(inputText, inputText, (Guid)cmbDoiTuong.EditValue);
                         else
-                            frmAdd = new ListForms.FrmEditHangHoa(null, "", inputText, (Guid)cmbDoiTuong.EditValue);
+                            frmAdd = new ListForms.FrmEditHangHoa("", inputText, (Guid)cmbDoiTuong.EditValue);
                     }
                     else
                     {
                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                            frmAdd = new ListForms.FrmEditHangHoa(null, inputText, inputText, Guid.Empty);
+                            frmAdd = new ListForms.FrmEditHangHoa(inputText, inputText, Guid.Empty);
                         else
-                            frmAdd = new ListForms.FrmEditHangHoa(null, "", inputText, Guid.Empty);
+                            frmAdd = new ListForms.FrmEditHangHoa("", inputText, Guid.Empty);
 
                     }
                     if (frmAdd.ShowDialog() == DialogResult.OK)

@@ -30,7 +30,7 @@ namespace MuaHang
                     // Codes are looked up per supplier when this mode is on. The same code can
                     // then point to different items for different suppliers, so a supplier must be
                     // chosen first.
-                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == GeneralLibs.KiemTraMaHangTheoNCC.CoKiemTraMaHangTheoNCC)
+                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == GeneralLibs.KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
                         {
@@ -80,9 +80,9 @@ namespace MuaHang
                                 // both fields of the new-item form. Other stores pass it only as
                                 // the second field.
                                 if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                                    frm = new FrmEditHangHoa(null, s, s, Guid.Empty);
+                                    frm = new FrmEditHangHoa(s, s, Guid.Empty);
                                 else
-                                    frm = new FrmEditHangHoa(null, "", s, Guid.Empty);
+                                    frm = new FrmEditHangHoa("", s, Guid.Empty);
 
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
@@ -103,7 +103,7 @@ namespace MuaHang
                                 if (MessageBox.Show(string.Format("Mã này đã nhập cho NCC: '{0}'.\nBạn có muốn tạo mã mới cho NCC này không?", hangHoaCheck.DoiTuongNghiepVu.Ten), "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                 {
                                     string s = cmbMaHang.Text;
-                                    FrmEditHangHoa frm = new FrmEditHangHoa(null, s, s, (Guid)cmbDoiTuong.EditValue);
+                                    FrmEditHangHoa frm = new FrmEditHangHoa(s, s, (Guid)cmbDoiTuong.EditValue);
                                     if (frm.ShowDialog() == DialogResult.OK)
                                     {
                                         Lists.VatTuHangHoa doiTuong = frm.DoiTuong as Lists.VatTuHangHoa;
@@ -147,9 +147,9 @@ namespace MuaHang
                                 string s = cmbMaHang.Text;
                                 FrmEditHangHoa frm = null;
                                 if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                                    frm = new FrmEditHangHoa(null, s, s, Guid.Empty);
+                                    frm = new FrmEditHangHoa(s, s, Guid.Empty);
                                 else
-                                    frm = new FrmEditHangHoa(null, "", s, Guid.Empty);
+                                    frm = new FrmEditHangHoa("", s, Guid.Empty);
 
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
@@ -415,7 +415,7 @@ namespace MuaHang
         {
             try
             {
-                FrmEditHangHoa frm = new FrmEditHangHoa(null, "", "", Guid.Empty);
+                FrmEditHangHoa frm = new FrmEditHangHoa("", "", Guid.Empty);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     Lists.VatTuHangHoa doiTuong = frm.DoiTuong as Lists.VatTuHangHoa;
@@ -543,7 +543,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
         {
             try
             {
-                if (_EditState == EditState.Insert || _EditState == EditState.Edit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // kiểm tra quyền sửa danh mục
                     if (((int)User.CurUser.GetRight(this.Name.ToString().ToUpper().Replace("_INVOICE","")) & (int)RightType.Edit) > 0)
@@ -555,7 +555,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
                         Lists.VatTuHangHoa vatTuHangHoaNhapTay = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                          if (vatTuHangHoaNhapTay != null)
                          {
-                             FrmEditHangHoa frm = new FrmEditHangHoa(vatTuHangHoaNhapTay, null, null, Guid.Empty);
+                             FrmEditHangHoa frm = new FrmEditHangHoa(vatTuHangHoaNhapTay);
                              if (frm.ShowDialog() == DialogResult.OK)
                              {
                                  Lists.VatTuHangHoa doiTuong = frm.DoiTuong as Lists.VatTuHangHoa;
@@ -577,7 +577,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
              {
                // Retail prices are refilled only while the voucher is being added or edited. A
                // saved or posted voucher shows a message instead.
-               if (_EditState == EditState.Insert || _EditState == EditState.Edit)
+               if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                      if (MessageBox.Show ("Bạn có chắc chắn muốn cập nhật lại Giá bán lẻ cho toàn bộ hàng hóa","Cảnh báo",MessageBoxButtons.YesNo) == DialogResult.Yes)
                      {

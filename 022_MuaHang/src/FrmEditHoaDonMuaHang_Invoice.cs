@@ -247,8 +247,8 @@ namespace MuaHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.Adding: //dang them
-                    case EditState.Editing: //dang sua
+                    case EditState.CreatingNew: //dang them
+                    case EditState.Modifying: //dang sua
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         // Posting or unposting is offered only when the invoice date is strictly
@@ -258,13 +258,13 @@ namespace MuaHang
                         btnSaveLedger.Text = "&Ghi sổ";
                         // Delete uses the same closing-date rule and also requires that the form
                         // is not in the posted state.
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledger;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
                         // The invoice date is locked only when the configuration forbids editing
                         // invoice dates. Otherwise its read-only flag is left as the base class
                         // set it.
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                         {
                             dateNgay.Properties.ReadOnly = true;
                         }
@@ -275,17 +275,17 @@ namespace MuaHang
                         btnTaoVTHH.Enabled = true;
                         btnPrintPhieu.Enabled = false;
                         btnReadFromExcel.Enabled = true;
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                         {
                             dateNgayPhieu.Properties.ReadOnly = true;
                         }
                         break;
-                    case EditState.Normal: //binh thuong
+                    case EditState.Saved: //binh thuong
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledger;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
@@ -293,12 +293,12 @@ namespace MuaHang
                         btnPrintPhieu.Enabled = true;
                         btnReadFromExcel.Enabled = false;
                         break;
-                    case EditState.Ledger: //ghi sổ
+                    case EditState.SavedInLedger: //ghi sổ
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledger;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
@@ -311,12 +311,12 @@ namespace MuaHang
                 // method and tax rate become editable only if the user has the payment-method
                 // change right. This runs after the state switch, so it can only narrow what that
                 // switch and the base class left enabled.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))  //muahang chỉ cho nếu dưới quyền
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))  //muahang chỉ cho nếu dưới quyền
                 {
                     // Both conditions must hold: the combo was already enabled for this state, and
                     // the user has the right. A user with the right still cannot edit a combo the
                     // state keeps disabled.
-                    bool quyenThayDoiPhuongThucThanhToan = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.PhepDoiPTTT);
+                    bool quyenThayDoiPhuongThucThanhToan = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
 
                     cmbPhuongThucThanhToan.Enabled = quyenThayDoiPhuongThucThanhToan;
                     // The tax rate combo follows the same payment-method right, so both are locked
@@ -342,17 +342,17 @@ namespace MuaHang
         {
             try
             {
-                FormatTextEdit(txtTyGia, TextFormatType.Amount);
-                FormatTextEdit(txtTienHangNT, TextFormatType.Amount);
-                FormatTextEdit(txtTienVatNT, TextFormatType.Amount);
-                FormatTextEdit(txtSoTienNT, TextFormatType.Amount);
-                FormatTextEdit(txtTongSoLuong, TextFormatType.Amount);
-                FormatTextEdit(txtTienChietKhauNT, TextFormatType.Amount);
-                FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Amount);
-                FormatTextEdit(txtCongNo, TextFormatType.Amount);
-                FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Amount);
+                FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
+                FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FormatTextEdit(txtCongNo, TextFormatType.Money);
+                FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
                 FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Amount);
+                FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {

@@ -23,7 +23,7 @@ namespace MuaHang
 
             // The image previews and their connection string are only set when the config allows
             // items with images.
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Duoc)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -41,7 +41,7 @@ namespace MuaHang
                 #endregion
 
                 #region cmbTaiKhoanKho
-                DataView htSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                DataView htSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = htSource;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
@@ -58,7 +58,7 @@ namespace MuaHang
                 cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -98,7 +98,7 @@ namespace MuaHang
 
                 #region Xử lý Tài Khoản Nợ cho Nhập Kho
                 DataForGrid myTaiKhoanNo = new DataForGrid();
-                myTaiKhoanNo.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                myTaiKhoanNo.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 myTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                 myTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
                 myTaiKhoanNo.DisplayColumn = "SoHieu";
@@ -110,7 +110,7 @@ namespace MuaHang
 
                 #region Xử lý Tài Khoản Có cho Nhập Kho
                 DataForGrid myTaiKhoanCoKho = new DataForGrid();
-                myTaiKhoanCoKho.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                myTaiKhoanCoKho.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 myTaiKhoanCoKho.AddVisibleColumn("SoHieu", "Số hiệu");
                 myTaiKhoanCoKho.AddVisibleColumn("Ten", "Tên");
                 myTaiKhoanCoKho.DisplayColumn = "SoHieu";
@@ -120,7 +120,7 @@ namespace MuaHang
 
                 #region Xử lý Tài Khoản Nợ cho Nhập Kho
                 DataForGrid myTaiKhoanNoChietKhau = new DataForGrid();
-                myTaiKhoanNoChietKhau.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                myTaiKhoanNoChietKhau.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 myTaiKhoanNoChietKhau.AddVisibleColumn("SoHieu", "Số hiệu");
                 myTaiKhoanNoChietKhau.AddVisibleColumn("Ten", "Tên");
                 myTaiKhoanNoChietKhau.DisplayColumn = "SoHieu";
@@ -130,7 +130,7 @@ namespace MuaHang
 
                 #region Xử lý Tài Khoản Có cho Nhập Kho, chiết khẩu
                 DataForGrid myTaiKhoanCoKhoChietKhau = new DataForGrid();
-                myTaiKhoanCoKhoChietKhau.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                myTaiKhoanCoKhoChietKhau.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 myTaiKhoanCoKhoChietKhau.AddVisibleColumn("SoHieu", "Số hiệu");
                 myTaiKhoanCoKhoChietKhau.AddVisibleColumn("Ten", "Tên");
                 myTaiKhoanCoKhoChietKhau.DisplayColumn = "SoHieu";
@@ -140,7 +140,7 @@ namespace MuaHang
 
                 #region Xử lý Tài Khoản Có cho Nhập Kho, VAT
                 DataForGrid myTaiKhoanCoKhoVAT = new DataForGrid();
-                myTaiKhoanCoKhoVAT.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                myTaiKhoanCoKhoVAT.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 myTaiKhoanCoKhoVAT.AddVisibleColumn("SoHieu", "Số hiệu");
                 myTaiKhoanCoKhoVAT.AddVisibleColumn("Ten", "Tên");
                 myTaiKhoanCoKhoVAT.DisplayColumn = "SoHieu";
@@ -185,7 +185,7 @@ namespace MuaHang
                     btnGetDataFromBangKe.Visible = false;
                 bool needToContinue = false;
                 //KT 1 nguoi 1 thoi dien
-                PreventOpenMultiSameChungTuConcurrency(ref needToContinue);
+                PreventOpenMultiSameChungTuConcurrency(out needToContinue);
                 if (needToContinue)
                     return;
 
@@ -210,14 +210,14 @@ namespace MuaHang
                 cmbPhuongThucThanhToan.AddVisibleColumn("Ma", "Mã");
                 cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");
 
-                DataView htSource1 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                DataView htSource1 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanCo.DataSource = htSource1;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
                 cmbTaiKhoanCo.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanCo.AddVisibleColumn("Ten", "Tên");
 
-                DataView htSource2 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanKhongPhanTichDoiTuong).DataView;
+                DataView htSource2 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanVat.DataSource = htSource2;
                 cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                 cmbTaiKhoanVat.ValueColumn = "ID";
@@ -262,9 +262,9 @@ namespace MuaHang
                     // A posted document opens in Editing_Bound, and an unposted one in
                     // Updating_Bound.
                     if (_ChungTu.GhiSo == true)
-                        SetEditState(EditState.Editing_Bound);
+                        SetEditState(EditState.SavedInLedger);
                     else
-                        SetEditState(EditState.Updating_Bound);
+                        SetEditState(EditState.Saved);
                 }
                 else
                 {
@@ -278,13 +278,13 @@ namespace MuaHang
                     // type, with the warehouse code plus "HĐM" as the prefix. Without a warehouse,
                     // numbering falls back to this form's own document type.
                     if (_Store.Ten.ToUpper().Contains("VALRAREL") && myKho != null)
-                        txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuMuaNoiBo").ID, myKho.Ma + "HĐM");
+                        txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuMuaNoiBo").ID, myKho.Ma + "HĐM", 4, true);
                     else
-                        txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID);
+                        txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, true);
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     dateNgayPhieu.DateTime = CommonLib.GetSystemDateTime();
                     cmbTaiKhoanVat.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("VatDauVao");
-                    SetEditState(EditState.Adding);
+                    SetEditState(EditState.CreatingNew);
 
                     // Any missing default here, whether a payment method, a tax rate or an empty
                     // warehouse list, is swallowed. The form still opens with those fields left
@@ -292,7 +292,7 @@ namespace MuaHang
                     try
                     {
                         cmbPhuongThucThanhToan.EditValue = DanhMucPhuongThucThanhToanMuaHang.Instance.GetByProperty("Ten", "Thanh toán nội bộ").ID;
-                        if (!(DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")))
+                        if (!(DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")))
                         {
                             cmbThueSuat.EditValue = DanhMucThueSuat.Instance.GetByProperty("Ma", "V00").ID;
                         }
@@ -317,13 +317,13 @@ namespace MuaHang
             if (_ChungTu.ChungTuID != Guid.Empty)
             {
                 if (_ChungTu.GhiSo == true)
-                    SetEditState(EditState.Editing_Bound);
+                    SetEditState(EditState.SavedInLedger);
                 else
-                    SetEditState(EditState.Updating_Bound);
+                    SetEditState(EditState.Saved);
             }
             else
             {
-                SetEditState(EditState.Adding);
+                SetEditState(EditState.CreatingNew);
             }
             SetNumberDisplayFormat();
 
@@ -422,7 +422,7 @@ namespace MuaHang
                 // remembered-price step needs it to know whose entries to delete.
                 Guid laDoiTuongNhapTruoc = _ChungTu.DoiTuongNghiepVu1ID;
                 #region Bổ sung load hàng hóa theo đối tượng
-                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.Co)
+                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                 {
                     // Once lines exist, the supplier is locked. The value is put back to the
                     // current supplier and the handler returns before the item lists are rebuilt.
@@ -492,7 +492,7 @@ namespace MuaHang
                 // updating, and only if a supplier was already chosen. Unchanged rows are skipped,
                 // so only edited lines are saved under the new supplier.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
-                    (_EditState == EditState.Adding || _EditState == EditState.Updating)
+                    (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     && laDoiTuongNhapTruoc != Guid.Empty)
                 {
                     Hashtable htTmp = new Hashtable();
@@ -522,7 +522,7 @@ namespace MuaHang
             {
                 // In the bound states the tax rate is only displayed. The per-line recalculation
                 // runs only while the document is editable.
-                if (_EditState == EditState.Viewing_Bound || _EditState == EditState.Editing_Bound || _EditState == EditState.Updating_Bound || _EditState == EditState.Viewing)
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Saved)
                     return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                     return;

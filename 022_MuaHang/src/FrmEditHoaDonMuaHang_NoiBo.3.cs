@@ -21,9 +21,9 @@ namespace MuaHang
             {
                 // The date rules apply only when the current store's name contains the given text,
                 // and never to the user named SupAdmin or to users with the Admin role.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
                 {
-                    if (_EditState == EditState.EDITING || _EditState == EditState.ADDING)
+                    if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                     {
                         DateTime Old = DateTime.Now.Date;
                         DateTime New = DateTime.Now.Date;
@@ -66,7 +66,7 @@ namespace MuaHang
                         {
                             // The log entry is written for edits even when one of the checks above
                             // has set Cancel, so it can record a change that never took effect.
-                            if (_EditState == EditState.EDITING)
+                            if (_EditState == EditState.Modifying)
                                 Lists.NhatKySuDung.Insert2DB("Sửa", string.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, Old, New));
                         }
 
@@ -561,32 +561,32 @@ namespace MuaHang
            // A number conflict is resolved before the field checks, and only in the synchronous
            // numbering modes. The true argument marks the invoice number; false is used for the
            // slip number below.
-           if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.SYNCHRONOUS_WITH_KHAI_BAO_SERI || Config.CachSinhSoChungTu == CachSinhSoChungTu.SYNCHRONOUS_WITHOUT_KHAI_BAO_SERI)) FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true);
+           if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)) FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
             
             #region Hoa don
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.WARNING);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.GeneralUserError);
             }
 
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.WARNING);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.GeneralUserError);
             }
 
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.GeneralUserError);
             }
 
             if (cmbTaiKhoanCo.EditValue == null || (Guid)cmbTaiKhoanCo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.GeneralUserError);
             }
 
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.GeneralUserError);
             }
 
            
@@ -596,7 +596,7 @@ namespace MuaHang
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất hàng", ExceptionType.WARNING);
+                    throw new CustomException("Hãy chọn thuế suất hàng", ExceptionType.GeneralUserError);
                 }
             }
             else
@@ -604,55 +604,55 @@ namespace MuaHang
 
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
 
             // Only the literal text "0" is rejected. Other formatted zero values would pass this
             // check.
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.WARNING);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             if (cmbPhuongThucThanhToan.EditValue == null)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.GeneralUserError);
             }
             #endregion
 
             // This assumes at least one dependent document exists; row 0 is taken as the
             // goods-receipt slip.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.SYNCHRONOUS_WITH_KHAI_BAO_SERI || Config.CachSinhSoChungTu == CachSinhSoChungTu.SYNCHRONOUS_WITHOUT_KHAI_BAO_SERI)) FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false);
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)) FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
 
             #region Phieu nhap kho
             
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.WARNING);
+                throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.GeneralUserError);
             }
 
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.WARNING);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.GeneralUserError);
             }
 
             // Unlike the account check below, the warehouse must also be non-empty, not just a
             // Guid.
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.WARNING);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.GeneralUserError);
             }
 
             if(!(cmbTaiKhoanKho.EditValue is Guid))
             {
-                throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.WARNING);
+                throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.GeneralUserError);
             }
             #endregion
 
             // This check runs after the header checks, so header warnings are always shown first.
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.WARNING);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.GeneralUserError);
             }
 
             #region check description
@@ -660,11 +660,11 @@ namespace MuaHang
             {
                 // The reason text is mandatory only for stores whose name contains the given text.
                 // Focus and selection are set before throwing so that the user lands on the field.
-                if(Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if(Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     this.txtLyDo.Focus();
                     this.txtLyDo.SelectAll();
-                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.WARNING);
+                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.GeneralUserError);
                 }
             }
             #endregion

@@ -25,7 +25,7 @@ namespace MuaHang {
                 sqlCmd = sqlCon.CreateCommand();
 
                 // Only inserted or updated invoices are flagged for posting.
-                if (_EditState == EditState.Insert || _EditState == EditState.Update)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     this._ChungTu.DinhKhoan = true;
 
                 // A number that begins with the machine prefix is also stored without that prefix.
@@ -199,7 +199,7 @@ namespace MuaHang {
                                 rowKhoanMuc["Value12"] = vatTuHangHoa.GiaBia;
                                 GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
 
-                                if (_EditState == EditState.Insert || _EditState == EditState.Update) {
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) {
                                     rowKhoanMuc["Value8"] = chietKhau;
                                 } else {
                                     // Lay thong tin cua CK thuong mai trong data ra
@@ -221,7 +221,7 @@ namespace MuaHang {
                             if (CommonLib.ConvertToDecimal(rowKhoanMuc["Value12"]) != vatTuHangHoa.GiaBia) {
                                 rowKhoanMuc["Value12"] = vatTuHangHoa.GiaBia;
                                 GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
-                                if (_EditState == EditState.Insert || _EditState == EditState.Update) {
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) {
                                     rowKhoanMuc["Value8"] = chietKhau;
                                 } else {
                                     // Lay thong tin cua CK thuong mai trong data ra
@@ -248,7 +248,7 @@ namespace MuaHang {
                 // When goods codes are checked by supplier, goods that have no supplier are given
                 // the selected supplier. Only receipt lines that are new or changed are
                 // considered, and goods that already have a supplier are left alone.
-                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.NhaCungCap) {
+                if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep) {
 
                     try {
                         DoiTuongNghiepVu doiTuongNhom1 =
@@ -324,7 +324,7 @@ namespace MuaHang {
                 // by supplier, so it holds one entry at most: the supplier with the goods of the
                 // first changed line.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
-                        (_EditState == EditState.Insert || _EditState == EditState.Update)) {
+                        (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)) {
                     Hashtable hasDoiTuong_VTHH = new Hashtable();
                     foreach (KhoanMucChungTu khoanMuc in _PhieuNhapKho.DanhSachKhoanMuc) {
                         if (khoanMuc.DataRow.RowState != DataRowState.Unchanged) {
@@ -363,7 +363,7 @@ namespace MuaHang {
         private void GetChietKhauMua(VatTuHangHoa vatTuHangHoa, ref decimal chietKhau, ref decimal gia) {
             try {
                 switch (Config.CachTinhGiaMuaBanBuon) {
-                    case CachTinhGiaMuaBanBuon.GiaBanLe:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         string filter = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'",
                             vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         DataTable table = CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", filter));
@@ -378,7 +378,7 @@ namespace MuaHang {
 
                     // Under the wholesale setting only the price is set and the discount keeps its
                     // value from the caller.
-                    case CachTinhGiaMuaBanBuon.GiaBanBuon:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         filter = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'",
                             vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         table = CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", filter));
@@ -390,12 +390,12 @@ namespace MuaHang {
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.GiaDinhNghiaTrongVatTuHangHoa:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauMua;
                         break;
                     // The discount is taken from the most recent purchase receipt that has not yet
                     // been paid.
-                    case CachTinhGiaMuaBanBuon.GiaMuaTrongPhieuNhapMuaHangChuaThanhToanMoiNhat:
+                    case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                         chietKhau = DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                         break;
                     default:

@@ -71,7 +71,7 @@ namespace MuaHang
                             // In add or edit mode the item's current purchase discount is used.
                             // Otherwise the stored discount and list price come from the existing
                             // line that links this item to this voucher.
-                            if (_EditState == EditState.ADD || _EditState == EditState.EDIT)
+                            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             {
                                 row["Value8"] = ChietKhauVaoHD;
                             }
@@ -86,7 +86,7 @@ namespace MuaHang
                             }
                             // Only under this wholesale pricing mode does the agreed discount
                             // become the unit price in Value6.
-                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.CachTangTheoGiaBiaPhaiTraGiaSauChietTrenGiaBia)
+                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                                 row["Value6"] = ChietKhauTheoThoaThuan;
 
                         }
@@ -96,7 +96,7 @@ namespace MuaHang
 					case "Value1":
                         // Outside add mode, a quantity that would make stock go negative in later
                         // sales history is refused unless negative issue is allowed.
-                        if (_EditState != EditState.ADD && row["Value1"] is Decimal && row["VatTuHangHoa1ID"] is Guid && TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)row["VatTuHangHoa1ID"], (Decimal)row["Value1"]) && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Duoc))
+                        if (_EditState != EditState.CreatingNew && row["Value1"] is Decimal && row["VatTuHangHoa1ID"] is Guid && TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)row["VatTuHangHoa1ID"], (Decimal)row["Value1"]) && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep))
                         {
                             // The quantity is put back to Value3 / Value2. Example: Value3 = 500
                             // and Value2 = 50 give back 10. The check also skips a reset that
@@ -414,7 +414,7 @@ namespace MuaHang
                                     // another supplier is rejected and goes to the failed-rows
                                     // list. HasErrorRecords is not set on this path, so these rows
                                     // are exported only if another failure also sets it.
-                                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.co && hangHoa.DoiTuongNghiepVu != null && hangHoa.DoiTuongNghiepVu.ID != (Guid)DoiTuongID)
+                                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep && hangHoa.DoiTuongNghiepVu != null && hangHoa.DoiTuongNghiepVu.ID != (Guid)DoiTuongID)
                                     {
                                         MessageBox.Show(String.Format("Hàng '{0}' đã nhập của nhà '{1}'.\nHàng này sẽ không nhập được vào hóa đơn", hangHoa.Ten, hangHoa.DoiTuongNghiepVu.Ten));
                                         DataRow row = HasErrorDataTable.NewRow();
@@ -616,7 +616,7 @@ namespace MuaHang
                 if ((sender as GridView).FocusedColumn.FieldName == "VatTuHangHoa1ID" && e.Valid == false)
                 {
                     string s = (sender as GridView).GetFocusedDisplayText();
-                    FrmEditHangHoa frm = new FrmEditHangHoa(null, s, s, Guid.Empty);
+                    FrmEditHangHoa frm = new FrmEditHangHoa(s, s, Guid.Empty);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         VatTuHangHoa hh = (VatTuHangHoa)frm.DoiTuong;
@@ -642,7 +642,7 @@ namespace MuaHang
                 if ((gridView as GridView).FocusedColumn.FieldName == "VatTuHangHoa1ID" && inputText != "")
                 {
                     FrmEditHangHoa frm = null;
-                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.co)
+                    if (Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         if (cmbDoiTuong.EditValue == null ||
                                     (Guid)cmbDoiTuong.EditValue == Guid.Empty)
@@ -650,16 +650,16 @@ namespace MuaHang
                             throw new CustomException("Thông tin hàng hóa tạo mới cần gắn với nhà cung cấp. Bạn cần nhập thông tin nhà cung cấp");
                         }
                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                            frm = new FrmEditHangHoa(null, inputText, inputText, (Guid)cmbDoiTuong.EditValue);
+                            frm = new FrmEditHangHoa(inputText, inputText, (Guid)cmbDoiTuong.EditValue);
                         else
-                            frm = new FrmEditHangHoa(null, "", inputText, (Guid)cmbDoiTuong.EditValue);
+                            frm = new FrmEditHangHoa("", inputText, (Guid)cmbDoiTuong.EditValue);
                     }
                     else
                     {
                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
-                            frm = new FrmEditHangHoa(null, inputText, inputText, Guid.Empty);
+                            frm = new FrmEditHangHoa(inputText, inputText, Guid.Empty);
                         else
-                            frm = new FrmEditHangHoa(null, "", inputText, Guid.Empty);
+                            frm = new FrmEditHangHoa("", inputText, Guid.Empty);
                     }
                     if (frm.ShowDialog() == DialogResult.OK)
                     {

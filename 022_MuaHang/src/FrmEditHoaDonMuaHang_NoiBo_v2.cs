@@ -11,7 +11,6 @@ using CustomControls;
 using Vouchers;
 using GeneralLibs;
 using BasicForms;
-using GeneralLibs.SQLStrings;
 using DevExpress.XtraBars;
 using Lists;
 using ListForms;
@@ -35,7 +34,7 @@ namespace MuaHang
                     // In this mode an item code is looked up per supplier, so the same code can
                     // exist once for each supplier. A supplier must be chosen first, because any
                     // item created here is tied to it.
-                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.KiemTraMaHangTheoNCC)
+                    if (GeneralLibs.Config.KiemTraMaHangTheoNCC == KiemTraMaHangTheoNCC.DuocPhep)
                     {
                         if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
                         {
@@ -82,7 +81,7 @@ namespace MuaHang
                             {
                                 string newMa = cmbMaHang.Text;
                                 FrmEditHangHoa frm;
-                                frm = new FrmEditHangHoa(null, "", newMa, Guid.Empty);
+                                frm = new FrmEditHangHoa("", newMa, Guid.Empty);
 
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
@@ -107,7 +106,7 @@ namespace MuaHang
                                     if (MessageBox.Show(string.Format("Mã này đã nhập cho NCC: '{0}'.\nBạn có muốn tạo mã mới cho NCC này không?", vth2.DoiTuongNghiepVu.Ten), "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                     {
                                         string newMa = cmbMaHang.Text;
-                                        FrmEditHangHoa frm = new FrmEditHangHoa(null, newMa, newMa, (Guid)cmbDoiTuong.EditValue);
+                                        FrmEditHangHoa frm = new FrmEditHangHoa(newMa, newMa, (Guid)cmbDoiTuong.EditValue);
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa item = frm.DoiTuong as VatTuHangHoa;
@@ -150,7 +149,7 @@ namespace MuaHang
                                 string newMa = cmbMaHang.Text;
                                 FrmEditHangHoa frm;
 
-                                frm = new FrmEditHangHoa(null, "", newMa, Guid.Empty);
+                                frm = new FrmEditHangHoa("", newMa, Guid.Empty);
 
                                 if (frm.ShowDialog() == DialogResult.OK)
                                 {
@@ -357,7 +356,7 @@ namespace MuaHang
                         // A repost failure is shown briefly in a timed message and the hidden form
                         // is still closed afterwards, so a failed repost never leaves an invisible
                         // window open.
-                        System.Windows.Forms.MessageBoxEx.Show(ex.Message, 4000);
+                        BasicForms.MessageBoxEx.Show(ex.Message, 4000);
                     }
                     
                     frm.Close();
@@ -409,7 +408,7 @@ namespace MuaHang
         {
             try
             {
-                FrmEditHangHoa frm = new FrmEditHangHoa(null, "","",Guid.Empty);
+                FrmEditHangHoa frm = new FrmEditHangHoa("","",Guid.Empty);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     VatTuHangHoa item = frm.DoiTuong as VatTuHangHoa;
@@ -472,7 +471,7 @@ namespace MuaHang
             {
                 // Retail prices can be refilled only while the voucher is being added or edited,
                 // never once it has been saved or posted.
-                if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                   
                     if (MessageBox.Show("Bạn có chắc chắn muốn cập nhật lại Giá bán lẻ cho toàn bộ hàng hóa", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -511,11 +510,11 @@ namespace MuaHang
         {
             try
             {
-                if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // Editing an item from the voucher needs the Edit bit in the user's rights for
                     // this form, tested with a bitwise AND.
-                    if (((int)(User.CurUser.GetRight(this.Name.ToString())) & (int)Right.Edit) > 0)
+                    if (((int)(User.CurUser.GetRight(this.Name.ToString())) & (int)CustomSecurity.Right.Edit) > 0)
                     {
                         // Only the first selected row is used. If the edited item comes back with
                         // a different ID, the line is pointed at it.
@@ -524,7 +523,7 @@ namespace MuaHang
                         VatTuHangHoa v = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                         if (v == null)
                             return;
-                        FrmEditHangHoa frm = new FrmEditHangHoa(v,null,null,Guid.Empty);
+                        FrmEditHangHoa frm = new FrmEditHangHoa(v);
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             VatTuHangHoa k = frm.DoiTuong as VatTuHangHoa;

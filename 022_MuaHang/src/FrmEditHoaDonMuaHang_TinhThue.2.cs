@@ -286,36 +286,36 @@ namespace MuaHang
             {
                 // The duplicate-number check runs only under the two numbering modes that convert
                 // numbers. It may offer a new number before the empty-number check below.
-                if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.KiemTraChuyenTuSoNhapThanhSoMaySoChungTu || GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.KiemTraChuyenTuSoMaySoChungTu))
+                if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay || GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
                 if (txtSo.Text == "")
                 {
-                    throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.Invalid);
+                    throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.InvalidInputInfo);
                 }
                 if (dateNgay.Text == "")
                 {
-                    throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.Invalid);
+                    throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.InvalidInputInfo);
                 }
                 if (cmbDoiTuong.EditValue == null || ((Guid)cmbDoiTuong.EditValue == Guid.Empty))
                 {
-                    throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.Invalid);
+                    throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.InvalidInputInfo);
                 }
                 if (cmbTaiKhoanCo.EditValue == null || ((Guid)cmbTaiKhoanCo.EditValue == Guid.Empty))
                 {
-                    throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.Invalid);
+                    throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
                 }
                 if (cmbTienTe.EditValue == null || ((Guid)cmbTienTe.EditValue == Guid.Empty))
                 {
-                    throw new CustomException("Hãy chọn tiền tệ", ExceptionType.Invalid);
+                    throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
                 }
                 // The amount is compared as text, so only an exact "0" display is rejected.
                 if (txtSoTienNT.Text == "0")
                 {
-                    throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.Invalid);
+                    throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
                 }
                 if (cmbPhuongThucThanhToan.EditValue == null)
                 {
-                    throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.Invalid);
+                    throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.InvalidInputInfo);
                 }
             }
             
@@ -324,29 +324,29 @@ namespace MuaHang
 
                 // The linked receipt is the first row of the dependent-document list. Validation
                 // throws if that list is empty.
-                if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.KiemTraChuyenTuSoNhapThanhSoMaySoChungTu || GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.KiemTraChuyenTuSoMaySoChungTu))
+                if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay || GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
                 if (txtSoPhieu.Text == "")
                 {
-                    throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.Invalid);
+                    throw new CustomException("Phải điền số của tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
                 }
                 if (dateNgayPhieu.EditValue == null)
                 {
-                    throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.Invalid);
+                    throw new CustomException("Phải nhập ngày tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
                 }
                 // The warehouse must be a non-empty Guid. The stock account only needs to be a
                 // Guid.
                 if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                 {
-                    throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.Invalid);
+                    throw new CustomException("Phải chọn kho xuất tất cả các phiếu nhập kho", ExceptionType.InvalidInputInfo);
                 }
                 if (!(cmbTaiKhoanKho.EditValue is Guid))
                 {
-                    throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.Invalid);
+                    throw new CustomException("Phải chọn tài khoản nhập kho", ExceptionType.InvalidInputInfo);
                 }
                 if (!customGridKhoanMuc.CheckDetailKhoanMuc())
                 {
-                    throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.Invalid);
+                    throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
                 }
             }
 
@@ -409,7 +409,7 @@ namespace MuaHang
 
                 // Only new invoices, blank or from a template, are marked for posting. An edit
                 // keeps its existing flag.
-                if (_EditState == EditState.THEM_MOI || _EditState == EditState.THEM_TU_MAU) _ChungTu.DinhKhoan = true;
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
                 // The stored number without the machine prefix is kept for the duplicate-number
                 // checks in CheckFullInfo.
                 if (CommonLib.StartWithSoMay(txtSo.Text))
@@ -549,7 +549,7 @@ namespace MuaHang
                 // for this supplier are removed on close. Only the first changed line's item is
                 // used, because the table is keyed by supplier alone.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
-                    (_EditState == EditState.THEM_MOI || _EditState == EditState.THEM_TU_MAU))
+                    (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
                 {
                     Hashtable hsParam = new Hashtable();
                     foreach (KhoanMucChungTu headerChild in _PhieuNhapKho.DanhSachKhoanMuc)
@@ -600,7 +600,7 @@ namespace MuaHang
                 // discount is used. Any error sets it to 0.
                 switch (GeneralLibs.Config.CachTinhGiaMuaBanBuon)
                 {
-                    case CachTinhGiaMuaBanBuon.CachDoiTuong:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         Lists.NhoGiaMuaBanNhapXuat _nhoGiaMuaBanNhapXuat = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                         if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                         {
@@ -614,7 +614,7 @@ namespace MuaHang
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.CachHang:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauMua;
                         break;
 

@@ -107,7 +107,7 @@ namespace MuaHang
                             // New and copied vouchers take the purchase price from
                             // GetChietKhauMua. Saved vouchers reload their stored list price and
                             // Value8 from the line already saved for this item.
-                            if (_EditState == EditState.NEW || _EditState == EditState.DUPLICATE)
+                            if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                 rowEdit["Value8"] = _newGiaNhap;
                             else
                             {
@@ -123,10 +123,10 @@ namespace MuaHang
                         // The negative stock check runs only for vouchers that are already saved.
                         // When it finds negative issues and the config forbids negative stock,
                         // hiden_info stays true and totals are recomputed as usual.
-                        if (_EditState != EditState.NEW && rowEdit["Value1"] is System.Decimal && rowEdit["VatTuHangHoa1ID"] is System.Guid &&
+                        if (_EditState != EditState.CreatingNew && rowEdit["Value1"] is System.Decimal && rowEdit["VatTuHangHoa1ID"] is System.Guid &&
                             Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(this.dateNgay.DateTime, (System.Guid)rowEdit["VatTuHangHoa1ID"], (System.Decimal)rowEdit["Value1"]))
                         {
-                            hiden_info = GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong;
+                            hiden_info = GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep;
                         }
 
                         if (!hiden_info)

@@ -40,7 +40,7 @@ namespace MuaHang
         {
             try
             {
-                LogXoaKhoanMuc(row);
+                LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
                 // Remembered purchase prices are refreshed from history before the line is removed
                 // from the database, and only for voucher types that remember prices.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -116,7 +116,7 @@ namespace MuaHang
                     {
                         // A repost failure is shown as a message that closes after a timeout. The
                         // hidden copy is still closed below.
-                        System.Windows.Forms.MessageBoxEx.Show(ex.Message, 4000u);
+                        BasicForms.MessageBoxEx.Show(ex.Message, 4000u);
                     }
                     f.Close();
 
@@ -153,9 +153,9 @@ namespace MuaHang
 
                 // Goods can be edited only while the invoice is new or being edited, and only with
                 // write rights on this form.
-                if (_EditState == GeneralLibs.EditState.New || _EditState == GeneralLibs.EditState.Edit)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                 {
-                    if ((User.CurUser.GetRight(this.Name.ToString()) & CustomSecurity.AccessRight.Write) > 0)
+                    if (((int)User.CurUser.GetRight(this.Name.ToString()) & (int)CustomSecurity.AccessRight.Write) > 0)
                     {
 
                         // Takes the first selected grid row. With no selection, or no goods on the

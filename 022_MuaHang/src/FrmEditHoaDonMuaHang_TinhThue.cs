@@ -13,7 +13,6 @@ namespace MuaHang
     using DividerPanel;
     using GeneralLibs;
     using Lists;
-    using MuaHang.Properties;
     using ReportTemplates;
     using System;
     using System.ComponentModel;
@@ -205,8 +204,8 @@ namespace MuaHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.AddNew:
-                    case EditState.Update:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         // Saving is allowed only when the invoice date is strictly later than the
                         // latest period-close date; a date equal to it disables the button. A
                         // failure while reading the close date falls to the catch below, which
@@ -217,7 +216,7 @@ namespace MuaHang
                         this.btnSaveLedger.ImageIndex = 0;
                         // Both invoice and voucher dates are locked only when the configuration
                         // forbids changing invoice dates.
-                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                         {
                             this.dateNgay.Properties.ReadOnly = true;
                         }
@@ -227,17 +226,17 @@ namespace MuaHang
                         this.nmrSoNgayThanhToan.Properties.ReadOnly = false;
                         this.btnPrintPhieu.Enabled = false;
                         this.btnReadFromExcel.Enabled = true;
-                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                         {
                             this.dateNgayPhieu.Properties.ReadOnly = true;
                         }
                         // Creating an item follows this form's Add privilege, checked by the form
                         // Name.
-                        this.btnTaoVTHH.Enabled = User.CurUser.CheckPrivilege(base.Name, Right.Add);
+                        this.btnTaoVTHH.Enabled = User.CurUser.CheckPrivilege(base.Name, CustomSecurity.Right.ADD);
                         this.btnTaoPhieuChi.Enabled = false;
                         return;
 
-                    case EditState.Approve:
+                    case EditState.Saved:
                         // The same close-date rule gates the "Sửa" button, so a closed-period
                         // invoice cannot be reopened for editing.
                         this.btnSaveLedger.Enabled = this.dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -263,16 +262,16 @@ namespace MuaHang
             {
                 // Every amount box, including total quantity and debt, shares one format type,
                 // along with the grid's number columns.
-                FrmBase.FormatTextEdit(this.txtTyGia, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtTienHangNT, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtTienVatNT, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtSoTienNT, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtTongSoLuong, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtTienChietKhauNT, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtTienTheoGiaBiaNT, TextFormatType.DevideHundredThousands);
-                FrmBase.FormatTextEdit(this.txtCongNo, TextFormatType.DevideHundredThousands);
+                FrmBase.FormatTextEdit(this.txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTienChietKhauNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtCongNo, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(this.txtSoTienNTPhieu, TextFormatType.DevideHundredThousands);
+                FrmBase.FormatTextEdit(this.txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (SqlException exception)
             {

@@ -38,7 +38,7 @@ namespace MuaHang
 				this.cmbKho.AddVisibleColumn("Ma", "Mã");
 				this.cmbKho.AddVisibleColumn("Ten", "Tên");
 				
-				var dvTaiKhoanKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCa).DataView;
+				var dvTaiKhoanKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				this.cmbTaiKhoanKho.DataSource = dvTaiKhoanKho;
 				this.cmbTaiKhoanKho.DisplayColumn = "SoHieu";
 				this.cmbTaiKhoanKho.ValueColumn = "ID";
@@ -65,7 +65,7 @@ namespace MuaHang
                     this.cmbMaHang.AddVisibleColumn("HoatChat", "Hoạt chất", 150, 3);
                     this.cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
-				if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.CoDau) cmbMaHang.SearchWithNumber = true;
+				if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
 				else cmbMaHang.SearchWithNumber = false;
 				
 				// A non-empty ChungTuID means the stock receipt already exists, so its saved
@@ -138,7 +138,7 @@ namespace MuaHang
 				// name.
 				CustomControls.DataForGrid dfg = null;
 				dfg = new CustomControls.DataForGrid();
-				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCa).DataView;
+				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dfg.AddVisibleColumn("SoHieu", "Số hiệu");
 				dfg.AddVisibleColumn("Ten", "Tên");
 				dfg.DisplayColumn = "SoHieu";
@@ -146,7 +146,7 @@ namespace MuaHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dfg);
 				
 				dfg = new CustomControls.DataForGrid();
-				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCa).DataView;
+				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dfg.AddVisibleColumn("SoHieu", "Số hiệu");
 				dfg.AddVisibleColumn("Ten", "Tên");
 				dfg.DisplayColumn = "SoHieu";
@@ -154,7 +154,7 @@ namespace MuaHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dfg);
 				
 				dfg = new CustomControls.DataForGrid();
-				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCa).DataView;
+				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dfg.AddVisibleColumn("SoHieu", "Số hiệu");
 				dfg.AddVisibleColumn("Ten", "Tên");
 				dfg.DisplayColumn = "SoHieu";
@@ -162,7 +162,7 @@ namespace MuaHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dfg);
 				
 				dfg = new CustomControls.DataForGrid();
-				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCa).DataView;
+				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dfg.AddVisibleColumn("SoHieu", "Số hiệu");
 				dfg.AddVisibleColumn("Ten", "Tên");
 				dfg.DisplayColumn = "SoHieu";
@@ -170,7 +170,7 @@ namespace MuaHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dfg);
 				
 				dfg = new CustomControls.DataForGrid();
-				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCa).DataView;
+				dfg.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dfg.AddVisibleColumn("SoHieu", "Số hiệu");
 				dfg.AddVisibleColumn("Ten", "Tên");
 				dfg.DisplayColumn = "SoHieu";
@@ -216,7 +216,7 @@ namespace MuaHang
 			try
 			{
 				bool hasOpenA = false;
-				PreventOpenMultiSameChungTuConcurrency(ref hasOpenA);
+				PreventOpenMultiSameChungTuConcurrency(out hasOpenA);
 				if (hasOpenA) return;
 				
 				this.cmbDoiTuong.Focus();
@@ -240,7 +240,7 @@ namespace MuaHang
 				this.cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");				
 
 
-				var dvTaiKhoan = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCa).DataView;
+				var dvTaiKhoan = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				this.cmbTaiKhoanCo.DataSource = dvTaiKhoan;
 				this.cmbTaiKhoanCo.DisplayColumn = "SoHieu";
 				this.cmbTaiKhoanCo.ValueColumn = "ID";
@@ -248,7 +248,7 @@ namespace MuaHang
 				this.cmbTaiKhoanCo.AddVisibleColumn("Ten", "Tên");
 
 				
-				var dvTaiKhoanVat = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCa).DataView;
+				var dvTaiKhoanVat = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				this.cmbTaiKhoanVat.DataSource = dvTaiKhoanVat;
 				this.cmbTaiKhoanVat.DisplayColumn = "SoHieu";
 				this.cmbTaiKhoanVat.ValueColumn = "ID";
@@ -294,7 +294,7 @@ namespace MuaHang
 					this.txtTienChietKhauNT.EditValue = _ChungTu.Value8;
                     this.txtTongSoLuong.EditValue = _ChungTu.Value11; 				
 					this.nmrSoNgayThanhToan.EditValue = _ChungTu.SoNgayThanhToan;
-					this.SetEditState(EditState.UPDATE);
+					this.SetEditState(EditState.Modifying);
 				}
 				else
 				{
@@ -311,7 +311,7 @@ namespace MuaHang
 					else this.txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, true);
 					this.dateNgay.DateTime = CommonLib.GetSystemDateTime();
 					this.cmbTaiKhoanVat.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("VatDauVao");
-					this.SetEditState(EditState.INSERT);
+					this.SetEditState(EditState.CreatingNew);
 					
 					// Each default here depends on the one before. If "CONGNO" is missing, the
 					// "V00" rate and the first-warehouse fallback are skipped, and the errors are
@@ -337,11 +337,11 @@ namespace MuaHang
 			// Set again outside the try, so the edit state is correct even if loading above threw.
 			if (_ChungTu.ChungTuID != Guid.Empty)
 			{
-				this.SetEditState(EditState.UPDATE);
+				this.SetEditState(EditState.Modifying);
 			}
 			else
 			{
-				this.SetEditState(EditState.INSERT);
+				this.SetEditState(EditState.CreatingNew);
 			}
             
 			SetNumberDisplayFormat();
@@ -358,7 +358,7 @@ namespace MuaHang
             }
             else
             {
-                this.btnTaoVTHH.Visible = CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Update);
+                this.btnTaoVTHH.Visible = CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
             }
 		}
 		
@@ -505,7 +505,7 @@ namespace MuaHang
 					// Remembered prices move only for this document type, only while inserting or
 					// copying, and only when a supplier was already chosen before.
 					if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
-						(_EditState == EditState.INSERT || _EditState == EditState.COPY) && old != Guid.Empty)
+						(_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) && old != Guid.Empty)
 					{
 						System.Collections.Hashtable has = new Hashtable();
 						foreach (Vouchers.KhoanMucChungTu kmct in this._PhieuNhapKho.DanhSachKhoanMuc)
@@ -543,7 +543,7 @@ namespace MuaHang
 				{
 					// In UPDATE, VIEW and NONE the rate is neither shown here nor pushed into the
 					// lines.
-					if (_EditState == EditState.UPDATE || _EditState == EditState.VIEW || _EditState == EditState.NONE) return;
+					if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
 					if (!(this.cmbThueSuat.EditValue is Guid) || (Guid)this.cmbThueSuat.EditValue == Guid.Empty) return;
 					// MucThueSuat is a fraction. Example: 0.1 shows as "10 %".
 					txtMucThueSuat.Text = Math.Round(Lists.DanhMucThueSuat.Instance.GetByID((Guid)this.cmbThueSuat.EditValue).MucThueSuat * 100).ToString() + " %";

@@ -175,17 +175,17 @@ namespace MuaHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Currency);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Currency);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Currency);
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (SqlException ex)
             {
@@ -249,22 +249,22 @@ namespace MuaHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.EDITING:
-                    case EditState.NEW:
+                    case EditState.Modifying:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
                         // Delete needs both an open period and a state other than
                         // MASTER_INVISIBLE.
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.MASTER_INVISIBLE);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = false;
 
                         btnSaveLedger.ImageIndex = 0;
 
                         // The invoice date is locked whenever this setting is anything other than
                         // KHONG. The slip date below follows the same rule.
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KHONG)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
 
                         // These two fields are only ever made read-only here, never editable
@@ -276,16 +276,16 @@ namespace MuaHang
                         btnPrintPhieu.Enabled = false;
                         btnReadFromExcel.Enabled = true;
                         
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KHONG)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgayPhieu.Properties.ReadOnly = true;
                         break;
 
-                    case EditState.VIEW:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.MASTER_INVISIBLE);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = true;
 
                         btnSaveLedger.ImageIndex = 0;
@@ -295,7 +295,7 @@ namespace MuaHang
                         btnReadFromExcel.Enabled = false;
                         break;
 
-                    case EditState.MASTER_INVISIBLE:
+                    case EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -303,7 +303,7 @@ namespace MuaHang
                         // The text and image index change together so the button matches its
                         // action.
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.MASTER_INVISIBLE);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && !(_EditState == EditState.SavedInLedger);
                         btnPrint.Enabled = true;
 
                         btnSaveLedger.ImageIndex = 1;
@@ -315,12 +315,12 @@ namespace MuaHang
                 }
                 // The store name check uppercases the name first, so it ignores case. It matches
                 // any store name that contains the text.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
                     // The flag only narrows the current state. The payment method and tax rate
                     // controls stay enabled only if payment method was already enabled and the
                     // user holds EDITBANKCODE on this form.
-                    bool flag = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege((this.Name), CustomSecurity.Right.EDITBANKCODE);
+                    bool flag = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege((this.Name), CustomSecurity.Right.Edit);
                     cmbPhuongThucThanhToan.Enabled = flag;
                     cmbThueSuat.Enabled = flag;
                 }

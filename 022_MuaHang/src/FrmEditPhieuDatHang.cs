@@ -116,29 +116,29 @@ namespace MuaHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.EDIT_DRAFT:
-                    case EditState.CREATE_NEW:
+                    case EditState.Modifying:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.VIEW_WITHOUT_LEDGER);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedButNotInLedger);
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
                         // Unless configuration allows editing invoice dates, the date is locked
                         // for new and draft vouchers.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.EDIT:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.VIEW_WITHOUT_LEDGER);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedButNotInLedger);
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
-                    case EditState.VIEW_WITHOUT_LEDGER:
+                    case EditState.SavedButNotInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
-                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.VIEW_WITHOUT_LEDGER);
+                        btnDelete.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedButNotInLedger);
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
@@ -156,7 +156,7 @@ namespace MuaHang
         protected override void SetNumberDisplayFormat()
         {
             FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.INTEGER);
+            FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Integer);
         }
         /// <summary>
         /// Each block has its own try, so a failure in one step (numbering, lookups, loading
@@ -175,7 +175,7 @@ namespace MuaHang
                 nakedBoolean = false;
                 // If the same voucher is already open elsewhere, the flag comes back true and the
                 // form does nothing more.
-                this.PreventOpenMultiSameChungTuConcurrency(ref nakedBoolean);
+                this.PreventOpenMultiSameChungTuConcurrency(out nakedBoolean);
                 if (nakedBoolean)
                 {
                     return;
@@ -202,7 +202,7 @@ namespace MuaHang
                     cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                     cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                         cmbMaHang.SearchWithNumber = true;
                     else cmbMaHang.SearchWithNumber = false;
                     cmbDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.GetAll().DataView;
@@ -228,7 +228,7 @@ namespace MuaHang
                     CustomControls.DataForGrid dataForGrid = null;
                     {
                         dataForGrid = new CustomControls.DataForGrid();
-                        dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CoPhatSinh).DataView;
+                        dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                         dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                         dataForGrid.AddVisibleColumn("Ten", "Tên");
                         dataForGrid.DisplayColumn = "SoHieu";
@@ -238,7 +238,7 @@ namespace MuaHang
                     }
                     {
                         dataForGrid = new CustomControls.DataForGrid();
-                        dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CoPhatSinh).DataView;
+                        dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                         dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                         dataForGrid.AddVisibleColumn("Ten", "Tên");
                         dataForGrid.DisplayColumn = "SoHieu";
@@ -285,8 +285,8 @@ namespace MuaHang
                         dateNgay.DateTime = _ChungTu.Ngay.Date;
                         txtSoTienQD.EditValue = _ChungTu.SoTienQD;
                         if (_ChungTu.GhiSo)
-                            SetEditState(EditState.VIEW_WITHOUT_LEDGER);
-                        else SetEditState(EditState.EDIT);
+                            SetEditState(EditState.SavedButNotInLedger);
+                        else SetEditState(EditState.Saved);
                     }
                     else
                     {
@@ -295,7 +295,7 @@ namespace MuaHang
                         this.cmbTienTe.EditValue = DanhMucTienTe.Instance.GetTienHoachToan().ID;
                         txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac(_ChungTu.LoaiChungTuID, true);
                         dateNgay.DateTime = CommonLib.GetSystemDateTime();
-                        SetEditState(EditState.CREATE_NEW);
+                        SetEditState(EditState.CreatingNew);
                     }
                 }
                 catch (Exception ex0)
@@ -498,22 +498,22 @@ namespace MuaHang
         /// </summary>
         protected override bool CheckFullInfo()
         {
-            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoPhienLamViec || Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoNamTaiChinh))
+            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
             if (cmbDoiTuong.EditValue == null
                 || (System.Guid)cmbDoiTuong.EditValue == System.Guid.Empty
                 || cmbDoiTuong.Text == "")
             {
-                throw new CustomException("Chưa nhập Nhà cung cấp", ExceptionType.ERROR);
+                throw new CustomException("Chưa nhập Nhà cung cấp", ExceptionType.GeneralUserError);
             }
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số phiếu đặt hàng", ExceptionType.ERROR);
+                throw new CustomException("Hãy nhập số phiếu đặt hàng", ExceptionType.GeneralUserError);
             }
 
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của phiếu đặt hàng", ExceptionType.ERROR);
+                throw new CustomException("Hãy nhập ngày của phiếu đặt hàng", ExceptionType.GeneralUserError);
             }
             Store store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
             // Stores whose name contains the fixed marker may save without a supplier ID; for all
@@ -522,19 +522,19 @@ namespace MuaHang
             {
                 if (!(cmbDoiTuong.EditValue is System.Guid) || (Guid)cmbDoiTuong.EditValue == System.Guid.Empty)
                 {
-                    throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.ERROR);
+                    throw new CustomException("Hãy chọn nhà cung cấp", ExceptionType.GeneralUserError);
                 }
             }
 
             if (!(cmbTienTe.EditValue is System.Guid) || (System.Guid)cmbTienTe.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.ERROR);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
 
             // At least one valid line is required; the grid decides what counts as valid.
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.ERROR);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -708,7 +708,7 @@ namespace MuaHang
 		private void btnExportExcel_Click(object sender, EventArgs e)
         {
             ReportTemplates.MuaHang.PhieuDatHang.RptPrintDsPhieuDatHang rd = new ReportTemplates.MuaHang.PhieuDatHang.RptPrintDsPhieuDatHang();
-            ExportToExcel.ExportReport(ExportToExcel.ExportType.EXCEL, rd);
+            ExportToExcel.ExportReport(ExportToExcel.ExportType.Excel, rd);
         }
         /// <summary>
         /// Fills lines from the ordering tool's table: ID is the item and SoLuongDat the ordered

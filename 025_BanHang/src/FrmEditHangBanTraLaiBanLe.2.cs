@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GeneralLibs;
-using GeneralLibs.DataAccess;
 using Vouchers;
 using Lists;
 using CustomControls;
@@ -13,7 +12,6 @@ using DevExpress.XtraGrid.Columns;
 using System.Linq;
 using System.Data;
 using KhuyenMai;
-using GeneralLibs.Sql;
 using CustomSecurity;
 
 namespace BanHang
@@ -44,7 +42,7 @@ namespace BanHang
             try
             {
                 // Rates must not be recalculated while the voucher is being deleted or printed.
-                if (_EditState == EditState.Delete || _EditState == EditState.Print || _EditState == EditState.PrintNBR || _EditState == EditState.Printed)
+                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
                     return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
@@ -110,8 +108,8 @@ namespace BanHang
             try
             {
                 #region  Cấm sửa ngày đối với MireVex
-                if(DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
-                if (_EditState == EditState.Add || _EditState == EditState.Edit)
+                if(DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     DateTime oldTime = new DateTime();
                     DateTime newTime = new DateTime();
@@ -152,7 +150,7 @@ namespace BanHang
                     if (User.CurUser.UserName != "SupAdmin")
                     {
 
-                        if (_EditState == EditState.Edit)
+                        if (_EditState == EditState.Modifying)
                         {
                             NhatKySuDung.Insert2DB("Sửa", String.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, oldTime, newTime));
                         }
@@ -600,29 +598,29 @@ namespace BanHang
 
             // Only numbering schemes that include the store code are renumbered automatically when
             // the number is already taken.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.SoChungTuTangTheoThangKemMaStore || Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.SoChungTuTangTheoMaStoreKemNam))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hãy nhập số của hóa đơn", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn đối tượng thu", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hãy chọn đối tượng thu", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             if (!(cmbTaiKhoanThanhToan.EditValue is Guid) || (Guid)cmbTaiKhoanThanhToan.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hãy chọn tài khoản nợ", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             if (!(cmbTaiKhoanVat.EditValue is Guid) || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hãy chọn tài khoản VAT", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             // When the rate combo is disabled, the rate with code "V00" is forced. The message
             // text here refers to a warehouse rather than a rate.
@@ -631,43 +629,43 @@ namespace BanHang
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn kho xuất hàng", GeneralLibs.ExceptionType.CheckData);
+                    throw new CustomException("Hãy chọn kho xuất hàng", GeneralLibs.ExceptionType.InvalidInputInfo);
                 }
             }
             else
                 cmbThueSuat.EditValue = ((DoiTuong)Lists.DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
             if (!(cmbTienTe.EditValue is Guid) || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hãy chọn tiền tệ", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             // This compares the displayed text, so the check depends on how the total box formats
             // zero.
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
 
             // Assumes the voucher has at least one dependent voucher. Its first row is taken as
             // the goods-receipt note, and an empty list throws IndexOutOfRange.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.SoChungTuTangTheoThangKemMaStore || Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.SoChungTuTangTheoMaStoreKemNam))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
 
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các Phiếu nhập kho", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Phải điền số của tất cả các Phiếu nhập kho", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các Phiếu nhập kho", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Phải nhập ngày tất cả các Phiếu nhập kho", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
 
             if (cmbKho.EditValue == null || (Guid)cmbKho.EditValue == Guid.Empty)
             {
-                throw new CustomException("Phải chọn kho xuất tất cả các Phiếu nhập kho", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Phải chọn kho xuất tất cả các Phiếu nhập kho", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", GeneralLibs.ExceptionType.CheckData);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", GeneralLibs.ExceptionType.InvalidInputInfo);
             }
             return true;
         }

@@ -19,7 +19,7 @@ namespace BanHang
             try
             {
                 // New and updated vouchers are always marked for posting of accounting entries.
-                if (_EditState == EditState.POST || _EditState == EditState.PUT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     _ChungTu.DinhKhoan = true;
                 _ChungTu.So = txtSo.Text;
 
@@ -98,8 +98,8 @@ namespace BanHang
                         }
                     }
 
-                    DoiTuong dtnv1 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
-                    DoiTuong dtnv2 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
+                    DoiTuongNghiepVu dtnv1 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    DoiTuongNghiepVu dtnv2 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
                     if (dtnv1 != null)
                         if (dtnv1.Ma != null)
                             _PhieuNhapKho.MaDoiTuongNghiepVu1 = dtnv1.Ma;
@@ -280,7 +280,7 @@ namespace BanHang
         private void GetChietKhauBan(VatTuHangHoa vatTuHangHoa, ref decimal chietKhau, ref decimal gia)
         {
             // Stores whose name contains this text never get a default discount.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("RENVATIX"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("RENVATIX"))
             {
                 chietKhau = 0;
             }
@@ -294,7 +294,7 @@ namespace BanHang
                     // failure resets the discount to 0 but leaves gia as it was.
                     switch (Config.CachTinhGiaMuaBanBuon)
                     {
-                        case CachTinhGiaMuaBanBuon.HangHoaNhoGiaBan:
+                        case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                             var g1 = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                             if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                             {
@@ -308,7 +308,7 @@ namespace BanHang
                                 }
                             }
                             break;
-                        case CachTinhGiaMuaBanBuon.GiaBanGanNhat:
+                        case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                             var g2 = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
                             if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                             {
@@ -322,10 +322,10 @@ namespace BanHang
                                 }
                             }
                             break;
-                        case CachTinhGiaMuaBanBuon.LanhTheoChungTu:
+                        case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                             chietKhau = vatTuHangHoa.ChietKhauBan;
                             break;
-                        case CachTinhGiaMuaBanBuon.CKTheoMuaGanNhat:
+                        case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                             chietKhau = DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                             break;
                         default:
@@ -392,7 +392,7 @@ namespace BanHang
                             GetChietKhauBan(vatTuHangHoa, ref chietKhau, ref gia);
                             if (!(drData["Value1"] is decimal)) drData["Value1"] = 1;
 
-                            if (_EditState == EditState.POST || _EditState == EditState.PUT)
+                            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             {
                                 drData["Value12"] = vatTuHangHoa.GiaBia;
                                 drData["Value8"] = chietKhau;
@@ -412,16 +412,16 @@ namespace BanHang
                             // Under the last-sale-price mode, GetChietKhauBan returns the price in
                             // gia rather than a discount. Gia stays 0 when the voucher type does
                             // not remember prices, and that 0 is written as the unit price too.
-                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaBanGanNhat) drData["Value6"] = gia;
+                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang) drData["Value6"] = gia;
                         }
                         break;
                     case "Value1":
                         bool smartCheck;
                         // New vouchers (POST) skip the negative-stock history check and always
                         // take the recompute branch below.
-                        if (_EditState != EditState.POST && drData["Value1"] is decimal && drData["VatTuHangHoa1ID"] is Guid &&
+                        if (_EditState != EditState.SavedInLedger && drData["Value1"] is decimal && drData["VatTuHangHoa1ID"] is Guid &&
                             TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)drData["VatTuHangHoa1ID"], (decimal)drData["Value1"]))
-                            smartCheck = Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.CoTheXuatAm;
+                            smartCheck = Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep;
                         else
                             smartCheck = true;
                         if (!smartCheck)

@@ -307,7 +307,7 @@ namespace BanHang
                 // focus moves on with a Tab key press.
                 if (gridView.FocusedColumn.FieldName == "VatTuHangHoa1ID" && inputText != "")
                 {
-                    var frm = new ListForms.FrmEditHangHoa(null, inputText, inputText, Guid.Empty);
+                    var frm = new ListForms.FrmEditHangHoa(inputText, inputText, Guid.Empty);
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         var nvt = (VatTuHangHoa)frm.DoiTuong;

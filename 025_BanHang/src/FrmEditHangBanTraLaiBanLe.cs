@@ -9,8 +9,6 @@ using BasicForms;
 using GeneralLibs;
 using Lists;
 using Vouchers;
-using Vouchers.StockVouchers;
-using Vouchers.StockVouchers.BanHang;
 using DevExpress.XtraEditors.Repository;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -116,7 +114,7 @@ namespace BanHang
                     base.SetEditState(editState);
                     switch (editState)
                     {
-                        case (EditState.ADDNEW):
+                        case (EditState.CreatingNew):
                             {
                                 this.btnSave.Enabled = true;
                                 this.btnEdit.Enabled = false;
@@ -125,7 +123,7 @@ namespace BanHang
                                 // the closing point counts as closed.
                                 this.btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                                 this.btnSaveLedger.Text = "&Ghi sổ";
-                                this.btnDelete.Enabled = ((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.LEDGER));
+                                this.btnDelete.Enabled = ((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedInLedger));
                                 this.btnPrint.Enabled = false;
                                 this.btnSaveLedger.ImageIndex = 0;
                                 if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
@@ -140,13 +138,13 @@ namespace BanHang
 
                                 break;
                             }
-                        case (EditState.EDITTING):
+                        case (EditState.Modifying):
                             {
                                 this.btnSave.Enabled = true;
                                 this.btnEdit.Enabled = false;
                                 this.btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                                 this.btnSaveLedger.Text = "&Ghi sổ";
-                                this.btnDelete.Enabled = ((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.LEDGER));
+                                this.btnDelete.Enabled = ((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedInLedger));
                                 this.btnPrint.Enabled = false;
                                 this.btnSaveLedger.ImageIndex = 0;
                                 if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
@@ -163,13 +161,13 @@ namespace BanHang
                                 break;
                             }
 
-                        case (EditState.VIEW):
+                        case (EditState.Saved):
                             {
                                 this.btnSave.Enabled = false;
                                 this.btnEdit.Enabled = true;
                                 this.btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                                 this.btnSaveLedger.Text = "&Ghi sổ";
-                                this.btnDelete.Enabled = ((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.LEDGER));
+                                this.btnDelete.Enabled = ((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedInLedger));
                                 this.btnPrint.Enabled = true;
                                 this.btnSaveLedger.ImageIndex = 0;
                                 customGridKhoanMuc.OptionsBehavior.Editable = false;
@@ -182,7 +180,7 @@ namespace BanHang
 
                                 break;
                             }
-                        case (EditState.LEDGER):
+                        case (EditState.SavedInLedger):
                             {
                                 this.btnSave.Enabled = false;
                                 this.btnEdit.Enabled = false;
@@ -191,7 +189,7 @@ namespace BanHang
                                 // ghi" with image 1, and the other states show "Ghi sổ" with image
                                 // 0.
                                 this.btnSaveLedger.Text = "&Bỏ ghi";
-                                this.btnDelete.Enabled = (((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.LEDGER)));
+                                this.btnDelete.Enabled = (((dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem) && (_EditState != EditState.SavedInLedger)));
                             
                                 this.btnPrint.Enabled = true;
                                 this.btnSaveLedger.ImageIndex = 1;
@@ -212,9 +210,9 @@ namespace BanHang
                 // This store-specific rule ties payment method and tax rate to the CostEdit right.
                 // The unconditional lines that follow set both to disabled again, so they end up
                 // disabled either way.
-                if ((DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX")))
+                if ((DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX")))
                 {
-                    bool tempEnabled = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.CostEdit);
+                    bool tempEnabled = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                     cmbPhuongThucThanhToan.Enabled = tempEnabled;
                     this.cmbThueSuat.Enabled = tempEnabled;
                 }
@@ -241,7 +239,7 @@ namespace BanHang
 
                 // For this store the warehouse is forced to the one with code "TC" and locked. If
                 // no warehouse has that code, kho is null and the exception is caught below.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("RENVATIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("RENVATIX"))
                 {
                     Lists.Kho kho = DanhMucKho.Instance.GetByProperty("Ma", "TC") as Lists.Kho;
                     cmbKho.EditValue = kho.ID;
@@ -261,15 +259,15 @@ namespace BanHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.InputMoney);
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.InputMoney);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.InputMoney);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.InputMoney);
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.InputMoney);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.InputMoney);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.InputMoney);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.InputMoney);  
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);  
             }
             catch (System.Data.SqlClient.SqlException e)
             {
@@ -324,7 +322,7 @@ namespace BanHang
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
                 //tk no tang cong no
-                DataView tkNoTangCongNoView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                DataView tkNoTangCongNoView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanGiaVon.DataSource = tkNoTangCongNoView;
                 cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
                 cmbTaiKhoanGiaVon.ValueColumn = "ID";
@@ -332,7 +330,7 @@ namespace BanHang
                 cmbTaiKhoanGiaVon.AddVisibleColumn("Ten", "Tên");
 
                 //tk co giam ton kho
-                DataView tkCoGiamTonKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                DataView tkCoGiamTonKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = tkCoGiamTonKho;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
@@ -349,7 +347,7 @@ namespace BanHang
                     cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                     cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DaSuDung) cmbMaHang.SearchWithNumber = true;
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
                     else cmbMaHang.SearchWithNumber = false;
 
                 #region[phieuXuatKho]
@@ -395,7 +393,7 @@ namespace BanHang
 
                 //TaiKhoan1ID
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -404,7 +402,7 @@ namespace BanHang
 
                 //TaiKhoan2ID
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -413,7 +411,7 @@ namespace BanHang
 
                 //TaiKhoan3ID
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -422,7 +420,7 @@ namespace BanHang
 
                 //TaiKhoan4ID
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -431,7 +429,7 @@ namespace BanHang
 
                 //TaiKhoan5ID
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -475,7 +473,7 @@ namespace BanHang
                     // If another session already has this document open, result is true and the
                     // rest of the setup is skipped. The edit state is still applied after this
                     // region.
-                    PreventOpenMultiSameChungTuConcurrency(ref result);
+                    PreventOpenMultiSameChungTuConcurrency(out result);
                     if (result == true) return;
                     //**************Combo editors************************//
                     cmbDoiTuong.Focus();
@@ -498,7 +496,7 @@ namespace BanHang
 
 
                     //Tai khoan thanh toan
-                    DataView tkThanhToanView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                    DataView tkThanhToanView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanThanhToan.DataSource = tkThanhToanView;
                     cmbTaiKhoanThanhToan.DisplayColumn = "SoHieu";
                     cmbTaiKhoanThanhToan.ValueColumn = "ID";
@@ -507,7 +505,7 @@ namespace BanHang
 
 
                     //tk no ghi nhan thue vat dau vao
-                    DataView tkVatView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.HangMua).DataView;
+                    DataView tkVatView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanVat.DataSource = tkVatView;
                     cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                     cmbTaiKhoanVat.ValueColumn = "ID";
@@ -581,7 +579,7 @@ namespace BanHang
                         
                         // ADDNEW is applied here and applied again after this region. The second
                         // call is the one that decides the final state.
-                        this.SetEditState(EditState.ADDNEW);
+                        this.SetEditState(EditState.CreatingNew);
                         // The walk-in customer is looked up by the literal name "Khách lẻ". If no
                         // such customer exists, the field is left empty.
                         DoiTuongNghiepVu doituong = DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang().GetByTen("Khách lẻ");
@@ -619,12 +617,12 @@ namespace BanHang
             // unposted ones in VIEW, and new ones in ADDNEW.
             if (_ChungTu.ChungTuID != Guid.Empty)
             {
-                if (_ChungTu.GhiSo) SetEditState(EditState.LEDGER);
-                else SetEditState(EditState.VIEW);
+                if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger);
+                else SetEditState(EditState.Saved);
             }
             else
             {
-                SetEditState(EditState.ADDNEW);
+                SetEditState(EditState.CreatingNew);
 
 
             }

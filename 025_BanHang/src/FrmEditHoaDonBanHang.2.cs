@@ -21,13 +21,13 @@ namespace BanHang
             #region Load danh muc for grid and controls
             // Goods pictures are enabled only when the configuration allows them, and the combo
             // and grid then need the connection string to load them.
-            if (Config.HangHoaKemAnh != DuocPhepHangHoaKemAnh.Khong)
+            if (Config.HangHoaKemAnh != DuocPhepHangHoaKemAnh.KhongDuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
             }
 
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                 cmbThueSuat.Enabled = false;
             else cmbThueSuat.Enabled = true;
 
@@ -54,8 +54,8 @@ namespace BanHang
 
                 // Separate views over the same account list let each combo keep its own filter and
                 // position.
-                DataView dataView111 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
-                DataView dataView112 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                DataView dataView111 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
+                DataView dataView112 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanGiaVon.DataSource = dataView111;
                 cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
                 cmbTaiKhoanGiaVon.ValueColumn = "ID";
@@ -77,7 +77,7 @@ namespace BanHang
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.SuDung)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
@@ -120,7 +120,7 @@ namespace BanHang
                 // do not interfere.
                 CustomControls.DataForGrid data1 = null;
                 data1 = new CustomControls.DataForGrid();
-                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 data1.AddVisibleColumn("SoHieu", "Số hiệu");
                 data1.AddVisibleColumn("Ten", "Tên");
                 data1.DisplayColumn = "SoHieu";
@@ -128,7 +128,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", data1);
 
                 data1 = new CustomControls.DataForGrid();
-                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 data1.AddVisibleColumn("SoHieu", "Số hiệu");
                 data1.AddVisibleColumn("Ten", "Tên");
                 data1.DisplayColumn = "SoHieu";
@@ -136,7 +136,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", data1);
 
                 data1 = new CustomControls.DataForGrid();
-                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 data1.AddVisibleColumn("SoHieu", "Số hiệu");
                 data1.AddVisibleColumn("Ten", "Tên");
                 data1.DisplayColumn = "SoHieu";
@@ -144,7 +144,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", data1);
 
                 data1 = new CustomControls.DataForGrid();
-                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 data1.AddVisibleColumn("SoHieu", "Số hiệu");
                 data1.AddVisibleColumn("Ten", "Tên");
                 data1.DisplayColumn = "SoHieu";
@@ -152,7 +152,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", data1);
 
                 data1 = new CustomControls.DataForGrid();
-                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                data1.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 data1.AddVisibleColumn("SoHieu", "Số hiệu");
                 data1.AddVisibleColumn("Ten", "Tên");
                 data1.DisplayColumn = "SoHieu";
@@ -185,13 +185,13 @@ namespace BanHang
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.XoaSuaChungTuNhapVaoPhanMen);
+                        SetEditState(EditState.SavedInLedger);
                     else
-                        SetEditState(EditState.XoaSuaChungTuNhapBangTay);
+                        SetEditState(EditState.Saved);
                 }
                 else
                 {
-                    SetEditState(EditState.Nhap);
+                    SetEditState(EditState.CreatingNew);
                 }
             }
             catch (Exception ex)
@@ -206,7 +206,7 @@ namespace BanHang
                 // PreventOpenMultiSameChungTuConcurrency sets success to true when this screen
                 // must not go on loading, so the rest of Load is skipped and the debt, currency
                 // and tax controls are left unfilled.
-                PreventOpenMultiSameChungTuConcurrency(ref success);
+                PreventOpenMultiSameChungTuConcurrency(out success);
                 if (success == true) return;
                 this.cmbDoiTuong.Focus();
 
@@ -234,8 +234,8 @@ namespace BanHang
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ma", "Mã");
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");
 
-                    DataView dataView111 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
-                    DataView dataView112 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoTinhChat).DataView;
+                    DataView dataView111 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
+                    DataView dataView112 = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanNo.DataSource = dataView111;
                     cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                     cmbTaiKhoanNo.ValueColumn = "ID";
@@ -489,7 +489,7 @@ namespace BanHang
 
                 // lưu giá mua bán nhập xuất
                 if (DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
-                    if (_EditState == EditState.Nhap || _EditState == EditState.Sua)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         if (recentDoiTuongID != Guid.Empty)
                         {
                             // The table holds at most one entry, keyed by the previous customer,
@@ -549,10 +549,10 @@ namespace BanHang
                 // In the edit states listed here, and in Unknown, changing the tax rate leaves the
                 // lines untouched. This also covers the assignments made while Load fills an
                 // existing document.
-                if (_EditState == EditState.XoaSuaChungTuNhapVaoPhanMen ||
-                    _EditState == EditState.XoaSuaChungTuNhapBangTay ||
-                    _EditState == EditState.NhapFromCongCuDatHang ||
-                    _EditState == EditState.Unknown)
+                if (_EditState == EditState.SavedInLedger ||
+                    _EditState == EditState.Saved ||
+                    _EditState == EditState.Undefined ||
+                    _EditState == EditState.Undefined)
                     return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

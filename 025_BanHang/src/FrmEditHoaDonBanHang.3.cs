@@ -22,12 +22,12 @@ namespace BanHang
             try
             {
                 // lam hạn chế điều chỉnh day ngay
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
                     if ((CustomSecurity.User.CurUser.UserName == "SupAdmin") || CustomSecurity.User.CurUser.RoleList.Contains("Admin")) { }
                     else
                     {
-                        if (_EditState == GeneralLibs.EditState.ADDNEW || _EditState== GeneralLibs.EditState.UPDATE)
+                        if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState== GeneralLibs.EditState.Modifying)
                         {
                             DateTime OldValue = new DateTime();
                             DateTime NewValue = new DateTime();
@@ -59,7 +59,7 @@ namespace BanHang
                             {
                                 // Date edits on saved documents are written to the usage log, even
                                 // when the change was cancelled above.
-                                if (_EditState == GeneralLibs.EditState.UPDATE)
+                                if (_EditState == GeneralLibs.EditState.Modifying)
                                 {
                                     Lists.NhatKySuDung.Insert2DB("Sửa", string.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, OldValue, NewValue));
                                 }
@@ -194,7 +194,7 @@ namespace BanHang
         {
             // A clash is resolved only under sequential or machine-prefixed numbering. Under other
             // numbering schemes a duplicate number is not changed here.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuTiep || Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoSoMay))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
             if (txtSo.Text == "")
             {
@@ -208,80 +208,80 @@ namespace BanHang
             // The Guid casts here assume each combo holds a Guid whenever it is non-null.
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {   
-                throw new CustomException( "Hãy chọn đối tượng thu", ExceptionType.CANCEL);                
+                throw new CustomException( "Hãy chọn đối tượng thu", ExceptionType.GeneralUserError);                
             }
 
             if (cmbTaiKhoanNo.EditValue == null || (Guid)cmbTaiKhoanNo.EditValue == Guid.Empty)
             {   
-                throw new CustomException( "Hãy chọn tài khoản nợ", ExceptionType.CANCEL);
+                throw new CustomException( "Hãy chọn tài khoản nợ", ExceptionType.GeneralUserError);
             }
             if (cmbPhuongThucThanhToan.EditValue == null || (Guid)cmbPhuongThucThanhToan.EditValue == Guid.Empty)
             {   
-                throw new CustomException( "Hãy chọn phương thức thanh toán", ExceptionType.CANCEL);
+                throw new CustomException( "Hãy chọn phương thức thanh toán", ExceptionType.GeneralUserError);
             }
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty)
             {   
-                throw new CustomException( "Hãy chọn tài khoản VAT", ExceptionType.CANCEL);
+                throw new CustomException( "Hãy chọn tài khoản VAT", ExceptionType.GeneralUserError);
             }
 
             if (cmbThueSuat.Enabled)
             {
                 if (cmbThueSuat.EditValue == null || ((Guid)cmbThueSuat.EditValue == Guid.Empty))
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.CANCEL);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
             }
             else
                 cmbThueSuat.EditValue = ((DoiTuong)DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
             
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {   
-                throw new CustomException( "Hãy chọn tiền tệ", ExceptionType.CANCEL);
+                throw new CustomException( "Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             // This compares the displayed text, so it catches only an amount that formats exactly
             // as "0".
             if (txtSoTienNT.Text == "0")
             {   
-                throw new CustomException( "Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.CANCEL);
+                throw new CustomException( "Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             // Rows[0] requires the invoice to already hold at least one dependent voucher, the
             // warehouse slip. Without one this line throws before the slip checks below.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuTiep || Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoSoMay))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
             if (txtSoPhieu.Text == "")
             {   
-                throw new CustomException( "Phải điền số của tất cả các phiếu xuất kho", ExceptionType.CANCEL);
+                throw new CustomException( "Phải điền số của tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
 
             if (dateNgayPhieu.EditValue == null)
             {   
-                throw new CustomException( "Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.CANCEL);
+                throw new CustomException( "Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
 
             if (cmbKho.EditValue == null)
             {
                 cmbKho.Focus();
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.CANCEL);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
 
             if (!(cmbTaiKhoanKho.EditValue is Guid))
             {
                 cmbTaiKhoanKho.Focus();
-                throw new CustomException( "Phải chọn tài khoản xuất kho", ExceptionType.CANCEL);
+                throw new CustomException( "Phải chọn tài khoản xuất kho", ExceptionType.GeneralUserError);
             }
 
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {   
-                throw new CustomException( "Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.CANCEL);
+                throw new CustomException( "Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.GeneralUserError);
             }
             // A blank reason is rejected only for stores whose name contains the marker. Other
             // stores accept it.
             if (txtLyDo.Text.Trim() == "")
             {
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     txtLyDo.Focus();
                     txtLyDo.SelectAll();
-                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.CANCEL);
+                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.GeneralUserError);
                 }
             }
             return true;
@@ -290,7 +290,7 @@ namespace BanHang
         protected override bool CheckXuatHangAm()
         {
             // Any setting other than KHONG_CHO_PHEP skips the stock check entirely.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KHONG_CHO_PHEP)
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 return true;
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
@@ -298,7 +298,7 @@ namespace BanHang
                 conn.Open();
                 SqlCommand command = conn.CreateCommand();
                 // This runs after the connection has opened. The finally block still closes it.
-                if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty) throw new CustomException("Chưa chọn kho xuất", ExceptionType.CANCEL);
+                if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty) throw new CustomException("Chưa chọn kho xuất", ExceptionType.GeneralUserError);
                 string mes = "Không đủ hàng để xuất:\r\n";
                 decimal soluong;
                 foreach (DataRow r in _GridDataSouce.Rows)
@@ -316,7 +316,7 @@ namespace BanHang
                 }
                 // The message is unchanged only when no product was short, so any appended line
                 // blocks the save.
-                if (mes != "Không đủ hàng để xuất:\r\n" && mes != "") throw new CustomException(mes, ExceptionType.CHECK);
+                if (mes != "Không đủ hàng để xuất:\r\n" && mes != "") throw new CustomException(mes, ExceptionType.InvalidInputInfo);
             }
             catch (SqlException ex)
             {
@@ -345,7 +345,7 @@ namespace BanHang
                 SqlCommand command = conn.CreateCommand();
 
                 //phiếu hóa đơn
-                if (_EditState == GeneralLibs.EditState.ADDNEW || _EditState == GeneralLibs.EditState.UPDATE)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     _ChungTu.DinhKhoan = true;
                 // The number is stored both as typed and without its machine prefix. The
                 // unprefixed form is what the duplicate check uses.

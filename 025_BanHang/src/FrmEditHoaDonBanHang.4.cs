@@ -521,7 +521,7 @@ namespace BanHang
                 // prices untouched.
                 if (
                 DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat
-                && (_EditState == EditState.New || _EditState == EditState.Edit)
+                && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     )
                 {
                     // The table is keyed by customer, so it holds at most one entry: the item of
@@ -586,7 +586,7 @@ ORDER BY A.Ngay DESC
                 // caller passed it, and the price setting leaves chietKhau as passed.
                 switch (Config.CachTinhGiaMuaBanBuon)
                 {
-                    case CachTinhGiaMuaBanBuon.CTGMBB_GhiNho_Ban:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         // When the "DRAVETIX" store exists, the last invoice is used and nothing
                         // is written if no row is found. Otherwise the remembered-price table is
                         // used, and a missing row resets the value to 0.
@@ -618,7 +618,7 @@ ORDER BY A.Ngay DESC
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.CTGMBB_GhiNho_DonGia:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         if (DanhMucStore.CheckStoreName("DRAVETIX"))
                         {
                             result = CommonLib.GetDataBySql(localQuery);
@@ -647,10 +647,10 @@ ORDER BY A.Ngay DESC
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.CTGMBB_Mac_Dinh_Ban:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauBan;
                         break;
-                    case CachTinhGiaMuaBanBuon.CTGMBB_HoaDonBanHang_Gan_Nhat:
+                    case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                         chietKhau = DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                         break;
                     default:

@@ -156,7 +156,7 @@ namespace BanHang
                         else row["Value8"] = chietKhauBanKM;
                         // Under the tax-inclusive pricing mode, the purchase discount from
                         // GetChietKhauBan is written into the price column as well.
-                        if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.TinhThue)
+                        if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                             row["Value6"] = chietKhauMuaKM;
                         #endregion
                         #endregion
@@ -435,7 +435,7 @@ namespace BanHang
             // The latest closing point is fetched but not used further in this method.
             ThoiDiemKhoaSo thoiDiemKhoaSoGanNhat = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoGanNhat(dateNgay.DateTime);
             bool result = false;
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("ZALTEBEX"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("ZALTEBEX"))
             {
                 if (MessageBox.Show("Bạn có muốn thay đổi giá thanh toán = giá vốn (dùng để xuất excel cho cửa hàng khác) không?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     result = true;
@@ -455,19 +455,19 @@ namespace BanHang
                     // modified.
                     if (DanhMucStore.CheckStoreName("NORVONIX") || DanhMucStore.CheckStoreName("TALLATO"))
                     {
-                        kmct.Value2 = TonKho.GetGiaVonFull(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, kmct.Value1);
+                        kmct.Value2 = TonKho.GetGiaVon(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, kmct.Value1);
                         kmct.Value3 = kmct.Value1 * kmct.Value2;
                     }
                     else if (DanhMucStore.CheckStoreName("ZALTEBEX"))
                     {
-                        kmct.Value2 = TonKho.GetGiaVonFull(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, kmct.Value1);
+                        kmct.Value2 = TonKho.GetGiaVon(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, kmct.Value1);
                         if (result) kmct.Value6 = kmct.Value2;
                     }
                     else if (kmct.DataRow.RowState != DataRowState.Unchanged)
                     {
                         kmct.Value2 = TonKho.GetGiaVon(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, kmct.Value1);
                         //Trường hợp xử lý riêng của VELRIDEX
-                        if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                        if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             decimal thueNhapKho = 0;
                             VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);

@@ -327,7 +327,7 @@ namespace BanHang
                 // of the plain stock figure. That path casts the customer value to Guid, so it
                 // needs a customer to be set. Any error is swallowed and the label is left
                 // unchanged.
-                if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     TinhToanVaHienThiTonThread((Guid)cmbKho.EditValue, vatTuHangHoaID, dateNgay.DateTime, this.Width, this.Height, lblThongTinTonKho,0);
                 }
@@ -413,8 +413,8 @@ namespace BanHang
             }
             // The promotion banner appears only while adding or editing. In every other state the
             // default caption is restored.
-            if (_ActiveChuongTrinhKhuyenMai != null && ((_EditState == EditState.Add) ||
-                (_EditState == EditState.Edit)))
+            if (_ActiveChuongTrinhKhuyenMai != null && ((_EditState == EditState.CreatingNew) ||
+                (_EditState == EditState.Modifying)))
             {
                 DoiTuongKhuyenMai doiTuongKhuyenMai = null;
                 if (!(cmbDoiTuong.EditValue is Guid) || ((Guid)cmbDoiTuong.EditValue) == Guid.Empty)

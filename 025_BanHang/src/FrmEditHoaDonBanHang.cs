@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using DM = GeneralLibs.NumberToString;
 using GeneralLibs;
 using BasicForms;
 using CustomControls;
@@ -25,76 +24,61 @@ namespace BanHang
         #region Constructor
 
         /// <summary>
-        /// Opens the invoice editor for an existing or new voucher. When the store check for
-        /// "DRAVETIX" passes, the tax-calculating variant is shown instead and this instance is
-        /// closed before InitializeComponent runs, so none of its controls exist.
+        /// Opens the invoice editor for an existing or new voucher.
         /// </summary>
         public FrmEditHoaDonBanHang(Vouchers.ChungTu chungTuGoc)
         {
-            if (DanhMucStore.CheckStoreName("DRAVETIX"))
+            // The tax-calculating variant (FrmEditHoaDonBanHang_TinhThue, store DRAVETIX) comes from
+            // another version of the program and is not built, so every store uses this form.
+            InitializeComponent();
+            _ChungTu = chungTuGoc;
+            // The dependent vouchers must be loaded before the stock-issue slip is picked or
+            // created below, because both branches read DanhSachChungTuPhuThuoc.
+            _ChungTu.LoadDanhSachChungTuPhuThuoc();
+            // An empty ChungTuID marks an unsaved invoice. It gets a fresh "PhieuXuatKho" slip
+            // added to its dependents, so saving the invoice carries the slip with it.
+            if (chungTuGoc.ChungTuID == Guid.Empty)
             {
-                CommonLib.ShowToFront(new BanHang.FrmEditHoaDonBanHang_TinhThue(chungTuGoc));
-                this.Close();
+                Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
+                _PhieuXuatKho = phieuXuatKho;
             }
             else
             {
-                InitializeComponent();
-                _ChungTu = chungTuGoc;
-                // The dependent vouchers must be loaded before the stock-issue slip is picked or
-                // created below, because both branches read DanhSachChungTuPhuThuoc.
-                _ChungTu.LoadDanhSachChungTuPhuThuoc();
-                // An empty ChungTuID marks an unsaved invoice. It gets a fresh "PhieuXuatKho" slip
-                // added to its dependents, so saving the invoice carries the slip with it.
-                if (chungTuGoc.ChungTuID == Guid.Empty)
-                {
-                    Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
-                    _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
-                    _PhieuXuatKho = phieuXuatKho;
-                }
-                else
-                {
-                    // A saved invoice is expected to hold its stock-issue slip as the first
-                    // dependent. An empty dependent list fails here with an index error.
-                    _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
-                }
-
+                // A saved invoice is expected to hold its stock-issue slip as the first
+                // dependent. An empty dependent list fails here with an index error.
+                _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
             }
+
 
         }
 
         /// <summary>
         /// Same as the first constructor, but it also takes a warehouse, a detail table and an
-        /// optional input date. The same arguments are passed on unchanged to the tax-calculating
-        /// variant when the store check passes.
+        /// optional input date.
         /// </summary>
         public FrmEditHoaDonBanHang(Vouchers.ChungTu chungTuGoc, Guid khoID, DataTable dt, DateTime? ngayInput)
         {
-            if (DanhMucStore.CheckStoreName("DRAVETIX"))
+            // The tax-calculating variant (FrmEditHoaDonBanHang_TinhThue, store DRAVETIX) comes from
+            // another version of the program and is not built, so every store uses this form.
+            InitializeComponent();
+            _ChungTu = chungTuGoc;
+            _ChungTu.LoadDanhSachChungTuPhuThuoc();
+            if (chungTuGoc.ChungTuID == Guid.Empty)
             {
-                CommonLib.ShowToFront(new BanHang.FrmEditHoaDonBanHang_TinhThue(chungTuGoc, khoID, dt, ngayInput));
-                this.Close();
+                Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
+                _PhieuXuatKho = phieuXuatKho;
             }
             else
             {
-                InitializeComponent();
-                _ChungTu = chungTuGoc;
-                _ChungTu.LoadDanhSachChungTuPhuThuoc();
-                if (chungTuGoc.ChungTuID == Guid.Empty)
-                {
-                    Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
-                    _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
-                    _PhieuXuatKho = phieuXuatKho;
-                }
-                else
-                {
-                    _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
-                }
-                _DataTableDetailCongCuDatHang = dt;
-                _KhoID = khoID;
-                // The given date is moved back by one minute. For example, 10:30 becomes 10:29. A
-                // null date leaves _NgayInput as null.
-                if (ngayInput != null) _NgayInput = ((DateTime)ngayInput).AddMinutes(-1);
+                _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
             }
+            _DataTableDetailCongCuDatHang = dt;
+            _KhoID = khoID;
+            // The given date is moved back by one minute. For example, 10:30 becomes 10:29. A
+            // null date leaves _NgayInput as null.
+            if (ngayInput != null) _NgayInput = ((DateTime)ngayInput).AddMinutes(-1);
            
         }
 
@@ -268,37 +252,37 @@ namespace BanHang
 
                 switch (editState)
                 {
-                    case GeneralLibs.EditState.EDIT:
-                    case GeneralLibs.EditState.NEW:
+                    case GeneralLibs.EditState.Modifying:
+                    case GeneralLibs.EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
                         // Because _EditState is already set, the DELETE test here is always true
                         // in this case. Only the closing date decides.
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.DELETE;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnSaveLedger.ImageIndex = 0;
                         // The invoice date becomes read-only unless the config explicitly allows
                         // editing it. Nothing in this method switches it back to writable.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co) this.dateNgay.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) this.dateNgay.Properties.ReadOnly = true;
                         txtCongNo.Properties.ReadOnly = txtTenDoiTuong.Properties.ReadOnly = true;
                         nmrSoNgayThanhToan.Properties.ReadOnly = false;
                         btnTinhGiaXuatKho.Enabled = true;
                         btnPrintPhieu.Enabled = false;
                         btnTinhGiaXuatKho.Enabled = true;
                         btnCreateHangHoaAndReadFromExcelFile.Enabled = true;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co) this.dateNgay.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) this.dateNgay.Properties.ReadOnly = true;
                         break;
 
                     // The saved state locks the payment-days field and disables issue-price
                     // calculation. Printing the slip is allowed only once the voucher is saved or
                     // posted.
-                    case GeneralLibs.EditState.SAVED:
+                    case GeneralLibs.EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.DELETE;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnSaveLedger.ImageIndex = 0;
                         this.nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -310,12 +294,12 @@ namespace BanHang
                     // In the posted state the ledger button turns into "Bỏ ghi", with image index
                     // 1, to reverse the posting. Delete is always disabled here because _EditState
                     // equals DELETE.
-                    case GeneralLibs.EditState.DELETE:
+                    case GeneralLibs.EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.DELETE;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnSaveLedger.ImageIndex = 1;
                         this.nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -330,9 +314,9 @@ namespace BanHang
                 // are only editable when they are already enabled and the user also holds Update
                 // rights on this form. Both controls follow the payment-method picker's current
                 // state.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("SAMPLESTORE"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("SAMPLESTORE"))
                 {
-                    bool isEnabled = cmbPhuongThucThanhToan.Enabled && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Update);
+                    bool isEnabled = cmbPhuongThucThanhToan.Enabled && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                     cmbPhuongThucThanhToan.Enabled = isEnabled;
                     cmbThueSuat.Enabled = isEnabled;
                 }
@@ -350,16 +334,16 @@ namespace BanHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.DecimalDefaultDisplayValue);
-                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.DecimalDefaultDisplayValue);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.DecimalDefaultDisplayValue);
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {

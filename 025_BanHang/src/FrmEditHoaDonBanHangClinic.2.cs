@@ -44,7 +44,7 @@ namespace BanHang
             {
                 // Outside add or edit mode the stored invoice is only being viewed, so a change of
                 // rate must not rewrite its rows.
-                if (_EditState == EditState.ADD || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (cmbThueSuat.EditValue is System.Guid == false ||
                         (Guid)cmbThueSuat.EditValue == System.Guid.Empty) return;
@@ -248,8 +248,8 @@ namespace BanHang
             // month. In any other mode the number is left as it is for the save to deal with.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID))
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoQuy ||
-                    Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoThang)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay ||
+                    Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
                 }
@@ -266,40 +266,40 @@ namespace BanHang
             
             if (cmbBenhNhan.EditValue == null || (Guid)cmbBenhNhan.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn Bệnh nhân", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn Bệnh nhân", ExceptionType.GeneralUserError);
             }
             if (cmbBenhNhan.EditValue == null || (Guid)cmbBenhNhan.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn Bệnh nhân", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn Bệnh nhân", ExceptionType.GeneralUserError);
             }
 
             if (cmbTaiKhoanNo.EditValue == null || (Guid)cmbTaiKhoanNo.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.GeneralUserError);
             }
             if (cmbPhuongThucThanhToan.EditValue == null || (Guid)cmbPhuongThucThanhToan.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.GeneralUserError);
             }
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.GeneralUserError);
             }
 
             if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
             }
 
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == System.Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             // This compares display text. It matches only when the total is shown exactly as "0",
             // so the check depends on the editor's display format.
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             #region Kiem tra phieu xuat kho
@@ -308,19 +308,19 @@ namespace BanHang
             // checked.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]))
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoQuy ||
-                    Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoThang)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay ||
+                    Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
                 }
             }
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.CAN_NOT_CONTINUE);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
             // Kho and stock account are checked differently: Kho only for null, the stock account
             // for being a Guid at all.
@@ -328,20 +328,20 @@ namespace BanHang
             {
                 cmbKho.Focus();
                 throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho",
-                    ExceptionType.CAN_NOT_CONTINUE);
+                    ExceptionType.GeneralUserError);
             }
             if ((cmbTaiKhoanKho.EditValue is System.Guid) == false)
             {
                 cmbTaiKhoanKho.Focus();
                 throw new CustomException("Phải chọn tài khoản xuất kho",
-                    ExceptionType.CAN_NOT_CONTINUE);
+                    ExceptionType.GeneralUserError);
             }
             
 
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
                 throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết",
-                    ExceptionType.CAN_NOT_CONTINUE);
+                    ExceptionType.GeneralUserError);
             }
             #endregion
             return true;
@@ -353,7 +353,7 @@ namespace BanHang
         /// </summary>
         protected override bool CheckXuatHangAm()
         {
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KHONG)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 System.Data.SqlClient.SqlConnection Db = new SqlConnection(LocalSettings.ConnectString);
                 try
@@ -361,7 +361,7 @@ namespace BanHang
                     Db.Open();
                     System.Data.SqlClient.SqlCommand Condb = Db.CreateCommand();
                     if (cmbKho.EditValue is System.Guid == false || (Guid) cmbKho.EditValue == System.Guid.Empty)
-                        throw new CustomException("Chưa chọn kho xuất", ExceptionType.CAN_NOT_CONTINUE);
+                        throw new CustomException("Chưa chọn kho xuất", ExceptionType.GeneralUserError);
                     foreach (DataRow dr in _GridDataSouce.Rows)
                     {
                         if (dr["VatTuHangHoa1ID"] is System.Guid)
@@ -377,7 +377,7 @@ namespace BanHang
                                     string.Format(
                                         "Không đủ thuốc {0} để xuất. Số lượng tồn của kho này là: {1}.",
                                         Lists.DanhMucVatTuHangHoa.Instance.GetByID((Guid) dr["VatTuHangHoa1ID"]).Ten,
-                                        ton.ToString("0.#")), ExceptionType.ASK);
+                                        ton.ToString("0.#")), ExceptionType.GeneralUserError);
                         }
                     }
 
@@ -422,7 +422,7 @@ namespace BanHang
                 System.Data.SqlClient.SqlCommand Condb = Db.CreateCommand();
                 // Only add and edit mode mark the invoice for posting. The issue slip below is
                 // always set not to post.
-                if (_EditState == EditState.ADD || _EditState == EditState.EDIT) _ChungTu.DinhKhoan = true;
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) _ChungTu.DinhKhoan = true;
                 
 //kiem coi co cai so nao vo tinh ko, neu ko phai the thoi
                 if (CommonLib.StartWithSoMay(txtSo.Text)) _ChungTu.SoKhongKemSoMay = CommonLib.CutSoMayWithOutSoChungTu(txtSo.Text);

@@ -95,7 +95,7 @@ namespace BanHang
 					Guid id = (Guid)row["VatTuHangHoa1ID"];
 					decimal GiaVonTinhNgay = 0;
 
-					if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKhoEnum.TrungBinhNhap)
+					if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
 					{
 						// kiểm tra, phương pháp trung bình nhập lấy giá trung bình nhập
 						GiaVonTinhNgay = Lists.DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(id, thoiDiemKhoaSo.ID, thoiDiemKhoaSo.ThoiDiem, dateNgay.DateTime);
@@ -124,7 +124,7 @@ namespace BanHang
 				// passed in.
 				switch (GeneralLibs.Config.CachTinhGiaMuaBanBuon)
 				{
-					case CachTinhGiaMuaBanBuon.NhoGiaKhachHangVaVatTu:
+					case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
 						NhoGiaMuaBanNhapXuat nhoGiaHangBuonSi = Lists.DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(this._ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
 						if (Lists.DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
 						{
@@ -139,7 +139,7 @@ namespace BanHang
 							}
 						}
 						break;
-					case CachTinhGiaMuaBanBuon.TinhTheoThuocVaoHangBuonSi:
+					case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
 						chietKhau = vatTuHangHoa.ChietKhauBan;
 						break;
 					default:

@@ -50,7 +50,7 @@ namespace BanHang
         {
             try
             {
-                this.LogXoaKhoanMuc(row);
+                this.LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
                 // For document types that remember prices, the remembered price for this partner
                 // and item is updated from trade history when the row is removed.
                 if (DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -197,7 +197,7 @@ namespace BanHang
 
                     // Consumables are filled only while creating or editing, so a viewed document
                     // is never changed.
-                    if (this._EditState == EditState.Create || this._EditState == EditState.Edit)
+                    if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                     {
                         DichVu currentDichvu = DanhMucDichVu.Instance.GetByID((Guid)this.cmbDichVu.EditValue);
                         currentDichvu.LoaKhoanMucdVatTuTieuHao();
@@ -266,7 +266,7 @@ namespace BanHang
                 }
                 // Only asks when items exist in Create or Edit state; otherwise the change goes
                 // through without prompting and nothing is deleted.
-                if (this._GridDataSouce != null && this._GridDataSouce.Rows.Count > 0 && (this._EditState == EditState.Edit || this._EditState == EditState.Create))
+                if (this._GridDataSouce != null && this._GridDataSouce.Rows.Count > 0 && (this._EditState == EditState.Modifying || this._EditState == EditState.CreatingNew))
                 {
                     if (MessageBox.Show(
                        string.Format("Nếu thay đổi dịch vụ các khoản mục cũ sẽ bị xóa hết.\nBạn có đồng ý xóa hết không?"),

@@ -199,8 +199,8 @@ namespace BanHang
                 switch (editState)
                 {
                     //Trạng thái thêm mới
-                    case GeneralLibs.EditState.CREATENEW:
-                    case GeneralLibs.EditState.EDIT:
+                    case GeneralLibs.EditState.CreatingNew:
+                    case GeneralLibs.EditState.Modifying:
                         // Saving is allowed only when the invoice date is strictly later than the
                         // last book-closing point. A date equal to that point also disables the
                         // button.
@@ -219,7 +219,7 @@ namespace BanHang
                             dateNgay.Properties.ReadOnly = true;
                         break;
                     //Trạng thái View
-                    case GeneralLibs.EditState.VIEW:
+                    case GeneralLibs.EditState.Saved:
                         // The same closing-point rule applies in view mode, where this button
                         // switches the form into editing.
                         btnSaveLedger.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -251,17 +251,17 @@ namespace BanHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, BasicForms.TextFormatType.TienTe);
-                FrmBase.FormatTextEdit(txtTienHangNT, BasicForms.TextFormatType.TienTe);
-                FrmBase.FormatTextEdit(txtTienVatNT, BasicForms.TextFormatType.TienTe);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, BasicForms.TextFormatType.TienTe);
-                FrmBase.FormatTextEdit(txtSoTienNT, BasicForms.TextFormatType.TienTe);
-                FrmBase.FormatTextEdit(txtTongSoLuong, BasicForms.TextFormatType.TienTe);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, BasicForms.TextFormatType.TienTe);
+                FrmBase.FormatTextEdit(txtTyGia, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienHangNT, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, BasicForms.TextFormatType.Money);
 
                 //Datagrid
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, BasicForms.TextFormatType.TienTe);
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, BasicForms.TextFormatType.Money);
             }
             catch (System.Data.SqlClient.SqlException exc)
             {
@@ -319,14 +319,14 @@ namespace BanHang
                 cmbKho.AddVisibleColumn("Ma", "Mã");
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
-                DataView dvTaiKhoanGiaVon = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                DataView dvTaiKhoanGiaVon = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanGiaVon.DataSource = dvTaiKhoanGiaVon;
                 cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
                 cmbTaiKhoanGiaVon.ValueColumn = "ID";
                 cmbTaiKhoanGiaVon.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanGiaVon.AddVisibleColumn("Ten", "Tên");
 
-                DataView dvTaiKhoanKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                DataView dvTaiKhoanKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = dvTaiKhoanKho;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
@@ -378,7 +378,7 @@ namespace BanHang
                 //Thêm Data của view vào slkItem
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -388,7 +388,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -396,7 +396,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -404,7 +404,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -412,7 +412,7 @@ namespace BanHang
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -443,9 +443,9 @@ namespace BanHang
                 FillTongCong();
                 //Nếu là thêm mới thì khởi tạo trạng thái là thêm mới. Ngược lại là chế độ sửa
                 if (_ChungTu.ChungTuID != Guid.Empty)
-                    SetEditState(GeneralLibs.EditState.VIEW);
+                    SetEditState(GeneralLibs.EditState.Saved);
                 else
-                    SetEditState(GeneralLibs.EditState.CREATENEW);
+                    SetEditState(GeneralLibs.EditState.CreatingNew);
                 // For a saved slip, the service is restored from the slip rather than from the
                 // invoice.
                 if (_PhieuXuatKho != null && _PhieuXuatKho.ChungTuID != Guid.Empty)
@@ -473,7 +473,7 @@ namespace BanHang
                 // When allowProcess comes back true, Load returns at once. The patient, order,
                 // payment, account, currency and tax lists are then never filled, and the handler
                 // for conflicting voucher numbers at the end is never attached.
-                PreventOpenMultiSameChungTuConcurrency(ref allowProcess);
+                PreventOpenMultiSameChungTuConcurrency(out allowProcess);
                 if (allowProcess) return;
 
                 cmbBenhNhan.Focus();
@@ -507,14 +507,14 @@ namespace BanHang
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ma", "Mã");
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");
 
-                    DataView dvTaiKhoanNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                    DataView dvTaiKhoanNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanNo.DataSource = dvTaiKhoanNo;
                     cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                     cmbTaiKhoanNo.ValueColumn = "ID";
                     cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                     cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
-                    DataView dvTaiKhoanVat = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CHITIET).DataView;
+                    DataView dvTaiKhoanVat = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanVat.DataSource = dvTaiKhoanVat;
                     cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                     cmbTaiKhoanVat.ValueColumn = "ID";

@@ -99,14 +99,14 @@ namespace BanHang
                 cmbKho.ValueColumn = "ID";
 				cmbKho.AddVisibleColumn("Ma", "Mã");
                 cmbKho.AddVisibleColumn("Ten", "Tên");
-				DataView dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				DataView dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				this.cmbTaiKhoanGiaVon.DataSource = dataView;
 				this.cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
 				this.cmbTaiKhoanGiaVon.ValueColumn = "ID";
 				this.cmbTaiKhoanGiaVon.AddVisibleColumn("SoHieu", "Số hiệu");
 				this.cmbTaiKhoanGiaVon.AddVisibleColumn("Ten", "Tên");
                                 
-				dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				this.cmbTaiKhoanKho.DataSource = dataView;
 				this.cmbTaiKhoanKho.DisplayColumn = "SoHieu";
 				this.cmbTaiKhoanKho.ValueColumn = "ID";
@@ -136,7 +136,7 @@ namespace BanHang
                 }
 				// Numeric search in the item lookup is on only for the configuration that searches
 				// by code using F9.
-				if (Config.SuDungSearchWithNumberChoCombo ==  SuDungSearchWithNumberChoCombo.MuonSearchTheoMaPhai_Bam_F9) cmbMaHang.SearchWithNumber = true; else cmbMaHang.SearchWithNumber = false;
+				if (Config.SuDungSearchWithNumberChoCombo ==  SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true; else cmbMaHang.SearchWithNumber = false;
 
 				// An existing stock-issue voucher supplies the warehouse, accounts, number and
 				// date. A new one gets the local default warehouse and the configured default
@@ -211,7 +211,7 @@ namespace BanHang
 
 				DataForGrid dataForGrid = null;
 				dataForGrid = new DataForGrid();
-				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
 				dataForGrid.AddVisibleColumn("Ten", "Tên");
 				dataForGrid.DisplayColumn = "SoHieu";
@@ -219,7 +219,7 @@ namespace BanHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
 				dataForGrid = new DataForGrid();
-				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
 				dataForGrid.AddVisibleColumn("Ten", "Tên");
 				dataForGrid.DisplayColumn = "SoHieu";
@@ -227,7 +227,7 @@ namespace BanHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
 				dataForGrid = new DataForGrid();
-				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
 				dataForGrid.AddVisibleColumn("Ten", "Tên");
 				dataForGrid.DisplayColumn = "SoHieu";
@@ -235,7 +235,7 @@ namespace BanHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
 				dataForGrid = new DataForGrid();
-				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
 				dataForGrid.AddVisibleColumn("Ten", "Tên");
 				dataForGrid.DisplayColumn = "SoHieu";
@@ -243,7 +243,7 @@ namespace BanHang
 				this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
 				dataForGrid = new DataForGrid();
-				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+				dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
 				dataForGrid.AddVisibleColumn("Ten", "Tên");
 				dataForGrid.DisplayColumn = "SoHieu";
@@ -279,9 +279,9 @@ namespace BanHang
                 
                 // An empty invoice ID means a new invoice, and the form opens in Add state.
                 if (this._ChungTu.ChungTuID != Guid.Empty)
-                    this.SetEditState(EditState.Edit);
+                    this.SetEditState(EditState.Modifying);
                 else
-                    this.SetEditState(EditState.Add);
+                    this.SetEditState(EditState.CreatingNew);
 			}
 			catch (Exception exception)
 			{
@@ -294,7 +294,7 @@ namespace BanHang
                 // If this voucher is already open in another window, the return exits the whole
                 // handler. The finally block still runs FillTongCong. The ordered-items import,
                 // the timer start and the number-conflict handler below are all skipped.
-                PreventOpenMultiSameChungTuConcurrency(ref isAlreadyOpen);
+                PreventOpenMultiSameChungTuConcurrency(out isAlreadyOpen);
                 if (isAlreadyOpen) return;
 
 				this.cmbDoiTuong.Focus();
@@ -323,14 +323,14 @@ namespace BanHang
 					this.cmbPTTT.AddVisibleColumn("Ma", "Mã");
 					this.cmbPTTT.AddVisibleColumn("Ten", "Tên");
 
-					DataView dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+					DataView dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 					this.cmbTaiKhoanNo.DataSource = dataView;
 					this.cmbTaiKhoanNo.DisplayColumn = "SoHieu";
 					this.cmbTaiKhoanNo.ValueColumn = "ID";
 					this.cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
 					this.cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
-					dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.Ct).DataView;
+					dataView = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 					this.cmbTaiKhoanVat.DataSource = dataView;
 					this.cmbTaiKhoanVat.DisplayColumn = "SoHieu";
 					this.cmbTaiKhoanVat.ValueColumn = "ID";

@@ -53,7 +53,7 @@ namespace BanHang
                 txtCongNo.EditValue = giatri - uploadct;
                 // Remembered buy and sell prices are only moved when the customer was already set
                 // before this change (oldID not empty) and the form is adding or editing.
-                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.ADD || _EditState == EditState.EDIT) && oldID != Guid.Empty)
+                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && oldID != Guid.Empty)
                 {
                     Hashtable ht = new Hashtable();
                     foreach (KhoanMucChungTu khoanmuc in _PhieuXuatKho.DanhSachKhoanMuc)
@@ -123,7 +123,7 @@ namespace BanHang
             {
                 // The tax rate is recalculated only while the form is adding or editing; opening
                 // or viewing an invoice must not change stored rows.
-                if (_EditState == EditState.VIEW || _EditState == EditState.DELETE || _EditState == EditState.NONE) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Undefined) return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 foreach (DataRow row in _GridDataSouce.Rows)
@@ -298,7 +298,7 @@ namespace BanHang
             // The number is resolved only when it already exists in the database and the numbering
             // mode allows the number to be edited; this happens before the empty-number check
             // below.
-            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.VuaThemVaoCSDL_VuaSuaSo || Config.CachSinhSoChungTu == CachSinhSoChungTu.VuaSuaVaoCSDL_VuaSuaSo))
+            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (txtSo.Text == "")
@@ -313,53 +313,53 @@ namespace BanHang
             // InvalidCastException rather than a CustomException.
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn đối tượng", ExceptionType.DuLieu);
+                throw new CustomException("Hãy chọn đối tượng", ExceptionType.InvalidInputInfo);
             }
             if (cmbTaiKhoanNo.EditValue == null || (Guid)cmbTaiKhoanNo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.DuLieu);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
             }
             if(CommonLib.ConvertToGuid(cmbTaiKhoanNo.EditValue) == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.DuLieu);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.InvalidInputInfo);
             }
             if (CommonLib.ConvertToGuid(cmbKyHieuHoaDonInvoice.EditValue) != Guid.Empty || cmbKyHieuHoaDonInvoice.Text.Trim() == "")
             {
                 cmbKyHieuHoaDonInvoice.Focus();
-                throw new CustomException("Hãy chọn kỹ hiệu hóa đơn", ExceptionType.DuLieu);
+                throw new CustomException("Hãy chọn kỹ hiệu hóa đơn", ExceptionType.InvalidInputInfo);
             }
             // This compares the displayed text, so a zero total shown in another format such as
             // "0.00" passes this check.
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.DuLieu);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
             }
             // The dependent-document list must have at least one row here, because Rows[0] is read
             // before the slip number is validated.
-            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.VuaThemVaoCSDL_VuaSuaSo || Config.CachSinhSoChungTu == CachSinhSoChungTu.VuaSuaVaoCSDL_VuaSuaSo))
+            if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false, false);
 
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.DuLieu);
+                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
             }
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.DuLieu);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
             }
             if (cmbKho.EditValue == null)
             {
                 cmbKho.Focus();
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.DuLieu);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
             }
             if (!(cmbTaiKhoanKho.EditValue is Guid))
             {
                 cmbTaiKhoanKho.Focus();
-                throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.DuLieu);
+                throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.InvalidInputInfo);
             }
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.DuLieu);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
             }
             return true;
         }
@@ -367,7 +367,7 @@ namespace BanHang
         {
             // Stock is only checked when the configuration forbids dispatching below zero; any
             // other setting lets the save go ahead without querying the database.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongChoPhep) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
@@ -375,7 +375,7 @@ namespace BanHang
                 conn.Open();
                 SqlCommand comm = conn.CreateCommand();
                 if (!(cmbKho.EditValue is Guid) || ((Guid)cmbKho.EditValue) == Guid.Empty)
-                    throw new CustomException("Chưa chọn kho xuất", ExceptionType.DuLieu);
+                    throw new CustomException("Chưa chọn kho xuất", ExceptionType.InvalidInputInfo);
                 foreach (DataRow khoanmuc in _GridDataSouce.Rows)
                 {
                     if (khoanmuc["VatTuHangHoa1ID"] is Guid)

@@ -44,7 +44,7 @@ namespace BanHang
 
         // New and duplicated invoices always get DinhKhoan set. Edited invoices keep whatever they
         // had.
-        if (_EditState == EditState.NEW || _EditState == EditState.DUPLICATE) _ChungTu.DinhKhoan = true;
+        if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
         // The machine-number prefix is stripped only when the number is longer than 6 characters
         // and starts with it. Otherwise the full text is stored as the bare number.
         if (txtSo.EditValue != null && txtSo.Text.Length > 6 && CommonLib.StartWithSoMay(txtSo.Text)) _ChungTu.SoKhongKemSoMay = CommonLib.CutSoMayWithOutSoChungTu(txtSo.Text);
@@ -348,7 +348,7 @@ namespace BanHang
       }
       catch (Exception ex)
       {
-        ex.ShowAndLog();
+        FrmExceptionNotifier.ShowAndLog(ex);
       }
     }
 
@@ -369,7 +369,7 @@ namespace BanHang
       }
       catch (Exception ex)
       {
-        ex.ShowAndLog();
+        FrmExceptionNotifier.ShowAndLog(ex);
       }
     }
 
@@ -391,7 +391,7 @@ namespace BanHang
       {
         // Only for new or duplicated invoices of a price-remembering type are the remembered
         // prices added in this session removed when the form closes.
-        if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.NEW || _EditState == EditState.DUPLICATE))
+        if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
         {
           Hashtable table = new Hashtable();
           foreach (KhoanMucChungTu khoanMuc in _PhieuXuatKho.DanhSachKhoanMuc)
@@ -409,7 +409,7 @@ namespace BanHang
       }
       catch (Exception ex)
       {
-        ex.ShowAndLog();
+        FrmExceptionNotifier.ShowAndLog(ex);
       }
     }
 
@@ -428,7 +428,7 @@ namespace BanHang
           decimal value2 = 0;
           // First-in-first-out costing uses the average receipt cost. Other methods use the
           // average purchase cost and fall back to the receipt cost when that is zero or negative.
-          if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NHAP_TRUOC_XUAT_TRUOC)
+          if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
           {
             value2 = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoaID, thoiDiemKhoaSo.ID, thoiDiemKhoaSo.ThoiDiem, dateNgay.DateTime);
           }
@@ -454,7 +454,7 @@ namespace BanHang
       {
         switch (Config.CachTinhGiaMuaBanBuon)
         {
-          case CachTinhGiaMuaBanBuon.SOFTWARE:
+          case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
             NhoGiaMuaBanNhapXuat nhoGia = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
             // On the software path, a document type that does not remember prices leaves chietKhau
             // as passed in.
@@ -470,7 +470,7 @@ namespace BanHang
               }
             }
             break;
-          case CachTinhGiaMuaBanBuon.DATABASE:
+          case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
             chietKhau = vatTuHangHoa.ChietKhauBan;
             break;
           default:
@@ -524,7 +524,7 @@ namespace BanHang
         FillTongCong();        
       }
       catch (Exception ex)
-      { ex.ShowAndLog(); }
+      { FrmExceptionNotifier.ShowAndLog(ex); }
     }
 
     /// <summary>

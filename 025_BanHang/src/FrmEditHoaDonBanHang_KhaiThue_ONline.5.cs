@@ -75,7 +75,7 @@ namespace BanHang
                                 if ((int)tonKho.SoLuong <= 0)
                                 {
                                     MessageBox.Show(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]).Ten));
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {
                                         _RowNeedDelete = row;
                                         SendKeys.Send("{DOWN}");
@@ -406,7 +406,7 @@ namespace BanHang
                     if (row.DataRow.RowState != DataRowState.Unchanged)
                     {
                         Decimal value = 0;
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.TrungBinhGiaNhap)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             value = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(row.VatTuHangHoa1ID, td.ID, td.ThoiDiem, dateNgay.DateTime);
                         }

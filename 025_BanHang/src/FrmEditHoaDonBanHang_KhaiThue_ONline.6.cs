@@ -358,7 +358,7 @@ namespace BanHang
         {
             try
             {
-                LogXoaKhoanMuc(row);
+                LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
                 // The remembered buy/sell price for this customer and product is recomputed from
                 // history before the line is deleted from the database. This only happens when the
                 // voucher type has that option enabled.
@@ -402,7 +402,7 @@ namespace BanHang
             }
             // The banner only shows a promotion while the slip is being created or edited. In
             // every other state it is reset to the default prompt.
-            if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.New || _EditState == EditState.Edit))
+            if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
             {
                 DoiTuongKhuyenMai doiTuongKhuyenMai = null;
                 if (cmbDoiTuong.EditValue == null || !(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
@@ -750,7 +750,7 @@ ORDER BY A.Ngay DESC";
                 {
                     // With incomplete details, fields are cleared only on a new slip. An edited
                     // slip keeps whatever is shown.
-                    if (_EditState == EditState.New)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         txtDiaChi.EditValue = "";
                         txtSTK.EditValue = "";

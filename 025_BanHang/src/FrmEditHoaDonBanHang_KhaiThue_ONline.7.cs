@@ -1,3 +1,4 @@
+using BanLe.InvoiceForm;
 using BasicForms;
 using CustomControls;
 using DevExpress.XtraEditors;
@@ -9,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using static GeneralLibs.Enums;
 
 namespace BanHang
 {

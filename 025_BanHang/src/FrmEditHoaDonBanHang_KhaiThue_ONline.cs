@@ -194,8 +194,7 @@ namespace BanHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.NEW:
-                    case EditState.CLONE:
+                    case EditState.CreatingNew:
                         // Saving is allowed only when the invoice date is strictly after the last
                         // books-closing time; a date equal to that time also disables the button.
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -203,7 +202,7 @@ namespace BanHang
                         btnPrint.Enabled = false;
                         // Only the RatRong setting leaves the invoice date editable; every other
                         // setting locks it for new and cloned invoices.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.RatRong)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         txtCongNo.Properties.ReadOnly = true;
                         // Payment days can be set only while the invoice is new or cloned; in
@@ -218,10 +217,10 @@ namespace BanHang
                         // this stays off until the invoice is in MODIFY state.
                         btnTaoPhieuThu.Enabled = false;                        
                         
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.RatRong)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.MODIFY:
+                    case EditState.Modifying:
                         // Same closing-date rule as for new invoices: an existing invoice dated on
                         // or before the last closing time cannot be saved.
                         btnSaveLedger.Enabled = (dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
@@ -257,18 +256,18 @@ namespace BanHang
             try
             {
                 // Dữ liệu tùy biến
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Number0);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtSoNoCu, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtSoNoMoi, TextFormatType.Number0);
-                FrmBase.FormatTextEdit(txtTienTraTruoc, TextFormatType.Number0);
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoNoCu, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoNoMoi, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTraTruoc, TextFormatType.Money);
             }
             catch (SqlException ex)
             {

@@ -20,13 +20,13 @@ namespace BanHang
             {
                 // The back-dating and future-date limits apply only in the store whose name
                 // contains this text, and only to non-admin users.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
                     && CustomSecurity.User.CurUser.UserName!="SupAdmin"
                     && !CustomSecurity.User.CurUser.RoleList.Contains("Admin")
                     )
                 {
-                    if (_EditState == GeneralLibs.EditState.Adding
-                        || _EditState == GeneralLibs.EditState.Edit)
+                    if (_EditState == GeneralLibs.EditState.CreatingNew
+                        || _EditState == GeneralLibs.EditState.Modifying)
                     {
                         DateTime oldDate = new DateTime();
                         DateTime newDate = new DateTime();
@@ -70,7 +70,7 @@ namespace BanHang
                         // cancelled.
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin")
                         {
-                            if (_EditState == GeneralLibs.EditState.Edit)
+                            if (_EditState == GeneralLibs.EditState.Modifying)
                             {
                                 Lists.NhatKySuDung.Insert2DB("Sửa", string.Format("ngày chứng từ {0} từ {1} thành {2}",
                                     _ChungTu.So, oldDate, newDate));
@@ -213,8 +213,8 @@ namespace BanHang
             // the database is resolved by calling this conflict handler rather than by rejecting
             // the save.
             if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) &&
-                (Config.CachSinhSoChungTu == CachSinhSoChungTu.ChungTuKhacLienTuc 
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.ChungTuTiepTheo))
+                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay 
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (txtSo.Text == "")
@@ -231,86 +231,86 @@ namespace BanHang
             // InvalidCastException instead of a CustomException.
             if (cmbDoiTuong.EditValue == null || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.MustInput);
+                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.LackOfInputInfo);
             }
 
             if (cmbTaiKhoanNo.EditValue == null || (Guid)cmbTaiKhoanNo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.MustInput);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.LackOfInputInfo);
             }
 
             if (cmbPhuongThucThanhToan.EditValue == null || (Guid)cmbPhuongThucThanhToan.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.MustInput);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.LackOfInputInfo);
             }
 
             if (cmbTaiKhoanVat.EditValue == null || (Guid)cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.MustInput);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.LackOfInputInfo);
             }
 
             if (cmbThueSuat.Enabled)
             {
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.MustInput);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.LackOfInputInfo);
             }
             else
                 cmbThueSuat.EditValue = ((DoiTuong)DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
 
             if (cmbTienTe.EditValue == null || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.MustInput);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.LackOfInputInfo);
             }
 
             // This compares display text, so a zero formatted differently, for example "0.00",
             // passes this check.
             if (txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.MustInput);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.LackOfInputInfo);
             }
 
             // The slip's own voucher ID comes from the first dependent voucher. At least one
             // dependent row must exist, or the indexer throws.
             if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) &&
-                (Config.CachSinhSoChungTu == CachSinhSoChungTu.ChungTuKhacLienTuc
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.ChungTuTiepTheo))
+                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSoPhieu.Text, false,false);
 
             if (txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.MustInput);
+                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.LackOfInputInfo);
             }
 
             if (dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.MustInput);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.LackOfInputInfo);
             }
 
             if (cmbKho.EditValue == null)
             {
                 cmbKho.Focus();
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.MustInput);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.LackOfInputInfo);
             }
 
             if (!(cmbTaiKhoanKho.EditValue is Guid))
             {
                 cmbTaiKhoanKho.Focus();
-                throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.MustInput);
+                throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.LackOfInputInfo);
             }
 
             if (!customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.MustInput);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.LackOfInputInfo);
             }
 
             if (txtLyDo.Text.Trim() == "")
             {
                 // The reason field is compulsory only in the store whose name contains this text.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     txtLyDo.Focus();
                     txtLyDo.SelectAll();
-                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.MustInput);
+                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.LackOfInputInfo);
                 }
             }
 
@@ -333,7 +333,7 @@ namespace BanHang
                     System.Data.SqlClient.SqlCommand cmd = cnn.CreateCommand();
 
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
-                        throw new CustomException("Chưa chọn kho xuất", ExceptionType.MustInput);
+                        throw new CustomException("Chưa chọn kho xuất", ExceptionType.LackOfInputInfo);
 
                     string message = "Không đủ hàng để xuất:\r\n";
                     decimal slton;
@@ -353,7 +353,7 @@ namespace BanHang
                     // The message changes only if a line appended a shortage, so an unchanged
                     // header means every line had enough stock.
                     if (message != "Không đủ hàng để xuất:\r\n" && message != "")
-                        throw new CustomException(message, ExceptionType.WarningYesNo);
+                        throw new CustomException(message, ExceptionType.GeneralUserError);
                 }
                 catch (System.Data.SqlClient.SqlException ex)
                 {
@@ -389,7 +389,7 @@ namespace BanHang
             {
                 cnn.Open();
                 System.Data.SqlClient.SqlCommand cmd = cnn.CreateCommand();
-                if (_EditState == EditState.Adding || _EditState == EditState.Edit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     _ChungTu.DinhKhoan = true;
 
                 // The stored number drops the machine prefix when present. The full text is still

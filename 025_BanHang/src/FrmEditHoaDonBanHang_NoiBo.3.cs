@@ -303,7 +303,7 @@ namespace BanHang
                 // Remembered prices are removed only when the voucher type keeps remembered prices
                 // and the form is adding or editing; a view-only form never touches the remembered
                 // table.
-                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == GeneralLibs.EditState.ADDNEW || _EditState == GeneralLibs.EditState.EDIT))
+                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying))
                 {
                     System.Collections.Hashtable hasRows = new System.Collections.Hashtable();
                     //Kiểm tra xem dòng nào có sửa xóa
@@ -340,7 +340,7 @@ namespace BanHang
             if (row["VatTuHangHoa1ID"] is Guid && row["Value1"] is decimal && cmbKho.EditValue is Guid)
             {
                 Guid id = ((Guid)row["VatTuHangHoa1ID"]);
-                row["Value2"] = Lists.TonKho.GetGiaVonFull((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);
+                row["Value2"] = Lists.TonKho.GetGiaVon((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);
             }
         }
         /// <summary>
@@ -360,7 +360,7 @@ namespace BanHang
                 // prices.
                 switch (GeneralLibs.Config.CachTinhGiaMuaBanBuon)
                 {
-                    case GeneralLibs.CachTinhGiaMuaBanBuon.TheoTungKhachHang:
+                    case GeneralLibs.CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
 
                         strWhere = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         dt = GeneralLibs.CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", strWhere));
@@ -376,7 +376,7 @@ namespace BanHang
                             }
                         }
                         break;
-                    case GeneralLibs.CachTinhGiaMuaBanBuon.TheoTungPhieuNhap:
+                    case GeneralLibs.CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         strWhere = string.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         dt = GeneralLibs.CommonLib.GetDataBySql(string.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", strWhere));
                         if (Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -391,10 +391,10 @@ namespace BanHang
                             }
                         }
                         break;
-                    case GeneralLibs.CachTinhGiaMuaBanBuon.TinhTheoGiaQuyDinh:
+                    case GeneralLibs.CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauBan;
                         break;
-                    case GeneralLibs.CachTinhGiaMuaBanBuon.TinhMomentTuPhieuNhap:
+                    case GeneralLibs.CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                         chietKhau = Lists.DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                         break;
 

@@ -19,7 +19,7 @@ using ListForms;
 namespace BanHang
 {
     [System.Runtime.InteropServices.Guid("63B1D7DE-CA7D-4577-B0E7-9C60C4B9E280")]
-    public class FrmEditHoaDonBanHang_NoiBo : BasicForms.FrmEditChungTu
+    public partial class FrmEditHoaDonBanHang_NoiBo : BasicForms.FrmEditChungTu
     {
         #region fields
         private DevExpress.XtraEditors.TextEdit txtSoTienNT;
@@ -156,7 +156,7 @@ namespace BanHang
                                 else row["Value8"] = ck_phan_tram;
                                 // The discount amount is copied into Value6 only under the Type3
                                 // wholesale pricing method.
-                                if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.Type3)
+                                if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                                     row["Value6"] = ck_tien;
                                 #endregion
                             }
@@ -455,7 +455,7 @@ namespace BanHang
             // The most recent closing date at or before the document date is looked up here.
             ThoiDiemKhoaSo lockedDate = Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoGanNhat(dateNgay.DateTime);
             bool isPriceChange = false;
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
             {
                 if (MessageBox.Show("Bạn có muốn thay đổi giá thanh toán = giá vốn (dùng để xuất excel cho cửa hàng khác) không?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     isPriceChange = true;
@@ -467,16 +467,16 @@ namespace BanHang
                 int rowIndex = 0;
                 foreach (KhoanMucChungTu khoanMuc in _PhieuXuatKho.DanhSachKhoanMuc)
                 {
-                    if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                    if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                     {
-                        khoanMuc.Value2 = TonKho.GetGiaVonFull(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
+                        khoanMuc.Value2 = TonKho.GetGiaVon(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
                         if (isPriceChange) khoanMuc.Value6 = khoanMuc.Value2;
                     }
                     else if (khoanMuc.DataRow.RowState != System.Data.DataRowState.Unchanged)
                     {
-                        khoanMuc.Value2 = TonKho.GetGiaVonFull(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
+                        khoanMuc.Value2 = TonKho.GetGiaVon(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
 
-                        if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                        if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             decimal thuesuat = 0;
                             VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);

@@ -333,7 +333,7 @@ namespace BanHang
             #endregion
             try
             {
-                if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     base.TinhToanVaHienThiTonThread((Guid)cmbKho.EditValue, vatTuHangHoaID, dateNgay.DateTime, this.Width, this.Height, lblThongTinTonKho, 0);
                 }
@@ -436,7 +436,7 @@ namespace BanHang
 
             // The banner shows a promotion only while the voucher is being inserted or edited. It
             // falls back to the default text when viewing.
-            if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == GeneralLibs.EditState.Inserting || _EditState == GeneralLibs.EditState.Editing))
+            if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying))
             {
                 DoiTuongKhuyenMai doiTuongKhuyenMai = null;
                 if (!(cmbDoiTuong.EditValue is Guid) || ((Guid)cmbDoiTuong.EditValue == Guid.Empty))
@@ -750,7 +750,7 @@ ORDER BY A.Ngay DESC";
                     if (row["VatTuHangHoa1ID"]is Guid && row["Value1"] is decimal && cmbKho.EditValue is Guid)
                     {
                         Guid vatTuHangHoaID = (Guid)row["VatTuHangHoa1ID"];
-                        decimal giaVon = TonKho.GetGiaVonFull((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);
+                        decimal giaVon = TonKho.GetGiaVon((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);
                         row["Value6"] = giaVon;
                     }
                 }

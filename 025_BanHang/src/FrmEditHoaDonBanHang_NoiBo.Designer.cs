@@ -2,7 +2,6 @@ namespace BanHang {
     using System;
     
     
-    [System.Runtime.InteropServices.GuidAttribute("63B1D7DE-CA7D-4577-B0E7-9C60C4B9E280")]
     
     public partial class FrmEditHoaDonBanHang_NoiBo : BasicForms.FrmEditChungTu
     {
@@ -32,7 +31,6 @@ namespace BanHang {
 
         #region Constructor
 
-        private DevExpress.XtraEditors.TextEdit txtSoTienNT;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label11;
         private DevExpress.XtraEditors.TextEdit txtTienVatNT;
@@ -52,7 +50,6 @@ namespace BanHang {
         private System.Windows.Forms.Label label8;
         private CustomControls.MultiSearchDropDown cmbPhuongThucThanhToan;
         private System.Windows.Forms.Label label12;
-        public CustomControls.MultiSearchDropDown cmbThueSuat;
         private CustomControls.MultiSearchDropDown cmbTaiKhoanNo;
         private System.Windows.Forms.Label label4;
         private DevExpress.XtraEditors.TextEdit txtMucThueSuat;
@@ -69,8 +66,6 @@ namespace BanHang {
         private DevExpress.XtraEditors.TextEdit txtSoChungTuGo;
         private DevExpress.XtraEditors.TextEdit txtLyDo;
         internal DevExpress.XtraEditors.TextEdit txtTyGia;
-        private DevExpress.XtraEditors.TextEdit txtSo;
-        private DevExpress.XtraEditors.DateEdit dateNgay;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label9;
@@ -80,23 +75,18 @@ namespace BanHang {
         private DividerPanel.Divider divider2;
         private System.Windows.Forms.Label lblTyGia;
         private DividerPanel.Divider divider7;
-        internal CustomControls.MultiSearchDropDown cmbDoiTuong;
         private System.Windows.Forms.Panel panelDetail;
-        private DevExpress.XtraEditors.LabelControl lblThongTinTonKho;
         private DevExpress.XtraEditors.SimpleButton btnCreateHangHoaAndReadFromExcelFile;
         private DevExpress.XtraEditors.SimpleButton btnTinhGiaXuatKho;
         private System.Windows.Forms.Label label18;
         private DividerPanel.Divider divider5;
-        private CustomControls.MultiSearchDropDown cmbMaHang;
         public CustomControls.MultiSearchDropDown cmbTaiKhoanGiaVon;
         private System.Windows.Forms.Label label19;
         public CustomControls.MultiSearchDropDown cmbTaiKhoanKho;
         private System.Windows.Forms.Label label21;
         public DevExpress.XtraEditors.TextEdit txtSoTienNTPhieu;
-        public CustomControls.MultiSearchDropDown cmbKho;
         public CustomControls.CustomGrid customGridKhoanMuc;
         private System.Windows.Forms.Label lblTongGiaVon;
-        internal DevExpress.XtraEditors.TextEdit txtSoPhieu;
         internal DevExpress.XtraEditors.DateEdit dateNgayPhieu;
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.Label label24;
@@ -105,20 +95,15 @@ namespace BanHang {
         private System.Windows.Forms.Timer timerKhuyenMai;
         protected DevExpress.XtraEditors.SimpleButton btnPrintPhieu;
         private Guid _KhoID = Guid.Empty;
-        private Vouchers.ChungTu _PhieuXuatKho = null;
         private DevExpress.XtraEditors.SimpleButton btnGetDataFromPhieuNhap;
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.Label label27;
-        private DevExpress.XtraEditors.TextEdit txtCongNo;
         private System.Windows.Forms.Label label28;
         private CustomControls.NumericTextEdit nmrSoNgayThanhToan;
         protected DevExpress.XtraEditors.SimpleButton btnPrint2Lien;
         private DevExpress.XtraEditors.SimpleButton btnCalculateChietKhau;
         protected DevExpress.XtraEditors.SimpleButton btnReloadHangHoa;
         private DevExpress.XtraEditors.SimpleButton btnDienGiaVonVaoThanhToan;
-        private System.Data.DataRow _RowNeedDelete = null;
-        private KhuyenMai.ChuongTrinhKhuyenMai _ActiveChuongTrinhKhuyenMai = null;
-        private Lists.Store _Store = Lists.DanhMucStore.Instance.GetByStoreID(GeneralLibs.Config.StoreID);
         
         public FrmEditHoaDonBanHang_NoiBo(Vouchers.ChungTu chungTuGoc)
             : base()
@@ -202,17 +187,17 @@ namespace BanHang {
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case GeneralLibs.EditState.ADD:
-                    case GeneralLibs.EditState.EDIT:
+                    case GeneralLibs.EditState.CreatingNew:
+                    case GeneralLibs.EditState.Modifying:
                         this.btnSave.Enabled = true;
                         this.btnEdit.Enabled = false;
 
                         this.btnSaveLedger.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
 
                         this.btnSaveLedger.Text = "&Ghi sổ";
-                        this.btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && (_EditState != GeneralLibs.EditState.POSTED);
+                        this.btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && (_EditState != GeneralLibs.EditState.SavedInLedger);
 
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
 
                         this.btnSaveLedger.ImageIndex = 0;
@@ -225,16 +210,16 @@ namespace BanHang {
                         this.btnTinhGiaXuatKho.Enabled = true;
                         this.btnCreateHangHoaAndReadFromExcelFile.Enabled = true;
 
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case GeneralLibs.EditState.FINISHED:
+                    case GeneralLibs.EditState.Saved:
                         this.btnSave.Enabled = false;
                         this.btnEdit.Enabled = true;
                         this.btnSaveLedger.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
 
                         this.btnSaveLedger.Text = "&Ghi sổ";
-                        this.btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && (_EditState != GeneralLibs.EditState.POSTED);
+                        this.btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && (_EditState != GeneralLibs.EditState.SavedInLedger);
                         this.btnSaveLedger.ImageIndex = 0;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
 
@@ -246,7 +231,7 @@ namespace BanHang {
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
 
                         break;
-                    case GeneralLibs.EditState.POSTED:
+                    case GeneralLibs.EditState.SavedInLedger:
 
                         this.btnSave.Enabled = false;
                         this.btnEdit.Enabled = false;
@@ -254,7 +239,7 @@ namespace BanHang {
                         this.btnSaveLedger.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
 
                         this.btnSaveLedger.Text = "&Bỏ ghi";
-                        this.btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && (_EditState != GeneralLibs.EditState.POSTED);
+                        this.btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && (_EditState != GeneralLibs.EditState.SavedInLedger);
                         this.btnSaveLedger.ImageIndex = 1;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
 
@@ -266,9 +251,9 @@ namespace BanHang {
                         break;
                 }
 
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
-                    bool enable = cmbPhuongThucThanhToan.Enabled && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.EDIT);
+                    bool enable = cmbPhuongThucThanhToan.Enabled && CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
                     cmbPhuongThucThanhToan.Enabled = enable;
                     cmbThueSuat.Enabled = enable;
                    
@@ -284,16 +269,16 @@ namespace BanHang {
         {
             try
             {
-                BasicForms.FrmBase.FormatTextEdit(this.txtTyGia, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtTienHangNT, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtTienVatNT, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtTienChietKhauNT, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtSoTienNT, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtTongSoLuong, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtTienTheoGiaBiaNT, BasicForms.TextFormatType.Tien);
-                BasicForms.FrmBase.FormatTextEdit(this.txtCongNo, BasicForms.TextFormatType.Tien);
+                BasicForms.FrmBase.FormatTextEdit(this.txtTyGia, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtTienHangNT, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtTienVatNT, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtTienChietKhauNT, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtSoTienNT, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtTongSoLuong, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtTienTheoGiaBiaNT, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(this.txtCongNo, BasicForms.TextFormatType.Money);
                 BasicForms.FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                BasicForms.FrmBase.FormatTextEdit(this.txtSoTienNTPhieu, BasicForms.TextFormatType.Tien);
+                BasicForms.FrmBase.FormatTextEdit(this.txtSoTienNTPhieu, BasicForms.TextFormatType.Money);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
@@ -316,6 +301,326 @@ namespace BanHang {
         private System.ComponentModel.IContainer components = null;
 
         #endregion
+
+    
+        private System.Windows.Forms.FlowLayoutPanel flowGenerated;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.txtSoTienNT = new DevExpress.XtraEditors.TextEdit();
+            this.cmbThueSuat = new CustomControls.MultiSearchDropDown();
+            this.txtSo = new DevExpress.XtraEditors.TextEdit();
+            this.dateNgay = new DevExpress.XtraEditors.DateEdit();
+            this.cmbDoiTuong = new CustomControls.MultiSearchDropDown();
+            this.lblThongTinTonKho = new DevExpress.XtraEditors.LabelControl();
+            this.cmbMaHang = new CustomControls.MultiSearchDropDown();
+            this.cmbKho = new CustomControls.MultiSearchDropDown();
+            this.txtSoPhieu = new DevExpress.XtraEditors.TextEdit();
+            this.txtCongNo = new DevExpress.XtraEditors.TextEdit();
+            this.label6 = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.txtTienVatNT = new DevExpress.XtraEditors.TextEdit();
+            this.label13 = new System.Windows.Forms.Label();
+            this.txtTienChietKhauNT = new DevExpress.XtraEditors.TextEdit();
+            this.label15 = new System.Windows.Forms.Label();
+            this.txtTienHangNT = new DevExpress.XtraEditors.TextEdit();
+            this.chkTinhThueTruocChietKhau = new DevExpress.XtraEditors.CheckEdit();
+            this.pnBottom = new DevExpress.XtraEditors.PanelControl();
+            this.label14 = new System.Windows.Forms.Label();
+            this.txtTongSoLuong = new DevExpress.XtraEditors.TextEdit();
+            this.txtTienTheoGiaBiaNT = new DevExpress.XtraEditors.TextEdit();
+            this.label16 = new System.Windows.Forms.Label();
+            this.tblPnlGeneral = new System.Windows.Forms.TableLayoutPanel();
+            this.pnlLeft = new System.Windows.Forms.Panel();
+            this.cmbTaiKhoanVat = new CustomControls.MultiSearchDropDown();
+            this.label8 = new System.Windows.Forms.Label();
+            this.cmbPhuongThucThanhToan = new CustomControls.MultiSearchDropDown();
+            this.label12 = new System.Windows.Forms.Label();
+            this.cmbTaiKhoanNo = new CustomControls.MultiSearchDropDown();
+            this.label4 = new System.Windows.Forms.Label();
+            this.txtMucThueSuat = new DevExpress.XtraEditors.TextEdit();
+            this.txtTenDoiTuong = new DevExpress.XtraEditors.TextEdit();
+            this.divider1 = new DividerPanel.Divider();
+            this.label10 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.label20 = new System.Windows.Forms.Label();
+            this.divider3 = new DividerPanel.Divider();
+            this.divider6 = new DividerPanel.Divider();
+            this.pnRight = new System.Windows.Forms.Panel();
+            this.cmbTienTe = new CustomControls.MultiSearchDropDown();
+            this.txtSoChungTuGo = new DevExpress.XtraEditors.TextEdit();
+            this.txtLyDo = new DevExpress.XtraEditors.TextEdit();
+            this.txtTyGia = new DevExpress.XtraEditors.TextEdit();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.label9 = new System.Windows.Forms.Label();
+            this.label17 = new System.Windows.Forms.Label();
+            this.label7 = new System.Windows.Forms.Label();
+            this.divider4 = new DividerPanel.Divider();
+            this.divider2 = new DividerPanel.Divider();
+            this.lblTyGia = new System.Windows.Forms.Label();
+            this.divider7 = new DividerPanel.Divider();
+            this.panelDetail = new System.Windows.Forms.Panel();
+            this.btnCreateHangHoaAndReadFromExcelFile = new DevExpress.XtraEditors.SimpleButton();
+            this.btnTinhGiaXuatKho = new DevExpress.XtraEditors.SimpleButton();
+            this.label18 = new System.Windows.Forms.Label();
+            this.divider5 = new DividerPanel.Divider();
+            this.cmbTaiKhoanGiaVon = new CustomControls.MultiSearchDropDown();
+            this.label19 = new System.Windows.Forms.Label();
+            this.cmbTaiKhoanKho = new CustomControls.MultiSearchDropDown();
+            this.label21 = new System.Windows.Forms.Label();
+            this.txtSoTienNTPhieu = new DevExpress.XtraEditors.TextEdit();
+            this.customGridKhoanMuc = new CustomControls.CustomGrid();
+            this.lblTongGiaVon = new System.Windows.Forms.Label();
+            this.dateNgayPhieu = new DevExpress.XtraEditors.DateEdit();
+            this.label23 = new System.Windows.Forms.Label();
+            this.label24 = new System.Windows.Forms.Label();
+            this.label25 = new System.Windows.Forms.Label();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.timerKhuyenMai = new System.Windows.Forms.Timer(this.components);
+            this.btnPrintPhieu = new DevExpress.XtraEditors.SimpleButton();
+            this.btnGetDataFromPhieuNhap = new DevExpress.XtraEditors.SimpleButton();
+            this.label26 = new System.Windows.Forms.Label();
+            this.label27 = new System.Windows.Forms.Label();
+            this.label28 = new System.Windows.Forms.Label();
+            this.nmrSoNgayThanhToan = new CustomControls.NumericTextEdit();
+            this.btnPrint2Lien = new DevExpress.XtraEditors.SimpleButton();
+            this.btnCalculateChietKhau = new DevExpress.XtraEditors.SimpleButton();
+            this.btnReloadHangHoa = new DevExpress.XtraEditors.SimpleButton();
+            this.btnDienGiaVonVaoThanhToan = new DevExpress.XtraEditors.SimpleButton();
+            this.flowGenerated = new System.Windows.Forms.FlowLayoutPanel();
+            this.SuspendLayout();
+            this.txtSoTienNT.Name = "txtSoTienNT";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "So Tien NT", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtSoTienNT.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtSoTienNT);
+            this.cmbThueSuat.Name = "cmbThueSuat";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Thue Suat", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbThueSuat.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbThueSuat);
+            this.txtSo.Name = "txtSo";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "So", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtSo.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtSo);
+            this.dateNgay.Name = "dateNgay";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ngay", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.dateNgay.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.dateNgay);
+            this.cmbDoiTuong.Name = "cmbDoiTuong";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Doi Tuong", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbDoiTuong.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbDoiTuong);
+            this.lblThongTinTonKho.Name = "lblThongTinTonKho";
+            this.lblThongTinTonKho.Text = "Thong Tin Ton Kho";
+            this.lblThongTinTonKho.AutoSize = true;
+            this.flowGenerated.Controls.Add(this.lblThongTinTonKho);
+            this.cmbMaHang.Name = "cmbMaHang";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ma Hang", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbMaHang.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbMaHang);
+            this.cmbKho.Name = "cmbKho";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Kho", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbKho.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbKho);
+            this.txtSoPhieu.Name = "txtSoPhieu";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "So Phieu", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtSoPhieu.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtSoPhieu);
+            this.txtCongNo.Name = "txtCongNo";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Cong No", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtCongNo.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtCongNo);
+            this.label6.Name = "label6";
+            this.label11.Name = "label11";
+            this.txtTienVatNT.Name = "txtTienVatNT";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tien Vat NT", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTienVatNT.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTienVatNT);
+            this.label13.Name = "label13";
+            this.txtTienChietKhauNT.Name = "txtTienChietKhauNT";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tien Chiet Khau NT", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTienChietKhauNT.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTienChietKhauNT);
+            this.label15.Name = "label15";
+            this.txtTienHangNT.Name = "txtTienHangNT";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tien Hang NT", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTienHangNT.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTienHangNT);
+            this.chkTinhThueTruocChietKhau.Name = "chkTinhThueTruocChietKhau";
+            this.chkTinhThueTruocChietKhau.Text = "Tinh Thue Truoc Chiet Khau";
+            this.chkTinhThueTruocChietKhau.AutoSize = true;
+            this.flowGenerated.Controls.Add(this.chkTinhThueTruocChietKhau);
+            this.label14.Name = "label14";
+            this.txtTongSoLuong.Name = "txtTongSoLuong";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tong So Luong", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTongSoLuong.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTongSoLuong);
+            this.txtTienTheoGiaBiaNT.Name = "txtTienTheoGiaBiaNT";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tien Theo Gia Bia NT", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTienTheoGiaBiaNT.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTienTheoGiaBiaNT);
+            this.label16.Name = "label16";
+            this.cmbTaiKhoanVat.Name = "cmbTaiKhoanVat";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tai Khoan Vat", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbTaiKhoanVat.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbTaiKhoanVat);
+            this.label8.Name = "label8";
+            this.cmbPhuongThucThanhToan.Name = "cmbPhuongThucThanhToan";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Phuong Thuc Thanh Toan", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbPhuongThucThanhToan.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbPhuongThucThanhToan);
+            this.label12.Name = "label12";
+            this.cmbTaiKhoanNo.Name = "cmbTaiKhoanNo";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tai Khoan No", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbTaiKhoanNo.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbTaiKhoanNo);
+            this.label4.Name = "label4";
+            this.txtMucThueSuat.Name = "txtMucThueSuat";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Muc Thue Suat", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtMucThueSuat.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtMucThueSuat);
+            this.txtTenDoiTuong.Name = "txtTenDoiTuong";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ten Doi Tuong", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTenDoiTuong.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTenDoiTuong);
+            this.divider1.Name = "divider1";
+            this.label10.Name = "label10";
+            this.label3.Name = "label3";
+            this.label2.Name = "label2";
+            this.label20.Name = "label20";
+            this.divider3.Name = "divider3";
+            this.divider6.Name = "divider6";
+            this.cmbTienTe.Name = "cmbTienTe";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tien Te", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbTienTe.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbTienTe);
+            this.txtSoChungTuGo.Name = "txtSoChungTuGo";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "So Chung Tu Go", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtSoChungTuGo.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtSoChungTuGo);
+            this.txtLyDo.Name = "txtLyDo";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ly Do", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtLyDo.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtLyDo);
+            this.txtTyGia.Name = "txtTyGia";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ty Gia", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtTyGia.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtTyGia);
+            this.label5.Name = "label5";
+            this.label1.Name = "label1";
+            this.label9.Name = "label9";
+            this.label17.Name = "label17";
+            this.label7.Name = "label7";
+            this.divider4.Name = "divider4";
+            this.divider2.Name = "divider2";
+            this.lblTyGia.Name = "lblTyGia";
+            this.lblTyGia.Text = "Ty Gia";
+            this.lblTyGia.AutoSize = true;
+            this.flowGenerated.Controls.Add(this.lblTyGia);
+            this.divider7.Name = "divider7";
+            this.btnCreateHangHoaAndReadFromExcelFile.Name = "btnCreateHangHoaAndReadFromExcelFile";
+            this.btnCreateHangHoaAndReadFromExcelFile.Text = "Create Hang Hoa And Read From Excel File";
+            this.btnCreateHangHoaAndReadFromExcelFile.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnCreateHangHoaAndReadFromExcelFile);
+            this.btnTinhGiaXuatKho.Name = "btnTinhGiaXuatKho";
+            this.btnTinhGiaXuatKho.Text = "Tinh Gia Xuat Kho";
+            this.btnTinhGiaXuatKho.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnTinhGiaXuatKho);
+            this.label18.Name = "label18";
+            this.divider5.Name = "divider5";
+            this.cmbTaiKhoanGiaVon.Name = "cmbTaiKhoanGiaVon";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tai Khoan Gia Von", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbTaiKhoanGiaVon.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbTaiKhoanGiaVon);
+            this.label19.Name = "label19";
+            this.cmbTaiKhoanKho.Name = "cmbTaiKhoanKho";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Tai Khoan Kho", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.cmbTaiKhoanKho.Size = new System.Drawing.Size(260, 20);
+            this.flowGenerated.Controls.Add(this.cmbTaiKhoanKho);
+            this.label21.Name = "label21";
+            this.txtSoTienNTPhieu.Name = "txtSoTienNTPhieu";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "So Tien NTPhieu", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.txtSoTienNTPhieu.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.txtSoTienNTPhieu);
+            this.customGridKhoanMuc.Name = "customGridKhoanMuc";
+            this.lblTongGiaVon.Name = "lblTongGiaVon";
+            this.lblTongGiaVon.Text = "Tong Gia Von";
+            this.lblTongGiaVon.AutoSize = true;
+            this.flowGenerated.Controls.Add(this.lblTongGiaVon);
+            this.dateNgayPhieu.Name = "dateNgayPhieu";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ngay Phieu", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.dateNgayPhieu.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.dateNgayPhieu);
+            this.label23.Name = "label23";
+            this.label24.Name = "label24";
+            this.label25.Name = "label25";
+            this.btnPrintPhieu.Name = "btnPrintPhieu";
+            this.btnPrintPhieu.Text = "Print Phieu";
+            this.btnPrintPhieu.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnPrintPhieu);
+            this.btnGetDataFromPhieuNhap.Name = "btnGetDataFromPhieuNhap";
+            this.btnGetDataFromPhieuNhap.Text = "Get Data From Phieu Nhap";
+            this.btnGetDataFromPhieuNhap.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnGetDataFromPhieuNhap);
+            this.label26.Name = "label26";
+            this.label27.Name = "label27";
+            this.label28.Name = "label28";
+            this.nmrSoNgayThanhToan.Name = "nmrSoNgayThanhToan";
+            this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "So Ngay Thanh Toan", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
+            this.nmrSoNgayThanhToan.Size = new System.Drawing.Size(130, 20);
+            this.flowGenerated.Controls.Add(this.nmrSoNgayThanhToan);
+            this.btnPrint2Lien.Name = "btnPrint2Lien";
+            this.btnPrint2Lien.Text = "Print2 Lien";
+            this.btnPrint2Lien.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnPrint2Lien);
+            this.btnCalculateChietKhau.Name = "btnCalculateChietKhau";
+            this.btnCalculateChietKhau.Text = "Calculate Chiet Khau";
+            this.btnCalculateChietKhau.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnCalculateChietKhau);
+            this.btnReloadHangHoa.Name = "btnReloadHangHoa";
+            this.btnReloadHangHoa.Text = "Reload Hang Hoa";
+            this.btnReloadHangHoa.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnReloadHangHoa);
+            this.btnDienGiaVonVaoThanhToan.Name = "btnDienGiaVonVaoThanhToan";
+            this.btnDienGiaVonVaoThanhToan.Text = "Dien Gia Von Vao Thanh Toan";
+            this.btnDienGiaVonVaoThanhToan.Size = new System.Drawing.Size(110, 23);
+            this.flowGenerated.Controls.Add(this.btnDienGiaVonVaoThanhToan);
+            // 
+            // flowGenerated
+            // 
+            this.flowGenerated.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.flowGenerated.AutoScroll = true;
+            this.flowGenerated.Location = new System.Drawing.Point(0, 28);
+            this.flowGenerated.Name = "flowGenerated";
+            this.flowGenerated.Size = new System.Drawing.Size(1180, 210);
+            this.Controls.Add(this.flowGenerated);
+            this.customGridKhoanMuc.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.customGridKhoanMuc.Location = new System.Drawing.Point(0, 242);
+            this.customGridKhoanMuc.Size = new System.Drawing.Size(1180, 340);
+            this.Controls.Add(this.customGridKhoanMuc);
+            this.dateNgay.EditValueChanging += this.dateNgay_EditValueChanging;
+            this.chkTinhThueTruocChietKhau.CheckedChanged += this.chkTinhThueTruocChietKhau_CheckedChanged;
+            this.cmbPhuongThucThanhToan.EditValueChanged += this.cmbPhuongThucThanhToan_EditValueChanged;
+            this.cmbTaiKhoanNo.EditValueChanged += this.cmbTaiKhoanNo_EditValueChanged;
+            this.FormClosing += this.FrmEditHoaDonBanHang_NoiBo_FormClosing;
+            this.cmbMaHang.KeyPress += this.cmbMaHang_KeyPress;
+            this.cmbKho.EditValueChanged += this.cmbKho_EditValueChanged;
+            this.btnCalculateChietKhau.Click += this.btnCalculateChietKhau_Click;
+            this.btnReloadHangHoa.Click += this.btnReloadHangHoa_Click;
+            this.btnDienGiaVonVaoThanhToan.Click += this.btnDienGiaVonVaoThanhToan_Click;
+            this.Load += this.FrmEditHoaDonBanHang_NoiBo_Load;
+            this.cmbDoiTuong.EditValueChanged += this.cmbDoiTuong_EditValueChanged;
+            this.cmbThueSuat.EditValueChanged += this.cmbThueSuat_EditValueChanged;
+            this.cmbTienTe.EditValueChanged += this.cmbTienTe_EditValueChanged;
+            this.txtTyGia.TextChanged += this.txtTyGia_TextChanged;
+            this.dateNgay.EditValueChanged += this.dateNgay_EditValueChanged;
+            this.ClientSize = new System.Drawing.Size(1180, 640);
+            this.Name = "FrmEditHoaDonBanHang_NoiBo";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
 
     }
 }

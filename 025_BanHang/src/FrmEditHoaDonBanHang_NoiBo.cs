@@ -23,14 +23,14 @@ namespace BanHang
             if (DesignMode) return;
  
             #region =====Set constraint cho combo danh sách mã từ GeneralLibs.Config=====
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.HangHoaKemAnh)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 this.cmbMaHang._ShowImage = this.customGridKhoanMuc._ShowImage = true;
                 this.cmbMaHang._ConnectionString = this.customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
             }
 
             // Tax rate cannot be edited in stores whose name contains this marker.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN")) this.cmbThueSuat.Enabled = false; else this.cmbThueSuat.Enabled = true;
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN")) this.cmbThueSuat.Enabled = false; else this.cmbThueSuat.Enabled = true;
 
             // Cost-of-goods total and the slip amount are shown only to the SupAdmin user or to
             // users with the Admin role.
@@ -84,7 +84,7 @@ namespace BanHang
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
 
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.SuDung)
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
@@ -188,11 +188,11 @@ namespace BanHang
                 // into add mode.
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_ChungTu.GhiSo) SetEditState(EditState.EditDaGhiSo); else SetEditState(EditState.EditChuaGhiSo);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger); else SetEditState(EditState.Saved);
                 }
                 else
                 {
-                    this.SetEditState(EditState.Them);
+                    this.SetEditState(EditState.CreatingNew);
                 }
             }
             catch (Exception ex)
@@ -207,7 +207,7 @@ namespace BanHang
                 // Opening a document that is already open elsewhere may close the form. In that
                 // case the rest of the setup is skipped, including the ordering-tool import and
                 // the conflict handler.
-                this.PreventOpenMultiSameChungTuConcurrency(ref logOut);
+                this.PreventOpenMultiSameChungTuConcurrency(out logOut);
                 if (logOut) return;
 
                 this.cmbDoiTuong.Focus();
@@ -500,7 +500,7 @@ namespace BanHang
 
 
                 //Nếu là phiếu bán nội bộ thì chekc và lưu giá nhớ
-                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.Them || _EditState == EditState.Sua) && oldID != Guid.Empty)
+                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && oldID != Guid.Empty)
                 {
                     Hashtable hashtable = new Hashtable();
                     foreach (KhoanMucChungTu item in _PhieuXuatKho.DanhSachKhoanMuc)
@@ -554,8 +554,8 @@ namespace BanHang
             {
                 // Only runs while adding or editing. In view and existing-document states a tax
                 // change must not rewrite the lines.
-                if (_EditState == EditState.EditChuaGhiSo || _EditState == EditState.EditDaGhiSo || _EditState == EditState.EditDangGhiSo
-                    || _EditState == EditState.Xem) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger || _EditState == EditState.SavedInLedger
+                    || _EditState == EditState.Saved) return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

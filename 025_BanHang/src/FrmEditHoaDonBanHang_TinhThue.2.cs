@@ -19,7 +19,7 @@ namespace BanHang
 
             #region Cấu hình hiển thị tranh hàng hóa
             // load hien thi hinh anh hang hoa
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DaDuocKichHoat)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 this.cmbMaHang._ShowImage = this.customGridKhoanMuc._ShowImage = true;
                 this.cmbMaHang._ConnectionString = this.customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -27,7 +27,7 @@ namespace BanHang
             #endregion
 
             #region Cấu hình hiển thị thuế suất
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                 this.cmbThueSuat.Enabled = false;
             else
                 this.cmbThueSuat.Enabled = true;  
@@ -58,14 +58,14 @@ namespace BanHang
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
                 //Load các tài khoản     
-                DataView dvTaiKhoanGiaVon = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                DataView dvTaiKhoanGiaVon = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanGiaVon.DataSource = dvTaiKhoanGiaVon;
                 cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
                 cmbTaiKhoanGiaVon.ValueColumn = "ID";
                 cmbTaiKhoanGiaVon.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanGiaVon.AddVisibleColumn("Ten", "Tên");
 
-                DataView dvTaiKhoanKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                DataView dvTaiKhoanKho = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = dvTaiKhoanKho;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
@@ -82,7 +82,7 @@ namespace BanHang
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.ChoPhepSuDung)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -121,7 +121,7 @@ namespace BanHang
                 DataForGrid dataForHtDataTable = null;
 
                 dataForHtDataTable = new DataForGrid();
-                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForHtDataTable.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForHtDataTable.AddVisibleColumn("Ten", "Tên");
                 dataForHtDataTable.DisplayColumn = "SoHieu";
@@ -129,7 +129,7 @@ namespace BanHang
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForHtDataTable);
 
                 dataForHtDataTable = new DataForGrid();
-                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForHtDataTable.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForHtDataTable.AddVisibleColumn("Ten", "Tên");
                 dataForHtDataTable.DisplayColumn = "SoHieu";
@@ -137,7 +137,7 @@ namespace BanHang
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForHtDataTable);
 
                 dataForHtDataTable = new DataForGrid();
-                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForHtDataTable.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForHtDataTable.AddVisibleColumn("Ten", "Tên");
                 dataForHtDataTable.DisplayColumn = "SoHieu";
@@ -145,7 +145,7 @@ namespace BanHang
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForHtDataTable);
 
                 dataForHtDataTable = new DataForGrid();
-                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForHtDataTable.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForHtDataTable.AddVisibleColumn("Ten", "Tên");
                 dataForHtDataTable.DisplayColumn = "SoHieu";
@@ -153,7 +153,7 @@ namespace BanHang
                 this.customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForHtDataTable);
 
                 dataForHtDataTable = new DataForGrid();
-                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                dataForHtDataTable.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForHtDataTable.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForHtDataTable.AddVisibleColumn("Ten", "Tên");
                 dataForHtDataTable.DisplayColumn = "SoHieu";
@@ -186,12 +186,12 @@ namespace BanHang
                 //Dữ liệu gốc
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_ChungTu.GhiSo) SetEditState(EditState.READ);
-                    else SetEditState(EditState.VIEW);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
+                    else SetEditState(EditState.Saved);
                 }
                 else
                 {
-                    SetEditState(EditState.ADDNEW);
+                    SetEditState(EditState.CreatingNew);
                 }
             }
             catch (Exception ex)
@@ -206,7 +206,7 @@ namespace BanHang
 
                 #region Ngăn chặn mở cùng lúc 2 chứng từ giống nhau
                 bool needReturn = false;
-                PreventOpenMultiSameChungTuConcurrency(ref needReturn);
+                PreventOpenMultiSameChungTuConcurrency(out needReturn);
                 // When another window already holds the same voucher, the rest of Load is skipped,
                 // including the conflict handler at the end.
                 if (needReturn) return;
@@ -243,14 +243,14 @@ namespace BanHang
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ma", "Mã");
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");
 
-                    DataView dvTaiKhoanNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                    DataView dvTaiKhoanNo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanNo.DataSource = dvTaiKhoanNo;
                     cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                     cmbTaiKhoanNo.ValueColumn = "ID";
                     cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                     cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
-                    DataView dvTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietTheoNhaCungCap).DataView;
+                    DataView dvTaiKhoanCo = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanVat.DataSource = dvTaiKhoanCo;
                     cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                     cmbTaiKhoanVat.ValueColumn = "ID";
@@ -512,7 +512,7 @@ namespace BanHang
                 // Remembered prices move to the new customer only when a customer was already
                 // chosen before the change and the form can be edited.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat
-                    && (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                    && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     && oldDoiTuongID != Guid.Empty)
                 {
                     Hashtable htMatHang = new Hashtable();
@@ -577,7 +577,7 @@ namespace BanHang
                 {
                     // Tax is recalculated only in modes where lines can be edited; the other modes
                     // leave the stored values unchanged.
-                    if (_EditState == EditState.READ || _EditState == EditState.VIEW || _EditState == EditState.ADD || _EditState == EditState.AUTOADD)
+                    if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                         return;
 
                     if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;

@@ -22,13 +22,13 @@ namespace BanHang
             {
                 // Only stores whose upper-cased name contains this text get the date rules, and
                 // users named SupAdmin or holding the Admin role skip them.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
                     //Có kiểm tra
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.Contains("Admin"))
                     {
                         //Không được sửa ngày quá ngày hiện tại
-                        if (this._EditState == EditState.Insert || this._EditState == EditState.Edit)
+                        if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                         {
                             DateTime OldDate = new DateTime();
                             DateTime NewDate = new DateTime();
@@ -67,7 +67,7 @@ namespace BanHang
                             if (User.CurUser.UserName != "SupAdmin")
                             {
                                 //Chi tiết bên ngoài
-                                if (this._EditState == EditState.Edit)
+                                if (this._EditState == EditState.Modifying)
                                 {
                                     // This runs during the Changing event and does not look at
                                     // e.Cancel, so it writes the log entry even when a check above
@@ -233,8 +233,8 @@ namespace BanHang
             // Duplicate numbers are resolved before the empty-number check, and only under the two
             // numbering modes listed.
             if (this.CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSo.Text, this._ChungTu.ChungTuID) && (
-                Config.CachSinhSoChungTu == CachSinhSoChungTu.CachBS ||
-                Config.CachSinhSoChungTu == CachSinhSoChungTu.CwCh))
+                Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay ||
+                Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
                 this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSo.Text, true, false);
             //*** HÓA ĐƠN ***
             if (this.txtSo.Text == "")
@@ -247,72 +247,72 @@ namespace BanHang
             }
             if (this.cmbDoiTuong.EditValue == null || (Guid)this.cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.BUG);
+                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.GeneralUserError);
             }
             if (this.cmbTaiKhoanNo.EditValue == null || (Guid)this.cmbTaiKhoanNo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.BUG);
+                throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.GeneralUserError);
             }
             if (this.cmbPhuongThucThanhToan.EditValue == null || (Guid)this.cmbPhuongThucThanhToan.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.BUG);
+                throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.GeneralUserError);
             }
 
             if (this.cmbTaiKhoanVat.EditValue == null || (Guid)this.cmbTaiKhoanVat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.BUG);
+                throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.GeneralUserError);
             }
             if (this.cmbThueSuat.Enabled)
             {
                 if (this.cmbThueSuat.EditValue == null || (Guid)this.cmbThueSuat.EditValue == Guid.Empty)
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.BUG);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
             }
             else this.cmbThueSuat.EditValue = ((DoiTuong)DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
             if (this.cmbTienTe.EditValue == null || (Guid)this.cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.BUG);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             // This compares display text, so it depends on how the edit box formats a zero total.
             if (this.txtSoTienNT.Text == "0")
             {
-                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.BUG);
+                throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
             //*** PHIẾU XUẤT KHO ***
             if (this.CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSoPhieu.Text, (Guid)this._ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (
-                Config.CachSinhSoChungTu == CachSinhSoChungTu.CachBS ||
-                Config.CachSinhSoChungTu == CachSinhSoChungTu.CwCh))
+                Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay ||
+                Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay))
                 this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSoPhieu.Text, false, false);
             if (this.txtSoPhieu.Text == "")
             {
-                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.BUG);
+                throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
             if (this.dateNgayPhieu.EditValue == null)
             {
-                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.BUG);
+                throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
             if (this.cmbKho.EditValue == null)
             {
                 this.cmbKho.Focus();
-                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.BUG);
+                throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbTaiKhoanKho.EditValue is Guid))
             {
                 this.cmbTaiKhoanKho.Focus();
-                throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.BUG);
+                throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.GeneralUserError);
             }
             // Blank detail lines block saving, checked by the grid control itself.
             if (!this.customGridKhoanMuc.CheckDetailKhoanMuc())
             {
-                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.BUG);
+                throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.GeneralUserError);
             }
             if (this.txtLyDo.Text.Trim() == "")
             {
                 // The reason text is required only for stores whose name contains this text.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     this.txtLyDo.Focus();
                     this.txtLyDo.SelectAll();
-                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.BUG);
+                    throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.GeneralUserError);
                 }
             }
             return true;
@@ -329,7 +329,7 @@ namespace BanHang
                 SqlCommand cmd = cn.CreateCommand();
                 
                 if (!(this.cmbKho.EditValue is Guid) || (Guid)this.cmbKho.EditValue == Guid.Empty)
-                    throw new CustomException("Chưa chọn kho xuất", ExceptionType.BUG);
+                    throw new CustomException("Chưa chọn kho xuất", ExceptionType.GeneralUserError);
                 string nofitication = "Không đủ hàng để xuất:\r\n";
                 foreach (DataRow row in this._GridDataSouce.Rows)
                 {
@@ -348,7 +348,7 @@ namespace BanHang
                 // Every short item is gathered into one message before throwing, so the user sees
                 // all shortages at once.
                 if (nofitication != "Không đủ hàng để xuất:\r\n" && nofitication != "")
-                    throw new CustomException(nofitication, ExceptionType.Warning);
+                    throw new CustomException(nofitication, ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {
@@ -383,7 +383,7 @@ namespace BanHang
                 SqlCommand cmd = cn.CreateCommand();
 
                 //---Chung---//
-                if (this._EditState == EditState.Insert || this._EditState == EditState.Edit) this._ChungTu.DinhKhoan = true;
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying) this._ChungTu.DinhKhoan = true;
                 // The stored number drops the machine prefix when there is one, while So keeps the
                 // full text.
                 if (CommonLib.StartWithSoMay(this.txtSo.Text)) this._ChungTu.SoKhongKemSoMay = CommonLib.CutSoMayWithOutSoChungTu(this.txtSo.Text); else this._ChungTu.SoKhongKemSoMay = this.txtSo.Text;

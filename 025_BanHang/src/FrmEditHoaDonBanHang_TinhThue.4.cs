@@ -186,7 +186,7 @@ namespace BanHang
                         r["Value10"] = vattuhanghoa.PhanTramThue1;
                         // This applies only under this wholesale price method: the sale price is
                         // seeded from the cost price returned alongside the discount.
-                        if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.ThanhTien_CuoiCung_DonGia)
+                        if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                             r["Value6"] = giavonhangxuat;
                     }
 
@@ -484,7 +484,7 @@ namespace BanHang
                 DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoGanNhat(this.dateNgay.DateTime);
             var change = false;
             // The question is asked once before the loop, so the answer applies to every line.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
             {
                 if (MessageBox.Show("Bạn có muốn thay đổi giá thanh toán = giá vốn (dùng để xuất excel cho cửa hàng khác) không?",
                     "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -499,13 +499,13 @@ namespace BanHang
                 {
                     if (DanhMucStore.CheckStoreName("NORVONIX") || DanhMucStore.CheckStoreName("TALLATO"))
                     {
-                        khoanmuc.Value2 = TonKho.GetGiaVonFull(khoanmuc.VatTuHangHoa1ID,
+                        khoanmuc.Value2 = TonKho.GetGiaVon(khoanmuc.VatTuHangHoa1ID,
                                                                (Guid) cmbKho.EditValue, dateNgay.DateTime, khoanmuc.Value1);
                         khoanmuc.Value3 = khoanmuc.Value1*khoanmuc.Value2;
                     }
                     else if (DanhMucStore.CheckStoreName("MINH"))
                     {
-                        khoanmuc.Value2 = TonKho.GetGiaVonFull(khoanmuc.VatTuHangHoa1ID,
+                        khoanmuc.Value2 = TonKho.GetGiaVon(khoanmuc.VatTuHangHoa1ID,
                                                                (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanmuc.Value1);
                         if (change)
                             khoanmuc.Value6 = khoanmuc.Value2;
@@ -514,7 +514,7 @@ namespace BanHang
                     {
                         khoanmuc.Value2 = TonKho.GetGiaVon(khoanmuc.VatTuHangHoa1ID,
                                                            (Guid) cmbKho.EditValue, dateNgay.DateTime, khoanmuc.Value1);
-                        if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                        if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             decimal phantramnhapkhau = 0;
                             VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanmuc.VatTuHangHoa1ID,

@@ -47,7 +47,7 @@ namespace BanHang
             try
             {
                 // Kiểm tra nếu là cửa hàng DraveTix thì hiện giá mua bán gần nhất
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     // For this store the label shows the latest buy and sell prices along with
                     // stock, using the current lines and the selected customer.
@@ -134,7 +134,7 @@ namespace BanHang
             }
             // The promotion banner is shown only while the voucher is new or being edited. In any
             // other state the default prompt is restored.
-            if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.ESTNew || _EditState == EditState.ESTEdit))
+            if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
             {
                 DoiTuongKhuyenMai dtkm = null;
                 if (cmbDoiTuong.EditValue == null || !(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)

@@ -217,8 +217,8 @@ namespace BanHang
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.EDIT:
-                    case EditState.NEW:
+                    case EditState.Modifying:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnEdit.Enabled = false;
                         // The ledger and delete buttons are enabled only when the document date is
@@ -229,11 +229,11 @@ namespace BanHang
                         // Inside this switch, _EditState was just set to editState, which is EDIT
                         // or NEW here, so the EDIT_LEDGER test is always true. The result depends
                         // on the date alone.
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.EDIT_LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Modifying;
                         // When editing the invoice date is allowed by configuration, the date box
                         // becomes read-only. The same assignment is repeated near the end of this
                         // case.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocSua)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         btnSaveLedger.ImageIndex = 0;
                         txtCongNo.Properties.ReadOnly = txtTenDoiTuong.Properties.ReadOnly = true;
@@ -242,15 +242,15 @@ namespace BanHang
                         btnPrintPhieu.Enabled = false;
                         btnTinhGiaXuatKho.Enabled = true;
                         btnCreateHangHoaAndReadFromExcelFile.Enabled = true;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocSua)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.READ_ONLY:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.EDIT_LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Modifying;
                         btnSaveLedger.ImageIndex = 0;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -258,7 +258,7 @@ namespace BanHang
                         btnTinhGiaXuatKho.Enabled = false;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         break;
-                    case EditState.EDIT_LEDGER:
+                    case EditState.Modifying:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -267,7 +267,7 @@ namespace BanHang
                         btnSaveLedger.Text = "&Bỏ ghi";
                         // In this case _EditState is EDIT_LEDGER, so the second operand is false
                         // and delete stays disabled whatever the date.
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.EDIT_LEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Modifying;
                         btnSaveLedger.ImageIndex = 1;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -281,9 +281,9 @@ namespace BanHang
                 // "MIREVEX". Payment method and tax rate stay enabled only when they were already
                 // enabled and the user holds the ADDITIONAL right on this form. It must run after
                 // the switch, because it reads the Enabled state the base call left behind.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
                 {
-                    var hasAddtiionalRight = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.ADDITIONAL);
+                    var hasAddtiionalRight = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.ADD);
                     cmbPhuongThucThanhToan.Enabled = hasAddtiionalRight;
                     cmbThueSuat.Enabled = hasAddtiionalRight;
                 }
@@ -303,20 +303,20 @@ namespace BanHang
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.FOR_VND);
+                FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Money);
 
-                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.FOR_VND);
-                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.FOR_VND);
-                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.FOR_VND);
+                FrmBase.FormatTextEdit(txtTienHangNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienVatNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienChietKhauNT, TextFormatType.Money);
 
-                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.FOR_VND);
+                FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Money);
 
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.FOR_VND);
-                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.FOR_VND);
-                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.FOR_VND);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTheoGiaBiaNT, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtCongNo, TextFormatType.Money);
 
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
-                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.FOR_VND);
+                FrmBase.FormatTextEdit(txtSoTienNTPhieu, TextFormatType.Money);
             }
             catch (SqlException spe)
             {
@@ -365,7 +365,7 @@ namespace BanHang
                 // A new document takes the current user as both creator and last editor. When
                 // editing, only the last editor is replaced, and the creator is filled only if it
                 // is blank.
-                if (_EditState == EditState.NEW)
+                if (_EditState == EditState.CreatingNew)
                 {
                     Guid loaiChungTuID = Guid.Parse(_ChungTu.DuLieu["LoaiChungTuID"].ToString());
                     _ChungTu.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
@@ -374,7 +374,7 @@ namespace BanHang
                     _PhieuXuatKho.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
                     _PhieuXuatKho.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
                 }
-                else if (_EditState == EditState.EDIT)
+                else if (_EditState == EditState.Modifying)
                 {
                     _ChungTu.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
                     _PhieuXuatKho.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;

@@ -32,7 +32,7 @@ namespace BanHang
             // Design mode
             if (DesignMode) return;
 
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.HangHoaKemAnh)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -40,7 +40,7 @@ namespace BanHang
 
             #region Load data for combobox and gridcontrol
 
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
                 cmbThueSuat.Enabled = false;
             else
                 cmbThueSuat.Enabled = true;
@@ -67,7 +67,7 @@ namespace BanHang
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
                 //Tài khoản giá vốn
-                DataView dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                DataView dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanGiaVon.DataSource = dataSource;
                 cmbTaiKhoanGiaVon.DisplayColumn = "SoHieu";
                 cmbTaiKhoanGiaVon.ValueColumn = "ID";
@@ -75,7 +75,7 @@ namespace BanHang
                 cmbTaiKhoanGiaVon.AddVisibleColumn("Ten", "Tên");
 
                 //Tài khoản kho
-                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanKho.DataSource = dataSource;
                 cmbTaiKhoanKho.DisplayColumn = "SoHieu";
                 cmbTaiKhoanKho.ValueColumn = "ID";
@@ -92,7 +92,7 @@ namespace BanHang
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 80, 3);
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.SuDung)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -131,7 +131,7 @@ namespace BanHang
                 DataForGrid dataForGrid = null;
 
                 //Tài khoản
-                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid = new DataForGrid();
                 dataForGrid.DataSource = dataSource;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -140,7 +140,7 @@ namespace BanHang
                 dataForGrid.ValueColumn = "ID";
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
-                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid = new DataForGrid();
                 dataForGrid.DataSource = dataSource;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -149,7 +149,7 @@ namespace BanHang
                 dataForGrid.ValueColumn = "ID";
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
-                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid = new DataForGrid();
                 dataForGrid.DataSource = dataSource;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -158,7 +158,7 @@ namespace BanHang
                 dataForGrid.ValueColumn = "ID";
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
 
-                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid = new DataForGrid();
                 dataForGrid.DataSource = dataSource;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -167,7 +167,7 @@ namespace BanHang
                 dataForGrid.ValueColumn = "ID";
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
-                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid = new DataForGrid();
                 dataForGrid.DataSource = dataSource;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
@@ -197,13 +197,13 @@ namespace BanHang
                 if (_ChungTu.ChungTuID != System.Guid.Empty)
                 {
                     if (_ChungTu.GhiSo)//Nếu Hóa đơn bán hàng đã ghi sổ thì chỉ được phép xem
-                        SetEditState(EditState.Xem);
+                        SetEditState(EditState.Saved);
                     else
-                        SetEditState(EditState.Sua);
+                        SetEditState(EditState.Modifying);
                 }
                 else
                 {
-                    SetEditState(EditState.Them);
+                    SetEditState(EditState.CreatingNew);
                 }
             }
             catch (System.Exception ex) { FrmExceptionNotifier.ShowAndLog(ex); }
@@ -214,7 +214,7 @@ namespace BanHang
             {
                 //Prevent open multi the same chungtu
                 bool cancelload = false;
-                PreventOpenMultiSameChungTuConcurrency(ref cancelload);
+                PreventOpenMultiSameChungTuConcurrency(out cancelload);
                 if (cancelload)
                     return;
 
@@ -240,7 +240,7 @@ namespace BanHang
                     cmbPhuongThucThanhToan.AddVisibleColumn("Ten", "Tên");
 
                     //Tài khoản nợ
-                    DataView dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                    DataView dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanNo.DataSource = dataSource;
                     cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                     cmbTaiKhoanNo.ValueColumn = "ID";
@@ -248,7 +248,7 @@ namespace BanHang
                     cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
                     //Tài khoản thuế
-                    dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TatCaCacTaiKhoan).DataView;
+                    dataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     cmbTaiKhoanVat.DataSource = dataSource;
                     cmbTaiKhoanVat.DisplayColumn = "SoHieu";
                     cmbTaiKhoanVat.ValueColumn = "ID";
@@ -463,7 +463,7 @@ namespace BanHang
                 txtCongNo.EditValue = soDu.DuNo;
 
                 //Nhớ giá
-                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.Them || _EditState == EditState.Sua)
+                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     && doiTuongIDOld != Guid.Empty)
                 {
                     Hashtable htSave = new Hashtable();
@@ -505,7 +505,7 @@ namespace BanHang
         {
             try
             {
-                if (_EditState == EditState.Xem || _EditState == EditState.Ghiso || _EditState == EditState.Huyghiso || _EditState == EditState.Auto)
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger || _EditState == EditState.SavedButNotInLedger || _EditState == EditState.Undefined)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)

@@ -29,9 +29,9 @@ namespace BanHang
 			{
 				// The limit applies only when the current store name contains "MIREVEX" and the
 				// user is neither "SupAdmin" nor holds the "Admin" role.
-				if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !((System.Collections.SortedList)CustomSecurity.User.CurUser.RoleList).Contains("Admin"))
+				if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !((System.Collections.SortedList)CustomSecurity.User.CurUser.RoleList).Contains("Admin"))
 				{
-					if (this._EditState == EditState.Adding || this._EditState == EditState.Copy)
+					if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
 					{
 						// Both values are parsed with a fixed "dd/MM/yyyy HH:mm:ss" pattern; any
 						// other text form throws, the empty catch swallows it, and the change is
@@ -57,7 +57,7 @@ namespace BanHang
 						{
 							// The date change is written to the usage log only when the document
 							// is being copied, not when it is being added.
-							if (this._EditState == EditState.Copy)
+							if (this._EditState == EditState.CreatingNew)
 								Lists.NhatKySuDung.Insert2DB("Sửa", string.Format("ngày chứng từ {0} từ {1} thành {2}", _ChungTu.So, ngayCu, ngayMoi));
 						}
 					}
@@ -203,7 +203,7 @@ namespace BanHang
 		{
 			// An invoice number already used by another document is resolved only under the two
 			// number-generation modes listed.
-			if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.ChungTuThem || Config.CachSinhSoChungTu == CachSinhSoChungTu.PhieuXuatNhapXuatKho))
+			if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
 				this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 			if (txtSo.Text == "")
 			{
@@ -215,78 +215,78 @@ namespace BanHang
 			}
 			if (this.cmbDoiTuong.EditValue == null || (System.Guid)this.cmbDoiTuong.EditValue == System.Guid.Empty)
 			{
-				throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.WrongValueType);
+				throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.InvalidInputInfo);
 			}
 			if (this.cmbTaiKhoanNo.EditValue == null || (System.Guid)this.cmbTaiKhoanNo.EditValue == System.Guid.Empty)
 			{
-				throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.WrongValueType);
+				throw new CustomException("Hãy chọn tài khoản nợ", ExceptionType.InvalidInputInfo);
 			}
 			if (this.cmbPhuongThucThanhToan.EditValue == null || (System.Guid)this.cmbPhuongThucThanhToan.EditValue == System.Guid.Empty)
 			{
-				throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.WrongValueType);
+				throw new CustomException("Hãy chọn phương thức thanh toán", ExceptionType.InvalidInputInfo);
 			}
 
 			if (this.cmbTaiKhoanVat.EditValue == null || (System.Guid)this.cmbTaiKhoanVat.EditValue == System.Guid.Empty)
 			{
-				throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.WrongValueType);
+				throw new CustomException("Hãy chọn tài khoản VAT", ExceptionType.InvalidInputInfo);
 			}
 			if (this.cmbThueSuat.Enabled)
 			{
 				if (this.cmbThueSuat.EditValue == null || (System.Guid)this.cmbThueSuat.EditValue == System.Guid.Empty)
-					throw new CustomException("Hãy chọn thuế suất", ExceptionType.WrongValueType);
+					throw new CustomException("Hãy chọn thuế suất", ExceptionType.InvalidInputInfo);
 			}
 			else
 				this.cmbThueSuat.EditValue = ((DoiTuong)Lists.DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
 			if (this.cmbTienTe.EditValue == null || (System.Guid)this.cmbTienTe.EditValue == System.Guid.Empty)
 			{
-				throw new CustomException("Hãy chọn tiền tệ", ExceptionType.WrongValueType);
+				throw new CustomException("Hãy chọn tiền tệ", ExceptionType.InvalidInputInfo);
 			}
 			// The check compares the displayed text with "0", so it depends on how the total is
 			// formatted.
 			if (this.txtSoTienNT.Text == "0")
 			{
-				throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.WrongValueType);
+				throw new CustomException("Hóa đơn phải có giá trị lớn hơn 0, hãy chọn ít nhất một khoản mục", ExceptionType.InvalidInputInfo);
 			}
 			#region  kiem tra phieu xuat kho
 
 
 			// The slip's own ID is read from the first dependent-document row, so that list must
 			// hold at least one row when saving.
-			if (base.CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.ChungTuThem || Config.CachSinhSoChungTu == CachSinhSoChungTu.PhieuXuatNhapXuatKho))
+			if (base.CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSoPhieu.Text, (Guid)_ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["ChungTuID"]) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
 				this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSoPhieu.Text, false, false);
 			if (this.txtSoPhieu.Text == "")
 			{
-				throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.WrongValueType);
+				throw new CustomException("Phải điền số của tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
 			}
 			if (this.dateNgayPhieu.EditValue == null)
 			{
-				throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.WrongValueType);
+				throw new CustomException("Phải nhập ngày tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
 			}
 
 			if (this.cmbKho.EditValue == null)
 			{
 				this.cmbKho.Focus();
-				throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.WrongValueType);
+				throw new CustomException("Phải chọn kho xuất tất cả các phiếu xuất kho", ExceptionType.InvalidInputInfo);
 			}
 			if (!(this.cmbTaiKhoanKho.EditValue is System.Guid))
 			{
 				this.cmbTaiKhoanKho.Focus();
-				throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.WrongValueType);
+				throw new CustomException("Phải chọn tài khoản xuất kho", ExceptionType.InvalidInputInfo);
 			}
 
 			if (!this.customGridKhoanMuc.CheckDetailKhoanMuc())
 			{
-				throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.WrongValueType);
+				throw new CustomException("Không được để dòng trắng trong Phiếu chi tiết", ExceptionType.InvalidInputInfo);
 			}
 
 			if (this.txtLyDo.Text.Trim() == "")
 			{
 				// A reason is required only for the store whose name contains "DRAVETIX".
-				if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+				if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
 				{
 					this.txtLyDo.Focus();
 					this.txtLyDo.SelectAll();
-					throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.WrongValueType);
+					throw new CustomException("Bắt buộc phải điền diễn giải - lý do", ExceptionType.InvalidInputInfo);
 				}
 			}
 			#endregion
@@ -313,7 +313,7 @@ namespace BanHang
 					sqlConnection.Open();
 					System.Data.SqlClient.SqlCommand sqlCommand = sqlConnection.CreateCommand();
 					if (this.cmbKho.EditValue is System.Guid == false || (System.Guid)this.cmbKho.EditValue == Guid.Empty)
-						throw new CustomException("Chưa chọn kho xuất", ExceptionType.WrongValueType);
+						throw new CustomException("Chưa chọn kho xuất", ExceptionType.InvalidInputInfo);
 					string strCheckKhongDuHang = "Không đủ hàng để xuất:" + "\r\n";
 					decimal decimalSoLuongTon;
 					foreach (DataRow dataRow in this._GridDataSouce.Rows)
@@ -330,7 +330,7 @@ namespace BanHang
 					}
 					// An error is raised only when something was added after the header text.
 					if (strCheckKhongDuHang != "Không đủ hàng để xuất:" + "\r\n" && strCheckKhongDuHang != "")
-						throw new CustomException(strCheckKhongDuHang, ExceptionType.OutOfMemory);
+						throw new CustomException(strCheckKhongDuHang, ExceptionType.GeneralUserError);
 				}
 				catch (System.Data.SqlClient.SqlException exception)
 				{
@@ -369,7 +369,7 @@ namespace BanHang
 
 				// Only new and copied invoices are marked for posting; existing ones keep their
 				// flag.
-				if (this._EditState == EditState.Adding || this._EditState == EditState.Copy)
+				if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
 					this._ChungTu.DinhKhoan = true;
 				// A number that starts with the machine prefix is stored with the prefix removed
 				// in SoKhongKemSoMay and in full in So.

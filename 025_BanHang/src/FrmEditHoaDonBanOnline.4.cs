@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 
 using GeneralLibs;
-using BanHang.Report;
 
 using Lists;
 using Vouchers;
@@ -320,7 +319,7 @@ namespace BanHang
             try
             {
                 if (Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat
-                     && (_EditState == EditState.AddNew || _EditState == EditState.Edit))
+                     && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     Hashtable table = new Hashtable();
                     foreach (KhoanMucChungTu khoanMuc in _PhieuXuatKho.DanhSachKhoanMuc)
@@ -359,7 +358,7 @@ namespace BanHang
                 DataTable table = new DataTable();
                 switch (GeneralLibs.Config.CachTinhGiaMuaBanBuon)
                 {
-                    case CachTinhGiaMuaBanBuon.Cach1:
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
                         where = String.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         table = CommonLib.GetDataBySql(String.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", where));
                         if (Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -374,7 +373,7 @@ namespace BanHang
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.Cach2:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
                         where = String.Format("VatTuHangHoaID = '{0}' AND DoiTuongNghiepVuID = '{1}'", vatTuHangHoa.ID, _ChungTu.DoiTuongNghiepVu1ID);
                         table = CommonLib.GetDataBySql(String.Format("SELECT * FROM NhoGiaMuaBanNhapXuat WHERE {0}", where));
                         if (Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
@@ -389,10 +388,10 @@ namespace BanHang
                             }
                         }
                         break;
-                    case CachTinhGiaMuaBanBuon.Normal:
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
                         chietKhau = vatTuHangHoa.ChietKhauBan;
                         break;
-                    case CachTinhGiaMuaBanBuon.Cach3:
+                    case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
                         chietKhau = Lists.DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
                         break;
                     default:

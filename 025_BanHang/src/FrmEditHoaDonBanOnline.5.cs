@@ -151,7 +151,7 @@ namespace BanHang
                             else r["Value8"] = giaBia; // nếu có tham số "Tự động lấy chiết khấu trên bảng hàng hóa" thì giá trị sẽ được lấy từ cấu hình trên bảng hàng hóa ở lần gọi hàm GetChietKhauBan(vt, ref giaBia, ref giaVon); trước đó
                             // Xong phần setup chiết khấu phù hợp
 
-                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.ThuePhiDieuChinhGia)
+                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
                                 r["Value6"] = giaVon; // Giá vốn = Giá trước thuế phí + thuế điều chỉnh giá
                         }
                         break;
@@ -441,7 +441,7 @@ namespace BanHang
             bool isThayDoiGiaThanhToan = false;
             // Only stores named "BETASTORE" are asked whether to copy cost into the payment price,
             // for export to another store.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("BETASTORE"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("BETASTORE"))
             {
                 if (MessageBox.Show("Bạn có muốn thay đổi giá thanh toán = giá vốn (dùng để xuất excel cho cửa hàng khác) không?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     isThayDoiGiaThanhToan = true;
@@ -454,12 +454,12 @@ namespace BanHang
                 {
                     if (DanhMucStore.CheckStoreName("ALPHASTORE"))
                     {
-                        khoanMuc.Value2 = TonKho.GetGiaVonFull(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
+                        khoanMuc.Value2 = TonKho.GetGiaVon(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
                         khoanMuc.Value3 = khoanMuc.Value1 * khoanMuc.Value2;
                     }
                     else if (DanhMucStore.CheckStoreName("BETASTORE"))
                     {
-                        khoanMuc.Value2 = TonKho.GetGiaVonFull(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
+                        khoanMuc.Value2 = TonKho.GetGiaVon(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
                         if (isThayDoiGiaThanhToan)
                             khoanMuc.Value6 = khoanMuc.Value2;
                     }
@@ -471,7 +471,7 @@ namespace BanHang
                         {
                             khoanMuc.Value2 = TonKho.GetGiaVon(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, khoanMuc.Value1);
 
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                             {
                                 decimal giaTriCC = (decimal)0;
                                 VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);

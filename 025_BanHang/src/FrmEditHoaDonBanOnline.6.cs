@@ -339,7 +339,7 @@ namespace BanHang
                 // also takes the customer and the current grid rows. That call casts the customer
                 // value directly, so it throws when no customer is chosen. The empty catch below
                 // then leaves the label as it was.
-                if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     TinhToanVaHienThiTonThread(
                         (System.Guid)(object)cmbKho.EditValue,
@@ -442,8 +442,8 @@ namespace BanHang
             // The promotion banner is shown only while the voucher is being added or edited. In
             // every other state the default banner text and colours are restored.
             if (_ActiveChuongTrinhKhuyenMai != null
-                && (_EditState == GeneralLibs.EditState.AddNew
-                || _EditState == GeneralLibs.EditState.Edit))
+                && (_EditState == GeneralLibs.EditState.CreatingNew
+                || _EditState == GeneralLibs.EditState.Modifying))
             {
                 KhuyenMai.DoiTuongKhuyenMai dtKhuyenMai = null;
                 if ((!(this.cmbDoiTuong.EditValue is Guid)) || (((Guid)this.cmbDoiTuong.EditValue) == Guid.Empty))
@@ -580,7 +580,7 @@ namespace BanHang
                     {
                         // A failed re-post is shown in a message box that closes after 4000 ms, so
                         // a batch of re-posts can continue.
-                        System.Windows.Forms.MessageBoxEx.Show(ex.Message, 4000);
+                        BasicForms.MessageBoxEx.Show(ex.Message, 4000);
                     }
                     frmEdit.Close();
                 }

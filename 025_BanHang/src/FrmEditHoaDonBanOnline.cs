@@ -215,8 +215,8 @@ namespace BanHang
 				base.SetEditState(editState);
 				switch (editState)
 				{
-					case EditState.ADDNEW:
-					case EditState.EDIT:
+					case EditState.CreatingNew:
+					case EditState.Modifying:
 						this.btnSave.Enabled = true;
 						this.btnEdit.Enabled = false;
 
@@ -226,7 +226,7 @@ namespace BanHang
 						this.btnSaveLedger.Text = "&Ghi sổ";
 						// _EditState was set to editState above, so in ADDNEW and EDIT this REEDIT
 						// test is always false and Delete depends only on the locking date.
-						this.btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(this._EditState == EditState.REEDIT);
+						this.btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(this._EditState == EditState.SavedInLedger);
 						this.btnSaveLedger.ImageIndex = 0;
 						// Any setting other than the enum's default value locks the invoice date
 						// while adding or editing.
@@ -245,13 +245,13 @@ namespace BanHang
 						if (Config.DuocPhepSuaNgayHoaDon != default(DuocPhepSuaNgayHoaDonHayKhong))
 							this.dateNgay.Properties.ReadOnly = true;
 						break;
-					case EditState.VIEW:
+					case EditState.Saved:
 						this.btnSave.Enabled = false;
 						this.btnEdit.Enabled = true;
 
 						this.btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
 						this.btnSaveLedger.Text = "&Ghi sổ";
-						this.btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(this._EditState == EditState.REEDIT);
+						this.btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(this._EditState == EditState.SavedInLedger);
 						this.btnSaveLedger.ImageIndex = 0;
 						this.nmrSoNgayThanhToan.Properties.ReadOnly = true;
 						this.btnTinhGiaXuatKho.Enabled = false;
@@ -260,7 +260,7 @@ namespace BanHang
 						this.btnTinhGiaXuatKho.Enabled = false;
 						this.nmrSoNgayThanhToan.Properties.ReadOnly = true;
 						break;
-					case EditState.REEDIT:
+					case EditState.SavedInLedger:
 						this.btnSave.Enabled = false;
 						this.btnEdit.Enabled = false;
 						this.btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -269,7 +269,7 @@ namespace BanHang
 						this.btnSaveLedger.Text = "&Bỏ ghi";
 						// Here the state is REEDIT, so Delete always ends up disabled whatever the
 						// date.
-						this.btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(this._EditState == EditState.REEDIT);
+						this.btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && !(this._EditState == EditState.SavedInLedger);
 						this.btnSaveLedger.ImageIndex = 1;
 						this.nmrSoNgayThanhToan.Properties.ReadOnly = true;
 						this.btnTinhGiaXuatKho.Enabled = false;
@@ -282,9 +282,9 @@ namespace BanHang
 				// For a store whose name contains this text in any letter case, payment method and
 				// tax rate stay enabled only if they were already enabled and the user holds the
 				// Change right on this form.
-				if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
+				if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX"))
 				{
-					var pp = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, Right.Change);
+					var pp = cmbPhuongThucThanhToan.Enabled && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
 					cmbPhuongThucThanhToan.Enabled = pp;
 					cmbThueSuat.Enabled = pp;
 				}

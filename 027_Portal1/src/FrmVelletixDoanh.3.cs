@@ -1431,6 +1431,17 @@ namespace Portal1
                         }
                         oForm = new KhuyenMai.FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian();
                         break;
+                    case "FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang":
+                        foreach (Form frm in OwnedForms)
+                        {
+                            if (frm is KhuyenMai.FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang)
+                            {
+                                frm.BringToFront();
+                                return;
+                            }
+                        }
+                        oForm = new KhuyenMai.FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang();
+                        break;
                     case "FrmDanhSachChuongTrinhKhuyenMaiTheoTongTienTichLuy":
                         foreach (Form frm in OwnedForms)
                         {

@@ -546,13 +546,13 @@ namespace QuanLyKho
         {
             switch (editState)
             {
-                case EditState.INSERT:
+                case EditState.CreatingNew:
                     btnSave.Enabled = true;
                     btnEdit.Enabled = false;
                     btnAutoCalculate.Enabled = true;
                     gridView.OptionsBehavior.Editable = true;
                     break;
-                case EditState.READ:
+                case EditState.Saved:
                     btnSave.Enabled = false;
                     btnEdit.Enabled = true;
                     btnAutoCalculate.Enabled = false;
@@ -601,17 +601,17 @@ namespace QuanLyKho
             dtNgayDau.Value = NgayKhoaSoGanNhat.AddSeconds(1);
             gridControl.DataSource = _DtBinhQuanGiaQuyen;
             FrmBase.FormatNumberInGridView(gridView);
-            SetEditState(EditState.READ);
+            SetEditState(EditState.Saved);
 
             #region G20344: ghi chú giải thích
             labelNote.Visible = true;
             // The note explains which average the configured costing method uses. Any other method
             // hides the note.
-            if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BQGQ_TheoGiaMua)
+            if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaMua)
             {
                 labelNote.Text = "Chú ý: - Giá mua trung bình = Giá đầu kì từ thời điểm khóa sổ gần nhất + Giá MUA vào trong khoảng thời gian được chọn (dựa theo hóa đơn mua hàng - không xét PNK) \n          - Giá sẽ được chia đều cho tất cả các kho";
             }
-            else if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BQGQ_TheoGiaNhap)
+            else if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
             {
                 labelNote.Text = "Chú ý: Giá nhập trung bình = Giá đầu kì từ thời điểm khóa sổ gần nhất + Giá NHẬP vào trong khoảng thời gian được chọn (dựa theo phiếu nhập kho) \n          - Giá sẽ được chia đều cho tất cả các kho";
             }
@@ -917,7 +917,7 @@ namespace QuanLyKho
                         ThoiDiemKhoaSo thoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(dtNgayCuoi.Value);
                         List<decimal> giaBQ = new List<decimal>();
                         // Phương pháp tính giá tồn kho: BQGQ theo giá mua
-                        if (Config.PhuongPhapTinhGiaTonKho != PhuongPhapTinhGiaTonKho.BQGQ_TheoGiaNhap)
+                        if (Config.PhuongPhapTinhGiaTonKho != GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             giaBQ = DanhMucVatTuHangHoa.Instance.GetGiaVonMuaTrungBinhToanBoCacKhoIncludeMaxMin(vatTuHangHoaID, thoiDiemKhoaSo.ID, dtNgayDau.Value, dtNgayCuoi.Value);
                             if (giaBQ[0] <= 0)
@@ -984,7 +984,7 @@ namespace QuanLyKho
         #region btnEdit_Click(object sender, EventArgs e)
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            SetEditState(EditState.INSERT);
+            SetEditState(EditState.CreatingNew);
         }
         #endregion
 
@@ -1079,7 +1079,7 @@ namespace QuanLyKho
                 // Marks the saved rows Unchanged, so saving again writes nothing until prices
                 // change.
                 _DtBinhQuanGiaQuyen.AcceptChanges();
-                SetEditState(EditState.READ);
+                SetEditState(EditState.Saved);
             }
             catch (Exception ex)
             {

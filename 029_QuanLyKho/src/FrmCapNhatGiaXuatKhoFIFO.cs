@@ -573,13 +573,13 @@ namespace QuanLyKho
         {
             switch (editState)
             {
-                case GeneralLibs.EditState.Adding:
+                case GeneralLibs.EditState.CreatingNew:
                     btnSaveFIFO.Enabled = true;
                     btnEditFIFO.Enabled = false;
                     btnAutoCalculateFIFO.Enabled = true;
                     gridViewFIFO.OptionsBehavior.Editable = true;
                     break;
-                case GeneralLibs.EditState.Viewing:
+                case GeneralLibs.EditState.Saved:
                     btnSaveFIFO.Enabled = false;
                     btnEditFIFO.Enabled = true;
                     btnAutoCalculateFIFO.Enabled = false;
@@ -661,7 +661,7 @@ namespace QuanLyKho
             BasicForms.FrmBase.FormatNumberInGridView(this.gridViewFIFO);
             #endregion
 
-            SetEditStateFIFO(GeneralLibs.EditState.Viewing);
+            SetEditStateFIFO(GeneralLibs.EditState.Saved);
         }
         #endregion
 
@@ -1108,7 +1108,7 @@ ORDER BY KhoID, VatTuHangHoaID";
         #region btnEditFIFO_Click
         private void btnEditFIFO_Click(object sender, System.EventArgs e)
         {
-            SetEditStateFIFO(GeneralLibs.EditState.Adding);
+            SetEditStateFIFO(GeneralLibs.EditState.CreatingNew);
         }
         #endregion
 
@@ -1189,7 +1189,7 @@ ORDER BY KhoID, VatTuHangHoaID";
                 // rows Modified so they can be saved again.
                 transaction.Commit();
                 _DtFIFO.AcceptChanges();
-                this.SetEditStateFIFO(GeneralLibs.EditState.Viewing);
+                this.SetEditStateFIFO(GeneralLibs.EditState.Saved);
             }
             catch (System.Exception ex)
             {

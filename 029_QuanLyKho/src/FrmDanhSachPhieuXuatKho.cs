@@ -39,7 +39,7 @@ namespace QuanLyKho
         {
             // The privilege is checked again on every request, not only when the first editor
             // opened.
-            if (!User.CurUser.CheckPrivilege("FrmEditPhieuXuatKho", Right.AddNew))
+            if (!User.CurUser.CheckPrivilege("FrmEditPhieuXuatKho", CustomSecurity.Right.ADD))
             {
                 MessageBox.Show("Bạn không có quyền đọc phiếu này");
                 return;
@@ -66,7 +66,7 @@ namespace QuanLyKho
         /// </summary>
         public override void CreateNew()
         {
-            if (!User.CurUser.CheckPrivilege("FrmEditPhieuXuatKho", Right.AddNew))
+            if (!User.CurUser.CheckPrivilege("FrmEditPhieuXuatKho", CustomSecurity.Right.ADD))
             {
                 MessageBox.Show("Bạn không có quyền đọc phiếu này");
                 return;
@@ -88,7 +88,7 @@ namespace QuanLyKho
 
         protected override void Edit()
         {
-            if (!User.CurUser.CheckPrivilege("FrmEditPhieuXuatKho", Right.AddNew))
+            if (!User.CurUser.CheckPrivilege("FrmEditPhieuXuatKho", CustomSecurity.Right.ADD))
             {
                 MessageBox.Show("Bạn không có quyền đọc phiếu này");
                 return;

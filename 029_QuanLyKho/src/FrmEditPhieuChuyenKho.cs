@@ -1003,8 +1003,8 @@ namespace QuanLyKho
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case GeneralLibs.EditState.AddNew:
-                    case GeneralLibs.EditState.Edit:
+                    case GeneralLibs.EditState.CreatingNew:
+                    case GeneralLibs.EditState.Modifying:
                         btnReadFromExcelFile.Enabled = true;
                         btnGetDataFromPhieuNhap.Enabled = true;
                         btnTinhGiaXuatKho.Enabled = true;
@@ -1014,10 +1014,10 @@ namespace QuanLyKho
                         btnSaveLedger.Text = "&Ghi sổ";
                         // In the SavedLedger state the second condition is false, so delete is off
                         // even for an open period.
-                        btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != GeneralLibs.EditState.SavedLedger;
+                        btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != GeneralLibs.EditState.SavedInLedger;
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = true;
                         break;
@@ -1029,11 +1029,11 @@ namespace QuanLyKho
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != GeneralLibs.EditState.SavedLedger;
+                        btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != GeneralLibs.EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         break;
-                    case GeneralLibs.EditState.SavedLedger:
+                    case GeneralLibs.EditState.SavedInLedger:
                         btnReadFromExcelFile.Enabled = false;
                         btnGetDataFromPhieuNhap.Enabled = false;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -1041,7 +1041,7 @@ namespace QuanLyKho
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != GeneralLibs.EditState.SavedLedger;
+                        btnDelete.Enabled = dateNgay.DateTime > Lists.DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != GeneralLibs.EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
@@ -1104,7 +1104,7 @@ namespace QuanLyKho
             if (DesignMode)
                 return;
 
-            if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.Co)
+            if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = GeneralLibs.LocalSettings.ConnectString;
@@ -1114,7 +1114,7 @@ namespace QuanLyKho
             {
                 bool daMo = false;
                 // If this document is already open elsewhere, the form stops loading here.
-                PreventOpenMultiSameChungTuConcurrency(ref daMo);
+                PreventOpenMultiSameChungTuConcurrency(out daMo);
                 if (daMo)
                     return;
 
@@ -1140,14 +1140,14 @@ namespace QuanLyKho
                 cmbKhoXuat.AddVisibleColumn("Ten", "Tên");
                 cmbKhoXuat.Buttons[1].Visible = false;
 
-                DataView dvTaiKhoanNo = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiTiet).DataView;
+                DataView dvTaiKhoanNo = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanNo.DataSource = dvTaiKhoanNo;
                 cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanNo.ValueColumn = "ID";
                 cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
-                DataView dvTaiKhoanCo = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiTiet).DataView;
+                DataView dvTaiKhoanCo = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanCo.DataSource = dvTaiKhoanCo;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
@@ -1161,7 +1161,7 @@ namespace QuanLyKho
                 cmbMaHang.ValueColumn = "ID";
                 cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.Co)
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -1188,7 +1188,7 @@ namespace QuanLyKho
                 for (int i = 1; i <= 5; i++)
                 {
                     dataForGrid = new CustomControls.DataForGrid();
-                    dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiTiet).DataView;
+                    dataForGrid.DataSource = Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                     dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                     dataForGrid.AddVisibleColumn("Ten", "Tên");
                     dataForGrid.DisplayColumn = "SoHieu";
@@ -1246,7 +1246,7 @@ namespace QuanLyKho
                     }
 
                     if (_ChungTu.GhiSo)
-                        SetEditState(GeneralLibs.EditState.SavedLedger);
+                        SetEditState(GeneralLibs.EditState.SavedInLedger);
                     else
                         SetEditState(GeneralLibs.EditState.Saved);
                 }
@@ -1271,7 +1271,7 @@ namespace QuanLyKho
                         cmbKhoXuat.EditValue = GeneralLibs.LocalSettings.HeThong.KhoID;
                         cmbTaiKhoanCo.EditValue = Lists.DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("GiaMuaHangHoa");
                         cmbTaiKhoanNo.EditValue = Lists.DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("GiaMuaHangHoa");
-                        SetEditState(GeneralLibs.EditState.AddNew);
+                        SetEditState(GeneralLibs.EditState.CreatingNew);
                     }
                     catch (Exception ex)
                     {
@@ -1294,8 +1294,8 @@ namespace QuanLyKho
                     }
                     // The approver picker and its label are visible only for stores whose name
                     // contains that marker.
-                    cmbNguoiDuyetPhieu.Visible = Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX");
-                    lblNguoiDuyetPhieu.Visible = Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX");
+                    cmbNguoiDuyetPhieu.Visible = Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX");
+                    lblNguoiDuyetPhieu.Visible = Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX");
                 }
                 catch (Exception)
                 {
@@ -1411,7 +1411,7 @@ namespace QuanLyKho
                 if ((Guid)cmbKhoXuat.EditValue == (Guid)cmbKhoNhap.EditValue)
                 {
                     cmbKhoXuat.EditValue = null;
-                    throw new GeneralLibs.CustomException("Không được chọn Kho Xuất trùng với Kho Nhập", GeneralLibs.ExceptionType.Warning);
+                    throw new GeneralLibs.CustomException("Không được chọn Kho Xuất trùng với Kho Nhập", GeneralLibs.ExceptionType.GeneralUserError);
                 }
             }
             catch (Exception ex)
@@ -1447,7 +1447,7 @@ namespace QuanLyKho
                 if ((Guid)cmbKhoNhap.EditValue == (Guid)cmbKhoXuat.EditValue)
                 {
                     cmbKhoNhap.EditValue = null;
-                    throw new GeneralLibs.CustomException("Không được chọn Kho Nhập trùng với Kho Xuất", GeneralLibs.ExceptionType.Warning);
+                    throw new GeneralLibs.CustomException("Không được chọn Kho Nhập trùng với Kho Xuất", GeneralLibs.ExceptionType.GeneralUserError);
                 }
             }
             catch (Exception ex)
@@ -1464,12 +1464,12 @@ namespace QuanLyKho
         {
             try
             {
-                bool canKiemTra = Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
+                bool canKiemTra = Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
                     && CustomSecurity.User.CurUser.UserName != "SupAdmin"
                     && !CustomSecurity.User.CurUser.RoleList.Contains("Admin");
                 if (canKiemTra)
                 {
-                    if (_EditState == GeneralLibs.EditState.AddNew || _EditState == GeneralLibs.EditState.Edit)
+                    if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     {
                         DateTime ngayCu = default(DateTime);
                         DateTime ngayMoi = default(DateTime);
@@ -1506,7 +1506,7 @@ namespace QuanLyKho
 
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin")
                         {
-                            if (_EditState == GeneralLibs.EditState.Edit)
+                            if (_EditState == GeneralLibs.EditState.Modifying)
                             {
                                 // Only edits of a saved document are written to the usage log.
                                 // Date changes on a new document are not.
@@ -1601,7 +1601,7 @@ namespace QuanLyKho
             if (row["VatTuHangHoa1ID"] is Guid && row["Value1"] is decimal && cmbKhoXuat.EditValue is Guid)
             {
                 Guid vatTuHangHoaID = (Guid)row["VatTuHangHoa1ID"];
-                if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.NhapTruocXuatTruoc)
+                if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
                 {
                     // FIFO costing depends on the quantity and the source warehouse, so it is
                     // recomputed whenever the quantity changes.
@@ -1936,7 +1936,7 @@ namespace QuanLyKho
                     int daTinh = 0;
                     foreach (Vouchers.KhoanMucChungTu khoanMuc in _ChungTu.DanhSachKhoanMuc)
                     {
-                        if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.NhapTruocXuatTruoc)
+                        if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
                         {
                             khoanMuc.Value2 = Lists.VatTuHangHoa.CalculateGiaXuatKho(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKhoXuat.EditValue, dateNgay.DateTime, khoanMuc.Value1);
                         }
@@ -2018,33 +2018,33 @@ namespace QuanLyKho
         protected override bool CheckFullInfo()
         {
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID)
-                && (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TuDongTangTheoNam || GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TuDongTang))
+                && (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay || GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new GeneralLibs.CustomException("Hãy nhập số của hóa đơn", GeneralLibs.ExceptionType.Warning);
+                throw new GeneralLibs.CustomException("Hãy nhập số của hóa đơn", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new GeneralLibs.CustomException("Hãy nhập ngày của hóa đơn", GeneralLibs.ExceptionType.Warning);
+                throw new GeneralLibs.CustomException("Hãy nhập ngày của hóa đơn", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (!(cmbDoiTuong.EditValue != null && cmbDoiTuong.EditValue is Guid && (Guid)cmbDoiTuong.EditValue != Guid.Empty))
             {
                 cmbDoiTuong.Focus();
-                throw new GeneralLibs.CustomException("Hãy chọn đối tượng thực hiện chuyển kho", GeneralLibs.ExceptionType.Warning);
+                throw new GeneralLibs.CustomException("Hãy chọn đối tượng thực hiện chuyển kho", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (!(cmbKhoXuat.EditValue != null && (Guid)cmbKhoXuat.EditValue != Guid.Empty))
             {
                 cmbKhoXuat.Focus();
-                throw new GeneralLibs.CustomException("Hãy chọn kho xuất", GeneralLibs.ExceptionType.Warning);
+                throw new GeneralLibs.CustomException("Hãy chọn kho xuất", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (!(cmbKhoNhap.EditValue != null && (Guid)cmbKhoNhap.EditValue != Guid.Empty))
             {
                 cmbKhoNhap.Focus();
-                throw new GeneralLibs.CustomException("Hãy chọn kho nhập", GeneralLibs.ExceptionType.Warning);
+                throw new GeneralLibs.CustomException("Hãy chọn kho nhập", GeneralLibs.ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -2055,11 +2055,11 @@ namespace QuanLyKho
         /// </summary>
         protected override bool CheckXuatHangAm()
         {
-            if (GeneralLibs.Config.DuocPhepXuatHangAm != GeneralLibs.DuocPhepXuatHangAmHayKhong.Khong)
+            if (GeneralLibs.Config.DuocPhepXuatHangAm != GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 return true;
 
             if (!(cmbKhoXuat.EditValue is Guid && (Guid)cmbKhoXuat.EditValue != Guid.Empty))
-                throw new GeneralLibs.CustomException("Chưa chọn kho xuất", GeneralLibs.ExceptionType.Warning);
+                throw new GeneralLibs.CustomException("Chưa chọn kho xuất", GeneralLibs.ExceptionType.GeneralUserError);
 
             SqlConnection conn = new SqlConnection(GeneralLibs.LocalSettings.ConnectString);
             try
@@ -2083,7 +2083,7 @@ namespace QuanLyKho
                             thongBao += string.Format(" '{0}'. SL tồn: {1}. SL xuất {2}\r\n", Lists.DanhMucVatTuHangHoa.Instance.GetByID(khoanMuc.VatTuHangHoa1ID).Ten, soLuongTon.ToString("### ### ### ##0.##"), soLuongXuat.ToString("### ### ### ##0.##"));
                     }
                     if (thongBao != "Không đủ hàng để xuất:\r\n" && thongBao != "")
-                        throw new GeneralLibs.CustomException(thongBao, GeneralLibs.ExceptionType.Error);
+                        throw new GeneralLibs.CustomException(thongBao, GeneralLibs.ExceptionType.GeneralUserError);
                 }
                 catch (SqlException ex)
                 {
@@ -2114,7 +2114,7 @@ namespace QuanLyKho
             {
                 base.SetChungTuProperties();
                 // Only new and edited transfers are marked as carrying accounting entries.
-                if (_EditState == GeneralLibs.EditState.AddNew || _EditState == GeneralLibs.EditState.Edit)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     _ChungTu.DinhKhoan = true;
 
                 Lists.Kho khoXuat = Lists.DanhMucKho.Instance.GetByID((Guid)cmbKhoXuat.EditValue);
@@ -2283,7 +2283,7 @@ namespace QuanLyKho
 
                 // The approver is stored only for one store profile. An empty picker clears it on
                 // all three documents.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DRAVETIX"))
                 {
                     try
                     {
@@ -2717,7 +2717,7 @@ namespace QuanLyKho
             {
                 if (chungTu.LoaiChungTuID == Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID)
                 {
-                    chungTu.PrintNhungChungTuDacBiet("PhieuChuyenKho_DeXuat", _ChungTu.ChungTuID);
+                    chungTu.PrintNhungChungTuDacBiet("PhieuChuyenKho_DeXuat");
                 }
             }
         }
@@ -2727,6 +2727,8 @@ namespace QuanLyKho
         /// 04:00 on the 5th. Writing the value back fires this handler again, which then makes no
         /// change.
         /// </summary>
+        private DateTime _NgayChungTu;
+
         private void dateNgay_EditValueChanged(object sender, EventArgs e)
         {
             DateTime ngay = dateNgay.DateTime;

@@ -24,6 +24,23 @@ namespace QuanLyKho
            _ChungTu = chungTu;
        }
 
+       /// <summary>
+       /// A new receipt prefilled from another screen: the warehouse, the date (when given) and one
+       /// line per row of dt (columns Ma = goods code, SoLuongDat = quantity); rows with a
+       /// quantity of zero or less are skipped.
+       /// </summary>
+       public FrmEditPhieuNhapKho(ChungTu chungTu, Guid khoID, DataTable dt, DateTime? ngayInput)
+           : this(chungTu)
+       {
+           _KhoIDInput = khoID;
+           _DataTableNhapKhoInput = dt;
+           _NgayInput = ngayInput;
+       }
+
+       private Guid _KhoIDInput = Guid.Empty;
+       private DataTable _DataTableNhapKhoInput = null;
+       private DateTime? _NgayInput = null;
+
        #endregion Constructors
 
        #region Properties
@@ -47,8 +64,8 @@ namespace QuanLyKho
                    base.SetEditState(editState);
                    switch (editState)
                    {
-                       case EditState.AddNew:
-                       case EditState.Edit:
+                       case EditState.CreatingNew:
+                       case EditState.Modifying:
                            btnSave.Enabled = true;
                            btnEdit.Enabled = false;
                            // Posting is enabled only when the voucher date is strictly after the
@@ -58,34 +75,34 @@ namespace QuanLyKho
                            btnSaveLedger.Text = "&Ghi sổ";
                            // Delete follows the same closing-point rule, and is also disabled
                            // whenever the state is Ledgered.
-                           btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledgered;
+                           btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                            btnPrint.Enabled = false;
                            btnSaveLedger.ImageIndex = 0;
                            // When the configuration does not allow editing the invoice date, the
                            // date field is locked for both new and edited vouchers.
-                           if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                           if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                                dateNgay.Properties.ReadOnly = true;
                            // The supplier name is always read-only here because
                            // cmbDoiTuong_EditValueChanged fills it.
                            txtTenDoiTuong.Properties.ReadOnly = true;
                            break;
-                       case EditState.NoEdit:
+                       case EditState.Saved:
                            btnSave.Enabled = false;
                            btnEdit.Enabled = true;
                            btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                            btnSaveLedger.Text = "&Ghi sổ";
-                           btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledgered;
+                           btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                            btnPrint.Enabled = true;
                            btnSaveLedger.ImageIndex = 0;
                            break;
-                       case EditState.Ledgered:
+                       case EditState.SavedInLedger:
                            btnSave.Enabled = false;
                            btnEdit.Enabled = false;
                            btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                            // In the Ledgered state the same button unposts, so its caption and
                            // image are switched instead of using a separate button.
                            btnSaveLedger.Text = "&Bỏ ghi";
-                           btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Ledgered;
+                           btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                            btnPrint.Enabled = true;
                            btnSaveLedger.ImageIndex = 1;
                            break;
@@ -108,9 +125,9 @@ namespace QuanLyKho
 
        protected override void SetNumberDisplayFormat()
        {
-           FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Number0);
-           FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Number0);
-           FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Number0);
+           FrmBase.FormatTextEdit(txtTyGia, TextFormatType.Integer);
+           FrmBase.FormatTextEdit(txtSoTienNT, TextFormatType.Integer);
+           FrmBase.FormatTextEdit(txtSoTienQD, TextFormatType.Integer);
            FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
        }
 
@@ -149,7 +166,7 @@ namespace QuanLyKho
                // Stops loading when the same voucher is already open elsewhere; the base method
                // sets the flag and shows the message.
                bool shouldShowErrMsg = false;
-               PreventOpenMultiSameChungTuConcurrency(ref shouldShowErrMsg);
+               PreventOpenMultiSameChungTuConcurrency(out shouldShowErrMsg);
                if (shouldShowErrMsg)
                    return;
 
@@ -157,27 +174,27 @@ namespace QuanLyKho
 
                #region Config MultiSearchCombos
 
-               cmbDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.Instance.GetAll().DataView;
+               cmbDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.GetAll().DataView;
                cmbDoiTuong.DisplayColumn = "Ten";
                cmbDoiTuong.ValueColumn = "ID";
                cmbDoiTuong.AddVisibleColumn("Ma", "Mã");
                cmbDoiTuong.AddVisibleColumn("Ten", "Tên");
 
-               DataView dataView = DanhMucTienTe.Instance.GetAll().DataView;
+               DataView dataView = DanhMucTienTe.GetAll().DataView;
                cmbTienTe.DataSource = dataView;
                cmbTienTe.DisplayColumn = "Ma";
                cmbTienTe.ValueColumn = "ID";
                cmbTienTe.AddVisibleColumn("Ma", "Mã");
                cmbTienTe.AddVisibleColumn("Ten", "Tên");
 
-               dataView = DanhMucDangNhap.Instance.GetAll().DataView;
+               dataView = DanhMucDangNhap.GetAll().DataView;
                cmbDangNhap.DataSource = dataView;
                cmbDangNhap.DisplayColumn = "Ten";
                cmbDangNhap.ValueColumn = "ID";
                cmbDangNhap.AddVisibleColumn("Ma", "Mã");
                cmbDangNhap.AddVisibleColumn("Ten", "Tên");
 
-               dataView = DanhMucKho.Instance.GetAll().DataView;
+               dataView = DanhMucKho.GetAll().DataView;
                cmbKho.DataSource = dataView;
                cmbKho.DisplayColumn = "Ten";
                cmbKho.ValueColumn = "ID";
@@ -185,14 +202,14 @@ namespace QuanLyKho
                cmbKho.AddVisibleColumn("Ten", "Tên");
                cmbKho.Buttons[1].Visible = false;
 
-               dataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.LoaiDatGocHachToanChiTiet).DataView;
+               dataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                cmbTaiKhoanNo.DataSource = dataView;
                cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                cmbTaiKhoanNo.ValueColumn = "ID";
                cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
 
-               dataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.LoaiDatGocHachToanChiTiet).DataView;
+               dataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                cmbTaiKhoanCo.DataSource = dataView;
                cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                cmbTaiKhoanCo.ValueColumn = "ID";
@@ -208,8 +225,8 @@ namespace QuanLyKho
                cmbMaHang.PopupHeight = 200;
                cmbMaHang.DisplayColumn = "Ma";
                cmbMaHang.ValueColumn = "ID";
-               cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, FormatType.None);
-               cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, FormatType.None);
+               cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, DevExpress.Utils.FormatType.None);
+               cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, DevExpress.Utils.FormatType.None);
                // A non-zero configuration value enables number search on the item combo.
                if (Config.SuDungSearchWithNumberChoCombo != 0)
                    cmbMaHang.SearchWithNumber = true;
@@ -239,7 +256,7 @@ namespace QuanLyKho
                CustomControls.DataForGrid dataForGrid = null;
 
                dataForGrid = new CustomControls.DataForGrid();
-               dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.LoaiDatGocHachToanChiTiet).DataView;
+               dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                dataForGrid.AddVisibleColumn("Ten", "Tên");
                dataForGrid.DisplayColumn = "SoHieu";
@@ -249,7 +266,7 @@ namespace QuanLyKho
                customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                dataForGrid = new CustomControls.DataForGrid();
-               dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.LoaiDatGocHachToanChiTiet).DataView;
+               dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                dataForGrid.AddVisibleColumn("Ten", "Tên");
                dataForGrid.DisplayColumn = "SoHieu";
@@ -268,8 +285,8 @@ namespace QuanLyKho
 
                dataForGrid = new CustomControls.DataForGrid();
                dataForGrid.DataSource = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().DataView;
-               dataForGrid.AddVisibleColumn("Ma", "Mã", 100, FormatType.None);
-               dataForGrid.AddVisibleColumn("Ten", "Tên", 320, FormatType.None);
+               dataForGrid.AddVisibleColumn("Ma", "Mã", 100, DevExpress.Utils.FormatType.None);
+               dataForGrid.AddVisibleColumn("Ten", "Tên", 320, DevExpress.Utils.FormatType.None);
                dataForGrid.DisplayColumn = "Ten";
                dataForGrid.ValueColumn = "ID";
                // Goods lookups use only items still in use. Goods items show their name, while the
@@ -306,9 +323,9 @@ namespace QuanLyKho
                    // A posted voucher opens in the Ledgered state, so it cannot be edited until it
                    // is unposted.
                    if (_ChungTu.GhiSo)
-                       SetEditState(EditState.Ledgered);
+                       SetEditState(EditState.SavedInLedger);
                    else
-                       SetEditState(EditState.NoEdit);
+                       SetEditState(EditState.Saved);
 
                    foreach (DataRow row in _ChungTu.DanhSachKhoanMuc.DataTable.Rows)
                    {
@@ -349,7 +366,9 @@ namespace QuanLyKho
                    cmbTaiKhoanCo.EditValue = ((DoiTuong)DanhMucTaiKhoan.Instance.GetBySoHieu("6321")).ID;
                    // AddNew is set last, after the date is filled, because the button states
                    // compare dateNgay against the closing point.
-                   SetEditState(EditState.AddNew);
+                   SetEditState(EditState.CreatingNew);
+                   if (_DataTableNhapKhoInput != null)
+                       LoadDataFromInputTable();
                }
 
                // Config Format and display Format
@@ -365,6 +384,31 @@ namespace QuanLyKho
 
      
        #endregion FrmEditChungTu_Load
+
+       /// <summary>
+       /// Fills the new receipt from the table handed to the constructor. An unknown goods code
+       /// stops the fill with a message naming it.
+       /// </summary>
+       private void LoadDataFromInputTable()
+       {
+           if (_KhoIDInput != Guid.Empty)
+               cmbKho.EditValue = _KhoIDInput;
+           if (_NgayInput != null)
+               dateNgay.DateTime = (DateTime)_NgayInput;
+           foreach (DataRow row in _DataTableNhapKhoInput.Rows)
+           {
+               decimal soLuong = CommonLib.ConvertToDecimal(row["SoLuongDat"]);
+               if (soLuong <= 0)
+                   continue;
+               VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.GetByMa(CommonLib.ConvertToString(row["Ma"]));
+               if (vatTuHangHoa == null)
+                   throw new CustomException(string.Format("Không tìm thấy hàng hóa mã {0}", row["Ma"]), ExceptionType.InvalidInputInfo);
+               DataRow dr = _ChungTu.DanhSachKhoanMuc.DataTable.NewRow();
+               _ChungTu.DanhSachKhoanMuc.DataTable.Rows.Add(dr);
+               dr["VatTuHangHoa1ID"] = ((DoiTuong)vatTuHangHoa).ID;
+               dr["Value1"] = soLuong;
+           }
+       }
 
        #region FrmEditChungTu ResolveConflictSoChungTu
 
@@ -519,12 +563,12 @@ namespace QuanLyKho
            {
                // The date limits apply only to stores whose name matches this text, and never to
                // SupAdmin or to users with the Admin role.
-               if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
+               if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
                    && CustomSecurity.User.CurUser.UserName != "SupAdmin"
                    && !CustomSecurity.User.CurUser.RoleList.Contains("Admin")
                    )
                {
-                   if (_EditState == EditState.AddNew || _EditState == EditState.Edit)
+                   if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                    {
                        DateTime datemoi = new DateTime();
                        DateTime datecu = new DateTime();
@@ -567,7 +611,7 @@ namespace QuanLyKho
                        // vouchers are not logged.
                        if (User.CurUser.UserName != "SupAdmin")
                        {
-                           if (_EditState == EditState.Edit)
+                           if (_EditState == EditState.Modifying)
                            {
                                Lists.NhatKySuDung.Insert2DB(
                                    "Sửa",
@@ -619,11 +663,11 @@ namespace QuanLyKho
                    case "Value1":
                        // The negative-stock history check only applies to vouchers that were
                        // already saved. New vouchers skip it and just recompute the amounts.
-                       if (_EditState != EditState.AddNew && row["Value1"] is decimal
+                       if (_EditState != EditState.CreatingNew && row["Value1"] is decimal
                            && row["VatTuHangHoa1ID"] is Guid 
                            && TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)row["VatTuHangHoa1ID"], (decimal)row["Value1"]))
                        {
-                           bool laPhepXuatHangAm = Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.CoXuatHangAm ? true : false;
+                           bool laPhepXuatHangAm = Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep ? true : false;
                            if (!laPhepXuatHangAm)
                            {
                                // When negative exports are not allowed, the quantity is restored
@@ -742,52 +786,52 @@ namespace QuanLyKho
                // Under the auto-increment numbering modes, a number already used in the database
                // is raised silently before the remaining checks run.
                if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID)
-                   && (Config.CachSinhSoChungTu == CachSinhSoChungTu.AutoIncreaseAutoSave || Config.CachSinhSoChungTu == CachSinhSoChungTu.AutoIncreaseNotAutoSave))
+                   && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay))
                {
                    FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
                }
                if (txtSo.Text == "")
                {
-                   throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.Warning);
+                   throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.GeneralUserError);
                }
                if (this.dateNgay.EditValue == null)
                {
-                   throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.Warning);
+                   throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.GeneralUserError);
                }
                if (!(this.cmbDoiTuong.EditValue is Guid) || (Guid)(this.cmbDoiTuong.EditValue) == Guid.Empty)
                {
-                   throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.Warning);
+                   throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.GeneralUserError);
                }
                if (!(this.cmbKho.EditValue is Guid) || (Guid)(this.cmbKho.EditValue) == Guid.Empty)
                {
-                   throw new CustomException("Hãy chọn kho", ExceptionType.Warning);
+                   throw new CustomException("Hãy chọn kho", ExceptionType.GeneralUserError);
                }
                if (!(this.cmbTienTe.EditValue is Guid) || (Guid)(this.cmbTienTe.EditValue) == Guid.Empty)
                {
-                   throw new CustomException("Hãy chọn tiền tệ", ExceptionType.Warning);
+                   throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
                }
                if (!(this.cmbDangNhap.EditValue is Guid) || (Guid)(this.cmbDangNhap.EditValue) == Guid.Empty)
                {
-                   throw new CustomException("Hãy chọn dạng nhập", ExceptionType.Warning);
+                   throw new CustomException("Hãy chọn dạng nhập", ExceptionType.GeneralUserError);
                }
                // A positive original-currency total is required, so lines that are all zero-priced
                // fail as "no line entered".
                if (this.txtSoTienNT.EditValue == null || (decimal)(txtSoTienNT.EditValue) <= 0)
                {
-                   throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                   throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
                }
                if (!(this.cmbTaiKhoanNo.EditValue is Guid) || (Guid)(this.cmbTaiKhoanNo.EditValue) == Guid.Empty)
                {
-                   throw new CustomException("Hãy chọn tài khoản ghi nợ", ExceptionType.Warning);
+                   throw new CustomException("Hãy chọn tài khoản ghi nợ", ExceptionType.GeneralUserError);
                }
                if (!(this.cmbTaiKhoanCo.EditValue is Guid) || (Guid)(this.cmbTaiKhoanCo.EditValue) == Guid.Empty)
                {
-                   throw new CustomException("Hãy chọn tài khoản ghi có", ExceptionType.Warning);
+                   throw new CustomException("Hãy chọn tài khoản ghi có", ExceptionType.GeneralUserError);
                }
 
                // The grid applies its own per-line check as the last gate.
                if (!customGridKhoanMuc.CheckDetailKhoanMuc())
-                   throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                   throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
            }
            return true;
        }
@@ -800,7 +844,7 @@ namespace QuanLyKho
        {
            base.SetChungTuProperties();
            // New vouchers are always flagged as carrying a journal entry.
-           if (_EditState == EditState.AddNew) _ChungTu.DinhKhoan = true;
+           if (_EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
            // Header fields are copied only when the grid has rows. CheckFullInfo normally
            // guarantees at least one row.
            if (customGridKhoanMuc.gridViewKhoanMuc.DataRowCount > 0)

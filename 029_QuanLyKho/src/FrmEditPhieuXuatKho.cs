@@ -79,8 +79,8 @@ namespace QuanLyKho
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.EDIT:
-                    case EditState.INSERT:
+                    case EditState.Modifying:
+                    case EditState.CreatingNew:
 
                         btnTinhGiaXuatKho.Enabled = true;
                         btnSave.Enabled = true;
@@ -89,27 +89,27 @@ namespace QuanLyKho
                         // the last closing point; vouchers in a closed period cannot be changed.
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.UNLEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
                         // The date becomes read-only only when the configuration forbids editing
                         // voucher dates, and stays editable otherwise.
-                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = true;
 
                         break;
-                    case EditState.LEDGER:
+                    case EditState.Saved:
                         btnTinhGiaXuatKho.Enabled = false;
                         btnSave.Enabled = false;
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.UNLEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
                         break;
-                    case EditState.UNLEDGER:
+                    case EditState.SavedInLedger:
                         btnTinhGiaXuatKho.Enabled = false;
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
@@ -117,7 +117,7 @@ namespace QuanLyKho
                         // A posted voucher offers unposting instead of posting, so the same button
                         // switches label and icon with the state.
                         btnSaveLedger.Text = "&Bỏ ghi";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.UNLEDGER;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnPrint.Enabled = true;
                         btnSaveLedger.ImageIndex = 1;
                         break;
@@ -133,9 +133,9 @@ namespace QuanLyKho
 
         protected override void SetNumberDisplayFormat()
         {
-            FormatTextEdit(txtTyGia, TextFormatType.VND);
-            FormatTextEdit(txtSoTienNT, TextFormatType.VND);
-            FormatTextEdit(txtSoTienQD, TextFormatType.VND);
+            FormatTextEdit(txtTyGia, TextFormatType.Money);
+            FormatTextEdit(txtSoTienNT, TextFormatType.Money);
+            FormatTextEdit(txtSoTienQD, TextFormatType.Money);
 
             FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
         }
@@ -165,7 +165,7 @@ namespace QuanLyKho
                 // If this voucher is already open in another window, loading stops here and no
                 // data or handlers are attached.
                 bool hasBeenOpened = false;
-                PreventOpenMultiSameChungTuConcurrency(ref hasBeenOpened);
+                PreventOpenMultiSameChungTuConcurrency(out hasBeenOpened);
                 if (hasBeenOpened) return;
 
                 // Cbo Doi Tuong
@@ -200,14 +200,14 @@ namespace QuanLyKho
                 cmbKho.AddVisibleColumn("Ten", "Tên");
                 cmbKho.Buttons[1].Visible = false;
                 //load tai khoan No
-                DataView taiKhoanNoDataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoPhieuNhapXuatKho).DataView;
+                DataView taiKhoanNoDataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanNo.DataSource = taiKhoanNoDataView;
                 cmbTaiKhoanNo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanNo.ValueColumn = "ID";
                 cmbTaiKhoanNo.AddVisibleColumn("SoHieu", "Số hiệu");
                 cmbTaiKhoanNo.AddVisibleColumn("Ten", "Tên");
                 //load tai khaon Co
-                DataView taiKhoanCoDataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoPhieuNhapXuatKho).DataView;
+                DataView taiKhoanCoDataView = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 cmbTaiKhoanCo.DataSource = taiKhoanCoDataView;
                 cmbTaiKhoanCo.DisplayColumn = "SoHieu";
                 cmbTaiKhoanCo.ValueColumn = "ID";
@@ -222,7 +222,7 @@ namespace QuanLyKho
                 cmbMaHang.ValueColumn = "ID";
                 cmbMaHang.AddVisibleColumn("Ma", "Mã", 100, 1);
                 cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -243,7 +243,7 @@ namespace QuanLyKho
 
                 // Các cột của Tai khoan 1
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoPhieuNhapXuatKho).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -253,7 +253,7 @@ namespace QuanLyKho
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanTheoPhieuNhapXuatKho).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -298,9 +298,9 @@ namespace QuanLyKho
                     // A saved voucher opens in a view state: posted ones allow unposting, unposted
                     // ones allow posting.
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.UNLEDGER);
+                        SetEditState(EditState.SavedInLedger);
                     else
-                        SetEditState(EditState.LEDGER);
+                        SetEditState(EditState.Saved);
                 }
                 else
                 {
@@ -334,7 +334,7 @@ namespace QuanLyKho
                     cmbTaiKhoanNo.EditValue = ((DoiTuong) DanhMucTaiKhoan.Instance.GetBySoHieu("6321")).ID;
                     cmbTaiKhoanCo.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("GiaMuaHangHoa");
 
-                    SetEditState(EditState.INSERT);
+                    SetEditState(EditState.CreatingNew);
                 }
                 SetNumberDisplayFormat();
 
@@ -465,11 +465,11 @@ namespace QuanLyKho
             {
                 // The date limits apply only to this store and to users that are neither the named
                 // super user nor in the Admin role.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX")
                 && User.CurUser.UserName != "SupAdmin"
                 && !User.CurUser.RoleList.Contains("Admin"))
                 {
-                    if (_EditState == EditState.EDIT || _EditState == EditState.INSERT)
+                    if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                     {
                         DateTime dtOld = DateTime.MinValue;
                         DateTime dtNew = DateTime.MinValue;
@@ -504,7 +504,7 @@ namespace QuanLyKho
                         }
                         if (User.CurUser.UserName != "SupAdmin")
                         {
-                            if (_EditState == EditState.EDIT)
+                            if (_EditState == EditState.Modifying)
                             {
                                 // Only date changes on an existing voucher are written to the
                                 // usage log; new vouchers are not logged.
@@ -623,7 +623,7 @@ namespace QuanLyKho
                 cmbKho.EditValue is Guid)
             {
                 Guid vatTuHangoaID = (Guid)row["VatTuHangHoa1ID"];//Lay ID vat tu hang hoa
-                if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.GiaNhapBinhQuanCaNam)
+                if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                 {
                     // The whole-year average method costs by this warehouse and the issued
                     // quantity, while the other two methods below average over all warehouses.
@@ -631,7 +631,7 @@ namespace QuanLyKho
                 }
                 else
                 {
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NhapTruocXuatTruoc)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
                     {
                         rslist = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoIncludeMaxMin(vatTuHangoaID, thoiDiemKhoaSoGanNhat.ID, thoiDiemKhoaSoGanNhat.ThoiDiem, dateNgay.DateTime);
 
@@ -690,7 +690,7 @@ namespace QuanLyKho
 
             // A duplicate number is only replaced automatically when numbers are generated or
             // remembered; with other numbering settings a clash is left to later checks.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuSinhSoTiepTheo || Config.CachSinhSoChungTu == CachSinhSoChungTu.GhiNhoSoThuCong))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode))
                 // chứng từ bị trùng
             {
                 // Passing false for the question replaces the number with the next one without
@@ -699,46 +699,46 @@ namespace QuanLyKho
             }
             if (txtSo.Text == "")
             {
-                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số của hóa đơn", ExceptionType.GeneralUserError);
             }
             if (dateNgay.Text == "")
             {
-                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày của hóa đơn", ExceptionType.GeneralUserError);
             }
             if (cmbDoiTuong.EditValue is Guid == false || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn đối tượng thu", ExceptionType.GeneralUserError);
             }
             if (cmbKho.EditValue is Guid == false || (Guid)cmbKho.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn kho", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn kho", ExceptionType.GeneralUserError);
             }
             if (cmbTienTe.EditValue is Guid == false || (Guid)cmbTienTe.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn tiền tệ", ExceptionType.GeneralUserError);
             }
             if (cmbDangXuat.EditValue is Guid == false || (Guid)cmbDangXuat.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn dạng xuất", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn dạng xuất", ExceptionType.GeneralUserError);
             }
             // The voucher counts as empty when its total shows "0", so lines that all have zero
             // amount are refused as well.
             if (txtSoTienNT.EditValue == null || txtSoTienNT.Text =="0")
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
 
             if (cmbTaiKhoanNo.EditValue is Guid == false || (Guid)cmbTaiKhoanNo.EditValue == Guid.Empty)
             {
-                throw new CustomException("Hãy chọn tài khoản ghi nợ", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn tài khoản ghi nợ", ExceptionType.GeneralUserError);
             }
             if (cmbTaiKhoanCo.EditValue == null)
             {
-                throw new CustomException("Hãy chọn tài khoản ghi có", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn tài khoản ghi có", ExceptionType.GeneralUserError);
             }
             if (customGridKhoanMuc.CheckDetailKhoanMuc() == false)
             {
-                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ít nhất một khoản mục", ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -757,9 +757,9 @@ namespace QuanLyKho
         {
             // The check runs only when the configuration forbids negative stock; any other setting
             // lets the issue through without touching the database.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.Khong) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
             if (cmbKho.EditValue is Guid == false || (Guid)cmbKho.EditValue == Guid.Empty)
-                throw new CustomException("Chưa chọn kho xuất", ExceptionType.Warning);
+                throw new CustomException("Chưa chọn kho xuất", ExceptionType.GeneralUserError);
             
             // One connection and one command are shared by every per-item stock query and are
             // closed in the finally block even when an item is short.
@@ -792,7 +792,7 @@ namespace QuanLyKho
                 // The message only gains text when some item is short, so comparing against the
                 // bare header tells whether to block the save.
                 if (rutHangQua != "Không đủ hàng để xuất:\r\n" && rutHangQua!="")
-                    throw new CustomException(rutHangQua, ExceptionType.Information);
+                    throw new CustomException(rutHangQua, ExceptionType.GeneralUserError);
             }
             catch (SqlException ex)
             {
@@ -818,7 +818,7 @@ namespace QuanLyKho
 
             // Only a voucher being inserted or edited is marked for posting entries; one opened
             // for viewing keeps its flag.
-            if (_EditState == EditState.EDIT || _EditState == EditState.INSERT)
+            if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                 _ChungTu.DinhKhoan = true;
             // Header fields are copied only when the grid has lines, so a voucher with no lines
             // keeps its previous header values.
@@ -986,7 +986,7 @@ namespace QuanLyKho
                     // the cost they were stored with.
                     if (khoanMuc.DataRow.RowState != DataRowState.Unchanged)
                     {
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.GiaNhapBinhQuanCaNam)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             khoanMuc.Value2 = VatTuHangHoa.CalculateGiaXuatKho(khoanMuc.VatTuHangHoa1ID,
                                                                                (Guid) cmbKho.EditValue,
@@ -996,7 +996,7 @@ namespace QuanLyKho
                         {
                             List<Decimal> rslist = new List<decimal>();
 
-                            if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NhapTruocXuatTruoc) // dang nhap tuoc xuat truoc
+                            if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO) // dang nhap tuoc xuat truoc
                             {
                                 rslist = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoIncludeMaxMin(khoanMuc.VatTuHangHoa1ID, thoiDiemKhoaSoGanNhat.ID, thoiDiemKhoaSoGanNhat.ThoiDiem, dateNgay.DateTime);
 

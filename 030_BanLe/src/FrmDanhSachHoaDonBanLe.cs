@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GeneralLibs;
 using Vouchers;
-using ChungTuBase=Vouchers.ChungTuBase;
 using Lists;
 using CustomControls;
 using BasicForms;
@@ -59,6 +58,9 @@ namespace BanLe
         {
             try
             {
+                // Opened as a dialog from the home panel: the home panel opens a fresh list once
+                // this one closes.
+                if (this.Modal) newSale = true;
                 FrmEditHoaDonBanLe frm = new FrmEditHoaDonBanLe(_DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
                 frm.RequestAddNew += new FrmEditHoaDonBanLe.OnRequestAddNew(frm_RequestAddNew);
                 CommonLib.ShowToFront(frm);

@@ -34,36 +34,36 @@ namespace BanLe
             if (tongTienChietKhau > tongSoTienGiaBia)
             {
                 this.txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.Warning);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.GeneralUserError);
             }
             
             if (this.txtSo.Text == "")
             {
                 this.txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
             
             if (this.dateNgay.Text == "")
             {
                 this.dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbDoiTuong.EditValue is Guid) || (Guid)this.cmbDoiTuong.EditValue == Guid.Empty)
             {
                 this.cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbKho.EditValue is Guid) || (Guid)this.cmbKho.EditValue == Guid.Empty)
             {
                 this.cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.GeneralUserError);
             }
             if (this.cmbThueSuat.Enabled)
             {
                 if (this.cmbThueSuat.EditValue == null || (Guid) this.cmbThueSuat.EditValue == Guid.Empty)
                 {
                     this.cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.Warning);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
                 }
             }
             else
@@ -75,7 +75,7 @@ namespace BanLe
                 (decimal)this.txtTongSoLuong.EditValue == 0)
             {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.GeneralUserError);
             }
             
             return true;
@@ -94,7 +94,7 @@ namespace BanLe
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
             // Nếu không cho phép xuất hàng dư, hàm này kiểm tra coi liệu có đủ hàng tồn để xuất không
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 #region Kiểm tra hàng tồn
                 // Kiem tra xuat hang am hay ko
@@ -116,7 +116,7 @@ namespace BanLe
                         // A line fails when the warehouse holds less than its quantity (Value1).
                         // The first short item stops the loop and names that item.
                         if (tonKho.SoLuong < khoanMuc.Value1)
-                            throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(khoanMuc.VatTuHangHoa1ID).Ten), ExceptionType.Accept);
+                            throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(khoanMuc.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                     }
                 }
                 catch (SqlException ex)
@@ -230,9 +230,9 @@ namespace BanLe
                     count = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                 // Here "cancel" true means closing is allowed; only false sets e.Cancel below.
                 bool cancel = true;
-                if ((_EditState == EditState.ADD_NEW || _EditState == EditState.EDIT) && count > 0)
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && count > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.khongduocmoxoahang)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         // When removing items requires verification, Admin role holders and
                         // SupAdmin may close without a password. Others must pass the password
@@ -265,8 +265,8 @@ namespace BanLe
                 {
                     // The save prompt appears only for documents still being entered. Order and
                     // stocktake documents and empty grids are never prompted.
-                    if (_EditState != EditState.IMPORTED && _EditState != EditState.MODIFIED 
-                        && _EditState != EditState.SELECTED 
+                    if (_EditState != EditState.CreatingNew && _EditState != EditState.Modifying 
+                        && _EditState != EditState.Undefined 
                         && ma != "PhieuDatHang" && ma != "PhieuKiemKe" && count > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -277,7 +277,7 @@ namespace BanLe
                 }
                 DataTable tempTable = customGridKhoanMuc.DataSource as DataTable;
                 
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.co)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep)
                 { 
                     // Unposted invoices with lines are logged under "Xóa" with their total and
                     // item names. Each name is followed by " | ", and items no longer in the list
@@ -341,7 +341,7 @@ namespace BanLe
                         _DetectedHangTonAm = null;
                     }
                 }
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -388,7 +388,7 @@ namespace BanLe
                     
                     try
                     {
-                        if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                        if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                         {
                             TonKho tonKho = null, tonKhoNgayHienTai = null;
                             TinhToanTon((Guid)this.cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"], ref tonKho, ref tonKhoNgayHienTai);
@@ -449,7 +449,7 @@ namespace BanLe
                                 row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                             }
                             else
-                                row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTu);
+                                row["Value8"] = (vatTu).ChietKhauBanLe;
                         }
                         else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                         {
@@ -461,7 +461,7 @@ namespace BanLe
                                 row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                             }
                             else
-                                row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTu);
+                                row["Value8"] = (vatTu).ChietKhauBanLe;
                         }
                         else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
                         {
@@ -505,7 +505,7 @@ namespace BanLe
                         }
                         else
                         {
-                            row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTu);
+                            row["Value8"] = (vatTu).ChietKhauBanLe;
                         }
                     }
                     else if (loaiKhach != null && loaiKhach.ChietKhauTheVIP > 0)
@@ -514,7 +514,7 @@ namespace BanLe
                     }
                     else
                     {
-                        row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTu);
+                        row["Value8"] = (vatTu).ChietKhauBanLe;
                     }
                     // Value12 is written last. Its handler then rebuilds Value6 from the chosen
                     // discount and Value13 from the quantity. Example: list price 100000, discount
@@ -529,7 +529,7 @@ namespace BanLe
                             TonKho tonKho = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(
                                 dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"]);
                             if (tonKho.SoLuong < (decimal)row["Value1"] &&
-                                Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                                Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 if (_AllowShowMessageXuatHangAm)
                                 {
@@ -757,7 +757,7 @@ namespace BanLe
                 // Under BinhQuanGiaQuyenLanCuoi, cost comes from stock data for this item,
                 // warehouse, date and quantity. Otherwise it is 0.72 of the list price, for
                 // example 100000 × 0.72 = 72000.
-                if (LocalSettings.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BinhQuanGiaQuyenLanCuoi)
+                if (LocalSettings.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                 {
                     row["Value2"] = TonKho.GetGiaVon(
                         (Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);

@@ -261,7 +261,7 @@ namespace BanLe
             try
             {
 
-                if (_EditState == GeneralLibs.EditState.EDIT || _EditState == GeneralLibs.EditState.ADD)//nếu chế độ đang là chỉnh sửa hoặc thêm
+                if (_EditState == GeneralLibs.EditState.Modifying || _EditState == GeneralLibs.EditState.CreatingNew)//nếu chế độ đang là chỉnh sửa hoặc thêm
                 {
                     // A warehouse and a tax rate must both be chosen before any line is touched.
                     // Checking them first keeps lines from being created without them.
@@ -382,7 +382,7 @@ namespace BanLe
                                 else
                                 {
                                     #region nếu được phép thêm hàng có hay không có trong danh mục đang cho phép
-                                    if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.CO)
+                                    if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                     {
                                         if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo",
                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
@@ -480,7 +480,7 @@ namespace BanLe
             try
             {
 
-                if (_EditState == GeneralLibs.EditState.EDIT || _EditState == GeneralLibs.EditState.ADD)//nếu chế độ đang là chỉnh sửa hoặc thêm
+                if (_EditState == GeneralLibs.EditState.Modifying || _EditState == GeneralLibs.EditState.CreatingNew)//nếu chế độ đang là chỉnh sửa hoặc thêm
                 {
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -623,7 +623,7 @@ namespace BanLe
                                 else
                                 {
                                     #region nếu được phép thêm hàng có hay không có trong danh mục đang cho phép
-                                    if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.CO)
+                                    if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                     {
                                         if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo",
                                                         MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
@@ -753,7 +753,7 @@ namespace BanLe
 
             try
             {
-                if (_EditState == GeneralLibs.EditState.EDIT || _EditState == GeneralLibs.EditState.ADD)//nếu chế độ đang là chỉnh sửa hoặc thêm
+                if (_EditState == GeneralLibs.EditState.Modifying || _EditState == GeneralLibs.EditState.CreatingNew)//nếu chế độ đang là chỉnh sửa hoặc thêm
                 {
                     // Periodic reload runs only while an invoice is being added or edited. It is
                     // still subject to the three-minute throttle.
@@ -806,7 +806,7 @@ namespace BanLe
                 // The label is shown only while adding or editing and while a promotion is active.
                 // Otherwise it is hidden.
                 if (_ActiveChuongTrinhKhuyenMai != null
-                    && (_EditState == GeneralLibs.EditState.EDIT || _EditState == GeneralLibs.EditState.ADD))
+                    && (_EditState == GeneralLibs.EditState.Modifying || _EditState == GeneralLibs.EditState.CreatingNew))
                 {
                     KhuyenMai.DoiTuongKhuyenMai doiTuongKM = null;
                     if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)

@@ -37,7 +37,7 @@ namespace BanLe
             {
                 // Each numbering mode maps to a pair of flags for the shared numbering routine;
                 // only the fixed-in-code mode uses the caller's flag, passing it for both.
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay_ChiDungKhiChonfixTrongCode)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
@@ -45,11 +45,11 @@ namespace BanLe
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangToanCuc)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay_TheoPhanMem)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -77,7 +77,7 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay_ChiDungKhiChonfixTrongCode)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
@@ -85,11 +85,11 @@ namespace BanLe
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangToanCuc)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay_TheoPhanMem)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -202,7 +202,7 @@ namespace BanLe
             if (khoID == Guid.Empty || vatTuHangHoaID == Guid.Empty)
                 return;            
 
-            if (_EditState == EditState.Insert)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
 
@@ -323,7 +323,7 @@ namespace BanLe
             try
             {
                 // Tax is not recalculated in view or delete states, or when the tax rate is empty.
-                if (_EditState == EditState.Delete || _EditState == EditState.Read || _EditState == EditState.ReadOnly || _EditState == EditState.ReadSelectMode)
+                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
@@ -623,7 +623,7 @@ namespace BanLe
         #endregion
         private void chkThanhToanQuaThe_CheckedChanged(object sender, EventArgs e)
         {
-            if (_EditState == EditState.Insert || _EditState == EditState.Update)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Card payment sets the amount paid to the full total; unticking resets it to
                 // zero. This applies only while inserting or editing.
@@ -637,7 +637,7 @@ namespace BanLe
 
             // In read-only states the card flag is saved straight to the database without going
             // through Save.
-            if (_EditState == EditState.Read || _EditState == EditState.ReadOnly || _EditState == EditState.ReadSelectMode)
+            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -34,22 +34,21 @@ namespace BanLe
             {
                // For a new invoice, _PrintVoucher is set before the state is stored. It is never
                // cleared here for any other state.
-               if (editState==EditState.New) _PrintVoucher=true;
+               if (editState==EditState.CreatingNew) _PrintVoucher=true;
                 _EditState = editState;
                 // This passes the EditState property, not the editState parameter, so it depends
                 // on that property returning the _EditState just assigned above.
                 base.SetEditState(EditState);
                 switch(editState)
                 {
-                    case EditState.New:
-                    case EditState.Duplicate:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = false;
                         // The rights value is a bit mask, and only the rightEdit bit is tested. A
                         // user without that bit never sees btnEdit.
-                        if ((User.CurUser.GetRight(this.Name.ToString()) & (int)CButtonRight.rightEdit) > 0)
+                        if (((int)User.CurUser.GetRight(this.Name.ToString()) & (int)CButtonRight.rightEdit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -60,21 +59,20 @@ namespace BanLe
                         // setting, but the user check right below sets ReadOnly again in both
                         // branches. In the New and Duplicate states, only SupAdmin and Admin users
                         // end up able to change the date.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.SuaDuoc)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                         dateNgay.Properties.ReadOnly = true;
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
                         else
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.Modified:
-                    case EditState.Readed:
-                    case EditState.Printed:
+                    case EditState.Modifying:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = true;
-                        if ((User.CurUser.GetRight(this.Name.ToString()) & (int)CButtonRight.rightEdit) > 0)
+                        if (((int)User.CurUser.GetRight(this.Name.ToString()) & (int)CButtonRight.rightEdit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -101,13 +99,13 @@ namespace BanLe
         {
             try
             {
-                FormatTextEdit(txtTongSoLuong, TextFormatType.Currency);
-                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Currency);
-                FormatTextEdit(txtSoTienTraLai, TextFormatType.Currency);
-                FormatTextEdit(txtTongGiaBia, TextFormatType.Currency);
-                FormatTextEdit(txtTongSoTien, TextFormatType.Currency);
-                FormatTextEdit(txtTongChietKhau, TextFormatType.Currency);
-                FormatTextEdit(txtPhiShip, TextFormatType.Currency);
+                FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                FormatTextEdit(txtTongGiaBia, TextFormatType.Money);
+                FormatTextEdit(txtTongSoTien, TextFormatType.Money);
+                FormatTextEdit(txtTongChietKhau, TextFormatType.Money);
+                FormatTextEdit(txtPhiShip, TextFormatType.Money);
 
                 FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
 
@@ -190,7 +188,7 @@ namespace BanLe
                             #endregion
                             case System.Windows.Forms.Keys.F7:
                                 #region F7
-                                if (_EditState == EditState.New || _EditState == EditState.Duplicate)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                     chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
 
                                 return true;
@@ -200,7 +198,7 @@ namespace BanLe
                                 #region F12
                                 // The single "|" checks all three states and never skips any.
                                 // Printing is only offered for an invoice that has been saved.
-                                if (_EditState == EditState.Printed | _EditState == EditState.Modified | _EditState == EditState.Readed)
+                                if (_EditState == EditState.Saved | _EditState == EditState.Modifying | _EditState == EditState.Saved)
                                 {
                                     Print();
                                 }
@@ -253,7 +251,7 @@ namespace BanLe
                                 return true;
                             #endregion
                             case System.Windows.Forms.Keys.F11:
-                                if (_EditState == EditState.New || _EditState == EditState.Duplicate)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                     TruSoLuongBangPhimTat();
                                 return true;
                             case Keys.Enter:
@@ -266,7 +264,8 @@ namespace BanLe
                                     // If no item is found, focus moves to the item column of the
                                     // grid so the item can be picked there. Either way the Enter
                                     // key is used up and goes no further.
-                                    bool isFound = ChooseHangHoaByEnterKey((int)Keys.Enter);
+                                    bool isFound = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Text) != null;
+                                    ChooseHangHoaByEnterKey((int)Keys.Enter);
                                     // false thì chuyển focus xuống hàng hóa
                                     if (!isFound)
                                     {
@@ -646,7 +645,7 @@ namespace BanLe
                         // reopened on the 13th, because the 10th plus 3 equals the 13th and is not
                         // earlier. On the 14th the check throws.
                         if (ngayBaoCao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < now)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.keyValueisIncorrect);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
                 else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -660,7 +659,7 @@ namespace BanLe
                         // fails. Only SupAdmin and Admin users can reopen any invoice. A negative
                         // limit matches neither branch, so no day check runs.
                         if (ngayBaoCao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= now)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.keyValueisIncorrect);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
                 #endregion
@@ -678,7 +677,7 @@ namespace BanLe
                 cmbMaHang.EditValue = null;
                 // A reopened invoice goes into the Duplicate state, so Save and the F7 and F11
                 // keys work on it as they do on a new invoice.
-                SetEditState(EditState.Duplicate);
+                SetEditState(EditState.CreatingNew);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {

@@ -43,7 +43,7 @@ namespace BanLe
                         btnPrint.Enabled = false;
                         // Only locks the invoice date; nothing here unlocks it, so the store-name
                         // check further down decides the final ReadOnly value in every state.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Yes)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         btnLuuAnh.Enabled = true;
                         btnXemAnh.Enabled = true;
@@ -111,12 +111,12 @@ namespace BanLe
         {
             try
             {
-                FormatTextEditNoDigit(txtTongDauHang, TextFormatType.Number);
-                FormatTextEditNoDigit(txtSoTienKhachDua, TextFormatType.Number);
-                FormatTextEditNoDigit(txtSoTienTraLai, TextFormatType.Number);
-                FormatTextEditNoDigit(txtTongGiaBia, TextFormatType.Number);
-                FormatTextEditNoDigit(txtTongSoTien, TextFormatType.Number);
-                FormatTextEditNoDigit(txtTongChietKhau, TextFormatType.Number);
+                FormatTextEditNoDigit(txtTongDauHang, TextFormatType.Money);
+                FormatTextEditNoDigit(txtSoTienKhachDua, TextFormatType.Money);
+                FormatTextEditNoDigit(txtSoTienTraLai, TextFormatType.Money);
+                FormatTextEditNoDigit(txtTongGiaBia, TextFormatType.Money);
+                FormatTextEditNoDigit(txtTongSoTien, TextFormatType.Money);
+                FormatTextEditNoDigit(txtTongChietKhau, TextFormatType.Money);
                 FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
                 txtTongDauHang.Properties.ReadOnly = true;
                 txtTongGiaBia.Properties.ReadOnly = true;
@@ -410,7 +410,7 @@ namespace BanLe
                         {
                             // The config value passed to Format has no placeholder in the message,
                             // so it does not appear in the text.
-                            throw new CustomException(String.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.Warning);
+                            throw new CustomException(String.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -427,7 +427,7 @@ namespace BanLe
                             DateTime a = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                             DateTime b = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                             if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < b)
-                                throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                                throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
 
@@ -438,7 +438,7 @@ namespace BanLe
                             DateTime a = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                             DateTime b = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                             if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= b)
-                                throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                                throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                 }

@@ -60,7 +60,7 @@ namespace BanLe
 
                 // This check runs only when the configuration requires the customer to pay in
                 // full. Otherwise an underpaid invoice can still be saved.
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.BatBuocKhachDuaDuTien)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep)
                 {
                     if (CheckTienThuaThieu() == false)
                     {
@@ -286,7 +286,7 @@ namespace BanLe
                     // whichever number the message names, either the invoice number or the voucher
                     // number, and then calls Save again. The retry's own result is discarded and
                     // this call still returns false.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.DTST)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.GeneralUserError)
                     {
                         _ctxk = _ChungTu.DanhSachChungTuPhuThuoc[0];
 
@@ -503,42 +503,42 @@ namespace BanLe
             if (txtGioiTinhBN.Text.ToUpper() != "" && txtGioiTinhBN.Text.ToUpper() != "NAM" && txtGioiTinhBN.Text.ToUpper() != "NỮ")
             {
                 txtGioiTinhBN.Focus();
-                throw new CustomException("Giới tính chỉ được phép nhập Nam hoặc Nữ", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Giới tính chỉ được phép nhập Nam hoặc Nữ", ExceptionType.InvalidInputInfo);
             }
 
             if (this.txtSo.Text == "")
             {
                 this.txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Hãy nhập số", ExceptionType.InvalidInputInfo);
             }
             if (this.dateNgay.Text == "")
             {
                 this.dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.InvalidInputInfo);
             }
             if (!(this.cmbDoiTuong.EditValue is Guid)
                 || (Guid)this.cmbDoiTuong.EditValue == System.Guid.Empty)
             {
                 this.cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.InvalidInputInfo);
             }
             if (!(this.cmbKho.EditValue is Guid)
                 || (Guid)this.cmbKho.EditValue == System.Guid.Empty)
             {
                 this.cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.InvalidInputInfo);
             }
             if (!(this.cmbThueSuat.EditValue is Guid)
                 || (Guid)this.cmbThueSuat.EditValue == System.Guid.Empty)
             {
                 this.cmbThueSuat.Focus();
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.InvalidInputInfo);
             }
             // At least one item line is required. This count comes from the last FillTongCong run.
             if ((decimal)this.txtTongDauHang.EditValue == 0)
             {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.KetQuaKiemTraDuLieu);
+                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
 
@@ -549,17 +549,17 @@ namespace BanLe
                 if (CommonLib.ConvertToString(cmbHoTenBenhNhan.Text) == "")
                 {
                     cmbHoTenBenhNhan.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân", ExceptionType.InvalidInputInfo);
                 }
                 if (txtDiaChi_SDT.Text == "")
                 {
                     txtDiaChi_SDT.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân", ExceptionType.InvalidInputInfo);
                 }
                 if (nmrTuoi.Text == "")
                 {
                     nmrTuoi.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.InvalidInputInfo);
                 }
 
                 // A patient aged 3 or under must have a guardian. Convert.ToInt32 throws if the
@@ -567,28 +567,28 @@ namespace BanLe
                 if (Convert.ToInt32(nmrTuoi.Text) <= 3 && txtNguoiGiamHo.Text == "")
                 {
                     txtNguoiGiamHo.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.InvalidInputInfo);
                 }
 
                 if (txtHoTenBacSy.Text == "")
                 {
                     txtHoTenBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ", ExceptionType.InvalidInputInfo);
                 }
                 if (txtDiaChiDienThoaiBacSy.Text == "")
                 {
                     txtDiaChiDienThoaiBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ", ExceptionType.InvalidInputInfo);
                 }
                 if (txtChuanDoanBacSy.Text == "")
                 {
                     txtChuanDoanBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ", ExceptionType.InvalidInputInfo);
                 }
                 if (dateEditNgayKeDon.Text == "")
                 {
                     dateEditNgayKeDon.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn", ExceptionType.KetQuaKiemTraDuLieu);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn", ExceptionType.InvalidInputInfo);
                 }
             }
             return true;
@@ -631,7 +631,7 @@ namespace BanLe
                             // The progress bar is closed before throwing so it does not stay open.
                             FrmProgressBar.FinishShowProgress();
                             throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten),
-                                ExceptionType.VuotTon);
+                                ExceptionType.XuatHangAm);
                         }
                     }
                 }

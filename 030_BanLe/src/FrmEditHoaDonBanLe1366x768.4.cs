@@ -93,7 +93,7 @@ namespace BanLe
                 }
                 // When selling beyond stock is not allowed, a flagged row is also dropped, even if
                 // a warehouse is set.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KHONG)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -162,7 +162,7 @@ namespace BanLe
                                 // the line only when it is not allowed.
                                 if (DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                                 {
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KHONG)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {
                                         TonKho tonTaiKhoNay = null;
                                         TonKho tonToanBo = null;
@@ -192,7 +192,7 @@ namespace BanLe
                                         }
                                     }
                                 }
-                                else if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KHONG)
+                                else if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonTaiKhoNay = null;
                                     TonKho tonToanBo = null;
@@ -318,7 +318,7 @@ namespace BanLe
                                 {
                                     // When selling beyond stock is not allowed, saving is blocked
                                     // and the quantity is reverted.
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KHONG)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {
                                         if (this._AllowShowMessageXuatHangAm)
                                         {

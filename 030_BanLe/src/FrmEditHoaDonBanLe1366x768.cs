@@ -251,7 +251,7 @@ namespace BanLe
                 }
 
                 // The flag is set inversely: a config value of No turns SearchWithNumber on.
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.No)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongDuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
@@ -530,7 +530,7 @@ namespace BanLe
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label9;
-        private NumericTexBox nmrTuoi;
+        private NumericTextEdit nmrTuoi;
         private TextEdit txtDiaChi_SDT;
         private System.Windows.Forms.Label lblNguoiGiamHo;
         private TextEdit txtNguoiGiamHo;

@@ -183,7 +183,7 @@ namespace BanLe
                 cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35,4);
                 cmbMaHang.AddVisibleColumn("HoatChat", "Hoạt chất", 150, 3);
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Yes) cmbMaHang.SearchWithNumber = true;
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
                 DataForGrid data = null;
 
@@ -545,7 +545,7 @@ namespace BanLe
                         // Admin role. With 3 days and an invoice dated the 10th, editing is
                         // allowed through the 13th and refused from the 14th.
                         if (ngayHoaDon.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayHienTai)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Data);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
                 else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -558,7 +558,7 @@ namespace BanLe
                         // invoice not dated in the future. So non-admin users cannot edit at all.
                         // A negative setting skips both checks.
                         if (ngayHoaDon.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayHienTai)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Data);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
 
@@ -788,7 +788,7 @@ namespace BanLe
                 }
                 catch (Exception exc)
                 {
-                    if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.Database)
+                    if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.GeneralUserError)
                     {
                         ChungTu chungTuHienTai = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         // When a database error message contains the invoice number, the number is
@@ -916,12 +916,12 @@ namespace BanLe
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.Data);
+                throw new CustomException("Hãy nhập số", ExceptionType.InvalidInputInfo);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.Data);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.InvalidInputInfo);
             }
          
 
@@ -929,13 +929,13 @@ namespace BanLe
             if ((cmbKho.EditValue is Guid) == false || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.Data);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.InvalidInputInfo);
             }
             // A patient is required. Saving is blocked until one is chosen.
             if (cmbBenhNhan.EditValue is Guid == false || (Guid)cmbBenhNhan.EditValue == Guid.Empty)
             {
                 cmbBenhNhan.Focus();
-                throw new CustomException("Phải chọn bệnh nhân phát thuốc bảo hiểm y tế", ExceptionType.Data);
+                throw new CustomException("Phải chọn bệnh nhân phát thuốc bảo hiểm y tế", ExceptionType.InvalidInputInfo);
             }
             return true;
         }
@@ -946,7 +946,7 @@ namespace BanLe
             {
                 throw new CustomException("Phải chọn kho trước khi bán thuốc.");
             }
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
 
                 SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
@@ -966,7 +966,7 @@ namespace BanLe
                         // made for each line against its full quantity (Value1).
                         TonKho ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, km.VatTuHangHoa1ID);
                         if (ton.SoLuong < km.Value1 )
-                            throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(km.VatTuHangHoa1ID).Ten), ExceptionType.SoLuongTon);
+                            throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(km.VatTuHangHoa1ID).Ten), ExceptionType.XuatHangAm);
                     }
                     return true;
                 }
@@ -1098,7 +1098,7 @@ namespace BanLe
                 // This removes a line marked as out of stock. The removal only happens while
                 // negative issue is disallowed, matching the condition under which the row was
                 // marked.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -1145,7 +1145,7 @@ namespace BanLe
                             catch (Exception) { }
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonNay = null;
                                     TonKho tongKhoTon = null;
@@ -1191,7 +1191,7 @@ namespace BanLe
                             // This uses the same one-second-earlier cut-off as CheckXuatHangAm and
                             // the stock label, so the warning agrees with what the label shows.
                             TonKho ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"]);
-                            if (ton.SoLuong < (decimal)row["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                            if (ton.SoLuong < (decimal)row["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 if (_AllowShowMessageXuatHangAm)
                                 {

@@ -282,7 +282,7 @@ namespace BanLe
                         // The message has no placeholder, so the argument passed to Format is not
                         // shown.
                         if (ngayhd <= ngayPhepSua)
-                            throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.Warning);
+                            throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                     }
                 }
                 else
@@ -300,7 +300,7 @@ namespace BanLe
                             // invoice from the 10th can be edited through the 12th and is refused
                             // from the 13th on.
                             if (dateOfHD.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dateOfNow)
-                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                     else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -313,7 +313,7 @@ namespace BanLe
                             // later than today passes; any invoice dated today or earlier is
                             // refused for non-admin users.
                             if (dateOfHD.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dateOfNow)
-                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                 }

@@ -47,7 +47,7 @@ namespace BanLe
                 // current grid values. They are recalculated again after CheckFullInfo because the
                 // conflict resolution there may change the form.
                 FillTongCong();
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocLuu && CheckTienThuaThieu() == false)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && CheckTienThuaThieu() == false)
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
                     txtSoTienKhachDua.SelectAll();
@@ -269,7 +269,7 @@ namespace BanLe
                 }
                 catch (Exception ex)
                 {
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoTuSinhKhongDuocLon)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.InvalidInputInfo)
                     {
                         pxk = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(txtSo.Text))
@@ -465,35 +465,35 @@ namespace BanLe
             {
                 txtSo.Focus();
 
-                throw new CustomException("Hãy nhập số", ExceptionType.DuLieuNhapVaoKhongHopLe);
+                throw new CustomException("Hãy nhập số", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
 
-                throw new CustomException("Hãy nhập ngày", ExceptionType.DuLieuNhapVaoKhongHopLe);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.InvalidInputInfo);
             }
 
             if (!(cmbDoiTuong.EditValue is Guid) || ((Guid)cmbDoiTuong.EditValue) == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
 
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.DuLieuNhapVaoKhongHopLe);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.InvalidInputInfo);
             }
 
             if (!(cmbKho.EditValue is Guid) || ((Guid)cmbKho.EditValue) == Guid.Empty)
             {
                 cmbKho.Focus();
 
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.DuLieuNhapVaoKhongHopLe);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.InvalidInputInfo);
             }
 
             if ((decimal)txtTongDauHang.EditValue == 0)
             {
                 cmbMaHang.Focus();
 
-                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.DuLieuNhapVaoKhongHopLe);
+                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
             if (CommonLib.ConvertToString(cmbKyHieuHoaDonInvoice.EditValue) == "")
@@ -511,7 +511,7 @@ namespace BanLe
             else
             {
                 //xử lý thuế
-                if (Config.NhieuLoaiThueTren1HoaDon == DuocPhepNhieuLoaiThueTren1HoaDon.ChiDuocPhepChung1MucThueTren1HoaDon)
+                if (Config.NhieuLoaiThueTren1HoaDon == DuocPhepNhieuLoaiThueTren1HoaDon.KhongDuocPhep)
                 {
                     // The distinct values of Value10 are the tax rates on the invoice. More than
                     // one distinct row means mixed rates, which the single-rate setting forbids.
@@ -536,7 +536,7 @@ namespace BanLe
                 throw new CustomException(msg);
             }
 
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocXuatHangAm)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))
                 {
@@ -559,7 +559,7 @@ namespace BanLe
                             if (tk.SoLuong < kmct.Value1)
                             {
                                 FrmProgressBar.FinishShowProgress();
-                                throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.KhongDuocXuatHangAm);
+                                throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.XuatHangAm);
                             }
                         }
                     }
@@ -720,7 +720,7 @@ namespace BanLe
                     }
                 }
 
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocXuatHangAm)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {

@@ -65,7 +65,7 @@ namespace BanLe
                             // is not allowed.
                             if (DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonTaiKhoNay = null, tonToanBo = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"], ref tonTaiKhoNay, ref tonToanBo);
@@ -102,7 +102,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonTaiKhoNay = null, tonToanBo = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"], ref tonTaiKhoNay, ref tonToanBo);
@@ -167,7 +167,7 @@ namespace BanLe
                             // against itself. Below-zero selling is blocked only when the setting
                             // forbids it.
                             if (tonTaiKhoNay.SoLuong < (decimal)row["Value1"]
-                                && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                                && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 // The flag stops a second warning when the item-change case above
                                 // has already shown one for this row. It is reset to true straight

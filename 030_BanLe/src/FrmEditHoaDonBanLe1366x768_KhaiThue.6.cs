@@ -608,7 +608,7 @@ WHERE ISNULL(Text1, '') <> ''
         {
             // Totals are recomputed only while creating or editing a voucher, not when viewing
             // one.
-            if (_EditState == GeneralLibs.EditState.CREATE || _EditState == GeneralLibs.EditState.MODIFY)
+            if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.MODIFY)
             {
                 this.FillTongCong();
                 this.FillTongCong();

@@ -570,7 +570,7 @@ namespace BanLe
                         // The date is made read-only here when date edits are not allowed, but
                         // nothing in this method clears ReadOnly again when the form returns to
                         // View.
-                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong) dateNgay.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep) dateNgay.Properties.ReadOnly = true;
                         break;
                     case EditState.View:
                     case EditState.Delete:

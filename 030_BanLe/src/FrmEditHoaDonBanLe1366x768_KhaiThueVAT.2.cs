@@ -176,7 +176,7 @@ namespace BanLe
                         if (currentdate.Hour >= gio) ngaysosanh = new DateTime(currentdate.Year, currentdate.Month, currentdate.Day, gio, 0, 0);
                         else ngaysosanh = new DateTime(currentdate.Year, currentdate.Month, currentdate.Day, 0, 0, 0);
                         if (ngayhd <= ngaysosanh)
-                            throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.Pending);
+                            throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                     }
                 }
                 else
@@ -193,7 +193,7 @@ namespace BanLe
                             DateTime ngayhd = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                             DateTime currentdate = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                             if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < currentdate)
-                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Pending);
+                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                     else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -203,7 +203,7 @@ namespace BanLe
                             DateTime ngayhd = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                             DateTime currentdate = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                             if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= currentdate)
-                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Pending);
+                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
 

@@ -63,7 +63,7 @@ namespace BanLe
                             {
                                 if (DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                                 {
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Enable)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                                     {//xu ly viec xuat hang bi am
                                         TonKho tonKhoTaiDoiTuongNay = null;
                                         TonKho tonKhoToanBo = null;
@@ -102,7 +102,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Enable)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                                     {//xu ly viec xuat hang bi am
                                         TonKho tonKhoTaiDoiTuongNay = null;
                                         TonKho tonKhoToanBo = null;

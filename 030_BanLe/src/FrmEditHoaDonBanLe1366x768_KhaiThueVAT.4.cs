@@ -220,7 +220,7 @@ namespace BanLe
 
             // A new invoice is stamped with the server time first, so the stock count runs up to
             // "now" and not to a stale date left in the editor.
-            if (_EditState == GeneralLibs.EditState.ADD)
+            if (_EditState == GeneralLibs.EditState.CreatingNew)
                 dateNgay.EditValue = GeneralLibs.CommonLib.GetSystemDateTime();
 
             SqlConnection sqlConnection = new SqlConnection(LocalSettings.ConnectString);
@@ -494,7 +494,7 @@ namespace BanLe
                 if (!_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     return;
 
-                if (_EditState == GeneralLibs.EditState.ADD || _EditState == GeneralLibs.EditState.ADDCHILD)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
                 {
                     int x = 4;
                     string sothutu = "";
@@ -530,7 +530,7 @@ namespace BanLe
                         {
                             // A plain add clears the form before filling it. An add-child keeps
                             // what is already on it.
-                            if (_EditState != GeneralLibs.EditState.ADDCHILD)
+                            if (_EditState != GeneralLibs.EditState.CreatingNew)
                                 Reset(false);
 
                             int thuoc_xuat_id = Convert.ToInt32(rowPhieuXuat["THUOC_XUAT_ID"].ToString());

@@ -227,7 +227,7 @@ namespace BanLe
 
                 }
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Yes)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
@@ -449,7 +449,7 @@ namespace BanLe
                         btnPrint.Enabled = false;
                         // The date becomes read-only unless the configuration allows editing the
                         // invoice date. Nothing here sets it back to editable in the saved states.
-                        if (!(Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.DuocSua))
+                        if (!(Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.DuocPhep))
                             dateNgay.Properties.ReadOnly = true;
                         break;
                     case EditState.Reported:

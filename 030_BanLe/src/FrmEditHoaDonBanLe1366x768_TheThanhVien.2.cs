@@ -62,7 +62,7 @@ namespace BanLe
                             btnEdit.Enabled = false;
                             // The invoice date can be edited only when the configuration allows
                             // it. This code never sets it back to editable.
-                            if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.Co) dateNgay.Properties.ReadOnly = true;
+                            if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
                             break;
                         }
                     case EditState.DELETE:
@@ -111,13 +111,13 @@ namespace BanLe
         {
             try
             {
-                FrmBase.FormatTextEdit(this.txtTongDauHang, TextFormatType.Tien_VND);
-                FrmBase.FormatTextEdit(this.txtSoTienKhachDua, TextFormatType.Tien_VND);
-                FrmBase.FormatTextEdit(this.txtSoTienTraLai, TextFormatType.Tien_VND);
-                FrmBase.FormatTextEdit(this.txtTongGiaBia, TextFormatType.Tien_VND);
-                FrmBase.FormatTextEdit(this.txtTongSoTien, TextFormatType.Tien_VND);
-                FrmBase.FormatTextEdit(this.txtTongChietKhau, TextFormatType.Tien_VND);
-                FrmBase.FormatTextEdit(this.txtDiemTruThuong, TextFormatType.Tien_VND);
+                FrmBase.FormatTextEdit(this.txtTongDauHang, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtSoTienKhachDua, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtSoTienTraLai, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongGiaBia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongSoTien, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongChietKhau, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtDiemTruThuong, TextFormatType.Money);
 
                 FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
 
@@ -396,7 +396,7 @@ namespace BanLe
                         // editable. From 22:00 the cutoff is 22:00 today, and today's invoice,
                         // whose date is at midnight, falls before it, so nothing is editable.
                         if (pNgayLam <= sysTime_NgayDem)
-                            throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.SYSTEM);
+                            throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                     }
 
                 }
@@ -417,7 +417,7 @@ namespace BanLe
                             // including N days after its date. With N = 3, an invoice dated the
                             // 10th can still be edited on the 13th and is refused from the 14th.
                             if (pNgayLam.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < sysTime)
-                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.SYSTEM);
+                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
 
@@ -431,7 +431,7 @@ namespace BanLe
                             // an invoice dated today counts as expired. Admin and SupAdmin users
                             // skip this check.
                             if (pNgayLam.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= sysTime)
-                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.SYSTEM);
+                                throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -492,7 +492,7 @@ namespace BanLe
 
                 // Only when this check is configured, and only while an unsaved invoice with at
                 // least one line is open, is the user asked to save before the form is cleared.
-                if ((GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Co) && ((_EditState == EditState.ADD || _EditState == EditState.UPDATE) && slKhoanMuc > 0))
+                if ((GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep) && ((_EditState == EditState.ADD || _EditState == EditState.UPDATE) && slKhoanMuc > 0))
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {

@@ -135,7 +135,7 @@ namespace BanLe
                 if (_EditState == EditState.View || _EditState == EditState.Create) return true;
 
                 // Cần check thu thiếu tiền
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Khong && CheckTienThuaThieu() == false)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && CheckTienThuaThieu() == false)
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
                     txtSoTienKhachDua.SelectAll();
@@ -410,7 +410,7 @@ namespace BanLe
                         // invoice's or the stock voucher's, by one and calls Save again. This call
                         // still returns false whatever the retry's outcome.
                         if (ex is CustomException
-                            && (ex as CustomException).ExceptionType == ExceptionType.WarningResaveUnIdentifiedInformation)
+                            && (ex as CustomException).ExceptionType == ExceptionType.GeneralUserError)
                         {
                             ct = (ChungTu)_ChungTu.DanhSachChungTuPhuThuoc[0];
                             if (ex.Message.Contains(txtSo.Text))
@@ -666,33 +666,33 @@ namespace BanLe
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.GeneralUserError);
             }
             if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
             {
                 cmbThueSuat.Focus();
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
             }
             // At least one item line is required.
             if ((decimal)txtTongDauHang.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.GeneralUserError);
             }
             return true;
         }

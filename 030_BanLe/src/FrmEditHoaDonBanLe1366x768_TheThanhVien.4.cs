@@ -26,7 +26,7 @@ namespace BanLe
             }
             // The stock check runs only when negative stock is not allowed. Any other setting lets
             // the bill be saved at once.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
             
             {
                 // A fresh connection is opened for each check and is closed in the finally block,
@@ -46,7 +46,7 @@ namespace BanLe
                         var ont = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, kmct.VatTuHangHoa1ID);
                         // Value1 is the quantity on the line. One line that asks for more than is
                         // on hand stops the save with a warning naming that drug.
-                        if (ont.SoLuong < kmct.Value1) throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.Warning);
+                        if (ont.SoLuong < kmct.Value1) throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                     }
                 }
                 catch (SqlException sqlex)
@@ -268,7 +268,7 @@ namespace BanLe
                 }
                 // The same removal applies whenever negative stock is not allowed, even if a
                 // warehouse is chosen.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -343,7 +343,7 @@ namespace BanLe
                                 TonKho tonToanBo = null;
                                 if (DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                                 {
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {
                                         TinhToanTon((Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"], ref tonTaiKhoNay, ref tonToanBo);
                                         // The (int) cast drops the fraction of the stock, so 0.5
@@ -372,7 +372,7 @@ namespace BanLe
                                         }
                                     }
                                 }
-                                else if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                                else if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"], ref tonTaiKhoNay, ref tonToanBo);
                                     if ((int)tonTaiKhoNay.SoLuong <= 0)
@@ -426,7 +426,7 @@ namespace BanLe
                             {                                                                                                                         TonKho tonTaiKhoNay = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"]);
                                 // Stock is checked again every time the quantity changes, not only
                                 // when the product is picked.
-                                if (tonTaiKhoNay.SoLuong < (decimal)row["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                                if (tonTaiKhoNay.SoLuong < (decimal)row["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     if (_AllowShowMessageXuatHangAm)
                                         MessageBox.Show(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]).Ten));

@@ -345,7 +345,7 @@ namespace BanLe
                 }
                 // Number search is on only when the setting equals NO_NHAN; any other value turns
                 // it off.
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.NO_NHAN) cmbMaHang.SearchWithNumber = true;
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
 
@@ -557,7 +557,7 @@ namespace BanLe
                     chkIsETC.Checked = _ChungTu.IsETC;
                     // Set before txtSo and the grid are filled, so the edit state is already Edit
                     // when they change.
-                    SetEditState(GeneralLibs.EditState.Edit);
+                    SetEditState(GeneralLibs.EditState.Modifying);
                     ((DevExpress.XtraEditors.TextEdit)this.txtSo).EditValue = _ChungTu.So;
 
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -584,7 +584,7 @@ namespace BanLe
 
                 // Totals are recalculated only for saved invoices opened to view or edit; a new
                 // invoice keeps the values Reset gave it.
-                if (_EditState == GeneralLibs.EditState.View || _EditState == GeneralLibs.EditState.Edit)
+                if (_EditState == GeneralLibs.EditState.Saved || _EditState == GeneralLibs.EditState.Modifying)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     this.FillTongCong();

@@ -250,7 +250,7 @@ namespace BanLe
 
                 // Number search on the product combo is turned on when the config value is No, and
                 // off otherwise.
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.No)
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep)
                     this.cmbMaHang.SearchWithNumber = true;
                 else
                     this.cmbMaHang.SearchWithNumber = false;
@@ -419,7 +419,7 @@ namespace BanLe
 
                     // The edit state is set before the number and grid are filled, so the buttons
                     // are already in update mode.
-                    this.SetEditState(GeneralLibs.EditState.Update);
+                    this.SetEditState(GeneralLibs.EditState.Modifying);
                     this.txtSo.EditValue = this._ChungTu.So;                    
 
                     this._ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -461,7 +461,7 @@ namespace BanLe
 
                 // Only saved invoices have their totals recalculated. A new invoice was already
                 // handled by Reset.
-                if (this._EditState == GeneralLibs.EditState.Update || this._EditState == GeneralLibs.EditState.NoEdit)
+                if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.NoEdit)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     this.FillTongCong();
@@ -485,7 +485,7 @@ namespace BanLe
                 base.SetEditState(this.EditState);
                 switch (editState)
                 {
-                    case GeneralLibs.EditState.AddNew:
+                    case GeneralLibs.EditState.CreatingNew:
                     case GeneralLibs.EditState.PreUpdate:
                         this.btnSave.Enabled = true;
                         this.btnSaveAndPrint.Enabled = true;
@@ -493,13 +493,13 @@ namespace BanLe
                         // The invoice date becomes read-only unless the config value is No. The
                         // store-name check after the switch then resets ReadOnly in every state,
                         // so it decides the final value.
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.No)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             this.dateNgay.Properties.ReadOnly = true;
                         this.cmbTheThanhVien.Enabled = true;
 
                         break;
                     case GeneralLibs.EditState.NoEdit:
-                    case GeneralLibs.EditState.Update:
+                    case GeneralLibs.EditState.Modifying:
                         this.btnSave.Enabled = false;
                         this.btnSaveAndPrint.Enabled = false;
                         this.btnPrint.Enabled = true;
@@ -545,13 +545,13 @@ namespace BanLe
         {
             try
             {
-                FrmBase.FormatTextEditNoDigit(txtTongDauHang, BasicForms.TextFormatType.tffCurrency);
-                FrmBase.FormatTextEditNoDigit(txtSoTienKhachDua, BasicForms.TextFormatType.tffCurrency);
-                FrmBase.FormatTextEditNoDigit(txtSoTienTraLai, BasicForms.TextFormatType.tffCurrency);
-                FrmBase.FormatTextEditNoDigit(txtTongGiaBia, BasicForms.TextFormatType.tffCurrency);
-                FrmBase.FormatTextEditNoDigit(txtTongSoTien, BasicForms.TextFormatType.tffCurrency);
-                FrmBase.FormatTextEditNoDigit(txtTongChietKhau, BasicForms.TextFormatType.tffCurrency);
-                FrmBase.FormatTextEditNoDigit(txtTienTruThuong, TextFormatType.tffCurrency);
+                FrmBase.FormatTextEditNoDigit(txtTongDauHang, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEditNoDigit(txtSoTienKhachDua, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEditNoDigit(txtSoTienTraLai, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEditNoDigit(txtTongGiaBia, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEditNoDigit(txtTongSoTien, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEditNoDigit(txtTongChietKhau, BasicForms.TextFormatType.Money);
+                FrmBase.FormatTextEditNoDigit(txtTienTruThuong, TextFormatType.Money);
                 FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
                 // Totals and change are calculated, so they are read-only. The discount total
                 // stays editable except at EVDERA.

@@ -40,7 +40,7 @@ namespace BanLe
 
                 // Under the No setting, an invoice whose payment does not cover the total is
                 // refused before any other validation runs.
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.No
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep
                     && !CheckTienThuaThieu())
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
@@ -338,7 +338,7 @@ namespace BanLe
                 // On a duplicated-number error, whichever number appears in the message is
                 // incremented by 1 and the save is retried recursively. This call still returns
                 // false whatever the retry returns.
-                if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.DuplicatedCode)
+                if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                 {
                     ChungTu vChungTu = _ChungTu.DanhSachChungTuPhuThuoc[0];
                     if (ex.Message.Contains(txtSo.Text))
@@ -559,7 +559,7 @@ namespace BanLe
             if (txtGioiTinhBN.Text.ToUpper() != "" && txtGioiTinhBN.Text.ToUpper() != "NAM" && txtGioiTinhBN.Text.ToUpper() != "NỮ")
             {
                 txtGioiTinhBN.Focus();
-                throw new CustomException("Giới tính chỉ được phép nhập Nam hoặc Nữ", ExceptionType.RequiredField);
+                throw new CustomException("Giới tính chỉ được phép nhập Nam hoặc Nữ", ExceptionType.LackOfInputInfo);
             }
 
 
@@ -567,37 +567,37 @@ namespace BanLe
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.RequiredField);
+                throw new CustomException("Hãy nhập số", ExceptionType.LackOfInputInfo);
             }
 
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.RequiredField);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.LackOfInputInfo);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid) cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.RequiredField);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.LackOfInputInfo);
             }
 
             if (!(cmbKho.EditValue is Guid) || (Guid) cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.RequiredField);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.LackOfInputInfo);
             }
 
             if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
             {
                 cmbThueSuat.Focus();
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.RequiredField);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.LackOfInputInfo);
             }
 
             // This reads the line count written by FillTongCong, so FillTongCong must run first.
             if ((decimal) txtTongDauHang.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.RequiredField);
+                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.LackOfInputInfo);
             }
 
             // Prescription-only (ETC) sales require full patient, doctor and prescription details.
@@ -607,7 +607,7 @@ namespace BanLe
                 {
                     cmbHoTenBenhNhan.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân",
-                                              ExceptionType.RequiredField);
+                                              ExceptionType.LackOfInputInfo);
                 }
 
                 if (txtDiaChi_SDT.Text == "")
@@ -615,14 +615,14 @@ namespace BanLe
                     txtDiaChi_SDT.Focus();
                     throw new CustomException(
                         "Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân",
-                        ExceptionType.RequiredField);
+                        ExceptionType.LackOfInputInfo);
                 }
 
                 if (nmrTuoi.Text == "")
                 {
                     nmrTuoi.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân",
-                                              ExceptionType.RequiredField);
+                                              ExceptionType.LackOfInputInfo);
                 }
 
                 // An age of 3 or under requires a guardian. Convert.ToInt32 throws on non-numeric
@@ -632,14 +632,14 @@ namespace BanLe
                     txtNguoiGiamHo.Focus();
                     throw new CustomException(
                         "Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ",
-                        ExceptionType.RequiredField);
+                        ExceptionType.LackOfInputInfo);
                 }
 
                 if (txtHoTenBacSy.Text == "")
                 {
                     txtHoTenBacSy.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ",
-                                              ExceptionType.RequiredField);
+                                              ExceptionType.LackOfInputInfo);
                 }
 
                 if (txtDiaChiDienThoaiBacSy.Text == "")
@@ -647,21 +647,21 @@ namespace BanLe
                     txtDiaChiDienThoaiBacSy.Focus();
                     throw new CustomException(
                         "Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ",
-                        ExceptionType.RequiredField);
+                        ExceptionType.LackOfInputInfo);
                 }
                 if (txtChuanDoanBacSy.Text == "")
                 {
                     txtChuanDoanBacSy.Focus();
                     throw new CustomException(
                         "Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ",
-                        ExceptionType.RequiredField);
+                        ExceptionType.LackOfInputInfo);
                 }
                 if (dateEditNgayKeDon.Text == "")
                 {
                     dateEditNgayKeDon.Focus();
                     throw new CustomException(
                         "Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn",
-                        ExceptionType.RequiredField);
+                        ExceptionType.LackOfInputInfo);
                 }
             }
 

@@ -29,7 +29,7 @@ namespace BanLe
             {
                 throw new CustomException("Phải chọn kho trước khi bán thuốc.");
             }
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
                 try
@@ -48,7 +48,7 @@ namespace BanLe
                         if (tk.SoLuong < kmctp.Value1)
                         {
                             BasicForms.FrmProgressBar.FinishShowProgress();
-                            throw new CustomException("Không đủ thuốc " + DanhMucVatTuHangHoa.Instance.GetByID(kmctp.VatTuHangHoa1ID).Ten + " để xuất", ExceptionType.Warning);
+                            throw new CustomException("Không đủ thuốc " + DanhMucVatTuHangHoa.Instance.GetByID(kmctp.VatTuHangHoa1ID).Ten + " để xuất", ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -272,7 +272,7 @@ namespace BanLe
                         _DetectedHangTonAm = null;
                     }
                 }
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -350,7 +350,7 @@ namespace BanLe
                             // allowed. All other stores only check when it is not allowed.
                             if (DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     CongThucTinhCongNo ctcn = null;
                                     TonKho tk = null;
@@ -380,7 +380,7 @@ namespace BanLe
                             }
                             else 
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     CongThucTinhCongNo ctcn = null;
                                     TonKho tk = null;
@@ -523,7 +523,7 @@ namespace BanLe
                             // line being entered is not counted against itself. Once stock is
                             // short, _AllowSave stays false until a quantity on some line passes
                             // the check.
-                            if (tk.SoLuong < (decimal)r["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.No)
+                            if (tk.SoLuong < (decimal)r["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 //Show Warning
                                 if (_AllowShowMessageXuatHangAm)

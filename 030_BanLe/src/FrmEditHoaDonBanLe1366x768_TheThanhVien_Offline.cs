@@ -76,7 +76,7 @@ namespace BanLe
         private Label label13;
         private Label label11;
         private Label label9;
-        private CustomControls.NumericTexBox nmrTuoi;
+        private CustomControls.NumericTextEdit nmrTuoi;
         private DevExpress.XtraEditors.TextEdit txtDiaChi_SDT;
         private Label lblNguoiGiamHo;
         private DevExpress.XtraEditors.TextEdit txtNguoiGiamHo;

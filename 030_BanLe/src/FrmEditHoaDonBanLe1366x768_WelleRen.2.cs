@@ -258,7 +258,7 @@ namespace BanLe
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
 
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongSuDung)
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongDuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -463,7 +463,7 @@ namespace BanLe
                         btnPrint.Enabled = false;
                         // When invoice dates may not be edited, this makes the date read-only in
                         // the editable states.
-                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongSuaDuoc)
+                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
                     case EditState.View:

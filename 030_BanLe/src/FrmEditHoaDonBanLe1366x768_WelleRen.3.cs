@@ -213,7 +213,7 @@ namespace BanLe
                             else
                                 gioKhoaTrongNgayHienTai = new DateTime(currentSystemDateTime.Year, currentSystemDateTime.Month, currentSystemDateTime.Day, 0, 0, 0);
                             if (ngayLapChungTu < gioKhoaTrongNgayHienTai)
-                                throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.StopExecution);
+                                throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                         }
                     }
                     else
@@ -233,7 +233,7 @@ namespace BanLe
                                 DateTime ngayLapChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                                 DateTime hientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                                 if (ngayLapChungTu.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < hientai)
-                                    throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.StopExecution);
+                                    throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                             }
                         }
                         else if (GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -245,7 +245,7 @@ namespace BanLe
                                 DateTime ngayLapChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                                 DateTime hientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                                 if (ngayLapChungTu.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= hientai)
-                                    throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.StopExecution);
+                                    throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                             }
                         }
                     }

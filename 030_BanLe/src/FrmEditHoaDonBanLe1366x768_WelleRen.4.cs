@@ -227,7 +227,7 @@ namespace BanLe
                 }
                 catch (Exception ex)
                 {
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.TrungSoChungTu)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu PXK = _ChungTu.DanhSachChungTuPhuThuoc[0];
 
@@ -380,40 +380,40 @@ namespace BanLe
             if(txtGioiTinhBN.Text.ToUpper() != "" && (txtGioiTinhBN.Text.ToUpper() != "NAM" && txtGioiTinhBN.Text.ToUpper() != "NỮ"))
             {
                 txtGioiTinhBN.Focus();
-                throw new CustomException("Giới tính chỉ được phép nhập Nam hoặc Nữ", ExceptionType.MissingInformationError);
+                throw new CustomException("Giới tính chỉ được phép nhập Nam hoặc Nữ", ExceptionType.LackOfInputInfo);
             }
 
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.MissingInformationError);
+                throw new CustomException("Hãy nhập số", ExceptionType.LackOfInputInfo);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.MissingInformationError);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.LackOfInputInfo);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.MissingInformationError);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.LackOfInputInfo);
             }
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.MissingInformationError);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.LackOfInputInfo);
             }
             if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue==Guid.Empty)
             {
                 cmbThueSuat.Focus();
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.MissingInformationError);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.LackOfInputInfo);
             }
             // An invoice with no item lines is rejected. This relies on FillTongCong having set
             // txtTongDauHang to a decimal.
             if ((decimal)txtTongDauHang.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.MissingInformationError);
+                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.LackOfInputInfo);
             }
 
             // Prescription-only (ETC) sales require full patient, doctor, diagnosis and
@@ -423,44 +423,44 @@ namespace BanLe
                 if (CommonLib.ConvertToString(cmbHoTenBenhNhan.Text) == "")
                 {
                     cmbHoTenBenhNhan.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân", ExceptionType.LackOfInputInfo);
                 }
                 if (txtDiaChi_SDT.Text == "")
                 {
                     txtDiaChi_SDT.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân", ExceptionType.LackOfInputInfo);
                 }
                 if (nmrTuoi.Text == "")
                 {
                     nmrTuoi.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.LackOfInputInfo);
                 }
                 // The age is checked in years, so a patient aged 3 or younger must have a guardian
                 // entered. A non-numeric age throws at this point.
                 if (Convert.ToInt32(nmrTuoi.Text) <= 3 &&  txtNguoiGiamHo.Text == "")
                 {
                     txtNguoiGiamHo.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.LackOfInputInfo);
                 }
                 if (txtHoTenBacSy.Text == "")
                 {
                     txtHoTenBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ", ExceptionType.LackOfInputInfo);
                 }
                 if (txtDiaChiDienThoaiBacSy.Text == "")
                 {
                     txtDiaChiDienThoaiBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ", ExceptionType.LackOfInputInfo);
                 }
                 if (txtChuanDoanBacSy.Text == "")
                 {
                     txtChuanDoanBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ", ExceptionType.LackOfInputInfo);
                 }
                 if (dateEditNgayKeDon.Text == "")
                 {
                     dateEditNgayKeDon.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn", ExceptionType.MissingInformationError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn", ExceptionType.LackOfInputInfo);
                 }
             }
             return true;
@@ -492,7 +492,7 @@ namespace BanLe
                         // each line is compared with the full stock rather than with the combined
                         // quantity.
                         if (tonKho.SoLuong < kmct.Value1)
-                            throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.HopLeNhungChuaDuocDoAnhChapNhan);
+                            throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.InvalidInputInfo);
                     }
                 }
                 catch (SqlException ex)

@@ -78,7 +78,7 @@ namespace BanLe
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label9;
-        private CustomControls.NumericTexBox nmrTuoi;
+        private CustomControls.NumericTextEdit nmrTuoi;
         private DevExpress.XtraEditors.TextEdit txtDiaChi_SDT;
         private System.Windows.Forms.Label lblNguoiGiamHo;
         private DevExpress.XtraEditors.TextEdit txtNguoiGiamHo;

@@ -314,7 +314,7 @@ namespace BanLe
                             throw new CustomException(
                                 String.Format(
                                     "Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",
-                                    GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                                    GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -333,7 +333,7 @@ namespace BanLe
                             throw new CustomException(
                                 String.Format(
                                     "Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",
-                                    GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                                    GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -384,7 +384,7 @@ namespace BanLe
                 // prompt.
                 if ((_EditState == EditState.Editing || _EditState == EditState.AddNew) && countkhoanmuc > 0)
                 {
-                    if (GeneralLibs.Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Deny)
+                    if (GeneralLibs.Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         // This check uses RoleList.Contains, while Edit checks ContainsKey and
                         // ContainsValue. For a Hashtable, Contains tests keys only.
@@ -408,7 +408,7 @@ namespace BanLe
                     return;
                 }
 
-                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Deny)
+                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep)
                 {
                     if ((!_ChungTu.GhiSo) && countkhoanmuc > 0)
                     {
@@ -660,7 +660,7 @@ namespace BanLe
                 // The discount applies only to a new invoice, and only when the setting equals
                 // Deny. Any other setting, or editing an existing invoice, leaves line discounts
                 // untouched.
-                if (this._EditState != EditState.AddNew || GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon != DuocPhepMoChietKhauTheoTongTienHoaDon.Deny)
+                if (this._EditState != EditState.AddNew || GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon != DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
                     return;
                 }

@@ -43,7 +43,7 @@ namespace BanLe
                 // An underpaid receipt is refused only when the configuration forbids saving one.
                 // Otherwise Value3 below may be negative.
                 if (Config.DuocLuuHDBLKhiKhahDuaThieuTien ==
-                    DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KoDuoc)
+                    DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep)
                 {
                     if (!CheckTienThuaThieu())
                     {
@@ -265,7 +265,7 @@ namespace BanLe
                     // 1. If it contains the issue number, the issue number is raised instead. Save
                     // is then called again either way. Its result is not used and this call
                     // returns false.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SQL)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.GeneralUserError)
                     {
                         ChungTu xuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(txtSo.Text))
@@ -494,25 +494,25 @@ namespace BanLe
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.VALIDATION);
+                throw new CustomException("Hãy nhập số", ExceptionType.InvalidInputInfo);
             }
 
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.VALIDATION);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.InvalidInputInfo);
             }
 
             if ((!(cmbDoiTuong.EditValue is Guid)) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.VALIDATION);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.InvalidInputInfo);
             }
 
             if ((!(cmbKho.EditValue is Guid)) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.VALIDATION);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.InvalidInputInfo);
             }
 
             if (cmbThueSuat.Enabled)
@@ -520,7 +520,7 @@ namespace BanLe
                 if (cmbThueSuat.EditValue == null || ((Guid)cmbThueSuat.EditValue) == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.VALIDATION);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.InvalidInputInfo);
                 }
             }
             else
@@ -534,7 +534,7 @@ namespace BanLe
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.VALIDATION);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.InvalidInputInfo);
             }
 
             return true;
@@ -553,7 +553,7 @@ namespace BanLe
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
 
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KoDuoc)
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 return true;
             }
@@ -580,7 +580,7 @@ namespace BanLe
                     if (ton.SoLuong < kmct.Value1)
                         throw new CustomException(
                             "Không đủ hàng " + DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten + " để xuất",
-                            ExceptionType.Log);
+                            ExceptionType.GeneralUserError);
                 }
             }
             catch (SqlException sqlError)
@@ -713,7 +713,7 @@ namespace BanLe
                 if ((_EditState == EditState.UPDATE ||
                     _EditState == EditState.INSERT) && rowCount > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.False)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (User.CurUser.RoleList.Contains("Admin") || User.CurUser.UserName == "SupAdmin")
                         {
@@ -753,7 +753,7 @@ namespace BanLe
                 DataTable data = customGridKhoanMuc.DataSource as DataTable;
                 // GhiSo is set true in Save, so only receipts never posted are logged. Each item
                 // name is followed by " | ".
-                if (Config.KiemTraHoaDonBanLeKhongLuu != KiemTraHoaDonBanLeKhongLuu.No
+                if (Config.KiemTraHoaDonBanLeKhongLuu != KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep
                     && _ChungTu.GhiSo == false
                     && rowCount > 0
                     )
@@ -822,7 +822,7 @@ namespace BanLe
                     }
                     _DetectedHangTonAm = null;
                 }
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KoDuoc
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep
                     && _DetectedHangTonAm != null)
                 {
                     if (customGridKhoanMuc.DataSource is DataTable)

@@ -55,7 +55,7 @@ namespace BanLe
                                 // If the lookup throws, for example because tonTaiKhoNay stays
                                 // null, the exception is swallowed and the line is filled in
                                 // anyway.
-                                if (GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                                if (GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonTaiKhoNay, tongTon;
                                     tongTon = null;
@@ -218,7 +218,7 @@ namespace BanLe
                                 tonTaiKhoNay = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1)
                                     , (Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"]);
                                 if (tonTaiKhoNay.SoLuong < (decimal)row["Value1"] &&
-                                    GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                                    GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     if (_AllowShowMessageXuatHangAm)
                                     {
@@ -730,7 +730,7 @@ namespace BanLe
                             {
                                 BasicForms.FrmWarning.Show("Cảnh báo", "Hàng hóa chưa có trong danh mục.");
                             }
-                            else if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhepTaoMoiHangHoa) {
+                            else if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep) {
                                 if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo",
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
                                 {

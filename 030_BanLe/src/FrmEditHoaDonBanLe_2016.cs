@@ -223,7 +223,7 @@ namespace BanLe
                 this.cmbMaHang.AddVisibleColumn("Ma", "Mã", 120, 1);
                 this.cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                 this.cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Có)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                 {
                     this.cmbMaHang.SearchWithNumber = true;
                 }
@@ -242,7 +242,7 @@ namespace BanLe
                 this.cmbTimKiemHangHoa.AddVisibleColumn("Ma", "Mã", 120, 1);
                 this.cmbTimKiemHangHoa.AddVisibleColumn("Ten", "Tên", 320, 2);
                 this.cmbTimKiemHangHoa.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Có)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                 {
 
                     this.cmbTimKiemHangHoa.SearchWithNumber = true;
@@ -478,7 +478,7 @@ namespace BanLe
                         // This read-only setting is overridden just below by the role check, so
                         // the date is editable only for SupAdmin or Admin whatever the config
                         // says.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.CoDuating)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                         {
                             this.dateNgay.Properties.ReadOnly = true;
                         }
@@ -534,12 +534,12 @@ namespace BanLe
             try
             {
                 //Hiển thị thông tin phần chân
-                FrmBase.FormatTextEdit(this.txtTongSoLuong, TextFormatType.Number);
-                FrmBase.FormatTextEdit(this.txtSoTienKhachDua, TextFormatType.Number);
-                FrmBase.FormatTextEdit(this.txtSoTienTraLai, TextFormatType.Number);
-                FrmBase.FormatTextEdit(this.txtTongGiaBia, TextFormatType.Number);
-                FrmBase.FormatTextEdit(this.txtTongSoTien, TextFormatType.Number);
-                FrmBase.FormatTextEdit(this.txtTongChietKhau, TextFormatType.Number);
+                FrmBase.FormatTextEdit(this.txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtSoTienKhachDua, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtSoTienTraLai, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongGiaBia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongSoTien, TextFormatType.Money);
+                FrmBase.FormatTextEdit(this.txtTongChietKhau, TextFormatType.Money);
                 // Hiển thị thông tin phần lưới
                 FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
                 // Đặt lại định dạng cột số lượng

@@ -154,7 +154,7 @@ namespace BanLe
                         DateTime d2 = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                         // With a window of 3 days, a voucher dated the 10th can still be edited on
                         // the 13th and is refused from the 14th.
-                        if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.DataAccess);
+                        if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
                 else if (GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -165,7 +165,7 @@ namespace BanLe
                         DateTime d2 = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                         // Here the window is 0 days, and the comparison is <=, so editing is
                         // refused when the voucher date equals today or is earlier.
-                        if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.DataAccess);
+                        if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
 

@@ -380,7 +380,7 @@ namespace BanLe
                 catch (Exception ex)
                 {
                     //Bug 8885 Không thông báo lỗi hệ thống SQLServer trùng Số chứng từ kèm số máy, mà hiện thị Số chứng từ bình thường
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.AlreadyExistCodeError)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu ctpt1 = this._ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(this.txtSo.Text))
@@ -514,39 +514,39 @@ namespace BanLe
             if (this.txtSo.Text == "")
             {
                 this.txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.InfoError);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
 
 
             if (this.dateNgay.Text == "")
             {
                 this.dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.InfoError);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
 
             if (!(this.cmbDoiTuong.EditValue is Guid) || (Guid)this.cmbDoiTuong.EditValue == Guid.Empty)
             {
                 this.cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.InfoError);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
 
             if (!(this.cmbKho.EditValue is Guid) || (Guid)this.cmbKho.EditValue == Guid.Empty)
             {
                 this.cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất", ExceptionType.InfoError);
+                throw new CustomException("Hãy chọn kho xuất", ExceptionType.GeneralUserError);
             }
 
             if (!(this.cmbThueSuat.EditValue is Guid) || (Guid)this.cmbThueSuat.EditValue == Guid.Empty)
             {
                 this.cmbThueSuat.Focus();
-                throw new CustomException("Hãy chọn thuế suất", ExceptionType.InfoError);
+                throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
             }
 
             // This relies on FillTongCong having set txtTongSoLuong to a decimal.
             if ((decimal)txtTongSoLuong.EditValue == 0m)
             {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.InfoError);
+                throw new CustomException("Hãy chọn thuốc cho hóa đơn", ExceptionType.GeneralUserError);
             }
 
             // A prescription-only (ETC) sale additionally requires the patient's name, contact and
@@ -556,19 +556,19 @@ namespace BanLe
                 if (this.txtHoTenNguoiMua.Text == "")
                 {
                     this.txtHoTenNguoiMua.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bệnh nhân", ExceptionType.GeneralUserError);
                 }
 
                 if (this.txtDiaChi_SDT.Text == "")
                 {
                     this.txtDiaChi_SDT.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bệnh nhân", ExceptionType.GeneralUserError);
                 }
 
                 if (this.nmrTuoi.Text == "")
                 {
                     this.nmrTuoi.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.GeneralUserError);
                 }
 
                 // A patient aged 3 or under must have a guardian. Age text that is not numeric
@@ -576,30 +576,30 @@ namespace BanLe
                 if (Convert.ToInt32(this.nmrTuoi.Text) <= 3 && this.txtNguoiGiamHo.Text == "")
                 {
                     this.txtNguoiGiamHo.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.GeneralUserError);
                 }
 
                 if (this.txtHoTenBacSy.Text == "")
                 {
                     this.txtHoTenBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ tên bác sỹ", ExceptionType.GeneralUserError);
                 }
 
                 if (this.txtDiaChiDienThoaiBacSy.Text == "")
                 {
                     this.txtDiaChiDienThoaiBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập họ địa chỉ - điện thoại của bác sỹ", ExceptionType.GeneralUserError);
                 }
                 if (this.txtChuanDoanBacSy.Text == "")
                 {
                     this.txtChuanDoanBacSy.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập chuẩn đoán của bác sỹ", ExceptionType.GeneralUserError);
                 }
 
                 if (this.dateEditNgayKeDon.Text == "")
                 {
                     this.dateEditNgayKeDon.Focus();
-                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn", ExceptionType.InfoError);
+                    throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập ngày kê đơn", ExceptionType.GeneralUserError);
                 }
             }
 
@@ -616,7 +616,7 @@ namespace BanLe
 
             // The stock check runs only when negative issue is not allowed. Otherwise every sale
             // passes.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuoc)
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 return true;
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
@@ -637,7 +637,7 @@ namespace BanLe
                     // The first product short of the requested quantity stops the check with a
                     // yes/no warning that names that product.
                     if (tk.SoLuong < kmct.Value1)
-                        throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.WarningYesNo);
+                        throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                 }
             }
             catch (SqlException ex)

@@ -143,7 +143,7 @@ namespace BanLe
 				return;
 			// New invoices take the current system time before stock is read, so the figure
 			// reflects "now" rather than a stale form date.
-			if (_EditState == GeneralLibs.EditState.INSERT)
+			if (_EditState == GeneralLibs.EditState.CreatingNew)
 				dateNgay.EditValue = GeneralLibs.CommonLib.GetSystemDateTime();
 			SqlConnection sqlCn = new System.Data.SqlClient.SqlConnection(GeneralLibs.LocalSettings.ConnectString);
 			try
@@ -337,8 +337,8 @@ namespace BanLe
 			try
 			{
 				// Tax is not recalculated while the form is only being viewed or deleted.
-				if (this._EditState == GeneralLibs.EditState.DELETE || this._EditState == GeneralLibs.EditState.READ
-					|| this._EditState == GeneralLibs.EditState.VIEW) return;
+				if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.Saved
+					|| this._EditState == GeneralLibs.EditState.Saved) return;
 				if (!(this.cmbThueSuat.EditValue is System.Guid) || (System.Guid)this.cmbThueSuat.EditValue == System.Guid.Empty)
 					return;
 				BasicForms.FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
@@ -590,7 +590,7 @@ SELECT ID, NULL, ID, Ma, Ngay FROM Clinic_PhieuCanLamSang WHERE ID IN (SELECT Ph
 				this.cmbMaHang.AddVisibleColumn("Ten", "Tên", 150, 2);
 				this.cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
 				this.cmbMaHang.AddVisibleColumn("HoatChat", "Hoạt chất", 150, 3);
-				if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.SuDung)
+				if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
 					this.cmbMaHang.SearchWithNumber = true;
 				else
 					this.cmbMaHang.SearchWithNumber = false;

@@ -139,7 +139,7 @@ namespace BanLe
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label9;
         private DevExpress.XtraEditors.TextEdit txtHoTenNguoiMua;
-        private CustomControls.NumericTexBox nmrTuoi;
+        private CustomControls.NumericTextEdit nmrTuoi;
         private DevExpress.XtraEditors.TextEdit txtDiaChi_SDT;
         private System.Windows.Forms.Label lblNguoiGiamHo;
         private DevExpress.XtraEditors.TextEdit txtNguoiGiamHo;

@@ -49,7 +49,7 @@ namespace BanLe
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = false;
                         btnEdit.Visible = true;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Allows)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         // The date field ends up editable only for SupAdmin or a user whose role
                         // list contains "Admin". This applies whatever the configured date setting
@@ -95,15 +95,15 @@ namespace BanLe
         {
             try
             {
-                FormatTextEdit(txtTongSoLuong, TextFormatType.Input);
-                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Input);
-                FormatTextEdit(txtSoTienTraLai, TextFormatType.Input);
-                FormatTextEdit(txtTongGiaBia, TextFormatType.Input);
-                FormatTextEdit(txtTongSoTien, TextFormatType.Input);
-                FormatTextEdit(txtTongChietKhau, TextFormatType.Input);
-                FormatTextEdit(txtPhiShip, TextFormatType.Input);
-                FormatTextEdit(txtTienChuaThue, TextFormatType.Input);
-                FormatTextEdit(txtTienThue, TextFormatType.Input);
+                FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                FormatTextEdit(txtTongGiaBia, TextFormatType.Money);
+                FormatTextEdit(txtTongSoTien, TextFormatType.Money);
+                FormatTextEdit(txtTongChietKhau, TextFormatType.Money);
+                FormatTextEdit(txtPhiShip, TextFormatType.Money);
+                FormatTextEdit(txtTienChuaThue, TextFormatType.Money);
+                FormatTextEdit(txtTienThue, TextFormatType.Money);
                 FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
                 // Totals, tax and change due are computed, so the user cannot type into them.
                 txtTienChuaThue.Properties.ReadOnly = true;
@@ -626,7 +626,7 @@ namespace BanLe
                             throw new CustomException(
                                 string.Format(
                                     @"Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",
-                                    Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.UserException);
+                                    Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
                 else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -639,7 +639,7 @@ namespace BanLe
                             throw new CustomException(
                                 string.Format(
                                     @"Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",
-                                    Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.UserException);
+                                    Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
                 FrmProgressBar.StartShowProgress();

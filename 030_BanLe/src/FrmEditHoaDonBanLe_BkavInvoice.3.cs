@@ -39,7 +39,7 @@ namespace BanLe
                     // When opening and deleting needs a card scan, only users with the Admin role
                     // or the SupAdmin user skip the password dialog. Cancelling the dialog aborts
                     // the whole reset.
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.No)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (User.CurUser.RoleList.Contains("Admin") || User.CurUser.UserName == "SupAdmin")
                         {
@@ -60,7 +60,7 @@ namespace BanLe
                 }
                 if (!check)
                     return;
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.No)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep)
                 {
                     // Unsaved lines trigger a prompt. Choosing Yes saves and aborts if the save
                     // fails. Choosing No writes the receipt number, total and item names to the
@@ -339,7 +339,7 @@ namespace BanLe
                 // total-based discount setting is off.
                 if (_EditState != EditState.ADDNEW)
                     return;
-                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.No)
+                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
                     decimal value = 0;
                     if (txtTongSoTien.EditValue != null && txtTongSoTien.EditValue is decimal)
@@ -400,7 +400,7 @@ namespace BanLe
                 FillTongCong();
                 // When the setting forbids saving an underpaid receipt, CheckTienThuaThieu must
                 // pass. It also fails when either amount box holds no decimal.
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.No
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep
                     && !CheckTienThuaThieu())
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
@@ -581,7 +581,7 @@ namespace BanLe
                         // Only a primary- or alternate-key violation is retried. The message text
                         // decides which number clashed: the receipt number is checked first, then
                         // the issue number.
-                        if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.PK_AK_VIOLATED)
+                        if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                         {
                             ChungTu ctPhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                             if (ex.Message.Contains(txtSo.Text))

@@ -120,30 +120,30 @@ namespace BanLe
             if (tongckkhachhang > tonggiabia)
             {
                 txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.Warning);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.GeneralUserError);
             } 
 
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
 
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
 
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.GeneralUserError);
             }
 
             // The cast throws if the quantity total is null, for example when no row has a goods
@@ -151,7 +151,7 @@ namespace BanLe
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.Warning);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.GeneralUserError);
             }
 
             if (CommonLib.ConvertToString(txtKyHieuHoaDonInvoice.EditValue) == "")
@@ -168,7 +168,7 @@ namespace BanLe
             }
             // Unless multiple tax rates are allowed, the distinct values of the rate column
             // (Value10) must be a single one. An empty grid yields zero rows and passes.
-            if (Config.NhieuLoaiThueTren1HoaDon != DuocPhepNhieuLoaiThueTren1HoaDon.Cho)
+            if (Config.NhieuLoaiThueTren1HoaDon != DuocPhepNhieuLoaiThueTren1HoaDon.DuocPhep)
             {
                 DataTable dt = _GridDataSouce.DefaultView.ToTable(true, new string[] { "Value10" });
                 if (dt != null && dt.Rows.Count > 1)
@@ -192,7 +192,7 @@ namespace BanLe
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
 
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.Cho) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep) return true;
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
             {
@@ -208,7 +208,7 @@ namespace BanLe
                     // moment.
                     tk = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, kmct.VatTuHangHoa1ID);
                     if (tk.SoLuong < kmct.Value1)
-                        throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.NoMessage);
+                        throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                 }
             }
             catch (SqlException sqlex)
@@ -322,7 +322,7 @@ namespace BanLe
                     // When opening or deleting items does not require a card scan, closing a form
                     // with pending lines needs Admin role, the SupAdmin user, or a verified
                     // password.
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin") mofrm = true;
                         else
@@ -351,7 +351,7 @@ namespace BanLe
                 DataTable dt = customGridKhoanMuc.DataSource as DataTable;
                 // Logs a deletion entry listing the invoice number, total and item names whenever
                 // the voucher is not posted. This runs even if the user just chose to save.
-                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.Co
+                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.DuocPhep
                     && !_ChungTu.GhiSo && socount > 0)
                 {
                     string dsmh = "";
@@ -447,7 +447,7 @@ namespace BanLe
                     }
                 }
                 // The same flagged-row removal applies whenever negative stock is disallowed.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Cho)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -496,7 +496,7 @@ namespace BanLe
 
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Cho)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                                 {
                                     TonKho tonkhoxuat = null, tonkhonhap = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], out tonkhoxuat, out tonkhonhap);
@@ -540,7 +540,7 @@ namespace BanLe
                             // This casts the warehouse without checking it, so an empty warehouse
                             // throws here and the outer catch reports it.
                             TonKho tonkho = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"]);
-                            if (tonkho.SoLuong < (decimal)r["Value1"] && Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.Cho)
+                            if (tonkho.SoLuong < (decimal)r["Value1"] && Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep)
                             {
                                 if (_AllowShowMessageXuatHangAm)
                                 {

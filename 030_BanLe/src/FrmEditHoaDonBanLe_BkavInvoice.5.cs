@@ -232,7 +232,7 @@ namespace BanLe
 		{
 			try
 			{
-				if (_EditState == GeneralLibs.EditState.CREATE || _EditState == GeneralLibs.EditState.COPY)
+				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
 				{
 					if (!(cmbKho.EditValue is Guid) || ((Guid)cmbKho.EditValue) == Guid.Empty)
 					{
@@ -289,7 +289,7 @@ namespace BanLe
 							else
 							{
 								if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe
-									== GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.KHONG)
+									== GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.KhongDuocPhep)
 								{
 									if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới",
 										"Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Hand)
@@ -366,7 +366,7 @@ namespace BanLe
 			{
 				// Lines are added only while creating or copying an invoice; an existing invoice
 				// opened for editing ignores scans.
-				if (_EditState == GeneralLibs.EditState.CREATE || _EditState == GeneralLibs.EditState.COPY)
+				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
 				{
 					// A warehouse must be chosen first, because it sets the invoice number and the
 					// stock the lines are taken from.
@@ -470,7 +470,7 @@ namespace BanLe
 							else
 							{
 								if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe
-									== GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.KHONG)
+									== GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.KhongDuocPhep)
 								{
 									if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới",
 										"Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Hand)
@@ -593,7 +593,7 @@ namespace BanLe
 		{
 			try
 			{
-				if (_EditState == GeneralLibs.EditState.CREATE || _EditState == GeneralLibs.EditState.COPY)
+				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
 				{
 					btnReload_Click(null, null);
 				}

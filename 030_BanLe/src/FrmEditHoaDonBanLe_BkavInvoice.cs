@@ -246,7 +246,7 @@ namespace BanLe
         private void FrmEditHoaDonBanLe_Invoice_Load(object sender, EventArgs e)
         {
             if (DesignMode) return;
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Co)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 // Images are enabled for both the combo and the grid only when products are
                 // configured to carry images, and both read them through the local connection
@@ -390,7 +390,7 @@ namespace BanLe
                         cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
                     }
 
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                         cmbMaHang.SearchWithNumber = true;
                     else
                         cmbMaHang.SearchWithNumber = false;
@@ -405,7 +405,7 @@ namespace BanLe
 
 
 
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                         cmbMaHang.SearchWithNumber = true;
                     else
                         cmbMaHang.SearchWithNumber = false;

@@ -245,10 +245,10 @@ namespace BanLe
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTongDauHang, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtSoTienKhachDua, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtSoTienTraLai, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTongSoTien, TextFormatType.Number);
+                FrmBase.FormatTextEdit(txtTongDauHang, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoTien, TextFormatType.Money);
                 
                 FrmBase.FormatNumberInGridView(gridViewKhoanMuc);
 

@@ -155,7 +155,7 @@ timerKhuyenMai.Interval = 1000;
                     cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
                 }
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Yes)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
@@ -167,7 +167,7 @@ timerKhuyenMai.Interval = 1000;
                     cmbTimKiemHangHoa.AddVisibleColumn("Ma", "Mã", 120, 1);
                     cmbTimKiemHangHoa.AddVisibleColumn("Ten", "Tên", 320, 2);
                     cmbTimKiemHangHoa.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Yes)
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                         cmbTimKiemHangHoa.SearchWithNumber = true;
                     else cmbTimKiemHangHoa.SearchWithNumber = false;
                 }
@@ -429,7 +429,7 @@ timerKhuyenMai.Interval = 1000;
                         btnPrint.Enabled = false;
                         // The right is a bit flag. Edit shows only when the Update bit is set, and
                         // it stays disabled until the voucher is saved.
-                        if ((((int)CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Update))) > 0)
+                        if ((((int)CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Edit))) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -438,7 +438,7 @@ timerKhuyenMai.Interval = 1000;
                         {
                             btnEdit.Visible = false;
                         }
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Duoc)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         // This check runs after the configuration check and sets ReadOnly either
                         // way, so it decides the final state of the date field.
@@ -459,7 +459,7 @@ timerKhuyenMai.Interval = 1000;
                         btnSaveAndPrint.Enabled = false;//THÊM MỚI
                         btnSavePrintForeign.Enabled = true;//THÊM MỚI
                         btnPrint.Enabled = true;
-                        if ((((int)CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Update))) > 0)
+                        if ((((int)CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Edit))) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -497,13 +497,13 @@ timerKhuyenMai.Interval = 1000;
         {
             try
             {
-                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.StrictPositiveMoney0Dec);
-                FrmBase.FormatTextEdit(txtSoTienKhachDua, TextFormatType.StrictPositiveMoney0Dec);
-                FrmBase.FormatTextEdit(txtTienTruThuong, TextFormatType.StrictPositiveMoney0Dec);
-                FrmBase.FormatTextEdit(txtSoTienTraLai, TextFormatType.StrictPositiveMoney0Dec);
-                FrmBase.FormatTextEdit(txtTongGiaBia, TextFormatType.StrictPositiveMoney0Dec);
-                FrmBase.FormatTextEdit(txtTongSoTien, TextFormatType.StrictPositiveMoney0Dec);
-                FrmBase.FormatTextEdit(txtTongChietKhau, TextFormatType.StrictPositiveMoney0Dec);
+                FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTienTruThuong, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongGiaBia, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongSoTien, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongChietKhau, TextFormatType.Money);
 
                 FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
 

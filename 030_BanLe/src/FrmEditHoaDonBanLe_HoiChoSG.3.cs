@@ -402,7 +402,7 @@ namespace BanLe
 
                         if (NgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < NgayHienTai)
                         {
-                            throw new GeneralLibs.CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.OverAllowTimeLimitException);
+                            throw new GeneralLibs.CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -416,7 +416,7 @@ namespace BanLe
 
                         if (NgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= NgayHienTai)
                         {
-                            throw new GeneralLibs.CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.OverAllowTimeLimitException);
+                            throw new GeneralLibs.CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.GeneralUserError);
                         }
                     }
                 }
@@ -460,7 +460,7 @@ namespace BanLe
                 // password dialog aborts the reset.
                 if ((_EditState == EditState.EditMode || _EditState == EditState.AddNewMode) && dem > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (User.CurUser.RoleList.Contains("Admin") || User.CurUser.UserName == "SupAdmin")
                         {
@@ -485,7 +485,7 @@ namespace BanLe
                 // When the unsaved-invoice check is on, answering Yes saves first, and a failed
                 // save keeps the current invoice. Answering No discards it but writes its number,
                 // total and item names to the usage log.
-                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Co && !_ChungTu.GhiSo && dem > 0)
+                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep && !_ChungTu.GhiSo && dem > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -743,7 +743,7 @@ namespace BanLe
                 string s1 = store.Ten.ToUpper();
                 if (_EditState != EditState.AddNewMode) return;
                 // The tiers apply when this setting is Khong.
-                if (GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.Khong)
+                if (GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
 
                     decimal val = 0;

@@ -53,7 +53,7 @@ namespace BanLe
 
                 // Only checked when the configuration forbids saving an invoice the customer has
                 // not fully paid.
-                if (GeneralLibs.Config.DuocLuuHDBLKhiKhahDuaThieuTien == GeneralLibs.DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuoc && !CheckTienThuaThieu())
+                if (GeneralLibs.Config.DuocLuuHDBLKhiKhahDuaThieuTien == GeneralLibs.DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && !CheckTienThuaThieu())
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
                     txtSoTienKhachDua.SelectAll();
@@ -225,7 +225,7 @@ namespace BanLe
                         _ChungTu.InsertAndGhiSo();
                     else if (_EditState == EditState.Update)
                         _ChungTu.UpdateAndGhiSo();
-                    SetEditState(GeneralLibs.EditState.View);
+                    SetEditState(GeneralLibs.EditState.Saved);
                     return true;
                 }
                 catch (Exception exp)
@@ -234,7 +234,7 @@ namespace BanLe
                     // the message contains the invoice number, a new time-based number is
                     // generated. If it contains the issue number, that number is increased by 1.
                     // The save is then run again recursively.
-                    if ((exp is CustomException) && (exp as CustomException).ExceptionType == GeneralLibs.ExceptionType.Error)
+                    if ((exp is CustomException) && (exp as CustomException).ExceptionType == GeneralLibs.ExceptionType.GeneralUserError)
                     {
                         dataRow = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         string soMoi = CommonLib.TaoTienToSoPhieuTheoChuan("BL");
@@ -430,7 +430,7 @@ namespace BanLe
                         // division. On a new invoice, this sale's total is added first, so the
                         // figures shown include it.
                         int diemCo = tongDoanhSo / _TiLeTien1Diem;
-                        if (_EditState == GeneralLibs.EditState.Insert)
+                        if (_EditState == GeneralLibs.EditState.CreatingNew)
                         {
                             tongDoanhSo = _DoanhSo + Convert.ToInt32(tongTienHang);
                             diemCo = tongDoanhSo / _TiLeTien1Diem;
@@ -483,27 +483,27 @@ namespace BanLe
             if (chietKhau > theGiaBia)
             {
                 txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", GeneralLibs.ExceptionType.Warning);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", GeneralLibs.ExceptionType.Warning);
+                throw new CustomException("Hãy nhập số", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", GeneralLibs.ExceptionType.Warning);
+                throw new CustomException("Hãy nhập ngày", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", GeneralLibs.ExceptionType.Warning);
+                throw new CustomException("Hãy chọn khách hàng", GeneralLibs.ExceptionType.GeneralUserError);
             }
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", GeneralLibs.ExceptionType.Warning);
+                throw new CustomException("Hãy chọn kho xuất hàng", GeneralLibs.ExceptionType.GeneralUserError);
             }
             // When the tax selector is disabled, the rate with code V00 is forced in, so the save
             // always has a rate.
@@ -512,7 +512,7 @@ namespace BanLe
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", GeneralLibs.ExceptionType.Warning);
+                    throw new CustomException("Hãy chọn thuế suất", GeneralLibs.ExceptionType.GeneralUserError);
                 }
             }
             else
@@ -521,7 +521,7 @@ namespace BanLe
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", GeneralLibs.ExceptionType.Warning);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", GeneralLibs.ExceptionType.GeneralUserError);
             }
             return true;
         }
@@ -534,7 +534,7 @@ namespace BanLe
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
             // Stock is checked only when the configuration forbids issuing below zero.
-            if (GeneralLibs.Config.DuocPhepXuatHangAm != GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuoc)
+            if (GeneralLibs.Config.DuocPhepXuatHangAm != GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 return true;
 
             SqlConnection cnn = new SqlConnection(GeneralLibs.LocalSettings.ConnectString);
@@ -551,7 +551,7 @@ namespace BanLe
                     // exceeds that stock throws an Error-type exception.
                     TonKho tonKho = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, this.dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, k.VatTuHangHoa1ID);
                     if (tonKho.SoLuong < k.Value1)
-                        throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(k.VatTuHangHoa1ID).Ten), GeneralLibs.ExceptionType.Error);
+                        throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(k.VatTuHangHoa1ID).Ten), GeneralLibs.ExceptionType.GeneralUserError);
                 }
             }
             catch (SqlException exp)
@@ -675,9 +675,9 @@ namespace BanLe
                 // Closing with unsaved lines needs a password when the configuration requires it
                 // for removing scanned items. Admin role and the SupAdmin user skip the prompt,
                 // and a cancelled prompt keeps the form open.
-                if ((_EditState == GeneralLibs.EditState.Update || _EditState == GeneralLibs.EditState.Insert) && countSanPham > 0)
+                if ((_EditState == GeneralLibs.EditState.Modifying || _EditState == GeneralLibs.EditState.CreatingNew) && countSanPham > 0)
                 {
-                    if (GeneralLibs.Config.MoXoaHangCanQuetThe == GeneralLibs.DuocPhepMoXoaHangCanQuetThe.Duoc)
+                    if (GeneralLibs.Config.MoXoaHangCanQuetThe == GeneralLibs.DuocPhepMoXoaHangCanQuetThe.DuocPhep)
                     {
                         if (User.CurUser.RoleList.Contains("Admin") || User.CurUser.UserName == "SupAdmin")
                         {
@@ -706,7 +706,7 @@ namespace BanLe
                 {
                     // Offers to save only for an edited voucher that has lines and is not an order
                     // or a stock count.
-                    if (_EditState != GeneralLibs.EditState.View && _EditState != GeneralLibs.EditState.SaveAndPrint && _EditState != GeneralLibs.EditState.Delete
+                    if (_EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.SaveAndPrint && _EditState != GeneralLibs.EditState.Modifying
                         && ma != "PhieuDatHang" && ma != "PhieuKiemKe" && countSanPham > 0) //Trừ loại Chứng từ Đặt hàng và Kiểm kê
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -721,7 +721,7 @@ namespace BanLe
                 // When the configuration enables it, an unposted invoice with lines is written to
                 // the usage log with its number, total and item names. This happens even if the
                 // close was cancelled above.
-                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.CoKiem && !_ChungTu.GhiSo && countSanPham > 0)
+                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.DuocPhep && !_ChungTu.GhiSo && countSanPham > 0)
                 {
                     string tenhangs = "";
                     foreach (DataRow r in tb.Rows)

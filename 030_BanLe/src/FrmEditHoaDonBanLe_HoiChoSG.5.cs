@@ -70,7 +70,7 @@ namespace BanLe
 
                 // When negative stock is forbidden, a row marked as short of stock is dropped from
                 // the grid.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -252,7 +252,7 @@ namespace BanLe
                             }
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     // Xác định hàng tồn
                                     TonKho tonKhoToanBoHeThong = null;
@@ -322,7 +322,7 @@ namespace BanLe
 
                                     }
                                     else
-                                        dr["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTuHangHoa);
+                                        dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -336,7 +336,7 @@ namespace BanLe
 
                                     }
                                     else
-                                        dr["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTuHangHoa);
+                                        dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
                                 {
@@ -390,7 +390,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    dr["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTuHangHoa);
+                                    dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
                                 }
 
                             }
@@ -400,7 +400,7 @@ namespace BanLe
                             }
                             else
                             {
-                                dr["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vatTuHangHoa);
+                                dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
                             }
 
                             // Setting Value12 (list price) runs the Value12 case, which derives
@@ -426,7 +426,7 @@ namespace BanLe
                             if (t.SoLuong < (decimal)dr["Value1"])
                             {
                                 //Xác định hàng tồn
-                                if (!(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhepXuatHangAm))
+                                if (!(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep))
                                 {
                                     // When negative stock is allowed, a shortage is accepted and
                                     // the line is priced the same way as when stock is sufficient.
@@ -808,7 +808,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhepTaoMoi)
+                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 {
                                     //Create new goods in ban le screen
                                     if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)

@@ -289,7 +289,7 @@ namespace BanLe
         {            
             if (!base.DesignMode)
             {               
-                if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.csInactive)
+                if (GeneralLibs.Config.HangHoaKemAnh == GeneralLibs.DuocPhepHangHoaKemAnh.KhongDuocPhep)
                 {                    
                     // This branch runs when the product-image setting equals csInactive, and it
                     // turns image display on. The comparison is kept as written.
@@ -424,7 +424,7 @@ namespace BanLe
                     }
                     // Searching by number is turned on when the setting equals csInactive. The
                     // same assignment is repeated after the tax-rate combo is set up.
-                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.csInactive) this.cmbMaHang.SearchWithNumber = true;
+                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep) this.cmbMaHang.SearchWithNumber = true;
                     else this.cmbMaHang.SearchWithNumber = false;
                     this.cmbThueSuat.DataSource = Lists.DanhMucThueSuat.Instance.DataView;
                     this.cmbThueSuat.DisplayColumn = "Ma";
@@ -432,7 +432,7 @@ namespace BanLe
                     this.cmbThueSuat.AddVisibleColumn("Ma", "Mã thuế", 50);
                     this.cmbThueSuat.AddVisibleColumn("MucThueSuat", "% thuế", 30);
                     this.cmbThueSuat.AddVisibleColumn("Ten", "Diễn giải", 100);
-                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.csInactive) this.cmbMaHang.SearchWithNumber = true;
+                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep) this.cmbMaHang.SearchWithNumber = true;
                     else this.cmbMaHang.SearchWithNumber = false;
                     #endregion
 

@@ -139,16 +139,16 @@ namespace BanLe
         {
             try
             {
-                FormatTextEdit(txtTongSoLuong, TextFormatType.NumericPositive);
-                FormatTextEdit(txtSoTienKhachDua, TextFormatType.NumericPositive);
-                FormatTextEdit(txtSoTienTraLai, TextFormatType.NumericPositive);
-                FormatTextEdit(txtTongGiaBia, TextFormatType.NumericPositive);
-                FormatTextEdit(txtTongSoTien, TextFormatType.NumericPositive);
-                FormatTextEdit(txtTongChietKhau, TextFormatType.NumericPositive);
-                FormatTextEdit(txtPhiShip, TextFormatType.NumericPositive);
-                FormatTextEdit(txtTienChuaThue, TextFormatType.NumericPositive);
-                FormatTextEdit(txtTienThue, TextFormatType.NumericPositive);
-                FormatTextEdit(txtTienGiam, TextFormatType.NumericPositive);
+                FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                FormatTextEdit(txtTongGiaBia, TextFormatType.Money);
+                FormatTextEdit(txtTongSoTien, TextFormatType.Money);
+                FormatTextEdit(txtTongChietKhau, TextFormatType.Money);
+                FormatTextEdit(txtPhiShip, TextFormatType.Money);
+                FormatTextEdit(txtTienChuaThue, TextFormatType.Money);
+                FormatTextEdit(txtTienThue, TextFormatType.Money);
+                FormatTextEdit(txtTienGiam, TextFormatType.Money);
                 FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
                 txtTienChuaThue.Properties.ReadOnly = true;
                 txtTienThue.Properties.ReadOnly = true;
@@ -652,7 +652,7 @@ namespace BanLe
                        // edited through the 13th and is refused from the 14th. Neither the BoGhiSo
                        // call nor any event wiring happens before this throw.
                        if (dt.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dtNow)
-                           throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                           throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
                 else if (Config.SoNgayDuocPhepSuaHoaDon== 0)
@@ -665,7 +665,7 @@ namespace BanLe
                         // <= today refuses any invoice dated today or earlier. Only an invoice
                         // with a future date can still be edited.
                         if (dt.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dtNow)
-                            throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                            throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
 

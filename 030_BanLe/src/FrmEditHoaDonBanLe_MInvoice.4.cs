@@ -32,7 +32,7 @@ namespace BanLe
                 // pass it.
                 if ((this._EditState == EditState.EDIT || this._EditState == EditState.INSERT) && rowCount > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin")
                         {
@@ -367,7 +367,7 @@ namespace BanLe
 
                 if (_EditState == EditState.INSERT)
                 {
-                    if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.Khong)
+                    if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                     {
 
                         decimal tongNoTaiThoiDiemHoaDon = 0;
@@ -424,7 +424,7 @@ namespace BanLe
 
                     // When the config forbids saving with too little cash, the save stops here and
                     // focus returns to the cash-received box with its text selected for re-entry.
-                    if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Khong && !CheckTienThuaThieu())
+                    if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && !CheckTienThuaThieu())
                     {
                         MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
                         this.txtSoTienKhachDua.SelectAll();
@@ -592,9 +592,9 @@ namespace BanLe
                         // The invoice and its slip are written and posted together. INSERT inserts
                         // them, EDIT updates them, and any other state writes nothing but still
                         // reaches REFRESH and returns true.
-                        if (_EditState == GeneralLibs.EditState.INSERT)
+                        if (_EditState == GeneralLibs.EditState.CreatingNew)
                             _ChungTu.InsertAndGhiSo();
-                        else if (_EditState == GeneralLibs.EditState.EDIT)
+                        else if (_EditState == GeneralLibs.EditState.Modifying)
                             _ChungTu.UpdateAndGhiSo();
 
                         SetEditState(GeneralLibs.EditState.REFRESH);
@@ -604,7 +604,7 @@ namespace BanLe
 
                     catch (Exception ex)
                     {
-                        if (ex is CustomException && (ex as GeneralLibs.CustomException).ExceptionType == ExceptionType.DatabaseCheckError)
+                        if (ex is CustomException && (ex as GeneralLibs.CustomException).ExceptionType == ExceptionType.GeneralUserError)
                         {
                             ChungTu hoaDonBL = _ChungTu.DanhSachChungTuPhuThuoc[0];
                             // The error text is matched against the invoice number first and then

@@ -122,32 +122,32 @@ namespace BanLe
             if (tongck > tonggiabia)
             {
                 txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.VerifyInfo);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.InvalidInputInfo);
             }
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.VerifyInfo);
+                throw new CustomException("Hãy nhập số", ExceptionType.InvalidInputInfo);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.VerifyInfo);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.InvalidInputInfo);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.VerifyInfo);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.InvalidInputInfo);
             }
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.VerifyInfo);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.InvalidInputInfo);
             }
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.VerifyInfo);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.InvalidInputInfo);
             }
             {
                 if (CommonLib.ConvertToString(cmbKyHieuHoaDonInvoice.EditValue) == "")
@@ -165,7 +165,7 @@ namespace BanLe
                     return false;
                 }
             }
-            if (Config.NhieuLoaiThueTren1HoaDon != DuocPhepNhieuLoaiThueTren1HoaDon.Cho)
+            if (Config.NhieuLoaiThueTren1HoaDon != DuocPhepNhieuLoaiThueTren1HoaDon.DuocPhep)
             {
                 DataTable dtDistinct = _GridDataSouce.DefaultView.ToTable(true, new string[] { "Value10" });
                 if (dtDistinct != null && dtDistinct.Rows.Count > 1)
@@ -183,7 +183,7 @@ namespace BanLe
             {
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 using (SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString))
                 {
@@ -197,7 +197,7 @@ namespace BanLe
                         {
                             TonKho ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, kmct.VatTuHangHoa1ID);
                             if (ton.SoLuong < kmct.Value1)
-                                throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.Warning);
+                                throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                         }
                     }
                     catch (System.Data.SqlClient.SqlException ex)
@@ -320,7 +320,7 @@ namespace BanLe
                 bool option = true;
                 if ((_EditState == EditState.NEW || _EditState == EditState.EDIT) && dongNhapVatTuHang > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongCho)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin")
                         {
@@ -352,7 +352,7 @@ namespace BanLe
                 }
 
                 DataTable dtTemp = customGridKhoanMuc.DataSource as DataTable;
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Co)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep)
                 {
                     if (!_ChungTu.GhiSo && dongNhapVatTuHang > 0)
                     {
@@ -454,7 +454,7 @@ namespace BanLe
                     }
 
                 }
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -506,7 +506,7 @@ namespace BanLe
 
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonMax = null, ton = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)dr["VatTuHangHoa1ID"], out ton, out tonMax);
@@ -545,7 +545,7 @@ namespace BanLe
                     case "Value1":
                         if (dr["Value1"] is decimal)
                         {
-                            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 TonKho ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)dr["VatTuHangHoa1ID"]);
                                 if (ton.SoLuong < (decimal)dr["Value1"])

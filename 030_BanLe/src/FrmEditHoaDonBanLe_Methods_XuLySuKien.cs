@@ -33,9 +33,9 @@ namespace BanLe
                 bool rs = true;
                 // A password check is needed only when an invoice in progress already has lines.
                 // Clearing an empty or already-saved form never prompts.
-                if ((_EditState == EditState.EDIT||_EditState == EditState.ADD) && rsv > 0)
+                if ((_EditState == EditState.Modifying||_EditState == EditState.CreatingNew) && rsv > 0)
                 {
-                if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KHONG_DUOC_PHEP)
+                if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                 {
                     // Admins and the SupAdmin account skip the password dialog. Everyone else must
                     // confirm, or the form is left untouched.
@@ -61,7 +61,7 @@ namespace BanLe
                 // When configured, abandoning a sale that was never posted offers to save it
                 // first. A failed save aborts the reset. Declining writes a usage-log entry
                 // listing the invoice number, total and item names.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.CO_KIEM_TRA_KHI_XOA_HOA_DON_KHONG_LUU)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep)
                 {
                     if (!_ChungTu.GhiSo && rsv>0)
                     {
@@ -215,7 +215,7 @@ namespace BanLe
                 // The new invoice starts unposted. Reset checks this flag the next time to decide
                 // whether to warn about unsaved work.
                 _ChungTu.GhiSo = false;
-                SetEditState(EditState.ADD);
+                SetEditState(EditState.CreatingNew);
 
                 FrmProgressBar.FinishShowProgress();
 
@@ -241,7 +241,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.ADD || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();
@@ -267,7 +267,7 @@ namespace BanLe
                 // being edited. Other stores print one copy, and only after a successful save.
                 if (DanhMucStore.CheckStoreName("VALRAREL"))
                 {
-                    if (_EditState == EditState.ADD || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -283,7 +283,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.ADD || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                             PrintForeignLanguage(false);
@@ -371,9 +371,9 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
             {
                 Store s = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                 string tenStoreUpper = s.Ten.ToUpper();
-                if (_EditState == EditState.ADD)
+                if (_EditState == EditState.CreatingNew)
                 {
-                    if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KHONG_DUOC_PHEP)
+                    if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                     {
                         decimal _TongTienHoaDonKhiTinhChietKhau = 0;
                         if (txtTongSoTien.EditValue != null && txtTongSoTien.EditValue is decimal)
@@ -422,7 +422,7 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                 // Totals are recomputed before the cash check, so the amount tendered is compared
                 // with the current total.
                 FillTongCong();
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.PHAI_DU_TIEN_MOI_LUU_DUOC)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep)
                 {
                     if (!CheckTienThuaThieu())
                     {
@@ -558,17 +558,17 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                     FrmProgressBar.StartShowProgress("Đang lưu");
                     // ADD inserts and EDIT updates. Both post to the ledger in the same call,
                     // since GhiSo was set to true above.
-                    if (_EditState == EditState.ADD)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         _ChungTu.InsertAndGhiSo();
                     }
-                    else if (_EditState == EditState.EDIT)
+                    else if (_EditState == EditState.Modifying)
                     {
                         _ChungTu.UpdateAndGhiSo();
                     }
 
 
-                    SetEditState(EditState.UPDATED);
+                    SetEditState(EditState.Modifying);
                     return true;
                 }
                 catch (Exception ex)
@@ -577,7 +577,7 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                     // number clashes. The matching number is regenerated, and Save runs again
                     // recursively. This call still returns false even when the retry saves, so
                     // callers such as SaveAndPrint will not print after a retry.
-                    if (ex is CustomException && ((CustomException)ex).ExceptionType == ExceptionType.SDK_EXCEPTION)
+                    if (ex is CustomException && ((CustomException)ex).ExceptionType == ExceptionType.GeneralUserError)
                     {
 
                         ChungTu _PhieuXuat = _ChungTu.DanhSachChungTuPhuThuoc[0];

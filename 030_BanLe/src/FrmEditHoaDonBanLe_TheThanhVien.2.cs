@@ -620,7 +620,7 @@ namespace BanLe
 
                         // Whatever this setting does is overwritten two lines below: only admins
                         // can change the date.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhepSuaNgayHoaDon) dateNgay.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep) dateNgay.Properties.ReadOnly = true;
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin")) dateNgay.Properties.ReadOnly = false;
                         else dateNgay.Properties.ReadOnly = true;
 

@@ -176,13 +176,13 @@ namespace BanLe
         {
             try
             {
-                BasicForms.FrmBase.FormatTextEdit(txtTongSoLuong, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtSoTienKhachDua, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTienTruThuong, BasicForms.TextFormatType.Number);// Trừ số tiền
-                BasicForms.FrmBase.FormatTextEdit(txtSoTienTraLai, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTongGiaBia, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTongSoTien, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTongChietKhau, BasicForms.TextFormatType.Number);
+                BasicForms.FrmBase.FormatTextEdit(txtTongSoLuong, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtSoTienKhachDua, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTienTruThuong, BasicForms.TextFormatType.Money);// Trừ số tiền
+                BasicForms.FrmBase.FormatTextEdit(txtSoTienTraLai, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongGiaBia, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongSoTien, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongChietKhau, BasicForms.TextFormatType.Money);
 
                 BasicForms.FrmBase.FormatNumberInGridView(this.customGridKhoanMuc.gridViewKhoanMuc);
                 this.txtTongSoLuong.Properties.ReadOnly = true;
@@ -585,7 +585,7 @@ namespace BanLe
                         // earlier than today. Example with N = 3: an invoice dated the 1st can be
                         // edited through the 4th and is blocked from the 5th.
                         if (theN.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < thisDay)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.DateTimeInvalid);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
                 else if (GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -598,7 +598,7 @@ namespace BanLe
                         // With a limit of 0 the comparison is <=, so a document dated today is
                         // already blocked. Only documents dated after today pass.
                         if (theN.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= thisDay)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.DateTimeInvalid);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
 

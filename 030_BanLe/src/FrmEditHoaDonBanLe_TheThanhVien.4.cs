@@ -594,7 +594,7 @@ namespace BanLe
                     // renewed. If it names the invoice number, a fresh invoice number is built
                     // from the current time. If it names the stock-issue slip number, that slip
                     // number is increased by one. Save then runs again with the new number.
-                    if (ex is GeneralLibs.CustomException && (ex as GeneralLibs.CustomException).ExceptionType == GeneralLibs.ExceptionType.DuplicateKey)
+                    if (ex is GeneralLibs.CustomException && (ex as GeneralLibs.CustomException).ExceptionType == GeneralLibs.ExceptionType.SoChungTuDaCo)
                     {
                         Vouchers.ChungTu chungTu = _ChungTu.DanhSachChungTuPhuThuoc[0] as Vouchers.ChungTu;
                         string so1 = GeneralLibs.CommonLib.TaoTienToSoPhieuTheoChuan("BL");

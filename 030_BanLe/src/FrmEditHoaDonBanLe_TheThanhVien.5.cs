@@ -160,35 +160,35 @@ namespace BanLe
             if (Value4 > TongGiaBia)
             {
                 txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.User_Input_Missing);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.LackOfInputInfo);
             }
 
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.User_Input_Missing);
+                throw new CustomException("Hãy nhập số", ExceptionType.LackOfInputInfo);
             }
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.User_Input_Missing);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.LackOfInputInfo);
             }
             if ((cmbDoiTuong.EditValue is Guid) == false || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.User_Input_Missing);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.LackOfInputInfo);
             }
             if ((cmbKho.EditValue is Guid) == false || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.User_Input_Missing);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.LackOfInputInfo);
             }
             if (cmbThueSuat.Enabled == true)
             {
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.User_Input_Missing);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.LackOfInputInfo);
                 }
             }
             else
@@ -199,7 +199,7 @@ namespace BanLe
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
             {
                 cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.User_Input_Missing);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.LackOfInputInfo);
             }
 
             return true;
@@ -214,7 +214,7 @@ namespace BanLe
 
             // Stock is checked only when the configuration forbids selling below zero; otherwise
             // every sale passes.
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
             {
                 using (System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(LocalSettings.ConnectString))
                 {
@@ -233,7 +233,7 @@ namespace BanLe
                             // Each item line is checked on its own, so two lines for the same item
                             // are not summed against the stock.
                             if (ton.SoLuong < kmct.Value1)
-                                throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.BUSINESS_RULE_EXCEPTION);
+                                throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                         }
                     }
                     catch (System.Data.SqlClient.SqlException ex)
@@ -335,7 +335,7 @@ namespace BanLe
 					{
 						// When the configuration requires it, users who are not admins must
 						// confirm a password before they may close with items on the invoice.
-						if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+						if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
 						{
 							if (CustomSecurity.User.CurUser.RoleList.Contains("Admin") == true ||
 								CustomSecurity.User.CurUser.UserName == "SupAdmin" )
@@ -387,7 +387,7 @@ namespace BanLe
 
                 // The line-item names are written to the usage log so that an invoice discarded
                 // without saving can be traced.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Co && _ChungTu.GhiSo == false && rowCount > 0 && chheck_Pass == true)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep && _ChungTu.GhiSo == false && rowCount > 0 && chheck_Pass == true)
                 {
                     string str_NameItem = "";
                     VatTuHangHoa _vatTuHangHoa;
@@ -458,7 +458,7 @@ namespace BanLe
                 // configuration forbids selling below zero.
                 if (!Lists.DanhMucStore.CurrentStoreNameUpper().Contains("MIREVEXSG"))
                 {
-                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                     {
                         if (_DetectedHangTonAm != null)
                         {

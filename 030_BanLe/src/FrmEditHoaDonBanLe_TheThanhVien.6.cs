@@ -93,7 +93,7 @@ namespace BanLe
                                     // The stock block applies only when negative issue is disabled
                                     // in config and the store name does not contain the listed
                                     // text.
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongChoPhepXuatHangAm)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {
                                         tonTaiKhoNay = null;
                                         tonToanBo = null;
@@ -159,7 +159,7 @@ namespace BanLe
                                         row["Value8"] = ctkm.ChietKhauKhuyenMai;
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                    else row["Value8"] = Lists.(vt).ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -171,7 +171,7 @@ namespace BanLe
                                         row["Value8"] = ctkm.ChietKhauKhuyenMai;
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                    else row["Value8"] = Lists.(vt).ChietKhauBanLe;
 
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
@@ -215,7 +215,7 @@ namespace BanLe
                                     }
                                     else
                                     {
-                                        row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                        row["Value8"] = Lists.(vt).ChietKhauBanLe;
                                     }
                             }
                             else
@@ -227,7 +227,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                    row["Value8"] = Lists.(vt).ChietKhauBanLe;
                                 }
                             }
                             row["Value12"] = vt.GiaBia;
@@ -239,7 +239,7 @@ namespace BanLe
                         if (row["Value1"] is decimal)
                         {
                             TonKho sl = Lists.TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (System.Guid)cmbKho.EditValue, (System.Guid)row["VatTuHangHoa1ID"]);
-                            if (sl.SoLuong < (decimal)row["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongChoPhepXuatHangAm)
+                            if (sl.SoLuong < (decimal)row["Value1"] && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 #region.Kiểm tra tồn kho nếu không có tính năng xuất hàng âm hoặc có tính năng xuất hàng âm có giới hạn
                                 // Nếu tồn là âm thì message cảnh báo 

@@ -168,7 +168,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Cho)
+                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 {
                                     if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo",
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)

@@ -27,7 +27,7 @@ namespace BanLe
         {
             if (DesignMode) return;
 
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Co)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 // Image display and its connection string are set on the item combo and the line
                 // grid together, so that both show the same pictures.
@@ -169,12 +169,12 @@ namespace BanLe
                     }
                     // The same SearchWithNumber setting is applied twice in a row. The second
                     // assignment yields the same value as the first.
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.MacDinhCo)
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                         this.cmbMaHang.SearchWithNumber = true;
                     else
                         this.cmbMaHang.SearchWithNumber = false;
 
-                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.MacDinhCo)
+                    if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                         this.cmbMaHang.SearchWithNumber = true;
                     else
                         this.cmbMaHang.SearchWithNumber = false;
@@ -462,7 +462,7 @@ namespace BanLe
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = false;
 
-                        if ((CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & CustomSecurity.Right.Update) > 0)
+                        if ((CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -474,7 +474,7 @@ namespace BanLe
                         // The admin check that follows always overwrites this setting. In effect,
                         // only SupAdmin or Admin users can edit the date, whatever the config
                         // says.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             this.dateNgay.Properties.ReadOnly = true;
                         if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                             this.dateNgay.Properties.ReadOnly = false;
@@ -494,7 +494,7 @@ namespace BanLe
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = true;
 
-                        if ((CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & CustomSecurity.Right.Update) > 0)
+                        if ((CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -531,12 +531,12 @@ namespace BanLe
         {
             try
             {
-                BasicForms.FrmBase.FormatTextEdit(txtTongSoLuong, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtSoTienKhachDua, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtSoTienTraLai, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTongGiaBia, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTongSoTien, BasicForms.TextFormatType.Number);
-                BasicForms.FrmBase.FormatTextEdit(txtTongChietKhau, BasicForms.TextFormatType.Number);
+                BasicForms.FrmBase.FormatTextEdit(txtTongSoLuong, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtSoTienKhachDua, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtSoTienTraLai, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongGiaBia, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongSoTien, BasicForms.TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongChietKhau, BasicForms.TextFormatType.Money);
                 BasicForms.FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
 
                 txtTongSoLuong.Properties.ReadOnly = true;

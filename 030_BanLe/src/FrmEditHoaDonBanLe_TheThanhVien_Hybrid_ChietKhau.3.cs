@@ -350,7 +350,7 @@ namespace BanLe
                         DateTime sNgay = System.Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                         DateTime sNgayhientai = System.Convert.ToDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"));
                         if (sNgay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < sNgayhientai)
-                            throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.LeGiaCanDangKyTruoc);
+                            throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
                 else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -360,7 +360,7 @@ namespace BanLe
                         DateTime sNgay = System.Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                         DateTime sNgayhientai = System.Convert.ToDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"));
                         if (sNgay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= sNgayhientai)
-                            throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.LeGiaCanDangKyTruoc);
+                            throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }
                 FrmProgressBar.StartShowProgress();

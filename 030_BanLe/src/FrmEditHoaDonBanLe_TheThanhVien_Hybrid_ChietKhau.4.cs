@@ -38,7 +38,7 @@ namespace BanLe
                 // the voucher, so both use the current grid contents rather than values left from
                 // an earlier edit.
                 FillTongCong();
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.OFF)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep)
                 {
                     if (!CheckTienThuaThieu())
                     {
@@ -266,7 +266,7 @@ namespace BanLe
                     // names the invoice number, a date-and-time based number replaces it. If it
                     // names the stock-issue number, that number is incremented by 1. This call
                     // returns false whatever the retry returns.
-                    if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.EXISTING)
+                    if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu ctXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         String sophieu = CommonLib.TaoTienToSoPhieuTheoChuan("BL");
@@ -447,31 +447,31 @@ namespace BanLe
             if (tongchietkhau > tonggiabia)
             {
                 txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.WARNING);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.GeneralUserError);
             }
 
             if (txtSo.Text == "")
             {
                 txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.WARNING);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
 
             if (dateNgay.Text == "")
             {
                 dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.WARNING);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
 
             if (!(cmbDoiTuong.EditValue is Guid) || !((Guid)cmbDoiTuong.EditValue != Guid.Empty))
             {
                 cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
 
             if (!(cmbKho.EditValue is Guid) || !((Guid)cmbKho.EditValue != Guid.Empty))
             {
                 cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.GeneralUserError);
             }
 
             if (cmbThueSuat.Enabled)
@@ -479,7 +479,7 @@ namespace BanLe
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.WARNING);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
                 }
             }
             else
@@ -491,7 +491,7 @@ namespace BanLe
                 (decimal)txtTongSoLuong.EditValue == 0)
             {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.WARNING);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.GeneralUserError);
             }
 
             return true;
@@ -509,7 +509,7 @@ namespace BanLe
             }
 
             // With negative stock allowed, the stock query is skipped entirely.
-            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.ON)
+            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
             {
                 return true;
             }
@@ -528,7 +528,7 @@ namespace BanLe
                     // invoice date, so movements at that exact moment are left out. Any line whose
                     // quantity exceeds it stops the check with an ERROR.
                     TonKho tk = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, kmct.VatTuHangHoa1ID);
-                    if (tk.SoLuong < kmct.Value1) throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.ERROR);
+                    if (tk.SoLuong < kmct.Value1) throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                 }
             }
             catch (SqlException exc) { throw new CustomException(CustomException.GetSqlExceptionMessage(exc)); }

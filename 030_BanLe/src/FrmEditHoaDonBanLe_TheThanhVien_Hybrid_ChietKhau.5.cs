@@ -39,7 +39,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == GeneralLibs.EditState.Create || _EditState == GeneralLibs.EditState.Edit)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                 {
                     // Both the warehouse and the tax rate must be chosen before any key is
                     // handled, not only Enter. Otherwise the warning shows and nothing is added.
@@ -250,7 +250,7 @@ namespace BanLe
             try
             {
                 // The periodic catalogue reload is skipped while a new invoice is being created.
-                if (_EditState != GeneralLibs.EditState.Create)
+                if (_EditState != GeneralLibs.EditState.CreatingNew)
                 {
                     btnReload_Click(null, null);
                 }
@@ -295,7 +295,7 @@ namespace BanLe
                 }
                 // The promotion label is shown only while creating or editing, and only when a
                 // programme is active. When no customer is chosen, it is hidden.
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == GeneralLibs.EditState.Create || _EditState == GeneralLibs.EditState.Edit))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying))
                 {
                     KhuyenMai.DoiTuongKhuyenMai dOTKM = null;
 
@@ -557,7 +557,7 @@ namespace BanLe
                 return;
             // When creating, the invoice date is reset to the current system time. Stock is
             // counted up to one second before it, from the latest closing point.
-            if (_EditState == GeneralLibs.EditState.Create)
+            if (_EditState == GeneralLibs.EditState.CreatingNew)
                 dateNgay.EditValue = GeneralLibs.CommonLib.GetSystemDateTime();
             System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(GeneralLibs.LocalSettings.ConnectString);
             try

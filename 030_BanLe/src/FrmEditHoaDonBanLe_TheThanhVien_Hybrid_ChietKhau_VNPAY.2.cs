@@ -475,12 +475,12 @@ namespace BanLe
         {
             try
             {
-                FormatTextEdit(txtTongSoLuong, TextFormatType.Number);
-                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Number);
-                FormatTextEdit(txtSoTienTraLai, TextFormatType.Number);
-                FormatTextEdit(txtTongGiaBia, TextFormatType.Number);
-                FormatTextEdit(txtTongSoTien, TextFormatType.Number);
-                FormatTextEdit(txtTongChietKhau, TextFormatType.Number);
+                FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                FormatTextEdit(txtTongGiaBia, TextFormatType.Money);
+                FormatTextEdit(txtTongSoTien, TextFormatType.Money);
+                FormatTextEdit(txtTongChietKhau, TextFormatType.Money);
                 FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
                 // The totals and change fields are computed values, so they are read-only; the
                 // discount field stays editable except in the MELVEVIO store.

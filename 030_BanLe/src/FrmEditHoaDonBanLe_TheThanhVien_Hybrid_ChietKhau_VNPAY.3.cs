@@ -433,7 +433,7 @@ namespace BanLe
                         // still be edited on the 4th but not on the 5th.
                         if (Ngay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < NgayNow)
                         {
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.Warning);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.GeneralUserError);
                         }
 
                     }
@@ -449,7 +449,7 @@ namespace BanLe
                         // negative limit skips the date check entirely.
                         if (Ngay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= NgayNow)
                         {
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.Warning);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.GeneralUserError);
                         }
 
                     }
@@ -509,7 +509,7 @@ namespace BanLe
                     // When Config.MoXoaHangCanQuetThe is Khong and the invoice has lines, only
                     // Admin or SupAdmin can clear it without entering a password. Cancelling the
                     // dialog leaves the current invoice untouched.
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin")
                         {
@@ -532,7 +532,7 @@ namespace BanLe
 
 
                 //Kiểm tra thông báo nguồn lỗi
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Khong && _ChungTu.GhiSo == false && value > 0)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep && _ChungTu.GhiSo == false && value > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?"
                         , "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -641,7 +641,7 @@ namespace BanLe
                 // The member-card discount is cleared together with the card fields, so it cannot
                 // carry over to the next invoice.
                 _PhanTramCK = 0;
-                SetEditState(GeneralLibs.EditState.New);
+                SetEditState(GeneralLibs.EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
             }
             catch (SqlException ex)
@@ -660,7 +660,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == GeneralLibs.EditState.New || _EditState == GeneralLibs.EditState.Edit)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                 {
                     if (Save()) Print();
                 }
@@ -687,7 +687,7 @@ namespace BanLe
             {
                 if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == GeneralLibs.EditState.New || _EditState == GeneralLibs.EditState.Edit)
+                    if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -703,7 +703,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == GeneralLibs.EditState.New || _EditState == GeneralLibs.EditState.Edit)
+                    if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     {
                         if (Save()) PrintForeignLanguage(false);
                     }
@@ -794,8 +794,8 @@ namespace BanLe
                 // when this method would return early.
                 string StoreTenUpper = Store.Ten.ToUpper();
 
-                if (!(_EditState == GeneralLibs.EditState.New)) return;
-                if (Config.MoChietKhauTheoTongTienHoaDon == GeneralLibs.DuocPhepMoChietKhauTheoTongTienHoaDon.Khong)
+                if (!(_EditState == GeneralLibs.EditState.CreatingNew)) return;
+                if (Config.MoChietKhauTheoTongTienHoaDon == GeneralLibs.DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
                     decimal _TotalMoney = 0;
                     if (this.txtTongSoTien.EditValue != null && this.txtTongSoTien.EditValue is decimal) _TotalMoney = (decimal)this.txtTongSoTien.EditValue;

@@ -54,7 +54,7 @@ namespace BanLe
                 // Totals are recomputed first, so the paid-amount and discount checks see the
                 // current grid contents.
                 FillTongCong();
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Co && !CheckTienThuaThieu())
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep && !CheckTienThuaThieu())
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
                     this.txtSoTienKhachDua.SelectAll();
@@ -264,7 +264,7 @@ namespace BanLe
                     // it names the stock-issue number, that number is bumped by one. Save then
                     // runs again recursively, but this call still returns false whatever the retry
                     // does.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.GIATRIDATO_LOI)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.InvalidInputInfo)
                     {
                         ChungTu _chungtuXuatKho = this._ChungTu.DanhSachChungTuPhuThuoc[0];
 
@@ -423,35 +423,35 @@ namespace BanLe
             if (tongTienCK > tongTienHang)
             {
                 this.txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.DIEULON);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.GeneralUserError);
             }
 
             if (this.txtSo.Text == "")
             {
                 this.txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.DIEULON);
+                throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
             }
             if (this.dateNgay.Text == "")
             {
                 this.dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.DIEULON);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbDoiTuong.EditValue is Guid) || (Guid)this.cmbDoiTuong.EditValue == Guid.Empty)
             {
                 this.cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.DIEULON);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
             }
             if (!(this.cmbKho.EditValue is Guid) || (Guid)this.cmbKho.EditValue == Guid.Empty)
             {
                 this.cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.DIEULON);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.GeneralUserError);
             }
             if (cmbThueSuat.Enabled)
             {
                 if (this.cmbThueSuat.EditValue == null || (Guid)this.cmbThueSuat.EditValue == Guid.Empty)
                 {
                     this.cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.DIEULON);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
                 }
             }
             else
@@ -462,7 +462,7 @@ namespace BanLe
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)this.txtTongSoLuong.EditValue == 0)
             {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.DIEULON);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.GeneralUserError);
             }
 
             return true;
@@ -477,7 +477,7 @@ namespace BanLe
             }
             // The stock check runs only when the setting equals Duoc. Any other setting returns
             // true without querying.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.Duoc) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep) return true;
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
 
@@ -500,7 +500,7 @@ namespace BanLe
                     // Each line is compared on its own. Two lines for the same item are each
                     // tested against the full balance.
                     if (tonKho.SoLuong < kmct.Value1)
-                        throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.KHONGDUHANG);
+                        throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.XuatHangAm);
                 }
             }
             catch (SqlException ex)

@@ -41,7 +41,7 @@ namespace BanLe
                 // lines. Admin-role users and the SupAdmin account skip it.
                 if ((_EditState == EditState.Sua || _EditState == EditState.Them) && ChiTieuKyKeCount > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin") AllowClose = true;
                         else
@@ -86,7 +86,7 @@ namespace BanLe
                 DataTable _DataTable = customGridKhoanMuc.DataSource as DataTable;
                 // Records an unsaved invoice being closed, with its number, total and item names,
                 // so that abandoned sales can be audited.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Co //Cái này ko phải xóa, đơn giản là để kiểm tra hóa đơn bán lẻ luc nào cũng được lưu
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep //Cái này ko phải xóa, đơn giản là để kiểm tra hóa đơn bán lẻ luc nào cũng được lưu
                     && !_ChungTu.GhiSo && ChiTieuKyKeCount > 0)
                 {
                     string Ten_Ths = "";
@@ -149,7 +149,7 @@ namespace BanLe
                 }
                 // The removal also runs when negative stock is allowed, to drop rows flagged by
                 // the zero-stock check.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Co)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -198,7 +198,7 @@ namespace BanLe
                             catch (Exception) { }
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Co)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                                 {
                                     TonKho TonKhoNayKhoNay = null, TonKhoNayToanBo = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref TonKhoNayKhoNay, ref TonKhoNayToanBo);
@@ -245,7 +245,7 @@ namespace BanLe
                                         Row["Value8"] = ctKM.ChietKhauKhuyenMai + _PhanTramCK;
                                         Row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else Row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                    else Row["Value8"] = (vt).ChietKhauBanLe;
                                 }
 
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.TheoNhomHang)
@@ -260,7 +260,7 @@ namespace BanLe
                                         Row["Value8"] = ctKM.ChietKhauKhuyenMai + _PhanTramCK;
                                         Row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else Row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                    else Row["Value8"] = (vt).ChietKhauBanLe;
                                 }
 
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.TheoTongTienTichLuy)
@@ -324,7 +324,7 @@ namespace BanLe
                             TonKho tonKho = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"]);
                             // The check runs only when the configuration does not permit issuing
                             // goods into negative stock.
-                            if (tonKho.SoLuong < (decimal)r["Value1"] && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Co)) //true => ko đc xuat hàng âm mà lại chọn khác guid.empty
+                            if (tonKho.SoLuong < (decimal)r["Value1"] && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)) //true => ko đc xuat hàng âm mà lại chọn khác guid.empty
                             {
                                 #region Hang ton am
                                 if (_AllowShowMessageXuatHangAm)

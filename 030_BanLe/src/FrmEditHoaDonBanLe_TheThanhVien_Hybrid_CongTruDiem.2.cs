@@ -177,7 +177,7 @@ namespace BanLe
         {
             if (this.DesignMode) return;
             
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Co)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -325,12 +325,12 @@ namespace BanLe
 
 
                 // The same flag is applied again in the next region; both set the same value.
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.YES) cmbMaHang.SearchWithNumber = true; else cmbMaHang.SearchWithNumber = false;
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true; else cmbMaHang.SearchWithNumber = false;
 
                 #endregion
 
                 #region ========= CMBMahangSearchWithNumber ==========
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.YES) cmbMaHang.SearchWithNumber = true; else cmbMaHang.SearchWithNumber = false;
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true; else cmbMaHang.SearchWithNumber = false;
 
                 #endregion
 

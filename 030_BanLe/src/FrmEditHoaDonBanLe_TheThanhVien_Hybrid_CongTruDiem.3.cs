@@ -37,7 +37,7 @@ namespace BanLe
             {
                 // _PrintVoucher is set only when entering Add. It is set before the base form sees
                 // the new state. Other states leave it unchanged.
-                if (editState == GeneralLibs.EditState.Add)
+                if (editState == GeneralLibs.EditState.CreatingNew)
                     _PrintVoucher = true;
                 _EditState = editState;
 
@@ -45,8 +45,8 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case GeneralLibs.EditState.Add:
-                    case GeneralLibs.EditState.Edit:
+                    case GeneralLibs.EditState.CreatingNew:
+                    case GeneralLibs.EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnSavePrintForeign.Enabled = true;
@@ -63,7 +63,7 @@ namespace BanLe
                         {
                             btnEdit.Visible = false;
                         }
-                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.Khong)
+                        if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
 
                         // Both branches here assign ReadOnly, so this result always replaces the
@@ -78,9 +78,9 @@ namespace BanLe
                         cmbTheThanhVien.Enabled = true;
 
                         break;
-                    case GeneralLibs.EditState.Delete:
-                    case GeneralLibs.EditState.Browse:
-                    case GeneralLibs.EditState.Refresh:
+                    case GeneralLibs.EditState.Modifying:
+                    case GeneralLibs.EditState.Saved:
+                    case GeneralLibs.EditState.Undefined:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         // The foreign-language save-and-print button stays enabled in browse
@@ -200,16 +200,16 @@ namespace BanLe
                                 SaveAndPrint();
                                 return true;
                             case Keys.F7:
-                                if (_EditState == GeneralLibs.EditState.Add || _EditState == GeneralLibs.EditState.Edit)
+                                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                                     chkThanhToanQuaThe.Checked =
                                         !chkThanhToanQuaThe.Checked;
                                 return true;
                             case Keys.F12:
                                 // F12 prints only when the invoice is not being edited. In other
                                 // states the key is still consumed.
-                                if (_EditState == GeneralLibs.EditState.Delete ||
-                                    _EditState == GeneralLibs.EditState.Browse ||
-                                    _EditState == GeneralLibs.EditState.Refresh)
+                                if (_EditState == GeneralLibs.EditState.Modifying ||
+                                    _EditState == GeneralLibs.EditState.Saved ||
+                                    _EditState == GeneralLibs.EditState.Undefined)
                                 {
                                     Print();
                                 }
@@ -247,7 +247,7 @@ namespace BanLe
                                 cmbTheThanhVien.Select();
                                 return true;
                             case Keys.F11:
-                                if (_EditState == GeneralLibs.EditState.Add || _EditState == GeneralLibs.EditState.Edit)
+                                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                                     TruSoLuongBangPhimTat();
                                 return true;
                             case Keys.Enter:
@@ -620,7 +620,7 @@ namespace BanLe
                                     string.Format(
                                         "Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",
                                         Config.SoNgayDuocPhepSuaHoaDon),
-                                    ExceptionType.AccessDeniedException);
+                                    ExceptionType.GeneralUserError);
                     }
                 }
                 else
@@ -644,7 +644,7 @@ namespace BanLe
                                         string.Format(
                                             "Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",
                                             Config.SoNgayDuocPhepSuaHoaDon),
-                                        ExceptionType.AccessDeniedException);
+                                        ExceptionType.GeneralUserError);
                         }
                     }
                 FrmProgressBar.StartShowProgress();
@@ -661,7 +661,7 @@ namespace BanLe
                 // The edit state is set last, so the buttons only change once the limit check and
                 // BoGhiSo have both succeeded. If either throws, the form stays in its previous
                 // state.
-                SetEditState(GeneralLibs.EditState.Edit);
+                SetEditState(GeneralLibs.EditState.Modifying);
             }
             catch (SqlException ex)
             {

@@ -36,7 +36,7 @@ namespace BanLe
                 // a password check. An empty grid is reset at once.
                 if ((_EditState == EditState.Update || _EditState == EditState.Insert) && currentRecord > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Yes)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep)
                     {
                         // Users with the Admin role, or the SupAdmin user name, pass without the
                         // password dialog. Everyone else must confirm through FrmVerifiedPassword.
@@ -70,7 +70,7 @@ namespace BanLe
 
                 // An unposted invoice with lines is either saved first or logged as dropped. If
                 // the save fails, the reset stops, so the unsaved lines are not lost.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Yes && _ChungTu.GhiSo == false && currentRecord > 0)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep && _ChungTu.GhiSo == false && currentRecord > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -382,7 +382,7 @@ namespace BanLe
                 if (_EditState != EditState.Insert)
                     return;
 
-                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.Yes)
+                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep)
                 {
                     decimal tongSoTien = 0;
 
@@ -442,7 +442,7 @@ namespace BanLe
                 #region Kiem tra tien thu khach va tien khach dua
                 // Short payment blocks the save only when the configuration forbids saving an
                 // underpaid invoice.
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.No)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep)
                 {
                     // Kiểm tra số tiền
                     if (CheckTienThuaThieu() == false)
@@ -676,7 +676,7 @@ namespace BanLe
                     // attempt limit, and this call still returns false whatever the retry's
                     // result.
                     if (ex is CustomException &&
-                        (ex as CustomException).ExceptionType == ExceptionType.ReqGenSoChungTuAuto)
+                        (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu chungTuPXK = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         string tienTo = CommonLib.TaoTienToSoPhieuTheoChuan("BL");

@@ -131,28 +131,28 @@ namespace BanLe
 			if (discount > tongtien)
 			{
 				txtTongChietKhau.Focus();
-				throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.Warning);
+				throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.GeneralUserError);
 			}
 
 			if (txtSo.Text == "")
 			{
 				txtSo.Focus();
-				throw new CustomException("Hãy nhập số", ExceptionType.Warning);
+				throw new CustomException("Hãy nhập số", ExceptionType.GeneralUserError);
 			}
 			if (dateNgay.Text == "")
 			{
 				dateNgay.Focus();
-				throw new CustomException("Hãy nhập ngày", ExceptionType.Warning);
+				throw new CustomException("Hãy nhập ngày", ExceptionType.GeneralUserError);
 			}
 			if (!(cmbDoiTuong.EditValue is Guid && (Guid)cmbDoiTuong.EditValue != Guid.Empty))
 			{
 				cmbDoiTuong.Focus();
-				throw new CustomException("Hãy chọn khách hàng", ExceptionType.Warning);
+				throw new CustomException("Hãy chọn khách hàng", ExceptionType.GeneralUserError);
 			}
 			if (!(cmbKho.EditValue is Guid && (Guid)cmbKho.EditValue != Guid.Empty))
 			{
 				cmbKho.Focus();
-				throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.Warning);
+				throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.GeneralUserError);
 			}
 
 			//Thue suat
@@ -161,7 +161,7 @@ namespace BanLe
 				if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
 				{
 					cmbThueSuat.Focus();
-					throw new CustomException("Hãy chọn thuế suất", ExceptionType.Warning);
+					throw new CustomException("Hãy chọn thuế suất", ExceptionType.GeneralUserError);
 				}
 			}
 			else cmbThueSuat.EditValue = ((DoiTuong)DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID;
@@ -170,7 +170,7 @@ namespace BanLe
 			if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
 			{
 				cmbMaHang.Focus();
-				throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.Warning);
+				throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.GeneralUserError);
 			}
 			#endregion
 
@@ -186,7 +186,7 @@ namespace BanLe
 			}
 
 			//Check hàng âm
-			if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+			if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
 			{
 				//Mở kết nối tới db
 				SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
@@ -206,7 +206,7 @@ namespace BanLe
 						//So sánh
 						if (ton.SoLuong < kmct.Value1)
 							throw new CustomException(string.Format("Không đủ hàng {0} để xuất",
-								DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.Urgent);
+								DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
 					}
 				}
 				catch (SqlException wx)
@@ -385,7 +385,7 @@ namespace BanLe
 				// Logs the discarded invoice with its item names and total only when the option is
 				// on, the voucher is not posted, and the grid has rows. This runs after the Save
 				// prompt, so answering Yes and saving successfully skips the log.
-				if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Co && !_ChungTu.GhiSo && itemCount > 0)
+				if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep && !_ChungTu.GhiSo && itemCount > 0)
 				{
 					string ten = "";
 					foreach (DataRow kmrow in dt.Rows)
@@ -450,7 +450,7 @@ namespace BanLe
 				}
 				// The flagged row is also removed when negative stock is not allowed. Errors
 				// during that removal are ignored.
-				if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.Khong)
+				if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
 				{
 					if (_DetectedHangTonAm != null)
 					{

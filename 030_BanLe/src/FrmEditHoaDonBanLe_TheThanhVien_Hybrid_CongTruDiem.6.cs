@@ -50,7 +50,7 @@ namespace BanLe
 
                             try
                             {
-                                if (GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongChoPhep)
+                                if (GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     Lists.TonKho tonToanBo = null;
                                     tonHangDangBan = null;
@@ -110,7 +110,7 @@ namespace BanLe
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
                                     else
-                                        row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(hang);
+                                        row["Value8"] = Lists.(hang).ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -121,7 +121,7 @@ namespace BanLe
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
                                     else
-                                        row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(hang);
+                                        row["Value8"] = Lists.(hang).ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
                                 {
@@ -165,12 +165,12 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(hang);
+                                    row["Value8"] = Lists.(hang).ChietKhauBanLe;
                                 }
                             }
                             else
                             {
-                                row["Value8"] = Lists.DanhMucVatTuHangHoa.GetChietKhauBanLe(hang);
+                                row["Value8"] = Lists.(hang).ChietKhauBanLe;
                             }
                             // Value12 holds the list price from which the discount percent in
                             // Value8 and the sale price in Value6 are derived.
@@ -186,7 +186,7 @@ namespace BanLe
                         // Stock is taken as of one second before the invoice date, so this check
                         // does not include movements stamped at that exact moment.
                         tonHangDangBan = Lists.TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(this.dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"]);
-                        if (tonHangDangBan.SoLuong < (decimal)row["Value1"] && GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongChoPhep)
+                        if (tonHangDangBan.SoLuong < (decimal)row["Value1"] && GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                         {
                             if (_AllowShowMessageXuatHangAm)
                             {

@@ -34,7 +34,7 @@ namespace BanLe
             // access or store lookup happens at design time.
             if (DesignMode)
                 return;
-            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.Co)
+            if (Config.HangHoaKemAnh == DuocPhepHangHoaKemAnh.DuocPhep)
             {
                 cmbMaHang._ShowImage = customGridKhoanMuc._ShowImage = true;
                 cmbMaHang._ConnectionString = customGridKhoanMuc._ConnectionString = LocalSettings.ConnectString;
@@ -181,11 +181,11 @@ namespace BanLe
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
                 }
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.Co)
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;
@@ -491,7 +491,7 @@ namespace BanLe
                         }
                         // The admin check right below overwrites this setting either way. Only
                         // SupAdmin or Admin-role users can change the date.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.Co)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
@@ -548,13 +548,13 @@ namespace BanLe
         {
             try
             {
-                BasicForms.FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.TienHang);
-                BasicForms.FrmBase.FormatTextEdit(txtSoTienKhachDua, TextFormatType.TienHang);
-                BasicForms.FrmBase.FormatTextEdit(txtTienTruThuong, TextFormatType.TienHang);
-                BasicForms.FrmBase.FormatTextEdit(txtSoTienTraLai, TextFormatType.TienHang);
-                BasicForms.FrmBase.FormatTextEdit(txtTongGiaBia, TextFormatType.TienHang);
-                BasicForms.FrmBase.FormatTextEdit(txtTongSoTien, TextFormatType.TienHang);
-                BasicForms.FrmBase.FormatTextEdit(txtTongChietKhau, TextFormatType.TienHang);
+                BasicForms.FrmBase.FormatTextEdit(txtTongSoLuong, TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtSoTienKhachDua, TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTienTruThuong, TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtSoTienTraLai, TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongGiaBia, TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongSoTien, TextFormatType.Money);
+                BasicForms.FrmBase.FormatTextEdit(txtTongChietKhau, TextFormatType.Money);
 
                 BasicForms.FrmBase.FormatNumberInGridView(customGridKhoanMuc.gridViewKhoanMuc);
                 txtTongSoLuong.Properties.ReadOnly = true;

@@ -375,7 +375,7 @@ namespace BanLe
                         DateTime dtNgayChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                         DateTime dtNgayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                         if (dtNgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dtNgayHienTai)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
                 else if (GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon == 0)
@@ -388,7 +388,7 @@ namespace BanLe
                         DateTime dtNgayChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
                         DateTime dtNgayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
                         if (dtNgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dtNgayHienTai)
-                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.Warning);
+                            throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
 
@@ -440,7 +440,7 @@ namespace BanLe
                 if ((_EditState == EditState.New || _EditState == EditState.Edit)
                     && iSoDong > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.PheDuyet)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep)
                     {
                         // Admins skip the password prompt. Everyone else must pass
                         // FrmVerifiedPassword, or the reset is cancelled.
@@ -464,7 +464,7 @@ namespace BanLe
                 }
                 if (!blnPassWordVaild) return;
 
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.PheDuyet && !_ChungTu.GhiSo && iSoDong > 0)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep && !_ChungTu.GhiSo && iSoDong > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -748,7 +748,7 @@ namespace BanLe
                 if (!(_EditState == EditState.New)) return;
 
                 #region Khuyến mại theo tổng tiền hóa đơn
-                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.PheDuyet)
+                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep)
                 {
                     decimal tongtienhoadon = 0;
 

@@ -41,7 +41,7 @@ namespace BanLe
 
                 // The cash check runs only when the setting for saving with short payment equals
                 // Duoc.
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.Duoc)
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep)
                     if (!CheckTienThuaThieu())
                     {
                         MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
@@ -258,7 +258,7 @@ namespace BanLe
                     // On a duplicate number, whichever number the error text names is replaced: a
                     // fresh time-based invoice number, or the issue voucher number advanced by 1.
                     // The save is then retried, and this call still returns false.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.DuplicatedKey)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu chungTuPhuThuoc = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         string SoPhieu = CommonLib.TaoTienToSoPhieuTheoChuan("BL");
@@ -495,35 +495,35 @@ namespace BanLe
             if (tongCK > tongGiaBan)
             {
                 txtTongChietKhau.Focus();
-                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.MissingInput);
+                throw new CustomException("Tiền Chiết khấu không được nhiều hơn Tổng tiền giá bán lẻ", ExceptionType.LackOfInputInfo);
             }
 
             if (txtSo.Text == "")
             {
                 this.txtSo.Focus();
-                throw new CustomException("Hãy nhập số", ExceptionType.MissingInput);
+                throw new CustomException("Hãy nhập số", ExceptionType.LackOfInputInfo);
             }
             if (dateNgay.Text == "")
             {
                 this.dateNgay.Focus();
-                throw new CustomException("Hãy nhập ngày", ExceptionType.MissingInput);
+                throw new CustomException("Hãy nhập ngày", ExceptionType.LackOfInputInfo);
             }
             if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
             {
                 this.cmbDoiTuong.Focus();
-                throw new CustomException("Hãy chọn khách hàng", ExceptionType.MissingInput);
+                throw new CustomException("Hãy chọn khách hàng", ExceptionType.LackOfInputInfo);
             }
             if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
             {
                 this.cmbKho.Focus();
-                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.MissingInput);
+                throw new CustomException("Hãy chọn kho xuất hàng", ExceptionType.LackOfInputInfo);
             }
             if (cmbThueSuat.Enabled)
             {
                 if (cmbThueSuat.EditValue == null || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                 {
                     this.cmbThueSuat.Focus();
-                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.MissingInput);
+                    throw new CustomException("Hãy chọn thuế suất", ExceptionType.LackOfInputInfo);
                 }
             }
             else
@@ -533,7 +533,7 @@ namespace BanLe
             if (_ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Count == 0 || (decimal)txtTongSoLuong.EditValue == 0)
             {
                 this.cmbMaHang.Focus();
-                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.MissingInput);
+                throw new CustomException("Hãy chọn mặt hàng cho hóa đơn", ExceptionType.LackOfInputInfo);
             }
 
             return true;
@@ -547,7 +547,7 @@ namespace BanLe
 
             // The stock check runs only when the negative-stock setting equals Duoc; for any other
             // value it returns true without querying.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.Duoc)
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep)
                 return true;
             else
             {
@@ -566,7 +566,7 @@ namespace BanLe
                         // current document's own time is not included.
                         TonKho tonKhoHangHoaCanXuat = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, kmct.VatTuHangHoa1ID);
                         if (tonKhoHangHoaCanXuat.SoLuong < kmct.Value1)
-                            throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.Warning);
+                            throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                     }
                 }
                 catch (SqlException sqlErr)
@@ -693,7 +693,7 @@ namespace BanLe
                 // confirmation when the delete setting equals Khong.
                 if ((_EditState == EditState.Update || _EditState == EditState.Insert) && dongChungTu > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.Khong)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         if (User.CurUser.RoleList.Contains("Admin") || User.CurUser.UserName == "SupAdmin")
                         {
@@ -741,7 +741,7 @@ namespace BanLe
                 DataTable dt = customGridKhoanMuc.DataSource as DataTable;
                 // An invoice that is still unposted and has lines is logged with its number, total
                 // and item names when this check is enabled.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Duoc)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep)
                     if (!_ChungTu.GhiSo && dongChungTu > 0)
                     {
                         string strHangHoa = "";

@@ -158,7 +158,7 @@ namespace BanLe
                                     row["Value8"] = citkmtg.ChietKhauKhuyenMai;
                                     row["ChuongTrinhKhuyenMaiID"] = ((DoiTuong)this._ActiveChuongTrinhKhuyenMai).ID;
                                 }
-                                else row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                else row["Value8"] = (vt).ChietKhauBanLe;
                             }
                             else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EKieuKhuyenMai.NhomHangTheoThoiGian)
                             {
@@ -170,7 +170,7 @@ namespace BanLe
                                     row["Value8"] = citkmtg.ChietKhauKhuyenMai;
                                     row["ChuongTrinhKhuyenMaiID"] = ((DoiTuong)this._ActiveChuongTrinhKhuyenMai).ID;
                                 }
-                                else row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                else row["Value8"] = (vt).ChietKhauBanLe;
                             }
                             else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EKieuKhuyenMai.TichLuyDoanhThuTheoKhach)
                             {
@@ -210,13 +210,13 @@ namespace BanLe
                             }
                             else
                             {
-                                row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                                row["Value8"] = (vt).ChietKhauBanLe;
                             }
                         }
                         else
                         {
                             //Lay chiet khau from VatTu
-                            row["Value8"] = DanhMucVatTuHangHoa.GetChietKhauBanLe(vt);
+                            row["Value8"] = (vt).ChietKhauBanLe;
                         }
                         //Tinh Gia
                         row["Value12"] = vt.GiaBia;

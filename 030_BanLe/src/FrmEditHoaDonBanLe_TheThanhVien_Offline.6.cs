@@ -25,7 +25,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == GeneralLibs.EditState.ThemMoi || _EditState == GeneralLibs.EditState.ChinhSua)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                 {
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -99,7 +99,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Co)
+                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 {
                                     if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                     {
@@ -179,7 +179,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == GeneralLibs.EditState.ThemMoi || _EditState == GeneralLibs.EditState.ChinhSua)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                 {
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -259,7 +259,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Co)
+                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 {
                                     if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                                     {
@@ -375,7 +375,7 @@ namespace BanLe
             {
 
                 // Only refresh the catalogue while an invoice is being added or edited.
-                if (_EditState == GeneralLibs.EditState.ThemMoi || _EditState == GeneralLibs.EditState.ChinhSua)
+                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                 {
                     btnReload_Click(null, null);
                 }

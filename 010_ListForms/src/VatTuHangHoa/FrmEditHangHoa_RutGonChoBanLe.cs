@@ -360,7 +360,7 @@ namespace ListForms.VatTuHangHoa
         private void FrmEditHangHoa_Load(object sender, EventArgs e)
         {
             // khoi tao nay cua danh muc thi ko dc sua gi ca tru nut luu
-            if (Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.Khong)
+            if (Config.DuocPhepSuaDanhMuc == DuocPhepSuaDanhMucHayKhong.KhongDuocPhep)
             {
                 cmbNhomVatTuHangHoa.popupList.Properties.ReadOnly = true;
                 txtMa.Properties.ReadOnly = true;

@@ -22,6 +22,8 @@ namespace ListForms._raldeDor
         public FrmDanhMucDichVuClinic()
         {
             InitializeComponent();
+            // The list is a tree, not the base grid, so the Excel button exports it through here.
+            this.ExportExcel += new OnExportExcel(ExportToExcel);
             // The form reacts to every catalogue change, so edits saved in FrmEditDichVuClinic
             // refresh this tree without an explicit reload here.
             DanhMucDichVu.Instance.Change += Instance_Change;
@@ -674,7 +676,7 @@ namespace ListForms._raldeDor
             }
 
         }
-        protected override void ExportToExcel()
+        protected void ExportToExcel()
         {
             try
             {

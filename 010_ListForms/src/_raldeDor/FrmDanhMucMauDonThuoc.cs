@@ -19,6 +19,8 @@ namespace ListForms._raldeDor
         public FrmDanhMucMauDonThuoc()
         {
             InitializeComponent();
+            // The list is a tree, not the base grid, so the Excel button exports it through here.
+            this.ExportExcel += new OnExportExcel(ExportToExcel);
             // Any change raised by the shared template list reloads this screen's data.
             Lists.DanhMucMauDonThuoc.Instance.Change += new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
             WindowState = FormWindowState.Maximized;
@@ -260,7 +262,7 @@ namespace ListForms._raldeDor
             }
         }
 
-        protected override void ExportToExcel()
+        protected void ExportToExcel()
         {
             try
             {

@@ -338,7 +338,7 @@ namespace ListForms._raldeDor
         {
 
             // Without the INSERT_EDIT right the user only gets a message. No connection is opened.
-            if (!User.CurUser.CheckPrivilege("FrmEditDichVuClinic", Right.INSERT_EDIT))
+            if (!CustomSecurity.User.CurUser.CheckPrivilege("FrmEditDichVuClinic", CustomSecurity.Right.ADD | CustomSecurity.Right.Edit))
             {
                 MessageBox.Show("Bạn không có quyền lưu Dịch vụ");
             }
@@ -572,6 +572,27 @@ namespace ListForms._raldeDor
 
             }
 
+        }
+
+        /// <summary>
+        /// A package row whose service was just chosen takes that service's price; with the
+        /// package applied, the package's own price becomes the sum of its rows.
+        /// </summary>
+        private void SumGoi()
+        {
+            decimal tong = 0;
+            foreach (DataRow r in _MasterDichVu._DanhMucDichVuTheoGoi.DataTable.Rows)
+            {
+                if (r.RowState == DataRowState.Deleted) continue;
+                if (r["DichVuID"] is Guid && CommonLib.ConvertToDecimal(r["GiaTien"]) == 0)
+                {
+                    DichVu dichVu = DanhMucDichVu.Instance.GetByID((Guid)r["DichVuID"]);
+                    if (dichVu != null) r["GiaTien"] = Convert.ToDecimal(dichVu.GiaDichVu);
+                }
+                tong += CommonLib.ConvertToDecimal(r["GiaTien"]);
+            }
+            if (chkApDungGoi.Checked)
+                txtGiaDichVu.EditValue = tong;
         }
 
         private void chkApDungGoi_CheckedChanged(object sender, EventArgs e)

@@ -90,7 +90,7 @@ namespace ListForms._raldeDor
                     case EditState.Modifying:
                         nmrThang.Enabled = nmrNam.Enabled = txtGhiChu.Enabled = false;
                         break;
-                    case EditState.DELETE://xoa
+                    case EditState.Saved://xoa
                         btnSave.ImageIndex = 1;
                         break;
                 }

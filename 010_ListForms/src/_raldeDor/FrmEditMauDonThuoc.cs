@@ -252,7 +252,7 @@ namespace ListForms._raldeDor
 					FrmEditHangHoa_Thuoc frmEditHangHoa = new FrmEditHangHoa_Thuoc("", "");
 					if (frmEditHangHoa.ShowDialog() == DialogResult.OK)
 					{
-						VatTuHangHoa vth = frmEditHangHoa.DoiTuong as VatTuHangHoa;
+						Lists.VatTuHangHoa vth = frmEditHangHoa.DoiTuong as Lists.VatTuHangHoa;
 
 						customGridKeDon.gridViewKhoanMuc.AddNewRow();
 						// The row handle for index DataRowCount is the new-item row; the drug ID

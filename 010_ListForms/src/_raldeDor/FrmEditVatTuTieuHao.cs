@@ -109,7 +109,7 @@ namespace ListForms._raldeDor
                 // Tài khoản
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanChiPhiNgoai).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiPhi).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -119,7 +119,7 @@ namespace ListForms._raldeDor
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan1ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanChiPhiNgoai).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiPhi).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -127,14 +127,14 @@ namespace ListForms._raldeDor
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan2ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanChiPhiNgoai).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiPhi).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
                 dataForGrid.ValueColumn = "ID";
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan3ID", dataForGrid);
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanChiPhiNgoai).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiPhi).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";
@@ -142,7 +142,7 @@ namespace ListForms._raldeDor
                 customGridKhoanMuc.HtDataForGrid.Add("TaiKhoan4ID", dataForGrid);
 
                 dataForGrid = new DataForGrid();
-                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanChiPhiNgoai).DataView;
+                dataForGrid.DataSource = DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.ChiPhi).DataView;
                 dataForGrid.AddVisibleColumn("SoHieu", "Số hiệu");
                 dataForGrid.AddVisibleColumn("Ten", "Tên");
                 dataForGrid.DisplayColumn = "SoHieu";

@@ -189,7 +189,7 @@ namespace ListForms._raldeDor
 
         public Lists.BenhNhan _BenhNhan = null;
         public string _BacSiKham = "";
-        public EditState _EditState = EditState.ADD_NEW;
+        public EditState _EditState = EditState.CreatingNew;
         public string _KetLuan = "";
         public string _PathStore = "";
 

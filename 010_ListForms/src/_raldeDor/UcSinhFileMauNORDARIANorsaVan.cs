@@ -17,7 +17,7 @@ namespace ListForms._raldeDor
         /// </summary>
         public Lists.BenhNhan _BenhNhan = null;
         public string _BacSiKham = "";
-        public EditState _EditState = EditState.EmptyMode;
+        public EditState _EditState = EditState.Undefined;
         public string _KetLuan = "";
         /// <summary>
         /// Holds the full path of the last generated report, which the exit handler reads back.

@@ -504,7 +504,7 @@ namespace ListForms._raldeDor
         /// whitespace passes the check. The value is printed after a "BS. " prefix in the report.
         /// </summary>
         public string _BacSiKham = "";
-        public EditState _EditState = EditState.AddForm;
+        public EditState _EditState = EditState.CreatingNew;
 
         public delegate void CheckInputErrorHandler(string error);
 

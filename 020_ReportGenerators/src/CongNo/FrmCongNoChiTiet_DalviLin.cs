@@ -626,7 +626,7 @@ ORDER BY A.Ngay, C.KhoanMucChungTuID
 
         private void btnTinhLaiGiaVon_Click(object sender, EventArgs e)
         {
-            QuanLyKho.FrmCapNhatGiaXuatKhoFIFO form = new QuanLyKho.FrmCapNhatGiaXuatKhoFIFO();
+            global::QuanLyKho.FrmCapNhatGiaXuatKhoFIFO form = new global::QuanLyKho.FrmCapNhatGiaXuatKhoFIFO();
             form.ShowToFront();
         }
 

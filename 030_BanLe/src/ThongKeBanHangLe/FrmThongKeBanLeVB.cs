@@ -271,7 +271,7 @@ namespace BanLe.ThongKeBanHangLe
         {            
             try
             {
-                if (Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.KHONG) return;
+                if (Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.KhongDuocPhep) return;
                 FrmProgressBar.StartShowProgress("Đang xử lý");
                 // The voucher list is loaded from the database only on first use. Later
                 // double-clicks reuse it.

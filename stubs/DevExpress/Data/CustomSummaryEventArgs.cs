@@ -15,11 +15,9 @@ namespace DevExpress.Data
         public object Item { get; set; }
         public CustomSummaryProcess SummaryProcess { get; set; }
         public object TotalValue { get; set; }
-        public bool TotalValueReady { get; set; }
         public bool IsTotalSummary { get; set; } = true;
         public bool IsGroupSummary { get { return !IsTotalSummary; } }
         public int GroupRowHandle { get; set; }
-        public int GroupLevel { get; set; }
         public object Row { get; set; }
         public object GetValue(string fieldName)
         {

@@ -22,7 +22,6 @@ namespace DevExpress.XtraEditors
         public ToolTipController ToolTipController { get; set; }
         public string ToolTip { get { return toolTip; } set { toolTip = value; ApplyTip(this); } }
         public string ToolTipTitle { get; set; }
-        public ToolTipIconType ToolTipIconType { get; set; }
         public ToolTipAnchor ToolTipAnchor { get; set; }
         public SuperToolTip SuperTip { get { return superTip; } set { superTip = value; ApplyTip(this); } }
 
@@ -34,8 +33,10 @@ namespace DevExpress.XtraEditors
             t.SetToolTip(c, text);
             foreach (Control k in c.Controls) ApplyTip(k);
         }
-        public bool AllowHtmlTextInToolTip { get; set; }
         public bool IsInitializing { get; private set; }
+
+        // A size set while layout was suspended (designer code) still reaches the inner parts.
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
 
         public virtual void BeginInit() { IsInitializing = true; }
         public virtual void EndInit() { IsInitializing = false; OnEndInit(); }

@@ -159,7 +159,6 @@ namespace DevExpress.XtraEditors
                 errorProvider.SetError(this, value ?? "");
             }
         }
-        public Image ErrorIcon { get; set; }
         public ErrorIconAlignment ErrorIconAlignment { get; set; }
 
         protected internal void RaiseInvalidValue(InvalidValueExceptionEventArgs e) { var h = InvalidValue; if (h != null) h(this, e); }
@@ -177,7 +176,6 @@ namespace DevExpress.XtraEditors
         public virtual void ShowPopup() { }
         public virtual void ClosePopup() { }
         public virtual void CancelPopup() { ClosePopup(); }
-        public void SendMouse(Point p, MouseButtons buttons) { }
 
         // Settings made without BeginInit/EndInit still show once the editor appears.
         protected override void OnCreateControl() { base.OnCreateControl(); OnPropertiesChanged(); }
@@ -202,6 +200,20 @@ namespace DevExpress.XtraEditors
                 if (f != null) { f.SelectNextControl(FocusedLeaf(), !e.Shift, true, true, true); e.Handled = true; e.SuppressKeyPress = true; }
             }
         }
+        // Enter/Escape/Tab of an in-place editor (and Enter with EnterMoveNextControl) go to the editor's KeyDown first,
+        // before a container such as a grid takes them as its own dialog keys.
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            var key = keyData & Keys.KeyCode;
+            if ((InplaceType && (key == Keys.Enter || key == Keys.Escape || key == Keys.Tab)) || (EnterMoveNextControl && key == Keys.Enter))
+            {
+                var e = new KeyEventArgs(keyData);
+                OnKeyDown(e);
+                if (e.Handled) return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnValidating(CancelEventArgs e) { base.OnValidating(e); properties.RaiseValidating(this, e); }
 
         // Forwards the inner control events to this editor so handlers on the editor see them.

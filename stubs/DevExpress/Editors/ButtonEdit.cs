@@ -102,9 +102,4 @@ namespace DevExpress.XtraEditors
                 if (eb.Visible && eb.Enabled && eb.Shortcut != null && eb.Shortcut.IsExist && eb.Shortcut.Key == e.KeyData) { PerformClick(eb); e.Handled = true; return; }
         }
     }
-
-    static class ControlCollectionExtensions
-    {
-        public static Control[] Snapshot(this Control.ControlCollection c) { var a = new Control[c.Count]; c.CopyTo(a, 0); return a; }
-    }
 }

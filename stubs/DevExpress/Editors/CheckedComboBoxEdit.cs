@@ -44,10 +44,7 @@ namespace DevExpress.XtraEditors
         }
 
         public void SetEditValue(object value) { EditValue = value; SyncItems(); }
-        public void RefreshEditValue() { SyncItems(); }
 
-        public void CheckAll() { SetChecked(true); }
-        public void UnCheckAll() { SetChecked(false); }
         void SetChecked(bool check)
         {
             var l = new List<object>();

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraEditors
 {
     // A flat button drawn beside an editor's text (never takes the focus from the text).
-    internal sealed class EditorButtonControl : Control
+    internal sealed partial class EditorButtonControl : Control
     {
         bool pressed, hot;
 

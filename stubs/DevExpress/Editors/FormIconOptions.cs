@@ -9,6 +9,5 @@ namespace DevExpress.XtraEditors
     public partial class FormIconOptions : ImageOptions
     {
         public Icon Icon { get; set; }
-        public bool ShowIcon { get; set; } = true;
     }
 }

@@ -24,10 +24,6 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceCaption { get { return appearanceCaption; } }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; UpdateCaptionPadding(); Invalidate(); } }
         public Locations CaptionLocation { get { return captionLocation; } set { captionLocation = value; UpdateCaptionPadding(); Invalidate(); } }
-        public Image CaptionImage { get; set; }
-        public GroupCaptionImageLocation CaptionImageLocation { get; set; }
-        public Padding CaptionImagePadding { get; set; }
-        public GroupCaptionButtonCollection CustomHeaderButtons { get; } = new GroupCaptionButtonCollection();
 
         Font CaptionFont { get { return appearanceCaption.Options.UseFont ? appearanceCaption.Font : Font; } }
         int CaptionHeight { get { return showCaption ? CaptionFont.Height + 8 : 0; } }

@@ -23,12 +23,10 @@ namespace DevExpress.XtraEditors
         bool allowHtmlString;
         public bool AllowHtmlString { get { return allowHtmlString; } set { allowHtmlString = value; AdjustSize(); Invalidate(); } }
         public bool LineVisible { get; set; }
-        public LabelLineOrientation LineOrientation { get; set; }
         public LineLocation LineLocation { get; set; }
         public ImageAlignToText ImageAlignToText { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public bool UseMnemonic { get; set; } = true;
-        public int IndentBetweenImageAndText { get; set; }
 
         public event HyperlinkClickEventHandler HyperlinkClick;
 

@@ -186,12 +186,13 @@ namespace DevExpress.XtraEditors
             foreach (var c in cols)
             {
                 var col = new DataGridViewTextBoxColumn { Name = c.FieldName, HeaderText = string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption, Tag = c, SortMode = DataGridViewColumnSortMode.Automatic };
-                if (c.Width > 0) col.Width = c.Width;
+                if (c.Width > 0) col.Width = c.Width; else col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 if (c.Alignment == HorzAlignment.Far) col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 else if (c.Alignment == HorzAlignment.Center) col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 grid.Columns.Add(col);
                 totalWidth += col.Width;
             }
+            if (grid.Columns.Count > 0 && totalWidth + 22 < Math.Max(Width, Properties.PopupWidth)) grid.Columns[grid.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             chosenIndex = -1;
             FillRows(FilterWhileTyping && MaskBox.Text == typedFilter ? typedFilter : "");
             int rows = Math.Max(3, Math.Min(PopupRowCount, Math.Max(1, grid.Rows.Count)));

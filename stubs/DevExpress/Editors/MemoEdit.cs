@@ -21,7 +21,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
 
         public string[] Lines { get { return MaskBox.Lines; } set { Text = string.Join(System.Environment.NewLine, value ?? new string[0]); } }
-        public int GetLineFromCharIndex(int index) { return MaskBox.GetLineFromCharIndex(index); }
 
         protected override void ApplyProperties()
         {

@@ -29,10 +29,6 @@ namespace DevExpress.XtraEditors
             get { return borderStyle; }
             set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
-        public ContentAlignment ContentImageAlignment { get; set; }
-        public Image ContentImage { get; set; }
-        public bool AllowTouchScroll { get; set; }
-        public bool AutoSizeInLayoutControl { get; set; }
         public string ToolTip { get; set; }
 
         public virtual void BeginInit() { }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraEditors
 {
     // The borderless window a popup editor drops down; it holds one popup control and is owned by the editor form.
-    internal sealed class PopupHostForm : Form
+    internal sealed partial class PopupHostForm : Form
     {
         public PopupHostForm()
         {

@@ -24,22 +24,15 @@ namespace DevExpress.XtraEditors
         }
 
         public new AppearanceObject Appearance { get { return appearance; } }
-        public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
         public BorderStyles ButtonStyle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
-        public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
-        public DefaultBoolean ShowFocusRectangle { get; set; }
-        public bool AutoWidthInLayoutControl { get; set; }
         public string ToolTip { get { return toolTipText; } set { toolTipText = value; ToolTipController.DefaultController.SetToolTip(this, value); } }
         string toolTipText;
         public SuperToolTip SuperTip { get; set; }
         public ToolTipController ToolTipController { get; set; }
-        public ToolTipIconType ToolTipIconType { get; set; }
         public string ToolTipTitle { get; set; }
 
         public new Image Image { get { return ImageOptions.Image; } set { ImageOptions.Image = value; } }

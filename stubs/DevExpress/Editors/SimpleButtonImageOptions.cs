@@ -15,7 +15,5 @@ namespace DevExpress.XtraEditors
         public event EventHandler Changed;
         public new Image Image { get { return base.Image; } set { base.Image = value; var h = Changed; if (h != null) h(this, EventArgs.Empty); } }
         public ImageLocation Location { get { return location; } set { location = value; var h = Changed; if (h != null) h(this, EventArgs.Empty); } }
-        public ImageAlignToText ImageToTextAlignment { get; set; }
-        public int ImageToTextIndent { get; set; }
     }
 }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraEditors
 {
     // The small tag language of AllowHtmlString captions: <b>, <i>, <u>, <s>, <color=r, g, b|name|#rrggbb>, <size=n|+n|-n>, <br>.
-    internal static class SimpleMarkup
+    internal static partial class SimpleMarkup
     {
         sealed class Run { public string Text; public FontStyle Style; public Color Color; public float Size; public bool Break; }
 
@@ -68,7 +68,6 @@ namespace DevExpress.XtraEditors
 
         static int Clamp(int v) { return Math.Max(0, Math.Min(255, v)); }
 
-        public static string StripTags(string text) { return Tag.Replace(text ?? "", m => m.Groups[2].Value.ToLowerInvariant() == "br" ? "\n" : ""); }
 
         const TextFormatFlags Flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraEditors
 {
     // The up/down pair of a SpinEdit: the upper half raises Up, the lower half Down.
-    internal sealed class SpinButtons : Control
+    internal sealed partial class SpinButtons : Control
     {
         int pressed;
         public event EventHandler Up;

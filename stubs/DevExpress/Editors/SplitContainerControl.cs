@@ -57,9 +57,7 @@ namespace DevExpress.XtraEditors
             set { panelVisibility = value; split.Panel1Collapsed = value == SplitPanelVisibility.Panel2; split.Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
         }
         public bool IsSplitterFixed { get { return split.IsSplitterFixed; } set { split.IsSplitterFixed = value; } }
-        public bool AlwaysScrollActiveControlIntoView { get; set; }
         public bool ShowCaption { get; set; }
-        public SplitCollapsePanel CollapsePanel { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public event EventHandler SplitterPositionChanged;

@@ -47,12 +47,10 @@ namespace DevExpress.XtraEditors
         public string SelectedText { get { return box.SelectedText; } set { box.SelectedText = value; } }
         public void Select(int start, int length) { box.Select(start, length); }
         public override void SelectAll() { box.SelectAll(); }
-        public void DeselectAll() { box.DeselectAll(); }
         public void Copy() { box.Copy(); }
         public void Paste() { box.Paste(); }
         public void Cut() { box.Cut(); }
         public void Undo() { box.Undo(); }
-        public void ScrollToCaret() { box.ScrollToCaret(); }
         public bool CanUndo { get { return box.CanUndo; } }
         public int TextLength { get { return box.TextLength; } }
         public new bool Focus() { return box.Focus(); }

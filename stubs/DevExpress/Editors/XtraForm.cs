@@ -17,13 +17,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
         public AppearanceObject Appearance { get { return appearance; } }
         public FormBorderEffect FormBorderEffect { get; set; }
-        public bool AllowFormSkin { get; set; } = true;
-        public bool AllowMdiBar { get; set; }
-        public Color InactiveGlowColor { get; set; }
-        public Color ActiveGlowColor { get; set; }
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
-        public bool ShowMdiChildCaptionInParentTitle { get; set; }
-        public string HtmlText { get; set; }
     }
 
 }

@@ -9,9 +9,6 @@ namespace DevExpress.XtraEditors
     // Shows a real Windows Forms MessageBox and returns what the user pressed.
     public static partial class XtraMessageBox
     {
-        public static bool AllowCustomLookAndFeel { get; set; }
-        public static DefaultBoolean SmartTextWrap { get; set; }
-        public static DefaultBoolean AllowHtmlText { get; set; }
 
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }

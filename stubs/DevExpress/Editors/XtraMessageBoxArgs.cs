@@ -15,8 +15,5 @@ namespace DevExpress.XtraEditors
         public string Caption { get; set; }
         public DialogResult[] Buttons { get; set; }
         public MessageBoxIcon Icon { get; set; }
-        public int AutoCloseTimeout { get; set; }
-        public int DefaultButtonIndex { get; set; }
-        public DefaultBoolean AllowHtmlText { get; set; }
     }
 }

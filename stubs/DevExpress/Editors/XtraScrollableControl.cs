@@ -12,7 +12,5 @@ namespace DevExpress.XtraEditors
         public XtraScrollableControl() { AutoScroll = true; appearance.Changed += (s, e) => appearance.ApplyTo(this); }
         public UserLookAndFeel LookAndFeel { get { return lookAndFeel ?? (lookAndFeel = new UserLookAndFeel(this)); } }
         public AppearanceObject Appearance { get { return appearance; } }
-        public bool FireScrollEventOnMouseWheel { get; set; }
-        public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
     }
 }

@@ -55,8 +55,6 @@ namespace DevExpress.Utils
 
         public StringFormat GetStringFormat() { return TextOptions.GetStringFormat(); }
         public Font GetFont() { return Font; }
-        public Color GetForeColor() { return foreColor.IsEmpty ? SystemColors.ControlText : foreColor; }
-        public Color GetBackColor() { return backColor; }
 
         public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds)
         {

@@ -6,6 +6,5 @@ namespace DevExpress.Utils
         public string Text { get; set; }
         public System.Drawing.Image Image { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowHtmlText { get; set; }
     }
 }

@@ -5,7 +5,6 @@ namespace DevExpress.Utils
     {
         public string Text { get; set; }
         public string Link { get; set; }
-        public System.Windows.Forms.MouseEventArgs MouseArgs { get; set; }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);

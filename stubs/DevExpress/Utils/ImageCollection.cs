@@ -21,8 +21,6 @@ namespace DevExpress.Utils
 
         public void AddImage(Image image) { list.Images.Add(image); }
         public void AddImage(Image image, string key) { list.Images.Add(key, image); }
-        public void InsertImage(Image image, string key, Type resourceType, string resourceName, int index) { list.Images.Add(key, image); }
-        public void InsertGalleryImage(string key, string resourceName, Image image, int index) { list.Images.Add(key, image); }
         public void BeginInit() { }
         public void EndInit() { }
         protected override void Dispose(bool disposing) { if (disposing) list.Dispose(); base.Dispose(disposing); }

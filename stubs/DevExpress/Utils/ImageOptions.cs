@@ -14,7 +14,6 @@ namespace DevExpress.Utils
         public Image LargeImage { get; set; }
         public int LargeImageIndex { get; set; } = -1;
         public object LargeImages { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
         // The image to show: Image, else entry ImageIndex of Images / ImageList (an ImageCollection or ImageList).
         public Image ResolveImage()
         {

@@ -6,16 +6,7 @@ namespace DevExpress.Utils
     public partial class SuperToolTip
     {
         public List<BaseToolTipItem> Items { get; } = new List<BaseToolTipItem>();
-        public bool AllowHtmlText { get; set; }
         public int MaxWidth { get; set; }
-
-        public void Setup(SuperToolTipSetupArgs args)
-        {
-            Items.Clear();
-            if (!string.IsNullOrEmpty(args.Title.Text)) Items.Add(args.Title);
-            if (!string.IsNullOrEmpty(args.Contents.Text)) Items.Add(args.Contents);
-            if (!string.IsNullOrEmpty(args.Footer.Text)) Items.Add(args.Footer);
-        }
 
         // The text all items together show (a plain tooltip stands in for the rich one).
         public override string ToString()

@@ -3,7 +3,6 @@ namespace DevExpress.Utils
 {
     public partial class ToolTipItem : BaseToolTipItem
     {
-        public int LeftIndent { get; set; }
     }
 
 }

@@ -10,6 +10,5 @@ namespace DevExpress.XtraEditors.Container
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public PersistentRepository ExternalRepository { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace DevExpress.XtraEditors.Controls
 {
     // Arrow pictures for editor buttons, drawn once (fonts may lack the arrow characters).
-    internal static class EditorButtonGlyphs
+    internal static partial class EditorButtonGlyphs
     {
         static Bitmap down, up, left, right;
 

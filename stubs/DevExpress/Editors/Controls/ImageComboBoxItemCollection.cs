@@ -10,7 +10,5 @@ namespace DevExpress.XtraEditors.Controls
             foreach (var o in this) { var i = o as ImageComboBoxItem; if (i != null && DevExpress.XtraEditors.Repository.DataSourceReader.SameKey(i.Value, value)) return i; }
             return null;
         }
-        public void AddEnum(System.Type enumType) { foreach (var v in System.Enum.GetValues(enumType)) Add(new ImageComboBoxItem(v.ToString(), v)); }
-        public void AddEnum<T>() { AddEnum(typeof(T)); }
     }
 }

@@ -11,7 +11,6 @@ namespace DevExpress.XtraEditors.Controls
         public string ErrorText { get; set; }
         public Exception Exception { get; private set; }
         public ExceptionMode ExceptionMode { get; set; }
-        public string WindowCaption { get; set; }
     }
 
     public partial class InvalidValueExceptionEventArgs : ExceptionEventArgs

@@ -24,9 +24,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             if (string.IsNullOrEmpty(errorText)) types.Remove(control); else types[control] = errorType;
         }
         public string GetError(Control control) { return provider.GetError(control); }
-        public ErrorType GetErrorType(Control control) { ErrorType t; return types.TryGetValue(control, out t) ? t : ErrorType.None; }
         public bool HasErrors { get { return types.Count > 0; } }
-        public void ClearErrors() { foreach (var c in new System.Collections.Generic.List<Control>(types.Keys)) provider.SetError(c, ""); types.Clear(); provider.Clear(); }
         public void SetIconAlignment(Control control, ErrorIconAlignment value) { provider.SetIconAlignment(control, value); }
         public void BeginInit() { }
         public void EndInit() { }

@@ -12,6 +12,5 @@ namespace DevExpress.XtraEditors.Mask
         public string MaskBoxText { get { return Text; } set { Text = value; } }
         public int MaskBoxSelectionStart { get { return SelectionStart; } set { SelectionStart = value; } }
         public int MaskBoxSelectionLength { get { return SelectionLength; } set { SelectionLength = value; } }
-        public void MaskBoxSelect(int start, int length) { Select(start, length); }
     }
 }

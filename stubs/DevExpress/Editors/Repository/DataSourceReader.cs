@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace DevExpress.XtraEditors.Repository
 {
     // Reads the rows and field values of any bindable source (DataTable, DataView, BindingSource, IList of objects).
-    internal static class DataSourceReader
+    internal static partial class DataSourceReader
     {
         public static IList GetList(object dataSource)
         {
@@ -49,6 +49,14 @@ namespace DevExpress.XtraEditors.Repository
             if (IsNumber(a) && IsNumber(b)) { try { return Convert.ToDecimal(a) == Convert.ToDecimal(b); } catch (OverflowException) { return false; } }
             if (a is string || b is string) return string.Equals(Convert.ToString(a, CultureInfo.InvariantCulture), Convert.ToString(b, CultureInfo.InvariantCulture), StringComparison.Ordinal);
             return false;
+        }
+
+        // A text form of a key such that keys SameKey treats as equal get the same text.
+        public static string KeyText(object v)
+        {
+            if (v == null || v is DBNull) return null;
+            if (IsNumber(v)) { try { return Convert.ToDecimal(v).ToString("0.#############################", CultureInfo.InvariantCulture); } catch (OverflowException) { return Convert.ToString(v, CultureInfo.InvariantCulture); } }
+            return Convert.ToString(v, CultureInfo.InvariantCulture);
         }
 
         static bool IsNumber(object o) { return o is int || o is long || o is short || o is byte || o is decimal || o is double || o is float || o is uint || o is ulong || o is ushort || o is sbyte; }

@@ -43,16 +43,12 @@ namespace DevExpress.XtraEditors.Repository
         public BorderStyles BorderStyle { get; set; }
         public ExportMode ExportMode { get; set; }
         public bool AllowFocused { get; set; } = true;
-        public DefaultBoolean AllowHtmlDraw { get; set; }
         public bool AllowMouseWheel { get; set; } = true;
-        public bool AllowInplaceAutoFilter { get; set; } = true;
         public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
-        public int EditValueChangedDelay { get; set; }
         public string NullText { get; set; } = "";
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public System.Windows.Forms.AccessibleRole AccessibleRole { get; set; } = System.Windows.Forms.AccessibleRole.Default;
-        public ContextButtonCollection ContextButtons { get; } = new ContextButtonCollection();
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -153,6 +149,5 @@ namespace DevExpress.XtraEditors.Repository
             return c;
         }
 
-        public virtual void ResetEvents() { EditValueChanged = null; EditValueChanging = null; FormatEditValue = null; ParseEditValue = null; CustomDisplayText = null; }
     }
 }

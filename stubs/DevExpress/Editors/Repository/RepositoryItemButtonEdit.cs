@@ -29,7 +29,6 @@ namespace DevExpress.XtraEditors.Repository
                 return buttons;
             }
         }
-        public BorderStyles ButtonsStyle { get; set; }
 
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;

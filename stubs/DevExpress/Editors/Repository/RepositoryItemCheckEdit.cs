@@ -20,11 +20,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowGrayed { get; set; }
         public CheckStyles CheckStyle { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
-        public bool FullFocusRect { get; set; }
-        public int RadioGroupIndex { get; set; } = -1;
-        public System.Drawing.Image PictureChecked { get; set; }
-        public System.Drawing.Image PictureUnchecked { get; set; }
-        public System.Drawing.Image PictureGrayed { get; set; }
         public bool AutoWidth { get; set; }
         public DevExpress.Utils.ImageOptions ImageOptions { get; } = new DevExpress.Utils.ImageOptions();
 

@@ -21,12 +21,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool SelectAllItemVisible { get; set; } = true;
         public string SelectAllItemCaption { get; set; } = "(Select All)";
         public int DropDownRows { get; set; } = 7;
-        public bool IncrementalSearch { get; set; }
         public bool ShowButtons { get; set; } = true;
-        public bool ShowAllItemVisible { get; set; }
-        public bool AllowMultiSelect { get; set; }
-        public EditValueTypeCollection EditValueType { get; set; }
-        public DefaultBoolean ForceUpdateEditValue { get; set; }
 
         // The (value, description) pairs offered: the items, or the rows of DataSource.
         public List<KeyValuePair<object, string>> GetChoices()

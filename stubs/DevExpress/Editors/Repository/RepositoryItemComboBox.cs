@@ -16,18 +16,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public ComboBoxItemCollection Items { get { return items; } }
         public int DropDownRows { get; set; } = 7;
-        public int DropDownItemHeight { get; set; }
         public bool Sorted { get; set; }
         public bool CycleOnDblClick { get; set; } = true;
-        public bool UseCtrlScroll { get; set; }
         public bool AutoComplete { get; set; } = true;
         public bool CaseSensitiveSearch { get; set; }
-        public HighlightStyle HighlightedItemStyle { get; set; }
         public bool ImmediatePopup { get; set; }
 
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
-        public event ListBoxDrawItemEventHandler DrawItem;
         protected internal void RaiseSelectedIndexChanged(object sender, EventArgs e) { var h = SelectedIndexChanged; if (h != null && !LockEvents) h(sender, e); }
         protected internal void RaiseSelectedValueChanged(object sender, EventArgs e) { var h = SelectedValueChanged; if (h != null) h(sender, e); }
 

@@ -24,12 +24,9 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean VistaDisplayMode { get; set; }
         public DefaultBoolean VistaEditTime { get; set; }
         public bool ShowToday { get; set; } = true;
-        public bool ShowClear { get; set; } = true;
         public bool ShowWeekNumbers { get; set; }
-        public DefaultBoolean ShowOk { get; set; }
         public DayOfWeek FirstDayOfWeek { get; set; } = DayOfWeek.Sunday;
         public VistaCalendarViewStyle VistaCalendarViewStyle { get; set; }
-        public DefaultBoolean CalendarTimeEditing { get; set; }
         public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
         public RepositoryItemTimeEdit VistaTimeProperties { get; } = new RepositoryItemTimeEdit();
         public string EditMask { get { return Mask.EditMask; } set { Mask.EditMask = value; if (Mask.MaskType == DevExpress.XtraEditors.Mask.MaskType.None) Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.DateTime; } }

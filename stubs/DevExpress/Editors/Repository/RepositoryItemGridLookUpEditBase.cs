@@ -6,9 +6,7 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.XtraEditors.PopupFilterMode PopupFilterMode { get; set; }
         public bool AutoComplete { get; set; }
         public bool ShowFooter { get; set; } = true;
-        public bool ShowAddNewButton { get; set; }
         public bool ShowClearButton { get; set; }
-        public string KeyMember { get; set; } = "";
         public event System.EventHandler AddNewValue;
         protected internal void RaiseAddNewValue(object sender, System.EventArgs e) { var h = AddNewValue; if (h != null) h(sender, e); }
     }

@@ -11,17 +11,11 @@ namespace DevExpress.XtraEditors.Repository
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public bool ShowHeader { get; set; } = true;
         public bool ShowFooter { get; set; } = true;
-        public bool ShowLines { get; set; } = true;
         public int DropDownRows { get; set; } = 7;
-        public int DropDownItemHeight { get; set; }
         public BestFitMode BestFitMode { get; set; }
         public SearchMode SearchMode { get; set; } = SearchMode.AutoComplete;
         public int AutoSearchColumnIndex { get; set; }
-        public int SortColumnIndex { get; set; }
         public HeaderClickMode HeaderClickMode { get; set; }
-        public string KeyMember { get; set; } = "";
-        public bool UseDropDownRowsAsMaxCount { get; set; }
-        public DevExpress.Utils.AppearanceObject AppearanceDropDownHeader { get; } = new DevExpress.Utils.AppearanceObject();
 
         // Columns from the data source when none were given.
         public void PopulateColumns()

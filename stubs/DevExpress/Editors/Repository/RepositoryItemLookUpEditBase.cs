@@ -17,18 +17,55 @@ namespace DevExpress.XtraEditors.Repository
 
         public object DataSource { get { return dataSource; } set { dataSource = value; OnDataSourceChanged(); } }
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? ""; OnPropertiesChanged(); } }
-        public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; OnPropertiesChanged(); } }
+        public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; keyIndex = null; OnPropertiesChanged(); } }
         public int PopupWidth { get; set; }
         public bool ImmediatePopup { get; set; }
         public bool CaseSensitiveSearch { get; set; }
-        public DefaultBoolean AllowNullInput { get; set; }
-        public bool ThrowExceptionOnInvalidLookUpEditValueType { get; set; }
 
         public event ProcessNewValueEventHandler ProcessNewValue;
         public event EventHandler DataSourceChanged;
 
+        // Key -> row index, kept for lists that report their changes (DataView, BindingSource...), so grid cells look up fast.
+        System.Collections.Generic.Dictionary<string, int> keyIndex;
+        IBindingListWatch watched;
+
+        sealed class IBindingListWatch
+        {
+            readonly System.ComponentModel.IBindingList list; readonly RepositoryItemLookUpEditBase owner;
+            public IBindingListWatch(System.ComponentModel.IBindingList list, RepositoryItemLookUpEditBase owner) { this.list = list; this.owner = owner; list.ListChanged += Changed; }
+            void Changed(object sender, System.ComponentModel.ListChangedEventArgs e) { owner.keyIndex = null; }
+            public void Detach() { list.ListChanged -= Changed; }
+            public bool Watches(object l) { return ReferenceEquals(l, list); }
+        }
+
+        int IndexOfKey(IList rows, object keyValue)
+        {
+            var bl = rows as System.ComponentModel.IBindingList;
+            if (bl == null || keyValue == null || keyValue is DBNull)
+            {
+                for (int i = 0; i < rows.Count; i++)
+                    if (DataSourceReader.SameKey(DataSourceReader.GetValue(rows[i], valueMember), keyValue)) return i;
+                return -1;
+            }
+            if (watched == null || !watched.Watches(bl)) { if (watched != null) watched.Detach(); watched = new IBindingListWatch(bl, this); keyIndex = null; }
+            if (keyIndex == null)
+            {
+                var d = new System.Collections.Generic.Dictionary<string, int>();
+                for (int i = 0; i < rows.Count; i++)
+                {
+                    var k = DataSourceReader.KeyText(DataSourceReader.GetValue(rows[i], valueMember));
+                    if (k != null && !d.ContainsKey(k)) d.Add(k, i);
+                }
+                keyIndex = d;
+            }
+            int r;
+            var key = DataSourceReader.KeyText(keyValue);
+            return key != null && keyIndex.TryGetValue(key, out r) && r < rows.Count ? r : -1;
+        }
+
         protected virtual void OnDataSourceChanged()
         {
+            keyIndex = null;
             var h = DataSourceChanged; if (h != null) h(this, EventArgs.Empty);
             OnPropertiesChanged();
         }
@@ -36,14 +73,10 @@ namespace DevExpress.XtraEditors.Repository
         protected internal bool RaiseProcessNewValue(object sender, ProcessNewValueEventArgs e) { var h = ProcessNewValue; if (h != null) h(sender, e); return e.Handled; }
 
         public IList GetRows() { return DataSourceReader.GetList(dataSource); }
-        public int GetDataSourceRowCount() { return GetRows().Count; }
 
         public int GetDataSourceRowIndexByKeyValue(object keyValue)
         {
-            var rows = GetRows();
-            for (int i = 0; i < rows.Count; i++)
-                if (DataSourceReader.SameKey(DataSourceReader.GetValue(rows[i], valueMember), keyValue)) return i;
-            return -1;
+            return IndexOfKey(GetRows(), keyValue);
         }
 
         public object GetDataSourceRowByKeyValue(object keyValue)
@@ -68,7 +101,6 @@ namespace DevExpress.XtraEditors.Repository
         public object GetDataSourceValue(object row, string fieldName) { return DataSourceReader.GetValue(row, fieldName); }
 
         public object GetKeyValue(int rowIndex) { return GetDataSourceValue(valueMember, rowIndex); }
-        public object GetDisplayValue(int rowIndex) { return GetDataSourceValue(displayMember, rowIndex); }
 
         public object GetDisplayValueByKeyValue(object keyValue)
         {

@@ -9,6 +9,5 @@ namespace DevExpress.XtraEditors.Repository
         protected override BaseEdit CreateEditorCore() { return new MarqueeProgressBarControl(); }
         public int MarqueeAnimationSpeed { get { return speed; } set { speed = value; OnPropertiesChanged(); } }
         public bool Stopped { get { return stopped; } set { stopped = value; OnPropertiesChanged(); } }
-        public bool ShowTitle { get; set; }
     }
 }

@@ -15,6 +15,5 @@ namespace DevExpress.XtraEditors.Repository
         public bool WordWrap { get { return wordWrap; } set { wordWrap = value; OnPropertiesChanged(); } }
         public bool AcceptsReturn { get { return acceptsReturn; } set { acceptsReturn = value; OnPropertiesChanged(); } }
         public bool AcceptsTab { get { return acceptsTab; } set { acceptsTab = value; OnPropertiesChanged(); } }
-        public int LinesCount { get; set; }
     }
 }

@@ -15,15 +15,9 @@ namespace DevExpress.XtraEditors.Repository
         public Size PopupFormSize { get; set; }
         public Size PopupFormMinSize { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
-        public PopupBorderStyles PopupBorderStyle { get; set; }
-        public ResizeMode PopupResizeMode { get; set; }
         public bool CloseOnOuterMouseClick { get; set; } = true;
         public bool CloseOnLostFocus { get; set; } = true;
-        public DefaultBoolean ShowPopupShadow { get; set; }
-        public bool ShowPopupCloseButton { get; set; } = true;
-        public bool PopupSizeable { get; set; } = true;
         public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(System.Windows.Forms.Keys.F4);
-        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
         public int ActionButtonIndex { get; set; }
 
         public event CancelEventHandler QueryPopUp;

@@ -21,7 +21,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get; set; }
         public decimal Increment { get; set; } = 1m;
         public bool IsFloatValue { get; set; } = true;
-        public SpinStyles SpinStyle { get; set; }
 
         // Keeps a value inside MinValue..MaxValue when a range is set (both zero means no range).
         public decimal CheckValue(decimal value)

@@ -17,6 +17,5 @@ namespace DevExpress.XtraEditors.Repository
         public int LargeChange { get { return largeChange; } set { largeChange = value; OnPropertiesChanged(); } }
         public System.Windows.Forms.TickStyle TickStyle { get { return tickStyle; } set { tickStyle = value; OnPropertiesChanged(); } }
         public System.Windows.Forms.Orientation Orientation { get { return orientation; } set { orientation = value; OnPropertiesChanged(); } }
-        public bool ShowValueToolTip { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace DevExpress.XtraGrid.Columns
     // One column of a view: the field it shows, how it shows it, and its footer summary.
     public partial class GridColumn : Component
     {
-        bool visible = true; int visibleIndex = -1; int width = 75; string caption, fieldName = "";
+        bool visible; int visibleIndex = -1; int width = 75; string caption, fieldName = "";
         RepositoryItem columnEdit;
 
         public GridColumn()

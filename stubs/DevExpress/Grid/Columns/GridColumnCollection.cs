@@ -28,9 +28,9 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
         public int Add(GridColumn column) { return List.Add(column); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Name = "col" + fieldName }; Add(c); c.Visible = true; return c; }
-        public GridColumn AddVisible(string fieldName) { return AddField(fieldName); }
-        public GridColumn AddVisible(string fieldName, string caption) { var c = AddField(fieldName); c.Caption = caption; return c; }
+        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName, Name = "col" + fieldName }; Add(c); return c; }
+        public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
+        public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }
         public void AddRange(GridColumn[] columns) { if (View != null) View.BeginUpdate(); foreach (var c in columns) Add(c); if (View != null) View.EndUpdate(); }
         public void Insert(int index, GridColumn column) { List.Insert(index, column); }
         public void Remove(GridColumn column) { List.Remove(column); }

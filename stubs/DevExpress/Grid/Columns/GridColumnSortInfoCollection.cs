@@ -17,6 +17,7 @@ namespace DevExpress.XtraGrid.Columns
         void Apply()
         {
             foreach (GridColumnSortInfo s in List) if (s.Column != null) s.Column.SortOrder = s.SortOrder;
+            if (View is DevExpress.XtraGrid.Views.Grid.GridView) ((DevExpress.XtraGrid.Views.Grid.GridView)View).ApplyGroupCount();
             if (View != null) View.ApplySort();
         }
         public void ClearSorting() { foreach (GridColumnSortInfo s in List) if (s.Column != null) s.Column.SortOrder = ColumnSortOrder.None; InnerList.Clear(); if (View != null) View.ApplySort(); }

@@ -52,8 +52,9 @@ namespace DevExpress.XtraTreeList
 
         public object DataSource { get { return dataSource; } set { dataSource = value; if (initCount == 0) Rebuild(true); } }
         public string DataMember { get { return dataMember; } set { dataMember = value ?? ""; if (initCount == 0) Rebuild(true); } }
-        public string KeyFieldName { get; set; } = "ID";
-        public string ParentFieldName { get; set; } = "ParentID";
+        string keyFieldName = "ID", parentFieldName = "ParentID";
+        public string KeyFieldName { get { return keyFieldName; } set { if (keyFieldName == value) return; keyFieldName = value; if (initCount == 0 && source != null) Rebuild(false); } }
+        public string ParentFieldName { get { return parentFieldName; } set { if (parentFieldName == value) return; parentFieldName = value; if (initCount == 0 && source != null) Rebuild(false); } }
         public object RootValue { get; set; }
         public string PreviewFieldName { get; set; }
         public string ImageIndexFieldName { get; set; }

@@ -15,7 +15,6 @@ namespace DevExpress.Utils.Drawing
         public void DrawString(string s, Font font, Brush brush, Rectangle r, StringFormat f) { Graphics.DrawString(s, font, brush, r, f); }
         public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth) { return Graphics.MeasureString(text ?? "", font, maxWidth, format); }
         public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth, int maxHeight) { return Graphics.MeasureString(text ?? "", font, new SizeF(maxWidth, maxHeight), format); }
-        public Brush GetSolidBrush(Color color) { return new SolidBrush(color); }
         public Pen GetPen(Color color) { return new Pen(color); }
         public Pen GetPen(Color color, int width) { return new Pen(color, width); }
         public void Dispose() { }

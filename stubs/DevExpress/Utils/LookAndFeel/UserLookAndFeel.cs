@@ -17,17 +17,11 @@ namespace DevExpress.LookAndFeel
         public bool UseWindowsXPTheme { get; set; }
         public string ActiveSkinName { get { return UseDefaultLookAndFeel && this != Default ? Default.SkinName : SkinName; } }
         public LookAndFeelStyle ActiveStyle { get { return UseDefaultLookAndFeel && this != Default ? Default.Style : Style; } }
-        public UserLookAndFeel ParentLookAndFeel { get; set; }
         BaseLookAndFeelPainters painter;
         public BaseLookAndFeelPainters Painter { get { return painter ?? (painter = new BaseLookAndFeelPainters()); } }
         public event EventHandler StyleChanged;
         public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; OnStyleChanged(); }
         public void SetSkinStyle(string skinName, string paletteName) { SetSkinStyle(skinName); }
-        public void SetDefaultStyle() { Style = LookAndFeelStyle.Skin; OnStyleChanged(); }
-        public void SetFlatStyle() { Style = LookAndFeelStyle.Flat; OnStyleChanged(); }
-        public void SetUltraFlatStyle() { Style = LookAndFeelStyle.UltraFlat; OnStyleChanged(); }
-        public void SetStyle3D() { Style = LookAndFeelStyle.Style3D; OnStyleChanged(); }
-        public void SetOffice2003Style() { Style = LookAndFeelStyle.Office2003; OnStyleChanged(); }
         public void SetStyle(LookAndFeelStyle style, bool useWindowsXPTheme, bool useDefaultLookAndFeel) { Style = style; UseWindowsXPTheme = useWindowsXPTheme; UseDefaultLookAndFeel = useDefaultLookAndFeel; OnStyleChanged(); }
         public void Assign(UserLookAndFeel source) { if (source == null) return; SkinName = source.SkinName; Style = source.Style; UseDefaultLookAndFeel = source.UseDefaultLookAndFeel; UseWindowsXPTheme = source.UseWindowsXPTheme; }
         public void Reset() { SkinName = "DevExpress Style"; Style = LookAndFeelStyle.Skin; UseDefaultLookAndFeel = true; UseWindowsXPTheme = false; }

@@ -16,6 +16,5 @@ namespace DevExpress.Skins
         public static bool AllowFormSkins { get; private set; }
 
         public void RegisterSkin(string skinName) { if (Skins[skinName] == null) Skins.Add(new SkinContainer(skinName)); }
-        public static void EnableFormSkins() { AllowFormSkins = true; }
     }
 }

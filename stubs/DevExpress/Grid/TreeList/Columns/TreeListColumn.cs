@@ -8,7 +8,7 @@ namespace DevExpress.XtraTreeList.Columns
     // One column of a tree list: a field of the rows, shown in each node's text when visible.
     public partial class TreeListColumn : Component
     {
-        bool visible = true; int visibleIndex = -1; string caption;
+        bool visible; int visibleIndex = -1; string caption;
         public TreeListColumn()
         {
             Format = new FormatInfo(); AppearanceCell = new AppearanceObjectEx(); AppearanceHeader = new AppearanceObjectEx();

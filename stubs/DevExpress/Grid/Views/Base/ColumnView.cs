@@ -123,6 +123,8 @@ namespace DevExpress.XtraGrid.Views.Base
             SyncGrid();
         }
         internal void OnColumnChanged(GridColumn c) { OnColumnsChanged(); }
+        // A column rebuild still waiting for the message loop is done now, before something reads the grid's columns.
+        internal void FlushSync() { if (dirty && syncPosted && !InUpdate) SyncGrid(); }
         internal void OnColumnLayoutChanged(GridColumn c)
         {
             int ci = GridIndexOf(c);
@@ -533,6 +535,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         void MoveGridTo(int i)
         {
+            FlushSync();
             var g = Grid;
             if (g == null || !IsMain || i >= g.Rows.Count || g.Columns.Count == 0) return;
             try
@@ -549,6 +552,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             get
             {
+                FlushSync();
                 var g = Grid;
                 if (g != null && IsMain && g.CurrentCell != null) { var c = ColumnAt(g.CurrentCell.ColumnIndex); if (c != null) return c; }
                 return focusedColumn ?? OrderedVisibleColumns().FirstOrDefault();
@@ -579,6 +583,7 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---------- selection ----------
         public virtual int[] GetSelectedRows()
         {
+            FlushSync();
             var g = Grid;
             var rows = new SortedSet<int>();
             if (g != null && IsMain && g.Rows.Count > 0)
@@ -670,6 +675,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void ShowEditor()
         {
+            FlushSync();
             var g = Grid; if (g == null || !IsMain || inplace != null) return;
             if (g.CurrentCell == null && RowCount == 0 && CanAddRows) AddNewRowByUser();
             if (g.CurrentCell == null) return;
@@ -739,6 +745,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void InvalidateFooter() { if (GridControl != null && IsMain) GridControl.Footer.Invalidate(); }
         public virtual void BestFitColumns()
         {
+            FlushSync();
             var g = Grid; if (g == null || !IsMain) return;
             try { g.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); } catch (InvalidOperationException) { }
             foreach (DataGridViewColumn dc in g.Columns) { var c = dc.Tag as GridColumn; if (c != null) c.SetWidthQuiet(dc.Width); }

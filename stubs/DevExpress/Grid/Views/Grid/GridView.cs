@@ -75,7 +75,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
         public GridScrollStyle ScrollStyle { get; set; }
         public Rectangle CustomizationFormBounds { get; set; }
-        public int GroupCount { get { return GroupedColumnList().Count; } }
+        int groupCountToApply;
+        // Designers set GroupCount before SortInfo: the first GroupCount sort columns are grouped once they are there.
+        public int GroupCount { get { return GroupedColumnList().Count; } set { groupCountToApply = value; ApplyGroupCount(); } }
+        internal void ApplyGroupCount() { for (int i = 0; i < SortInfo.Count && i < groupCountToApply; i++) if (SortInfo[i].Column != null) SortInfo[i].Column.GroupIndex = i; }
         public GridColumnCollection GroupedColumns { get { var c = new GridColumnCollection(null); foreach (var x in GroupedColumnList()) c.Add(x); return c; } }
         public void ClearGrouping() { foreach (GridColumn c in Columns) c.GroupIndex = -1; }
         internal override bool CellMergeEnabled { get { return OptionsView.AllowCellMerge; } }
@@ -181,6 +184,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
         public GridHitInfo CalcHitInfo(Point pt)
         {
+            FlushSync();
             var hi = new GridHitInfo { View = this, HitPoint = pt, RowHandle = GridControl.InvalidRowHandle, HitTest = GridHitTest.None };
             var g = Grid; if (g == null) return hi;
             var p = new Point(pt.X - g.Left, pt.Y - g.Top);
@@ -236,6 +240,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnHookGrid(DataGridView g)
         {
             g.RowPostPaint += (s, e) => { if (IsMain) OnRowPostPaint(e); };
+            g.DataBindingComplete += (s, e) => { if (IsMain) ApplyRowHeights(g); };
             g.CellPainting += (s, e) => { if (IsMain && e.ColumnIndex < 0 && e.RowIndex >= 0) OnIndicatorPainting(e); };
         }
 
@@ -255,6 +260,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
         void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e) { }
+
+        // CalcRowHeight handlers give each row its height.
+        void ApplyRowHeights(DataGridView g)
+        {
+            var h = CalcRowHeight; if (h == null) return;
+            int baseHeight = RowHeight > 0 ? RowHeight : g.RowTemplate.Height;
+            for (int i = 0; i < g.Rows.Count && i < RowCount; i++)
+            {
+                var e = new RowHeightEventArgs(i, baseHeight);
+                h(this, e);
+                if (e.RowHeight > 0 && g.Rows[i].Height != e.RowHeight) g.Rows[i].Height = Math.Min(e.RowHeight, 65535);
+            }
+        }
 
         // ---------- cell merging, row height ----------
         internal bool RaiseCellMerge(int h1, int h2, GridColumn c, out bool merge)

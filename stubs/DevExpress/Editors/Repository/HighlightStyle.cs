@@ -1,8 +1,0 @@
-// Stand-in for DevExpress XtraEditors (WinForms): plain Windows Forms code with the members the program calls.
-using System;
-using DevExpress.XtraEditors.Controls;
-
-namespace DevExpress.XtraEditors.Repository
-{
-    public enum HighlightStyle { Default, Standard, Skinned }
-}

@@ -1,9 +1,0 @@
-// Stand-in for DevExpress Utils (WinForms): plain Windows Forms code with the members the program calls.
-using System;
-using System.ComponentModel;
-using System.Windows.Forms;
-
-namespace DevExpress.Utils
-{
-    public enum ToolTipLocation { Default, BottomLeft, BottomRight, BottomCenter, TopLeft, TopRight, TopCenter, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
-}

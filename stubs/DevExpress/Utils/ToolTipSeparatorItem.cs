@@ -1,7 +1,0 @@
-// Stand-in for DevExpress Utils (WinForms): plain Windows Forms code with the members the program calls.
-namespace DevExpress.Utils
-{
-    public partial class ToolTipSeparatorItem : BaseToolTipItem
-    {
-    }
-}

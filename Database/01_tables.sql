@@ -1233,6 +1233,7 @@ GO
 CREATE TABLE [dbo].[DangXuat](
     [ID] uniqueidentifier NOT NULL DEFAULT (newid()),
     [IsBuiltInRecord] bit NULL,
+    [IsBuildInRecord] bit NULL,
     [Ma] nvarchar(100) NULL,
     [Ten] nvarchar(255) NULL,
     CONSTRAINT [PK_DangXuat] PRIMARY KEY ([ID])
@@ -1306,6 +1307,7 @@ CREATE TABLE [dbo].[DoiTuongNghiepVu](
     [DiaChi] nvarchar(255) NULL,
     [DienThoaiCoDinh] nvarchar(100) NULL,
     [DienThoaiDiDong] nvarchar(100) NULL,
+    [Disable] bit NULL,
     [Email] nvarchar(255) NULL,
     [Fax] nvarchar(255) NULL,
     [GioiTinh] bit NULL,
@@ -2431,6 +2433,7 @@ CREATE TABLE [dbo].[VatTuHangHoa](
     [Ma] nvarchar(100) NULL,
     [NguonCungCap] nvarchar(255) NULL,
     [NhaSanXuat] nvarchar(255) NULL,
+    [KichThuoc] nvarchar(100) NULL,
     [NhaXuatBan] nvarchar(255) NULL,
     [NhomVatTuHangHoaID] uniqueidentifier NULL,
     [PhanTramHoaHongChoNV] decimal(19, 4) NULL,
@@ -2438,6 +2441,7 @@ CREATE TABLE [dbo].[VatTuHangHoa](
     [PhanTramThue1] money NULL,
     [PhanTramTichDiem] money NULL,
     [SoDangKy] nvarchar(200) NULL,
+    [SoTrang] nvarchar(50) NULL,
     [TacGia] nvarchar(255) NULL,
     [Ten] nvarchar(255) NULL,
     [TenNganGon] nvarchar(255) NULL,

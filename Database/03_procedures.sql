@@ -89,13 +89,7 @@ SELECT ROW_NUMBER() OVER (ORDER BY A.Ngay, A.So, C.ThuTuKhoanMucTrongChungTu) AS
        C.Value1 AS SoLuong, C.Value12 AS GiaBia, C.Value13 AS ThanhTienGiaBia,
        ISNULL(C.Value13, 0) - ISNULL(C.Value7, 0) AS ChietKhau,
        ISNULL(C.Value7, 0) - ISNULL(C.Value5, ISNULL(C.Value7, 0)) AS VAT,
-       C.Value6 AS GiaThanhToan, C.Value7 AS ThanhTien,
-       ISNULL((SELECT SUM(T.SoLuong) FROM TonKho T INNER JOIN ThoiDiemKhoaSo K ON K.ID = T.ThoiDiemKhoaSoID
-        WHERE T.VatTuHangHoaID = D.ID AND K.ThoiDiem = (SELECT MAX(ThoiDiem) FROM ThoiDiemKhoaSo WHERE ThoiDiem <= @ThoiDiemCuoi)), 0)
-        + ISNULL((SELECT SUM(CASE WHEN NK.NhapKho = 1 THEN NK.SoLuong ELSE -NK.SoLuong END) FROM NhatKyKho NK
-                  WHERE NK.VatTuHangHoaID = D.ID
-                    AND NK.Ngay > ISNULL((SELECT MAX(ThoiDiem) FROM ThoiDiemKhoaSo WHERE ThoiDiem <= @ThoiDiemCuoi), '19000101')
-                    AND NK.Ngay <= @ThoiDiemCuoi), 0) AS TonKho
+       C.Value6 AS GiaThanhToan, C.Value7 AS ThanhTien
 FROM LoaiChungTu LCT
      INNER JOIN ChungTu A ON LCT.ID = A.LoaiChungTuID
      INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID
@@ -305,7 +299,7 @@ SELECT A.So, A.Ngay, A.DienGiai, ISNULL(A.TenNguoiThucHien, N'') AS NguoiThucHie
        KX.Ten AS TenKhoXuat, KN.Ten AS TenKhoNhap,
        (SELECT TOP 1 TN.SoHieu FROM KhoanMucChungTu K INNER JOIN TaiKhoan TN ON TN.ID = K.TaiKhoan1ID WHERE K.ChungTuID = A.ChungTuID) AS TaiKhoanNo,
        (SELECT TOP 1 TC.SoHieu FROM KhoanMucChungTu K INNER JOIN TaiKhoan TC ON TC.ID = K.TaiKhoan2ID WHERE K.ChungTuID = A.ChungTuID) AS TaiKhoanCo,
-       ISNULL(A.SoTienQD, 0) AS SoTienQD, CAST(N'' AS nvarchar(500)) AS TongSoTienBangChu
+       ISNULL(A.SoTienNT, 0) AS SoTienNT, ISNULL(A.SoTienQD, 0) AS SoTienQD, CAST(N'' AS nvarchar(500)) AS TongSoTienBangChu
 FROM ChungTu A
      LEFT JOIN Kho KX ON KX.ID = A.Kho1ID
      LEFT JOIN Kho KN ON KN.ID = A.Kho2ID
@@ -315,7 +309,8 @@ CREATE PROC [dbo].[Select_KhoanMucPhieuChuyenKho_PELROREN]
     @ChungTuID uniqueidentifier
 AS
 SELECT K.ThuTuKhoanMucTrongChungTu AS STT, V.Ma AS MaVTHH, V.Ten AS TenVTHH, V.DonViTinh, K.Value1 AS SoLuong,
-       K.Value2 AS DonGia, K.Value3 AS ThanhTien, ISNULL(K.Text1, N'') AS GhiChu
+       K.Value2 AS DonGia, K.Value3 AS ThanhTien, ISNULL(K.Value12, 0) AS DonGiaBia,
+       ISNULL(K.Value13, ISNULL(K.Value1 * K.Value12, 0)) AS ThanhTienTheoGiaBia, ISNULL(K.Text1, N'') AS GhiChu
 FROM KhoanMucChungTu K
      INNER JOIN VatTuHangHoa V ON V.ID = K.VatTuHangHoa1ID
 WHERE K.ChungTuID = @ChungTuID

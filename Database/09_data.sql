@@ -69,7 +69,8 @@ VALUES ('1A46B7DA-A2FA-5EFB-B545-0657AABBB4C1', N'KCT', N'Không chịu thuế',
        ('185EEDC4-7541-5B49-849C-F460DDC33311', N'0', N'Thuế suất 0%', 0, 1, 1),
        ('09D4DBB5-58A5-547B-BBF1-218ABF235F59', N'5', N'Thuế suất 5%', 0.05, 1, 1),
        ('60433FA1-8C3C-5F7B-AEA1-E0277DA5A040', N'8', N'Thuế suất 8%', 0.08, 1, 1),
-       ('66C5FFAC-D148-54AB-9D11-4225E097EAD8', N'10', N'Thuế suất 10%', 0.1, 1, 1)
+       ('66C5FFAC-D148-54AB-9D11-4225E097EAD8', N'10', N'Thuế suất 10%', 0.1, 1, 1),
+       ('5E0B6C1A-3F47-4D2B-9C1E-7A0D2B8F4C00', N'V00', N'Không thuế', 0, 1, 1)
 GO
 
 INSERT INTO [dbo].[Kho] ([ID], [Ma], [Ten], [DiaChi], [ThuocTinh], [Disable])
@@ -204,6 +205,15 @@ GO
 
 INSERT INTO [dbo].[DoiTuongNghiepVu] ([ID], [Ma], [Ten], [DiaChi], [MaSoThue], [LaKhachHang], [LaNhaCungCap], [LaNhanVien], [LaNganHang], [LaPhongBan])
 VALUES ('4CCFC796-E25A-57E4-822E-1FFB3AE36F98', N'KL', N'Khách lẻ', N'', N'', 1, 0, 0, 0, 0)
+GO
+
+INSERT INTO [dbo].[DangNhap] ([ID], [IsBuiltInRecord], [Ma], [Ten])
+VALUES ('0F6B1E52-7C1D-5B4A-9E21-3A5C2D7E8B01', 1, N'NhapMua', N'Nhập mua hàng'),
+       ('0F6B1E52-7C1D-5B4A-9E21-3A5C2D7E8B02', 1, N'NhapKhac', N'Nhập khác')
+GO
+INSERT INTO [dbo].[DangXuat] ([ID], [IsBuiltInRecord], [IsBuildInRecord], [Ma], [Ten])
+VALUES ('1A7C2F63-8D2E-5C5B-8F32-4B6D3E8F9C01', 1, 1, N'XuatBan', N'Xuất bán hàng'),
+       ('1A7C2F63-8D2E-5C5B-8F32-4B6D3E8F9C02', 1, 0, N'XuatKhac', N'Xuất khác')
 GO
 
 INSERT INTO [dbo].[NhomVatTuHangHoa] ([ID], [Ma], [Ten], [LienQuanDenKho], [ThueSuatID], [TaiKhoanKhoID], [TaiKhoanDoanhThuID], [TaiKhoanGiaVonID], [TaiKhoanVatRaID], [TaiKhoanVatVaoID], [PhuongPhapTinhGiaTonKhoID])
@@ -411,6 +421,22 @@ VALUES ('CD570AC7-C4FF-57E2-BEC0-FF6EDE1FB219', 'A9BF486A-C4FD-4EC7-A420-D45916D
        ('8DD1310C-586F-5F10-882B-722475EE60D8', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoTongTienTichLuy', N'Khuyến mại theo tổng tiền tích lũy', 63),
        ('424B61E6-6118-5814-BC7A-7D6D78D1820C', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoThoiGian_NhomHang', N'Khuyến mại theo nhóm hàng', 63),
        ('51282CE6-710F-5F42-B69F-3D26F033FD2D', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang', N'Danh sách khuyến mại theo nhóm hàng', 63)
+GO
+
+-- The SOP books (SOPStandard): each form checks its own Name for the Edit/Print rights (FrmSOPBase.Edit/Print).
+INSERT INTO [dbo].[Function] ([ID], [ParentFunctionID], [Name], [Description], [PosibleRight])
+VALUES ('A11AED73-3300-5780-8903-4B2EA154F8E4', NULL, N'NhomSOP', N'Sổ SOP (GPP)', 63),
+       ('021418D6-F62D-51B8-8BBE-A07DDD5E4607', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoNhapThuoc', N'Sổ nhập thuốc', 31),
+       ('C09C7AB6-6248-53CA-B475-2CD8288DE9E4', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoMuaBanTuVanThuocKhongKeDon', N'Sổ mua bán, tư vấn thuốc không kê đơn', 31),
+       ('81C0A1B5-137E-5E99-88E1-504CA65E1A4D', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoTheoDoiBenhNhan', N'Sổ theo dõi bệnh nhân', 31),
+       ('B2CEC226-6645-5E4C-A088-C6752EAC0359', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoTheoDoiKhieuNaiCuaBenhNhan', N'Sổ theo dõi khiếu nại của bệnh nhân', 31),
+       ('012E1E5C-ED49-5147-A97D-51DC9D01B4EF', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoTheoDoiThuocDinhChiLuuHanh', N'Sổ theo dõi thuốc bị đình chỉ lưu hành', 31),
+       ('65245861-8138-5DA0-9753-2AE686FEFBF9', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPTheoDoiNhietDo', N'Phiếu theo dõi nhiệt độ, độ ẩm', 31),
+       ('DBA1CA66-DF59-54DC-8798-772628CA7669', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoTheoDoiADR', N'Sổ theo dõi phản ứng có hại của thuốc (ADR)', 31),
+       ('878C312B-79C2-537F-AEC1-1844828241DC', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoTheoDoiCacNhaCungCap', N'Sổ theo dõi các nhà cung cấp', 31),
+       ('C3D550C6-0205-5908-9F95-089619EF19D8', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPSoKiemSoatChatLuongThuoc', N'Sổ kiểm soát chất lượng thuốc', 31),
+       ('B8D90E7B-7089-57A7-ADD7-CB12898EDAD9', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPBangThuocBiThuHoi', N'Bảng theo dõi thuốc bị thu hồi', 31),
+       ('0744CA2F-13CB-5CA8-A0E2-CAE82E109BCB', 'A11AED73-3300-5780-8903-4B2EA154F8E4', N'FrmSOPHangThuHoiTaiNhaThuoc', N'Sổ theo dõi hàng thu hồi tại nhà thuốc', 31)
 GO
 
 INSERT INTO [dbo].[Role] ([ID], [Name], [Description], [KhoIDs])

@@ -33,6 +33,7 @@ namespace Tests
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             process = Process.Start(psi);
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Dispose();
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Dispose();
             process.OutputDataReceived += (s, e) => { };
             process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.Error.WriteLine("[sqlserver] " + e.Data); };
             process.BeginOutputReadLine();

@@ -131,6 +131,26 @@ namespace Lists
             return new Store(this.DataTable.NewRow());
         }
 
+        /// <summary>
+        /// Danh sách các CSDL trên máy chủ đang kết nối: một Store (không lưu) có Ten là tên các CSDL, ngăn cách bởi '#'
+        /// </summary>
+        public Store GetDanhSachCSDL()
+        {
+            Store danhSach = NewDoiTuong();
+            using (SqlConnection cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                SqlCommand cmd = new SqlCommand("SELECT name FROM sys.databases WHERE name NOT IN (N'master', N'tempdb', N'model', N'msdb') ORDER BY name", cn);
+                using (SqlDataReader reader = cmd.ExecuteReader())
+                {
+                    string ten = "";
+                    while (reader.Read()) ten += reader.GetString(0) + "#";
+                    danhSach.Ten = ten;
+                }
+            }
+            return danhSach;
+        }
+
         public Store GetByProperty(string property, object value)
         {
             DataRow[] dataRows = this.GetDataRows(property, value);

@@ -627,6 +627,18 @@ SELECT COUNT(*) SL FROM KhoanMucChungTu WHERE  VatTuHangHoa1ID = @VatTuHangHoaID
             set { this._DataRow["TacGia"] = value; }
         }
 
+        public string KichThuoc
+        {
+            get { if (this._DataRow["KichThuoc"] is string) return (string)this._DataRow["KichThuoc"]; else return ""; }
+            set { this._DataRow["KichThuoc"] = value; }
+        }
+
+        public string SoTrang
+        {
+            get { if (this._DataRow["SoTrang"] is string) return (string)this._DataRow["SoTrang"]; else return ""; }
+            set { this._DataRow["SoTrang"] = value; }
+        }
+
         public string NhaXuatBan
         {
             get { if (this._DataRow["NhaXuatBan"] is string) return (string)this._DataRow["NhaXuatBan"]; else return ""; }

@@ -23,6 +23,8 @@ namespace KeToanTongHop
             this.txtFileName = new DevExpress.XtraEditors.TextEdit();
             this.btnChonFile = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
+            // The size is set first: btnOK and btnCancel are anchored to the bottom right.
+            this.ClientSize = new System.Drawing.Size(422, 125);
             // 
             // lblKho
             // 
@@ -73,7 +75,6 @@ namespace KeToanTongHop
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(422, 125);
             this.Controls.Add(this.lblKho);
             this.Controls.Add(this.cmbKho);
             this.Controls.Add(this.lblFile);

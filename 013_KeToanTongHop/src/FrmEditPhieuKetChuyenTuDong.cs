@@ -13,8 +13,8 @@ namespace KeToanTongHop
     /// whose lines are worked out from the closing rules (KetChuyen, in SoTT order). For each chosen
     /// rule, every detail account under the "from" account is closed into the "to" account with
     /// its balance at the voucher date: a debit balance gives Nợ TK đến / Có TK đi, a credit
-    /// balance Nợ TK đi / Có TK đến. A new voucher is filled when it opens; "Tính kết chuyển"
-    /// fills it again for the date shown.
+    /// balance Nợ TK đi / Có TK đến; lines already made count towards later rules. A new voucher
+    /// is filled when it opens; "Tính kết chuyển" fills it again for the date shown.
     /// </summary>
     public partial class FrmEditPhieuKetChuyenTuDong : FrmEditPhieuKetChuyen
     {
@@ -92,6 +92,9 @@ namespace KeToanTongHop
 
             radio1No1Co.Checked = true;
             _ChungTu.DanhSachKhoanMuc.Clear();
+            // Debit-minus-credit of the lines made so far, per account, so that a later rule
+            // (e.g. 911 into 421) closes the balance left by the earlier ones (511, 632 into 911).
+            Dictionary<Guid, decimal> phatSinhPhieu = new Dictionary<Guid, decimal>();
             using (SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString))
             {
                 cnn.Open();
@@ -103,6 +106,7 @@ namespace KeToanTongHop
                         if (DanhMucTaiKhoan.GetAllFamilyByParent(tk.ID).Count > 1) continue; // only detail accounts carry postings
                         SoDuTaiKhoan sd = SoDuTaiKhoan.CalculateSoDuTheoTungTaiKhoanSauBuTru(cmd, thoiDiem, tk.ID);
                         decimal chenhLech = sd.DuNo - sd.DuCo;
+                        if (phatSinhPhieu.ContainsKey(tk.ID)) chenhLech += phatSinhPhieu[tk.ID];
                         if (chenhLech == 0) continue;
 
                         KhoanMucChungTu km = _ChungTu.DanhSachKhoanMuc.CreateNew();
@@ -121,11 +125,18 @@ namespace KeToanTongHop
                         km.Value2 = Math.Abs(chenhLech);
                         km.Text1 = kc.DataRow["DienGiai"] as string ?? string.Format("Kết chuyển {0} sang {1}", tk.SoHieu, kc.TaiKhoanDen.SoHieu);
                         _ChungTu.DanhSachKhoanMuc.Add(km);
+                        CongPhatSinh(phatSinhPhieu, km.TaiKhoan1ID, Math.Abs(chenhLech));
+                        CongPhatSinh(phatSinhPhieu, km.TaiKhoan2ID, -Math.Abs(chenhLech));
                     }
                 }
             }
             if (_ChungTu.DanhSachKhoanMuc.DataTable.Rows.Count == 0)
                 FrmWarning.Show("Thông báo", "Không có số dư nào cần kết chuyển đến ngày này");
+        }
+
+        private static void CongPhatSinh(Dictionary<Guid, decimal> phatSinh, Guid taiKhoanID, decimal soTien)
+        {
+            phatSinh[taiKhoanID] = (phatSinh.ContainsKey(taiKhoanID) ? phatSinh[taiKhoanID] : 0) + soTien;
         }
     }
 }

@@ -24,6 +24,8 @@ namespace KeToanTongHop
             this.txtDuNo = new DevExpress.XtraEditors.TextEdit();
             this.txtDuCo = new DevExpress.XtraEditors.TextEdit();
             this.SuspendLayout();
+            // The size is set first: btnOK and btnCancel are anchored to the bottom right.
+            this.ClientSize = new System.Drawing.Size(422, 180);
             // 
             // lblTaiKhoan
             // 
@@ -79,7 +81,6 @@ namespace KeToanTongHop
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(422, 180);
             this.Controls.Add(this.lblTaiKhoan);
             this.Controls.Add(this.lblThoiDiem);
             this.Controls.Add(this.lblDuNo);

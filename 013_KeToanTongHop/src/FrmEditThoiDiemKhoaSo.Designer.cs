@@ -22,6 +22,8 @@ namespace KeToanTongHop
             this.dateThoiDiem = new DevExpress.XtraEditors.DateEdit();
             this.txtDienGiai = new DevExpress.XtraEditors.TextEdit();
             this.SuspendLayout();
+            // The size is set first: btnOK and btnCancel are anchored to the bottom right.
+            this.ClientSize = new System.Drawing.Size(422, 125);
             // 
             // lblThoiDiem
             // 
@@ -66,7 +68,6 @@ namespace KeToanTongHop
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(422, 125);
             this.Controls.Add(this.lblThoiDiem);
             this.Controls.Add(this.dateThoiDiem);
             this.Controls.Add(this.lblDienGiai);

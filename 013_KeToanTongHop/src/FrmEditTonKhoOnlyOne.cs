@@ -552,7 +552,7 @@ AND T1.KhoID = T2.KhoID AND T1.VatTuHangHoaID = T2.VatTuHangHoaID
         {
             try
             {
-                PhuongPhapTinhGiaTonKho phuongPhac = Config.PhuongPhapTinhGiaTonKho;
+                GeneralLibs.PhuongPhapTinhGiaTonKho phuongPhac = Config.PhuongPhapTinhGiaTonKho;
 
                 if (MessageBox.Show("Bạn có chắc chắn muốn cập nhật giá vốn TB lại các hàng hóa đầu kỳ?",
                     "Xác nhận", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -587,32 +587,37 @@ WHERE ThoiDiemKhoaSoID = '{0}' AND C.ID = '{1}'", _ThoiDiemKhoaSoID, khoID);
                             // case leaves the cost at 0, which leads to the fallback below.
                             switch (phuongPhac)
                             {
-                                case PhuongPhapTinhGiaTonKho.BQGQMua:
-                                case PhuongPhapTinhGiaTonKho.BQGQQuyDinh:
+                                case GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaMua:
                                     donGia_Changed = DanhMucVatTuHangHoa.Instance
                                         .GetGiaVonMuaTrungBinhToanBoTheoKhoByID(vatTuID, khoID,
                                             thoiDiemKSGanNhat.ID,
                                             thoiDiemKSGanNhat.ThoiDiem, tgtd);
                                     break;
-                                case PhuongPhapTinhGiaTonKho.BQGQNhap:
+                                case GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap:
                                     donGia_Changed = DanhMucVatTuHangHoa.Instance
                                             .GetGiaVonNhapTrungBinhToanBoTheoKhoByID(vatTuID, khoID,
                                                 thoiDiemKSGanNhat.ID,
                                                 thoiDiemKSGanNhat.ThoiDiem, tgtd);
                                     break;
-                                case PhuongPhapTinhGiaTonKho.BQGQMuaVaPNK:
+                                case GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaMuaVaPNK:
                                     donGia_Changed = DanhMucVatTuHangHoa.Instance
                                         .GetGiaVonMuaVaPNKTrungBinhToanBoTheoKhoByID(vatTuID, khoID,
                                             thoiDiemKSGanNhat.ID,
                                             thoiDiemKSGanNhat.ThoiDiem, tgtd);
                                     break;
-                                case PhuongPhapTinhGiaTonKho.BQGQCuoiKy: // Cuoiky ==> cap nhat giá vốn từ ngày khoá sổ gần nhất theo gia von
+                                case GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO: // Cuoiky ==> cap nhat giá vốn từ ngày khoá sổ gần nhất theo gia von
 
-                                    TonKho tk = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho_ThucHienKhoaSo(
+                                    TonKho tk;
+                                    using (SqlConnection cnnTon = new SqlConnection(LocalSettings.ConnectString))
+                                    {
+                                        cnnTon.Open();
+                                        tk = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho_ThucHienKhoaSo(
+                                         cnnTon.CreateCommand(),
                                          thoiDiemKSGanNhat,
                                          tgtd,
                                          khoID,
                                          vatTuID);
+                                    }
                                     // The end-of-period method divides value by quantity. Zero
                                     // quantity gives 0, which then falls back.
                                     donGia_Changed = tk.SoLuong != 0 ? tk.ThanhTien / tk.SoLuong : 0;

@@ -24,6 +24,8 @@ namespace KeToanTongHop
             this.chkTinhDuTonKho = new DevExpress.XtraEditors.CheckEdit();
             this.lblTrangThai = new DevExpress.XtraEditors.LabelControl();
             this.SuspendLayout();
+            // The size is set first: btnOK and btnCancel are anchored to the bottom right.
+            this.ClientSize = new System.Drawing.Size(422, 190);
             // 
             // lblThoiDiem
             // 
@@ -85,7 +87,6 @@ namespace KeToanTongHop
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(422, 190);
             this.Controls.Add(this.lblThoiDiem);
             this.Controls.Add(this.dateThoiDiem);
             this.Controls.Add(this.lblKhoaSoCuoi);

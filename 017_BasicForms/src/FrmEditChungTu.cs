@@ -2102,6 +2102,9 @@ WHERE ChungTuID IN
             // imgListIcons
             // 
             this.imgListIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgListIcons.ImageStream")));
+            // The icon strip's art is not part of the code: blank placeholders stand in for the two icons.
+            while (this.imgListIcons.Images.Count < 2)
+                this.imgListIcons.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imgListIcons.TransparentColor = System.Drawing.Color.Transparent;
             this.imgListIcons.Images.SetKeyName(0, "GhiSo.ico");
             this.imgListIcons.Images.SetKeyName(1, "BoGhiSo.ico");

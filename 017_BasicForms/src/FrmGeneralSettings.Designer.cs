@@ -30,7 +30,7 @@ namespace BasicForms
             this.label1 = new System.Windows.Forms.Label();
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
             this.panel18 = new System.Windows.Forms.Panel();
-            this.nmrTypeThuChi = new CustomControls.NumericTexBox();
+            this.nmrTypeThuChi = new CustomControls.NumericTextEdit();
             this.label29 = new System.Windows.Forms.Label();
             this.panel11 = new System.Windows.Forms.Panel();
             this.panel12 = new System.Windows.Forms.Panel();
@@ -101,13 +101,13 @@ namespace BasicForms
             this.label7 = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
             this.label15 = new System.Windows.Forms.Label();
-            this.nmrNgayKhoaHoaDon = new CustomControls.NumericTexBox();
+            this.nmrNgayKhoaHoaDon = new CustomControls.NumericTextEdit();
             this.label14 = new System.Windows.Forms.Label();
             this.label23 = new System.Windows.Forms.Label();
-            this.nmrSuaChungTuKeToanTrongVong = new CustomControls.NumericTexBox();
+            this.nmrSuaChungTuKeToanTrongVong = new CustomControls.NumericTextEdit();
             this.label9 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
-            this.numericTexBoxSuaHoaDonTrongVong = new CustomControls.NumericTexBox();
+            this.numericTexBoxSuaHoaDonTrongVong = new CustomControls.NumericTextEdit();
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.radioButtonDuocSuaNgayHoaDon = new System.Windows.Forms.RadioButton();
@@ -369,7 +369,7 @@ namespace BasicForms
             // 
             // nmrTypeThuChi
             // 
-            this.nmrTypeThuChi.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrTypeThuChi.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrTypeThuChi.Location = new System.Drawing.Point(267, 7);
             this.nmrTypeThuChi.Name = "nmrTypeThuChi";
             this.nmrTypeThuChi.Size = new System.Drawing.Size(73, 21);
@@ -1131,7 +1131,7 @@ namespace BasicForms
             // 
             // nmrNgayKhoaHoaDon
             // 
-            this.nmrNgayKhoaHoaDon.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrNgayKhoaHoaDon.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrNgayKhoaHoaDon.Location = new System.Drawing.Point(270, 61);
             this.nmrNgayKhoaHoaDon.Name = "nmrNgayKhoaHoaDon";
             this.nmrNgayKhoaHoaDon.Size = new System.Drawing.Size(36, 21);
@@ -1158,7 +1158,7 @@ namespace BasicForms
             // 
             // nmrSuaChungTuKeToanTrongVong
             // 
-            this.nmrSuaChungTuKeToanTrongVong.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.nmrSuaChungTuKeToanTrongVong.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrSuaChungTuKeToanTrongVong.Location = new System.Drawing.Point(261, 30);
             this.nmrSuaChungTuKeToanTrongVong.Name = "nmrSuaChungTuKeToanTrongVong";
             this.nmrSuaChungTuKeToanTrongVong.Size = new System.Drawing.Size(73, 21);
@@ -1185,7 +1185,7 @@ namespace BasicForms
             // 
             // numericTexBoxSuaHoaDonTrongVong
             // 
-            this.numericTexBoxSuaHoaDonTrongVong.InputType = CustomControls.NumericTexBox.NumEditType.Integer;
+            this.numericTexBoxSuaHoaDonTrongVong.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.numericTexBoxSuaHoaDonTrongVong.Location = new System.Drawing.Point(261, 6);
             this.numericTexBoxSuaHoaDonTrongVong.Name = "numericTexBoxSuaHoaDonTrongVong";
             this.numericTexBoxSuaHoaDonTrongVong.Size = new System.Drawing.Size(73, 21);
@@ -1652,7 +1652,7 @@ namespace BasicForms
         private System.Windows.Forms.RadioButton rdoAllowSearchWithNumber;
         private System.Windows.Forms.RadioButton rdoNotAllowSearchWithNumber;
         private System.Windows.Forms.Label label9;
-        private CustomControls.NumericTexBox numericTexBoxSuaHoaDonTrongVong;
+        private CustomControls.NumericTextEdit numericTexBoxSuaHoaDonTrongVong;
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.RadioButton rdoDuocSuaDanhMuc;
@@ -1665,7 +1665,7 @@ namespace BasicForms
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.RadioButton rdoAllowTaoHangTuBanLe;
         private System.Windows.Forms.RadioButton rdoNotAllowTaoHangTuBanLe;
-        private CustomControls.NumericTexBox nmrNgayKhoaHoaDon;
+        private CustomControls.NumericTextEdit nmrNgayKhoaHoaDon;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.TextBox txtLinkAutoUpdate;
@@ -1693,7 +1693,7 @@ namespace BasicForms
         private System.Windows.Forms.RadioButton rdoMoXoaHangCanQuetThe;
         private System.Windows.Forms.RadioButton rdoKhongMoXoaHangCanQuetThe;
         private System.Windows.Forms.Label label23;
-        private CustomControls.NumericTexBox nmrSuaChungTuKeToanTrongVong;
+        private CustomControls.NumericTextEdit nmrSuaChungTuKeToanTrongVong;
         private System.Windows.Forms.Label label22;
         private System.Windows.Forms.Panel panel15;
         private DevExpress.XtraEditors.ComboBoxEdit cmbPhuongPhapTinhGiaTonKho;
@@ -1714,7 +1714,7 @@ namespace BasicForms
         private DevExpress.XtraEditors.ComboBoxEdit cmbLoaiHangHoa;
         private System.Windows.Forms.Label label31;
         private System.Windows.Forms.Panel panel18;
-        private CustomControls.NumericTexBox nmrTypeThuChi;
+        private CustomControls.NumericTextEdit nmrTypeThuChi;
         private System.Windows.Forms.Label label29;
         private System.Windows.Forms.Panel panel17;
         private System.Windows.Forms.Label label16;

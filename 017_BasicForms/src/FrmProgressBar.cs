@@ -83,6 +83,13 @@ namespace BasicForms
             try
             {
                 _ShowProgressBar = true;
+                // Mono's Windows Forms keeps one UI thread: there the window is shown on the caller's
+                // thread and its timer closes it once the caller is back in its message loop.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    new FrmProgressBar().Show();
+                    return;
+                }
                 // ShowDialog runs its own message loop, so the form needs a thread of its own to
                 // stay responsive while the caller's thread is busy with the work.
                 threadShowProgress = new Thread(new ThreadStart(ShowProgressForm));

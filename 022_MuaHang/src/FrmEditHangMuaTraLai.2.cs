@@ -534,7 +534,9 @@ namespace MuaHang
                     // A new return is dated by the system clock, not by the local machine's clock.
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     txtLyDo.Text = _ChungTu.DienGiai;
-                    txtTyGia.EditValue = _ChungTu.TyGiaThucTe;
+                    // A blank new voucher has no rate yet; the rate the currency set above is kept
+                    // (a zero rate would post every amount as 0).
+                    if (_ChungTu.TyGiaThucTe != 0) txtTyGia.EditValue = _ChungTu.TyGiaThucTe;
                     txtSoTienNT.EditValue = _ChungTu.SoTienNT;
                     txtSoTienQD.EditValue = _ChungTu.SoTienQD;
                     txtTienHangNT.EditValue = _ChungTu.Value1;

@@ -1477,6 +1477,17 @@ namespace Portal1
                         oForm = new ReportGenerators.CongNo.FrmTongHopDalviLin();
                         break;
                     #region ==== NHẬT KÝ THU CHI ====
+                    case "BIMainForm":
+                        foreach (Form frm in OwnedForms)
+                        {
+                            if (frm is BI.BIMainForm)
+                            {
+                                frm.BringToFront();
+                                return;
+                            }
+                        }
+                        oForm = new BI.BIMainForm();
+                        break;
                     case "FrmNhatKyThuTien":
                         foreach (Form frm in OwnedForms)
                         {

@@ -232,9 +232,9 @@ namespace QuanLyKho
                    cmbMaHang.SearchWithNumber = true;
                else cmbMaHang.SearchWithNumber = false;
 
-               // Only a voucher that already exists (non-empty ID) has stored lines to load; a new
-               // voucher starts with an empty line table.
-               if (_ChungTu.ChungTuID != Guid.Empty) this._ChungTu.LoadKhoanMuc();
+               // A voucher that already exists gets its stored lines; a new voucher (empty ID) gets
+               // no rows but the line table's columns, which the grid and the totals need.
+               this._ChungTu.LoadKhoanMuc();
 
                // The grid is bound directly to the voucher's line table, so grid edits change
                // _ChungTu.DanhSachKhoanMuc.

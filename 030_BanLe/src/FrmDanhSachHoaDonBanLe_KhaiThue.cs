@@ -35,7 +35,7 @@ namespace BanLe
                 // Each edit window can ask for another new invoice, and the handler reopens a
                 // fresh window wired the same way, so the chain can continue indefinitely.
                 frm.RequestAddNew += new FrmEditHoaDonBanLe1366x768_KhaiThue.OnRequestAddNew(frm_RequestAddNew);
-                frm.ShowToFront();
+                CommonLib.ShowToFront(frm);
             }
             catch (Exception ex)
             {
@@ -49,7 +49,7 @@ namespace BanLe
             {
                 FrmEditHoaDonBanLe1366x768_KhaiThue frm = new FrmEditHoaDonBanLe1366x768_KhaiThue(_DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
                 frm.RequestAddNew += new FrmEditHoaDonBanLe1366x768_KhaiThue.OnRequestAddNew(frm_RequestAddNew);
-                frm.ShowToFront();
+                CommonLib.ShowToFront(frm);
             }
             catch (Exception ex)
             {
@@ -85,7 +85,7 @@ namespace BanLe
                             
                                 FrmEditHoaDonBanLe1366x768_KhaiThue frm = new FrmEditHoaDonBanLe1366x768_KhaiThue(ct);
                                 frm.RequestAddNew += new FrmEditHoaDonBanLe1366x768_KhaiThue.OnRequestAddNew(frm_RequestAddNew);
-                                frm.ShowToFront();
+                                CommonLib.ShowToFront(frm);
 
                         }
                         catch (Exception)

@@ -36,8 +36,8 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.New:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnPrint.Enabled = false;
@@ -48,8 +48,7 @@ namespace BanLe
                         btnLuuAnh.Enabled = true;
                         btnXemAnh.Enabled = true;
                         break;
-                    case EditState.View:
-                    case EditState.Print:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnLuuAnh.Enabled = false;
@@ -200,7 +199,7 @@ namespace BanLe
                     case Keys.F12:
                         // Printing is only offered once the invoice is saved (View or Print
                         // state); in New or Edit the key is swallowed and nothing happens.
-                        if (_EditState == EditState.Print || _EditState == EditState.View)
+                        if (_EditState == EditState.Saved || _EditState == EditState.Saved)
                         {
                             Print();
                         }
@@ -446,14 +445,14 @@ namespace BanLe
                 // Posting is reversed before any change, so the invoice is unposted from here
                 // until it is saved again.
                 _ChungTu.BoGhiSo();
-                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                 // Handlers are added on each call; calling Edit more than once on the same table
                 // would attach them again and run them twice per change.
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.ColumnChanged += DataTable_ColumnChanged;
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowChanged += DataTable_RowChanged;
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += DataTable_RowDeleted;
                 cmbMaHang.EditValue = null;
-                SetEditState(EditState.Edit);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {
@@ -568,7 +567,7 @@ namespace BanLe
                 { }
                 // Sets New state before applying formats, since SetNumberDisplayFormat sets
                 // ReadOnly on fields that SetEditState does not touch.
-                SetEditState(EditState.New);
+                SetEditState(EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
                 cmbMaHang.Focus();
                 cmbMaHang.Select();
@@ -593,7 +592,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.New || _EditState == EditState.Edit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();

@@ -239,7 +239,7 @@ namespace BanLe
                     // Before a new invoice is stamped with a user, the stored credentials are used
                     // to log in again when both are present. CurUser must be non-null at this
                     // point.
-                    if (_EditState == EditState.INSERT)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         if (LocalSettings.HeThong.TenTruyCapHienTai != ""
                             && LocalSettings.HeThong.PasswordHienTai != "")
@@ -248,9 +248,9 @@ namespace BanLe
                         _ChungTu.UserID = CustomSecurity.User.CurUser.ID;
                         
                         _ChungTu.InsertAndGhiSo();
-                        NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                        NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
-                    else if (_EditState == EditState.EDIT)
+                    else if (_EditState == EditState.Modifying)
                     {
                         // During an edit, the user is set only when the invoice has no owner yet.
                         // An existing creator is kept.
@@ -269,15 +269,15 @@ namespace BanLe
                         // positive and they differ. All other edits get a plain log entry.
                         if (_TongSoLuong > 0 && _SoLuongOld > 0 && _SoLuongOld != _TongSoLuong)
                         {
-                            string _s = DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat() + " - ";
+                            string _s = DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss") + " - ";
                             _s += string.Format("tổng số lượng từ {0} thành {1}", this._SoLuongOld.ToString("### ###"), this._TongSoLuong.ToString("### ###"));
                             NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, _s);
                         }
                         else
-                            NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                            NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
 
-                    this.SetEditState(EditState.VIEW);
+                    this.SetEditState(EditState.Saved);
                     return true;
                 }
                 catch (Exception ex)
@@ -492,8 +492,8 @@ namespace BanLe
             // A duplicate number is resolved here only in the number modes where the user types
             // the number, and never for the QUAMEVIA store.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSo.Text, _ChungTu.ChungTuID) == true
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TUMAYTINHNHAP
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TUMAYTINHNHAPVAPHATSINHTUPHANMEMQUAN)
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 && _Store.Ten.ToUpper().Contains("QUAMEVIA") == false)
             {
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSo.Text, true, false);

@@ -33,7 +33,7 @@ namespace BanLe
                     // The prompt appears only outside EDIT and ADD states, never for
                     // "PhieuDatHang" or "PhieuKiemKe" document types, and only when the grid holds
                     // at least one line.
-                    if (_EditState != EditState.EDIT && _EditState != EditState.ADD && ma != "PhieuDatHang"
+                    if (_EditState != EditState.Modifying && _EditState != EditState.CreatingNew && ma != "PhieuDatHang"
                         && ma != "PhieuKiemKe" && so > 0
                         )
                     {
@@ -237,7 +237,7 @@ namespace BanLe
                             // the item's own retail discount.
                             if (ob != null)
                             {
-                                if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.EnumDanhMucChuongTrinhKhuyenMai.KhuyenMaiTheoThoiGian)
+                                if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                                 {
                                     var chiTietKM = KhuyenMai.DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByKey(this._ActiveChuongTrinhKhuyenMai.ID, vthh.ID);
                                     if (chiTietKM != null)
@@ -247,7 +247,7 @@ namespace BanLe
                                     }
                                     else row["Value8"] = 0;
                                 }
-                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.EnumDanhMucChuongTrinhKhuyenMai.KhuyenMaiTheoDoanhSoTichLuy)
+                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                                 {
                                     if (cmbDoiTuong.EditValue is Guid)
                                     {
@@ -258,7 +258,7 @@ namespace BanLe
                                             // The customer's spending is summed only over the
                                             // promotion's own counting period.
                                             tongTienTichLuy = KhuyenMai.DanhMucChiTietKhuyenMaiTheoTongTienTichLuy.Instance.CalculateTongTienTichLuyTheoKhachHang((Guid)cmbDoiTuong.EditValue, _ActiveChuongTrinhKhuyenMai.NgayBatDauTinhTongTien, _ActiveChuongTrinhKhuyenMai.NgayKetThucTinhTongTien);
-                                            foreach (var data in KhuyenMai.DanhMucChiTietKhuyenMaiTheoTongTienTichLuy.Filter("ChuongTrinhKhuyenMaiID = '" + this._ActiveChuongTrinhKhuyenMai.ID + "'"))
+                                            foreach (KhuyenMai.ChiTietKhuyenMaiTheoTongTienTichLuy data in KhuyenMai.DanhMucChiTietKhuyenMaiTheoTongTienTichLuy.Filter("ChuongTrinhKhuyenMaiID = '" + this._ActiveChuongTrinhKhuyenMai.ID + "'"))
                                             {
                                                 // Tiers are half-open ranges [TongTienTu,
                                                 // TongTienDen). The first match wins; if none
@@ -707,7 +707,7 @@ WHERE HoTenBenhNhan IS NOT NULL AND HoTenBenhNhan <> ''
                     // BinhQuanModHaiDon uses the average receipt cost. Otherwise the average
                     // purchase cost is used, falling back to the average receipt cost when the
                     // purchase cost is zero or negative.
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BinhQuanModHaiDon)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                     {
                         giathanh = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoa1ID, thoiDiemKhoaSoGanNhat.ID, thoiDiemKhoaSoGanNhat.ThoiDiem, this.dateNgay.DateTime);
                     }

@@ -176,7 +176,7 @@ namespace BanLe
                 }
                 // Scanners end a code with Enter, so only that key adds an item, and only while
                 // the invoice is being created or edited.
-                if (e.KeyChar == '\r' && (_EditState == EditState.INSERT || _EditState == EditState.UPDATE))
+                if (e.KeyChar == '\r' && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     VatTuHangHoa vt = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
                     if (vt != null && _ChungTu != null)
@@ -328,7 +328,7 @@ namespace BanLe
                 }
                 // The banner shows only while editing and only when a customer is chosen; it is
                 // blank when the customer is not in the active programme.
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.INSERT || _EditState == EditState.UPDATE))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     DoiTuongKhuyenMai dtkm = null;
                     if (cmbDoiTuong.EditValue is Guid
@@ -394,7 +394,7 @@ namespace BanLe
                         // Under the average method the receipt average is used; otherwise the
                         // purchase average is tried first, falling back to the receipt average
                         // when it is zero or negative.
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.TrungBinh)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             gia = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(kmct.VatTuHangHoa1ID, tdks.ID, tdks.ThoiDiem, dateNgay.DateTime);
                         }
@@ -444,19 +444,19 @@ namespace BanLe
             // caller's flag for both, unknown settings behave like the DB-distinct mode.
             try
             {                
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Tu_Dong)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhanBietTheoSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TapTrungTatCaSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID,false, false );
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhanBietTheoSoMay_KHACTrongDB)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -481,19 +481,19 @@ namespace BanLe
         {
             try
             {                
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Tu_Dong)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhanBietTheoSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TapTrungTatCaSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhanBietTheoSoMay_KHACTrongDB)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -620,7 +620,7 @@ namespace BanLe
             if (khoID == Guid.Empty || vatTuHangHoaID == Guid.Empty)
                 return;
             // A new invoice takes the current system time so the stock shown is as of now.
-            if (_EditState == EditState.INSERT)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);

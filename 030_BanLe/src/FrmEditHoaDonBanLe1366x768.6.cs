@@ -25,9 +25,9 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.Loading ||
-                    _EditState == EditState.None ||
-                    _EditState == EditState.AddNew)
+                if (_EditState == EditState.Undefined ||
+                    _EditState == EditState.Undefined ||
+                    _EditState == EditState.CreatingNew)
                 {
                     return;
                 }
@@ -74,7 +74,7 @@ namespace BanLe
                 {
                     return;
                 }
-                if (_EditState == EditState.Edit || _EditState == EditState.AddNew)
+                if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                 {
                     // The number is split into its first 4 and last 4 characters. For example,
                     // "ABCD0012" gives so_phieu_tg "ABCD" and so_phieu_stt "0012". A number
@@ -114,7 +114,7 @@ namespace BanLe
                             // When editing an existing invoice, the form is reset first so the
                             // prescription data replaces the old content. A new invoice is already
                             // empty.
-                            if (_EditState != EditState.AddNew)
+                            if (_EditState != EditState.CreatingNew)
                                 Reset(false);
 
 

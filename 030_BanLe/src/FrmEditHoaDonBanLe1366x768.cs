@@ -21,10 +21,8 @@ namespace BanLe
 {
     public partial class FrmEditHoaDonBanLe1366x768 : FrmBase
     {
-        public delegate void OnVoucherChanged();
         public event OnVoucherChanged VoucherChanged;
 
-        public delegate void OnRequestAddNew();
         public event OnRequestAddNew RequestAddNew;
 
         private DanhSachChungTu _DanhSachChungTu;
@@ -351,7 +349,7 @@ namespace BanLe
                     // When login requires a warehouse choice, the warehouse picked at login
                     // overrides the HardwareID default set above. The combo may also be locked,
                     // depending on AllowChangeKho.
-                    if (Config.BatBuocChonKhoKhiLogin == BatBuocChonKhoKhiLogin.Byes)
+                    if (Config.BatBuocChonKhoKhiLogin == BatBuocChonKhoKhiLogin.DuocPhep)
                     {
                         cmbKho.EditValue = LocalSettings.KhoIDSelected;
                         cmbKho.Enabled = LocalSettings.AllowChangeKho;
@@ -420,7 +418,7 @@ namespace BanLe
 
                     // The edit state is set before the voucher number and grid are filled, so
                     // handlers that fire from these assignments already see Edit.
-                    SetEditState(EditState.Edit);
+                    SetEditState(EditState.Modifying);
 
                     txtSo.EditValue = _ChungTu.So;
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -461,7 +459,7 @@ namespace BanLe
 
                 // The mismatch thread and the total calculation run only when the form is in
                 // Create or Edit state.
-                if (_EditState == EditState.Create || _EditState == EditState.Edit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     CommonLib.UpdateHoaDonLechTienThread(this);
                     FillTongCong();

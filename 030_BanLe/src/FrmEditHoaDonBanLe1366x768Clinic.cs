@@ -185,9 +185,9 @@ namespace BanLe
 
                 if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
-                DataForGrid data = null;
+                CustomControls.DataForGrid data = null;
 
-                data = new DataForGrid();
+                data = new CustomControls.DataForGrid();
                 customGridKhoanMuc.PopupHeight = 297;
                 customGridKhoanMuc.PopupWidth = 550;
 
@@ -260,7 +260,7 @@ namespace BanLe
                     if (_ChungTu.Clinic_BenhNhanNopTienID != Guid.Empty) cmbBenhNhan.EditValue = _ChungTu.Clinic_BenhNhanNopTienID;
                     if (_ChungTu.Clinic_HoSoKhamBenhID != Guid.Empty) cmbSoHoSokhamBenh.EditValue = _ChungTu.Clinic_HoSoKhamBenhID;
 
-                    SetEditState(EditState.Viewing);
+                    SetEditState(EditState.Saved);
 
                     txtSo.EditValue = _ChungTu.So;
 
@@ -281,7 +281,7 @@ namespace BanLe
                 // between automatic catalogue reloads.
                 timer.Interval = 300000;
 
-                if (_EditState == EditState.Viewing || _EditState == EditState.Normal)
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined)
                 {
                     // Totals and the invoice amount check run only when an existing invoice is
                     // shown, not for a new one.
@@ -304,17 +304,17 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.Creating:
-                    case EditState.Updating:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnPrint.Enabled = false;
                         // The date becomes read-only while editing when date changes are not
                         // allowed. Nothing here makes it editable again.
-                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDon.No) dateNgay.Properties.ReadOnly = true;
+                        if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep) dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.Viewing:
-                    case EditState.Normal:
+                    case EditState.Saved:
+                    case EditState.Undefined:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnPrint.Enabled = true;
@@ -391,7 +391,7 @@ namespace BanLe
                         return true;
                     case Keys.F12:
                         // btnPrint
-                        if (_EditState == EditState.Normal || _EditState == EditState.Viewing)
+                        if (_EditState == EditState.Undefined || _EditState == EditState.Saved)
                         {
                             Print();
                         }
@@ -575,7 +575,7 @@ namespace BanLe
                 dt.RowDeleted += DataTable_RowDeleted;
 
                 cmbMaHang.EditValue = null;
-                SetEditState(EditState.Updating);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException exc)
             {
@@ -643,7 +643,7 @@ namespace BanLe
                 // CommonLib.
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
-                SetEditState(EditState.Creating);
+                SetEditState(EditState.CreatingNew);
 
                 FrmProgressBar.FinishShowProgress();
             }
@@ -662,7 +662,7 @@ namespace BanLe
             try
             {
 
-                if (_EditState == EditState.Creating || _EditState == EditState.Updating)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();
@@ -780,10 +780,10 @@ namespace BanLe
 
                     // Creating inserts the invoice and posts it; Updating updates it. In any other
                     // state nothing is written, but the state still switches to Normal.
-                    if (_EditState == EditState.Creating) _ChungTu.InsertAndGhiSo();
-                    else if (_EditState == EditState.Updating) _ChungTu.UpdateAndGhiSo();
+                    if (_EditState == EditState.CreatingNew) _ChungTu.InsertAndGhiSo();
+                    else if (_EditState == EditState.Modifying) _ChungTu.UpdateAndGhiSo();
 
-                    SetEditState(EditState.Normal);
+                    SetEditState(EditState.Undefined);
                     return true;
                 }
                 catch (Exception exc)
@@ -909,7 +909,7 @@ namespace BanLe
             // This applies only in the two numbering modes checked here. If the number already
             // exists in the same fiscal year for another document, it is increased by one without
             // asking.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongCungNhauSHKhacNhau || Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongKhacNhauSHKhacNhauCungPhongKhacSH))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
             {
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
             }
@@ -1046,7 +1046,7 @@ namespace BanLe
                         rows = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                     // The user is asked to save only for an invoice in progress that has at least
                     // one line. Order and stock-count document types are excluded.
-                    if (_EditState != EditState.Viewing && _EditState != EditState.Normal && loaiChungTu != "PhieuDatHang" && loaiChungTu != "PhieuKiemKe" && rows > 0)
+                    if (_EditState != EditState.Saved && _EditState != EditState.Undefined && loaiChungTu != "PhieuDatHang" && loaiChungTu != "PhieuKiemKe" && rows > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
@@ -1312,7 +1312,7 @@ namespace BanLe
                     // receipt cost is used. The global average-receipt method skips the purchase
                     // lookup. Both are averaged across all warehouses from the latest closing
                     // point up to the invoice date.
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKhoEnum.GiaNhapTrungBinhToanBoCacKho)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                     {
                         gia = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoaID, tdks.ID, tdks.ThoiDiem, dateNgay.DateTime);
                     }
@@ -1565,19 +1565,19 @@ namespace BanLe
             {
                 // Each numbering mode maps to two flags for CommonLib.GetSoChungTuMacDinh. Any
                 // mode not listed uses the same flags as PhongCungNhauSHKhacNhau.
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongKhacNhauSHKhacNhauCungPhongCungSH)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongCungNhauSHCungNhau)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongKhacNhauSHKhacNhauCungPhongKhacSH)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongCungNhauSHKhacNhau)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -1599,19 +1599,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongKhacNhauSHKhacNhauCungPhongCungSH)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongCungNhauSHCungNhau)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongKhacNhauSHKhacNhauCungPhongKhacSH)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.PhongCungNhauSHKhacNhau)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -1716,7 +1716,7 @@ namespace BanLe
 
             // While creating, the invoice date is moved to the server time before stock is read.
             // This way the figures reflect the moment of the lookup.
-            if (_EditState == EditState.Creating)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);

@@ -7,7 +7,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GeneralLibs;
-using GeneralLibs.EventClasses;
 using Lists;
 using Vouchers;
 using KhuyenMai;
@@ -16,8 +15,6 @@ using CustomSecurity;
 using Oracle.DataAccess.Client;
 using System.Data;
 using System.Data.SqlClient;
-using Vouchers.Console;
-using Vouchers.Console.KhaiThue;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -113,7 +110,7 @@ namespace BanLe
                         SaveAndPrint();
                         return true;
                     case Keys.F12:
-                        if (_EditState == EditState.EDIT || _EditState == EditState.VIEW)
+                        if (_EditState == EditState.Modifying || _EditState == EditState.Saved)
                         {
                             Print();
                         }
@@ -323,7 +320,7 @@ namespace BanLe
                 // Runs only after the date checks pass, so a refused edit leaves the posted
                 // voucher and the usage log untouched.
                 _ChungTu.BoGhiSo();
-                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                 // Handlers are attached to the item table again on every edit; calling this twice
                 // on the same table adds each handler twice.
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(this.DataTable_ColumnChanged);
@@ -331,7 +328,7 @@ namespace BanLe
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new System.Data.DataRowChangeEventHandler(this.DataTable_RowDeleted);
                 this.cmbMaHang.EditValue = null;
 
-                this.SetEditState(EditState.EDIT);
+                this.SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {
@@ -439,7 +436,7 @@ namespace BanLe
                     //nuốt lỗi, thường thì nó sẽ báo là lỗi tham chiếu đối tượng
                 }
                 #endregion
-                this.SetEditState(EditState.ADDNEW);
+                this.SetEditState(EditState.CreatingNew);
 
                 FrmProgressBar.FinishShowProgress();
                 this.cmbTimKiem.EditValue = null;
@@ -471,7 +468,7 @@ namespace BanLe
         {
             try
             {
-                if (this._EditState == EditState.ADDNEW || this._EditState == EditState.EDIT)
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                 {
                     // The invoice is printed only when Save reports success. In any other state
                     // than new or edit, nothing happens.

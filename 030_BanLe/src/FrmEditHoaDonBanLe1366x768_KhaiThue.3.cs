@@ -217,7 +217,7 @@ namespace BanLe
                     }
                     #endregion
 
-                    if (_EditState == EditState.Insert)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         // The current user is logged in again from the stored credentials before
                         // the user ID is stamped, but only when both values are non-empty.
@@ -230,9 +230,9 @@ namespace BanLe
                         _ChungTu.InsertAndGhiSo();
 
                         //ghi nhat ky
-                        Lists.NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                        Lists.NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
-                    else if (_EditState == EditState.Edit)
+                    else if (_EditState == EditState.Modifying)
                     {
                         // On edit, the original creator is kept. A user is only assigned when none
                         // was recorded.
@@ -250,7 +250,7 @@ namespace BanLe
                         // positive and they differ. Every other edit gets the plain log entry.
                         if (_TongSoLuong > 0 && _SoLuongOld > 0 && _SoLuongOld != _TongSoLuong)
                         {
-                            string dienGiai = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat() + " - ";
+                            string dienGiai = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss") + " - ";
                             dienGiai += string.Format("tổng số lượng từ {0} thành {1}", _SoLuongOld.ToString("### ###"), _TongSoLuong.ToString("### ###"));
 
                             //ghi nhat ky
@@ -259,11 +259,11 @@ namespace BanLe
                         else {
 
                             //ghi nhat ky
-                            Lists.NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                            Lists.NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                         }
 
                     }
-                    SetEditState(EditState.View);
+                    SetEditState(EditState.Saved);
 
                     return true;
                 }
@@ -455,7 +455,7 @@ namespace BanLe
             // When the number already exists and numbering is automatic or system-checked, the
             // conflict is resolved before validation continues. Stores whose name contains QUAMEVIA
             // skip this step.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.NguoiDungChonVaSystemKiemTraHoacBoSungTuDong || Config.CachSinhSoChungTu == CachSinhSoChungTu.SystemSinhTuDong))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
             {
                 if (!_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
@@ -668,7 +668,7 @@ namespace BanLe
                         count = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                     // The user is asked to save only for unsaved edits of voucher types other than
                     // order and stocktake, and only when the grid has rows.
-                    if (_EditState != EditState.Delete && _EditState != EditState.View && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && count > 0)
+                    if (_EditState != EditState.Modifying && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && count > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {

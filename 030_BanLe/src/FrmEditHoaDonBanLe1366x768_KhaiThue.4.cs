@@ -439,7 +439,7 @@ namespace BanLe
                     Guid vatTuID = (Guid)row["VatTuHangHoa1ID"];
 
                     decimal giaVon = 0;
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BinhQuanGiaQuyenChoToanBoCacKho)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                     {
                         giaVon = DanhMucVatTuHangHoa.Instance.
                             GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuID, lanKhoaSoGanNhat.ID, lanKhoaSoGanNhat.ThoiDiem, dateNgay.DateTime);
@@ -683,7 +683,7 @@ namespace BanLe
                 if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                 {
                     FrmWarning.Show("Thông báo", "Chưa chọn kho.");
-                    txtSearch.Select();
+                    cmbMaHang.Select();
                     return;
                 }
 
@@ -693,7 +693,7 @@ namespace BanLe
 
                     // A barcode match is used only when the code is not a product code and the
                     // item has one of these flags set.
-                    VatTuHangHoa vt2 = DanhMucVatTuHangHoa.Instance.GetByBarCode(cmbMaHang.Text);
+                    VatTuHangHoa vt2 = DanhMucVatTuHangHoa.GetByMa(cmbMaHang.Text);
 
                     if (vt2 != null && vt == null)
                     {

@@ -19,14 +19,12 @@ using System.IO;
 using ListForms;
 using System.Diagnostics;
 using KhuyenMai;
-using Vouchers.ChungTuPhuThuoc;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Data.Common;
 using DevExpress.XtraGrid;
 using System.Security.Cryptography;
 using CustomSecurity;
-using Vouchers.ThueQuanTri;
 
 #endregion
 
@@ -53,7 +51,7 @@ namespace BanLe
                         // With weighted-average costing, the average inbound cost is used.
                         // Otherwise the average purchase cost is used, and it falls back to the
                         // average inbound cost when the purchase cost is zero or negative.
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.GiaXuatBinhQuan)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             giaVon = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(
                                 kmct.VatTuHangHoa1ID, thoiDiemKhoaSo.ID, thoiDiemKhoaSo.ThoiDiem, this.dateNgay.DateTime);
@@ -111,23 +109,23 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoMayTinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode,
                         tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoCauHinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoCauHinhKhac)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoCauHinhThu2)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -162,23 +160,23 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoMayTinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode,
                         tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoCauHinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoCauHinhKhac)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongSinhTheoCauHinhThu2)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -332,7 +330,7 @@ namespace BanLe
                 return;
             // For a new invoice the date is reset to the server time, so the stock shown is
             // current. This overwrites any date the user has entered.
-            if (_EditState == EditState.INSERT)
+            if (_EditState == EditState.CreatingNew)
                 this.dateNgay.EditValue = CommonLib.GetSystemDateTime();
             SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
 
@@ -636,7 +634,7 @@ namespace BanLe
                     // in upper case, and only while inserting or editing.
                     if(_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     {
-                        if (_EditState == EditState.INSERT || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                         {
                             int indexCut = 4;
                             string sohieu = "";
@@ -675,7 +673,7 @@ namespace BanLe
                                     // In a new invoice the form is reset before the imported items
                                     // are added. While editing, the existing items are kept, and
                                     // matching drugs are merged into them.
-                                    if (_EditState != EditState.EDIT)
+                                    if (_EditState != EditState.Modifying)
                                         Reset(false);
 
                                     int thuoc_xuat_id = Convert.ToInt32(drow["THUOC_XUAT_ID"].ToString());

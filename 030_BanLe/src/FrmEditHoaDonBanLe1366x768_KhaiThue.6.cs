@@ -456,7 +456,7 @@ ORDER BY A.Ngay DESC ", CommonLib.ConvertToString(cmbTimKiem.EditValue).Replace(
         {
             try
             {
-                FrmDanhSachInvoice frm = new FrmDanhSachInvoice(CommonLib.ConvertToString(cmbKyHieuHoaDonInvoice.EditValue));
+                InvoiceForm.FrmDanhSachInvoice frm = new InvoiceForm.FrmDanhSachInvoice(CommonLib.ConvertToString(cmbKyHieuHoaDonInvoice.EditValue));
                 frm.Show();
             }
             catch (Exception ex)
@@ -608,7 +608,7 @@ WHERE ISNULL(Text1, '') <> ''
         {
             // Totals are recomputed only while creating or editing a voucher, not when viewing
             // one.
-            if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.MODIFY)
+            if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
             {
                 this.FillTongCong();
                 this.FillTongCong();

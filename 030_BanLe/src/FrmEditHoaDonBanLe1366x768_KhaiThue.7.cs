@@ -14,8 +14,6 @@ namespace BanLe
     public partial class FrmEditHoaDonBanLe1366x768_KhaiThue : BasicForms.FrmBase
     {
 
-        public delegate void OnRequestAddNew();
-        public delegate void OnVoucherChanged(ChungTu chungTu);
 
         private delegate void ReloadVatTuHangHoaCallBack(FrmProgressBar form);
         private delegate void dlReloadDanhMuc();

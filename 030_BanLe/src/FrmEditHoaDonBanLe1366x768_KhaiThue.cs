@@ -357,7 +357,7 @@ namespace BanLe
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
 
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.TatCa) cmbMaHang.SearchWithNumber = true;
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
                 CustomControls.DataForGrid dataForGrid = new CustomControls.DataForGrid();
@@ -425,7 +425,7 @@ namespace BanLe
                     // and the picker is locked unless changing it is allowed.
                     if (LocalSettings.HeThong.KhoID != Guid.Empty) cmbKho.EditValue = LocalSettings.HeThong.KhoID;
                     
-                    if(Config.BatBuocChonKhoKhiLogin==BatBuocChonKhoKhiLogin.Khong)
+                    if(Config.BatBuocChonKhoKhiLogin==BatBuocChonKhoKhiLogin.KhongDuocPhep)
                     {
                         //Thay bằng kho user có quyền trên kho
                         cmbKho.EditValue = LocalSettings.KhoIDSelected;
@@ -486,7 +486,7 @@ namespace BanLe
 
                     // The saved invoice is set to read-only before the number and items are filled
                     // in.
-                    SetEditState(EditState.View);
+                    SetEditState(EditState.Saved);
 
                     txtSo.EditValue = _ChungTu.So;
 
@@ -533,7 +533,7 @@ namespace BanLe
 
                 // Only saved invoices that are shown read-only get the background update and the
                 // recomputed totals; new invoices skip both.
-                if (_EditState == EditState.View || _EditState == EditState.Delete)
+                if (_EditState == EditState.Saved || _EditState == EditState.Modifying)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     FillTongCong();
@@ -562,8 +562,8 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.Append:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnPrint.Enabled = false;
@@ -572,8 +572,7 @@ namespace BanLe
                         // View.
                         if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep) dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.View:
-                    case EditState.Delete:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnPrint.Enabled = true;

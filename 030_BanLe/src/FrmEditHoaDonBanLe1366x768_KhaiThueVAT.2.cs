@@ -215,14 +215,14 @@ namespace BanLe
                 // The voucher is unposted before editing, and the edit is logged, before the item
                 // table handlers are attached again.
                 _ChungTu.BoGhiSo();
-                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                 // These handlers are added on every edit without removing earlier ones; if the
                 // same table is edited twice, each event fires the handler more than once.
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.ColumnChanged += new DataColumnChangeEventHandler(DataTable_ColumnChanged);
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowChanged += new System.Data.DataRowChangeEventHandler(DataTable_RowChanged);
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new System.Data.DataRowChangeEventHandler(DataTable_RowDeleted);
                 cmbMaHang.EditValue = null;
-                SetEditState(EditState.Editting);
+                SetEditState(EditState.Modifying);
 
             }
             catch (SqlException exx)
@@ -326,7 +326,7 @@ namespace BanLe
 
                 }
 
-                SetEditState(EditState.AddNew);
+                SetEditState(EditState.CreatingNew);
 
                 FrmProgressBar.FinishShowProgress();
 
@@ -361,7 +361,7 @@ namespace BanLe
             {
                 // Outside add or edit state this does nothing; printing only happens after a
                 // successful save.
-                if (_EditState == EditState.AddNew || _EditState == EditState.Editting)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save()) Print();
                 }

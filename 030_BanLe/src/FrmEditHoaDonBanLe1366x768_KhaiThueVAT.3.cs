@@ -369,7 +369,7 @@ namespace BanLe
                     // With whole-period averaging, the receipt-based average is used. Otherwise
                     // the purchase average is used first, and the receipt average is used only
                     // when the purchase average is 0 or below.
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.Trung_Binh_Ca_Ky)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                     {
                         giaNhap =
                             DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoaID,
@@ -622,7 +622,7 @@ namespace BanLe
                     FrmWarning.Show("Thông báo", "Chưa chọn kho.");
                     return;
                 }
-                if (e.KeyChar == (char)Keys.Enter && (_EditState == EditState.AddNew || _EditState == EditState.Edit))
+                if (e.KeyChar == (char)Keys.Enter && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     VatTuHangHoa vatTu = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
                     if (vatTu != null && _ChungTu != null)
@@ -779,7 +779,7 @@ namespace BanLe
                         // again for every line.
                         ThoiDiemKhoaSo thoiDiemKhoaSoGanNhat = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(dateNgay.DateTime);
                         Decimal giaNhap = 0;
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.Trung_Binh_Ca_Ky)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             giaNhap = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(khoanMuc.VatTuHangHoa1ID, thoiDiemKhoaSoGanNhat.ID, thoiDiemKhoaSoGanNhat.ThoiDiem, dateNgay.DateTime);
                         }

@@ -90,8 +90,6 @@ namespace BanLe
         #endregion
 
 
-        public delegate void OnRequestAddNew();
-        public delegate void OnVoucherChanged(ChungTu chungTu);
 
         private delegate void ReloadVatTuHangHoaCallBack(FrmProgressBar form);
 
@@ -449,7 +447,7 @@ namespace BanLe
             {
                 // The list form is opened for the currently selected series, which may be empty if
                 // none is chosen.
-                FrmDanhSachInvoice frm = new FrmDanhSachInvoice(CommonLib.ConvertToString(cmbKyHieuHoaDonInvoice.EditValue));
+                InvoiceForm.FrmDanhSachInvoice frm = new InvoiceForm.FrmDanhSachInvoice(CommonLib.ConvertToString(cmbKyHieuHoaDonInvoice.EditValue));
                 frm.Show();
             }
             catch (Exception ex)
@@ -624,7 +622,7 @@ WHERE ISNULL(Text1, '') <> ''
         {
             // Totals are recomputed only while the voucher is being inserted or edited. In view
             // mode, toggling the box leaves the amounts as saved.
-            if (_EditState == EditState.Insert || _EditState == EditState.Update)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 FillTongCong();
                 FillTongCong();

@@ -311,7 +311,7 @@ namespace BanLe
 
                     // This runs after the machine's default warehouse is applied, so the warehouse
                     // chosen at login overrides it and may also lock the combo.
-                    if (Config.BatBuocChonKhoKhiLogin == BatBuocChonKhoKhiLogin.BatBuocChonKhoKhiLogin)
+                    if (Config.BatBuocChonKhoKhiLogin == BatBuocChonKhoKhiLogin.DuocPhep)
                     {
                         cmbKho.EditValue = GeneralLibs.LocalSettings.KhoIDSelected;
                         cmbKho.Enabled = GeneralLibs.LocalSettings.AllowChangeKho;
@@ -366,7 +366,7 @@ namespace BanLe
                     chkIsETC.Checked = _ChungTu.IsETC;
                     // Saved invoices open as Reported, which turns off Save and Save-and-Print and
                     // turns on Print.
-                    SetEditState(EditState.Reported);
+                    SetEditState(EditState.Saved);
 
 
 
@@ -412,7 +412,7 @@ namespace BanLe
                 /**
                  * Thread cập nhật số tiền hóa đơn nếu bị lệch so với thực tế.
                  */
-                if (_EditState == EditState.Reported || _EditState == EditState.Posted)
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger)
                 {
                     CommonLib.UpdateHoaDonLechTienThread(this);
                     FillTongCong();
@@ -442,8 +442,7 @@ namespace BanLe
                 // Posted ones can only be printed.
                 switch (editState)
                 {
-                    case EditState.Unreported:
-                    case EditState.NeedReport:
+                    case EditState.Undefined:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnPrint.Enabled = false;
@@ -452,8 +451,8 @@ namespace BanLe
                         if (!(Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.DuocPhep))
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.Reported:
-                    case EditState.Posted:
+                    case EditState.Saved:
+                    case EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnPrint.Enabled = true;
@@ -593,7 +592,7 @@ namespace BanLe
                     case Keys.F12:
                         {
                             // Printing is allowed only for saved (Reported or Posted) invoices.
-                            if (_EditState == EditState.Reported || _EditState == EditState.Posted)
+                            if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger)
                             {
                                 Print();
                             }

@@ -28,8 +28,8 @@ namespace BanLe
                 base.SetEditState(this.EditState);
                 switch (editState)
                 {
-                    case EditState.ADD:
-                    case EditState.UPDATE:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         {
                             // Only SupAdmin, or a user with an "Admin" role as a key or a value,
                             // can use Save. Other users must use Save and Print.
@@ -65,8 +65,7 @@ namespace BanLe
                             if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon != GeneralLibs.DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
                             break;
                         }
-                    case EditState.DELETE:
-                    case EditState.VIEW:
+                    case EditState.Saved:
                         {
                             btnSave.Enabled = false;
                             btnSaveAndPrint.Enabled = false;
@@ -200,7 +199,7 @@ namespace BanLe
                     case Keys.F12:
                         // Printing by F12 is allowed only for saved invoices, which are in the
                         // view or delete state.
-                        if (_EditState == EditState.VIEW || _EditState == EditState.DELETE)
+                        if (_EditState == EditState.Saved || _EditState == EditState.Modifying)
                         {
                             Print();
                         }
@@ -361,7 +360,7 @@ namespace BanLe
             try
             {
                 // Editing requires the modify right on the retail invoice form.
-                if (!User.CurUser.CheckPrivilege("FrmEditHoaDonBanLe", Right.Sua))
+                if (!User.CurUser.CheckPrivilege("FrmEditHoaDonBanLe", CustomSecurity.Right.Edit))
                 {
                     MessageBox.Show("Tài khoản này không có quyền sửa hóa đơn bán lẻ");
                     return;
@@ -441,7 +440,7 @@ namespace BanLe
                 // The invoice is taken out of the ledger before it can be edited. Any failure in
                 // the checks above must throw before reaching this line.
                 this._ChungTu.BoGhiSo();
-                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                 // The line table's change events are hooked again here so that edits recompute
                 // totals. Reset hooks the same three handlers on the new table it creates.
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.ColumnChanged += new DataColumnChangeEventHandler(DataTable_ColumnChanged);
@@ -449,7 +448,7 @@ namespace BanLe
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new DataRowChangeEventHandler(DataTable_RowDeleted);
 
                 cmbMaHang.EditValue = null;
-                SetEditState(EditState.UPDATE);
+                SetEditState(EditState.Modifying);
 
 
             }
@@ -475,7 +474,7 @@ namespace BanLe
             try
             {
                 // Starting a new invoice checks the same modify right as editing.
-                if (!User.CurUser.CheckPrivilege("FrmEditHoaDonBanLe", Right.Sua))
+                if (!User.CurUser.CheckPrivilege("FrmEditHoaDonBanLe", CustomSecurity.Right.Edit))
                 {
                     MessageBox.Show("Tài khoản này không có quyền thêm hóa đơn bán lẻ");
                     return;
@@ -492,7 +491,7 @@ namespace BanLe
 
                 // Only when this check is configured, and only while an unsaved invoice with at
                 // least one line is open, is the user asked to save before the form is cleared.
-                if ((GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep) && ((_EditState == EditState.ADD || _EditState == EditState.UPDATE) && slKhoanMuc > 0))
+                if ((GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep) && ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && slKhoanMuc > 0))
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -598,7 +597,7 @@ namespace BanLe
                 chkTruDiem.Checked = false;
                 chkTruDiem.Visible = false;
                 chkChuyenKhoan.Checked = chkQuetThe.Checked = chkVNPay.Checked = false;
-                SetEditState(EditState.ADD);
+                SetEditState(EditState.CreatingNew);
 
 
                 BasicForms.FrmProgressBar.FinishShowProgress();
@@ -630,7 +629,7 @@ namespace BanLe
             {
                 // Saving is attempted only in the add and update states, and printing only after a
                 // successful save.
-                if (_EditState == EditState.ADD || _EditState == EditState.UPDATE)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();

@@ -16,7 +16,6 @@ using DevExpress.XtraGrid;
 using System.Data.SqlClient;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Vouchers.KyGui;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System.Data.Common;
 
@@ -24,56 +23,13 @@ namespace BanLe
 {
     public partial class FrmEditHoaDonBanLe1366x768_TheThanhVien : FrmBase
     {
-        private ChungTu _ChungTu;
-        public ChungTu ChungTu { get { return _ChungTu; } set { _ChungTu = value; } }
-        private EditState _EditState;
-        public EditState EditState { get { return _EditState; } set { _EditState = value; } }
-        private CustomGrid customGridKhoanMuc;
-        private MultiSearchDropDown cmbMaHang;
-        private TextEdit txtSo;
-        private DateEdit dateNgay;
-        private TextEdit txtTongSoTien;
-        protected DevExpress.XtraEditors.SimpleButton btnSave;
-        private TextEdit txtTongDauHang;
-        private MultiSearchDropDown cmbDoiTuong;
-        private TextEdit txtSoTienKhachDua;
-        private MultiSearchDropDown cmbKho;
-        private MultiSearchDropDown cmbThueSuat;
-        private bool _AllowSave = false;
-        private TextEdit txtTongChietKhau;
-        public TextEdit txtTongGiaBia;
-        private TextEdit txtGhiChu;
-        private DateEdit dateEditNgaySinh;
-        private CheckBox chkTangQua;
-        private Label lblDiemDaCo;
-        private TextEdit txtDiemTruThuong;
         // Dùng biến private này trong trường hợp không muốn fill tổng cộng.
         // Nếu fill tổng cộng thì nó gián tiếp trigger nhiều events làm giảm performance, không cần thiết.
         // Nhưng nếu không fill tổng cộng thì vẫn phải trigger 1 lần ở phần code cuối
-        private bool _PreventFillTongCong = false;
-        private Label lblDiemCuaHoaDonNay;
-        private decimal _DiemTichLuyChungTuHienTai = 0;
-        protected decimal _SoLuongOld = 0;
-        protected decimal _TongSoLuong = 0;
-        private TextEdit txtDiaChi;
-        private TextEdit txtHoTenKH;
-        private TextEdit txtNhom;
-        private CheckBox chkChuyenKhoan;
-        private CheckBox chkVNPay;
-        private CheckBox chkQuetThe;
-        private CheckBox chkIsETC;
-        private Store _Store;
 
         /// <summary>
         /// This is null when the grid is bound to something other than a DataTable.
         /// </summary>
-        private DataTable _GridDataSouce
-        {
-            get
-            {
-                return customGridKhoanMuc.gridControl.DataSource as System.Data.DataTable;
-            }
-        }
 
         protected bool CheckTienThuaThieu()
         {
@@ -132,7 +88,7 @@ namespace BanLe
                 FillTongCong();
 
                 // View and Create return success without writing anything.
-                if (_EditState == EditState.View || _EditState == EditState.Create) return true;
+                if (_EditState == EditState.Saved || _EditState == EditState.CreatingNew) return true;
 
                 // Cần check thu thiếu tiền
                 if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && CheckTienThuaThieu() == false)
@@ -303,7 +259,7 @@ namespace BanLe
                         // _SoLuongOld nghĩa là số lượng của hóa đơn bán lẻ hiện tại
                         // Nếu nó khác 0 và _TongSoLuong (hiện tại) khác _SoLuongOld thì insert vào log nhật ký hóa đơn bán lẻ
 
-                        if (_EditState == EditState.Insert)
+                        if (_EditState == EditState.CreatingNew)
                         {
                             // The user is logged in again from the stored credentials only when
                             // both are non-empty. Otherwise the current user is kept.
@@ -326,9 +282,9 @@ namespace BanLe
                             catch (Exception ex1)
                             { }
 
-                            Lists.NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                            Lists.NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                         }
-                        else if (_EditState == EditState.Edit)
+                        else if (_EditState == EditState.Modifying)
                         {
                             // An edited invoice that already has an owner keeps it; only a missing
                             // user ID is filled in.
@@ -386,12 +342,12 @@ namespace BanLe
                             // are positive and differ. Every other edit gets the plain log entry.
                             if (_TongSoLuong > 0 && _SoLuongOld > 0 && _SoLuongOld != _TongSoLuong)
                             {
-                                string strNhatKy = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat() + " - ";
+                                string strNhatKy = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss") + " - ";
                                 strNhatKy += string.Format("tổng số lượng từ {0} thành {1}", _SoLuongOld.ToString("### ###"), _TongSoLuong.ToString("### ###"));
                                 Lists.NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, strNhatKy);
                             }
                             else
-                                Lists.NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                                Lists.NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                         }
                         // The earned-points label is hidden once the save has completed.
                         lblDiemDaCo.Visible = false;    // Ẩn đi khi lưu xong
@@ -400,7 +356,7 @@ namespace BanLe
                         DanhMucTheoDoiDiem.XoaTheoDoiDiemDuplicate(_ChungTu.ChungTuID);
 
                         // Switching to View makes a later Save return without writing again.
-                        SetEditState(EditState.View);
+                        SetEditState(EditState.Saved);
                         return true;
 
                     }
@@ -456,7 +412,7 @@ namespace BanLe
                     try
                     {
                         // Reset lại _EditState khi gọi hàm Save() lần này
-                        SetEditState(EditState.Edit);
+                        SetEditState(EditState.Modifying);
                         // Save needs Edit here, because in View it returns before writing
                         // anything.
                         Save();
@@ -658,7 +614,7 @@ namespace BanLe
         {
             // The number conflict is resolved only for the Thuan and Nguoc numbering modes, and
             // never for a store whose name contains "QUAMEVIA".
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.Thuan || Config.CachSinhSoChungTu == CachSinhSoChungTu.Nguoc))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
             {
                 if (!_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);

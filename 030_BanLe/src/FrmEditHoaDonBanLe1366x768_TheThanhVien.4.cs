@@ -208,8 +208,8 @@ namespace BanLe
                     if (customGridKhoanMuc.DataSource is DataTable) rowscount = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                     // The prompt is skipped for new-form states and for order and stock-count
                     // voucher types.
-                    if (_EditState != EditState.ECreateNewFrmData
-                        && _EditState != EditState.ECreateNewInstance
+                    if (_EditState != EditState.CreatingNew
+                        && _EditState != EditState.CreatingNew
                         && loaichungtu != "PhieuDatHang" && loaichungtu != "PhieuKiemKe" && rowscount > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -561,7 +561,7 @@ namespace BanLe
                                         row["Value6"] = (decimal)row["Value7"] / (decimal)row["Value1"];
                             
                             VatTuHangHoa vthh = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
-                            if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.PhamTramGiaBan && vthh.PhanTramTichDiem > 0)
+                            if (Config.PhuongPhapTichDiem == PhuongPhapTichDiem.TheoHangHoa && vthh.PhanTramTichDiem > 0)
                             {
                                 // Points are the line total times the product's percent, then
                                 // divided by the money per point. For example, 200000 * 5 / 100 /

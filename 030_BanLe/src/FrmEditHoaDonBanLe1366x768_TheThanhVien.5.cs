@@ -107,7 +107,7 @@ namespace BanLe
                 // Enter adds a line only while inserting or copying an invoice; other keys and
                 // other edit states do nothing further.
                 if (e.KeyChar == '\r'
-                    && (_EditState == EditState.REPLICATE || _EditState == EditState.INSERT))
+                    && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
                 {
                     VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text); // bỏ qua trường mã nội bộ
                     if (vatTuHangHoa != null)
@@ -403,7 +403,7 @@ ORDER BY Ngay
                             // Under the average-import method only the import average is used;
                             // otherwise the purchase average comes first, and a zero or negative
                             // result falls back to the import average.
-                            if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.GiaVonNhapBinhQuan)
+                            if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                             {
                                 gvnb = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(khoanMuc.VatTuHangHoa1ID, thoiDiemKhoaSo.ID, thoiDiemKhoaSo.ThoiDiem, dateNgay.DateTime);
                             }
@@ -446,21 +446,21 @@ ORDER BY Ngay
             {
                 // All four options and the default reduce to two flags for GetSoChungTuMacDinh;
                 // options 4 and the default pass the same pair (true, false).
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoDocQuyen_Required_SoMayNextInRightSequence) // option 1
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode) // option 1
                 {
                     // Option 1 forwards the caller's flag for both arguments; only this option
                     // depends on it.
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoKhongKemSoMay_NeedCheckDuplicate) // option 2
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay) // option 2
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }   
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoKhongKemSoMay) // option 3
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay) // option 3
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoDocQuyen_Required_SoMayOnly_NextInCurrentMachineActionTable) // option 4
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay) // option 4
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -485,20 +485,20 @@ ORDER BY Ngay
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoDocQuyen_Required_SoMayNextInRightSequence) // option 1
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode) // option 1
                 {
                     // Same mapping as the overload above, plus prefix and digit count.
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoKhongKemSoMay_NeedCheckDuplicate) // option 2
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay) // option 2
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoKhongKemSoMay) // option 3
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay) // option 3
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoDocQuyen_Required_SoMayOnly_NextInCurrentMachineActionTable) // option 4
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay) // option 4
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -675,7 +675,7 @@ ORDER BY Ngay
             {
                 // Tax is recalculated only while editing, and only when a valid tax rate is
                 // chosen.
-                if (_EditState == EditState.READ || _EditState == EditState.DELETE || _EditState == EditState.NONE) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Undefined) return;
                 if (!(cmbThueSuat.EditValue is Guid) || ((Guid)cmbThueSuat.EditValue) == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 foreach (DataRow row in _GridDataSouce.Rows)
@@ -811,7 +811,7 @@ ORDER BY Ngay
             {
                 // The 12-month gift warning is shown only for new or copied invoices, and it looks
                 // the customer up by the name field.
-                if (chkTangQua.Checked && (EditState == EditState.INSERT || _EditState == EditState.REPLICATE))
+                if (chkTangQua.Checked && (EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
                 {
                     DataTable dt = DanhMucTheoDoiDiem.GetDSDaTangQua(CommonLib.ConvertToString(this.txtHoTenKH.EditValue), 12);
                     if (dt != null && dt.Rows.Count > 0)

@@ -27,7 +27,7 @@ namespace BanLe
         {
             try
             {
-                if (CommonLib.ConvertToDecimal(txtDiemTruThuong.EditValue) > _DiemTichLuy && (_EditState == EditState.NEW || _EditState == EditState.EDIT))
+                if (CommonLib.ConvertToDecimal(txtDiemTruThuong.EditValue) > _DiemTichLuy && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     // Rejecting the entry resets the points to zero and bounces focus away and
                     // back, so the editor shows the cleared value instead of the rejected one.
@@ -195,7 +195,7 @@ namespace BanLe
                 // from midnight of that day.
                 DateTime dtNgayKhoa = CommonLib.ConvertToDateTime(_ChungTu.DateTime1.Date);
                 //Auto Save sau 5 phút
-                if (_EditState == EditState.EDIT && dtNgayKhoa != DateTime.MinValue && !btnEdit.Enabled)
+                if (_EditState == EditState.Modifying && dtNgayKhoa != DateTime.MinValue && !btnEdit.Enabled)
                 {
                     TimeSpan span = (dtNow - dtNgayKhoa);
                     if (span.TotalSeconds >= 300)

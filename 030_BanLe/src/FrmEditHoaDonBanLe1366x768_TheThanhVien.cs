@@ -430,7 +430,7 @@ namespace BanLe
                         ts != null)
                         cmbThueSuat.EditValue = ts.ID;
 
-                    if (GeneralLibs.Config.BatBuocChonKhoKhiLogin == GeneralLibs.BatBuocChonKhoKhiLogin.YES)
+                    if (GeneralLibs.Config.BatBuocChonKhoKhiLogin == GeneralLibs.BatBuocChonKhoKhiLogin.DuocPhep)
                     {
                         // When a warehouse must be picked at login, that choice always wins, and
                         // the combo is locked unless changing the warehouse is allowed.

@@ -19,7 +19,6 @@ namespace BanLe
     public partial class FrmEditHoaDonBanLe1366x768_TheThanhVien_Offline : BasicForms.FrmBase
     {
         // Sự kiện được gọi khi giá trị chứng từ bị thay đổi
-        public delegate void OnVoucherChanged(DataTable dataTable, string ma);
         public event OnVoucherChanged VoucherChanged
         {
             add { c += value; }
@@ -27,7 +26,6 @@ namespace BanLe
         }
 
         // Sự kiện yêu cầu tạo mới chứng từ
-        public delegate void OnRequestAddNew();
         public event OnRequestAddNew RequestAddNew
         {
             add { d += value; }
@@ -55,7 +53,6 @@ namespace BanLe
             set { _EditState = value; }
         }
 
-        private IContainer components = null;
         private DataTable _GridDataSouce
         {
             get
@@ -345,7 +342,7 @@ namespace BanLe
                         this.cmbKho.EditValue = GeneralLibs.LocalSettings.HeThong.KhoID;
                     this.cmbThueSuat.EditValue = GeneralLibs.LocalSettings.HeThong.ThueSuatID;
 
-                    if (GeneralLibs.Config.BatBuocChonKhoKhiLogin == GeneralLibs.BatBuocChonKhoKhiLogin.BatBuocChon)
+                    if (GeneralLibs.Config.BatBuocChonKhoKhiLogin == GeneralLibs.BatBuocChonKhoKhiLogin.DuocPhep)
                     {
                         this.cmbKho.EditValue = GeneralLibs.LocalSettings.KhoIDSelected;
                         this.cmbKho.Enabled = GeneralLibs.LocalSettings.AllowChangeKho;
@@ -461,7 +458,7 @@ namespace BanLe
 
                 // Only saved invoices have their totals recalculated. A new invoice was already
                 // handled by Reset.
-                if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.NoEdit)
+                if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.Saved)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     this.FillTongCong();
@@ -486,7 +483,7 @@ namespace BanLe
                 switch (editState)
                 {
                     case GeneralLibs.EditState.CreatingNew:
-                    case GeneralLibs.EditState.PreUpdate:
+                    case GeneralLibs.EditState.Modifying:
                         this.btnSave.Enabled = true;
                         this.btnSaveAndPrint.Enabled = true;
                         this.btnPrint.Enabled = false;
@@ -498,8 +495,7 @@ namespace BanLe
                         this.cmbTheThanhVien.Enabled = true;
 
                         break;
-                    case GeneralLibs.EditState.NoEdit:
-                    case GeneralLibs.EditState.Modifying:
+                    case GeneralLibs.EditState.Saved:
                         this.btnSave.Enabled = false;
                         this.btnSaveAndPrint.Enabled = false;
                         this.btnPrint.Enabled = true;

@@ -71,7 +71,7 @@ namespace BanLe
 
                     case Keys.F12:
                         // Print is allowed only while the invoice is new or being edited.
-                        if ((this._EditState == EditState.New) || (this._EditState == EditState.Edit))
+                        if ((this._EditState == EditState.CreatingNew) || (this._EditState == EditState.Modifying))
                         {
                             this.Print();
                         }
@@ -316,14 +316,14 @@ namespace BanLe
                 // The posting is undone before editing starts, and the edit is logged with the
                 // voucher type, number and date.
                 this._ChungTu.BoGhiSo();
-                NhatKySuDung.Insert2DB("Sửa", this._ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).Ten + " " + this._ChungTu.So + " ngày " + this._ChungTu.Ngay.ToFulltimeVnFormat());
+                NhatKySuDung.Insert2DB("Sửa", this._ChungTu.ChungTuID, DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).Ten + " " + this._ChungTu.So + " ngày " + this._ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                 // The line table handlers are attached again so that edits recalculate, because
                 // BoGhiSo may have reloaded the table.
                 this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.ColumnChanged += new DataColumnChangeEventHandler(this.DataTable_ColumnChanged);
                 this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowChanged += new DataRowChangeEventHandler(this.DataTable_RowChanged);
                 this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new DataRowChangeEventHandler(this.DataTable_RowDeleted);
                 this.cmbMaHang.EditValue = null;
-                this.SetEditState(EditState.Edit);
+                this.SetEditState(EditState.Modifying);
             }
             catch (SqlException exception)
             {
@@ -450,7 +450,7 @@ namespace BanLe
                 this.lblHoTen.Text = "";
                 this.lblDienThoai.Text = "";
                 this.lblCMND.Text = "";
-                this.SetEditState(EditState.New);
+                this.SetEditState(EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
                 this.cmbMaHang.Focus();
                 this.cmbMaHang.Select();
@@ -475,7 +475,7 @@ namespace BanLe
         {
             try
             {
-                if ((this._EditState == EditState.New) || (this._EditState == EditState.Edit))
+                if ((this._EditState == EditState.CreatingNew) || (this._EditState == EditState.Modifying))
                 {
                     // Print runs only when Save reports success, so a failed save never prints.
                     if (this.Save())

@@ -64,18 +64,18 @@ namespace BanLe
                 else
                     _ChungTu.SoKhongKemSoMay = txtSo.Text;
 
-                _ChungTu.Ngay = dateNgay.DateTime;
+                _ChungTu.Ngay = new NullableDate(dateNgay.DateTime);
 
                 _ChungTu.DoiTuongNghiepVu1ID = (Guid) cmbDoiTuong.EditValue;
                 _ChungTu.TenNguoiThucHien =
                     (DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID)).Ten;
-                _ChungTu.TaiKhoan1ID =
+                _ChungTu.TaiKhoan1ID = (System.Guid)
                     DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat(
                         "BanLe_NoTienThuVe");
-                _ChungTu.TaiKhoan2ID =
+                _ChungTu.TaiKhoan2ID = (System.Guid)
                     DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat(
                         "VatDauRa");
-                _ChungTu.TaiKhoan4ID =
+                _ChungTu.TaiKhoan4ID = (System.Guid)
                     DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat(
                         "BanLe_CoDoanhThu");
 
@@ -194,10 +194,10 @@ namespace BanLe
                 vChungTu.TenNguoiThucHien = cmbDoiTuong.Text;
                 vChungTu.DienGiai = "Xuất kho bán lẻ";
                 
-                vChungTu.TaiKhoan1ID =
+                vChungTu.TaiKhoan1ID = (System.Guid)
                     DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat(
                         "BanLe_NoGiaVon");
-                vChungTu.TaiKhoan2ID =
+                vChungTu.TaiKhoan2ID = (System.Guid)
                     DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat(
                         "BanLe_CoXuatKho");
                 vChungTu.TienTeID = _ChungTu.TienTeID;
@@ -238,7 +238,7 @@ namespace BanLe
 
                 #endregion
 
-                if (_EditState == EditState.Insert)
+                if (_EditState == EditState.CreatingNew)
                 {
                     // The current user is logged in again from the stored credentials when both
                     // are present. Otherwise the existing User.CurUser is kept, and it must not be
@@ -256,7 +256,7 @@ namespace BanLe
                                             _ChungTu.ChungTuID,
                                             DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " +
                                             _ChungTu.So + " ngày " +
-                                            _ChungTu.Ngay.ToFulltimeVnFormat());
+                                            _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
 
                     // A failure while recording points is swallowed, so the invoice stays saved
                     // even without its points entry.
@@ -269,7 +269,7 @@ namespace BanLe
                     catch (Exception ex) { }
 
                 }
-                else if (_EditState == EditState.Update)
+                else if (_EditState == EditState.Modifying)
                 {
                     // On update, the user is filled in only when the invoice has none, so the
                     // original author is kept.
@@ -288,7 +288,7 @@ namespace BanLe
                     if (_TongSoLuong > 0 && _SoLuongOld > 0 && _SoLuongOld != _TongSoLuong)
                     {
                         string vChiTiet = DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " +
-                                          _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat() + " - ";
+                                          _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss") + " - ";
 
                         vChiTiet += string.Format("tổng số lượng từ {0} thành {1}", _SoLuongOld.ToString("### ###"),
                                                   _TongSoLuong.ToString("### ###"));
@@ -301,7 +301,7 @@ namespace BanLe
                                                 _ChungTu.ChungTuID,
                                                 DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " +
                                                 _ChungTu.So + " ngày " +
-                                                _ChungTu.Ngay.ToFulltimeVnFormat());
+                                                _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
 
                     // There is one points record per invoice. It is inserted if absent, deleted if
                     // the card was cleared, and otherwise updated with the invoice date.
@@ -329,7 +329,7 @@ namespace BanLe
                 }
 
                 // Switching to View happens only after everything above succeeded.
-                SetEditState(EditState.View);
+                SetEditState(EditState.Saved);
 
                 return true;
             }
@@ -548,7 +548,7 @@ namespace BanLe
         {
             // The number-conflict dialog is offered only under number-generation methods Cach2 and
             // Cach3, and is skipped for one store.
-            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text,_ChungTu.ChungTuID) == true &&    (Config.CachSinhSoChungTu == CachSinhSoChungTu.Cach3 || Config.CachSinhSoChungTu == CachSinhSoChungTu.Cach2))
+            if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text,_ChungTu.ChungTuID) == true &&    (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
             {
                 if (!_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);

@@ -214,8 +214,8 @@ namespace BanLe
                     int DataTableCount = 0;
                     if (customGridKhoanMuc.DataSource is DataTable) DataTableCount = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
 
-                    if (_EditState != EditState.View
-                        && _EditState != EditState.ViewCopy
+                    if (_EditState != EditState.Saved
+                        && _EditState != EditState.Saved
                         && loaichungtu != "PhieuDatHang"
                         && loaichungtu != "PhieuKiemKe"
                         && DataTableCount > 0)
@@ -353,8 +353,8 @@ namespace BanLe
                                 if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     CongThucTinhCongNo ctcn = null;
-                                    TonKho tk = null;
-                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], out ctcn, out tk);
+                                    TonKho tk = null, tkToanBo = null;
+                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref tk, ref tkToanBo);
                                     // This rejects the item only when stock is zero or less. The
                                     // exact quantity is checked later in the Value1 handler.
                                     if (tk.SoLuong <= 0)
@@ -369,8 +369,8 @@ namespace BanLe
                                 else
                                 {
                                     CongThucTinhCongNo ctcn = null;
-                                    TonKho tk = null;
-                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], out ctcn, out tk);
+                                    TonKho tk = null, tkToanBo = null;
+                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref tk, ref tkToanBo);
                                     if (tk.SoLuong <= 0)
                                     {
                                         _AllowShowMessageXuatHangAm = false;
@@ -383,8 +383,8 @@ namespace BanLe
                                 if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     CongThucTinhCongNo ctcn = null;
-                                    TonKho tk = null;
-                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], out ctcn, out tk);
+                                    TonKho tk = null, tkToanBo = null;
+                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref tk, ref tkToanBo);
                                     if (tk.SoLuong <= 0)
                                     {
                                         _AllowShowMessageXuatHangAm = false;

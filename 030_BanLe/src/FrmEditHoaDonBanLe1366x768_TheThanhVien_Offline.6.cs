@@ -85,7 +85,7 @@ namespace BanLe
                     // First-in-first-out uses the average receipt cost across all warehouses.
                     // Other methods use the average purchase cost, and fall back to the receipt
                     // cost when that is zero or negative.
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NhapTruocXuatTruoc)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
                     {
                         giaVon = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoaID, thoiDiemChotSo.ID, thoiDiemChotSo.ThoiDiem, dateNgay.DateTime);
                     }
@@ -329,7 +329,7 @@ namespace BanLe
 
                 // A drug is looked up only when Enter is pressed while the invoice is being added
                 // or edited.
-                if (e.KeyChar == 13 && (_EditState == EditState.Add || _EditState == EditState.Edit))
+                if (e.KeyChar == 13 && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     VatTuHangHoa vttt = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
                     if (vttt != null && _ChungTu != null)
@@ -482,7 +482,7 @@ namespace BanLe
                     _ActiveChuongTrinhKhuyenMai = null;
                 }
 
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.Add || _EditState == EditState.Edit))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     DoiTuongKhuyenMai dtkm = null;
                     // With no customer chosen, the label is hidden.
@@ -541,7 +541,7 @@ namespace BanLe
                         ThoiDiemKhoaSo thoiDiemChotSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(dateNgay.DateTime);
 
                         decimal giaVon = 0;
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NhapTruocXuatTruoc)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
                         {
                             giaVon = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(kmct.VatTuHangHoa1ID, thoiDiemChotSo.ID, thoiDiemChotSo.ThoiDiem, dateNgay.DateTime);
                         }
@@ -585,19 +585,19 @@ namespace BanLe
                 // Mode mapping: Fix passes the caller's flag as both arguments; Server passes
                 // true/true; Local passes false/false; IDieuAndMay and any other mode pass
                 // true/false.
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Fix) // sinh swer bên code ko dùng setting số tăng theo từng máy
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode) // sinh swer bên code ko dùng setting số tăng theo từng máy
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Server)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Local)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.IDieuAndMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -625,19 +625,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Fix) // sinh swer bên code ko dùng setting số tăng theo từng máy
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode) // sinh swer bên code ko dùng setting số tăng theo từng máy
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Server)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.Local)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.IDieuAndMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }

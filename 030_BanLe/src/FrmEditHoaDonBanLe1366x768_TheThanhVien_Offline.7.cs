@@ -31,7 +31,7 @@ namespace BanLe
 
             // A new invoice is stamped with the current server time before stock is computed
             // against it.
-            if (_EditState == EditState.Add) dateNgay.EditValue = CommonLib.GetSystemDateTime();
+            if (_EditState == EditState.CreatingNew) dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
@@ -127,7 +127,7 @@ namespace BanLe
             try
             {
                 // Only editable states recompute; Serve, View and None leave the lines alone.
-                if (_EditState == EditState.Serve || _EditState == EditState.View || _EditState == EditState.None) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                 var thueSuat = cmbThueSuat.EditValue as Guid?;
                 if (thueSuat == null || thueSuat == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
@@ -161,7 +161,7 @@ namespace BanLe
                 if (!_Store.Ten.ToUpper().Contains("QUAMEVIA")) return;
                 else
                 {
-                    if ((_EditState == EditState.Add || _EditState == EditState.None))
+                    if ((_EditState == EditState.CreatingNew || _EditState == EditState.Undefined))
                     {
                         int index = 4;
                         string soPhieu = "";
@@ -194,7 +194,7 @@ namespace BanLe
                             {
                                 // Reset only runs in Add state. In None state the form is filled
                                 // without clearing it first.
-                                if (_EditState != EditState.None) Reset(false);
+                                if (_EditState != EditState.Undefined) Reset(false);
 
                                 int thuocXuatID = Convert.ToInt32(dr["THUOC_XUAT_ID"].ToString());
                                 string MaBenhNhan = (string)dr["TEN_BNHAN"];

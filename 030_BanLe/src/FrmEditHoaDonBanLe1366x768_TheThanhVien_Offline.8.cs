@@ -13,8 +13,6 @@ using CustomControls;
 using CustomSecurity;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.Controls;
-using KhuyenMai.ChietKhaus;
-using KhuyenMai.Controllers;
 using Vouchers;
 using System.Drawing;
 using Microsoft.Office.Interop.Excel;
@@ -71,7 +69,7 @@ namespace BanLe
             {
                 // Points used may not exceed the points held, and this is checked only while the
                 // invoice is new or being edited.
-                if (CommonLib.ConvertToDecimal(this.txtTienTruThuong.EditValue) > _DiemTichLuy && (_EditState == EditState.NEW || _EditState == EditState.EDIT))
+                if (CommonLib.ConvertToDecimal(this.txtTienTruThuong.EditValue) > _DiemTichLuy && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     MessageBox.Show(string.Format("Khách hàng này hiện có {0} điểm, bạn đang điền quá số điểm đó. Vui lòng điền lại", _DiemTichLuy.ToString("### ### ### ##0.##")));
                     this.txtTienTruThuong.EditValue = 0M;

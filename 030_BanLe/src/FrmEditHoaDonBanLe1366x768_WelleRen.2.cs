@@ -2,12 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BasicForms;
-using BasicForms.UIHelper;
 using CustomControls;
 using GeneralLibs;
 using Lists;
 using KhuyenMai;
-using KhuyenMai.Helpers;
 using System.Data.SqlClient;
 using System.Data;
 using Vouchers;
@@ -20,7 +18,6 @@ namespace BanLe
 	/// </summary>
 	public partial class FrmEditHoaDonBanLe1366x768_WelleRen : FrmBase
 	{
-        public delegate void OnVoucherChanged(ChungTu voucher);
 		public event OnVoucherChanged VoucherChanged {
 			add {
 				OnVoucherChanged oldvalue;
@@ -47,7 +44,6 @@ namespace BanLe
 				} while ((object)tmp != (object)oldvalue);
 			}
 		}
-		public delegate void OnRequestAddNew();
 		public event OnRequestAddNew RequestAddNew {
 			add {
 				OnRequestAddNew oldvalue;
@@ -402,7 +398,7 @@ namespace BanLe
 					chkIsETC.Checked = _ChungTu.IsETC;
 					// An existing invoice opens in the read-only state, so Save stays disabled and
 					// Print is enabled.
-					SetEditState(EditState.EditState);
+					SetEditState(_EditState);
 					txtSo.EditValue = _ChungTu.So;
 					_ChungTu.LoadDanhSachChungTuPhuThuoc();
 					// Assumes the loaded invoice has at least one dependent slip. The first one
@@ -453,8 +449,8 @@ namespace BanLe
                 base.SetEditState(EditState);
                 switch (editState)
                 {
-                    case EditState.New:
-                    case EditState.EditBeforeSave:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
 
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
@@ -466,8 +462,7 @@ namespace BanLe
                         if (Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.View:
-                    case EditState.EditState:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnLuuAnh.Enabled = false; btnXemAnh.Enabled = true;
@@ -596,7 +591,7 @@ namespace BanLe
 				case Keys.F12:
 					// Printing is allowed only for a saved invoice, meaning the view or read-only
 					// states.
-					if (_EditState == EditState.View || _EditState == EditState.EditState) {
+					if (_EditState == EditState.Saved || _EditState == _EditState) {
 						Print();
 					}
 					return true;

@@ -14,8 +14,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using CustomControls;
-using CustomControls.CustomForms;
-using QLNhaThuocW;
 using Lists;
 using Vouchers;
 using ListForms;
@@ -258,7 +256,7 @@ namespace BanLe
                     _ChungTu.BoGhiSo();
 
                     Lists.NhatKySuDung.Insert2DB("Sửa", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So +
-                        " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                        " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
 
                     // The line-table events are subscribed each time editing starts, so totals
                     // recalculate as lines are changed, added or deleted.
@@ -266,7 +264,7 @@ namespace BanLe
                     _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowChanged += DataTable_RowChanged;
                     _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += DataTable_RowDeleted;
                     cmbMaHang.EditValue = null;
-                    SetEditState(EditState.Borrowed);
+                    SetEditState(EditState.Modifying);
 
                 }
                 catch (SqlException ex)
@@ -405,7 +403,7 @@ namespace BanLe
 
                 // The progress display is closed only on success, so an exception thrown earlier
                 // leaves it showing.
-                SetEditState(EditState.New);
+                SetEditState(EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
                 cmbMaHang.Focus();
                 cmbMaHang.Select();
@@ -429,7 +427,7 @@ namespace BanLe
             {
                 // Nothing happens unless the form is creating or editing an invoice. Printing runs
                 // only when the save reports success.
-                if (_EditState == EditState.New || _EditState == EditState.Borrowed)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();

@@ -188,7 +188,7 @@ namespace BanLe
                     }
                     //end khoanmuc
 
-                    if (_EditState == EditState.Insert)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         // When stored credentials exist, the user logs in again so that UserID
                         // reflects the current account before the invoice is stamped.
@@ -197,9 +197,9 @@ namespace BanLe
                         _ChungTu.UserID = CustomSecurity.User.CurUser.ID;
                         _ChungTu.InsertAndGhiSo();
 
-                        NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                        NhatKySuDung.Insert2DB("Lưu", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
-                    else if (_EditState == EditState.Edit)
+                    else if (_EditState == EditState.Modifying)
                     {
                         // In edit mode the original author is kept, and the current user is
                         // stamped only on invoices that never had one.
@@ -215,12 +215,12 @@ namespace BanLe
                         // positive and they differ. Otherwise a plain edit entry is written.
                         if (_TongSoLuong > 0 && _SoLuongOld > 0 && _SoLuongOld != _TongSoLuong)
                         {
-                            string msg = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat() + " - ";
+                            string msg = Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss") + " - ";
                             msg += string.Format("tổng số lượng từ {0} thành {1}", _SoLuongOld.ToString("### ###"), _TongSoLuong.ToString("### ###"));
                             NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, msg);
                         }
                         else
-                            NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.ToFulltimeVnFormat());
+                            NhatKySuDung.Insert2DB("Lưu (sửa)", _ChungTu.ChungTuID, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ten + " " + _ChungTu.So + " ngày " + _ChungTu.Ngay.Date.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
                     SetEditState(EditState.Saved);
                     return true;
@@ -371,8 +371,8 @@ namespace BanLe
             // A duplicate number is auto-resolved only under the local or per-machine numbering
             // modes, and never for stores whose name contains QUAMEVIA.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) &&
-                (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhSoTaiCho ||
-                Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuPhatSinhTrenMoiMayKetNoi))
+                (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay ||
+                Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 if(!_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
 
@@ -597,7 +597,7 @@ namespace BanLe
                     // The form prompts to save only for unsaved documents that have rows, and
                     // never for order or stock-count documents. A new invoice with no ID closes
                     // without any prompt.
-                    if (_EditState != EditState.View && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && demSoRow > 0)
+                    if (_EditState != EditState.Saved && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && demSoRow > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {

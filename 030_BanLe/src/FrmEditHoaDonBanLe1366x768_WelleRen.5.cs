@@ -35,7 +35,7 @@ namespace BanLe
                 // In the mode that refuses stock-out sales, the row flagged by the stock check is
                 // dropped the same way, so a line for an item with no stock never stays in the
                 // grid.
-                if (GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.CHI_NHAP_HANG_AM)
+                if (GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -113,7 +113,7 @@ namespace BanLe
                                     if (Lists.DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                                     {
                                     }
-                                    else if (GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.CHI_NHAP_HANG_AM)
+                                    else if (GeneralLibs.Config.DuocPhepXuatHangAm == GeneralLibs.DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {
                                         Lists.TonKho tonTaiKhoNay = null;
                                         Lists.TonKho tonToanBo = null;
@@ -156,7 +156,7 @@ namespace BanLe
                                     doituongkm = KhuyenMai.DanhMucDoiTuongKhuyenMai.Instance.GetByIDs(_ActiveChuongTrinhKhuyenMai.ID, (System.Guid)cmbDoiTuong.EditValue);
                                 if (doituongkm != null)
                                 {
-                                    if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == GeneralLibs.HinhThucKhuyenMai.KhuyenMaiTheoThoiDiem)
+                                    if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                                     {
                                         // Time-based promotion: the item's own entry in the
                                         // programme gives the percentage; an item with no entry
@@ -170,7 +170,7 @@ namespace BanLe
                                         else
                                             row["Value8"] = 0M;
                                     }
-                                    else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == GeneralLibs.HinhThucKhuyenMai.KhuyenMaiTheoTongTien)
+                                    else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                                     {
                                         if (cmbDoiTuong.EditValue is System.Guid)
                                         {
@@ -494,7 +494,7 @@ WHERE HoTenBenhNhan IS NOT NULL AND HoTenBenhNhan <> ''
                 {
                     System.Guid vatTuHangHoaID = (System.Guid)row["VatTuHangHoa1ID"];
                     decimal giaVon = 0;
-                    if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.GiaVonNhap)
+                    if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                     {
                         giaVon = Lists.DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoaID, tdKhoaSoChonBaoCao.ID, tdKhoaSoChonBaoCao.ThoiDiem, dateNgay.DateTime);
                     }

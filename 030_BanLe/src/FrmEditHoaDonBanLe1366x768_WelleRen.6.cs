@@ -42,7 +42,7 @@ namespace BanLe
                 }
                 // Only the Enter key in New or Edit state adds a line; the warehouse and tax
                 // checks above run on every keystroke.
-                if (e.KeyChar == (char)13 && (_EditState == EditState.New || _EditState == EditState.Edit))
+                if (e.KeyChar == (char)13 && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     VatTuHangHoa vthh = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);                    
                     if (vthh != null && _ChungTu != null)
@@ -196,7 +196,7 @@ namespace BanLe
                         _ActiveChuongTrinhKhuyenMai = null;
                 }
 
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.New || _EditState == EditState.Edit))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     DoiTuongKhuyenMai doiTuongKhuyenMai = null;
                     // Without a chosen customer the promotion label is hidden, since promotions
@@ -255,7 +255,7 @@ namespace BanLe
                         // window, from that closing to the invoice date, across all warehouses.
                         ThoiDiemKhoaSo thoiDiemChotSoDuGanNhat = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(dateNgay.DateTime);
                         decimal giaVon = 0;
-                        if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.TinhTheoGiaNhap)
+                        if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         {
                             giaVon = DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(
                                 khoanMuc.VatTuHangHoa1ID, 
@@ -315,19 +315,19 @@ namespace BanLe
             {
                 // Each numbering mode maps to a pair of flags for the default number generator;
                 // only the mode that embeds the machine number uses the caller's flag for both.
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KemSoMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMayTangTuMayNay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMayTangKhongTuMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMayTuMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -358,19 +358,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KemSoMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMayTangTuMayNay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMayTangKhongTuMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongKemSoMayTuMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -655,7 +655,7 @@ namespace BanLe
                 {
                     // Tax rates are recalculated only while the invoice is editable and a rate is
                     // selected.
-                    if (_EditState == EditState.View || _EditState == EditState.Cancel || _EditState == EditState.None) return;
+                    if (_EditState == EditState.Saved || _EditState == EditState.Undefined || _EditState == EditState.Undefined) return;
                     if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
 
                     FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
@@ -691,7 +691,7 @@ namespace BanLe
 
                 // Only a new invoice or an idle form pulls a prescription, so typing into the
                 // number of an invoice being edited never replaces its lines.
-                if (_EditState == EditState.New || _EditState == EditState.None)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Undefined)
                 {
                     int so_phieu_spl = 4;
                     string so_phieu_tg = "";
@@ -742,7 +742,7 @@ namespace BanLe
 
                             // Within this branch the state is New or None, so Reset(false) runs
                             // only for None, clearing the form before the prescription fills it.
-                            if (!(_EditState == EditState.New)) Reset(false);
+                            if (!(_EditState == EditState.CreatingNew)) Reset(false);
 
                             #region đọc dữ liệu từ dataTable
                             int thuoc_xuat_id = Convert.ToInt32(row["THUOC_XUAT_ID"].ToString());

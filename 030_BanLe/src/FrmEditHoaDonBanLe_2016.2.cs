@@ -9,7 +9,6 @@ using GeneralLibs;
 using Vouchers;
 using ListForms;
 using Lists;
-using BanHang.Properties;
 using KhuyenMai;
 using BasicForms;
 using KHUYENMAI = KhuyenMai;
@@ -351,7 +350,7 @@ namespace BanLe
                 this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted +=
                     new DataRowChangeEventHandler(DataTable_RowDeleted);
                 cmbMaHang.EditValue = null;
-                SetEditState(EditState.Editing);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException sqlError)
             {
@@ -382,7 +381,7 @@ namespace BanLe
                 // A password or admin check is needed only when discarding a form that already has
                 // item lines and is being added or edited. An empty grid is reset without any
                 // prompt.
-                if ((_EditState == EditState.Editing || _EditState == EditState.AddNew) && countkhoanmuc > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && countkhoanmuc > 0)
                 {
                     if (GeneralLibs.Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -525,7 +524,7 @@ namespace BanLe
                 this.txtSoTienKhachDua.EditValue = 0m;
                 this.txtSoTienTraLai.EditValue = 0m;
                 this._ChungTu.GhiSo = false;
-                SetEditState(EditState.AddNew);
+                SetEditState(EditState.CreatingNew);
 
 
                 // The progress bar is closed only on success, because this method has no finally
@@ -552,7 +551,7 @@ namespace BanLe
             {
                 // Save runs only while adding or editing, and printing happens only when Save
                 // returns true.
-                if ((_EditState == EditState.AddNew || _EditState == EditState.Editing) && Save())
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && Save())
                 {
                     Print();
                 }
@@ -578,9 +577,9 @@ namespace BanLe
                 // VALRAREL stores print the foreign-language invoice twice, and do so even without
                 // saving when the form is not being edited. Other stores print once, and only
                 // after a successful save.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == EditState.AddNew || _EditState == EditState.Editing)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -597,7 +596,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if ((_EditState == EditState.AddNew || _EditState == EditState.Editing) && Save())
+                    if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && Save())
                     {
                         PrintForeignLanguage(false);
                     }
@@ -660,7 +659,7 @@ namespace BanLe
                 // The discount applies only to a new invoice, and only when the setting equals
                 // Deny. Any other setting, or editing an existing invoice, leaves line discounts
                 // untouched.
-                if (this._EditState != EditState.AddNew || GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon != DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
+                if (this._EditState != EditState.CreatingNew || GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon != DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
                     return;
                 }

@@ -144,7 +144,7 @@ namespace BanLe
                             kmct.Value2 = VatTuHangHoa.CalculateGiaXuatKho(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, kmct.Value1);
                             // This step runs only when the current store's upper-cased name
                             // contains one of these fragments.
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 decimal thuesuatnhapkho = 0;
                                 VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
@@ -246,17 +246,17 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress("Đang lưu");
                     // Only INSERT and UPDATE write to the database. Any other state still reaches
                     // SetEditState(SAVED) and returns true.
-                    if (_EditState == EditState.INSERT)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         _ChungTu.InsertAndGhiSo();
                     }
-                    else if (_EditState == EditState.UPDATE)
+                    else if (_EditState == EditState.Modifying)
                     {
                         _ChungTu.UpdateAndGhiSo();
 
                     }
 
-                    SetEditState(EditState.SAVED);
+                    SetEditState(EditState.Saved);
                     return true;
                 }
                 catch (Exception ex)
@@ -483,8 +483,8 @@ namespace BanLe
             // A clash with an existing number is handed to conflict resolution only under the
             // CachMoi2 or CachMoi3 numbering schemes.
             if (CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID)
-                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMoi3
-                || Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMoi2))
+                && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay
+                || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
             {
                 bool isSuccessful = true;
                 bool isTangTudong = false;
@@ -636,7 +636,7 @@ namespace BanLe
             {
                 // This store name selects the A4 layout. Every other store prints the standard
                 // receipt.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                 {
                     PrintQuaCrystalReportA4();
                 }
@@ -710,8 +710,8 @@ namespace BanLe
                 bool verified = true;
                 // Verification applies only to a receipt being edited or inserted that has lines.
                 // Admins and the SupAdmin user skip the password dialog.
-                if ((_EditState == EditState.UPDATE ||
-                    _EditState == EditState.INSERT) && rowCount > 0)
+                if ((_EditState == EditState.Modifying ||
+                    _EditState == EditState.CreatingNew) && rowCount > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -740,9 +740,9 @@ namespace BanLe
                 // cancelled, saved or still being added. Order and stock-count documents are
                 // excluded by type code.
                 if (_ChungTu.ChungTuID != Guid.Empty
-                    && _EditState != EditState.CANCELED
-                    && _EditState != EditState.SAVED
-                    && _EditState != EditState.IS_ADDING
+                    && _EditState != EditState.Undefined
+                    && _EditState != EditState.Saved
+                    && _EditState != EditState.CreatingNew
                     && LoaiChungTu != "PhieuDatHang"
                     && LoaiChungTu != "PhieuKiemKe"
                     && rowCount > 0

@@ -110,7 +110,7 @@ namespace BanLe
                             if (doiTuongKhuyenMaiDetail != null)
                             {
                                 if (_ActiveChuongTrinhKhuyenMai != null
-                                    && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EnumKieuKhuyenMai.KhuyenMaiTheoThoiGian)
+                                    && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                                 {
                                     ChiTietKhuyenMaiTheoThoiGian chiTietKhuyenMaiTheoThoiGian = DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByKey(_ActiveChuongTrinhKhuyenMai.ID
                                         , vatTuHangHoaDetail.ID);
@@ -128,7 +128,7 @@ namespace BanLe
                                     }
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null
-                                    && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EnumKieuKhuyenMai.KhuyenMaiTheoTongTienTichLuy)
+                                    && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                                 {
                                     if (cmbDoiTuong.EditValue is Guid)
                                     {
@@ -427,14 +427,14 @@ namespace BanLe
                             && cmbKho.EditValue is Guid)
             {
                 Guid vatTuHangHoaID = (Guid)row["VatTuHangHoa1ID"];
-                if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NhapDaiSo)
+                if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                 {
                     row["Value2"] = VatTuHangHoa.CalculateGiaXuatKho((Guid)row["VatTuHangHoa1ID"],
                         (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);
                 }
                 else
                 {
-                    if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.NhapTruoc)
+                    if (GeneralLibs.Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.FIFO)
                     {
                         // Tính giá vốn trung bình nhập trước
                         giaVonTrungBinhToanBoCacKho = Lists.DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoIncludeMaxMin(

@@ -124,7 +124,7 @@ namespace BanLe
                 }
                 // The label is only maintained while adding or editing. In every other state it is
                 // hidden.
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.AddNew || _EditState == EditState.Edit))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     KhuyenMai.DoiTuongKhuyenMai dtkm = null;
                     // With no customer selected, or an empty Guid, there is nothing to show, so
@@ -235,23 +235,23 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongSinhMacDinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     // In this mode the caller's flag is passed for both options. The modes below
                     // fix both flags themselves and ignore the argument.
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhTheoKetHopVaTangDanTungMayRiengBiet)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     bool prefix = true, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix = true;
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhTheoChuoiLienTucMotBachDepTraiNhatQuaddNhatveTraidddNhatvetraiNhatve)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     bool prefix = false, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix = false;
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhTheoKetHop)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     bool prefix = true, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix = false;
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix);
@@ -276,21 +276,21 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.KhongSinhMacDinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhTheoKetHopVaTangDanTungMayRiengBiet)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     bool addPrefix = true, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix = true;
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, addPrefix, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhTheoChuoiLienTucMotBachDepTraiNhatQuaddNhatveTraidddNhatvetraiNhatve)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     bool addPrefix = false, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix = false;
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, addPrefix, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SinhTheoKetHop)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     bool addPrefix = true, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix = false;
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, addPrefix, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode_addPrefix);
@@ -431,7 +431,7 @@ namespace BanLe
             }
             // For a new invoice the date is reset to now first, so the stock shown reflects the
             // current moment.
-            if (_EditState == EditState.AddNew)
+            if (_EditState == EditState.CreatingNew)
             {
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
             }
@@ -547,8 +547,8 @@ namespace BanLe
             {
                 // Rates are not recalculated in read-only, delete, approve or ghost states, or
                 // when no tax rate is selected.
-                if (_EditState == EditState.Delete
-                    || _EditState == EditState.ViewOnly || _EditState == EditState.Approve || _EditState == EditState.Ghost
+                if (_EditState == EditState.Modifying
+                    || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined
                     || (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty))
                 {
                     return;
@@ -609,7 +609,7 @@ namespace BanLe
                 {
                     // For month-type programs the discount is the per-item rate. A casting to int
                     // truncates it, so 7.5 shows as 7%.
-                    if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.Month)
+                    if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                     {
                         KhuyenMai.ChiTietKhuyenMaiTheoThoiGian ctkm = KhuyenMai.DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByKey(_ActiveChuongTrinhKhuyenMai.ID, vatTuHangHoaID);
                         if (ctkm != null)
@@ -617,7 +617,7 @@ namespace BanLe
                             discountText += (int)ctkm.ChietKhauKhuyenMai + "%";
                         }
                     }
-                    else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.DayPriceColumn && cmbDoiTuong.EditValue is Guid && dtkm != null)
+                    else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy && cmbDoiTuong.EditValue is Guid && dtkm != null)
                     {
                         decimal chietKhau = 0;
                         decimal tongTien = 0;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using ListForms;
-using ListForms.Report;
 using Lists;
 using Vouchers;
 using BasicForms;

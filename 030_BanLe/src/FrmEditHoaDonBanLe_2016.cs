@@ -23,7 +23,6 @@ namespace BanLe
     {
         #region Private Members
 
-        private System.ComponentModel.IContainer components = null;
 
         private bool _AllowSave = true;
 
@@ -276,8 +275,8 @@ namespace BanLe
                 customGridKhoanMuc.HtDataForGrid.Add("VatTuHangHoa1ID", mdf);
 
                 // Tax rate selection is locked for stores whose name contains these substrings.
-                if(DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN") 
-                    || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                if(DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN") 
+                    || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                 {
                     cmbThueSuat.Enabled = false;
                 }
@@ -398,11 +397,11 @@ namespace BanLe
                     if (_ChungTu.GhiSo)
                     {
                         // Nếu chứng từ đã ghi sổ
-                        this.SetEditState(EditState.SuaKhongDuocPhep);
+                        this.SetEditState(EditState.Saved);
                     }
                     else
                     {
-                        this.SetEditState(EditState.SuaDuocPhep);
+                        this.SetEditState(EditState.Modifying);
                     }
 
                     // Tạo và nạp ngữ cảnh chứng từ cho chứng từ con
@@ -446,7 +445,7 @@ namespace BanLe
             {
                 // Entering add mode marks the invoice for printing; no other state clears this
                 // flag here.
-                if (editState == EditState.IsAdding)
+                if (editState == EditState.CreatingNew)
                 {
                     _PrintVoucher = true;
                 }
@@ -456,8 +455,8 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.IsAdding:
-                    case EditState.IsEditing:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         this.btnSave.Enabled = true;
                         this.btnSaveAndPrint.Enabled = true;
                         this.btnSavePrintForeign.Enabled = true;
@@ -465,7 +464,7 @@ namespace BanLe
                         this.btnPrint.Enabled = false;
                         // The edit button is shown only to users holding the KhongHan right on
                         // this form; in add or edit mode it is visible but disabled.
-                        if ((CustomSecurity.User.CurUser.GetRight(this.Name.ToString()) & eRight.KhongHan) > 0)
+                        if (((int)CustomSecurity.User.CurUser.GetRight(this.Name.ToString()) & (int)CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -493,15 +492,13 @@ namespace BanLe
                         }
                         
                         break;
-                    case EditState.SuaDuocPhep:
-                    case EditState.SuaKhongDuocPhep:
-                    case EditState.IsChecking:
+                    case EditState.Saved:
                         this.btnSave.Enabled = false;
                         this.btnSaveAndPrint.Enabled = false;
                         this.btnSavePrintForeign.Enabled = true;
 
                         this.btnPrint.Enabled = true;
-                        if ((CustomSecurity.User.CurUser.GetRight(this.Name.ToString()) & eRight.KhongHan) > 0)
+                        if (((int)CustomSecurity.User.CurUser.GetRight(this.Name.ToString()) & (int)CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -624,7 +621,7 @@ namespace BanLe
                 if (new Keys[] { Keys.F7 }.Contains(keyData))
                 {
                     // F7 toggles card payment only while the invoice can be changed.
-                    if (_EditState == EditState.IsAdding || _EditState == EditState.IsEditing)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         this.chkThanhToanQuaThe.Checked = !this.chkThanhToanQuaThe.Checked;
                     }
@@ -634,7 +631,7 @@ namespace BanLe
                 if (new Keys[] { Keys.F12 }.Contains(keyData))
                 {
                     // F12 prints only an invoice already saved or opened for review.
-                    if (_EditState == EditState.IsChecking || _EditState == EditState.SuaDuocPhep || _EditState == EditState.SuaKhongDuocPhep)
+                    if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Saved)
                     {
                         Print();
                     }

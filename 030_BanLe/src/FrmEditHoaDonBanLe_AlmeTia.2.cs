@@ -181,7 +181,7 @@ namespace BanLe
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new DataRowChangeEventHandler(DataTable_RowDeleted);
                 cmbMaHang.EditValue = null;
 
-                SetEditState(EditState.Update);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {

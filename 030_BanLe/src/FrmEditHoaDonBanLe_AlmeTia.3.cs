@@ -98,7 +98,7 @@ namespace BanLe
                 this.cmbBenhNhan.EditValue = null;
 
                 // The form returns to insert state, so the next save inserts a new voucher.
-                SetEditState(EditState.Insert);
+                SetEditState(EditState.CreatingNew);
 
                 this.cmbMaHang.Focus();
 
@@ -124,7 +124,7 @@ namespace BanLe
 
                 // Saving and printing happen only while inserting or editing. Printing follows
                 // only a successful save.
-                if (this._EditState == EditState.Insert || this._EditState == EditState.Edit)
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                 {
                     if (this.Save())
                         this.Print();
@@ -369,12 +369,12 @@ namespace BanLe
                     #endregion Update lại DataRow.
                     // The edit state decides between inserting and updating. Both paths also post
                     // the voucher to the books.
-                    if (this._EditState == EditState.Insert)
+                    if (this._EditState == EditState.CreatingNew)
                         this._ChungTu.InsertAndGhiSo();
-                    else if (this._EditState == EditState.Edit)
+                    else if (this._EditState == EditState.Modifying)
                         this._ChungTu.UpdateAndGhiSo();
 
-                    this.SetEditState(EditState.Save);
+                    this.SetEditState(EditState.Saved);
                     return true;
                 }
                 catch (Exception ex)
@@ -506,7 +506,7 @@ namespace BanLe
             // A clash on the number without the machine prefix is resolved only under the two
             // closing numbering schemes.
             if (this.CheckExistedSoChungTuKhongKemSoMayInDB(this.txtSo.Text, this._ChungTu.ChungTuID)
-                && (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.DongHeBanLe || GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.DongHeBanBuon))
+                && (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay || GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
             {//Bug 35168: chỉ xử lý khi So chứng từ trùng So không kèm Số máy && cách đánh số Đóng do là phạm vi cần xử lý
                 this.FrmEditRelativeChungTu_ResolveConflictSoChungTu(this.txtSo.Text, true, false);
             }
@@ -750,8 +750,8 @@ namespace BanLe
                     if (this.customGridKhoanMuc.DataSource is DataTable)
                         dcount = (this.customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                     //Bug 31816: bỏ điều kiện Insert, không lưu ChungTu.DanhSachChungTuPhuThuoc[0] và không có nó thì không thể In
-                    if (this._EditState != EditState.Save
-                        && this._EditState != EditState.Cancel
+                    if (this._EditState != EditState.Saved
+                        && this._EditState != EditState.Undefined
                         && maLoaiChungTu != "PhieuDatHang"
                         && maLoaiChungTu != "PhieuKiemKe"
                         && dcount > 0)

@@ -139,7 +139,7 @@ namespace BanLe
                                 doiTuongKhuyenMai = KhuyenMai.DanhMucDoiTuongKhuyenMai.Instance.GetByIDs(_ActiveChuongTrinhKhuyenMai.ID, (Guid)cmbDoiTuong.EditValue);
                             if (doiTuongKhuyenMai != null)
                             {
-                                if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.KhuyenMaiTheoThoiGian)
+                                if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                                 {
                                     KhuyenMai.ChiTietKhuyenMaiTheoThoiGian ctkm = KhuyenMai.DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByKey(_ActiveChuongTrinhKhuyenMai.ID, vatTu.ID);
 
@@ -151,7 +151,7 @@ namespace BanLe
                                     else
                                         row["Value8"] = 0m;
                                 }
-                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.KhuyenMaiTheoTongTichLuy)
+                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                                 {
                                     if (cmbDoiTuong.EditValue is Guid)
                                     {
@@ -373,7 +373,7 @@ namespace BanLe
                     Guid vatTuHangHoaID = (Guid)row["VatTuHangHoa1ID"];
 
                     decimal giaNhap = 0;
-                    if (Config.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKhoEnum.GiaNhapTrungBinh)
+                    if (Config.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                         giaNhap = Lists.DanhMucVatTuHangHoa.Instance.GetGiaVonNhapTrungBinhToanBoCacKhoByID(vatTuHangHoaID, lastClosingDate.ID, lastClosingDate.ThoiDiem, dateNgay.DateTime);
                     else
                     {
@@ -681,7 +681,7 @@ namespace BanLe
                         _ActiveChuongTrinhKhuyenMai = null;
 
                 }
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.Updating || _EditState == EditState.Insert))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew))
                 {
                     KhuyenMai.DoiTuongKhuyenMai doiTuongKhuyenMai = null;
                     if (cmbDoiTuong.EditValue is Guid == false || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
@@ -770,21 +770,21 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.ChonMacDinh)
+                if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.FixTrongCode)
                 {
                     // In the default mode, the caller's flag sets both options of the number
                     // generator.
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TheoTungSoMay)
+                else if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangChung)
+                else if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TheoTherTuyen)
+                else if (Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }

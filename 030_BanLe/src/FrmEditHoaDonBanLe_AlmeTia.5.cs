@@ -20,13 +20,13 @@ namespace BanLe
 				// gives (true, true), continuous gives (false, false), and continuous with machine
 				// number gives (true, false). The default mode passes the caller's flag to both.
 				// Any other value falls back to the continuous-with-machine-number pair.
-				if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangMacDinh)
+				if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
 				else if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
-				else if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangXuyenSuot)
+				else if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
-				else if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangXuyenSuotKemSoMay)
+				else if (GeneralLibs.Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
 				else
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);

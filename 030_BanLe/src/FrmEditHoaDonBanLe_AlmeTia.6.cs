@@ -5,11 +5,9 @@ using DevExpress.XtraGrid.Models;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using CustomControls;
-using Lists.N2;
 using System.Data.SqlClient;
 using System.Windows.Forms.VisualStyles;
 using BasicForms;
-using TienIch;
 using DevExpress.Data;
 using KhuyenMai;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
@@ -17,16 +15,9 @@ using DevExpress.Mvp.Native;
 using CustomSecurity;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
-using TienIch.ExportExcel;
-using TienIch.PartialExcel;
-using TienIch.PartialPrint;
-using BanLe.PartialPrint;
 using Excel = Microsoft.Office.Interop.Excel;
-using TienIch.PartialSqlUtils;
 using DevExpress.Data.Filtering.Helpers;
 using DevExpress.XtraPrinting.BarCode;
-using BanLe.CommonBanLe;
-using BanLe.Views;
 
 namespace BanLe
 {

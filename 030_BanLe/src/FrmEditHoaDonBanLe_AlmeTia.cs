@@ -470,7 +470,7 @@ namespace BanLe
 
                     // The state is set before the number and grid are filled, so buttons for an
                     // existing invoice are already disabled for saving.
-                    SetEditState(EditState.EDIT);
+                    SetEditState(EditState.Modifying);
                     #region txtSo.EditValue
                     txtSo.EditValue = ChungTu.So;
                     #endregion
@@ -593,8 +593,7 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.NEW:
-                    case EditState.INSERT:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnPrint.Enabled = false;
@@ -608,8 +607,8 @@ namespace BanLe
                         break;
                     // Saved invoices can be printed and their images viewed, but not saved again
                     // or given new images.
-                    case EditState.EDIT:
-                    case EditState.VIEW:
+                    case EditState.Modifying:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnLuuAnh.Enabled = false;
@@ -706,7 +705,7 @@ namespace BanLe
                     // F12 prints only a saved invoice. In new or insert state the key is still
                     // consumed and does nothing.
                     case Keys.F12:
-                        if (_EditState == EditState.VIEW || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.Saved || _EditState == EditState.Modifying)
                         {
                             Print();
                         }

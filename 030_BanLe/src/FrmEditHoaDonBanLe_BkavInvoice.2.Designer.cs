@@ -1448,202 +1448,103 @@ namespace BanLe
 
         private global::System.ComponentModel.IContainer components = null;
 
-        private global::System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
 
-        private global::System.Windows.Forms.Panel panel3;
 
-        private global::System.Windows.Forms.Label label5;
 
-        private global::System.Windows.Forms.Label label7;
 
-        private global::DividerPanel.Divider divider2;
 
-        private global::System.Windows.Forms.Panel panel4;
 
-        private global::CustomControls.MultiSearchDropDown multiSearchDropDown1;
 
-        private global::DividerPanel.Divider divider3;
 
-        private global::System.Windows.Forms.Label label1;
 
-        private global::System.Windows.Forms.Label label2;
 
-        private global::DevExpress.XtraEditors.TextEdit textEdit1;
 
-        private global::System.Windows.Forms.Timer timer;
 
-        private global::System.Windows.Forms.Timer timerKhuyenMai;
 
-        private global::System.Windows.Forms.ContextMenuStrip contextMenuStripExportExcel;
 
-        private global::System.Windows.Forms.ToolStripMenuItem danhSáchTrongHoaToolStripMenuItem;
 
-        private global::System.Windows.Forms.ToolStripMenuItem mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem;
 
-        private global::DevExpress.XtraEditors.TextEdit txtTienChuaThue;
 
-        private global::System.Windows.Forms.Label label18;
 
-        private global::System.Windows.Forms.Label label19;
 
-        private global::DevExpress.XtraEditors.TextEdit txtTienThue;
 
-        private global::System.Windows.Forms.Panel panelPhiShip;
 
-        private global::DevExpress.XtraEditors.TextEdit txtPhiShip;
 
-        private global::System.Windows.Forms.Label label9;
 
-        private global::DevExpress.XtraEditors.TextEdit txtMaHang;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnCreateHangHoaAndReadFromExcelFile;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnExportToExcel;
 
-        private global::DevExpress.XtraEditors.TextEdit txtTongChietKhau;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnReload;
 
-        private global::DevExpress.XtraEditors.LabelControl lblThongTinTonKho;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnThongKe;
 
-        private global::System.Windows.Forms.CheckBox chkThanhToanQuaThe;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnEdit;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnSaveAndPrint;
 
-        private global::DevExpress.XtraEditors.TextEdit txtTongGiaBia;
 
-        private global::System.Windows.Forms.Label label8;
 
-        private global::System.Windows.Forms.Label label15;
 
-        private global::DevExpress.XtraEditors.TextEdit txtSoTienTraLai;
 
-        private global::System.Windows.Forms.Label lblTienThua;
 
-        private global::System.Windows.Forms.Label label6;
 
-        private global::System.Windows.Forms.Label label13;
 
-        private global::DevExpress.XtraEditors.TextEdit txtSoTienKhachDua;
 
-        private global::System.Windows.Forms.Label label12;
 
-        private global::DevExpress.XtraEditors.TextEdit txtTongSoLuong;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnPrint;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnSavePrintForeign;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnSave;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnCreateNew;
 
-        private global::DevExpress.XtraEditors.TextEdit txtTongSoTien;
 
-        private global::System.Windows.Forms.Label lblQuyDoi;
 
-        private global::DevExpress.XtraEditors.GroupControl groupControl1;
 
-        private global::CustomControls.MultiSearchDropDown cmbTimKiem;
 
-        private global::System.Windows.Forms.Label label27;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnDownPDFInvoice;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnDSinvoice;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnCapNhatInvioce;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnSaveInvoice;
 
-        private global::CustomControls.MultiSearchDropDown cmbKho;
 
-        private global::DevExpress.XtraEditors.LabelControl labelControl3;
 
-        private global::CustomControls.MultiSearchDropDown cmbPTTT;
 
-        private global::CustomControls.MultiSearchDropDown cmbKyHieuHoaDonInvoice;
 
-        private global::CustomControls.MultiSearchDropDown cmbDoiTuong;
 
-        private global::DevExpress.XtraEditors.LabelControl labelControl1;
 
-        private global::DevExpress.XtraEditors.LabelControl lblTenMay;
 
-        private global::System.Windows.Forms.Label label26;
 
-        private global::System.Windows.Forms.Panel panel1;
 
-        private global::DevExpress.XtraEditors.TextEdit txtMST;
 
-        private global::DevExpress.XtraEditors.TextEdit txtCty;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnTraCuuMST;
 
-        private global::DevExpress.XtraEditors.TextEdit txtEmail;
 
-        private global::System.Windows.Forms.Label label23;
 
-        private global::DevExpress.XtraEditors.TextEdit txtNganHang;
 
-        private global::System.Windows.Forms.Label label20;
 
-        private global::System.Windows.Forms.Label label22;
 
-        private global::DevExpress.XtraEditors.TextEdit txtDiaChi;
 
-        private global::System.Windows.Forms.Label label24;
 
-        private global::DevExpress.XtraEditors.TextEdit txtSTK;
 
-        private global::System.Windows.Forms.Label label16;
 
-        private global::System.Windows.Forms.Label label21;
 
-        private global::DevExpress.XtraEditors.TextEdit txtSDT;
 
-        private global::System.Windows.Forms.Label label17;
 
-        private global::CustomControls.MultiSearchDropDownForReason cmbTenKH;
 
-        private global::System.Windows.Forms.Label label11;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnReloadKH;
 
-        private global::System.Windows.Forms.Label label25;
 
-        private global::DevExpress.XtraEditors.LabelControl lblNguoiBan;
 
-        private global::System.Windows.Forms.Label label10;
 
-        private global::DevExpress.XtraEditors.DateEdit dateNgay;
 
-        private global::System.Windows.Forms.Label label14;
 
-        private global::System.Windows.Forms.Label label4;
 
-        private global::DevExpress.XtraEditors.TextEdit txtKyHieuHoaDonInvoice;
 
-        private global::DevExpress.XtraEditors.TextEdit txtSo;
 
-        private global::System.Windows.Forms.Label label3;
 
-        private global::DevExpress.XtraEditors.LabelControl lblTenCuaHang;
 
-        private global::CustomControls.CustomGrid customGridKhoanMuc;
 
-        private global::CustomControls.MultiSearchDropDown cmbMaHang;
 
-        private global::DividerPanel.Divider divider1;
 
-        private global::DevExpress.XtraEditors.SimpleButton btnChooseHang;
 
-        private CustomControls.MultiSearchDropDown cmbThueSuat;
 
-        private global::System.Windows.Forms.Label label28;
     }
 }

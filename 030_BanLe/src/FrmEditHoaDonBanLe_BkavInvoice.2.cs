@@ -22,9 +22,6 @@ using System.Data.SqlTypes;
 using System.ServiceModel;
 using BanHang;
 using ListForms;
-using CustomControls.Classes.MultiLanguage;
-using CustomControls.CommonClasses.Services;
-using CustomControls.CommonClasses.Lists;
 
 namespace BanLe
 {
@@ -34,7 +31,7 @@ namespace BanLe
         {
             try
             {
-                if (editState == EditState.INSERT)
+                if (editState == EditState.CreatingNew)
                     _PrintVoucher = true;
                 // _EditState is set before the base call, because the base receives the EditState
                 // property rather than the argument.
@@ -42,8 +39,8 @@ namespace BanLe
                 base.SetEditState(EditState);
                 switch (editState)
                 {
-                    case EditState.INSERT:
-                    case EditState.UPDATE:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnSavePrintForeign.Enabled = true;
@@ -61,9 +58,7 @@ namespace BanLe
                         // off while editing.
                         btnCapNhatInvioce.Enabled = btnSaveInvoice.Enabled = false;
                         break;
-                    case EditState.REFERRING:
-                    case EditState.REFERENCE:
-                    case EditState.READONLY:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         // The foreign-language print button stays enabled in every state handled
@@ -183,15 +178,15 @@ namespace BanLe
                     // The card payment toggle reacts only while editing. In other states F7 is
                     // still swallowed.
                     case Keys.F7:
-                        if (_EditState == EditState.INSERT || _EditState == EditState.UPDATE)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
                         return true;
                     // Printing from F12 is limited to the states where the print button is
                     // enabled.
                     case Keys.F12:
-                        if (_EditState == EditState.READONLY
-                            || _EditState == EditState.REFERENCE
-                            || _EditState == EditState.REFERRING)
+                        if (_EditState == EditState.Saved
+                            || _EditState == EditState.Saved
+                            || _EditState == EditState.Saved)
                         {
                             Print();
                         }
@@ -225,7 +220,7 @@ namespace BanLe
                         ExportExcel();
                         return true;
                     case Keys.F11:
-                        if (_EditState == EditState.INSERT || _EditState == EditState.UPDATE)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             TruSoLuongBangPhimTat();
                         return true;
                     // Enter is taken over only inside the item code box. Anywhere else it breaks
@@ -655,7 +650,7 @@ namespace BanLe
                 // Clearing the item picker stops an earlier selection from being added as a line
                 // once editing starts.
                 cmbMaHang.EditValue = null;
-                SetEditState(EditState.UPDATE);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {

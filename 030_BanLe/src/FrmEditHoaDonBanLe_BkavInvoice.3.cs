@@ -33,7 +33,7 @@ namespace BanLe
                 if (customGridKhoanMuc.DataSource is DataTable)
                     countTemp = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                 bool check = true;
-                if ((_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     && countTemp > 0)
                 {
                     // When opening and deleting needs a card scan, only users with the Admin role
@@ -179,7 +179,7 @@ namespace BanLe
 
                 // The voucher is marked not posted so that the next Reset prompts to save it.
                 _ChungTu.GhiSo = false;
-                SetEditState(EditState.ADDNEW);
+                SetEditState(EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
             }
             catch (SqlException ex) { throw new CustomException(CustomException.GetSqlExceptionMessage(ex)); }
@@ -197,7 +197,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();
@@ -219,7 +219,7 @@ namespace BanLe
                 // saving. Other stores print one copy and only after a successful save.
                 if (DanhMucStore.CheckStoreName("VALRAREL"))
                 {
-                    if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -235,7 +235,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                             PrintForeignLanguage(false);
@@ -337,7 +337,7 @@ namespace BanLe
                 string sTenStoreUpper = store.Ten.ToUpper();
                 // The discount applies only to a new receipt, and only when the store's own
                 // total-based discount setting is off.
-                if (_EditState != EditState.ADDNEW)
+                if (_EditState != EditState.CreatingNew)
                     return;
                 if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
@@ -567,12 +567,12 @@ namespace BanLe
                         #endregion
 
                         FrmProgressBar.StartShowProgress("Đang lưu");
-                        if (_EditState == EditState.ADDNEW)
+                        if (_EditState == EditState.CreatingNew)
                             _ChungTu.InsertAndGhiSo();
-                        else if (_EditState == EditState.EDIT)
+                        else if (_EditState == EditState.Modifying)
                             _ChungTu.UpdateAndGhiSo();
 
-                        SetEditState(EditState.SAVE);
+                        SetEditState(EditState.Saved);
 
                         return true;
                     }

@@ -317,7 +317,7 @@ namespace BanLe
                 if (customGridKhoanMuc.DataSource is DataTable)
                     socount = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                 bool mofrm = true;
-                if ((_EditState == EditState.Editing || _EditState == EditState.Inserting) && socount > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && socount > 0)
                 {
                     // When opening or deleting items does not require a card scan, closing a form
                     // with pending lines needs Admin role, the SupAdmin user, or a verified
@@ -340,7 +340,7 @@ namespace BanLe
                 // Cancelling here does not stop the steps below. The save prompt and the log entry
                 // still run even when the close is refused.
                 if (!mofrm) { e.Cancel = true; }
-                if (_ChungTu.ChungTuID != Guid.Empty && _EditState != EditState.Closed && _EditState != EditState.Deleted && _EditState != EditState.ReOpen
+                if (_ChungTu.ChungTuID != Guid.Empty && _EditState != EditState.Saved && _EditState != EditState.Saved && _EditState != EditState.Modifying
                     && sLoaiChungTu != "PhieuDatHang" && sLoaiChungTu != "PhieuKiemKe" && socount > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -499,7 +499,7 @@ namespace BanLe
                                 if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
                                 {
                                     TonKho tonkhoxuat = null, tonkhonhap = null;
-                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], out tonkhoxuat, out tonkhonhap);
+                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref tonkhoxuat, ref tonkhonhap);
                                     if ((int)tonkhoxuat.SoLuong <= 0)
                                     {
                                         // Suppresses the duplicate shortage message that the
@@ -713,7 +713,7 @@ namespace BanLe
             if (row["VatTuHangHoa1ID"] is Guid && row["Value1"] is decimal && cmbKho.EditValue is Guid)
             {
                 Guid vatTuHangHoaId = (Guid)row["VatTuHangHoa1ID"];
-                if (LocalSettings.PhuongPhapTinhGiaTonKho == PhuongPhapTinhGiaTonKho.BQGQCANHAP)
+                if (LocalSettings.PhuongPhapTinhGiaTonKho == GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                 {
                     row["Value2"] = TonKho.GetGiaVon((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime,
                                       (decimal)row["Value1"]);

@@ -6,13 +6,10 @@ using System.Data.SqlClient;
 using System.Runtime;
 using Microsoft.Office.Interop.Excel;
 
-using GeneralLibs.WCF;
-using _Backup = GeneralLibs.Backup;
 using Vouchers;
 using Lists;
 using BasicForms;
 using CustomControls;
-using _DateTime = GeneralLibs.DateTimeHelper;
 
 // New reference
 using DevExpress.XtraGrid.Views.Grid;
@@ -21,37 +18,14 @@ using System.Threading;
 
 using KHUYENMAI = KhuyenMai;
 using KhuyenMai;
-using Security;
 
-using MaHoaVertion3 = GeneralLibs.MaHoaVertion3;
-using GeneralLibs.WCF.WS_GeneralLibs;
 using System.Data;
 namespace BanLe
 {
 	public partial class FrmEditHoaDonBanLe_BkavInvoice : FrmBase
 	{
-		CustomGrid customGridKhoanMuc;
-		private MultiSearchDropDown cmbMaHang;
-		private DevExpress.XtraEditors.TextEdit txtSo;
-		private DevExpress.XtraEditors.DateEdit dateNgay;
-		private DevExpress.XtraEditors.TextEdit txtTongSoTien;
-		private DevExpress.XtraEditors.TextEdit txtSoTienKhachDua;
-		private System.Windows.Forms.Label lblTienThua;
-		private DevExpress.XtraEditors.TextEdit txtSoTienTraLai;
-		private MultiSearchDropDown cmbKho;
-		DevExpress.XtraEditors.LabelControl lblThongTinTonKho;
-		private DevExpress.XtraEditors.TextEdit txtMaHang;
 		private OnVoucherChanged n;
-		public Vouchers.ChungTu ChungTu
-		{
-			get { return _ChungTu; }
-			set { _ChungTu = value; }
-		}
-		public GeneralLibs.EditState EditState
-		{
-			get { return _EditState; }
-			set { _EditState = value; }
-		}
+		private OnRequestAddNew o;
 		private void TinhToanTon(Guid khoID, Guid vatTuHangHoaID, ref TonKho tonTaiKhoNay, ref TonKho tonToanBo)
 		{
 			SqlConnection cn = new SqlConnection(GeneralLibs.LocalSettings.ConnectString);
@@ -532,7 +506,6 @@ namespace BanLe
 				FrmExceptionNotifier.ShowAndLog(ex);
 			}
 		}
-		DateTime _TimeReloadLatest;
 		private void ReloadDanhMuc()
 		{
 			try
@@ -619,8 +592,6 @@ namespace BanLe
 		{
 			timerKhuyenMai_Tick(null, null);
 		}
-		private Vouchers.ChungTu _ChungTu;
-		private GeneralLibs.EditState _EditState;
 		private void btnTinhGiaXuatKho_Click(object sender, EventArgs e)
 		{
 			try
@@ -673,19 +644,19 @@ namespace BanLe
 				// Picks the number format from the configured numbering mode. The two booleans
 				// passed to GetSoChungTuMacDinh differ per mode; only KHONG_CON_SO takes them from
 				// the caller's flag.
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.KHONG_CON_SO)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.FixTrongCode)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
 				}
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CO_SO_MAY)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
 				}
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CO_SO_TANG_LIEN_TUC)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
 				}
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CO_SO_TANG_THEO_SO_MAY)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
 				}
@@ -706,19 +677,19 @@ namespace BanLe
 		{
 			try
 			{
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.KHONG_CON_SO)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.FixTrongCode)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
 				}
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CO_SO_MAY)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
 				}
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CO_SO_TANG_LIEN_TUC)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
 				}
-				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CO_SO_TANG_THEO_SO_MAY)
+				if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
 				{
 					return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
 				}

@@ -76,7 +76,7 @@ namespace BanLe
 
             // For a new voucher the date is reset to the system time before stock is computed,
             // which overwrites any date the user typed.
-            if (_EditState == EditState.New)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             //Lấy thông tin tồn kho
@@ -456,7 +456,7 @@ namespace BanLe
         {
             // While editing, paying by card fills the amount received with the full invoice total;
             // unticking resets it to 0.
-            if (_EditState == EditState.New || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 if (chkThanhToanQuaThe.Checked)
                     txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
@@ -469,7 +469,7 @@ namespace BanLe
 
             // In the read-only states the card flag is saved straight to the database without a
             // full save.
-            if (_EditState == EditState.View || _EditState == EditState.Delete || _EditState == EditState.Revert)
+            if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Modifying)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

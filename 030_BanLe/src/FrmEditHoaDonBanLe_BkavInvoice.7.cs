@@ -1,7 +1,6 @@
 using BanHang.QuyetToanThue.DauNam;
 using BasicForms;
 using BasicForms.API_BkavInvoice;
-using ConfigKhuyenMai;
 using CustomControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -500,7 +499,7 @@ namespace BanLe
             {
                 // In edit, read, update and view states the bulk rate change is ignored, so
                 // existing lines keep their own tax codes.
-                if (_EditState == EditState.Edit || _EditState == EditState.Read || _EditState == EditState.Update || _EditState == EditState.View)
+                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Saved)
                     return;
                 string selectedValue = CommonLib.ConvertToString(cmbThueSuat.EditValue);
                 if (selectedValue == "")

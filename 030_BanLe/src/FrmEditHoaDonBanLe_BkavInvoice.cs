@@ -23,7 +23,6 @@ namespace BanLe
 {
     public partial class FrmEditHoaDonBanLe_BkavInvoice : FrmBase
     {
-        private System.ComponentModel.IContainer components;
 
         #region Event
 
@@ -599,8 +598,8 @@ namespace BanLe
                         #region Reset edit state and voucher state
 
                         // Posted vouchers (GhiSo) open read-only. Unposted ones open for update.
-                        if (_ChungTu.GhiSo) this.SetEditState(EditState.View);
-                        else this.SetEditState(EditState.Update);
+                        if (_ChungTu.GhiSo) this.SetEditState(EditState.Saved);
+                        else this.SetEditState(EditState.Modifying);
                         #endregion
                         _ChungTu.LoadDanhSachChungTuPhuThuoc();
                         // GetFirstRow assumes a saved sale always has at least one dependent

@@ -43,7 +43,7 @@ timerKhuyenMai.Interval = 1000;
                 // For GARVELIX, item codes are typed into a plain text box instead of the combo,
                 // with larger fonts. The Enter-key handling below depends on which of the two is
                 // visible.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
                 {
                     Int32 garvelixCoKhaiInBillFontSize = 12;
                     customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = new Font("Arial", garvelixCoKhaiInBillFontSize);
@@ -135,7 +135,7 @@ timerKhuyenMai.Interval = 1000;
                 cmbKho.AddVisibleColumn("Ma", "Mã");
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
                 {
                     cmbMaHang.DataSource = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().DataView;
                     cmbMaHang.PopupWidth = 650; cmbMaHang.PopupHeight = 297;
@@ -180,7 +180,7 @@ timerKhuyenMai.Interval = 1000;
 
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
                 {
                     customGridKhoanMuc.PopupHeight = 297; customGridKhoanMuc.PopupWidth = 650;
                     dataForGrid = new DataForGrid();
@@ -205,7 +205,7 @@ timerKhuyenMai.Interval = 1000;
                     customGridKhoanMuc.HtDataForGrid.Add("VatTuHangHoa1ID", dataForGrid);
                 }
 
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH")) cmbThueSuat.Enabled = false;
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH")) cmbThueSuat.Enabled = false;
                 else cmbThueSuat.Enabled = true;
 
                 // A new voucher is either a null one or one with an empty ID. It gets a dependent
@@ -282,8 +282,8 @@ timerKhuyenMai.Interval = 1000;
                     txtSo.EditValue = _ChungTu.So;
                     dateNgay.EditValue = _ChungTu.Ngay.Date;
                     cmbMaHang.EditValue = null;
-                    if (_ChungTu.GhiSo) SetEditState(EditState.EditNotAllowed);
-                    else SetEditState(EditState.EditAllowed);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
+                    else SetEditState(EditState.Modifying);
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
                     // An existing voucher shows the lines of its first dependent voucher. This
                     // relies on that voucher having been created at save time.
@@ -319,7 +319,7 @@ timerKhuyenMai.Interval = 1000;
                 }
 
                 // Only SupAdmin or users in the Admin role see the export button.
-                if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CurUser.RoleList.Contains("Admin"))
+                if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                     btnExportToExcel.Visible = true;
 
                 //BEGIN TIỆN ÍCH
@@ -391,7 +391,7 @@ timerKhuyenMai.Interval = 1000;
                 {
                     // Outside RENVATIX, the returns button follows the user's View right on the
                     // returns form.
-                    btnNhanTraLai.Visible = CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.View);
+                    btnNhanTraLai.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.View);
                 }
 
                 SetNumberDisplayFormat();
@@ -416,20 +416,19 @@ timerKhuyenMai.Interval = 1000;
             try
             {
                 // Entering New turns printing back on, so the next saved voucher is printed.
-                if (editState == EditState.New) _PrintVoucher = true;
+                if (editState == EditState.CreatingNew) _PrintVoucher = true;
                 _EditState = editState;
                 base.SetEditState(EditState);
                 switch (editState)
                 {
-                    case EditState.New:
-                    case EditState.Clone:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;//THÊM MỚI
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = false;
                         // The right is a bit flag. Edit shows only when the Update bit is set, and
                         // it stays disabled until the voucher is saved.
-                        if ((((int)CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Edit))) > 0)
+                        if ((((int)CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Edit))) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -442,7 +441,7 @@ timerKhuyenMai.Interval = 1000;
                             dateNgay.Properties.ReadOnly = true;
                         // This check runs after the configuration check and sets ReadOnly either
                         // way, so it decides the final state of the date field.
-                        if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CurUser.RoleList.Contains("Admin"))
+                        if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
                         else dateNgay.Properties.ReadOnly = true;
                         //BEGIN TIỆN ÍCH
@@ -452,14 +451,13 @@ timerKhuyenMai.Interval = 1000;
                         break;
                     // Saved vouchers can still be printed and reprinted in a foreign language, but
                     // not saved again. The member card is locked.
-                    case EditState.Edit:
-                    case EditState.EditAllowed:
-                    case EditState.EditNotAllowed:
+                    case EditState.Modifying:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;//THÊM MỚI
                         btnSavePrintForeign.Enabled = true;//THÊM MỚI
                         btnPrint.Enabled = true;
-                        if ((((int)CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Edit))) > 0)
+                        if ((((int)CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe")) & ((int)(CustomSecurity.Right.Edit))) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -513,7 +511,7 @@ timerKhuyenMai.Interval = 1000;
                 txtSoTienTraLai.Properties.ReadOnly = true;
 
                 //BEGIN TIỆN ÍCH
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MELVEVIO"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MELVEVIO"))
                 {
                     // In MELVEVIO stores the discount total cannot be typed in.
                     txtTongChietKhau.Properties.ReadOnly = true;
@@ -593,12 +591,12 @@ timerKhuyenMai.Interval = 1000;
                             case Keys.F7:
                                 // Card payment can only be toggled while the voucher has not been
                                 // saved.
-                                if (_EditState == EditState.New || _EditState == EditState.Clone)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                     chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
                                 return true;
                             case Keys.F12:
                                 // Printing is only possible for a saved voucher.
-                                if (_EditState == EditState.EditAllowed || _EditState == EditState.EditNotAllowed || _EditState == EditState.Edit)
+                                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Modifying)
                                 {
                                     Print();
                                 }
@@ -654,7 +652,7 @@ timerKhuyenMai.Interval = 1000;
                             case Keys.F11://THÊM MỚI
                                 // Reducing quantity by shortcut is only allowed while the voucher
                                 // is still new.
-                                if (_EditState == EditState.New || _EditState == EditState.Clone)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                                 {
                                     TruSoLuongBangPhimTat();
                                 }

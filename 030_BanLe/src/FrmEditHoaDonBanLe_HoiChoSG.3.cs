@@ -121,7 +121,7 @@ namespace BanLe
         {
             DataSet ds = new DataSet();
             DataTable dt = null;
-            if (!Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (!Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
             {
                 ExportToExcel.PreparingTableForExportExcel(ref ds);
                 dt = ds.Tables["KhoanMucChungTu"];
@@ -427,7 +427,7 @@ namespace BanLe
                 _ChungTu.BoGhiSo();
                 cmbMaHang.EditValue = null;
 
-                SetEditState(EditState.EditMode);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {
@@ -458,7 +458,7 @@ namespace BanLe
                 // Verification is needed only when lines exist in add or edit mode, and only when
                 // the config value is Khong. Admins and "SupAdmin" are not asked; a cancelled
                 // password dialog aborts the reset.
-                if ((_EditState == EditState.EditMode || _EditState == EditState.AddNewMode) && dem > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && dem > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -605,7 +605,7 @@ namespace BanLe
                 lblCMND.Text = "";
                 chkTruDiemTichLuy.Checked = false;
                 chkTruDiemTichLuy.Visible = false;
-                SetEditState(EditState.AddNewMode);
+                SetEditState(EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
             }
             catch (SqlException ex)
@@ -625,7 +625,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.AddNewMode || _EditState == EditState.EditMode)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save()) Print();
                 }
@@ -648,9 +648,9 @@ namespace BanLe
         {
             try
             {
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == EditState.AddNewMode || _EditState == EditState.EditMode)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -667,7 +667,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.AddNewMode || _EditState == EditState.EditMode)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                             PrintForeignLanguage(false);
@@ -741,7 +741,7 @@ namespace BanLe
             {
                 Store store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                 string s1 = store.Ten.ToUpper();
-                if (_EditState != EditState.AddNewMode) return;
+                if (_EditState != EditState.CreatingNew) return;
                 // The tiers apply when this setting is Khong.
                 if (GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {

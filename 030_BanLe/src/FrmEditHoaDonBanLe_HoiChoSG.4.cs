@@ -137,7 +137,7 @@ namespace BanLe
                         {
                             v.Value2 = VatTuHangHoa.CalculateGiaXuatKho(v.VatTuHangHoa1ID, (Guid)cmbKho.EditValue, dateNgay.DateTime, v.Value1);
 
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 decimal thueSuatNhap = 0;
                                 VatTuHangHoa.CalculateThueNhapKhoByHangHoa(v.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
@@ -221,9 +221,9 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress("Đang lưu");
                     // The invoice and its linked issue are saved and posted together. Only Insert
                     // and Update states write anything.
-                    if (_EditState == EditState.Insert)
+                    if (_EditState == EditState.CreatingNew)
                         _ChungTu.InsertAndGhiSo();
-                    else if (_EditState == EditState.Update)
+                    else if (_EditState == EditState.Modifying)
                         _ChungTu.UpdateAndGhiSo();
                     SetEditState(GeneralLibs.EditState.Saved);
                     return true;
@@ -236,7 +236,7 @@ namespace BanLe
                     // The save is then run again recursively.
                     if ((exp is CustomException) && (exp as CustomException).ExceptionType == GeneralLibs.ExceptionType.GeneralUserError)
                     {
-                        dataRow = _ChungTu.DanhSachChungTuPhuThuoc[0];
+                        ChungTu dataRow = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         string soMoi = CommonLib.TaoTienToSoPhieuTheoChuan("BL");
                         if (exp.Message.Contains(txtSo.Text))
                             txtSo.Text = CommonLib.GetSoChungTuMacDinhByYearMonthDayHourMinuteSecond(((DoiTuong)DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe")).ID, "BL", "ChungTu", "So");
@@ -603,7 +603,7 @@ namespace BanLe
             {
                 // The A4 layout is used only when the current store's name matches here. Other
                 // stores get the default layout.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                     this.PrintQuaCrystalReportA4();
                 else
                     this.PrintQuaCrystalReport();
@@ -706,7 +706,7 @@ namespace BanLe
                 {
                     // Offers to save only for an edited voucher that has lines and is not an order
                     // or a stock count.
-                    if (_EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.SaveAndPrint && _EditState != GeneralLibs.EditState.Modifying
+                    if (_EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.Modifying
                         && ma != "PhieuDatHang" && ma != "PhieuKiemKe" && countSanPham > 0) //Trừ loại Chứng từ Đặt hàng và Kiểm kê
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)

@@ -722,7 +722,7 @@ namespace BanLe
         private void TruSoLuongBangPhimTat()
         {
             VatTuHangHoa hanghoa = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
             {
                 hanghoa = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Text);
             }
@@ -760,7 +760,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // The grid is rebound to the voucher's detail table on every key press, so
                     // what the grid shows is always the voucher's own table.

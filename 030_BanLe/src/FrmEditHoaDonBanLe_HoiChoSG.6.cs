@@ -68,7 +68,7 @@ namespace BanLe
             try
             {
                 // Scans only add lines while the voucher is being created or edited online.
-                if (this._EditState == EditState.ADDNEW || this._EditState == EditState.EDIT_ONLINE)
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                 {
                     // A warehouse must be chosen first, because stock and cost of goods are worked
                     // out per warehouse.
@@ -300,7 +300,7 @@ namespace BanLe
         {
             try
             {
-                if (this._EditState == EditState.ADDNEW || this._EditState == EditState.EDIT_ONLINE)
+                if (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying)
                 {
                     this.btnReload_Click(null, null);
                 }
@@ -352,7 +352,7 @@ namespace BanLe
 
                 // The label is shown only while a promotion is active and the invoice is open for
                 // entry.
-                if (this._ActiveChuongTrinhKhuyenMai != null && (this._EditState == EditState.ADDNEW || this._EditState == EditState.EDIT_ONLINE))
+                if (this._ActiveChuongTrinhKhuyenMai != null && (this._EditState == EditState.CreatingNew || this._EditState == EditState.Modifying))
                 {
                     DoiTuongKhuyenMai dtkm = null;
                     if ((this.cmbDoiTuong.EditValue is Guid) == false || ((Guid)this.cmbDoiTuong.EditValue) == Guid.Empty)
@@ -464,19 +464,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SOFIX_TANGTRONGCODE)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NAMTHANGNGAYGIOPHUTGIAY)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SO_TUDONG_MAY_CHAY_CHUNG_TU_TANG_DAN)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SOMAY_TANG_TUNGSOMAY_CHUNG_TU_TANG_DAN)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -500,19 +500,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SOFIX_TANGTRONGCODE)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NAMTHANGNGAYGIOPHUTGIAY)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SO_TUDONG_MAY_CHAY_CHUNG_TU_TANG_DAN)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SOMAY_TANG_TUNGSOMAY_CHUNG_TU_TANG_DAN)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -654,7 +654,7 @@ namespace BanLe
 
             // A new invoice is set to the current server time so the stock matches the moment of
             // sale.
-            if (this._EditState == EditState.ADDNEW) this.dateNgay.EditValue = CommonLib.GetSystemDateTime();
+            if (this._EditState == EditState.CreatingNew) this.dateNgay.EditValue = CommonLib.GetSystemDateTime();
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
             {
@@ -767,7 +767,7 @@ namespace BanLe
             try
             {
                 // Only a voucher open for entry is recalculated when the tax rate changes.
-                if (this._EditState == EditState.OLD || this._EditState == EditState.EDIT_OFFLINE || this._EditState == EditState.DELETE || this._EditState == EditState.NONE)
+                if (this._EditState == EditState.Saved || this._EditState == EditState.Modifying || this._EditState == EditState.Modifying || this._EditState == EditState.Undefined)
                     return;
 
                 if (this.cmbThueSuat.EditValue is Guid == false || ((Guid)this.cmbThueSuat.EditValue) == Guid.Empty)

@@ -471,7 +471,7 @@ namespace BanLe
         {
             // For new invoices, card payment sets the amount tendered to the full total;
             // unchecking resets it to 0.
-            if (_EditState == EditState.AddNew || _EditState == EditState.OrderNewCopy)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
             {
                 if (chkThanhToanQuaThe.Checked) txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
                 else
@@ -481,7 +481,7 @@ namespace BanLe
             }
 
             // For vouchers already saved, the card flag is written straight to the database.
-            if ((_EditState == EditState.Default) || (_EditState == EditState.OrderByMe) || (_EditState == EditState.SendToMe))
+            if ((_EditState == EditState.Saved) || (_EditState == EditState.Saved) || (_EditState == EditState.Saved))
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();
@@ -712,7 +712,7 @@ namespace BanLe
                         //Neu la chung tu moi
                         try
                         {
-                            if (_EditState == EditState.AddNew)
+                            if (_EditState == EditState.CreatingNew)
                             {
                                 // For a new invoice the current invoice total is added to the
                                 // purchase history before points are recomputed, so the shown

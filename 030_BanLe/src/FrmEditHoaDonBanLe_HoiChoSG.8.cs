@@ -4,7 +4,6 @@ using Vouchers;
 using Lists;
 using GeneralLibs;
 using BasicForms;
-using Lists.Controls;
 using KhuyenMai;
 
 namespace BanLe

@@ -582,8 +582,8 @@ namespace BanLe
 
                         // A posted invoice opens in the posted state; any other saved invoice
                         // opens for editing.
-                        if (_ChungTu.GhiSo) SetEditState(EditState.ChungTuDaGhiSo);
-                        else SetEditState(EditState.csSuaChungTu);
+                        if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
+                        else SetEditState(EditState.Modifying);
                         {
                             this._ChungTu.LoadDanhSachChungTuPhuThuoc();
                             // Assumes the saved invoice has at least one dependent voucher. If it

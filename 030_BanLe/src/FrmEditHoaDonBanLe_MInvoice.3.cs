@@ -37,7 +37,7 @@ namespace BanLe
             {
                 // Entering Add turns printing on. No other state changes this flag here, so a
                 // value set earlier is kept.
-                if (editState == EditState.Add) _PrintVoucher = true;
+                if (editState == EditState.CreatingNew) _PrintVoucher = true;
                 _EditState = editState;
                 // The state passed to the base class is the property EditState, read after
                 // _EditState has been assigned on the line above. Reordering these two lines would
@@ -46,8 +46,8 @@ namespace BanLe
                 switch (editState)
                 {
                     #region Adding State
-                    case EditState.Add:
-                    case EditState.Edit:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         {
                             btnSave.Enabled = true;
                             btnSaveAndPrint.Enabled = true;
@@ -56,7 +56,7 @@ namespace BanLe
                             // btnEdit is shown only to users whose FrmEditHoaDonBanLe right
                             // includes the Edit bit. While adding or editing it is shown but
                             // disabled.
-                            if ((User.CurUser.GetRight("FrmEditHoaDonBanLe") & RightType.Edit) > 0)
+                            if (((int)User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)RightType.Edit) > 0)
                             {
                                 btnEdit.Visible = true;
                                 btnEdit.Enabled = false;
@@ -81,9 +81,7 @@ namespace BanLe
                     #endregion
 
                     #region View state
-                    case EditState.View:
-                    case EditState.Delete:
-                    case EditState.Copy:
+                    case EditState.Saved:
                         {
                             btnSave.Enabled = false;
                             btnSaveAndPrint.Enabled =false;
@@ -91,7 +89,7 @@ namespace BanLe
                             // handled here.
                             btnSavePrintForeign.Enabled = true;
                             btnPrint.Enabled = true;
-                            if ((User.CurUser.GetRight("FrmEditHoaDonBanLe") & RightType.Edit) > 0)
+                            if (((int)User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)RightType.Edit) > 0)
                             {
                                 btnEdit.Visible = true;
                                 btnEdit.Enabled = true;
@@ -227,12 +225,12 @@ namespace BanLe
                             case Keys.F7:
                                 // Card payment can be toggled only while adding or editing. In any
                                 // other state the key is still consumed.
-                                if (_EditState == EditState.Add || _EditState == EditState.Edit) chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
                                 return true;
                             case Keys.F12:
                                 // Printing from the keyboard is limited to the states where
                                 // btnPrint is enabled.
-                                if (_EditState == EditState.Copy || _EditState == EditState.Delete || _EditState == EditState.View)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying || _EditState == EditState.Saved)
                                 {
                                     Print();
                                 }
@@ -269,7 +267,7 @@ namespace BanLe
                                 ExportExcel();
                                 return true;
                             case Keys.F11:
-                                if (_EditState == EditState.Add || _EditState == EditState.Edit) TruSoLuongBangPhimTat();
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) TruSoLuongBangPhimTat();
                                 return true;
                             case Keys.Enter:
                                 Control controlfocus = FindFocusedControl(this);
@@ -683,7 +681,7 @@ namespace BanLe
                 cmbMaHang.EditValue = null;
                 // The edit state is switched only after BoGhiSo and the handler wiring have
                 // succeeded. If either of them throws, the form stays in its previous state.
-                SetEditState(EditState.Edit);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {

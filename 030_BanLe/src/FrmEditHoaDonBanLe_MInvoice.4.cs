@@ -30,7 +30,7 @@ namespace BanLe
                 // the grid. When the config does not allow discarding without a card swipe,
                 // Admin-role users and "SupAdmin" skip the password prompt, and everyone else must
                 // pass it.
-                if ((this._EditState == EditState.EDIT || this._EditState == EditState.INSERT) && rowCount > 0)
+                if ((this._EditState == EditState.Modifying || this._EditState == EditState.CreatingNew) && rowCount > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -61,7 +61,7 @@ namespace BanLe
                 // With the save-first option, an unposted invoice with lines offers to save. A
                 // failed save aborts the reset. Declining logs the discarded invoice number, total
                 // and item names to the usage log before the lines are dropped.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.LuuTruoc)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep)
                 {
                     if (!_ChungTu.GhiSo && rowCount > 0)
                     {
@@ -182,7 +182,7 @@ namespace BanLe
 
                 _ChungTu.GhiSo = false;
 
-                SetEditState(EditState.INSERT);
+                SetEditState(EditState.CreatingNew);
 
                 FrmProgressBar.FinishShowProgress();
             }
@@ -202,7 +202,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.INSERT || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();
@@ -231,7 +231,7 @@ namespace BanLe
                 // edit mode. Other stores print one copy, only right after a successful save.
                 if (DanhMucStore.CheckStoreName("VALRAREL"))
                 {
-                    if (_EditState == EditState.INSERT || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -247,7 +247,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.INSERT || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                             PrintForeignLanguage(false);
@@ -365,7 +365,7 @@ namespace BanLe
                 Store storeCheck = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                 string tenStore = storeCheck.Ten.ToUpper();
 
-                if (_EditState == EditState.INSERT)
+                if (_EditState == EditState.CreatingNew)
                 {
                     if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                     {
@@ -597,7 +597,7 @@ namespace BanLe
                         else if (_EditState == GeneralLibs.EditState.Modifying)
                             _ChungTu.UpdateAndGhiSo();
 
-                        SetEditState(GeneralLibs.EditState.REFRESH);
+                        SetEditState(GeneralLibs.EditState.Saved);
 
                         return true;
                     }

@@ -318,7 +318,7 @@ namespace BanLe
                 if (customGridKhoanMuc.DataSource is DataTable) dongNhapVatTuHang = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
 
                 bool option = true;
-                if ((_EditState == EditState.NEW || _EditState == EditState.EDIT) && dongNhapVatTuHang > 0)
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && dongNhapVatTuHang > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -342,7 +342,7 @@ namespace BanLe
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_EditState != EditState.SEARCH && _EditState != EditState.CHUYENNGANG && _EditState != EditState.VIEW && loaiChungTuStr != "PhieuDatHang" && loaiChungTuStr != "PhieuKiemKe" && dongNhapVatTuHang > 0)
+                    if (_EditState != EditState.Saved && _EditState != EditState.Saved && _EditState != EditState.Saved && loaiChungTuStr != "PhieuDatHang" && loaiChungTuStr != "PhieuKiemKe" && dongNhapVatTuHang > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                         {
@@ -509,7 +509,7 @@ namespace BanLe
                                 if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonMax = null, ton = null;
-                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)dr["VatTuHangHoa1ID"], out ton, out tonMax);
+                                    TinhToanTon((Guid)cmbKho.EditValue, (Guid)dr["VatTuHangHoa1ID"], ref ton, ref tonMax);
                                     if ((int)ton.SoLuong <= 0)
                                     {
                                         _AllowShowMessageXuatHangAm = false;

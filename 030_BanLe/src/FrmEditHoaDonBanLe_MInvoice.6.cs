@@ -33,7 +33,7 @@ namespace BanLe
                 Guid vathhID = (Guid)row["VatTuHangHoa1ID"];
                 
                 if (LocalSettings.PhuongPhapTinhGiaTonKho ==
-                    PhuongPhapTinhGiaTonKho.MoiLanXuatKhoTinhVaLu)
+                    GeneralLibs.PhuongPhapTinhGiaTonKho.BinhQuanGiaNhap)
                 {
 
                     // Per-issue method: cost comes from stock for this item, warehouse, invoice
@@ -258,7 +258,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // The warehouse is checked on every key press, before the Enter test, so the
                     // warning shows for any key.
@@ -394,7 +394,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -613,7 +613,7 @@ namespace BanLe
 
             try
             {
-                if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     btnReload_Click(null, null);
                 }
@@ -703,7 +703,7 @@ namespace BanLe
             try
             {
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongTheoChuOi)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     // In the string scheme, the caller's flag drives both options passed to
                     // GetSoChungTuMacDinh. The other schemes use fixed pairs.
@@ -711,15 +711,15 @@ namespace BanLe
                                                          tangTheoTungSoMay_ChiDungKhiChonFixTrongCode,
                                                          tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongTheoChuoiDongboInternet)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuTangTheoMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuTangTheoMay_Moi3TuThangDauTru1SoCuoi)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -745,21 +745,21 @@ namespace BanLe
             try
             {
 
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongTheoChuOi)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID,prefix,noDigits,
                                                          tangTheoTungSoMay_ChiDungKhiChonFixTrongCode,
                                                          tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuDongTheoChuoiDongboInternet)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits,true, true);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuTangTheoMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TuTangTheoMay_Moi3TuThangDauTru1SoCuoi)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }

@@ -113,7 +113,7 @@ namespace BanLe
         {
             if (khoID == Guid.Empty || vatTuHangHoaID == Guid.Empty)
                 return;
-            if (_EditState == EditState.New)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
             SqlConnection con = new SqlConnection(LocalSettings.ConnectString);
             try
@@ -506,7 +506,7 @@ namespace BanLe
         {
             // In New or Edit, paying by card sets the amount given equal to the invoice total, and
             // unchecking resets it to 0.
-            if (_EditState == EditState.New || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 if (chkThanhToanQuaThe.Checked)
                     txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
@@ -517,7 +517,7 @@ namespace BanLe
             }
             // In Copy, View or Delete the flag is written straight to the stored voucher, because
             // the form is not saved in those states.
-            if (_EditState == EditState.Copy || _EditState == EditState.View || _EditState == EditState.Delete)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Saved || _EditState == EditState.Modifying)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -642,10 +642,10 @@ namespace BanLe
             {
                 // The shared rate is applied only when the voucher is new, so existing, copied,
                 // viewed or deleted vouchers keep their line rates.
-                if (_EditState == EditState.Edit ||
-                    _EditState == EditState.Copy ||
-                    _EditState == EditState.View ||
-                    _EditState == EditState.Deleted) return;
+                if (_EditState == EditState.Modifying ||
+                    _EditState == EditState.CreatingNew ||
+                    _EditState == EditState.Saved ||
+                    _EditState == EditState.Saved) return;
                 string ThueSuatText = CommonLib.ConvertToString(cmbThueSuat.EditValue);
                 if (ThueSuatText == "") return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

@@ -168,7 +168,7 @@ namespace BanLe
 
                 // For this store a plain text box replaces the product combo for code entry, with
                 // larger grid fonts.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
                 {
                     int fontSizeCXD = 12;
                     customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = new System.Drawing.Font("Arial", fontSizeCXD);
@@ -268,7 +268,7 @@ namespace BanLe
                 cmbKho.AddVisibleColumn("Ma", "Mã");
                 cmbKho.AddVisibleColumn("Ten", "Tên");
 
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
                 {
                     cmbMaHang.DataSource = ((DanhMucDoiTuong)DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung()).DataView;
                     cmbMaHang.PopupWidth = 650;
@@ -318,7 +318,7 @@ namespace BanLe
                 DataForGrid dataForGrid = null;
                 dataForGrid = new DataForGrid();
 
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
                 {
                     customGridKhoanMuc.PopupHeight = 297;
                     customGridKhoanMuc.PopupWidth = 650;
@@ -346,7 +346,7 @@ namespace BanLe
                 }
 
                 // Khong cho chinh thue suat
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("STOREB")) cmbThueSuat.Enabled = false;
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("STOREB")) cmbThueSuat.Enabled = false;
                 else cmbThueSuat.Enabled = true;
 
                 // A null document or one with an empty ID means a new invoice: it gets a dependent
@@ -429,8 +429,8 @@ namespace BanLe
 
                     // Posted invoices open in the "update but view" state and unposted ones in
                     // browse; both disable saving until Edit is pressed.
-                    if (_ChungTu.GhiSo) SetEditState(EditState.UpdateInstanceButView);
-                    else SetEditState(EditState.BrowseInstance);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
+                    else SetEditState(EditState.Saved);
 
                     #endregion Thiet lap cac control
 
@@ -557,7 +557,7 @@ namespace BanLe
                 {
                     // Outside that store, the return button requires full rights on the
                     // sales-return form.
-                    btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", Right.Full);
+                    btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.ADD | CustomSecurity.Right.Edit | CustomSecurity.Right.View | CustomSecurity.Right.DELETE | CustomSecurity.Right.PRINT | CustomSecurity.Right.Execute);
                 }
 
                 SetNumberDisplayFormat();
@@ -589,7 +589,7 @@ namespace BanLe
             try
             {
                 // Only a new invoice sets the print flag; other states leave its earlier value.
-                if (editState == EditState.NewInstance) _PrintVoucher = true;
+                if (editState == EditState.CreatingNew) _PrintVoucher = true;
 
                 _EditState = editState;
 
@@ -598,8 +598,8 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.NewInstance:
-                    case EditState.UpdateInstance:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
 
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
@@ -608,7 +608,7 @@ namespace BanLe
 
                         // Edit is shown to users with Save rights on the invoice form, but
                         // disabled while already editing.
-                        if ((User.CurUser.GetRight("FrmEditHoaDonBanLe") & Right.Save) > 0)
+                        if (((int)User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -629,16 +629,14 @@ namespace BanLe
 
                         break;
 
-                    case EditState.View:
-                    case EditState.UpdateInstanceButView:
-                    case EditState.BrowseInstance:
+                    case EditState.Saved:
 
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = true;
 
-                        if ((User.CurUser.GetRight("FrmEditHoaDonBanLe") & Right.Save) > 0)
+                        if (((int)User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;

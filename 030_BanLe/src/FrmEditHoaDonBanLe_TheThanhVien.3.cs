@@ -75,7 +75,7 @@ namespace BanLe
                                 case Keys.F7:
                                     // Toggling card payment is allowed only while adding or
                                     // editing.
-                                    if (_EditState == EditState.Add || _EditState == EditState.Edit)
+                                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                         this.chkThanhToanQuaThe.Checked = !this.chkThanhToanQuaThe.Checked;
                                     return true;
 
@@ -84,7 +84,7 @@ namespace BanLe
                                 case Keys.F12:
                                     // Reprinting is allowed only in the viewing states. Saving and
                                     // printing in other states goes through F8 or F10.
-                                    if (_EditState == EditState.View || _EditState == EditState.DelView || _EditState == EditState.EditView)
+                                    if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
                                     {
                                         Print();
                                     }
@@ -131,7 +131,7 @@ namespace BanLe
                                     return true;
 
                                 case Keys.F11:
-                                    if (_EditState == EditState.Add || _EditState == EditState.Edit)
+                                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                         TruSoLuongBangPhimTat();
                                     return true;
 
@@ -191,7 +191,7 @@ namespace BanLe
                 txtSoTienTraLai.Properties.ReadOnly = true;
                 // For the store names tested here the discount total is locked; elsewhere it can
                 // be typed in.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MELVEVIO") || DanhMucStore.CurrentStoreNameUpper().Contains("TORSARA"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MELVEVIO") || DanhMucStore.CurrentStoreNameUpper().Contains("TORSARA"))
                 {
                     this.txtTongChietKhau.Properties.ReadOnly = true;
                 }
@@ -308,7 +308,7 @@ namespace BanLe
             DataTable tableKhoanMuc = null;
 
             #region Lấy thông tin khoản mục
-            if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
             {
                 DataSet dataSet = new DataSet();
                 ExportToExcel.PreparingTableForExportExcel(ref dataSet);
@@ -616,7 +616,7 @@ namespace BanLe
                 this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new DataRowChangeEventHandler(DataTable_RowDeleted);
                 
                 this.cmbMaHang.EditValue = null;
-                SetEditState(EditState.Edit);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException exp)
             {

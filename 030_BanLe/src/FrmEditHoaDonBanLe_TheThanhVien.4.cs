@@ -23,7 +23,7 @@ namespace BanLe
                 #region Chi tao moi khi hoa don hien tai da luu
                 // A new invoice is gated only while the current one is being created or edited and
                 // has at least one line. An empty grid always passes.
-                if ((_EditState == EditState.Create || _EditState == EditState.Edit) && n > 0)
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && n > 0)
                 {
                     // In stores with this name, abandoning an invoice that has lines is refused
                     // outright. In other stores it depends on the setting below.
@@ -67,7 +67,7 @@ namespace BanLe
                 // An unposted invoice with lines is either saved first or logged to the usage log,
                 // with its number, total and item names, as discarded. If the save fails, the
                 // reset stops and the invoice stays on screen.
-                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.Hinifue && _ChungTu.GhiSo == false && n > 0)
+                if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.DuocPhep && _ChungTu.GhiSo == false && n > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -175,7 +175,7 @@ namespace BanLe
                 chkTruDiemTichLuy.Visible = false;
                 // Create state is set last, after every field is cleared, so the state-dependent
                 // controls see the empty form.
-                SetEditState(EditState.Create);
+                SetEditState(EditState.CreatingNew);
                 BasicForms.FrmProgressBar.FinishShowProgress();
             }
             catch (System.Data.SqlClient.SqlException ex)
@@ -207,7 +207,7 @@ namespace BanLe
                     #region Cho phep sua chiet khau tai o cua dong
                     if (!_AllowChangeCK)
                     {
-                        if ((_EditState == EditState.Create || _EditState == EditState.Edit) && _GridDataSouce.Rows.Count > 0)
+                        if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && _GridDataSouce.Rows.Count > 0)
                         { 
                             if (GeneralLibs.Config.MoXoaHangCanQuetThe == GeneralLibs.DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                             {
@@ -249,7 +249,7 @@ namespace BanLe
             {
                 // Printing only follows a save that returned true. Outside Create and Edit,
                 // nothing happens.
-                if (_EditState == EditState.Edit || _EditState == EditState.Create)
+                if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                 {
                     if (Save())
                         Print();
@@ -275,9 +275,9 @@ namespace BanLe
                 // In stores with this name, the foreign-language receipt prints twice, and it also
                 // prints for invoices already saved. In other stores it prints once, and only
                 // after a successful save.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == EditState.Edit || _EditState == EditState.Create)
+                    if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                     {
                         if (Save())
                         {
@@ -292,7 +292,7 @@ namespace BanLe
                         PrintForeignLanguage(false);
                     }
                 }
-                else if (_EditState == EditState.Edit || _EditState == EditState.Create)
+                else if (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                 {
                     if (Save())
                         PrintForeignLanguage(false);
@@ -373,7 +373,7 @@ namespace BanLe
                 string storeTenIn = store.Ten.ToUpper();
                 // Only new invoices get the total-based discount, so reopening a saved invoice
                 // keeps its own discount values.
-                if (_EditState != EditState.Create)
+                if (_EditState != EditState.CreatingNew)
                     return;
                 if (GeneralLibs.Config.MoChietKhauTheoTongTienHoaDon == GeneralLibs.DuocPhepMoChietKhauTheoTongTienHoaDon.KhongDuocPhep)
                 {
@@ -503,8 +503,8 @@ namespace BanLe
                     {
                         foreach (Vouchers.KhoanMucChungTu km in chungTu.DanhSachKhoanMuc)
                         {
-                            if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
-                                || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("ZALTEBEX"))
+                            if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
+                                || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("ZALTEBEX"))
                             {
                                 decimal thuesuat = 0;
                                 Lists.VatTuHangHoa.CalculateThueNhapKhoByHangHoa(km.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
@@ -579,12 +579,12 @@ namespace BanLe
                     BasicForms.FrmProgressBar.StartShowProgress("Đang lưu");
                     // Create inserts and Edit updates. Any other state writes nothing, yet the
                     // form still switches to Save and returns true.
-                    if (_EditState == EditState.Create)
+                    if (_EditState == EditState.CreatingNew)
                         _ChungTu.InsertAndGhiSo();
-                    else if (_EditState == EditState.Edit)
+                    else if (_EditState == EditState.Modifying)
                         _ChungTu.UpdateAndGhiSo();
 
-                    SetEditState(EditState.Save);
+                    SetEditState(EditState.Saved);
 
                     return true;
                 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using BanHang;
 using BasicForms;
-using BasicForms.Template;
 using CustomControls;
 using CustomSecurity;
 using DevExpress.XtraEditors;
@@ -112,7 +111,7 @@ namespace BanLe
                             // gives 235 points. A rate of zero throws, and the empty catch below
                             // swallows it, leaving the labels unchanged.
                             _DiemHienTai = _TongTienTuLuc1TrieuDen2Trieu / _TiLeTien1Diem;
-                            if (_EditState == EditState.INSERT)
+                            if (_EditState == EditState.CreatingNew)
                             {
                                 // Only a new invoice adds its own amount to the member's stored
                                 // spending, so an edited invoice is not counted twice. The decimal
@@ -275,7 +274,7 @@ namespace BanLe
             try
             {
                 // Stores whose name contains this text print on the A4 layout.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                     PrintQuaCrystalReportA4();
                 else PrintQuaCrystalReport();
             }
@@ -322,7 +321,7 @@ namespace BanLe
                 bool chheck_Pass = true;
                 // The close guard applies only while inserting or editing with at least one item
                 // line.
-                if ((_EditState == EditState.UPDATE || _EditState == EditState.INSERT) && rowCount > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && rowCount > 0)
                 {
                     // For this store, closing with unsaved lines is always blocked until the
                     // invoice is saved.
@@ -367,8 +366,8 @@ namespace BanLe
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_EditState != EditState.PREVIEW_AND_EXIT && _EditState != EditState.PREVIEW_AND_CREATE_NEW && 
-                        _EditState != EditState.DELETE &&
+                    if (_EditState != EditState.Saved && _EditState != EditState.CreatingNew && 
+                        _EditState != EditState.Modifying &&
                         ChungTu_Ma != "PhieuDatHang" && ChungTu_Ma != "PhieuKiemKe" &&
                         rowCount > 0)
                     {

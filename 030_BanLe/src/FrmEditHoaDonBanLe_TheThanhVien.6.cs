@@ -159,7 +159,7 @@ namespace BanLe
                                         row["Value8"] = ctkm.ChietKhauKhuyenMai;
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else row["Value8"] = Lists.(vt).ChietKhauBanLe;
+                                    else row["Value8"] = (vt).ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -171,7 +171,7 @@ namespace BanLe
                                         row["Value8"] = ctkm.ChietKhauKhuyenMai;
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else row["Value8"] = Lists.(vt).ChietKhauBanLe;
+                                    else row["Value8"] = (vt).ChietKhauBanLe;
 
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
@@ -215,7 +215,7 @@ namespace BanLe
                                     }
                                     else
                                     {
-                                        row["Value8"] = Lists.(vt).ChietKhauBanLe;
+                                        row["Value8"] = (vt).ChietKhauBanLe;
                                     }
                             }
                             else
@@ -227,7 +227,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    row["Value8"] = Lists.(vt).ChietKhauBanLe;
+                                    row["Value8"] = (vt).ChietKhauBanLe;
                                 }
                             }
                             row["Value12"] = vt.GiaBia;
@@ -605,7 +605,7 @@ namespace BanLe
             Lists.VatTuHangHoa vt = Lists.DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
             // Stores whose name contains this text read the item code from txtMaHang instead of
             // cmbMaHang.
-            if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
+            if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("GARVELIX"))
             {vt = Lists.DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Text);}
             if (vt != null)
             {
@@ -631,7 +631,7 @@ namespace BanLe
             {
                 // Items are entered only while adding or editing, and only after a warehouse and a
                 // tax rate are chosen.
-                if (_EditState == EditState.StateAdd || _EditState == EditState.StateEdit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (!(cmbKho.EditValue is System.Guid) || (System.Guid)cmbKho.EditValue == System.Guid.Empty)
                     {
@@ -683,7 +683,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.Hoi)
+                                if (Config.DuocPhepTaoHangMoiBanLe == DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 {
                                     #region
                                     if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)

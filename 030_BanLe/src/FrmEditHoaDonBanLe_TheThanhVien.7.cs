@@ -46,7 +46,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.Insert || _EditState == EditState.Update)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -126,13 +126,13 @@ namespace BanLe
                             KhoanMucChungTu newKhoanMuc = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.CreateNew();
 
                             newKhoanMuc.VatTuHangHoa1ID = vatTuHangHoa.ID;
-                            VatTuHangHoa vatTu = DanhMucVatTuHangHoa.Instance.GetByIDDuDieuKien(newKhoanMuc.VatTuHangHoa1ID);
+                            VatTuHangHoa vatTu = DanhMucVatTuHangHoa.Instance.GetByID(newKhoanMuc.VatTuHangHoa1ID);
                             // Value1 is fetched from the quantity helper only when the new line's
                             // quantity converts to 0, or to 1 for an item set up as a kit.
                             if ((CommonLib.convertInt(newKhoanMuc.Value1) == 0)
                                 || (CommonLib.convertInt(newKhoanMuc.Value1) == 1 && vatTu != null && vatTu.ThietLapSanPhamTheoKit))
                             {
-                                newKhoanMuc.Value1 = updateSlValue(_ChungTu.ID, newKhoanMuc.VatTuHangHoa1ID);
+                                newKhoanMuc.Value1 = updateSlValue(_ChungTu.ChungTuID, newKhoanMuc.VatTuHangHoa1ID);
                             }
 
 
@@ -241,7 +241,7 @@ namespace BanLe
                     {
                         this.Invoke(new MethodInvoker(delegate()
                         {
-                            DanhMucVatTuHangHoa.ReloadDanhSachHangHoa(false);
+                            DanhMucVatTuHangHoa.Instance.LoadFromDB();
                         }));
                     }
                     else
@@ -287,7 +287,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.Insert || _EditState == EditState.Update)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // The timer reuses the button's throttle, so automatic reloads happen only
                     // while editing and no more than the three-minute check allows.
@@ -344,8 +344,8 @@ namespace BanLe
 
                 // Yeu cau hien thi hoặc cập nhật thông tin
                 if (_ActiveChuongTrinhKhuyenMai != null
-                    && (_EditState == EditState.Insert 
-                        || _EditState == EditState.Update)
+                    && (_EditState == EditState.CreatingNew 
+                        || _EditState == EditState.Modifying)
                    )
                 {
                     #region
@@ -446,19 +446,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachCu_AnToanKhiCoNhieuMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMoi_KemSoMayChiOquay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMOI_KHONG_KemSoMayNhungPhaiKiemTraXungDotTheoKieuCuAntoan)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMOI_CoSo_KemSoMayChungTuHienThi_NhungLaySo_KhongKemSoMayDeKiemTraXungDot)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -482,19 +482,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachCu_AnToanKhiCoNhieuMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMoi_KemSoMayChiOquay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMOI_KHONG_KemSoMayNhungPhaiKiemTraXungDotTheoKieuCuAntoan)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.CachMOI_CoSo_KemSoMayChungTuHienThi_NhungLaySo_KhongKemSoMayDeKiemTraXungDot)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -629,7 +629,7 @@ namespace BanLe
 
             // A new invoice has its date moved to the current system time before the stock
             // calculation.
-            if (_EditState == EditState.Insert)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             SqlConnection connection = new SqlConnection(LocalSettings.ConnectString);
@@ -749,8 +749,8 @@ namespace BanLe
             {
                 // Tax is only recalculated while inserting or updating, not during loading,
                 // selection, deletion or layout refresh.
-                if (this._EditState == EditState.Select || this._EditState == EditState.Delete
-                   || this._EditState == EditState.RefreshLayout || this._EditState == EditState.Undefined
+                if (this._EditState == EditState.Undefined || this._EditState == EditState.Modifying
+                   || this._EditState == EditState.Undefined || this._EditState == EditState.Undefined
                    ) return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using GeneralLibs;
 using Lists;
 using DevExpress.XtraGrid.Columns;
-using SavedData;
 using BasicForms;
 using Vouchers;
 using CustomControls;
@@ -353,7 +352,7 @@ namespace BanLe
         {
             // Paying by card sets the cash given equal to the total, so no change is shown.
             // Unchecking sets the cash given back to zero.
-            if (_EditState == EditState.New || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // số tiền khách đưa = tổng số tiền
                 if (chkThanhToanQuaThe.Checked) txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
@@ -362,7 +361,7 @@ namespace BanLe
 
             // Once the invoice is approved, only the card-payment flag is written straight to the
             // database. Nothing else on the invoice changes.
-            if (_EditState == EditState.ApproveByUBND || _EditState == EditState.Approved || _EditState == EditState.ApproveByDieuHanh)
+            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();
@@ -597,7 +596,7 @@ namespace BanLe
                     #region Tính số điểm cộng dồn khi khách hàng mua ngay lần đầu
                     try
                     {
-                        if (_EditState == EditState.New)
+                        if (_EditState == EditState.CreatingNew)
                         {
                             // On a new invoice the current total is added before points are worked
                             // out, so a customer buying for the first time sees points that

@@ -61,7 +61,7 @@ namespace BanLe
                         this.txtMaHang.BringToFront();
                         this.txtMaHang.Focus();
                     }
-                    else if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DUCTHANH") || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("CPIN"))
+                    else if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DUCTHANH") || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("CPIN"))
                     {
                         int fontsize = 12;
                         customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = new System.Drawing.Font("Arial", fontsize);
@@ -142,7 +142,7 @@ namespace BanLe
                     this.cmbKho.AddVisibleColumn("Ma", "Mã");
                     this.cmbKho.AddVisibleColumn("Ten", "Tên");
 
-                    if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME") || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DUCTHANH") || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("CPIN"))
+                    if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME") || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DUCTHANH") || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("CPIN"))
                     {
                         this.cmbMaHang.DataSource = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().DataView;
                         this.cmbMaHang.PopupWidth = 650;
@@ -189,7 +189,7 @@ namespace BanLe
                     DataForGrid dataForGrid = null;
                     dataForGrid = new DataForGrid();
 
-                    if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME") || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("DUCTHANH") || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("CPIN"))
+                    if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME") || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("DUCTHANH") || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("CPIN"))
                     {
                         customGridKhoanMuc.PopupHeight = 297;
                         customGridKhoanMuc.PopupWidth = 650;
@@ -221,7 +221,7 @@ namespace BanLe
                         customGridKhoanMuc.HtDataForGrid.Add("VatTuHangHoa1ID", dataForGrid);
                     }
                     // Tax rate selection is locked for stores whose name contains TTSHN or MINH.
-                    if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN") || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                    if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN") || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                         cmbThueSuat.Enabled = false;
                     else
                         cmbThueSuat.Enabled = true;
@@ -312,9 +312,9 @@ namespace BanLe
                         // A posted invoice opens in EDIT_COPY and an unposted one in LOOKUP. Both
                         // are read-only states in SetEditState and differ only in their name.
                         if (_ChungTu.GhiSo)
-                            SetEditState(EditState.EDIT_COPY);
+                            SetEditState(EditState.CreatingNew);
                         else
-                            SetEditState(EditState.LOOKUP);
+                            SetEditState(EditState.Saved);
                         _ChungTu.LoadDanhSachChungTuPhuThuoc();
                         // Assumes the invoice already has a dependent issue voucher. GetFirstRow
                         // on an empty list would make the next line fail, and the outer catch
@@ -425,7 +425,7 @@ namespace BanLe
                     {
                         // Stores whose name contains RENVATIX always see the returns button.
                         // Everywhere else it depends on read rights to FrmEditHangBanTraLai.
-                        btnNhanTraLai.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.Read);
+                        btnNhanTraLai.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.View);
                     }
                     
                     SetNumberDisplayFormat();
@@ -447,7 +447,7 @@ namespace BanLe
             {
                 // Entering ADDNEW re-arms printing for the next voucher. No other state resets
                 // this flag here.
-                if (editState == EditState.ADDNEW) _PrintVoucher = true;
+                if (editState == EditState.CreatingNew) _PrintVoucher = true;
                 _EditState = editState;
                 // Passes the field that was just assigned, so the base class sees the same state
                 // as this form.
@@ -455,8 +455,8 @@ namespace BanLe
 
                 switch (editState)
                 {
-                    case EditState.ADDNEW:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnSavePrintForeign.Enabled = true;
@@ -484,9 +484,8 @@ namespace BanLe
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;
                         break;
-                    case EditState.SELECT:
-                    case EditState.EDIT_COPY:
-                    case EditState.LOOKUP:
+                    case EditState.Undefined:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         // Foreign-language save-and-print stays enabled in both the edit states
@@ -543,7 +542,7 @@ namespace BanLe
                 txtTongGiaBia.Properties.ReadOnly = true;
                 txtTongSoTien.Properties.ReadOnly = true;
                 txtSoTienTraLai.Properties.ReadOnly = true;
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("PHOSACHHN"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("PHOSACHHN"))
                 {
                     // Stores whose name contains PHOSACHHN cannot type a discount total. F5 still
                     // moves focus to that field.
@@ -607,12 +606,12 @@ namespace BanLe
                     case Keys.F3: KhuyenMaiTheoTongTienHoaDon(); return true;
                     case Keys.F8: SaveAndPrint(); return true;
                     case Keys.F7:
-                        if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked; return true;
                     case Keys.F12:
                         // Reprinting is allowed only from the read-only states. In an editing
                         // state the key is swallowed and nothing happens.
-                        if (_EditState == EditState.SELECT || _EditState == EditState.LOOKUP || _EditState == EditState.EDIT_COPY) { Print(); } 
+                        if (_EditState == EditState.Undefined || _EditState == EditState.Saved || _EditState == EditState.CreatingNew) { Print(); } 
                         return true;
                     case Keys.F10: SaveAndPrintForeignLanguage(); return true;
                     case Keys.F5:
@@ -645,7 +644,7 @@ namespace BanLe
                         cmbTheThanhVien.Select();
                         return true;
                     case Keys.F11:
-                        if (_EditState == EditState.ADDNEW || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             TruSoLuongBangPhimTat();
                         return true;
                     case Keys.Enter:

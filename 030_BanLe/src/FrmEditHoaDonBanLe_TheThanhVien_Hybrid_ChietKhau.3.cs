@@ -86,7 +86,7 @@ namespace BanLe
             DataTable dt = null;
             // The template table depends on the store name. The second layout has no unit column,
             // so its rows and total row carry one field fewer.
-            if (!DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+            if (!DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
             {
                 DataSet ds = new DataSet();
                 ExportToExcel.PreparingTableForExportExcel(ref ds);
@@ -376,7 +376,7 @@ namespace BanLe
 
                 cmbMaHang.EditValue = null;
 
-                SetEditState(EditState.DangSua);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {
@@ -408,9 +408,9 @@ namespace BanLe
                 bool IsSelectRowIn = true;
                 // The permission check applies only while adding or editing with at least one
                 // line. An empty or read-only invoice resets without a prompt.
-                if ((_EditState == EditState.DangSua || _EditState == EditState.DangThem) && nGridCount > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && nGridCount > 0)
                 {
-                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.New)
+                    if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
                         // Admin role or the SupAdmin user skips the password form. Anyone else
                         // must confirm the password, or the reset is cancelled.
@@ -436,7 +436,7 @@ namespace BanLe
 
                 #region Hỏi ghi sổ trước khi lên đơn hàng mới
                 // Nếu cấu hình, kiểm tra xem đã ghi sổ hóa đơn hiện tại chưa?
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.Old && !_ChungTu.GhiSo && nGridCount > 0)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep && !_ChungTu.GhiSo && nGridCount > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -551,7 +551,7 @@ namespace BanLe
                 this._PhanTramCK = 0;
 
 
-                SetEditState(EditState.DangThem);
+                SetEditState(EditState.CreatingNew);
                 FrmProgressBar.FinishShowProgress();
             }
             catch (SqlException ex)
@@ -569,7 +569,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.DangThem || _EditState == EditState.DangSua)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // Printing happens only after a successful save. In view state nothing
                     // happens.
@@ -593,9 +593,9 @@ namespace BanLe
             {
                 // For the store-name match, two copies are printed, and a viewed invoice can be
                 // reprinted without saving. Other stores print one copy, only after a save.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == EditState.DangThem || _EditState == EditState.DangSua)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -611,7 +611,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.DangThem || _EditState == EditState.DangSua)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (Save()) PrintForeignLanguage(false);
                     }
@@ -686,8 +686,8 @@ namespace BanLe
             {
                 Store curStore = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                 String strStoreName = curStore.Ten.ToUpper();
-                if (_EditState != EditState.DangThem) return;
-                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.Moi)
+                if (_EditState != EditState.CreatingNew) return;
+                if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep)
                 {
                     decimal decTongSoTien = 0;
                     if (txtTongSoTien.EditValue != null && txtTongSoTien.EditValue is decimal)

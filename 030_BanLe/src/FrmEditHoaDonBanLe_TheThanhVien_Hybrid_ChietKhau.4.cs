@@ -24,7 +24,7 @@ namespace BanLe
                 btnSave.Focus();
                 // The number is regenerated on every call, before the _AllowSave check, so a save
                 // that is held back still shows a fresh number in txtSo.
-                txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac((DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe")).ID);
+                txtSo.Text = GenerateSoChungTuFromConfigInCauHinhKhac((DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe")).ID, true);
                 // When _AllowSave is false, this one save attempt is used up only to re-arm the
                 // flag. It returns false and moves focus to the item code box, and the next call
                 // goes ahead normally.
@@ -108,7 +108,7 @@ namespace BanLe
                     // already exist, because it is indexed without a check.
                     ChungTu ctXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                     Kho kho = DanhMucKho.Instance.GetByID(CommonLib.ConvertToGuid(cmbKho.EditValue));
-                    ctXuatKho.So = GenerateSoChungTuFromConfigInCauHinhKhac((DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho")).ID, kho.Ma + "/XL/");
+                    ctXuatKho.So = GenerateSoChungTuFromConfigInCauHinhKhac((DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho")).ID, kho.Ma + "/XL/", 7, true);
 
                     ctXuatKho.LoaiChungTuID = ((DoiTuong)DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho")).ID;
                     ctXuatKho.DinhKhoan = false;
@@ -118,7 +118,7 @@ namespace BanLe
                     {
                         foreach (KhoanMucChungTu kmct in ctXuatKho.DanhSachKhoanMuc)
                         {
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 Decimal valueThueNhap = 0m;
                                 valueThueNhap = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
@@ -206,7 +206,7 @@ namespace BanLe
                     catch (Exception) { }
 
                     FrmProgressBar.StartShowProgress("Đang lưu");
-                    if (this._EditState == EditState.INSERT)
+                    if (this._EditState == EditState.CreatingNew)
                     {
                         // Loyalty points are written only after InsertAndGhiSo, so ChungTuID is
                         // already set. A failure while writing points is swallowed, and the
@@ -221,7 +221,7 @@ namespace BanLe
                         }
                         catch (Exception exc) { }
                     }
-                    else if (this._EditState == EditState.UPDATE)
+                    else if (this._EditState == EditState.Modifying)
                     {
                         _ChungTu.UpdateAndGhiSo();
 
@@ -256,7 +256,7 @@ namespace BanLe
                     }
                     // The form leaves edit mode only on the success path. Every error path returns
                     // false or throws while still in INSERT or UPDATE.
-                    SetEditState(EditState.READ);
+                    SetEditState(EditState.Saved);
                     return true;
                 }
                 catch (Exception exc)
@@ -574,7 +574,7 @@ namespace BanLe
             {
                 // Stores whose name contains this text print the A4 layout, and all others print
                 // the default receipt.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                     PrintQuaCrystalReportA4();
                 else
                     PrintQuaCrystalReport();

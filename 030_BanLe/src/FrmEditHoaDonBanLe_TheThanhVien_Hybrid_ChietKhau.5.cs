@@ -97,7 +97,7 @@ namespace BanLe
                                 }
                                 else if (lblThongTinTonKho.Text.Contains("SL+") == false)
                                     lblThongTinTonKho.Text = "SL+ | " + lblThongTinTonKho.Text;
-                                TinhToanTongTinVaThueGTGT();
+                                FillTongCong();
                                 return;
                             }
                             else
@@ -116,7 +116,7 @@ namespace BanLe
                                     txtMaHang.Focus();
                                     txtMaHang.SelectAll();
                                 }
-                                TinhToanTongTinVaThueGTGT();
+                                FillTongCong();
                             }
                         } // end if (vatTuHangHoa != null && _ChungTu != null) {
                         else if (vatTuHangHoa == null)
@@ -139,7 +139,7 @@ namespace BanLe
                             }
                             else
                             {
-                                if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.NguoiDungTuQuyetDinh)
+                                if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 {
                                     if (MessageBox.Show("Hàng hóa chưa có trong danh mục.\n Bạn có muốn nhập hàng hóa mới", "Thông báo", MessageBoxButtons.YesNo, MessageBoxIcon.Stop) == System.Windows.Forms.DialogResult.Yes)
                                     {
@@ -165,7 +165,7 @@ namespace BanLe
                                         txtMaHang.Focus();
                                         txtMaHang.SelectAll();
                                     }
-                                }   // end if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.NguoiDungTuQuyetDinh)
+                                }   // end if (GeneralLibs.Config.DuocPhepTaoHangMoiBanLe == GeneralLibs.DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep)
                                 else
                                 {
                                     MessageBox.Show("Hàng hóa chưa có trong danh mục.");
@@ -392,19 +392,19 @@ namespace BanLe
         {
             try
             {
-                if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CachMacDinhTuPhanMemTinhToan)
+                if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.FixTrongCode)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TheoNamSoMayVaSoChungTu)
+                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);   //Theo năm số máy số chứng từ
                 }
-                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.ChiDungSoChungTu)
+                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);   //Chỉ dùng số chứng từ
                 }
-                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.ChiDungSoMayVaSoChungTu)
+                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);   //Số máy số chứng từ
                 }
@@ -426,19 +426,19 @@ namespace BanLe
         {
             try
             {
-                if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.CachMacDinhTuPhanMemTinhToan)
+                if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.FixTrongCode)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TheoNamSoMayVaSoChungTu)
+                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);   //Theo năm số máy số chứng từ
                 }
-                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.ChiDungSoChungTu)
+                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);   //Chỉ dùng số chứng từ
                 }
-                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.ChiDungSoMayVaSoChungTu)
+                else if (GeneralLibs.Config.CachSinhSoChungTu == GeneralLibs.CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return GeneralLibs.CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);   //Số máy số chứng từ
                 }

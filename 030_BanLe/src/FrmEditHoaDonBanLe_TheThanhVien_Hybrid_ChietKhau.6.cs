@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using BanLe.Properties;
 using BasicForms;
-using BasicForms.Vouchers;
-using Common;
-using CustomControl.CustomControls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -13,10 +10,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using GeneralLibs;
 using KhuyenMai;
-using KhuyenMai.TraCuu;
 using Lists;
 using ListForms;
-using ListForms.ListForms;
 using Vouchers;
 
 namespace BanLe
@@ -27,13 +22,11 @@ namespace BanLe
         /// Callback type the form uses to request a new invoice; it takes no arguments and returns
         /// nothing.
         /// </summary>
-        public delegate void OnRequestAddNew();
 
         /// <summary>
         /// Callback type for reporting that the edited voucher changed, passing the affected
         /// ChungTu.
         /// </summary>
-        public delegate void OnVoucherChanged(ChungTu chungTu);
 
         #region Constructor
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BasicForms;
-using BasicForms.RadioCashReference;
 using CustomControls;
 using CustomSecurity;
 using DevExpress.Utils;
@@ -61,7 +60,7 @@ namespace BanLe
                     txtMaHang.BringToFront();
                     txtMaHang.Focus();
                 }
-                else if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                else if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     int Size = 12;
                     customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = new System.Drawing.Font("Arial", Size);
@@ -129,8 +128,8 @@ namespace BanLe
 
                 // The same three stores get a wider product popup in both the header combo and the
                 // grid column lookup, so widths are 650 here and 500 otherwise.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
-                    || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
+                    || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     cmbMaHang.DataSource = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().DataView;
                     cmbMaHang.PopupWidth = 650;
@@ -167,7 +166,7 @@ namespace BanLe
                 cmbThueSuat.AddVisibleColumn("Ten", "Tên");                
                 DataForGrid cmbvattuDataForGrid = null;                
                 cmbvattuDataForGrid = new DataForGrid();
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     customGridKhoanMuc.PopupHeight = 297;
                     customGridKhoanMuc.PopupWidth = 650;
@@ -201,7 +200,7 @@ namespace BanLe
 
                     customGridKhoanMuc.HtDataForGrid.Add("VatTuHangHoa1ID", cmbvattuDataForGrid);
                 }
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                     cmbThueSuat.Enabled = false;
                 else
                     cmbThueSuat.Enabled = true;                
@@ -280,8 +279,8 @@ namespace BanLe
 
                     // A posted invoice opens read-only as VIEW; an unposted one opens as DELETE.
                     // Both disable saving until the edit button is pressed.
-                    if (_ChungTu.GhiSo) SetEditState(EditState.VIEW);
-                    else SetEditState(EditState.DELETE);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
+                    else SetEditState(EditState.Modifying);
                     //load danh sach khoan muc cua chung tu.
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
                     // For an existing invoice the first dependent voucher is taken as the
@@ -379,7 +378,7 @@ namespace BanLe
 
                     // Outside RENVATIX, the return-goods button appears only for users who have the
                     // Add right on the sales-return form.
-                    btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", Right.Add);
+                    btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.ADD);
                 }
                 SetNumberDisplayFormat();
                 // The progress bar is closed only on the success path; an exception jumps to the
@@ -402,20 +401,20 @@ namespace BanLe
             try
             {
                 // Entering INSERT re-arms printing; the other states leave _PrintVoucher as it is.
-                if (editState == EditState.INSERT) _PrintVoucher = true;
+                if (editState == EditState.CreatingNew) _PrintVoucher = true;
                 _EditState = editState;
                 // Passes the EditState property rather than the parameter, so it relies on the
                 // assignment just above having already updated the backing field.
                 base.SetEditState(EditState);
                 switch (editState)
                 {
-                    case EditState.INSERT:
-                    case EditState.EDIT:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         {
                             btnSave.Enabled = true;
                             btnSaveAndPrint.Enabled = true;
                             btnPrint.Enabled = false;
-                            if ((CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & CustomSecurity.Right.Sua) > 0)
+                            if (((int)CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)CustomSecurity.Right.Edit) > 0)
                             {
                                 btnEdit.Visible = true;
                                 btnEdit.Enabled = false;
@@ -434,14 +433,12 @@ namespace BanLe
                             cmbTheThanhVien.Enabled = true;
                             break;
                         }
-                    case EditState.VIEW:
-                    case EditState.DELETE:
-                    case EditState.INSERT_NG:
+                    case EditState.Saved:
                         {
                             btnSave.Enabled = false;
                             btnSaveAndPrint.Enabled = false;
                             btnPrint.Enabled = true;
-                            if ((CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & CustomSecurity.Right.Sua) > 0)
+                            if (((int)CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)CustomSecurity.Right.Edit) > 0)
                             {
                                 btnEdit.Visible = true;
                                 btnEdit.Enabled = true;
@@ -488,7 +485,7 @@ namespace BanLe
                 txtTongGiaBia.Properties.ReadOnly = true;
                 txtTongSoTien.Properties.ReadOnly = true;
                 txtSoTienTraLai.Properties.ReadOnly = true;
-                if(DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MELVEVIO"))
+                if(DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MELVEVIO"))
                 {
                     txtTongChietKhau.Properties.ReadOnly = true;
                 }
@@ -551,13 +548,13 @@ namespace BanLe
                         SaveAndPrint();
                         return true;
                     case Keys.F7:
-                        if (_EditState == EditState.INSERT || _EditState == EditState.EDIT)
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                             chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
                         return true;
                     case Keys.F12:
                         // Printing is allowed only once saving is disabled, that is in the
                         // non-editing states, so an unsaved invoice is never printed.
-                        if (_EditState == EditState.VIEW || _EditState == EditState.DELETE || _EditState == EditState.INSERT_NG)
+                        if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
                         {
                             Print();
                         }
@@ -595,7 +592,7 @@ namespace BanLe
                         cmbTheThanhVien.Select();
                         return true;
                     case Keys.F11:
-                        if (_EditState == EditState.INSERT || _EditState == EditState.EDIT) TruSoLuongBangPhimTat();
+                        if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) TruSoLuongBangPhimTat();
                         return true;
                     case Keys.Enter:
                         Control FocusedControl = FindFocusedControl(this);

@@ -122,7 +122,7 @@ namespace BanLe
         {
 
             DataTable _Dt = null;
-            if (!Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (!Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
             {
                 DataSet _DataSet = new DataSet();
                 GeneralLibs.ExportToExcel.PreparingTableForExportExcel(ref _DataSet);
@@ -471,7 +471,7 @@ namespace BanLe
                 cmbMaHang.EditValue = null;
 
 
-                SetEditState(EditState.Edit);
+                SetEditState(EditState.Modifying);
             }
             catch (SqlException ex)
             {
@@ -504,7 +504,7 @@ namespace BanLe
                 if (customGridKhoanMuc.DataSource is System.Data.DataTable)
                     value = (customGridKhoanMuc.DataSource as System.Data.DataTable).Rows.Count;
                 bool result = true;
-                if ((_EditState == EditState.Edit || _EditState == EditState.New) && value > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && value > 0)
                 {
                     // When Config.MoXoaHangCanQuetThe is Khong and the invoice has lines, only
                     // Admin or SupAdmin can clear it without entering a password. Cancelling the
@@ -685,7 +685,7 @@ namespace BanLe
         {
             try
             {
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
                     if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     {
@@ -802,14 +802,14 @@ namespace BanLe
 
                     if (500000 <= _TotalMoney && _TotalMoney <= 1000000)
                     {
-                        foreach (var _KhoanMucChungTu in _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc)
+                        foreach (KhoanMucChungTu _KhoanMucChungTu in _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc)
                         {
                             _KhoanMucChungTu.Value8 = 5;
                         }
                     }
                     else if (1000000 < _TotalMoney && _TotalMoney <= 3000000)
                     {
-                        foreach (var _KhoanMucChungTu in _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc)
+                        foreach (KhoanMucChungTu _KhoanMucChungTu in _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc)
                         {
                             _KhoanMucChungTu.Value8 = 10;
                         }

@@ -19,7 +19,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
-using CYVIREN.CustomApplication;
 using KhuyenMai;
 using System.Linq;
 
@@ -138,8 +137,8 @@ namespace BanLe
                     {
                         foreach (KhoanMucChungTu kmct in _chungtuXuatKho.DanhSachKhoanMuc)
                         {
-                            if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
-                                || Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                            if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
+                                || Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 var thNhapKho = 0m;
                                 thNhapKho = Lists.VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)this.cmbKho.EditValue);
@@ -214,7 +213,7 @@ namespace BanLe
 
                     //insert to SQL==========================================
                     FrmProgressBar.StartShowProgress("Đang lưu");
-                    if (_EditState == EditState.INSERT)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         // Loyalty points are recorded only after the invoice is stored. A failure
                         // while recording them is swallowed, so the invoice stays saved.
@@ -227,7 +226,7 @@ namespace BanLe
                         }
                         catch (Exception ex) { }
                     }
-                    else if (_EditState == EditState.UPDATE)
+                    else if (_EditState == EditState.Modifying)
                     {
                         this._ChungTu.UpdateAndGhiSo();
                         // On update, a missing points record is created. An existing one is
@@ -254,7 +253,7 @@ namespace BanLe
                             }
                         }
                     }
-                    SetEditState(EditState.UPDATED);
+                    SetEditState(EditState.Modifying);
                     return true;
                 }
                 catch (Exception ex)
@@ -550,7 +549,7 @@ namespace BanLe
             {
                 // Stores whose names contain "VELRIDEX" print on the A4 layout. All other stores
                 // print the receipt layout.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                     PrintQuaCrystalReportA4();
                 else
                     PrintQuaCrystalReport();

@@ -39,7 +39,7 @@ namespace BanLe
                 bool AllowClose = true;
                 // The password prompt applies only to new or edited invoices that still have
                 // lines. Admin-role users and the SupAdmin account skip it.
-                if ((_EditState == EditState.Sua || _EditState == EditState.Them) && ChiTieuKyKeCount > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && ChiTieuKyKeCount > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -68,9 +68,9 @@ namespace BanLe
                 {
                     // Orders, stocktakes, view-only, copy and delete modes never prompt to post on
                     // close.
-                    if (_EditState != EditState.Xoa
-                        && _EditState != EditState.Copy
-                        && _EditState != EditState.XemChiTiet
+                    if (_EditState != EditState.Modifying
+                        && _EditState != EditState.CreatingNew
+                        && _EditState != EditState.Saved
                         && LoaiChungTu != "PhieuDatHang"
                         && LoaiChungTu != "PhieuKiemKe"
                         && ChiTieuKyKeCount > 0)
@@ -237,7 +237,7 @@ namespace BanLe
                             //TH có chuonwg trình khuyến mại >> CK theo hàng hóa = CK hàng h2 + CK khuyến mại
                             if (dtKM != null)
                             {
-                                if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.TheoThoiGian)
+                                if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                                 {
                                     ChiTietKhuyenMaiTheoThoiGian ctKM = DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByKey(_ActiveChuongTrinhKhuyenMai.ID, vt.ID);
                                     if (ctKM != null)
@@ -248,7 +248,7 @@ namespace BanLe
                                     else Row["Value8"] = (vt).ChietKhauBanLe;
                                 }
 
-                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.TheoNhomHang)
+                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGianNhomHang)
                                 {
 
 
@@ -263,7 +263,7 @@ namespace BanLe
                                     else Row["Value8"] = (vt).ChietKhauBanLe;
                                 }
 
-                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == KhuyenMai.KieuKhuyenMai.TheoTongTienTichLuy)
+                                else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                                 {
                                     if (cmbDoiTuong.EditValue is Guid)
                                     {
@@ -692,7 +692,7 @@ namespace BanLe
             VatTuHangHoa vt = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
 
             // For these stores the item code is read from the text box instead of the combo.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME")
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME")
                     || DanhMucStore.CurrentStoreNameUpper().Contains("TTSHN"))
             {
                 vt = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Text);

@@ -33,7 +33,7 @@ namespace BanLe
             try
             {
                 // Chỉ có tác dụng ở trạng thái sửa mới có
-                if (_EditState == EditState.AddNew || _EditState == EditState.Modify)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // A warehouse and a tax rate must both be chosen before any lookup, because
                     // stock and line values depend on them; otherwise the handler warns and stops.
@@ -91,7 +91,7 @@ namespace BanLe
                             khoanMuc.VatTuHangHoa1ID = vatTu.ID;
                             // A new line starts with quantity 1 whenever its default quantity
                             // converts to 0.
-                            if (khoanMuc.Value1.convertInt() == 0)
+                            if (CommonLib.convertInt(khoanMuc.Value1) == 0)
                                 khoanMuc.Value1 = 1;
 
                             _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Add(khoanMuc);
@@ -203,7 +203,7 @@ namespace BanLe
             try
             {
                 // Chỉ có tác dụng ở trạng thái sửa mới có
-                if (_EditState == EditState.AddNew || _EditState == EditState.Modify)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (!(cmbKho.EditValue is Guid) || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -274,7 +274,7 @@ namespace BanLe
 
                             KhoanMucChungTu khoanMuc = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.CreateNew();
                             khoanMuc.VatTuHangHoa1ID = vatTu.ID;
-                            if (khoanMuc.Value1.convertInt() == 0)
+                            if (CommonLib.convertInt(khoanMuc.Value1) == 0)
                                 khoanMuc.Value1 = 1;
 
                             _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.Add(khoanMuc);
@@ -425,7 +425,7 @@ namespace BanLe
             {
                 // The timer does not reload while a new invoice is being entered, so the catalog
                 // is not replaced in the middle of a sale.
-                if (_EditState != EditState.AddNew)
+                if (_EditState != EditState.CreatingNew)
                 {
                     btnReload_Click(null, null);
                 }
@@ -476,7 +476,7 @@ namespace BanLe
 
                 // The promotion label is shown only while adding or editing, and only when a
                 // customer is chosen.
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.AddNew || _EditState == EditState.Modify))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     DoiTuongKhuyenMai doiTuongKM = null;
                     if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
@@ -583,19 +583,19 @@ namespace BanLe
                 // Each numbering scheme maps to a pair of flags for GetSoChungTuMacDinh. Only the
                 // popup-configured scheme takes both flags from the caller's parameter; the others
                 // fix them as (true,true), (false,false) or (true,false).
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoCauHinhKhiKhongChonSoMayTrongFormPopup)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NgayTangDanVaTheoTungSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NgayTangDanVaKhongTangSoTheoTungSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NgayTangDanVaChonMayTaoDeTangSo)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
 
@@ -623,19 +623,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TheoCauHinhKhiKhongChonSoMayTrongFormPopup)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NgayTangDanVaTheoTungSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NgayTangDanVaKhongTangSoTheoTungSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.NgayTangDanVaChonMayTaoDeTangSo)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
 
@@ -667,8 +667,8 @@ namespace BanLe
                 conn.Open();
                 // A leading machine number is removed so the comparison uses the bare number
                 // stored in SoKhongKemSoMay.
-                if (soChungTu.StartWithSoMay())
-                    soChungTu = soChungTu.CutSoMayWithOutSoChungTu();
+                if (CommonLib.StartWithSoMay(soChungTu))
+                    soChungTu = CommonLib.CutSoMayWithOutSoChungTu(soChungTu);
                 SqlCommand command = conn.CreateCommand();
                 // A duplicate means the same bare number in the same calendar year of Ngay as
                 // Config.NamTaiChinh. The document's own ID is excluded so that saving an edit
@@ -775,7 +775,7 @@ namespace BanLe
 
             // For a new invoice, the document date is refreshed to the system time before stock is
             // computed, so the figure reflects the moment of sale.
-            if (_EditState == EditState.AddNew)
+            if (_EditState == EditState.CreatingNew)
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))

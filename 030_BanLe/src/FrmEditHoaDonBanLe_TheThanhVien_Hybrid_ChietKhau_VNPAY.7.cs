@@ -113,8 +113,8 @@ namespace BanLe
             {
                 // The tax rate is recalculated only while the invoice is editable. Closed, paid
                 // and unknown states return early.
-                if (_EditState == EditState.Close || _EditState == EditState.ChuyenKhoanHoacThanhToanAll
-                    || _EditState == EditState.ThanhToanDuPartly || _EditState == EditState.UnKnown) return;
+                if (_EditState == EditState.Undefined || _EditState == EditState.Undefined
+                    || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                 if (!(cmbThueSuat.EditValue is Guid) ||
                     (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
 
@@ -408,7 +408,7 @@ namespace BanLe
 
         private void chkThanhToanQuaThe_CheckedChanged(object sender, EventArgs e)
         {
-            if (_EditState == EditState.New || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Card payment sets the amount the customer handed over equal to the invoice
                 // total; unticking it resets that amount to 0.
@@ -422,7 +422,7 @@ namespace BanLe
 
             // Once the invoice is in a paid or closed state, toggling card payment writes straight
             // to the database instead of changing the amount the customer handed over.
-            if (_EditState == EditState.ThanhToanDuPartly || _EditState == EditState.ChuyenKhoanHoacThanhToanAll || _EditState == EditState.Close)
+            if (_EditState == EditState.Saved || _EditState == EditState.Undefined || _EditState == EditState.Undefined)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -18,9 +18,7 @@ using CustomSecurity;
 using System.Drawing.Printing;
 
 using System.Data.SqlClient;
-using BanHang.VanChuyen;
 using System.ServiceModel;
-using BanLe.Service;
 using DevExpress.XtraEditors;
 namespace BanLe
 {
@@ -31,11 +29,6 @@ namespace BanLe
         private IContainer components = null;
 
         public delegate void OnVoucherChanged(object sender, EventArgs e);
-        public event OnVoucherChanged VoucherChanged
-        {
-            add { da += value; }
-            remove { da -= value; }
-        }
 
         private bool _AllowSave = true;
         private bool _AllowShowMessageXuatHangAm = true;
@@ -61,11 +54,6 @@ namespace BanLe
 
         #region New & Field Properties
 
-        public event OnRequestAddNew RequestAddNew
-        {
-            add { db += value; }
-            remove { db -= value; }
-        }
         public delegate void OnRequestAddNew(object sender, EventArgs e);
         private DateTime _TimeStart = new DateTime();
         private DateTime _TimeEnd = new DateTime();
@@ -212,7 +200,7 @@ namespace BanLe
                     txtMaHang.Focus();
 
                 }
-                else if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                else if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     int fontsize = 12;
                     customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = new Font("Arial", fontsize);
@@ -299,7 +287,7 @@ namespace BanLe
 
                 #region =========== CMBMahang ===============
 
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     cmbMaHang.DataSource = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().DataView;
                     cmbMaHang.PopupWidth = 650;
@@ -348,7 +336,7 @@ namespace BanLe
 
                 // Store names containing THENAME, QUAROVIK or NORRILOR get the wider 650 px
                 // product popup, matching the combo above.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     customGridKhoanMuc.PopupHeight = 297;
                     customGridKhoanMuc.PopupWidth = 650;
@@ -385,7 +373,7 @@ namespace BanLe
                 #endregion
 
                 // Tax rate selection is locked for stores whose name contains VELRIDEX or MINH.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH")) cmbThueSuat.Enabled = false;
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH")) cmbThueSuat.Enabled = false;
                 else cmbThueSuat.Enabled = true;
 
                 // An invoice with an empty ChungTuID counts as new, the same as a null one, so a
@@ -473,8 +461,8 @@ namespace BanLe
 
                     cmbMaHang.EditValue = null;
 
-                    if (_ChungTu.GhiSo) this.SetEditState(EditState.ViewGhiSo);
-                    else this.SetEditState(EditState.View);
+                    if (_ChungTu.GhiSo) this.SetEditState(EditState.SavedInLedger);
+                    else this.SetEditState(EditState.Saved);
 
 
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -606,7 +594,7 @@ namespace BanLe
                 {
                     // Apart from RENVATIX stores, the returns button follows the user's execute
                     // right on FrmEditHangBanTraLai.
-                    btnNhanTraLai.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", Right.Execute);
+                    btnNhanTraLai.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.Execute);
                 }
 
 

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using BasicForms;
 using CustomControls;
 using CustomSecurity;
-using CustomSecurity.User;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -54,7 +53,7 @@ namespace BanLe
                         // Edit rights only control whether the Edit button is visible. While
                         // adding or editing, the button stays disabled even for users who have the
                         // right.
-                        if ((CurUser.GetRight("FrmEditHoaDonBanLe") & RightType.Edit) > 0)
+                        if (((int)CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)RightType.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -78,7 +77,6 @@ namespace BanLe
                         cmbTheThanhVien.Enabled = true;
 
                         break;
-                    case GeneralLibs.EditState.Modifying:
                     case GeneralLibs.EditState.Saved:
                     case GeneralLibs.EditState.Undefined:
                         btnSave.Enabled = false;
@@ -87,7 +85,7 @@ namespace BanLe
                         // states, while the other two save buttons are disabled.
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = true;
-                        if ((CurUser.GetRight("FrmEditHoaDonBanLe") & RightType.Edit) > 0)
+                        if (((int)CustomSecurity.User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)RightType.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -134,7 +132,7 @@ namespace BanLe
                 txtSoTienTraLai.Properties.ReadOnly = true;
                 // The store name is matched in upper case, so the text "PHOSACHHN" is found in any
                 // letter case. Only that store gets a read-only total discount box.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("PHOSACHHN"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("PHOSACHHN"))
                 {
                     txtTongChietKhau.Properties.ReadOnly = true;
                 }
@@ -367,7 +365,7 @@ namespace BanLe
             soLuong = donGia = giaNhap = thanhTien = tyGia = 0;
             // The store name decides the layout. A name containing "TTSHN" uses the table without
             // a unit column, so each row has one value fewer.
-            if (!Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+            if (!Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
             {
                 ds = new DataSet();
                 ExportToExcel.PreparingTableForExportExcel(ref ds);

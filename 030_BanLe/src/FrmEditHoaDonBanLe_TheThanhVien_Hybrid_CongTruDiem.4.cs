@@ -34,7 +34,7 @@ namespace BanLe
                 bool allowContinue = true;
                 // Only an invoice in Insert or Update state that already holds grid lines can need
                 // a password check. An empty grid is reset at once.
-                if ((_EditState == EditState.Update || _EditState == EditState.Insert) && currentRecord > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && currentRecord > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep)
                     {
@@ -215,7 +215,7 @@ namespace BanLe
                 // Point deduction stays hidden until a member card is found again.
                 chkTruDiemTichLuy.Visible = false;
 
-                SetEditState(EditState.Insert);
+                SetEditState(EditState.CreatingNew);
 
                 FrmProgressBar.FinishShowProgress();
             }
@@ -240,8 +240,8 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.Insert ||
-                    _EditState == EditState.Update)
+                if (_EditState == EditState.CreatingNew ||
+                    _EditState == EditState.Modifying)
                 {
                     if (Save())
                         Print();
@@ -264,14 +264,14 @@ namespace BanLe
         {
             try
             {
-                Store store = DanhMucStore.Instance.CurrentStore();
+                Store store = DanhMucStore.CurrentStore();
 
                 // VALRAREL stores print two foreign-language copies. Outside Insert and Update they
                 // also reprint without saving. Other stores print one copy, and only after a save.
                 if(store.Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == EditState.Insert ||
-                        _EditState == EditState.Update)
+                    if (_EditState == EditState.CreatingNew ||
+                        _EditState == EditState.Modifying)
                     {
                         if (Save())
                         {
@@ -287,8 +287,8 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.Insert ||
-                        _EditState == EditState.Update)
+                    if (_EditState == EditState.CreatingNew ||
+                        _EditState == EditState.Modifying)
                     {
                         if (Save())
                             PrintForeignLanguage(false);
@@ -379,7 +379,7 @@ namespace BanLe
 
                 string tenStore = store.Ten.ToUpper();
 
-                if (_EditState != EditState.Insert)
+                if (_EditState != EditState.CreatingNew)
                     return;
 
                 if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep)
@@ -555,8 +555,8 @@ namespace BanLe
                             // For VELRIDEX or MINH stores, each line's Value4 becomes Value6
                             // divided by one plus the import tax. For example, 110 at 0.1 gives
                             // 100.
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") ||
-                                DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") ||
+                                DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 decimal thueNhap = 0;
 
@@ -660,12 +660,12 @@ namespace BanLe
 
                     // The invoice and its stock issue are written and posted through _ChungTu
                     // together.
-                    if (_EditState == EditState.Insert)
+                    if (_EditState == EditState.CreatingNew)
                         _ChungTu.InsertAndGhiSo();
-                    else if (_EditState == EditState.Update)
+                    else if (_EditState == EditState.Modifying)
                         _ChungTu.UpdateAndGhiSo();
 
-                    SetEditState(EditState.Save);
+                    SetEditState(EditState.Saved);
                     return true;
                 }
                 catch (Exception ex)

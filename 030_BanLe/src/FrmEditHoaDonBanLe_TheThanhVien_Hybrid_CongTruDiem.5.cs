@@ -263,7 +263,7 @@ namespace BanLe
 			try
 			{
 				//Nếu là TTSHN thì in A4
-				if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+				if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
 					PrintQuaCrystalReportA4();
 				else PrintQuaCrystalReport();
 			}
@@ -336,7 +336,7 @@ namespace BanLe
 				// SupAdmin user, or a password check, depending on configuration. When the dialog
 				// is refused, e.Cancel is set, but the posting prompt and the discard log below
 				// still run.
-				if ((_EditState == EditState.Edit || _EditState == EditState.Insert) && itemCount > 0
+				if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && itemCount > 0
 					)
 				{
 					if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
@@ -370,7 +370,7 @@ namespace BanLe
 				if (_ChungTu.ChungTuID != Guid.Empty)//Trường hợp lưu nhanh và đóng màn hình sẽ không có ID mà ng dùng fải nhấn f5 để load phiếu từ db nên phải kiểm tra trường hợp này
 				{
 					//nếu hóa đơn chưa ghi sổ và chưa lưu thì hỏi để ghi sổ dùm
-					if (_EditState != EditState.New && _EditState != EditState.Delete && _EditState != EditState.Read
+					if (_EditState != EditState.CreatingNew && _EditState != EditState.Modifying && _EditState != EditState.Saved
 						&& ma != "PhieuDatHang" && ma != "PhieuKiemKe"
 						&& itemCount > 0)
 					{

@@ -25,7 +25,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.Adding || _EditState == EditState.Editing)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (cmbKho.EditValue is Guid == false || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -185,7 +185,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.Adding || _EditState == EditState.Editing)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (cmbKho.EditValue is Guid == false || (Guid)cmbKho.EditValue == Guid.Empty)
                     {
@@ -405,7 +405,7 @@ namespace BanLe
             try
             {
                 // The periodic reload runs only while a document is being added or edited.
-                if (_EditState == EditState.Adding || _EditState == EditState.Editing)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     this.btnReload_Click(null, null);
                 }
@@ -457,7 +457,7 @@ namespace BanLe
 
                 // The label is shown only while editing and a programme matched. Otherwise it is
                 // hidden.
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.Adding || _EditState == EditState.Editing))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying))
                 {
                     DoiTuongKhuyenMai doiTuongKhuyenMai = null;
 
@@ -559,19 +559,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuThuanTuTinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuKemSoMayTrongMangNoiBo)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuKemSoMayTinhTheoSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuKhongKemSoMayTinhTheoSoMayCotSoMayTrC)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -595,19 +595,19 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuThuanTuTinh)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuKemSoMayTrongMangNoiBo)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuKemSoMayTinhTheoSoMay)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.SoChungTuKhongKemSoMayTinhTheoSoMayCotSoMayTrC)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -751,7 +751,7 @@ namespace BanLe
 
             // When adding, the document date is reset to the current system time, so the stock
             // shown is as of now.
-            if (_EditState == EditState.Adding) dateNgay.EditValue = CommonLib.GetSystemDateTime();
+            if (_EditState == EditState.CreatingNew) dateNgay.EditValue = CommonLib.GetSystemDateTime();
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
 

@@ -125,8 +125,8 @@ namespace BanLe
             {
                 // No recalculation in read-only, removed or None states, so a saved voucher's
                 // lines are not changed.
-                if (_EditState == EditState.EIsReadOnly || _EditState == EditState.EIsRemoved ||
-                    _EditState == EditState.VIsReadOnly || _EditState == EditState.None) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Modifying ||
+                    _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
@@ -443,7 +443,7 @@ namespace BanLe
 
         private void chkThanhToanQuaThe_CheckedChanged(object sender, EventArgs e)
         {
-            if (_EditState == EditState.Adding || _EditState == EditState.Editing)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Paying by card sets the cash given to the full total; unticking resets it to 0.
                 if (chkThanhToanQuaThe.Checked) txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
@@ -451,7 +451,7 @@ namespace BanLe
             }
             // In read-only states the card-payment flag is written straight to the saved voucher
             // in the database, since there is no later save.
-            if (_EditState == EditState.EIsReadOnly || _EditState == EditState.VIsReadOnly || _EditState == EditState.EIsRemoved)
+            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Modifying)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

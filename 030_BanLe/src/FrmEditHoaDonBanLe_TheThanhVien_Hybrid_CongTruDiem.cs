@@ -1,10 +1,5 @@
 using GeneralLibs;
 using KhuyenMai;
-using Management.DataLayer;
-using Management.DataLayer.ClientDataProvider;
-using Management.Utils;
-using PhanHeDungChung.M_KetNoi;
-using PhanHeDungChung.M_TheThanhVien;
 using Vouchers;
 using _Excel = Microsoft.Office.Interop.Excel;
 
@@ -19,7 +14,6 @@ using System.Data.SqlClient;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using GeneralLibs.AutoComplete.EventArgs;
 using ListForms;
 
 namespace BanLe
@@ -116,12 +110,12 @@ namespace BanLe
         /// so the connection and command are fetched from the data provider at that point. Any
         /// setup they depend on has to be finished before this form is created.
         /// </summary>
-        SqlConnection con = DataProvider.SQLclientKetNoi.newCon;
+        SqlConnection con = new SqlConnection(GeneralLibs.LocalSettings.ConnectString);
         /// <summary>
         /// This command comes from the same provider as the connection above. Anything that uses it
         /// should check which connection it is bound to before running it.
         /// </summary>
-        SqlCommand cmd = DataProvider.SQLclientKetNoi.cmd;
+        SqlCommand cmd = new SqlConnection(GeneralLibs.LocalSettings.ConnectString).CreateCommand();
 
         /// <summary>
         /// This event has no subscribers until some code attaches a handler, so raising it needs a

@@ -12,7 +12,6 @@ using GeneralLibs;
 using Vouchers;
 using CustomControls;
 using CustomSecurity;
-using CustomControls.CustomReports;
 using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -66,8 +65,8 @@ namespace BanLe
                     txtMaHang.BringToFront();
                     txtMaHang.Focus();
                 }
-                else if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
-                    || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                else if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
+                    || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     Font _FontGridView = new Font("Arial", 12);
                     customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = _FontGridView;
@@ -156,9 +155,9 @@ namespace BanLe
 
                 // Both code combos for these three stores get a wider popup of 650 with a wider
                 // name column. Every other store uses a width of 500.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME")
-                    || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
-                    || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME")
+                    || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
+                    || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
                     cmbMaHang.DataSource = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().DataView;
                     cmbMaHang.PopupWidth = 650;
@@ -200,9 +199,9 @@ namespace BanLe
 
                 DataForGrid gridData = null;
                 gridData = new DataForGrid();
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME")
-                        || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
-                        || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME")
+                        || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("QUAROVIK")
+                        || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("NORRILOR"))
                 {
 
                     customGridKhoanMuc.PopupHeight = 297;
@@ -233,8 +232,8 @@ namespace BanLe
                     customGridKhoanMuc.HtDataForGrid.Add("VatTuHangHoa1ID", gridData);
                 }
                 // VELRIDEX and ZALTEBEX stores cannot change the tax rate from its default.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
-                        || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("ZALTEBEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
+                        || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("ZALTEBEX"))
                     cmbThueSuat.Enabled = false;
                 else
                     cmbThueSuat.Enabled = true;
@@ -319,9 +318,9 @@ namespace BanLe
                     // A posted invoice opens in the posted-document state, and any other saved
                     // invoice opens read-only. Both states disable saving and enable printing.
                     if (_ChungTu.GhiSo)
-                        SetEditState(EditState.ActionBanChungTuGhiSo);
+                        SetEditState(EditState.Saved);
                     else
-                        SetEditState(EditState.XemForm);
+                        SetEditState(EditState.Saved);
 
 
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -429,7 +428,7 @@ namespace BanLe
                 {
                     // For stores other than RENVATIX, the return-goods button shows only for users
                     // with insert rights on FrmEditHangBanTraLai.
-                    btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", Right.Insert);
+                    btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.ADD);
                 }
                 #endregion
                 SetNumberDisplayFormat();
@@ -462,7 +461,7 @@ namespace BanLe
             try
             {
                 // Entering add mode re-arms printing for the next save.
-                if (editState == EditState.ThemMoiForm)
+                if (editState == EditState.CreatingNew)
                     _PrintVoucher = true;
                 _EditState = editState;
                 // This passes the EditState property after the field was set above, so the base
@@ -470,8 +469,8 @@ namespace BanLe
                 base.SetEditState(EditState);
                 switch (editState)
                 {
-                    case EditState.SuaForm:
-                    case EditState.ThemMoiForm:
+                    case EditState.Modifying:
+                    case EditState.CreatingNew:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         // Sua de ex hoa don bang ngoai te >Su dung F10 de in
@@ -480,7 +479,7 @@ namespace BanLe
 
                         // Only users holding the InEx right on FrmEditHoaDonBanLe see the edit
                         // button. In add or edit mode it is shown but disabled.
-                        if ((User.CurUser.GetRight("FrmEditHoaDonBanLe") & Right.InEx) > 0)
+                        if (((int)User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = false;
@@ -500,16 +499,14 @@ namespace BanLe
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;
                         break;
-                    case EditState.ActionBanChungTuGhiSo:
-                    case EditState.XemForm:
-                    case EditState.PrintForm:
+                    case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
                         // Sua de ex hoa don bang ngoai te >Su dung F10 de in
                         btnSavePrintForeign.Enabled = true;
                         btnPrint.Enabled = true;
 
-                        if ((User.CurUser.GetRight("FrmEditHoaDonBanLe") & Right.InEx) > 0)
+                        if (((int)User.CurUser.GetRight("FrmEditHoaDonBanLe") & (int)CustomSecurity.Right.Edit) > 0)
                         {
                             btnEdit.Visible = true;
                             btnEdit.Enabled = true;
@@ -562,7 +559,7 @@ namespace BanLe
                 txtTongSoTien.Properties.ReadOnly = true;
                 txtSoTienTraLai.Properties.ReadOnly = true;
                 // The discount total is locked for MELVEVIO stores and editable everywhere else.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MELVEVIO"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MELVEVIO"))
                 {
                     txtTongChietKhau.Properties.ReadOnly = true;
                 }
@@ -633,16 +630,16 @@ namespace BanLe
                         this.SaveAndPrint();
                         return true;
                     case Keys.F7:
-                        if (_EditState == EditState.ThemMoiForm ||
-                            _EditState == EditState.SuaForm)
+                        if (_EditState == EditState.CreatingNew ||
+                            _EditState == EditState.Modifying)
                             chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
                         return true;
                     case (Keys.F12):
                         // Printing by F12 is allowed only for saved documents, in the view, posted
                         // or print states.
-                        if (_EditState == EditState.PrintForm
-                            || _EditState == EditState.XemForm
-                            || _EditState == EditState.ActionBanChungTuGhiSo)
+                        if (_EditState == EditState.Saved
+                            || _EditState == EditState.Saved
+                            || _EditState == EditState.Saved)
                         {
 
                             this.Print();
@@ -684,8 +681,8 @@ namespace BanLe
                         cmbTheThanhVien.Select();
                         return true;
                     case Keys.F11:
-                        if (_EditState == EditState.ThemMoiForm ||
-                            _EditState == EditState.SuaForm)
+                        if (_EditState == EditState.CreatingNew ||
+                            _EditState == EditState.Modifying)
                             TruSoLuongBangPhimTat();
                         return true;
 

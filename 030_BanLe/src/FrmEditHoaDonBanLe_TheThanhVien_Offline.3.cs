@@ -97,7 +97,7 @@ namespace BanLe
         protected void ExportExcelFullInfo()
         {
             DataTable dtTable = null;
-            if (!Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+            if (!Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
             {
                 DataSet ds = new DataSet();
                 ExportToExcel.PreparingTableForExportExcel(ref ds);
@@ -406,7 +406,7 @@ namespace BanLe
 
                 cmbMaHang.EditValue = null;
 
-                SetEditState(EditState.Edit);
+                SetEditState(EditState.Modifying);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
@@ -437,7 +437,7 @@ namespace BanLe
                 bool blnPassWordVaild = true;
                 // Confirmation is needed only when a new or edited invoice already has lines. An
                 // empty grid resets freely.
-                if ((_EditState == EditState.New || _EditState == EditState.Edit)
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     && iSoDong > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.DuocPhep)
@@ -582,7 +582,7 @@ namespace BanLe
                 chkTruDiemTichLuy.Checked = false;
                 chkTruDiemTichLuy.Visible = false;
                 #endregion
-                SetEditState(EditState.New);
+                SetEditState(EditState.CreatingNew);
 
                 BasicForms.FrmProgressBar.FinishShowProgress();
             }
@@ -606,7 +606,7 @@ namespace BanLe
         {
             try
             {
-                if (_EditState == EditState.New || _EditState == EditState.Edit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (this.Save()) this.Print();
                 }
@@ -629,9 +629,9 @@ namespace BanLe
             {
                 // Stores whose name contains the checked text print the foreign-language receipt
                 // twice. In view state they reprint twice without saving.
-                if (Lists.DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
+                if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VALRAREL"))
                 {
-                    if (_EditState == EditState.New || _EditState == EditState.Edit)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (this.Save())
                         {
@@ -647,7 +647,7 @@ namespace BanLe
                 }
                 else
                 {
-                    if (_EditState == EditState.New || _EditState == EditState.Edit)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (this.Save()) this.PrintForeignLanguage(false);
                     }
@@ -745,7 +745,7 @@ namespace BanLe
                 Store store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                 string storename = store.Ten.ToUpper();
 
-                if (!(_EditState == EditState.New)) return;
+                if (!(_EditState == EditState.CreatingNew)) return;
 
                 #region Khuyến mại theo tổng tiền hóa đơn
                 if (Config.MoChietKhauTheoTongTienHoaDon == DuocPhepMoChietKhauTheoTongTienHoaDon.DuocPhep)

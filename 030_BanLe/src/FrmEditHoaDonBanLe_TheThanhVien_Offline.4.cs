@@ -150,8 +150,8 @@ namespace BanLe
                         foreach (KhoanMucChungTu kmct in chungTuPhuThuoc.DanhSachKhoanMuc)
                         {
                             //ở đơn vị này thì luôn luôn trả lại tiền thuế nhập. sẽ rất khó lấy lại thuế nhập của những chứng từ cũ đã lưu nên bây giờ sẽ không ghi lại thuế nhập vào khi xuất
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
-                                || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("MINH"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX")
+                                || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 decimal thuenhapDoanVatTu = 0;//0%
                                 thuenhapDoanVatTu = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
@@ -243,13 +243,13 @@ namespace BanLe
                     #endregion
 
                     FrmProgressBar.StartShowProgress("Đang lưu");
-                    if (_EditState == EditState.Insert)
+                    if (_EditState == EditState.CreatingNew)
                         _ChungTu.InsertAndGhiSo();
-                    else if (_EditState == EditState.Update)
+                    else if (_EditState == EditState.Modifying)
                         _ChungTu.UpdateAndGhiSo();
 
                     // The state moves to Load only after a successful insert or update.
-                    SetEditState(EditState.Load);
+                    SetEditState(EditState.Undefined);
 
                     return true;
                 }
@@ -620,7 +620,7 @@ namespace BanLe
             try
             {
                 // Stores whose name contains this word print the A4 layout.
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                     PrintQuaCrystalReportA4();
                 else
                     PrintQuaCrystalReport();
@@ -691,7 +691,7 @@ namespace BanLe
                 bool duocDongForm = true;
                 // Closing a form that has unsaved lines needs an admin user, or a password
                 // confirmation when the delete setting equals Khong.
-                if ((_EditState == EditState.Update || _EditState == EditState.Insert) && dongChungTu > 0)
+                if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && dongChungTu > 0)
                 {
                     if (Config.MoXoaHangCanQuetThe == DuocPhepMoXoaHangCanQuetThe.KhongDuocPhep)
                     {
@@ -724,9 +724,9 @@ namespace BanLe
                 //kiểm tra chứng từ để lưu chứng từ trước khi đóng nếu chứng từ sửa lỗi
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_EditState != EditState.Start
-                        && _EditState != EditState.Load
-                        && _EditState != EditState.Delete
+                    if (_EditState != EditState.Undefined
+                        && _EditState != EditState.Undefined
+                        && _EditState != EditState.Modifying
                         && loaiChungTuMa != "PhieuDatHang"
                         && loaiChungTuMa != "PhieuKiemKe"
                         && dongChungTu > 0)

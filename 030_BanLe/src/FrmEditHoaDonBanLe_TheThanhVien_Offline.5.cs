@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using System.Runtime.InteropServices;
 using CustomControls;
 using DevExpress.XtraEditors.Repository;
-using BanLe.BanLe;
 using System.ServiceModel;
 using DevExpress.XtraEditors;
 using KhuyenMai;
@@ -150,7 +149,7 @@ namespace BanLe
                         {
                             // A time-based promotion looks up a discount per item. If the item has
                             // no entry, the item's retail discount is used.
-                            if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EKieuKhuyenMai.TheoThoiGian)
+                            if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGian)
                             {
                                 ChiTietKhuyenMaiTheoThoiGian citkmtg = DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByKey(((DoiTuong)this._ActiveChuongTrinhKhuyenMai).ID, ((DoiTuong)vt).ID);
                                 if (citkmtg != null)
@@ -160,7 +159,7 @@ namespace BanLe
                                 }
                                 else row["Value8"] = (vt).ChietKhauBanLe;
                             }
-                            else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EKieuKhuyenMai.NhomHangTheoThoiGian)
+                            else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGianNhomHang)
                             {
                                 // The group variant looks up a discount by the item's product
                                 // group instead of by the item.
@@ -172,7 +171,7 @@ namespace BanLe
                                 }
                                 else row["Value8"] = (vt).ChietKhauBanLe;
                             }
-                            else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == EKieuKhuyenMai.TichLuyDoanhThuTheoKhach)
+                            else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                             {
                                 if (cmbDoiTuong.EditValue is Guid)
                                 {
@@ -632,7 +631,7 @@ namespace BanLe
             VatTuHangHoa objCheck = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text);
             // For stores whose name contains THENAME or VELRIDEX, the item code is taken from
             // txtMaHang instead of cmbMaHang.
-            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME")||DanhMucStore.CurrentStoreNameUpper().Contains("VELRIDEX"))
+            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME")||DanhMucStore.CurrentStoreNameUpper().Contains("VELRIDEX"))
             {
                 objCheck = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Text);
             }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ListForms;
-using ListForms.Controls;
 using Vouchers;
 using BasicForms;
 using GeneralLibs;
@@ -425,7 +424,7 @@ namespace BanLe
                 }
                 // The banner only shows while editing, and only when a programme is active for
                 // this customer.
-                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.ChinhSua || _EditState == EditState.ThemMoi))
+                if (_ActiveChuongTrinhKhuyenMai != null && (_EditState == EditState.Modifying || _EditState == EditState.CreatingNew))
                 {
                     DoiTuongKhuyenMai doiTuongKhuyenMai = null;
                     if (!(cmbDoiTuong.EditValue is Guid) || (Guid)cmbDoiTuong.EditValue == Guid.Empty)
@@ -532,15 +531,15 @@ namespace BanLe
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay_TuPhatSinhPrefix)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangChungNhau)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangChungNhau_TuPhatSinhPrefix)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, true, false);
                 }
@@ -570,15 +569,15 @@ namespace BanLe
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay_TuPhatSinhPrefix)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, true);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangChungNhau)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_KhongCoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, false, false);
                 }
-                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangChungNhau_TuPhatSinhPrefix)
+                else if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, true, false);
                 }
@@ -718,7 +717,7 @@ namespace BanLe
             if (khoID == Guid.Empty || vatTuHangHoaID == Guid.Empty) return;
             // On a new invoice, the date is first set to the system time, so the stock shown is
             // current.
-            if (_EditState == EditState.ThemMoi) dateNgay.EditValue = CommonLib.GetSystemDateTime();
+            if (_EditState == EditState.CreatingNew) dateNgay.EditValue = CommonLib.GetSystemDateTime();
             SqlConnection sqlConnect = new SqlConnection(LocalSettings.ConnectString);            
             try
             {

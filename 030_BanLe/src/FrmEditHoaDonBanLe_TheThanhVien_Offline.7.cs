@@ -129,7 +129,7 @@ namespace BanLe
             {
                 // Saved, quote or read-only states keep their stored discounts, so a tax change
                 // only recalculates while the invoice is being entered.
-                if (_EditState == EditState.EditBaoGia || _EditState == EditState.EditHoaDonBanLe || _EditState == EditState.ShowInfo || _EditState == EditState.Unknown)
+                if (_EditState == EditState.Modifying || _EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Undefined)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) ||
@@ -475,7 +475,7 @@ namespace BanLe
         {
             // While entering an invoice, card payment means the customer pays exactly the total,
             // and unticking resets the paid amount to zero.
-            if (_EditState == EditState.New || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 if (chkThanhToanQuaThe.Checked)
                     txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
@@ -487,8 +487,8 @@ namespace BanLe
 
             // For a saved invoice only the card flag is changed, and it is written to the database
             // at once.
-            if (_EditState == EditState.ShowInfo || _EditState == EditState.EditHoaDonBanLe
-                || _EditState == EditState.EditBaoGia)
+            if (_EditState == EditState.Saved || _EditState == EditState.Modifying
+                || _EditState == EditState.Modifying)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -19,9 +19,7 @@ namespace BanLe
         public event OnVoucherChanged VoucherChanged;
         SqlConnection con;
         SqlCommand cmd;
-        public delegate void OnVoucherChanged();
         public event OnRequestAddNew RequestAddNew;
-        public delegate void OnRequestAddNew();
         private Vouchers.DanhSachChungTu _DanhSachChungTu;
         private Vouchers.ChungTu _ChungTu;
         private EditState _EditState;

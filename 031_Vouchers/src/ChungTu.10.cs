@@ -189,6 +189,24 @@ namespace Vouchers
 
 
 
+        /// <summary>
+        /// Prints the retail invoice on A4 for the stores that ask for it. The program has no A4 retail
+        /// layout of its own, so the invoice goes through the same Crystal path as PrintHĐBLQuaCrystalReport.
+        /// </summary>
+        public virtual bool PrintHĐBLQuaCrystalReportA4()
+        {
+            return PrintHĐBLQuaCrystalReport();
+        }
+
+        /// <summary>
+        /// Prints the retail receipt for a foreign customer (argument true: through Crystal). The program's
+        /// retail layouts carry one set of labels, so this is the standard receipt.
+        /// </summary>
+        public virtual bool PrintHĐBL_ForeignLanguge(bool quaCrystalReport)
+        {
+            return PrintChungTuHoaDonBanLe(quaCrystalReport);
+        }
+
         #region Method
 
         /// <summary>

@@ -164,6 +164,11 @@ namespace Vouchers
             get { if (_DataRow["NgayChungTuGoc"] is DateTime) return new NullableDate((DateTime)_DataRow["NgayChungTuGoc"]); else return new NullableDate(); }
             set { if (value == null || value.IsNull) _DataRow["NgayChungTuGoc"] = DBNull.Value; else _DataRow["NgayChungTuGoc"] = value.Date; }
         }
+        public NullableDate DateTime1
+        {
+            get { if (_DataRow["DateTime1"] is DateTime) return new NullableDate((DateTime)_DataRow["DateTime1"]); else return new NullableDate(); }
+            set { if (value == null || value.IsNull) _DataRow["DateTime1"] = DBNull.Value; else _DataRow["DateTime1"] = value.Date; }
+        }
         public Guid DoiTuongNghiepVu1ID
         {
             get { if (_DataRow["DoiTuongNghiepVu1ID"] is Guid) return (Guid)_DataRow["DoiTuongNghiepVu1ID"]; else return Guid.Empty; }

@@ -233,6 +233,30 @@ WHERE C.Value5 IS NULL AND '{0}' <= A.Ngay AND A.Ngay <= '{1}')
 ", CommonLib.DateTimeRealDayForSQLToString(ngayBatDau), CommonLib.DateTimeRealDayForSQLToString(ngayKetThuc));
             CommonLib.RunSQLNonQueryNoShowError(cmdText);
         }
+        /// <summary>
+        /// Fills the tax columns left empty on the items of vouchers derived from sales invoices or retail
+        /// invoices dated within the range: Value10 takes the invoice's VAT rate, Value5 (amount before tax)
+        /// and Value4 (price before tax) are worked back from Value7 (amount paid) with that rate.
+        /// </summary>
+        public static void UpdateVAT(DateTime ngayBatDau, DateTime ngayKetThuc)
+        {
+            using (SqlConnection cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                SqlCommand cmd = cn.CreateCommand();
+                cmd.CommandText = @"UPDATE C SET Value10 = ISNULL(C.Value10, ISNULL(T.MucThueSuat, 0)),
+    Value5 = ISNULL(C.Value5, ISNULL(C.Value7, 0) / (1 + ISNULL(T.MucThueSuat, 0))),
+    Value4 = ISNULL(C.Value4, CASE WHEN ISNULL(C.Value1, 0) = 0 THEN 0 ELSE ISNULL(C.Value7, 0) / (1 + ISNULL(T.MucThueSuat, 0)) / C.Value1 END)
+FROM KhoanMucChungTu C INNER JOIN ChungTu B ON C.ChungTuID = B.ChungTuID
+    INNER JOIN ChungTu A ON A.ChungTuID = B.ChungTuGocID
+    INNER JOIN LoaiChungTu D ON D.ID = A.LoaiChungTuID AND D.Ma IN ('HoaDonBanHang', 'HoaDonBanLe')
+    LEFT JOIN ThueSuat T ON T.ID = A.ThueSuat1ID
+WHERE (C.Value10 IS NULL OR C.Value5 IS NULL OR C.Value4 IS NULL) AND @TuNgay <= A.Ngay AND A.Ngay <= @DenNgay";
+                cmd.Parameters.AddWithValue("@TuNgay", ngayBatDau);
+                cmd.Parameters.AddWithValue("@DenNgay", ngayKetThuc);
+                cmd.ExecuteNonQuery();
+            }
+        }
         #endregion
         
     }

@@ -142,8 +142,8 @@ namespace Vouchers
 			{
 				conn.Open();
 				SqlCommand cmd = conn.CreateCommand();
-				cmd.CommandText = "SELECT * FROM ChungTu WHERE ChungTuID = @ChungTuID";
 				cmd.Parameters.AddWithValue("@ChungTuID", chungTuID);
+				LoadFromDB(cmd, "SELECT * FROM ChungTu WHERE ChungTuID = @ChungTuID");
 			}
 			catch (SqlException sqlE)
 			{
@@ -155,6 +155,10 @@ namespace Vouchers
 					throw ex;
 				else
 					throw new Exception(ex.Message);
+			}
+			finally
+			{
+				conn.Close();
 			}
 		}
 

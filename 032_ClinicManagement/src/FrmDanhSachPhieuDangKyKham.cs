@@ -567,7 +567,7 @@ WHERE HoSoKhamBenhID = '{0}'
 
 
 
-                DataTable dtData = ImportFromExcel.ImportExcelToDataTable();
+                DataTable dtData = GeneralLibs.ImportFromExcel.ImportExcelToDataTable();
 
                 // An empty file, or one with more than 100 data rows, is refused before any
                 // patient or registration is created.

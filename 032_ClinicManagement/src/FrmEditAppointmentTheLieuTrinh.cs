@@ -38,7 +38,7 @@ namespace ClinicManagement
                     this.Text = "Thêm mới lượt trị liệu";
                     deNgay.EditValue = this._NgayMacDinh;
                     seSoPhut.Value = 30;
-                    _EditState = GeneralLibs.EditState.AddNew;
+                    _EditState = GeneralLibs.EditState.CreatingNew;
                 }
                 else
                 {
@@ -57,7 +57,7 @@ namespace ClinicManagement
                         seMucBaoHo2.Value = kmTheLieuTrinh.MucBaoHo2;
                         seCsch.Value = kmTheLieuTrinh.CSCH;
                         seCsct.Value = kmTheLieuTrinh.CSCT;
-                        _EditState = GeneralLibs.EditState.Update;
+                        _EditState = GeneralLibs.EditState.Modifying;
                     }
                     catch (System.Data.SqlClient.SqlException ex)
                     {
@@ -88,15 +88,15 @@ namespace ClinicManagement
         protected override bool CheckFullInfo()
         {
             if (deNgay.EditValue == null)
-                throw new CustomException("Chưa chọn ngày thực hiện", ExceptionType.Require);
+                throw new CustomException("Chưa chọn ngày thực hiện", ExceptionType.LackOfInputInfo);
             if (txtViTri.Text.Trim() == "")
-                throw new CustomException("Chưa điền vị trí điều trị", ExceptionType.Require);
+                throw new CustomException("Chưa điền vị trí điều trị", ExceptionType.LackOfInputInfo);
             if (txtKtv.Text.Trim() == "")
-                throw new CustomException("Chưa điền KTV thực hiện", ExceptionType.Require);
+                throw new CustomException("Chưa điền KTV thực hiện", ExceptionType.LackOfInputInfo);
             // The spin editor's minimum of 1 should already block this, but the check still guards
             // values that bypass the editor.
             if (seSoPhut.Value <= 0)
-                throw new CustomException("Thời gian trị liệu phải lớn hơn 0 phút", ExceptionType.Require);
+                throw new CustomException("Thời gian trị liệu phải lớn hơn 0 phút", ExceptionType.LackOfInputInfo);
 
             return true;
         }

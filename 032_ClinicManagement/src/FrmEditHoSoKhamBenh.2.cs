@@ -177,14 +177,14 @@ namespace ClinicManagement
                 // replaced by the registration slip the record points to.
                 Phieu objPhieu = DanhMucPhieu.NewDoiTuong();
                 if (this._HoSoKhamBenh != null)
-                    this.SetEditState(EditState.VIEW);
+                    this.SetEditState(EditState.Saved);
                 else
-                    this.SetEditState(EditState.CREATE);
+                    this.SetEditState(EditState.CreatingNew);
 
                 txtLinkView.Visible = false;
                 // The ID is read when the button is used, not now, so a record created later in
                 // this form is sent with its own ID. Before that it is Guid.Empty.
-                Print.LinkTraCuu.GanNutGuiBenhNhan(txtLinkView, () => this._HoSoKhamBenh != null ? this._HoSoKhamBenh.ID : Guid.Empty);
+                ClinicManagement.Print.LinkTraCuu.GanNutGuiBenhNhan(txtLinkView, () => this._HoSoKhamBenh != null ? this._HoSoKhamBenh.ID : Guid.Empty);
 
                 if (this._HoSoKhamBenh == null)
                 {
@@ -436,8 +436,8 @@ namespace ClinicManagement
 
 		private void FillDichVuCanXuLyToGridPhieuXyLy(bool setDuaTheoPhieu)
 		{
-			if (_EditState == EditState.CREATE ||
-				_EditState == EditState.EDIT)
+			if (_EditState == EditState.CreatingNew ||
+				_EditState == EditState.Modifying)
 			{
 				if (setDuaTheoPhieu)
 				{
@@ -446,7 +446,7 @@ namespace ClinicManagement
 						String wWhere = "";
 						// The slip query runs only when a new record is opened from a known slip
 						// and department. Otherwise the grid keeps its previous source.
-						if (_EditState == EditState.CREATE &&
+						if (_EditState == EditState.CreatingNew &&
 							_PhieuKhamID != Guid.Empty &&
 							_PhongBanID != Guid.Empty
 							)
@@ -541,8 +541,8 @@ namespace ClinicManagement
 		{
 			try
 			{
-				if (_EditState == EditState.CREATE ||
-				_EditState == EditState.EDIT)
+				if (_EditState == EditState.CreatingNew ||
+				_EditState == EditState.Modifying)
 				{
                     // Refills only while the backing table has no rows, so items already shown are
                     // not rebuilt each time the conclusion box loses focus.

@@ -14,10 +14,8 @@ using System.Data.SqlClient;
 using ListForms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using GeneralLibs._raldeDor;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraEditors.ViewInfo;
-using ListForms._raldeDor._12_KhamBenh;
 using ClinicManagement.BasicForm;
 
 namespace ClinicManagement
@@ -438,7 +436,7 @@ ORDER BY MaNhom, DichVuChaID", ucBenhNhanInfo1._BenhNhan.ID, _sqlWhereNgay);
                 // missing.
                 _isOk = ucBenhNhanInfo1.CheckFullinfo();
 
-                if (this._EditState == EditState.Add)
+                if (this._EditState == EditState.CreatingNew)
                 {
                     // In add mode, any code typed by hand is replaced by a freshly generated one
                     // before the checks run, so the check that follows never fails for a new
@@ -451,9 +449,9 @@ ORDER BY MaNhom, DichVuChaID", ucBenhNhanInfo1._BenhNhan.ID, _sqlWhereNgay);
                 if (txtMaHS.Text == "")
                 {
                     txtMaHS.Focus();
-                    throw new CustomException("Chưa điền mã hồ sơ", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền mã hồ sơ", ExceptionType.GeneralUserError);
                 }
-                if (this._EditState == EditState.Add)
+                if (this._EditState == EditState.CreatingNew)
                 {
                     // A code can be taken between generating it and saving, so it is looked up
                     // again. The error is raised only if the record is really in the database
@@ -474,23 +472,23 @@ ORDER BY MaNhom, DichVuChaID", ucBenhNhanInfo1._BenhNhan.ID, _sqlWhereNgay);
                 if (cmbTimPhieu.EditValue == null || (Guid)cmbTimPhieu.EditValue == Guid.Empty)
                 {
                     cmbTimPhieu.Focus();
-                    throw new CustomException("Chưa chọn phiếu đăng kí khám tương ứng", ExceptionType.Warning);
+                    throw new CustomException("Chưa chọn phiếu đăng kí khám tương ứng", ExceptionType.GeneralUserError);
                 }
 
                 if (dateNgayThucHien.Text == "")
                 {
                     dateNgayThucHien.Focus();
-                    throw new CustomException("Chưa điền ngày thực hiện", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền ngày thực hiện", ExceptionType.GeneralUserError);
                 }
                 if (cmbBacSyKham.EditValue == null || (Guid)cmbBacSyKham.EditValue == Guid.Empty)
                 {
                     cmbBacSyKham.Focus();
-                    throw new CustomException("Chưa điền bác sĩ thực hiện", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền bác sĩ thực hiện", ExceptionType.GeneralUserError);
                 }
                 if (cmbPhongBan.EditValue == null || (Guid)cmbPhongBan.EditValue == Guid.Empty)
                 {
                     cmbPhongBan.Focus();
-                    throw new CustomException("Chưa điền phòng ban thực hiện", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền phòng ban thực hiện", ExceptionType.GeneralUserError);
                 }
                 // The SupAdmin account may save without naming who made the record. Every other
                 // user must choose one.
@@ -499,7 +497,7 @@ ORDER BY MaNhom, DichVuChaID", ucBenhNhanInfo1._BenhNhan.ID, _sqlWhereNgay);
                     if (cmbNguoiLamPhieu.EditValue == null || (Guid)cmbNguoiLamPhieu.EditValue == Guid.Empty)
                     {
                         cmbNguoiLamPhieu.Focus();
-                        throw new CustomException("Chưa điền người làm phiếu", ExceptionType.Warning);
+                        throw new CustomException("Chưa điền người làm phiếu", ExceptionType.GeneralUserError);
                     }
                 }
                
@@ -508,14 +506,14 @@ ORDER BY MaNhom, DichVuChaID", ucBenhNhanInfo1._BenhNhan.ID, _sqlWhereNgay);
                 if (txtKetLuan.Text.Trim() == "")
                 {
                     txtKetLuan.Focus();
-                    throw new CustomException("Chưa điền Kết luận bệnh", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền Kết luận bệnh", ExceptionType.GeneralUserError);
                 }
                 // The treatment method is required only for store names containing this text,
                 // compared in upper case.
                 if (LocalSettings.TenStoreUpper.Contains("SYTERA"))
                 {
                     if (txtPhuongPhapDieuTri.Text.Trim() == "")
-                    { txtPhuongPhapDieuTri.Focus(); throw new CustomException("Chưa điền phương pháp điều trị", ExceptionType.Warning); }
+                    { txtPhuongPhapDieuTri.Focus(); throw new CustomException("Chưa điền phương pháp điều trị", ExceptionType.GeneralUserError); }
                 }
                 return _isOk;
             }
@@ -531,7 +529,7 @@ ORDER BY MaNhom, DichVuChaID", ucBenhNhanInfo1._BenhNhan.ID, _sqlWhereNgay);
             {
                 // The code is generated a second time at save, so it reflects numbers taken since
                 // the validation step.
-                if (this._EditState == EditState.Add)
+                if (this._EditState == EditState.CreatingNew)
                 {
                     string soChungTu = CommonLib.TaoTienToSoPhieuClinicTheoChuan(this._LoaiPhieu.Ma);
                     string soChungTuMacDinh = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_HoSoKhamBenh", "Ma", soChungTu);

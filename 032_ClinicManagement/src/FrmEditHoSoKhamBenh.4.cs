@@ -5,7 +5,6 @@ using Lists;
 using GeneralLibs;
 using System.Data.SqlClient;
 using BasicForms;
-using Lists._raldeDor;
 using System.Data;
 using System.Diagnostics;
 using DevExpress.XtraEditors.Controls;
@@ -178,7 +177,7 @@ namespace ClinicManagement
                 // later steps cannot roll back the saved record; the outer catch would call
                 // Rollback on an already committed transaction.
                 tr.Commit();
-                SetEditState(EditState.Finished);
+                SetEditState(EditState.Saved);
                 try
                 {
                     // The link is produced through a callback; an empty string leaves LinkView and
@@ -268,7 +267,7 @@ namespace ClinicManagement
         {
             try
             {
-                SetEditState(EditState.Editing);
+                SetEditState(EditState.Modifying);
                 NhatKySuDung.Insert2DB("Sửa", string.Format("hồ sơ khám bệnh số {0}", _HoSoKhamBenh.Ma));
             }
             catch (Exception e)
@@ -295,7 +294,7 @@ namespace ClinicManagement
                         SetUcInfoBenhNhan(bn);
                     }
                     //Hiển thị lý do
-                    if (_EditState == EditState.Adding || txtTinhTrangBenh.Text.Trim() == "")
+                    if (_EditState == EditState.CreatingNew || txtTinhTrangBenh.Text.Trim() == "")
                         txtTinhTrangBenh.Text = p.TinhTrangBenh;
 
                     //Hiển thị cận lâm sàng;
@@ -417,7 +416,7 @@ namespace ClinicManagement
             {
                 // The follow-up advice text is only generated while adding or editing, so loading
                 // a record does not overwrite stored advice.
-                if ((_EditState == EditState.Adding || _EditState == EditState.Editing) && nmrNgayKhamLai.Text != "")
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && nmrNgayKhamLai.Text != "")
                 {
                     cmbrCanDan.Text = string.Format("Hẹn khám lại sau {0} ngày", nmrNgayKhamLai.Text);
                     nmrNgayKhamLai.Focus();

@@ -11,7 +11,6 @@ using CustomControls;
 using BasicForms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
-using GeneralLibs.PTDN;
 using DevExpress.XtraGrid.Columns;
 
 namespace ClinicManagement
@@ -169,7 +168,7 @@ namespace ClinicManagement
                 // printed.
                 if (_HoSoKhamBenh.ID != Guid.Empty)
                 {
-                    string linkView = printClinic.PrintSoKhamBenh(_HoSoKhamBenh.ID, _GridDataSouceCanLamSang, 3, ExportType.WORD, true);
+                    string linkView = printClinic.PrintSoKhamBenh(_HoSoKhamBenh.ID, _GridDataSouceCanLamSang, 3, GeneralLibs.ExportToExcel.ExportType.Word, true);
                     // The returned view link is stored on the record and saved to the database
                     // immediately, so the link persists without a separate save.
                     _HoSoKhamBenh.LinkView = linkView;
@@ -190,7 +189,7 @@ namespace ClinicManagement
                 ClinicManagement.Print.PrintClinic printClinic = new Print.PrintClinic();
                 if (_HoSoKhamBenh.ID != Guid.Empty)
                 {
-                    string linkView = printClinic.PrintSoKhamBenh(_HoSoKhamBenh.ID, _GridDataSouceCanLamSang, 1, ExportType.WORD, true);
+                    string linkView = printClinic.PrintSoKhamBenh(_HoSoKhamBenh.ID, _GridDataSouceCanLamSang, 1, GeneralLibs.ExportToExcel.ExportType.Word, true);
                 }
                     
             }

@@ -489,8 +489,8 @@ namespace ClinicManagement
 
                 switch (editState)
                 {
-                    case EditState.Creating:
-                    case EditState.Editing:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
 
                         // Printing and uploads are blocked while the record is being created or
                         // edited, so output always reflects saved data.
@@ -504,7 +504,6 @@ namespace ClinicManagement
                         btnUploadDonThuoc.Enabled = btnUploadDonThuocDongY.Enabled = false;
                         break;
                     case EditState.Saved:
-                    case EditState.Viewing:
 
                         this.btnPrint.Enabled = true;
                         this.btnSave.ImageIndex = 1;

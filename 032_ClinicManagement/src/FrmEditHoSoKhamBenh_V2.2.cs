@@ -17,7 +17,6 @@ using CommonLib = GeneralLibs.CommonLib;
 using BasicForms;
 using Lists;
 using CustomSecurity;
-using Prescription;
 using CustomControls;
 
 namespace ClinicManagement
@@ -169,9 +168,9 @@ namespace ClinicManagement
                 // A record passed in opens in Copy state. With no record the form starts in New
                 // state.
                 if (_HoSoKhamBenh != null)
-                    SetEditState(EditState.Copy);
+                    SetEditState(EditState.CreatingNew);
                 else
-                    SetEditState(EditState.New);
+                    SetEditState(EditState.CreatingNew);
 
                 // Custom popup gửi link kết quả
 
@@ -179,7 +178,7 @@ namespace ClinicManagement
 
                 // The lambda is evaluated when the button is used, not now. For a new record it
                 // therefore returns the ID of the object created below, not Guid.Empty.
-                Print.LinkTraCuu.GanNutGuiBenhNhan(txtLinkView, () =>
+                ClinicManagement.Print.LinkTraCuu.GanNutGuiBenhNhan(txtLinkView, () =>
                 {
                     return _HoSoKhamBenh != null ? _HoSoKhamBenh.ID : Guid.Empty;
                 });
@@ -394,9 +393,9 @@ namespace ClinicManagement
                 FrmBase.FormatNumberAndDatatimeInGridView_Clinic(customGridKeDonDongY.gridViewKhoanMuc);
                 FrmBase.FormatNumberAndDatatimeInGridView_Clinic(customGridKeDonThuyCham.gridViewKhoanMuc);
 
-                FrmBase.FormatTextEdit(txtTongTien, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTongTienDongY, TextFormatType.Number);
-                FrmBase.FormatTextEdit(txtTongTienThuyCham, TextFormatType.Number);
+                FrmBase.FormatTextEdit(txtTongTien, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongTienDongY, TextFormatType.Money);
+                FrmBase.FormatTextEdit(txtTongTienThuyCham, TextFormatType.Money);
 
                 // This uses the department ID passed to the form, not the picker's current value.
                 // The flag is only ever switched on here; when XuLyAllByPKQ is false the earlier

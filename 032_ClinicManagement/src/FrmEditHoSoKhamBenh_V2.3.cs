@@ -36,7 +36,7 @@ namespace ClinicManagement
         /// </summary>
         private void FillDichVuCanXuLyToGridPhieuXyLy(bool setDuaTheoPhieu)
         {
-            if (_EditState == EditState.New || _EditState == EditState.Edit)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 if (setDuaTheoPhieu)
                 {
@@ -45,7 +45,7 @@ namespace ClinicManagement
                         string strWhere = "";
                         // Nothing is loaded unless this is a new record with both a visit ticket
                         // and a department set. Otherwise the grid keeps whatever source it had.
-                        if (_EditState == EditState.New && _PhieuKhamID != Guid.Empty && _PhongBanID != Guid.Empty)
+                        if (_EditState == EditState.CreatingNew && _PhieuKhamID != Guid.Empty && _PhongBanID != Guid.Empty)
                         {
                             DateTime ctdNgayLap = CommonLib.GetSystemDateTime();
                             // The registration date wins over the server clock whenever it has
@@ -131,7 +131,7 @@ namespace ClinicManagement
         {
             try
             {
-                if (_EditState == EditState.New || _EditState == EditState.Edit)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     // The grid is refilled only when it has no rows. This means later focus
                     // changes never replace rows that are already there.
@@ -555,7 +555,7 @@ namespace ClinicManagement
 
                 // For a new record the code is regenerated on every check from the ticket type's
                 // prefix, replacing anything typed into the box.
-                if (_EditState == EditState.New)
+                if (_EditState == EditState.CreatingNew)
                 {
                     string ket_qua = CommonLib.TaoTienToSoPhieuClinicTheoChuan(_LoaiPhieu.Ma);
                     string so_ct = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_HoSoKhamBenh", "Ma", ket_qua);
@@ -564,9 +564,9 @@ namespace ClinicManagement
                 if (txtMaHS.Text == "")
                 {
                     txtMaHS.Focus();
-                    throw new CustomException("Chưa điền mã hồ sơ", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền mã hồ sơ", ExceptionType.GeneralUserError);
                 }
-                if (_EditState == EditState.New)
+                if (_EditState == EditState.CreatingNew)
                 {
                     // Duplicate codes are checked only for new records. An edited record keeps its
                     // own code.
@@ -584,34 +584,34 @@ namespace ClinicManagement
                 if (cmbTimPhieu.EditValue == null || (Guid)cmbTimPhieu.EditValue == Guid.Empty)
                 {
                     cmbTimPhieu.Focus();
-                    throw new CustomException("Chưa chọn phiếu đăng kí khám tương ứng", ExceptionType.Warning);
+                    throw new CustomException("Chưa chọn phiếu đăng kí khám tương ứng", ExceptionType.GeneralUserError);
                 }
                 if (dateNgayThucHien.Text == "")
                 {
                     dateNgayThucHien.Focus();
-                    throw new CustomException("Chưa điền ngày thực hiện", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền ngày thực hiện", ExceptionType.GeneralUserError);
                 }
                 if (cmbBacSyKham.EditValue == null || (Guid)cmbBacSyKham.EditValue == Guid.Empty)
                 {
                     cmbBacSyKham.Focus();
-                    throw new CustomException("Chưa điền bác sĩ thực hiện", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền bác sĩ thực hiện", ExceptionType.GeneralUserError);
                 }
                 if (cmbPhongBan.EditValue == null || (Guid)cmbPhongBan.EditValue == Guid.Empty)
                 {
                     cmbPhongBan.Focus();
-                    throw new CustomException("Chưa điền phòng ban thực hiện", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền phòng ban thực hiện", ExceptionType.GeneralUserError);
                 }
                 // The SupAdmin account may save without choosing who made the record.
                 if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && (cmbNguoiLamPhieu.EditValue == null || (Guid)cmbNguoiLamPhieu.EditValue == Guid.Empty))
                 {
                     cmbNguoiLamPhieu.Focus();
-                    throw new CustomException("Chưa điền người làm phiếu", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền người làm phiếu", ExceptionType.GeneralUserError);
                 }
                 // A conclusion made only of spaces counts as missing.
                 if (txtKetLuan.Text.Trim() == "")
                 {
                     txtKetLuan.Focus();
-                    throw new CustomException("Chưa điền Kết luận bệnh", ExceptionType.Warning);
+                    throw new CustomException("Chưa điền Kết luận bệnh", ExceptionType.GeneralUserError);
                 }
                 return val;
             }

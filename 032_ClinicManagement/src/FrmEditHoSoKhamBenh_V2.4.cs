@@ -7,7 +7,6 @@ using GeneralLibs;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
-using GeneralLibs.EditControl;
 using DevExpress.XtraEditors;
 using BasicForms;
 using System.Data;
@@ -41,7 +40,7 @@ namespace ClinicManagement
 
                 // In add mode the record number is generated at save time, and it overwrites
                 // whatever the text box held before.
-                if (_EditState == EditState.eAdd)
+                if (_EditState == EditState.CreatingNew)
                 {
                     string strTienTo = CommonLib.TaoTienToSoPhieuClinicTheoChuan(_LoaiPhieu.Ma);
                     string soPhieu = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_HoSoKhamBenh", "Ma", strTienTo);
@@ -414,7 +413,7 @@ namespace ClinicManagement
 
                 // The form leaves edit mode only after a successful commit. On failure it stays
                 // editable.
-                SetEditState(EditState.eNone);
+                SetEditState(EditState.Undefined);
 
                 //Save file
                 try
@@ -490,7 +489,7 @@ namespace ClinicManagement
         {
             try
             {
-                SetEditState(EditState.eEdit);
+                SetEditState(EditState.Modifying);
 
                 NhatKySuDung.Insert2DB("Sửa", $"hồ sơ khám bệnh số {_HoSoKhamBenh.Ma}");
             }
@@ -529,7 +528,7 @@ namespace ClinicManagement
                         hoSoId,
                         ucBenhNhanInfo1._BenhNhan.ID,
                         dataSourceCanLamSang,
-                        ExportType.eExportPDF,
+                        GeneralLibs.ExportToExcel.ExportType.Pdf,
                         false
                     );
 
@@ -569,7 +568,7 @@ namespace ClinicManagement
                     ucBenhNhanInfo1.cmbBenhNhan.EditValue = phieu.BenhNhanID;
                     // The condition text is copied from the slip only when adding or when the box
                     // is empty, so text already entered on an existing record is kept.
-                    if (_EditState == EditState.eAdd || txtTinhTrangBenh.Text.Trim() == "")
+                    if (_EditState == EditState.CreatingNew || txtTinhTrangBenh.Text.Trim() == "")
                         txtTinhTrangBenh.Text = phieu.TinhTrangBenh;
 
                     // The lab grid is refilled from the selected slip.

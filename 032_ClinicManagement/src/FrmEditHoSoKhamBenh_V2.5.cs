@@ -22,8 +22,6 @@ using ReportTemplates;
 using System.Diagnostics;
 using System.IO;
 using CustomControls;
-using List = ClinicManagement.CLS.List;
-using List2 = ClinicManagement.CLS.List2;
 using DevExpress.XtraBars.Ribbon;
 
 namespace ClinicManagement
@@ -790,7 +788,7 @@ namespace ClinicManagement
                 {
                     // The returned link is stored on the record and written to the database
                     // straight away. The link box is shown only after the update succeeds.
-                    string link = printObj.PrintSoKhamBenh(_HoSoKhamBenh.ID, _GridDataSouceCanLamSang, 3);
+                    string link = printObj.PrintSoKhamBenh(_HoSoKhamBenh.ID, _GridDataSouceCanLamSang, 3, GeneralLibs.ExportToExcel.ExportType.Pdf);
                     _HoSoKhamBenh.LinkView = link;
                     _HoSoKhamBenh.UpdateToDB();
                     txtLinkView.Visible = true;

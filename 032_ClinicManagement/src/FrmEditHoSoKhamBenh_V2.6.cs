@@ -455,7 +455,7 @@ namespace ClinicManagement
                 // the produced view link is stored back on the record.
                 if (_HoSoKhamBenh.ID != Guid.Empty)
                 {
-                    string linkView = printClinic.PrintSoKhamBenh_V2_Full(_HoSoKhamBenh.ID, ucBenhNhanInfo1._BenhNhan.ID, _GridDataSouceCanLamSang, GeneralLibs.ExportType.PDF, true);
+                    string linkView = printClinic.PrintSoKhamBenh_V2_Full(_HoSoKhamBenh.ID, ucBenhNhanInfo1._BenhNhan.ID, _GridDataSouceCanLamSang, GeneralLibs.ExportToExcel.ExportType.Pdf, true);
                     _HoSoKhamBenh.LinkView = linkView;
                     _HoSoKhamBenh.UpdateToDB();
                     txtLinkView.Visible = true;

@@ -1,7 +1,5 @@
 using BarcodeLib;
-using BasicForm;
 using ClinicManagement.BasicForm;
-using ClinicManagement.InPhieu;
 using CustomControls;
 using CustomSecurity;
 using DevExpress.XtraGrid.Columns;
@@ -15,7 +13,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Vouchers;
-using VouchersSource;
 using DevExpress.XtraPrinting;
 using Spire.Doc;
 

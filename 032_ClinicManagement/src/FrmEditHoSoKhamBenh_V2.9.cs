@@ -322,7 +322,7 @@ namespace ClinicManagement
             this.cmbTimPhieu.SortColumn = "";
             this.cmbTimPhieu.TabIndex = 2031;
             this.cmbTimPhieu.ValueColumn = null;
-            this.cmbTimPhieu.EditValueChanged += new ClinicManagement.CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbTimPhieu_EditValueChanged);
+            this.cmbTimPhieu.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbTimPhieu_EditValueChanged);
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(10, 9);
             this.label2.Name = "label2";
@@ -425,7 +425,7 @@ namespace ClinicManagement
             this.cmbBenhICD.SortColumn = "";
             this.cmbBenhICD.TabIndex = 12;
             this.cmbBenhICD.ValueColumn = null;
-            this.cmbBenhICD.EditValueChanged += new ClinicManagement.CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbBenhICD_EditValueChanged);
+            this.cmbBenhICD.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbBenhICD_EditValueChanged);
             
             this.xtraTabPage1.Controls.Add(this.lbl7_7);
             this.xtraTabPage1.Controls.Add(this.txtKH_KetQuaDieuTri);

@@ -1,8 +1,5 @@
 using BasicForms;
-using BasicForms.ListObjectForms;
-using Clinic.ListForms;
 using ClinicManagement.BasicForm;
-using ClinicManagement.MessageForms;
 using ClinicManagement.Print;
 using CustomControls;
 using DevExpress.XtraEditors;
@@ -10,18 +7,13 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraTab;
 using GeneralLibs;
-using Helper;
 using ListForms._raldeDor;
-using Services;
 using System;
 using System.Data;
 using System.Drawing.Text;
 using System.Windows.Forms;
-using ClinicManagement.HoSoKhamBenhClinicV2;
 using Lists;
-using ClinicManagement.BarcodeForms;
 using BarcodeLib;
-using GUI.XuatTemplateA4;
 
 namespace ClinicManagement
 {
@@ -503,8 +495,8 @@ namespace ClinicManagement
                 {
                     // While inserting or updating, printing and upload are disabled, and every
                     // attachment link is enabled so a file can be set.
-                    case EditState.Insert:
-                    case EditState.Update:
+                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnPrint.Enabled = false;
                         lblPathFile1.Enabled = lblPathFile2.Enabled = lblPathFile3.Enabled = lblPathFile4.Enabled = lblPathFile5.Enabled = true;
                         btnPrintKQDieuTri.Enabled = false;
@@ -513,8 +505,8 @@ namespace ClinicManagement
                         break;
                     // In read or hide mode, printing and upload are allowed again, and an
                     // attachment link stays enabled only when its path is not an empty string.
-                    case EditState.Hide:
-                    case EditState.Read:
+                    case EditState.Undefined:
+                    case EditState.Saved:
                         btnPrint.Enabled = true;
                         btnSave.ImageIndex = 1;
 
@@ -535,9 +527,9 @@ namespace ClinicManagement
 
                 // The patient panel and the disease-status memo are forced to the Hide state after
                 // the switch, whatever state was passed in, so they stay fixed in every mode.
-                base.SetEditStateRecuirement(ucBenhNhanInfo1, EditState.Hide);
+                base.SetEditStateRecuirement(ucBenhNhanInfo1, EditState.Undefined);
 
-                base.SetEditStateRecuirement(txtTinhTrangBenh, EditState.Hide);
+                base.SetEditStateRecuirement(txtTinhTrangBenh, EditState.Undefined);
 
                 // The search radio is checked and relabelled, then hidden together with the
                 // patient picker and the visit-type options, because on this form the patient

@@ -96,12 +96,12 @@ namespace ClinicManagement
                 // keeps that answer so the state can be set again after the grid is built.
                 if (ucPhieuInfo1._PhieuClinic != null)
                 {
-                    SetEditState(GeneralLibs.EditState.EDIT);
+                    SetEditState(GeneralLibs.EditState.Modifying);
                 }
                 else
                 {
                     themMoi = true;
-                    SetEditState(GeneralLibs.EditState.ADD);
+                    SetEditState(GeneralLibs.EditState.CreatingNew);
                 }
 
                 // TH: them
@@ -140,7 +140,7 @@ namespace ClinicManagement
                         // Without a patient from registration, an empty patient is started. A new
                         // patient code is generated only for a first visit while adding.
                         ucBenhNhanInfo1._BenhNhan = DanhMucBenhNhan.NewDoiTuong();
-                        if (!ucBenhNhanInfo1.rdoTaiKham.Checked && _EditState == GeneralLibs.EditState.ADD)
+                        if (!ucBenhNhanInfo1.rdoTaiKham.Checked && _EditState == GeneralLibs.EditState.CreatingNew)
                             ucBenhNhanInfo1.SinhSo();
                     }
 
@@ -411,21 +411,21 @@ namespace ClinicManagement
                 // exist.
                 if (themMoi)
                 {
-                    SetEditState(GeneralLibs.EditState.ADD);
+                    SetEditState(GeneralLibs.EditState.CreatingNew);
                 }
                 else
                 {
-                    SetEditState(GeneralLibs.EditState.EDIT);
+                    SetEditState(GeneralLibs.EditState.Modifying);
                 }
 
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienGiaLe, TextFormatType.Number);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtPhanTramCK, TextFormatType.Percent);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChietKhau, TextFormatType.Number);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienThanhToan, TextFormatType.Number);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienKhachDua, TextFormatType.Number);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienTraLai, TextFormatType.Number);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChuyenKhoan, TextFormatType.Number);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienMat, TextFormatType.Number);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienGiaLe, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtPhanTramCK, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChietKhau, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienThanhToan, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienKhachDua, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienTraLai, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChuyenKhoan, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienMat, TextFormatType.Money);
 
                 FrmBase.FormatNumberAndDatatimeInGridView_Clinic(customGridKhoanMuc.gridViewKhoanMuc);
 
@@ -440,7 +440,7 @@ namespace ClinicManagement
 
 
                 //Thêm dịch vụ theo gói cho phiếu chỉ định
-                if (_EditState == GeneralLibs.EditState.ADD)
+                if (_EditState == GeneralLibs.EditState.CreatingNew)
                 {
                     // Package services are copied only when a new ticket is created, never on
                     // edit, so reopening a saved ticket does not add the package twice. Each
@@ -461,7 +461,7 @@ namespace ClinicManagement
 
                 // The receipt button labels follow the setting that allows receipts at
                 // registration. Only the wording changes here.
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Không)
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                 {
                     btnSinhPhieuThu.Text = "Sinh phiếu thu";
                     btnXoaPhieuThu.Text = "Xóa phiếu thu";
@@ -473,7 +473,7 @@ namespace ClinicManagement
                 }
                 // The delete-receipt button is shown only to users with the Delete right on
                 // FrmEditPhieuThu.
-                btnXoaPhieuThu.Visible = User.CurUser.CheckPrivilege("FrmEditPhieuThu", Right.Delete);
+                btnXoaPhieuThu.Visible = User.CurUser.CheckPrivilege("FrmEditPhieuThu", CustomSecurity.Right.DELETE);
             }
             catch (Exception ex)
             {

@@ -6,15 +6,12 @@ using System.Linq;
 using System.Data;
 using BasicForms;
 using Lists;
-using ListForms._0CommonControl;
-using Lists._11KhamBenh;
 using ListForms._raldeDor;
 using DevExpress.XtraEditors.Repository;
 using CustomControls;
 using GeneralLibs;
 using System.Windows.Forms;
 using DevExpress.Utils;
-using Lists._raldeDor;
 
 namespace ClinicManagement
 {
@@ -327,7 +324,7 @@ namespace ClinicManagement
             {
                 // Blank lines in the grid are rejected before the per-section checks run.
                 if (!customGridKhoanMuc.CheckDetailKhoanMuc())
-                    throw new CustomException("Không được để dòng trắng trong bảng ", ExceptionType.DataInvalid);
+                    throw new CustomException("Không được để dòng trắng trong bảng ", ExceptionType.InvalidInputInfo);
                 bool rs = true;
 
                 rs = ucBenhNhanInfo1.CheckFullinfo();

@@ -29,11 +29,11 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
         {
             // Reuse the loaded second record, else fetch it by the main sheet's ID, else start a
             // new one, so it always exists before any field is written.
-            base.ucPhieuInfo1._PhieuClinic_2 ??= DanhMucPhieu2.GetByID(base.ucPhieuInfo1._PhieuClinic.ID) ?? DanhMucPhieu2.NewDoiTuong();
+            this.ucPhieuInfo1._PhieuClinic_2 ??= DanhMucPhieu2.GetByID(this.ucPhieuInfo1._PhieuClinic.ID) ?? DanhMucPhieu2.NewDoiTuong();
 
             // Force the second record to share the main sheet's ID; that shared key is what the
             // Clinic_Phieu2 existence check in Save relies on.
-            base.ucPhieuInfo1._PhieuClinic_2.ID = base.ucPhieuInfo1._PhieuClinic.ID;
+            this.ucPhieuInfo1._PhieuClinic_2.ID = this.ucPhieuInfo1._PhieuClinic.ID;
 
             // Patient fields are copied from the form only for a first visit, or for any visit
             // when the SYDENEX store check passes; otherwise the patient object is left as it was
@@ -42,7 +42,7 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
             {
                 // A new code is generated only when adding, so editing an existing patient keeps
                 // the code already issued.
-                if (_EditState == EditState.ADD_NEW)
+                if (_EditState == EditState.CreatingNew)
                     ucBenhNhanInfo1.SinhSo();
                 ucBenhNhanInfo1._BenhNhan.Ma = ucBenhNhanInfo1.txtMa.Text.Trim();
                 ucBenhNhanInfo1._BenhNhan.Ten = ucBenhNhanInfo1.txtTen.Text.Trim();
@@ -85,7 +85,7 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
             }
             // The sheet number is generated only for a new sheet and is built from the sheet
             // type's code.
-            if (_EditState == EditState.ADD_NEW)
+            if (_EditState == EditState.CreatingNew)
                 ucPhieuInfo1.SinhSo(_LoaiPhieu.Ma);
             // This must come after the patient block so the sheet points at the current patient
             // ID, even when that block is skipped.
@@ -167,109 +167,109 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
             #region 1. SINH HIỆU
 
             // * Mạch 
-            base.ucPhieuInfo1._PhieuClinic_2.Mach_Val = CommonLib.convertInt(spinMach_Val.Value);
-            base.ucPhieuInfo1._PhieuClinic_2.Mach_Note = txtMach_Note.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.Mach_Val = CommonLib.convertInt(spinMach_Val.Value);
+            this.ucPhieuInfo1._PhieuClinic_2.Mach_Note = txtMach_Note.Text.Trim();
             // * Huyết Áp  
-            base.ucPhieuInfo1._PhieuClinic_2.HuyetAp_Val = txtHuyetAp_Val.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.HuyetAp_Note = txtHuyetAp_Note.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.HuyetAp_Val = txtHuyetAp_Val.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.HuyetAp_Note = txtHuyetAp_Note.Text.Trim();
             // * Nhiệt độ 
-            base.ucPhieuInfo1._PhieuClinic_2.NhietDo_Val = CommonLib.ConvertToDecimal(spinNhietDo_Val.Value);
-            base.ucPhieuInfo1._PhieuClinic_2.NhietDo_Note = txtNhietDo_Note.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.NhietDo_Val = CommonLib.ConvertToDecimal(spinNhietDo_Val.Value);
+            this.ucPhieuInfo1._PhieuClinic_2.NhietDo_Note = txtNhietDo_Note.Text.Trim();
             // * Nhịp thở 
-            base.ucPhieuInfo1._PhieuClinic_2.NhipTho_Val = CommonLib.convertInt(spinNhipTho_Val.Value);
-            base.ucPhieuInfo1._PhieuClinic_2.NhipTho_Note = txtNhipTho_Note.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.NhipTho_Val = CommonLib.convertInt(spinNhipTho_Val.Value);
+            this.ucPhieuInfo1._PhieuClinic_2.NhipTho_Note = txtNhipTho_Note.Text.Trim();
             // * SpO2
-            base.ucPhieuInfo1._PhieuClinic_2.SpO2_Val = CommonLib.convertInt(spinSpO2_Val.Value);
-            base.ucPhieuInfo1._PhieuClinic_2.SpO2_Note = txtSpO2_Note.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.SpO2_Val = CommonLib.convertInt(spinSpO2_Val.Value);
+            this.ucPhieuInfo1._PhieuClinic_2.SpO2_Note = txtSpO2_Note.Text.Trim();
             // * Đường huyết 
-            base.ucPhieuInfo1._PhieuClinic_2.DuongHuyet_Val = CommonLib.ConvertToDecimal(spinDuongHuyet_Val.Value);
-            base.ucPhieuInfo1._PhieuClinic_2.DuongHuyet_Note = txtDuongHuyet_Note.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.DuongHuyet_Val = CommonLib.ConvertToDecimal(spinDuongHuyet_Val.Value);
+            this.ucPhieuInfo1._PhieuClinic_2.DuongHuyet_Note = txtDuongHuyet_Note.Text.Trim();
 
             #endregion 1. SINH HIỆU
 
             #region 2. KHÁM LÂM SÀNG
 
             // * Khám:
-            base.ucPhieuInfo1._PhieuClinic_2.KhamTongTrang = txtKhamTongTrang.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamTimMach = txtKhamTimMach.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamHoHap = txtKhamHoHap.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamTieuHoa = txtKhamTieuHoa.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamTietNieu = txtKhamTietNieu.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamThanVelletix = txtKhamThanVelletix.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamCoXuongKhop = txtKhamCoXuongKhop.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamNoiTiet = txtKhamNoiTiet.Text.Trim();
-            base.ucPhieuInfo1._PhieuClinic_2.KhamTaiMuiHongMat = txtKhamTaiMuiHongMat.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamTongTrang = txtKhamTongTrang.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamTimMach = txtKhamTimMach.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamHoHap = txtKhamHoHap.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamTieuHoa = txtKhamTieuHoa.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamTietNieu = txtKhamTietNieu.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamThanVelletix = txtKhamThanVelletix.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamCoXuongKhop = txtKhamCoXuongKhop.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamNoiTiet = txtKhamNoiTiet.Text.Trim();
+            this.ucPhieuInfo1._PhieuClinic_2.KhamTaiMuiHongMat = txtKhamTaiMuiHongMat.Text.Trim();
 
             #endregion 2. KHÁM LÂM SÀNG
 
             #region 3. BÁT CƯƠNG
 
             // * VỌNG CHẨN 
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_SacMat = txtVongChan_SacMat.EditValue != null ? txtVongChan_SacMat.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_ChatLuoi = txtVongChan_ChatLuoi.EditValue != null ? txtVongChan_ChatLuoi.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_ReuLuoi = txtVongChan_ReuLuoi.EditValue != null ? txtVongChan_ReuLuoi.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_ThanKhi = txtVongChan_ThanKhi.EditValue != null ? txtVongChan_ThanKhi.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_HinhThe = txtVongChan_HinhThe.EditValue != null ? txtVongChan_HinhThe.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_MongTay = txtVongChan_MongTay.EditValue != null ? txtVongChan_MongTay.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VongChan_Mat = txtVongChan_Mat.EditValue != null ? txtVongChan_Mat.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_SacMat = txtVongChan_SacMat.EditValue != null ? txtVongChan_SacMat.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_ChatLuoi = txtVongChan_ChatLuoi.EditValue != null ? txtVongChan_ChatLuoi.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_ReuLuoi = txtVongChan_ReuLuoi.EditValue != null ? txtVongChan_ReuLuoi.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_ThanKhi = txtVongChan_ThanKhi.EditValue != null ? txtVongChan_ThanKhi.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_HinhThe = txtVongChan_HinhThe.EditValue != null ? txtVongChan_HinhThe.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_MongTay = txtVongChan_MongTay.EditValue != null ? txtVongChan_MongTay.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VongChan_Mat = txtVongChan_Mat.EditValue != null ? txtVongChan_Mat.Text : "";
             // * VĂN CHẨN
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan_TiengNoi = txtVanChan_TiengNoi.EditValue != null ? txtVanChan_TiengNoi.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan_TiengHo = txtVanChan_TiengHo.EditValue != null ? txtVanChan_TiengHo.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan_NhipTho = txtVanChan_NhipTho.EditValue != null ? txtVanChan_NhipTho.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan_MuiCoThe = txtVanChan_MuiCoThe.EditValue != null ? txtVanChan_MuiCoThe.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan_TiengBung = txtVanChan_TiengBung.EditValue != null ? txtVanChan_TiengBung.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan_TiengNoi = txtVanChan_TiengNoi.EditValue != null ? txtVanChan_TiengNoi.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan_TiengHo = txtVanChan_TiengHo.EditValue != null ? txtVanChan_TiengHo.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan_NhipTho = txtVanChan_NhipTho.EditValue != null ? txtVanChan_NhipTho.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan_MuiCoThe = txtVanChan_MuiCoThe.EditValue != null ? txtVanChan_MuiCoThe.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan_TiengBung = txtVanChan_TiengBung.EditValue != null ? txtVanChan_TiengBung.Text : "";
             // * VĂN CHẨN - 2 
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_HanNhiet = txtVanChan2_HanNhiet.EditValue != null ? txtVanChan2_HanNhiet.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_MoHoi = txtVanChan2_MoHoi.EditValue != null ? txtVanChan2_MoHoi.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_DauNhuc = txtVanChan2_DauNhuc.EditValue != null ? txtVanChan2_DauNhuc.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_Nguc = txtVanChan2_Nguc.EditValue != null ? txtVanChan2_Nguc.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_AnUong = txtVanChan2_AnUong.EditValue != null ? txtVanChan2_AnUong.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_DaiTien = txtVanChan2_DaiTien.EditValue != null ? txtVanChan2_DaiTien.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_TieuTien = txtVanChan2_TieuTien.EditValue != null ? txtVanChan2_TieuTien.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_TaiMatMuiHong = txtVanChan2_TaiMatMuiHong.EditValue != null ? txtVanChan2_TaiMatMuiHong.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_GiacNgu = txtVanChan2_GiacNgu.EditValue != null ? txtVanChan2_GiacNgu.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_ChiThe = txtVanChan2_ChiThe.EditValue != null ? txtVanChan2_ChiThe.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_VelletixNguyet = txtVanChan2_VelletixNguyet.EditValue != null ? txtVanChan2_VelletixNguyet.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.VanChan2_TrieuChungKhac = txtVanChan2_TrieuChungKhac.EditValue != null ? txtVanChan2_TrieuChungKhac.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_HanNhiet = txtVanChan2_HanNhiet.EditValue != null ? txtVanChan2_HanNhiet.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_MoHoi = txtVanChan2_MoHoi.EditValue != null ? txtVanChan2_MoHoi.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_DauNhuc = txtVanChan2_DauNhuc.EditValue != null ? txtVanChan2_DauNhuc.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_Nguc = txtVanChan2_Nguc.EditValue != null ? txtVanChan2_Nguc.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_AnUong = txtVanChan2_AnUong.EditValue != null ? txtVanChan2_AnUong.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_DaiTien = txtVanChan2_DaiTien.EditValue != null ? txtVanChan2_DaiTien.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_TieuTien = txtVanChan2_TieuTien.EditValue != null ? txtVanChan2_TieuTien.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_TaiMatMuiHong = txtVanChan2_TaiMatMuiHong.EditValue != null ? txtVanChan2_TaiMatMuiHong.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_GiacNgu = txtVanChan2_GiacNgu.EditValue != null ? txtVanChan2_GiacNgu.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_ChiThe = txtVanChan2_ChiThe.EditValue != null ? txtVanChan2_ChiThe.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_VelletixNguyet = txtVanChan2_VelletixNguyet.EditValue != null ? txtVanChan2_VelletixNguyet.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.VanChan2_TrieuChungKhac = txtVanChan2_TrieuChungKhac.EditValue != null ? txtVanChan2_TrieuChungKhac.Text : "";
             // * THIẾT CHẨN
             #region  -- MẠCH TAY TRÁI: 
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_Thon = txtThietChan_Ta_Thon.EditValue != null ? txtThietChan_Ta_Thon.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_Quan = txtThietChan_Ta_Quan.EditValue != null ? txtThietChan_Ta_Quan.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_Xich = txtThietChan_Ta_Xich.EditValue != null ? txtThietChan_Ta_Xich.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_TongHop = txtThietChan_Ta_TongHop.EditValue != null ? txtThietChan_Ta_TongHop.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_PhanDoanTangPhu = txtThietChan_Ta_PhanDoanTangPhu.EditValue != null ? txtThietChan_Ta_PhanDoanTangPhu.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_Thon = txtThietChan_Ta_Thon.EditValue != null ? txtThietChan_Ta_Thon.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_Quan = txtThietChan_Ta_Quan.EditValue != null ? txtThietChan_Ta_Quan.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_Xich = txtThietChan_Ta_Xich.EditValue != null ? txtThietChan_Ta_Xich.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_TongHop = txtThietChan_Ta_TongHop.EditValue != null ? txtThietChan_Ta_TongHop.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Ta_PhanDoanTangPhu = txtThietChan_Ta_PhanDoanTangPhu.EditValue != null ? txtThietChan_Ta_PhanDoanTangPhu.Text : "";
             #endregion
             #region  -- MẠCH TAY PHẢI: 
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_Thon = txtThietChan_Huu_Thon.EditValue != null ? txtThietChan_Huu_Thon.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_Quan = txtThietChan_Huu_Quan.EditValue != null ? txtThietChan_Huu_Quan.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_Xich = txtThietChan_Huu_Xich.EditValue != null ? txtThietChan_Huu_Xich.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_TongHop = txtThietChan_Huu_TongHop.EditValue != null ? txtThietChan_Huu_TongHop.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_PhanDoanTangPhu = txtThietChan_Huu_PhanDoanTangPhu.EditValue != null ? txtThietChan_Huu_PhanDoanTangPhu.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_Thon = txtThietChan_Huu_Thon.EditValue != null ? txtThietChan_Huu_Thon.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_Quan = txtThietChan_Huu_Quan.EditValue != null ? txtThietChan_Huu_Quan.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_Xich = txtThietChan_Huu_Xich.EditValue != null ? txtThietChan_Huu_Xich.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_TongHop = txtThietChan_Huu_TongHop.EditValue != null ? txtThietChan_Huu_TongHop.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.ThietChan_Huu_PhanDoanTangPhu = txtThietChan_Huu_PhanDoanTangPhu.EditValue != null ? txtThietChan_Huu_PhanDoanTangPhu.Text : "";
             #endregion
             // * SỐ NAN
-            base.ucPhieuInfo1._PhieuClinic_2.SoNan_DiemDau = txtSoNan_DiemDau.EditValue != null ? txtSoNan_DiemDau.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.SoNan_CoCungCo = txtSoNan_CoCungCo.EditValue != null ? txtSoNan_CoCungCo.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.SoNan_UCuc = txtSoNan_UCuc.EditValue != null ? txtSoNan_UCuc.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.SoNan_NhietDoDa = txtSoNan_NhietDoDa.EditValue != null ? txtSoNan_NhietDoDa.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.SoNan_PhanXa = txtSoNan_PhanXa.EditValue != null ? txtSoNan_PhanXa.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.SoNan_DiemDau = txtSoNan_DiemDau.EditValue != null ? txtSoNan_DiemDau.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.SoNan_CoCungCo = txtSoNan_CoCungCo.EditValue != null ? txtSoNan_CoCungCo.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.SoNan_UCuc = txtSoNan_UCuc.EditValue != null ? txtSoNan_UCuc.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.SoNan_NhietDoDa = txtSoNan_NhietDoDa.EditValue != null ? txtSoNan_NhietDoDa.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.SoNan_PhanXa = txtSoNan_PhanXa.EditValue != null ? txtSoNan_PhanXa.Text : "";
             // * BÁT CANG
-            base.ucPhieuInfo1._PhieuClinic_2.BatCuong_BieuLy = txtBatCuong_BieuLy.EditValue != null ? txtBatCuong_BieuLy.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.BatCuong_HuThuc = txtBatCuong_HuThuc.EditValue != null ? txtBatCuong_HuThuc.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.BatCuong_HanNhiet = txtBatCuong_HanNhiet.EditValue != null ? txtBatCuong_HanNhiet.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.BatCuong_AmDuong = txtBatCuong_AmDuong.EditValue != null ? txtBatCuong_AmDuong.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.BatCuong_BieuLy = txtBatCuong_BieuLy.EditValue != null ? txtBatCuong_BieuLy.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.BatCuong_HuThuc = txtBatCuong_HuThuc.EditValue != null ? txtBatCuong_HuThuc.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.BatCuong_HanNhiet = txtBatCuong_HanNhiet.EditValue != null ? txtBatCuong_HanNhiet.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.BatCuong_AmDuong = txtBatCuong_AmDuong.EditValue != null ? txtBatCuong_AmDuong.Text : "";
             // * TẠNG PHỦ
-            base.ucPhieuInfo1._PhieuClinic_2.TangPhu_VelletixLac = txtTangPhu_VelletixLac.EditValue != null ? txtTangPhu_VelletixLac.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.TangPhu_KhiHuyet = txtTangPhu_KhiHuyet.EditValue != null ? txtTangPhu_KhiHuyet.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.TangPhu_NguyenNhan = txtTangPhu_NguyenNhan.EditValue != null ? txtTangPhu_NguyenNhan.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.TangPhu_VelletixLac = txtTangPhu_VelletixLac.EditValue != null ? txtTangPhu_VelletixLac.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.TangPhu_KhiHuyet = txtTangPhu_KhiHuyet.EditValue != null ? txtTangPhu_KhiHuyet.Text : "";
+            this.ucPhieuInfo1._PhieuClinic_2.TangPhu_NguyenNhan = txtTangPhu_NguyenNhan.EditValue != null ? txtTangPhu_NguyenNhan.Text : "";
             // * CHUNG DANH + KẾT LUẬN
-            base.ucPhieuInfo1._PhieuClinic_2.ChungDanh_DongY = txtChungDanh_DongY.EditValue != null
+            this.ucPhieuInfo1._PhieuClinic_2.ChungDanh_DongY = txtChungDanh_DongY.EditValue != null
                 ? txtChungDanh_DongY.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ChungDanh_XacDinh = txtChungDanh_XacDinh.EditValue != null
+            this.ucPhieuInfo1._PhieuClinic_2.ChungDanh_XacDinh = txtChungDanh_XacDinh.EditValue != null
                 ? txtChungDanh_XacDinh.Text : "";
-            base.ucPhieuInfo1._PhieuClinic_2.ChungDanh_PhapTri = txtChungDanh_PhapTri.EditValue != null
+            this.ucPhieuInfo1._PhieuClinic_2.ChungDanh_PhapTri = txtChungDanh_PhapTri.EditValue != null
                 ? txtChungDanh_PhapTri.Text : "";
 
-            base.ucPhieuInfo1._PhieuClinic_2.KetLuan_DongY = txtKetLuan_DongY.EditValue != null
+            this.ucPhieuInfo1._PhieuClinic_2.KetLuan_DongY = txtKetLuan_DongY.EditValue != null
                 ? txtKetLuan_DongY.Text : "";
 
             #endregion
@@ -474,7 +474,7 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
 
             // The edit state becomes SAVED only after a successful commit.
             trans.Commit();
-            SetEditState(EditState.SAVED);
+            SetEditState(EditState.Saved);
         }
         catch (Exception ex)
         {

@@ -16,6 +16,23 @@ namespace ClinicManagement
 {
     public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
     {
+        /// <summary>
+        /// Dòng dịch vụ chưa có số lượng (trống hoặc 0) được tính là 1 lần.
+        /// </summary>
+        private void ChuanHoaSoLuong()
+        {
+            DataTable table = customGridKhoanMuc.DataSource as DataTable;
+            if (table == null && customGridKhoanMuc.DataSource is DataView)
+                table = (customGridKhoanMuc.DataSource as DataView).Table;
+            if (table == null || !table.Columns.Contains("SoLuong")) return;
+            foreach (DataRow row in table.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted) continue;
+                if (CommonLib.ConvertToDecimal(row["SoLuong"]) == 0)
+                    row["SoLuong"] = 1;
+            }
+        }
+
         protected override void Edit()
         {
             try
@@ -30,7 +47,7 @@ namespace ClinicManagement
                     // A paid order opened for viewing or as a paid old order is unlocked only for
                     // the allowed roles, and the method then returns without reaching the general
                     // branch below.
-                    if ((_EditState == EditState.Editing_IsOldPhieuWithThanhToan || _EditState == EditState.View) && ucPhieuInfo1.chkDaThuTien.Checked)
+                    if ((_EditState == EditState.SavedInLedger || _EditState == EditState.Saved) && ucPhieuInfo1.chkDaThuTien.Checked)
                     {
                         // Stores whose upper-cased name contains this marker also let the cashier
                         // role edit a paid order; elsewhere only Admin or SupAdmin can.
@@ -39,7 +56,7 @@ namespace ClinicManagement
                             //Nếu là Admin hay là thu ngân thì cho phép sửa được.
                             if ((CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin") || CustomSecurity.User.CurUser.RoleList.Contains("ThuNgan"))
                             {
-                                SetEditState(EditState.Editing_IsOldPhieuWithoutThanhToan);
+                                SetEditState(EditState.Modifying);
                                 FillTongCong();
                                 NhatKySuDung.Insert2DB("Sửa", string.Format("phiếu chỉ định bác sĩ số {0}", ucPhieuInfo1._PhieuClinic.Ma));
                             }
@@ -52,7 +69,7 @@ namespace ClinicManagement
                         {
                             if ((CustomSecurity.User.CurUser.RoleList.Contains("Admin") || CustomSecurity.User.CurUser.UserName == "SupAdmin"))
                             {
-                                SetEditState(EditState.Editing_IsOldPhieuWithoutThanhToan);
+                                SetEditState(EditState.Modifying);
                                 FillTongCong();
                                 NhatKySuDung.Insert2DB("Sửa", string.Format("phiếu chỉ định bác sĩ số {0}", ucPhieuInfo1._PhieuClinic.Ma));
                             }
@@ -79,9 +96,9 @@ namespace ClinicManagement
                     if (_LoaiPhieu.Ma == "PCĐBS")
                     {
                         var rightFrmDanhSachPhieuChiDinhBacSi = CustomSecurity.User.CurUser.GetRight("FrmDanhSachPhieuChiDinhBacSi");
-                        if ((rightFrmDanhSachPhieuChiDinhBacSi & CustomSecurity.Right.USE) > 0)
+                        if ((rightFrmDanhSachPhieuChiDinhBacSi & CustomSecurity.Right.Execute) > 0)
                         {
-                            SetEditState(EditState.Editing_IsOldPhieuWithoutThanhToan);
+                            SetEditState(EditState.Modifying);
                             FillTongCong();
                             NhatKySuDung.Insert2DB("Sửa", string.Format("phiếu chỉ định bác sĩ số {0}", ucPhieuInfo1._PhieuClinic.Ma));
                         }
@@ -93,7 +110,7 @@ namespace ClinicManagement
                     }
                     else
                     {
-                        SetEditState(EditState.Editing_IsOldPhieuWithoutThanhToan);
+                        SetEditState(EditState.Modifying);
                         FillTongCong();
                     }
                 }
@@ -249,7 +266,7 @@ namespace ClinicManagement
                 ucTongTienThanhToan1.txtTienGiaLe.EditValue = tienBN;
                 ucTongTienThanhToan1.txtTienChietKhau.EditValue = tienGiaLe;
             
-                if ((_EditState == EditState.New || _EditState == EditState.Editing_IsOldPhieuWithoutThanhToan) && ucPhieuInfo1.chkDaThuTien.Checked)
+                if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && ucPhieuInfo1.chkDaThuTien.Checked)
                 {
                     if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.DuocPhep)
                     {
@@ -486,7 +503,7 @@ namespace ClinicManagement
                 {
                     // Loading another order while one is being edited can overwrite its fields, so
                     // the user must confirm first.
-                    if (_EditState == EditState.Editing_IsOldPhieuWithoutThanhToan)
+                    if (_EditState == EditState.Modifying)
                     {
                         if (MessageBox.Show("Sửa phiếu có thể làm thay đổi thông tin trong phiếu (như mã phiếu, ...).\nBạn có đồng ý thay đổi?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes) coTiepTuc = true;
                         else coTiepTuc = false;
@@ -546,8 +563,8 @@ namespace ClinicManagement
 
                         // Both panels are set as a paid old order, so editing again goes through
                         // the role check in Edit.
-                        SetEditStateRecuirement(ucPhieuInfo1, EditState.Editing_IsOldPhieuWithThanhToan);
-                        SetEditStateRecuirement(ucBenhNhanInfo1, EditState.Editing_IsOldPhieuWithThanhToan);
+                        SetEditStateRecuirement(ucPhieuInfo1, EditState.SavedInLedger);
+                        SetEditStateRecuirement(ucBenhNhanInfo1, EditState.SavedInLedger);
 
 
                     }
@@ -660,7 +677,7 @@ namespace ClinicManagement
                             var dichVu = DanhMucDichVu.Instance.GetByID(r.DichVuID);
                             // Deletion is logged only for saved orders; a new order has nothing
                             // stored to log against.
-                            if (_EditState != EditState.New) NhatKySuDung.Insert2DB("Xóa", string.Format("dịch vụ: {0} trong phiếu: {1}  ngày {2}. Tổng số dịch vụ trong phiếu khi xóa: {3}", dichVu.Ten, ucPhieuInfo1._PhieuClinic.Ma, ucPhieuInfo1._PhieuClinic.Ngay, this.customGridKhoanMuc.gridViewKhoanMuc.DataRowCount));
+                            if (_EditState != EditState.CreatingNew) NhatKySuDung.Insert2DB("Xóa", string.Format("dịch vụ: {0} trong phiếu: {1}  ngày {2}. Tổng số dịch vụ trong phiếu khi xóa: {3}", dichVu.Ten, ucPhieuInfo1._PhieuClinic.Ma, ucPhieuInfo1._PhieuClinic.Ngay, this.customGridKhoanMuc.gridViewKhoanMuc.DataRowCount));
                             // Results stored for this service, or for child services under it, are
                             // deleted for every result sheet of this registration before the line
                             // itself.
@@ -685,7 +702,7 @@ namespace ClinicManagement
                 else
                 {
                     var dichVu = DanhMucDichVu.Instance.GetByID(r.DichVuID);
-                    if (_EditState != EditState.New) NhatKySuDung.Insert2DB("Xóa", string.Format("dịch vụ: {0} trong phiếu: {1}  ngày {2}. Tổng số dịch vụ trong phiếu khi xóa: {3}", dichVu.Ten, ucPhieuInfo1._PhieuClinic.Ma, ucPhieuInfo1._PhieuClinic.Ngay, this.customGridKhoanMuc.gridViewKhoanMuc.DataRowCount));
+                    if (_EditState != EditState.CreatingNew) NhatKySuDung.Insert2DB("Xóa", string.Format("dịch vụ: {0} trong phiếu: {1}  ngày {2}. Tổng số dịch vụ trong phiếu khi xóa: {3}", dichVu.Ten, ucPhieuInfo1._PhieuClinic.Ma, ucPhieuInfo1._PhieuClinic.Ngay, this.customGridKhoanMuc.gridViewKhoanMuc.DataRowCount));
                     r.DeleteFromDB();
                 }
             }
@@ -712,7 +729,7 @@ namespace ClinicManagement
         {
             // Closing while new or editing offers to save; if required fields are missing the
             // close is cancelled so input is not lost.
-            if (_EditState == EditState.New || _EditState == EditState.Editing_IsOldPhieuWithoutThanhToan)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 if (MessageBox.Show("Phiếu chỉ định này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
@@ -787,7 +804,7 @@ namespace ClinicManagement
             {
                 // A standalone note save is only for stored orders not being edited; during an
                 // edit the note goes with the full save.
-                if (_EditState == EditState.View || _EditState == EditState.Editing_IsOldPhieuWithThanhToan)
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger)
                 {
                     ucPhieuInfo1._PhieuClinic.GhiChu = ucPhieuInfo1.txtGhiChu.Text.Trim();
                     ucPhieuInfo1._PhieuClinic.UpdateToDB();

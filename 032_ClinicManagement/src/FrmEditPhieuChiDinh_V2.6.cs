@@ -22,7 +22,7 @@ namespace ClinicManagement
                 {
                     // Only in this setting is a separate receipt record looked up and deleted.
                     // Otherwise only the paid flag and the cashier ID on the order are cleared.
-                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Không)
+                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                     {
                         Vouchers.DanhSachChungTu list = new Vouchers.DanhSachChungTu();
                         list.LoadOneFromDBBRefData("Clinic_PhieuID", ucPhieuInfo1._PhieuClinic.ID);
@@ -155,7 +155,7 @@ namespace ClinicManagement
                 ucBenhNhanInfo1.txtSoTheBHYT.Text = maBHYT;
                 // A new order is filled in directly. An existing order asks first, and only then
                 // is the ID card number written; a new order never gets it.
-                if (this._EditState == EditState.INSERT)
+                if (this._EditState == EditState.CreatingNew)
                 {
                     ucBenhNhanInfo1.txtTen.Text = hoTen;
                     if (dt != DateTime.MinValue)
@@ -163,7 +163,7 @@ namespace ClinicManagement
                     ucBenhNhanInfo1.cmbGioiTinh.EditValue = gioitinh;
                     ucBenhNhanInfo1.txtDiaChi.Text = diachi;
                 }
-                else if (this._EditState == EditState.UPDATE)
+                else if (this._EditState == EditState.Modifying)
                 {
                     if (MessageBox.Show("Phiếu này đang ở trạng thái sửa.\nBạn có muốn cập nhật lại: họ tên, tuổi, năm sinh, địa chỉ của bệnh nhân theo thông tin BHYT không?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {

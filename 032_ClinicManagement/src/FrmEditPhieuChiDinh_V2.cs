@@ -175,7 +175,7 @@ namespace ClinicManagement
                 base.SetEditState(editState);
                 switch (editState)
                 {
-                    case EditState.Enabled:
+                    case EditState.Undefined:
                         btnSinhPhieuThu.Enabled = false;
                         btnSelectDichVu.Enabled = true;
                         // A re-exam (rdoTaiKham) locks the patient fields in place, so editing
@@ -190,7 +190,7 @@ namespace ClinicManagement
                         ucTongTienThanhToan1.txtTienTraLai.Properties.ReadOnly = true;
 
                         break;
-                    case EditState.New:
+                    case EditState.CreatingNew:
                         btnSinhPhieuThu.Enabled = false;
                         btnSelectDichVu.Enabled = true;
                         // Assigning the negation twice leaves the radio button at its starting
@@ -206,7 +206,7 @@ namespace ClinicManagement
                         ucTongTienThanhToan1.txtTienTraLai.Properties.ReadOnly = true;
                         ucBenhNhanInfo1.txtMa.Properties.ReadOnly = true;
                         break;
-                    case EditState.ReadOnly:
+                    case EditState.Saved:
                         // A cashier can create a receipt only while the ticket has none. An empty
                         // voucher list makes the indexer throw, and that exception is treated the
                         // same as having no receipt, so the button is enabled.
@@ -236,7 +236,7 @@ namespace ClinicManagement
                             // Users who are not cashiers get the button only if they hold the Edit
                             // right on the receipt form.
                             Right editState1 = (User.CurUser).GetRight("FrmEditPhieuThuClinic");
-                            btnSinhPhieuThu.Enabled = (editState1 & Right.Edit) > 0;
+                            btnSinhPhieuThu.Enabled = (editState1 & CustomSecurity.Right.Edit) > 0;
                         }
                         //---- KHÔNG CHO YTA, BACSI TẠO PHIẾU THU!
                         if (LocalSettings.TenStoreUpper.Contains("57SOLNOFEN"))

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BasicForms;
 using Lists;
-using Lists.QuanTriHeThong;
 using Vouchers;
 using GeneralLibs;
 using CustomSecurity;
@@ -275,10 +274,10 @@ namespace ClinicManagement
                 // The edit state is decided from whether a registration was passed in, before the
                 // new-entry branch replaces the null with a fresh object.
                 if (ucPhieuInfo1._PhieuClinic != null)
-                    this.SetEditState(EditState.Edit);
+                    this.SetEditState(EditState.Modifying);
                 else
                 {
-                    this.SetEditState(EditState.New);
+                    this.SetEditState(EditState.CreatingNew);
                     // A new registration without a booking gets a fresh patient object. With a
                     // booking, the patient chosen by the caller is locked instead.
                     if (_DatLichID == System.Guid.Empty)
@@ -319,21 +318,21 @@ namespace ClinicManagement
                 this.spinSoML.Properties.ReadOnly = !this.rdoRuou_Co.Checked;
 
 
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienGiaLe, TextFormatType.Number0Digit);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtPhanTramCK, TextFormatType.Percent);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChietKhau, TextFormatType.Number0Digit);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienThanhToan, TextFormatType.Number0Digit);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienKhachDua, TextFormatType.Number0Digit);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienTraLai, TextFormatType.Number0Digit);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChuyenKhoan, TextFormatType.Number0Digit);
-                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienMat, TextFormatType.Number0Digit);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienGiaLe, TextFormatType.Integer);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtPhanTramCK, TextFormatType.Money);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChietKhau, TextFormatType.Integer);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienThanhToan, TextFormatType.Integer);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienKhachDua, TextFormatType.Integer);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienTraLai, TextFormatType.Integer);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienChuyenKhoan, TextFormatType.Integer);
+                FrmBase.FormatTextEdit(ucTongTienThanhToan1.txtTienMat, TextFormatType.Integer);
                 ucBenhNhanInfo1.Select();
                 ucBenhNhanInfo1.txtMa.Select();
                 ucBenhNhanInfo1.txtMa.Focus();
 
                 // Any setting other than "not allowed" renames the receipt buttons to the
                 // collect-payment wording. Their actions stay the same.
-                if (GeneralLibs.LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy != DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongChoPhep)
+                if (GeneralLibs.LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy != DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                 {
                     this.btnSinhPhieuThu.Text = "Thu tiền";
                     this.btnXoaPhieuThu.Text = "Bỏ thu tiền";
@@ -346,7 +345,7 @@ namespace ClinicManagement
 
                 // The delete-receipt button is shown only to users who have delete rights on the
                 // receipt form.
-                this.btnXoaPhieuThu.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditPhieuThu", Right.Delete);
+                this.btnXoaPhieuThu.Visible = CustomSecurity.User.CurUser.CheckPrivilege("FrmEditPhieuThu", CustomSecurity.Right.DELETE);
 
                 // The clinical section and the cover-print button are shown only when the store
                 // name contains this text.
@@ -421,7 +420,7 @@ namespace ClinicManagement
                 if (cmbDichVu.EditValue == null || (System.Guid)cmbDichVu.EditValue == System.Guid.Empty)
                 {
                     cmbDichVu.Focus();
-                    throw new CustomException("Chưa điền loại khám bệnh", ExceptionType.NullInfor);
+                    throw new CustomException("Chưa điền loại khám bệnh", ExceptionType.LackOfInputInfo);
                 }
 
                 bool temp = true;

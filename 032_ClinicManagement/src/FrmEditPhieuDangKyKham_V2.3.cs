@@ -11,7 +11,6 @@ using System.Linq;
 using Vouchers;
 using DevExpress.XtraEditors.Repository;
 using ClinicManagement.BasicForm;
-using ClinicManagement.PhieuKhamBenh_V2;
 using ClinicManagement.HoaDonThue;
 
 namespace ClinicManagement
@@ -42,7 +41,7 @@ namespace ClinicManagement
                 // loaded with the form is saved as it is.
                 if (!ucBenhNhanInfo1.rdoTaiKham.Checked || DanhMucStore.CheckStoreName("SYDENEX"))
                 {
-                    if (this._EditState == GeneralLibs.EditState.NEW)
+                    if (this._EditState == GeneralLibs.EditState.CreatingNew)
                         ucBenhNhanInfo1.SinhSo();
 
                     // A patient gets a sequential ID only on the first save. After that the ID
@@ -88,7 +87,7 @@ namespace ClinicManagement
 
                 // The visit number is generated only for a new record. On edit the number the user
                 // sees is kept.
-                if (_EditState == EditState.NEW)
+                if (_EditState == EditState.CreatingNew)
                     ucPhieuInfo1.SinhSo(_LoaiPhieu.Ma);
                 ucPhieuInfo1._PhieuClinic.BenhNhanID = ucBenhNhanInfo1._BenhNhan.ID;
                 ucPhieuInfo1._PhieuClinic.Ma = ucPhieuInfo1.txtMa.Text.Trim();
@@ -349,7 +348,7 @@ namespace ClinicManagement
                 // rolled back and the error is shown, not rethrown.
                 sqlTran.Commit();
 
-                SetEditState(EditState.GHIXONG);
+                SetEditState(EditState.SavedInLedger);
             }
             catch (Exception ex)
             {
@@ -406,9 +405,9 @@ namespace ClinicManagement
                 // to tell whether the payable total changed.
                 this._TongTienOld = ucPhieuInfo1._PhieuClinic.TienThanhToan;
 
-                if (User.CurUser.CheckPrivilege(this.Name, Right.Edit))
+                if (User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit))
                 {
-                    SetEditState(EditState.EDIT);
+                    SetEditState(EditState.Modifying);
                     NhatKySuDung.Insert2DB("Sửa", string.Format("phiếu đăng kí khám số {0}", ucPhieuInfo1._PhieuClinic.Ma));
                 }
                 else
@@ -426,7 +425,7 @@ namespace ClinicManagement
             {
                 // With "No", printing uses the receipt document linked to the visit. Insured
                 // visits use the insurance layout. Otherwise the first linked receipt is printed.
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.No)
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                 {
                     if (this.ucPhieuInfo1._PhieuClinic.ID != Guid.Empty)
                     {
@@ -442,7 +441,7 @@ namespace ClinicManagement
 
                             }
                             else
-                                list[0].PrintNhungChungTuDacBiet("PrintChungTuPhieuThuClinic", true);
+                                list[0].PrintNhungChungTuDacBiet("PrintChungTuPhieuThuClinic");
                         }
                         catch (Exception ex)
                         {
@@ -472,7 +471,7 @@ namespace ClinicManagement
         {
             try
             {
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.No)
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                 {
                     try
                     {
@@ -544,7 +543,7 @@ namespace ClinicManagement
 
                     // The price is written only while creating or editing, so a saved form that is
                     // only viewed keeps its amounts.
-                    if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     {
                         if (ucPhieuInfo1.chkDungBHYT.Checked)
                             ucTongTienThanhToan1.txtTienGiaLe.EditValue = giaBHYT;
@@ -553,11 +552,11 @@ namespace ClinicManagement
                     }
 
                     // thay đổi dịch vụ thì phải sinh lại phiếu thu khác nữa
-                    if ((_EditState == EditState.NEW || _EditState == EditState.EDIT) && ucPhieuInfo1.chkDaThuTien.Checked)
+                    if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && ucPhieuInfo1.chkDaThuTien.Checked)
                     {
                         // With "Yes", any change from the amount captured at edit start clears the
                         // payment.
-                        if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Yes)
+                        if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.DuocPhep)
                         {
                             if (this._TongTienOld != CommonLib.ConvertToDecimal(ucTongTienThanhToan1.txtTienThanhToan.EditValue))
                             {
@@ -632,7 +631,7 @@ namespace ClinicManagement
         {
             try
             {
-                if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                 {
                     if (IsChecked)
                     {
@@ -683,7 +682,7 @@ namespace ClinicManagement
                     // The receipt number appears in the label only in "No" mode, where a receipt
                     // document exists. Once paid, printing is allowed and creating a second
                     // receipt is blocked.
-                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.No)
+                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                         this.ucPhieuInfo1.chkDaThuTien.Text = string.Format("Đã thu tiền (Phiếu thu số: {0})", soPhieuThu);
 
                     this.btnPrint.Enabled = true;

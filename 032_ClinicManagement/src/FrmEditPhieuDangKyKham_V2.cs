@@ -7,10 +7,10 @@ using CustomSecurity;
 using Lists;
 using Vouchers;
 using ClinicManagement.Print;
+using ListForms._raldeDor;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using ClinicManagement.ListForms._raldeDor;
 
 namespace ClinicManagement
 {
@@ -256,7 +256,7 @@ namespace ClinicManagement
                     {
                         try
                         {
-                            if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.No)
+                            if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                             {
                                 if (this.ucPhieuInfo1._PhieuClinic.ID != Guid.Empty)
                                 {
@@ -269,7 +269,7 @@ namespace ClinicManagement
                                             new PrintClinic().PrintChungTuPhieuThuClinic_CoBHYT(this.ucPhieuInfo1._PhieuClinic.ID, false);
                                         }
                                         else
-                                            lstCT[0].PrintNhungChungTuDacBiet("PrintChungTuPhieuThuClinic", false);
+                                            lstCT[0].PrintNhungChungTuDacBiet("PrintChungTuPhieuThuClinic");
                                     }
                                     catch (Exception exc)
                                     {
@@ -307,10 +307,10 @@ namespace ClinicManagement
                 base.SetEditState(editState);
                 // The tax-rate dropdown is editable only while inserting or updating and is locked
                 // in every other state.
-                ClinicManagement.HoaDonThue.ThueGiaoDien.DatChoSua(cmbThueSuat, (editState == EditState.Update || editState == EditState.Insert));
+                ClinicManagement.HoaDonThue.ThueGiaoDien.DatChoSua(cmbThueSuat, (editState == EditState.Modifying || editState == EditState.CreatingNew));
                 switch (editState)
                 {
-                    case EditState.Insert:
+                    case EditState.CreatingNew:
                         {
                             this.btnSinhPhieuThu.Enabled = false;
                             this.btnPrint.Enabled = false;
@@ -323,7 +323,7 @@ namespace ClinicManagement
                             this.ucTongTienThanhToan1.txtTienTraLai.Properties.ReadOnly = true;
                             break;
                         }
-                    case EditState.Update:
+                    case EditState.Modifying:
                         {
                             this.btnSinhPhieuThu.Enabled = false;
                             this.btnPrint.Enabled = false;
@@ -338,7 +338,7 @@ namespace ClinicManagement
                             // amounts, everyone except Admin-role users and the SupAdmin account
                             // loses the service, discount, total, cash-given and code fields.
                             // Admins keep them editable.
-                            if (Config.DuocPhepSuaTienPDKPCDDaThu == DuocPhepSuaTienPDKPCDDaThuHayKhong.Yes && this.ucPhieuInfo1.chkDaThuTien.Checked == true)
+                            if (Config.DuocPhepSuaTienPDKPCDDaThu == DuocPhepSuaTienPDKPCDDaThuHayKhong.DuocPhep && this.ucPhieuInfo1.chkDaThuTien.Checked == true)
                             {
                                 if (!CustomSecurity.User.CurUser.RoleList.Contains("Admin") && CustomSecurity.User.CurUser.UserName != "SupAdmin")
                                 {
@@ -358,7 +358,7 @@ namespace ClinicManagement
                             this.ucBenhNhanInfo1.txtMa.Properties.ReadOnly = true;
                             break;
                         }
-                    case EditState.Delete:
+                    case EditState.SavedInLedger:
                         {
                             this.btnReadInfo.Enabled = false;
                             // Cashiers get the receipt button only when no voucher is linked to a
@@ -392,7 +392,7 @@ namespace ClinicManagement
                             else
                             {
                                 Right r = CustomSecurity.User.CurUser.GetRight("FrmEditPhieuThuClinic");
-                                this.btnSinhPhieuThu.Enabled = (r & Right.Add) > 0;
+                                this.btnSinhPhieuThu.Enabled = (r & CustomSecurity.Right.ADD) > 0;
                             }
                             // For stores whose upper-cased name contains this marker, nurses and
                             // doctors keep the receipt-button state set above. For every other

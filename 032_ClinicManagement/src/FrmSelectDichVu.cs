@@ -306,7 +306,7 @@ namespace ClinicManagement
         /// ticks but writing to them does not reach the grid.
         /// </summary>
         DataTable _GridDataSouce { get { if (gridDSDoiTuong.DataSource is DataTable) return gridDSDoiTuong.DataSource as DataTable; else if (gridDSDoiTuong.DataSource is DataView) return (gridDSDoiTuong.DataSource as DataView).ToTable(); else return null; } }
-        protected Right _Right = Right.None;
+        protected CustomSecurity.Right _Right = CustomSecurity.Right.None;
         StyleFormatCondition _StyleCondition = new StyleFormatCondition();
 
 

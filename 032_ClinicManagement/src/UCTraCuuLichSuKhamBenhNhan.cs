@@ -12,7 +12,7 @@ namespace ClinicManagement
 {
     public partial class UCTraCuuLichSuKhamBenhNhan : UserControl
     {
-        protected Right _Right = Right.None;
+        protected CustomSecurity.Right _Right = CustomSecurity.Right.None;
         protected LoaiPhieu _LoaiPhieu = null;
         public Guid _BenhNhanID = Guid.Empty;
         public bool _AlowFooter = false;

@@ -47,7 +47,7 @@ namespace ClinicManagement
 
         private void FrmEditPhieuDangKyKham_V2_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (_EditState == EditState.NEW || _EditState == EditState.EDIT)
+            if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
             {
                 // Answering No closes the form without saving. Answering Yes runs CheckFullInfo
                 // first; if it throws, closing is cancelled so the user can complete the missing
@@ -86,7 +86,7 @@ namespace ClinicManagement
                     // Two modes: when receipts may be issued at registration, a linked voucher
                     // exists and must be deleted; otherwise only the visit's paid flag and cashier
                     // are reset.
-                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.CO_DUQOC_LAP_PHIEU_THU_NGAY_TU_KHI_NHAN_PHIEU)
+                    if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.DuocPhep)
                     {
                         DanhSachChungTu dsChungTu = new DanhSachChungTu();
                         dsChungTu.LoadOneFromDBBRefData("Clinic_PhieuID", ucPhieuInfo1._PhieuClinic.ID);
@@ -223,7 +223,7 @@ namespace ClinicManagement
                 // is empty, which clears any number already typed.
                 ucBenhNhanInfo1.txtSoTheBHYT.Text = SoBHYT;
 
-                if (_EditState == EditState.NEW)
+                if (_EditState == EditState.CreatingNew)
                 {
                     // For a new form, a returning patient (rdoTaiKham) keeps their stored name,
                     // sex and address; only the card number is refreshed.
@@ -238,7 +238,7 @@ namespace ClinicManagement
 
 
                 }
-                else if (_EditState == EditState.EDIT)
+                else if (_EditState == EditState.Modifying)
                 {
                     // In edit mode the patient details are replaced only after the user confirms.
                     if (MessageBox.Show("Phiếu này đang ở trạng thái sửa.\nBạn có muốn cập nhật lại: họ tên, tuổi, năm sinh, địa chỉ của bệnh nhân theo thông tin BHYT không?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)

@@ -965,7 +965,12 @@ namespace SOP
                     // the next try.
                     sqlTrans.Commit();
                     SetEditState(EditState.Saved);
+                    // Reloading clears the list's table, and with it the new row _MainSOP was made
+                    // from (NewDoiTuong): the saved header is taken again from the reloaded list, as
+                    // the month and year lookup takes it.
+                    Guid mainSOPID = _MainSOP.ID;
                     DanhMucMainSOP.Instance.LoadFromDB();
+                    _MainSOP = DanhMucMainSOP.Filter(string.Format("ID = '{0}'", mainSOPID))[0];
                     DanhMucKhoanMucSOP.Instance.LoadFromDB();
                     _GridDataSource.AcceptChanges();
 

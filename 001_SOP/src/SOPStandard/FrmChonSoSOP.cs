@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Lists.SOP;
 using SOP;
@@ -45,6 +46,10 @@ namespace SOPStandard
             if (loaiSoSOP == null) return;
             try
             {
+                // Các sổ lấy sổ chính (MainSOP) từ danh mục đã nạp (nạp ở lần dùng đầu); khi chưa có sổ
+                // nào đang mở thì nạp lại để sổ mở ra có cả những sổ vừa lưu.
+                if (DanhMucMainSOP.Instance._DataSet != null && !Application.OpenForms.OfType<FrmSOPBase>().Any())
+                    DanhMucMainSOP.Instance.LoadFromDB();
                 FrmSOPBase frm = TaoSo(loaiSoSOP);
                 if (frm == null)
                 {

@@ -325,7 +325,7 @@ namespace BI
                 if (chkShowOnlyHangCoSuDung.Checked)
                     filterQuery2 = " (TrangThai IS NULL OR TrangThai = 1) ";
                 DataTable tonKho = new DataTable();
-                tonKho = TonKho.GetTonKhoNhanh(ngayBatDau, ngayKetThuc, ngayBatDau, default(Guid?), true, "1=1", filterQuery2, false);
+                tonKho = TonKho.GetTonKhoNhanh(ngayBatDau, ngayKetThuc, ngayBatDau, default(Guid?), true, "1=1 AND " + filterQuery2);
                 // Rows with negative stock quantity are dropped before the cost value is summed,
                 // so they never lower the stock figure.
                 tonKho.DefaultView.RowFilter = filterQuery;
@@ -450,7 +450,7 @@ namespace BI
                 decimal tongBanLe = 0;
                 decimal tongLaiHoatDong = 0;
                 decimal tongChiPhiHoatDong2 = 0;
-                DataTable data = DanhMucVatTuHangHoa.GetGiaVonLaiLoNhanh(ngayBatDau, ngayKetThuc, "1=1", "1=1");
+                DataTable data = DanhMucVatTuHangHoa.GetGiaVonLaiLoNhanh(ngayBatDau, ngayKetThuc, "1=1");
                 laiGopBanHang = CommonLib.ConvertToDecimal(data.Compute("SUM(TienLai)", ""));
                 ucDigitalNumberLaiGop.DisplayText = CommonLib.Decimal2Money(laiGopBanHang);
                 // The four sales gauges are reset to 0 first, so any of them the Compute calls
@@ -625,6 +625,17 @@ namespace BI
         #region Designer
         private System.Windows.Forms.CheckBox chkShowOnlyHangCoSuDung;
         private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Rebuilds the indexes of the ledger tables the dashboard sums, so the totals read
+        /// faster. A failure (no right to rebuild, an engine without it) is ignored: the figures
+        /// are computed the same way, only slower.
+        /// </summary>
+        private void ReIndexDB()
+        {
+            foreach (string table in new string[] { "ButToan", "ChungTu", "KhoanMucChungTu", "TonKho" })
+                CommonLib.RunSQLNonQueryNoShowError(string.Format("ALTER INDEX ALL ON [{0}] REBUILD", table));
+        }
 
         protected override void Dispose(bool disposing)
         {

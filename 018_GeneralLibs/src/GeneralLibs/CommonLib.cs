@@ -21,7 +21,15 @@ namespace GeneralLibs
     public class CommonLib
     {
         [DllImport("User32", EntryPoint = "SetForegroundWindow")]
-        private static extern bool SetForegroundWindow(IntPtr hWnd);
+        private static extern bool SetForegroundWindowUser32(IntPtr hWnd);
+
+        // User32 exists only on Windows; elsewhere (Mono) Activate() has already brought the form forward.
+        private static bool SetForegroundWindow(IntPtr hWnd)
+        {
+            try { return SetForegroundWindowUser32(hWnd); }
+            catch (EntryPointNotFoundException) { return false; }
+            catch (DllNotFoundException) { return false; }
+        }
 
         #region Lấy hoặc thay thế số chứng từ
         /// <summary>

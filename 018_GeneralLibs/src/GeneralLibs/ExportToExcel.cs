@@ -79,6 +79,17 @@ namespace GeneralLibs
         }
 
         /// <summary>
+        /// Tên cột Excel của chỉ số cột tính từ 0 (0 → A, 10 → K, 26 → AA)
+        /// </summary>
+        public static string ColumnIndexToColumnLetter(int columnIndex)
+        {
+            string letters = "";
+            for (int n = columnIndex + 1; n > 0; n = (n - 1) / 26)
+                letters = (char)('A' + (n - 1) % 26) + letters;
+            return letters;
+        }
+
+        /// <summary>
         /// Turns the Hashtable into a two-column table and exports it through the DataTable
         /// overload. That overload adds the STT column and asks the user for a file name.
         /// </summary>
@@ -738,9 +749,17 @@ namespace GeneralLibs
         /// </summary>
         public static bool ExportDataToExcel(DataTable dt, string fileName)
         {
+            return ExportDataToExcel(dt, fileName, true);
+        }
+
+        /// <summary>
+        /// As above; coSTT false leaves out the STT column (files meant for import elsewhere).
+        /// </summary>
+        public static bool ExportDataToExcel(DataTable dt, string fileName, bool coSTT)
+        {
             try
             {
-                dt = AddSTT(dt, false);
+                if (coSTT) dt = AddSTT(dt, false);
 
                 //Giấy phép
                 License license1 = new Aspose.Cells.License();

@@ -44,7 +44,7 @@ namespace ReportGenerators.BanHang
 			#region nạp dữ liệu cho cmbTaiKhoan
             // Only detail accounts are offered, because the ledger is built against one posting
             // account.
-            Lists.DanhMucDoiTuong ltaikhoan = (Lists.DanhMucDoiTuong)Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TkChiTiet);
+            Lists.DanhMucDoiTuong ltaikhoan = (Lists.DanhMucDoiTuong)Lists.DanhMucTaiKhoan.GetByLoaiTaiKhoan(Lists.LoaiTaiKhoan.TaiKhoanCapThapNhat);
             DataView dvTaiKhoan = ltaikhoan.DataView;
             cmbTaiKhoan.DataSource = dvTaiKhoan;
             cmbTaiKhoan.DisplayColumn = "Ten";

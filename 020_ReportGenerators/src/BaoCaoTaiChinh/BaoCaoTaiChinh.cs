@@ -8,6 +8,7 @@ namespace ReportGenerators.BaoCaoTaiChinh
     using GeneralLibs;
     using Lists;
     using ReportTemplates.BaoCaoTaiChinh;
+    using BasicForms;
 
     public class BCTCChiTieu
     {

@@ -41,6 +41,8 @@ namespace ReportGenerators
         protected CustomControls.MultiSearchDropDown cmbTaiKhoan;
         protected CustomControls.MultiSearchDropDown cmbNhomHang;
         protected DataTable _KetQua;
+        /// <summary>Mẫu in của ReportTemplates (nếu báo cáo có mẫu), nạp trong TaoMauIn.</summary>
+        protected DevExpress.XtraReports.UI.XtraReport _MauIn;
         /// <summary>Cột không cộng ở dòng tổng (đơn giá, số dư lũy kế...).</summary>
         protected string[] _CotKhongCong = new string[0];
         /// <summary>Thông tin thêm in dưới tiêu đề (số dư đầu kỳ...), form con đặt trong NapLenh/XuLyKetQua.</summary>
@@ -64,10 +66,25 @@ namespace ReportGenerators
             if ((dieuKien & DieuKienBaoCao.HangHoa) != 0) cmbHangHoa = ThemDieuKien("Hàng hóa", ref y);
             int them = y - 83;
             panel1.Height += them;
-            foreach (Control c in new Control[] { btnPreview, btnPrint, btnExportToExcel, btnClose })
-                c.Top += them;
+            // Các nút neo theo cạnh dưới nên tự dời xuống khi form cao thêm.
             this.ClientSize = new Size(this.ClientSize.Width, this.ClientSize.Height + them);
             this.Load += new EventHandler(FrmThamSoBaoCaoLuoi_Load);
+            // Nút In của form cha chỉ in _Report (Crystal); báo cáo dạng lưới in từ lưới kết quả.
+            // Trình xử lý này chạy sau trình của form cha (đã nạp dữ liệu vào _KetQua).
+            btnPrint.Click += new EventHandler(btnPrintLuoi_Click);
+        }
+
+        private void btnPrintLuoi_Click(object sender, EventArgs e)
+        {
+            if (_KetQua == null || _Report != null) return;
+            if (_MauIn != null)
+            {
+                new DevExpress.XtraReports.UI.ReportPrintTool(_MauIn).Print();
+                return;
+            }
+            FrmKetQuaBaoCao frm = new FrmKetQuaBaoCao(_TieuDe, MoTaDieuKien(), _ThongTinThem, _KetQua, _CotKhongCong);
+            frm.Show();
+            frm.In();
         }
 
         private CustomControls.MultiSearchDropDown ThemDieuKien(string nhan, ref int y)
@@ -185,10 +202,41 @@ namespace ReportGenerators
         {
         }
 
+        /// <summary>
+        /// Báo cáo có mẫu in trong ReportTemplates: form con lập DataSet của mẫu từ bảng kết quả
+        /// (cùng kết nối) và trả về mẫu in; null: in từ lưới kết quả.
+        /// </summary>
+        protected virtual DevExpress.XtraReports.UI.XtraReport TaoMauIn(DataTable ketQua, SqlCommand cmd)
+        {
+            return null;
+        }
+
+        /// <summary>Nạp thông tin doanh nghiệp (tên, địa chỉ) vào bảng ThongTinDoanhNghiep của mẫu in.</summary>
+        protected static void NapThongTinDoanhNghiep(DataSet ds, SqlCommand cmd)
+        {
+            cmd.Parameters.Clear();
+            cmd.CommandText = "Select_ThongTinDoanhNghiep";
+            cmd.CommandType = CommandType.StoredProcedure;
+            new SqlDataAdapter(cmd).Fill(ds, "ThongTinDoanhNghiep");
+            cmd.CommandType = CommandType.Text;
+        }
+
         protected static decimal So(object giaTri)
         {
             if (giaTri == null || giaTri == DBNull.Value) return 0;
             return Convert.ToDecimal(giaTri);
+        }
+
+        /// <summary>Số dư (tồn) đầu kỳ form con tính trong XuLyKetQua, cho mẫu in.</summary>
+        protected decimal _SoDuDauKy;
+
+        /// <summary>Mã của dòng đang chọn trong một danh sách điều kiện ("" khi bỏ trống).</summary>
+        protected static string MaDaChon(CustomControls.MultiSearchDropDown cmb)
+        {
+            if (cmb == null || !(cmb.EditValue is Guid) || cmb.DataSource == null) return "";
+            foreach (DataRowView r in cmb.DataSource)
+                if (r["ID"].Equals(cmb.EditValue)) return r["Ma"].ToString();
+            return "";
         }
 
         protected string MoTaDieuKien()
@@ -206,6 +254,7 @@ namespace ReportGenerators
         protected override void PrepareDataForReport()
         {
             _KetQua = null;
+            _MauIn = null;
             _ThongTinThem = "";
             if (!KiemTraDieuKien()) return;
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
@@ -222,6 +271,8 @@ namespace ReportGenerators
                 cmd.Parameters.Clear();
                 cmd.CommandType = CommandType.Text;
                 XuLyKetQua(table, cmd);
+                cmd.Parameters.Clear();
+                _MauIn = TaoMauIn(table, cmd);
                 _KetQua = table;
             }
             catch (Exception ex)
@@ -240,6 +291,11 @@ namespace ReportGenerators
         protected override void PrintReport()
         {
             if (_KetQua == null) return;
+            if (_MauIn != null && !_IsExportExcel)
+            {
+                new DevExpress.XtraReports.UI.ReportPrintTool(_MauIn).ShowPreview();
+                return;
+            }
             FrmKetQuaBaoCao frm = new FrmKetQuaBaoCao(_TieuDe, MoTaDieuKien(), _ThongTinThem, _KetQua, _CotKhongCong);
             frm.Show();
             if (_IsExportExcel) frm.XuatExcel();

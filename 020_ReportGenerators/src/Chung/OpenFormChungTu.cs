@@ -1,6 +1,8 @@
 using System;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using BasicForms;
+using GeneralLibs;
 using Lists;
 using Vouchers;
 
@@ -17,8 +19,17 @@ namespace ReportGenerators
             ChungTu chungTu = danhSachChungTu.GetByChungTuID(chungTuID);
             if (chungTu == null)
             {
-                danhSachChungTu.LoadOneFromDB(chungTuID);
-                chungTu = danhSachChungTu.GetByChungTuID(chungTuID);
+                // Chứng từ chưa có trong danh sách của báo cáo: nạp riêng vào một danh sách mới, để
+                // không thay các dòng mà những form chứng từ đã mở đang dùng.
+                DanhSachChungTu danhSachRieng = new DanhSachChungTu();
+                using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))
+                {
+                    SqlCommand cmd = conn.CreateCommand();
+                    cmd.CommandTimeout = Config.TimeOut;
+                    cmd.Parameters.AddWithValue("ChungTuID", chungTuID);
+                    danhSachRieng.LoadFromDB(cmd, "SELECT * FROM ChungTu WHERE ChungTuID = @ChungTuID");
+                }
+                chungTu = danhSachRieng.GetByChungTuID(chungTuID);
             }
             if (chungTu == null) return;
             LoaiChungTu loaiChungTu = DanhMucLoaiChungTu.Instance.GetByID(chungTu.LoaiChungTuID);
@@ -26,23 +37,23 @@ namespace ReportGenerators
             Form frm = null;
             switch (loaiChungTu.Ma)
             {
-                case "PhieuThu": frm = new QuanLyQuy.FrmEditPhieuThu(chungTu); break;
-                case "PhieuChi": frm = new QuanLyQuy.FrmEditPhieuChi(chungTu); break;
-                case "GiayBaoCo": frm = new QuanLyQuy.FrmEditGiayBaoCo(chungTu); break;
-                case "GiayBaoNo": frm = new QuanLyQuy.FrmEditGiayBaoNo(chungTu); break;
-                case "PhieuNhapKho": frm = new QuanLyKho.FrmEditPhieuNhapKho(chungTu); break;
-                case "PhieuXuatKho": frm = new QuanLyKho.FrmEditPhieuXuatKho(chungTu); break;
-                case "PhieuChuyenKho": frm = new QuanLyKho.FrmEditPhieuChuyenKho(chungTu); break;
-                case "HoaDonMuaHang": frm = new MuaHang.FrmEditHoaDonMuaHang(chungTu); break;
-                case "HangMuaTraLai": frm = new MuaHang.FrmEditHangMuaTraLai(chungTu); break;
-                case "PhieuMuaNoiBo": frm = new MuaHang.FrmEditHoaDonMuaHang_NoiBo(chungTu); break;
-                case "HoaDonBanHang": frm = new BanHang.FrmEditHoaDonBanHang(chungTu); break;
-                case "PhieuBanNoiBo": frm = new BanHang.FrmEditHoaDonBanHang_NoiBo(chungTu); break;
-                case "HangBanTraLai": frm = new BanHang.FrmEditHangBanTraLai(chungTu); break;
-                case "HoaDonBanLe": frm = new BanLe.FrmEditHoaDonBanLe(chungTu); break;
-                case "PhieuKeToan": frm = new KeToanTongHop.FrmEditPhieuKeToan(chungTu); break;
-                case "PhieuBuTruCongNo": frm = new KeToanTongHop.FrmEditPhieuBuTruCongNo(chungTu); break;
-                case "PhieuKiemKe": frm = new KiemKe.FrmEditPhieuKiemKe(chungTu); break;
+                case "PhieuThu": frm = new global::QuanLyQuy.FrmEditPhieuThu(chungTu); break;
+                case "PhieuChi": frm = new global::QuanLyQuy.FrmEditPhieuChi(chungTu); break;
+                case "GiayBaoCo": frm = new global::QuanLyQuy.FrmEditGiayBaoCo(chungTu); break;
+                case "GiayBaoNo": frm = new global::QuanLyQuy.FrmEditGiayBaoNo(chungTu); break;
+                case "PhieuNhapKho": frm = new global::QuanLyKho.FrmEditPhieuNhapKho(chungTu); break;
+                case "PhieuXuatKho": frm = new global::QuanLyKho.FrmEditPhieuXuatKho(chungTu); break;
+                case "PhieuChuyenKho": frm = new global::QuanLyKho.FrmEditPhieuChuyenKho(chungTu); break;
+                case "HoaDonMuaHang": frm = new global::MuaHang.FrmEditHoaDonMuaHang(chungTu); break;
+                case "HangMuaTraLai": frm = new global::MuaHang.FrmEditHangMuaTraLai(chungTu); break;
+                case "PhieuMuaNoiBo": frm = new global::MuaHang.FrmEditHoaDonMuaHang_NoiBo(chungTu); break;
+                case "HoaDonBanHang": frm = new global::BanHang.FrmEditHoaDonBanHang(chungTu); break;
+                case "PhieuBanNoiBo": frm = new global::BanHang.FrmEditHoaDonBanHang_NoiBo(chungTu); break;
+                case "HangBanTraLai": frm = new global::BanHang.FrmEditHangBanTraLai(chungTu); break;
+                case "HoaDonBanLe": frm = new global::BanLe.FrmEditHoaDonBanLe(chungTu); break;
+                case "PhieuKeToan": frm = new global::KeToanTongHop.FrmEditPhieuKeToan(chungTu); break;
+                case "PhieuBuTruCongNo": frm = new global::KeToanTongHop.FrmEditPhieuBuTruCongNo(chungTu); break;
+                case "PhieuKiemKe": frm = new global::KiemKe.FrmEditPhieuKiemKe(chungTu); break;
             }
             if (frm == null)
             {

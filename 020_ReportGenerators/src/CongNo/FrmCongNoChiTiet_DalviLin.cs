@@ -149,7 +149,7 @@ namespace ReportGenerators.CongNo
                 if (cmbNCC.EditValue == null || (Guid)cmbNCC.EditValue == Guid.Empty)
                 {
                     this.cmbNCC.Focus();
-                    throw new GeneralLibs.CustomException("Hãy chọn đối tác cần xem công nợ", ExceptionType.Warning);
+                    throw new GeneralLibs.CustomException("Hãy chọn đối tác cần xem công nợ", ExceptionType.GeneralUserError);
                 }
       
                 Conn.Open();
@@ -543,7 +543,7 @@ ORDER BY A.Ngay, C.KhoanMucChungTuID
 
             try
             {
-                if (GeneralLibs.Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.Disabled) return;
+                if (GeneralLibs.Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.KhongDuocPhep) return;
             FrmProgressBar.StartShowProgress("Đang xử lý");
             if (_DanhSachChungTu.Count <= 0)
             {
@@ -627,7 +627,7 @@ ORDER BY A.Ngay, C.KhoanMucChungTuID
         private void btnTinhLaiGiaVon_Click(object sender, EventArgs e)
         {
             global::QuanLyKho.FrmCapNhatGiaXuatKhoFIFO form = new global::QuanLyKho.FrmCapNhatGiaXuatKhoFIFO();
-            form.ShowToFront();
+            CommonLib.ShowToFront(form);
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace ReportGenerators.CongNo
 		{
 			try
 			{
-				DataView dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanThucTe).DataView;
+				DataView dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
 				cmbTaiKhoan.DataSource = dv;
 				cmbTaiKhoan.DisplayColumn = "SoHieu";
 				cmbTaiKhoan.ValueColumn = "ID";

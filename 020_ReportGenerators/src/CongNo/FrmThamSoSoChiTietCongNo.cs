@@ -248,7 +248,7 @@ namespace ReportGenerators.CongNo
             cmbDoiTuong.AddVisibleColumn("Ten", "Tên");
             cmbDoiTuong.Buttons[1].Visible = false;
 
-            DataView dataViewTaiKhoan = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.CongNoPhaiThu).DataView;
+            DataView dataViewTaiKhoan = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TheoDoiChiTietCongNo).DataView;
             cmbTaiKhoan.DataSource = dataViewTaiKhoan;
             cmbTaiKhoan.DisplayColumn = "Ten";
             cmbTaiKhoan.ValueColumn = "ID";

@@ -272,7 +272,7 @@ namespace ReportGenerators.CongNo
             gridView.Columns.Add(col);
             //------End Người dùng: Bác sĩ, y tá...
 
-            if (GeneralLibs.Config.DuocPhepSuDungPhieuThuKhiĐK == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Không)
+            if (GeneralLibs.Config.DuocPhepSuDungPhieuThuKhiĐK == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
             {
                 col = new DevExpress.XtraGrid.Columns.GridColumn();
                 col.Caption = "Số phiếu thu";
@@ -864,7 +864,7 @@ WHERE DichVuID = '{0}' AND '{1}' <= Ngay AND Ngay <= '{2}'
                 // receipt's user or the ticket's second cashier. The doctor discount sign rule
                 // also differs: here it is flipped for negative amounts, and the other variant
                 // does not flip it. The two must be kept in step when either is edited.
-                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.Không)
+                if (LocalSettings.DuocPhepSuDungPhieuThuKhiDangKy == DuocPhepSuDungPhieuThuKhiĐKHayKhong.KhongDuocPhep)
                 {
                     // Placeholders: {0}–{5} are the outer filters, {6} is the doctor-order filter
                     // on the ticket type join, {7}/{8} are the day bounds, {9} is the patient

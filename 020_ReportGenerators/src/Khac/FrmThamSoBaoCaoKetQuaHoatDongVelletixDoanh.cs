@@ -512,7 +512,7 @@ namespace ReportGenerators.Khac
                         case 18:
                             // For stores whose name does not contain this text, the row is still
                             // added, with no columns set.
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
                             {
                                 row["ChiTieu"] = string.Format("17. Giá vốn đầu kì");
                                 row["TaiKhoan"] = "";
@@ -521,7 +521,7 @@ namespace ReportGenerators.Khac
                             }
                             break;
                         case 19:
-                            if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
+                            if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
                             {
                                 row["ChiTieu"] = string.Format("18. Giá vốn cuối kì");
                                 row["TaiKhoan"] = "";

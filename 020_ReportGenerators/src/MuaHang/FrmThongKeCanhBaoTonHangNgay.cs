@@ -363,7 +363,7 @@ WHERE SoLuong <> 0
                 // upper bound set by the user limits the rows; with a limit of 1, rows with stock
                 // 1, 0 or -5 are kept and rows with stock 2 are dropped.
                 string ieuKienLoc = string.Format("{0} <= SoLuongTon AND SoLuongTon <= {1}", -100000000, gioiHanTon);
-                DataTable dtTonKhoNhanh = TonKho.GetTonKhoNhanh(ngayBatDauCuaKy.ThoiDiem, ngayKetThuc, ngayBatDauCuaKy.ThoiDiem, selectedKhoID, false, textID, true);
+                DataTable dtTonKhoNhanh = TonKho.GetTonKhoNhanh(ngayBatDauCuaKy.ThoiDiem, ngayKetThuc, ngayBatDauCuaKy.ThoiDiem, selectedKhoID, false, textID);
                 dtTonKhoNhanh.DefaultView.RowFilter = ieuKienLoc;
                 // Copying the filtered view into a new table makes the grid bind to only the kept
                 // rows, so later code that walks DataSource.Rows sees the same rows the user sees.
@@ -926,7 +926,7 @@ WHERE SoLuong <> 0
             // 
             this.nmrGioiHanTon.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.nmrGioiHanTon.EditValue = "1";
-            this.nmrGioiHanTon.InputType = CustomControls.NumericTextEdit.NumEditType.IntegerNumber;
+            this.nmrGioiHanTon.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrGioiHanTon.Location = new System.Drawing.Point(1106, 515);
             this.nmrGioiHanTon.Max = 0;
             this.nmrGioiHanTon.Min = 0;
@@ -952,7 +952,7 @@ WHERE SoLuong <> 0
             // 
             this.nmrSoNgayTinhTon.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.nmrSoNgayTinhTon.EditValue = "1";
-            this.nmrSoNgayTinhTon.InputType = CustomControls.NumericTextEdit.NumEditType.IntegerNumber;
+            this.nmrSoNgayTinhTon.InputType = CustomControls.NumericTextEdit.NumEditType.Integer;
             this.nmrSoNgayTinhTon.Location = new System.Drawing.Point(747, 515);
             this.nmrSoNgayTinhTon.Max = 0;
             this.nmrSoNgayTinhTon.Min = 0;

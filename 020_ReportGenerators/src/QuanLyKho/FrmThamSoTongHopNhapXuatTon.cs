@@ -70,7 +70,8 @@ namespace ReportGenerators.QuanLyKho
             // 
             this.cmbKyBaoCao.EditValue = "Tùy chọn";
             this.cmbKyBaoCao.Size = new System.Drawing.Size(182, 20);
-            this.cmbKyBaoCao.Properties.DataSource = new string[] {
+            this.cmbKyBaoCao.Properties.Items.Clear();
+            this.cmbKyBaoCao.Properties.Items.AddRange(new object[] {
             "Tùy chọn",
             "Hôm nay",
             "Tuần vừa rồi",
@@ -80,7 +81,7 @@ namespace ReportGenerators.QuanLyKho
             "Quý vừa rồi",
             "Quý này",
             "Năm vừa rồi",
-            "Năm nay"};
+            "Năm nay"});
             // 
             // dtNgayBatDau
             // 

@@ -176,7 +176,7 @@ namespace ReportGenerators.SoCai
 
             // Only final-detail accounts are offered, which is the same set the report loop walks
             // through.
-            DataView dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietCuoiCung).DataView;
+            DataView dv = DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat).DataView;
             cmbTaiKhoan.DataSource = dv;
             cmbTaiKhoan.DisplayColumn = "Ten";
             cmbTaiKhoan.ValueColumn = "ID";
@@ -259,7 +259,7 @@ namespace ReportGenerators.SoCai
                     r["TenTaiKhoan"] = tk.SoHieu;
                 }
 
-                foreach (TaiKhoan tkcc in DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.ChiTietCuoiCung))
+                foreach (TaiKhoan tkcc in DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.TaiKhoanCapThapNhat))
                 {
                     // A null tk takes every final-detail account; otherwise only the row whose ID
                     // matches the chosen account goes into the report.

@@ -38,7 +38,7 @@ namespace ReportGenerators.SoCai
 
             // Only accounts of type LoaiTaiKhoan.Thuong can be picked. The grid hides every column
             // except the code and the name.
-            DataView dataView = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.Thuong)).DataView;
+            DataView dataView = ((DanhMucDoiTuong)DanhMucTaiKhoan.GetByLoaiTaiKhoan(LoaiTaiKhoan.NoiBang)).DataView;
             cmbTaiKhoan.Properties.DataSource = dataView;
             cmbTaiKhoan.Properties.DisplayMember = "SoHieu";
             cmbTaiKhoan.Properties.ValueMember = "ID";

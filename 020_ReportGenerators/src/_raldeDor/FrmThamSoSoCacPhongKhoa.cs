@@ -233,10 +233,10 @@ FROM Clinic_HoSoKhamBenh A INNER JOIN Clinic_Phieu B ON A.PhieuDangKiID = B.ID
 WHERE {1} 
 ", benhnhanid, dieukienngay);
 
-                                DataTable dt1 = CommonLib.GetDataBySql(sql1);
+                                DataTable dtKetLuan = CommonLib.GetDataBySql(sql1);
                                 try
                                 {
-                                    r["TinhTrangBenh"] = CommonLib.ConvertToString(dt1.Rows[0]["KetLuan"].ToString());
+                                    r["TinhTrangBenh"] = CommonLib.ConvertToString(dtKetLuan.Rows[0]["KetLuan"].ToString());
                                 }
                                 catch (Exception) { }
                             }

@@ -33,7 +33,7 @@ namespace ClinicManagement.BasicForm
         /// Drives which action the save button and Ctrl+S take; SetEditState keeps the button
         /// caption in step with it.
         /// </summary>
-        protected GeneralLibs.EditState _EditState = GeneralLibs.EditState.None;
+        protected GeneralLibs.EditState _EditState = GeneralLibs.EditState.Undefined;
         protected LoaiPhieu _LoaiPhieu = null;
         protected decimal _TongTienOld = 0;
 
@@ -63,12 +63,11 @@ namespace ClinicManagement.BasicForm
             {
                 // New and Copy share one branch: printing stays off until the document is saved
                 // and the form is back in Read.
-                case EditState.New:
-                case EditState.Copy:
+                case EditState.CreatingNew:
                     this.btnPrint.Enabled = false;
                     this.btnSave.Text = "&Lưu";
                     break;
-                case EditState.Read:
+                case EditState.Saved:
                     this.btnPrint.Enabled = true;
                     this.btnSave.Text = "&Sửa";
                     break;
@@ -106,7 +105,7 @@ namespace ClinicManagement.BasicForm
                 case Keys.Control | Keys.S:
                     // Ctrl+S only saves a new or copied document; in other states the key is
                     // swallowed and nothing happens.
-                    if (_EditState == EditState.New || _EditState == EditState.Copy)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                         Save();
                     return true;
             }
@@ -116,6 +115,33 @@ namespace ClinicManagement.BasicForm
         private void btnCreateNew_Click(object sender, System.EventArgs e)
         {
         }
+        /// <summary>
+        /// Khóa hoặc mở ô tổng tiền thanh toán của phiếu (readOnly = true là khóa).
+        /// </summary>
+        protected void SetReadOnlyThanhTien(TextEdit txtThanhTien, bool readOnly)
+        {
+            if (txtThanhTien != null)
+                txtThanhTien.Properties.ReadOnly = readOnly;
+        }
+
+        /// <summary>
+        /// Chuẩn hóa số thu trước khi ghi phiếu: phiếu phòng khám của 2 ngày gần nhất (hôm qua và
+        /// hôm nay) đã có chứng từ thu gắn vào thì được đánh dấu đã thu tiền (thủ tục
+        /// ChuanHoaDaThuTienByChungTu).
+        /// </summary>
+        protected void ChuanHoaTienPhieuThu2NgayGanNhat()
+        {
+            using (System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(LocalSettings.ConnectString))
+            {
+                conn.Open();
+                System.Data.SqlClient.SqlCommand cmd = conn.CreateCommand();
+                cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                cmd.CommandText = "ChuanHoaDaThuTienByChungTu";
+                cmd.Parameters.AddWithValue("@Ngay", CommonLib.GetSystemDateTime(cmd).Date.AddDays(-1));
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         protected virtual void SaveAndClose()
         {
             try
@@ -212,7 +238,7 @@ namespace ClinicManagement.BasicForm
             try
             {
                 // Printing needs both Read state and the print right for this form's Name.
-                if (_EditState == EditState.Read && User.CurUser.CheckPrivilege(this.Name, Right.Print))
+                if (_EditState == EditState.Saved && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.PRINT))
                 {
                 }
             }
@@ -354,9 +380,9 @@ namespace ClinicManagement.BasicForm
         {
             try
             {
-                if (_EditState == EditState.New || _EditState == EditState.Copy)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                     Save();
-                else if (_EditState == EditState.Read || _EditState == EditState.Edit)
+                else if (_EditState == EditState.Saved || _EditState == EditState.Modifying)
                     Edit();
             }
             catch (Exception exc)

@@ -57,12 +57,11 @@ namespace ClinicManagement.BasicForm
 
             switch (editState)
             {
-                case EditState.Add:
-                case EditState.Copy:
+                case EditState.CreatingNew:
                     btnPrint.Enabled = false;
                     btnSave.Text = "&Lưu";
                     break;
-                case EditState.View:
+                case EditState.Saved:
                     btnPrint.Enabled = true;
                     btnSave.Text = "&Sửa";
                     break;
@@ -77,7 +76,7 @@ namespace ClinicManagement.BasicForm
         {
             if (ctr is TextEdit && ctr.Name == "txtMa")
             {
-                FrmBase.FormatTextEdit(ctr as TextEdit, TextFormatType.TextCode);
+                FrmBase.FormatTextEdit(ctr as TextEdit, TextFormatType.Code);
             }
             else if (ctr is ContainerControl)
             {
@@ -110,7 +109,7 @@ namespace ClinicManagement.BasicForm
                     this.Save();
                     return true;
                 case Keys.Control | Keys.S:
-                    if (_EditState == EditState.Add || _EditState == EditState.Copy)
+                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                         this.Save();
                     return true;
                 case Keys.Enter:
@@ -261,7 +260,7 @@ namespace ClinicManagement.BasicForm
             {
                 // Printing is allowed only for a saved sheet and when the current user holds the
                 // Print right for this form name.
-                if (this._EditState == EditState.View && User.CurUser.CheckPrivilege(this.Name, Right.Print))
+                if (this._EditState == EditState.Saved && User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.PRINT))
                 {
                 }
             }
@@ -359,9 +358,9 @@ namespace ClinicManagement.BasicForm
         {
             try
             {
-                if (_EditState == EditState.Add || _EditState == EditState.Copy)
+                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
                     this.Save();
-                else if (_EditState == EditState.View || _EditState == EditState.Lock)
+                else if (_EditState == EditState.Saved || _EditState == EditState.Saved)
                     this.Edit();
             }
             catch (Exception ex)

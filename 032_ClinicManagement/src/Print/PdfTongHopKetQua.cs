@@ -139,8 +139,8 @@ ORDER BY C.ThuTuHienThi");
                 try
                 {
                     if (!Directory.Exists(thuMuc)) Directory.CreateDirectory(thuMuc);
-                    if (FtpLib.DownloadFileFTP(pathTam, LocalSettings.FtpURL + ten, LocalSettings.FtpUserName, LocalSettings.FtpPassword)
-                        || FtpLib.DownloadFileFTP(pathTam, LocalSettings.FtpURL2 + ten, LocalSettings.FtpUserName, LocalSettings.FtpPassword))
+                    if (BasicForms.FtpLib.DownloadFileFTP(pathTam, LocalSettings.FtpURL + ten, LocalSettings.FtpUserName, LocalSettings.FtpPassword)
+                        || BasicForms.FtpLib.DownloadFileFTP(pathTam, LocalSettings.FtpURL2 + ten, LocalSettings.FtpUserName, LocalSettings.FtpPassword))
                         return pathTam;
                 }
                 catch (Exception) { }

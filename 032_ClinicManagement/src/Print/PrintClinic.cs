@@ -1724,7 +1724,7 @@ WHERE PDK.BenhNhanID = '{((DataTable)dataTemp).Rows[0]["BenhNhanID"]}' AND {wher
 ORDER BY MaNhom, DichVuChaID");
                 // Runs with no preview, so errors are thrown instead of shown; the LinkView update
                 // below is then skipped and the old link stays.
-                string linkMoi = PrintSoKhamBenh(hoSoKhamBenhID, (DataTable)dataCLS, typePrint, GeneralLibs.ExportType.Pdf, false);
+                string linkMoi = PrintSoKhamBenh(hoSoKhamBenhID, (DataTable)dataCLS, typePrint, GeneralLibs.ExportToExcel.ExportType.Pdf, false);
                 // The row is only written when the link changed, which avoids a needless update on
                 // every regeneration.
                 if (linkMoi != linkHienTai)
@@ -1880,7 +1880,7 @@ WHERE K.ID = '{0}'
         }
 
         //typePrint = 1: in đầy đủ | khác: in rút gọn
-        public string PrintSoKhamBenh(Guid hoSoKhamBenhID, DataTable dtCanLamSang, int typePrint, GeneralLibs.ExportType exportType, bool hienXemTruoc = true)
+        public string PrintSoKhamBenh(Guid hoSoKhamBenhID, DataTable dtCanLamSang, int typePrint, GeneralLibs.ExportToExcel.ExportType exportType, bool hienXemTruoc = true)
         {
             // Progress UI is shown only for interactive printing; the background path must not
             // touch the form from a worker thread.
@@ -2238,7 +2238,7 @@ WHERE ID = '{0}'
         /// <param name="dtCanLamSang"></param>
         /// <param name="exportType"></param>
         /// <param name="showPrint">Có mở xem trước sau khi xuất hay không</param>
-        public string PrintSoKhamBenh_V2_Full(Guid hoSoKhamBenhID, Guid benhNhanID, DataTable dtCanLamSang, GeneralLibs.ExportType exportType, bool showPrint)
+        public string PrintSoKhamBenh_V2_Full(Guid hoSoKhamBenhID, Guid benhNhanID, DataTable dtCanLamSang, GeneralLibs.ExportToExcel.ExportType exportType, bool showPrint)
         {
             FrmProgressBar.StartShowProgress("Đang thực hiện in");
             DataSet ds = new DsBrisaNia();
@@ -2477,7 +2477,7 @@ ORDER BY T.PhieuKQID
             }
         }
 
-        public static void ExportByOption(DevExpress.XtraReports.UI.XtraReport xtraReport, GeneralLibs.ExportType exportType, string tenfile, bool showPrint,
+        public static void ExportByOption(DevExpress.XtraReports.UI.XtraReport xtraReport, GeneralLibs.ExportToExcel.ExportType exportType, string tenfile, bool showPrint,
             Guid hoSoTongHopID = default(Guid))
         {
             // The form is created only to reach its upload method and is disposed in finally even
@@ -2494,10 +2494,7 @@ ORDER BY T.PhieuKQID
                 string filename = duongdan + "\\" + tenfile;
                 switch (exportType)
                 {
-                    case GeneralLibs.ExportType.None:
-                        break;
-
-                    case GeneralLibs.ExportType.Pdf:
+                    case GeneralLibs.ExportToExcel.ExportType.Pdf:
                         xtraReport.ExportToPdf(filename);
                         // Only exports tied to a record are merged into that record's combined
                         // PDF.
@@ -2518,10 +2515,7 @@ ORDER BY T.PhieuKQID
                         }
                         break;
 
-                    case GeneralLibs.ExportType.Html:
-                        xtraReport.ExportToHtml(filename);
-                        break;
-                    case GeneralLibs.ExportType.Excel97Xls:
+                    case GeneralLibs.ExportToExcel.ExportType.Excel:
                         xtraReport.ExportToXls(filename);
                         break;
                     default:
@@ -2899,7 +2893,7 @@ WHERE A.ID = '{0}'
                     string so = "";
                     // The listing number is padded to 3 digits, so 1 becomes 001.
                     so = GeneralLibs.CommonLib.FormatSoTheoDoDai(i.ToString(), 3);
-                    GeneralLibs.ExportToExcel.AddSTT(dt);
+                    GeneralLibs.ExportToExcel.AddSTT(dt, false);
 
                     PrintBangKeThue(dt, ngay, so);
 

@@ -82,7 +82,7 @@ namespace DevExpress.XtraBars
         {
             if (index < 0 || images == null) return null;
             ImageList.ImageCollection col = null;
-            if (images is DevExpress.Utils.ImageCollection) col = ((DevExpress.Utils.ImageCollection)images).Images;
+            if (images is DevExpress.Utils.ImageCollection) col = ((DevExpress.Utils.ImageCollection)images).ImageList.Images;
             else if (images is ImageList) col = ((ImageList)images).Images;
             if (col == null || index >= col.Count) return null;
             return col[index];

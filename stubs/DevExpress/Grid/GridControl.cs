@@ -126,8 +126,11 @@ namespace DevExpress.XtraGrid
             foreach (Control c in FilterBar.Controls)
             {
                 var dc = c.Tag as DataGridViewColumn;
-                if (dc == null || dc.DataGridView != Grid) { c.Visible = false; continue; }
-                var r = Grid.GetColumnDisplayRectangle(dc.Index, false);
+                if (dc == null || dc.DataGridView != Grid || dc.Index < 0 || dc.Index >= Grid.Columns.Count || Grid.Columns[dc.Index] != dc) { c.Visible = false; continue; }
+                System.Drawing.Rectangle r;
+                // Mono's DataGridView refuses the rectangle of a column it is still laying out
+                try { r = Grid.GetColumnDisplayRectangle(dc.Index, false); }
+                catch (ArgumentOutOfRangeException) { c.Visible = false; continue; }
                 bool show = r.Width > 4;
                 if (c.Visible != show) c.Visible = show;
                 var b = new System.Drawing.Rectangle(r.X + Grid.Left, 0, r.Width, FilterBar.Height);

@@ -13,7 +13,7 @@ namespace DevExpress.Utils
         public ImageCollection() { }
         public ImageCollection(IContainer container) { if (container != null) container.Add(this); }
 
-        public System.Windows.Forms.ImageList.ImageCollection Images { get { return list.Images; } }
+        public ImageCollectionImages Images { get { return new ImageCollectionImages(list); } }
         public Size ImageSize { get { return list.ImageSize; } set { list.ImageSize = value; } }
         public Color TransparentColor { get { return list.TransparentColor; } set { list.TransparentColor = value; } }
         public ImageCollectionStreamer ImageStream { get; set; }
@@ -24,5 +24,22 @@ namespace DevExpress.Utils
         public void BeginInit() { }
         public void EndInit() { }
         protected override void Dispose(bool disposing) { if (disposing) list.Dispose(); base.Dispose(disposing); }
+    }
+
+    // The images of an ImageCollection. Designers name images by index after loading ImageStream; with the art
+    // missing (blank placeholders) the list is empty, so naming an index first fills it with blank images.
+    public partial class ImageCollectionImages
+    {
+        readonly System.Windows.Forms.ImageList list;
+        internal ImageCollectionImages(System.Windows.Forms.ImageList list) { this.list = list; }
+        public int Count { get { return list.Images.Count; } }
+        public Image this[int index] { get { return list.Images[index]; } }
+        public Image this[string key] { get { return list.Images[key]; } }
+        public void Add(Image image) { list.Images.Add(image); }
+        public void SetKeyName(int index, string name)
+        {
+            while (list.Images.Count <= index) list.Images.Add(new Bitmap(list.ImageSize.Width, list.ImageSize.Height));
+            list.Images.SetKeyName(index, name);
+        }
     }
 }

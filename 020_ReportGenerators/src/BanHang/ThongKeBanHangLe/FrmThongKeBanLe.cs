@@ -9,14 +9,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using BasicForms;
 using CustomControls;
-using CustomControls.TreeListView;
 using CustomSecurity;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using GeneralLibs;
 using Lists;
-using ReportGenerators.BanHang.DanhSach;
-using ReportGenerators.QuyetToan;
 using Vouchers;
 
 #endregion
@@ -364,7 +361,7 @@ namespace ReportGenerators.BanHang.ThongKeBanHangLe
                 // total at list price minus paid total). All other stores get Value8 under a "%
                 // CK" caption.
                 string selChietKhauStr = "C.Value8";
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("RENVATIX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("RENVATIX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
                 {
                     selChietKhauStr = "C.Value13 - C.Value7";
                     colChietKhau.Caption = "Tiền CK";
@@ -574,7 +571,7 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
                 // Takes the total from the grid's footer summary text, which is the sum of the
                 // rows the grid currently shows.
                 string footerLeft = "Tổng tiền: " + this.colThanhTien.SummaryText + " VNĐ";
-                base.PrintWithHeaderAndFooter(false, dsThongKeBanLe.DetailVELRIDEX, true, true, "BẢNG KÊ BÁN LẺ", dateFilter, "CENTER", "", "", 1, footerLeft, "RIGHT");
+                base.PrintWithHeaderAndFooter(false, dsThongKeBanLe.DetailVELRIDEX, true, true, "BẢNG KÊ BÁN LẺ", dateFilter, "CENTER", "", "", 1, footerLeft, "RIGHT", "", "");
                
 
             }
@@ -609,7 +606,7 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
             try
             {
                 // Opening vouchers from a report is allowed only when the setting permits it.
-                if (Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.Khong) return;
+                if (Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.KhongDuocPhep) return;
 
                 FrmProgressBar.StartShowProgress("Đang xử lý");
                 // The voucher list is loaded on first use only. An empty list is treated as not
@@ -707,7 +704,7 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
             try
             {
                 string selChietKhauStr = "C.Value8";
-                if (DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("RENVATIX") || DanhMucStore.Instance.CurrentStore().Ten.ToUpper().Contains("THENAME"))
+                if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("RENVATIX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("THENAME"))
                 {
                     selChietKhauStr = "C.Value13 - C.Value7";
                     colChietKhau.Caption = "Tiền CK";

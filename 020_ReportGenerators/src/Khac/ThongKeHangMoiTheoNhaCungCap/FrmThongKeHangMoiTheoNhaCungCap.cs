@@ -337,7 +337,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
                 }
                 this.chkChooseAllDoiTac.Checked = false;
                 this.colSoLuongTon.Visible = false;
-                FrmBase.FormatTextEdit(this.txtGioiHanSoLuongTon, TextFormatType.Number);
+                FrmBase.FormatTextEdit(this.txtGioiHanSoLuongTon, TextFormatType.Integer);
             }
         }
 
@@ -403,15 +403,15 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
             this.repositoryItemGridLookUpEdit1View.BeginInit();
             this.rItemGridLookUpEditTienTe.BeginInit();
             this.gridView1.BeginInit();
-            this.detailThongKeHangMoiTheoNhaCungCapBindingSource.BeginInit();
-            this.detailThongKeBanHangBindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.detailThongKeHangMoiTheoNhaCungCapBindingSource).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.detailThongKeBanHangBindingSource).BeginInit();
             this.dsThongKeHangMoiTheoNhaCungCap.BeginInit();
-            this.vatTuHangHoaBindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.vatTuHangHoaBindingSource).BeginInit();
             this.groupControl2.BeginInit();
             this.groupControl2.SuspendLayout();
             this.chkChooseAllDoiTac.Properties.BeginInit();
             this.gridControlDsDoiTac.BeginInit();
-            this.doiTuongNghiepVuBindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.doiTuongNghiepVuBindingSource).BeginInit();
             this.gridViewDsDoiTac.BeginInit();
             this.groupControl4.BeginInit();
             this.groupControl4.SuspendLayout();
@@ -419,7 +419,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
             this.dateEdit1.Properties.BeginInit();
             this.dateEdit2.Properties.VistaTimeProperties.BeginInit();
             this.dateEdit2.Properties.BeginInit();
-            this.detailThongKeHangMoiTheoNhaCungCapBindingSource1.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.detailThongKeHangMoiTheoNhaCungCapBindingSource1).BeginInit();
             this.groupControl3.BeginInit();
             this.groupControl3.SuspendLayout();
             this.txtGioiHanSoLuongTon.Properties.BeginInit();
@@ -837,15 +837,15 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
             this.repositoryItemGridLookUpEdit1View.EndInit();
             this.rItemGridLookUpEditTienTe.EndInit();
             this.gridView1.EndInit();
-            this.detailThongKeHangMoiTheoNhaCungCapBindingSource.EndInit();
-            this.detailThongKeBanHangBindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.detailThongKeHangMoiTheoNhaCungCapBindingSource).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.detailThongKeBanHangBindingSource).EndInit();
             this.dsThongKeHangMoiTheoNhaCungCap.EndInit();
-            this.vatTuHangHoaBindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.vatTuHangHoaBindingSource).EndInit();
             this.groupControl2.EndInit();
             this.groupControl2.ResumeLayout(false);
             this.chkChooseAllDoiTac.Properties.EndInit();
             this.gridControlDsDoiTac.EndInit();
-            this.doiTuongNghiepVuBindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.doiTuongNghiepVuBindingSource).EndInit();
             this.gridViewDsDoiTac.EndInit();
             this.groupControl4.EndInit();
             this.groupControl4.ResumeLayout(false);
@@ -854,7 +854,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
             this.dateEdit1.Properties.EndInit();
             this.dateEdit2.Properties.VistaTimeProperties.EndInit();
             this.dateEdit2.Properties.EndInit();
-            this.detailThongKeHangMoiTheoNhaCungCapBindingSource1.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.detailThongKeHangMoiTheoNhaCungCapBindingSource1).EndInit();
             this.groupControl3.EndInit();
             this.groupControl3.ResumeLayout(false);
             this.groupControl3.PerformLayout();

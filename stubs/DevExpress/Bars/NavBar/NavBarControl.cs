@@ -29,7 +29,7 @@ namespace DevExpress.XtraNavBar
         public string ContentButtonHint { get; set; }
         public object SmallImages { get; set; }
         public object LargeImages { get; set; }
-        public string StoreDefaultPaintStyleName { get; set; }
+        public bool StoreDefaultPaintStyleName { get; set; }
         public OptionsNavPane OptionsNavPane { get; } = new OptionsNavPane();
 
         public event NavBarLinkEventHandler LinkClicked;

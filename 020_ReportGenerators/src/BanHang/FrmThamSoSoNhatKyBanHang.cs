@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace ReportGenerators.BanHang
+{
+    /// <summary>
+    /// Sổ nhật ký bán hàng: mỗi hóa đơn bán trong kỳ một dòng, với doanh thu và giá vốn.
+    /// </summary>
+    public class FrmThamSoSoNhatKyBanHang : FrmThamSoBaoCaoLuoi
+    {
+        public FrmThamSoSoNhatKyBanHang()
+            : base("Sổ nhật ký bán hàng", DieuKienBaoCao.DoiTuong)
+        {
+            _LocDoiTuong = "LaKhachHang";
+        }
+
+        protected override void NapLenh(SqlCommand cmd)
+        {
+            cmd.CommandText = @"SELECT A.ChungTuID, A.Ngay AS [Ngày], A.So AS [Số hóa đơn], L.Ten AS [Loại], D.Ma AS [Mã khách hàng], D.Ten AS [Tên khách hàng],
+       A.DienGiai AS [Diễn giải], SUM(ISNULL(C.Value7, 0)) AS [Doanh thu], SUM(ISNULL(C.Value1, 0) * ISNULL(C.Value2, 0)) AS [Giá vốn]
+FROM ChungTu A
+     INNER JOIN LoaiChungTu L ON L.ID = A.LoaiChungTuID AND L.Ma IN ('HoaDonBanHang', 'HoaDonBanLe', 'HoaDonBanOnline', 'PhieuBanNoiBo')
+     INNER JOIN ChungTu B ON B.ChungTuGocID = A.ChungTuID
+     INNER JOIN LoaiChungTu LB ON LB.ID = B.LoaiChungTuID AND LB.Ma = 'PhieuXuatKho'
+     INNER JOIN KhoanMucChungTu C ON C.ChungTuID = B.ChungTuID
+     INNER JOIN VatTuHangHoa V ON V.ID = C.VatTuHangHoa1ID
+     LEFT JOIN NhomVatTuHangHoa NH ON NH.ID = V.NhomVatTuHangHoaID
+     LEFT JOIN DoiTuongNghiepVu D ON D.ID = A.DoiTuongNghiepVu1ID
+     LEFT JOIN Kho K ON K.ID = B.Kho1ID
+WHERE @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc
+  AND (@KhoID IS NULL OR B.Kho1ID = @KhoID)
+  AND (@DoiTuongID IS NULL OR A.DoiTuongNghiepVu1ID = @DoiTuongID)
+  AND (@VatTuHangHoaID IS NULL OR V.ID = @VatTuHangHoaID)
+  AND (@NhomID IS NULL OR V.NhomVatTuHangHoaID = @NhomID)
+GROUP BY A.ChungTuID, A.Ngay, A.So, L.Ten, D.Ma, D.Ten, A.DienGiai
+ORDER BY A.Ngay, A.So";
+            ThemThamSoChung(cmd);
+        }
+    }
+}

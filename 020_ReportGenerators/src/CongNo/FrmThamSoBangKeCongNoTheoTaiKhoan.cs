@@ -1,0 +1,101 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using BasicForms;
+
+namespace ReportGenerators.CongNo
+{
+    /// <summary>
+    /// Bảng kê công nợ trên một tài khoản công nợ: từng đối tượng (kho mặc định) với dư đầu kỳ, phát sinh, dư cuối kỳ; in theo mẫu XtraReportBangKeCongNoTheoTaiKhoan.
+    /// </summary>
+    public class FrmThamSoBangKeCongNoTheoTaiKhoan : FrmThamSoBaoCaoLuoi
+    {
+        public FrmThamSoBangKeCongNoTheoTaiKhoan()
+            : base("Bảng kê công nợ theo tài khoản", DieuKienBaoCao.TaiKhoan | DieuKienBaoCao.DoiTuong)
+        {
+            _LocTaiKhoan = new string[] { "131", "331", "136", "138", "141", "336", "338" };
+        }
+        protected override bool KiemTraDieuKien()
+        {
+            if (TaiKhoanID == Guid.Empty)
+            {
+                FrmWarning.Show("Cảnh báo", "Chưa chọn tài khoản");
+                return false;
+            }
+            return true;
+        }
+
+        protected override DevExpress.XtraReports.UI.XtraReport TaoMauIn(DataTable ketQua, SqlCommand cmd)
+        {
+            ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan.DsBangKeCongNoTheoTaiKhoan ds = new ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan.DsBangKeCongNoTheoTaiKhoan();
+            NapThongTinDoanhNghiep(ds, cmd);
+            DataRow ct = ds.Tables["ChiTietBangKeCongNoTheoTaiKhoan"].NewRow();
+            ct["KyBaoCao"] = MoTaDieuKien();
+            ct["SoHieuTaiKhoan"] = MaDaChon(cmbTaiKhoan);
+            ds.Tables["ChiTietBangKeCongNoTheoTaiKhoan"].Rows.Add(ct);
+            DataTable khoanMuc = ds.Tables["KhoanMucBangKeCongNoTheoTaiKhoan"];
+            foreach (string cot in new string[] { "MaDoiTuongNghiepVu", "TenDoiTuongNghiepVu", "MaKho" })
+                if (!khoanMuc.Columns.Contains(cot)) khoanMuc.Columns.Add(cot, typeof(string));
+            foreach (string cot in new string[] { "DuNoDauKy", "DuCoDauKy", "PhatSinhNoTrongKy", "PhatSinhCoTrongKy", "DuNoCuoiKy", "DuCoCuoiKy" })
+                if (!khoanMuc.Columns.Contains(cot)) khoanMuc.Columns.Add(cot, typeof(decimal));
+            foreach (DataRow r in ketQua.Rows)
+            {
+                DataRow d = khoanMuc.NewRow();
+                d["MaDoiTuongNghiepVu"] = r["Mã đối tượng"];
+                d["TenDoiTuongNghiepVu"] = r["Tên đối tượng"];
+                d["MaKho"] = r["Kho"];
+                d["DuNoDauKy"] = r["Dư nợ đầu kỳ"];
+                d["DuCoDauKy"] = r["Dư có đầu kỳ"];
+                d["PhatSinhNoTrongKy"] = r["Phát sinh nợ"];
+                d["PhatSinhCoTrongKy"] = r["Phát sinh có"];
+                d["DuNoCuoiKy"] = r["Dư nợ cuối kỳ"];
+                d["DuCoCuoiKy"] = r["Dư có cuối kỳ"];
+                khoanMuc.Rows.Add(d);
+            }
+            ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan.XtraReportBangKeCongNoTheoTaiKhoan mau = new ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan.XtraReportBangKeCongNoTheoTaiKhoan();
+            mau.DataSource = ds;
+            return mau;
+        }
+
+        protected override void NapLenh(SqlCommand cmd)
+        {
+            cmd.CommandText = @"SELECT D.ID AS DoiTuongNghiepVuID, D.Ma AS [Mã đối tượng], D.Ten AS [Tên đối tượng], KD.Ma AS [Kho],
+       (ISNULL((SELECT SUM(S.DuNo - S.DuCo) FROM SoDuTheoDoiTuong S INNER JOIN ThoiDiemKhoaSo TK ON TK.ID = S.ThoiDiemKhoaSoID
+          WHERE S.TaiKhoanID = @TaiKhoanID AND S.DoiTuongNghiepVuID = D.ID AND TK.ThoiDiem = (SELECT MAX(ThoiDiem) FROM ThoiDiemKhoaSo WHERE ThoiDiem < @NgayBatDau)), 0)
+      + ISNULL((SELECT SUM(ISNULL(B.GiaTriQuyDoi, B.GiaTri)) FROM ButToan B INNER JOIN GhiNo G ON G.ButToanID = B.ID
+          WHERE G.TaiKhoanID = @TaiKhoanID AND B.DoiTuongNghiepVuNoID = D.ID AND B.Ngay > ISNULL((SELECT MAX(ThoiDiem) FROM ThoiDiemKhoaSo WHERE ThoiDiem < @NgayBatDau), '19000101') AND B.Ngay < @NgayBatDau), 0)
+      - ISNULL((SELECT SUM(ISNULL(B.GiaTriQuyDoi, B.GiaTri)) FROM ButToan B INNER JOIN GhiCo G ON G.ButToanID = B.ID
+          WHERE G.TaiKhoanID = @TaiKhoanID AND B.DoiTuongNghiepVuCoID = D.ID AND B.Ngay > ISNULL((SELECT MAX(ThoiDiem) FROM ThoiDiemKhoaSo WHERE ThoiDiem < @NgayBatDau), '19000101') AND B.Ngay < @NgayBatDau), 0)) AS DauKy,
+       ISNULL((SELECT SUM(ISNULL(B.GiaTriQuyDoi, B.GiaTri)) FROM ButToan B INNER JOIN GhiNo G ON G.ButToanID = B.ID
+          WHERE G.TaiKhoanID = @TaiKhoanID AND B.DoiTuongNghiepVuNoID = D.ID AND @NgayBatDau <= B.Ngay AND B.Ngay <= @NgayKetThuc), 0) AS [Phát sinh nợ],
+       ISNULL((SELECT SUM(ISNULL(B.GiaTriQuyDoi, B.GiaTri)) FROM ButToan B INNER JOIN GhiCo G ON G.ButToanID = B.ID
+          WHERE G.TaiKhoanID = @TaiKhoanID AND B.DoiTuongNghiepVuCoID = D.ID AND @NgayBatDau <= B.Ngay AND B.Ngay <= @NgayKetThuc), 0) AS [Phát sinh có],
+       CAST(0 AS decimal(19, 4)) AS [Dư nợ đầu kỳ], CAST(0 AS decimal(19, 4)) AS [Dư có đầu kỳ],
+       CAST(0 AS decimal(19, 4)) AS [Dư nợ cuối kỳ], CAST(0 AS decimal(19, 4)) AS [Dư có cuối kỳ]
+FROM DoiTuongNghiepVu D LEFT JOIN Kho KD ON KD.ID = D.KhoMacDinhID
+WHERE (@DoiTuongID IS NULL OR D.ID = @DoiTuongID)
+ORDER BY D.Ma";
+            ThemThamSoChung(cmd);
+        }
+
+        protected override void XuLyKetQua(DataTable ketQua, SqlCommand cmd)
+        {
+            for (int i = ketQua.Rows.Count - 1; i >= 0; i--)
+            {
+                DataRow r = ketQua.Rows[i];
+                decimal dau = So(r["DauKy"]);
+                decimal cuoi = dau + So(r["Phát sinh nợ"]) - So(r["Phát sinh có"]);
+                if (dau == 0 && cuoi == 0 && So(r["Phát sinh nợ"]) == 0 && So(r["Phát sinh có"]) == 0)
+                {
+                    ketQua.Rows.RemoveAt(i);
+                    continue;
+                }
+                r["Dư nợ đầu kỳ"] = dau > 0 ? dau : 0;
+                r["Dư có đầu kỳ"] = dau < 0 ? -dau : 0;
+                r["Dư nợ cuối kỳ"] = cuoi > 0 ? cuoi : 0;
+                r["Dư có cuối kỳ"] = cuoi < 0 ? -cuoi : 0;
+            }
+            ketQua.Columns.Remove("DauKy");
+        }
+    }
+}

@@ -1,0 +1,149 @@
+// Jobs of the catalog screens the main window opens (CallFunction "FrmDanhMucVatTuHangHoa" and
+// "FrmDanhMucDoiTuongNghiepVu"): the list form's "new" bar button opens the editor, the user fills it and
+// saves; reopened, the list shows the new rows and the database holds them. Once the goods editor is saved
+// with an empty code, which it refuses.
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using CustomSecurity;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using GeneralLibs;
+using ListForms;
+using Xunit;
+
+namespace Tests
+{
+    public class CatalogTests
+    {
+        static readonly Guid NhomHangHoa = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
+
+        [Fact]
+        public void GoodsCatalogTakesTwoNewGoodsAndRefusesAnEmptyCode()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            var refused = new List<string>();
+            using (var list = new FrmDanhMucVatTuHangHoa())
+            {
+                list.Show();
+                AddThrough(list, delegate (Form f)
+                {
+                    Ui.Type(f, "txtMa", "");
+                    Ui.Type(f, "txtTen", "Paracetamol 500mg");
+                    Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbNhomVatTuHangHoa").EditValue = NhomHangHoa;
+                    Ui.Type(f, "cmbDonViTinh", "Viên");
+                    refused = Ui.Press(f, "btnSave");
+                    Assert.True(f.Visible);
+                    Ui.Type(f, "txtMa", "PARA500");
+                    Ui.Press(f, "btnSave");
+                });
+                AddThrough(list, delegate (Form f)
+                {
+                    Ui.Type(f, "txtMa", "AMOX250");
+                    Ui.Type(f, "txtTen", "Amoxicillin 250mg");
+                    Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbNhomVatTuHangHoa").EditValue = NhomHangHoa;
+                    Ui.Type(f, "txtHoatChat", "Amoxicillin");
+                    Ui.Type(f, "txtGiaBia", "15000");
+                    Ui.Press(f, "btnSave");
+                });
+            }
+            Assert.Contains(refused, t => t.Contains("Chưa điền mã"));
+            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ma IN ('PARA500', 'AMOX250')"));
+            Assert.Equal("Amoxicillin 250mg", Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = 'AMOX250'"));
+            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ten = N'Paracetamol 500mg' AND Ma = ''"));
+
+            using (var list = new FrmDanhMucVatTuHangHoa())
+            {
+                list.Show();
+                Assert.Subset(Shown(list, "Ma"), new HashSet<object> { "PARA500", "AMOX250" });
+            }
+        }
+
+        [Fact]
+        public void PartnersCatalogTakesACustomerAndASupplier()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            using (var list = new FrmDanhMucDoiTuongNghiepVu())
+            {
+                list.Show();
+                ShowPartners(list);
+                AddThrough(list, delegate (Form f)
+                {
+                    Ui.Type(f, "txtMa", "KH_AN");
+                    Ui.Type(f, "txtTen", "Phòng khám An Bình");
+                    Ui.Type(f, "txtDiaChi", "5 Hùng Vương, Huế");
+                    Ui.Find<DevExpress.XtraEditors.CheckEdit>(f, "chkKhachHang").Checked = true;
+                    Ui.Press(f, "btnSave");
+                });
+                AddThrough(list, delegate (Form f)
+                {
+                    Ui.Type(f, "txtMa", "NCC_DL");
+                    Ui.Type(f, "txtTen", "Công ty Dược Đà Lạt");
+                    Ui.Type(f, "txtMaSoThue", "5800123456");
+                    Ui.Find<DevExpress.XtraEditors.CheckEdit>(f, "chkNhaCungCap").Checked = true;
+                    Ui.Press(f, "btnSave");
+                });
+            }
+            Assert.Equal(true, Scalar("SELECT LaKhachHang FROM DoiTuongNghiepVu WHERE Ma = 'KH_AN'"));
+            Assert.Equal(true, Scalar("SELECT LaNhaCungCap FROM DoiTuongNghiepVu WHERE Ma = 'NCC_DL'"));
+
+            using (var list = new FrmDanhMucDoiTuongNghiepVu())
+            {
+                list.Show();
+                ShowPartners(list);
+                Assert.Subset(Shown(list, "Ma"), new HashSet<object> { "KH_AN", "NCC_DL" });
+            }
+        }
+
+        /// <summary>Presses the list's "new" bar button; the editor it opens modally is filled by fill.</summary>
+        static void AddThrough(Form list, Action<Form> fill)
+        {
+            bool done = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form editor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f is FrmBaseEditForm);
+                if (editor == null || done) return;
+                done = true;
+                timer.Stop();
+                fill(editor);
+            };
+            timer.Start();
+            try { Bars(list).Items.Cast<BarItem>().Single(i => i.Name == "barButtonItemNew").PerformClick(); }
+            finally { timer.Dispose(); }
+            Assert.True(done, "the new button opened no editor");
+        }
+
+        static void ShowPartners(Form list)
+        {
+            var nav = Ui.Find<DevExpress.XtraNavBar.NavBarControl>(list, "navBarControl1");
+            nav.Groups.Cast<DevExpress.XtraNavBar.NavBarGroup>().SelectMany(g => g.ItemLinks)
+                .First(l => l.Item.Name == "iDoiTac").PerformClick();
+        }
+
+        static BarManager Bars(Form list)
+        {
+            return list.Controls.OfType<BarDockControl>().Select(d => d.Manager).First(m => m != null);
+        }
+
+        static HashSet<object> Shown(Form list, string field)
+        {
+            var view = (GridView)Ui.Find<GridControl>(list, "gridDSDoiTuong").MainView;
+            return new HashSet<object>(Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, field)));
+        }
+
+        static object Scalar(string sql)
+        {
+            using (var cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                return new SqlCommand(sql, cn).ExecuteScalar();
+            }
+        }
+    }
+}

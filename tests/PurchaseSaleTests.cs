@@ -1,0 +1,190 @@
+// Job: a purchase invoice (MuaHang.FrmEditHoaDonMuaHang, as the main window opens it) of two goods lines is
+// refused without a supplier, then posted with "Ghi sổ": the invoice, its dependent goods receipt, the lines,
+// the postings and the stock are in the database; reopened by its ID (as the program opens a voucher) it shows
+// the same lines, and it prints. Then a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines of the same goods is posted: its
+// goods issue, postings and the lowered stock are in the database. Last, one purchased line is returned to the
+// supplier (MuaHang.FrmEditHangMuaTraLai): its postings and stock reverse that part.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using CustomSecurity;
+using DevExpress.XtraGrid.Views.Grid;
+using GeneralLibs;
+using Lists;
+using Vouchers;
+using Xunit;
+
+namespace Tests
+{
+    public class PurchaseSaleTests
+    {
+        static object Scalar(string sql, params object[] namesAndValues)
+        {
+            using (var cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                var cmd = new SqlCommand(sql, cn);
+                for (int i = 0; i < namesAndValues.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static void AddLine(GridView view, params object[] fieldsAndValues)
+        {
+            view.AddNewRow();
+            int row = view.FocusedRowHandle;
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                view.SetRowCellValue(row, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
+            view.UpdateCurrentRow();
+        }
+
+        /// <summary>Runs the action, answering (OK) and recording the dialogs it opens, as Ui.Press does for a button.</summary>
+        static List<string> Answering(Action action)
+        {
+            var told = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new ArrayList(Application.OpenForms))
+                {
+                    if (!f.Modal) continue;
+                    told.Add(f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return told;
+        }
+
+        /// <summary>Lets the form's message loop run until the progress window its load opened is gone, as a user waits.</summary>
+        static void Settle(Form f)
+        {
+            for (int i = 0; i < 200 && (!f.Enabled || Application.OpenForms.OfType<BasicForms.FrmProgressBar>().Any()); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static decimal Stock(Guid hang)
+        {
+            return TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddHours(1), hang).SoLuong;
+        }
+
+        [Fact]
+        public void PurchaseAndSalesInvoicesArePostedReopenedPrintedAndAReturnReversesItsLine()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            // the supplier and two goods the invoices need (the catalogs start empty)
+            Guid ncc = Guid.NewGuid(), para = Guid.NewGuid(), amox = Guid.NewGuid();
+            Guid nhomHangHoa = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
+            Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ten, '', '', 0, 1, 0, 0, 0)",
+                "@ID", ncc, "@Ma", "NCCPS", "@Ten", "Công ty Dược An Phát");
+            foreach (var h in new[] { Tuple.Create(para, "PS-PARA", "Paracetamol 500mg", 25000m), Tuple.Create(amox, "PS-AMOX", "Amoxicillin 250mg", 40000m) })
+                Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (@ID, @Ma, @Ten, N'Hộp', @Nhom, 1, @GiaBia, @GiaBia)",
+                    "@ID", h.Item1, "@Ma", h.Item2, "@Ten", h.Item3, "@Nhom", nhomHangHoa, "@GiaBia", h.Item4);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+
+            // purchase: 10 x 25000 less 20 % and 5 x 40000 less 25 % (lines are bought by quantity and discount off the list price)
+            ChungTu hoaDon = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
+            string so;
+            using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
+            {
+                Assert.Empty(Answering(f.Show));
+                Settle(f);
+                GridView view = f.customGridKhoanMuc.gridViewKhoanMuc;
+                AddLine(view, "VatTuHangHoa1ID", para, "Value1", 10m, "Value8", 20m);
+                AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 5m, "Value8", 25m);
+                Assert.Contains(Ui.Press(f, "btnSaveLedger"), t => t.Contains("Hãy chọn nhà cung cấp"));
+                Assert.Equal(Guid.Empty, hoaDon.ChungTuID);
+                Settle(f);
+                f.cmbDoiTuong.EditValue = ncc;
+                var told = Ui.Press(f, "btnSaveLedger");
+                Assert.True(hoaDon.ChungTuID != Guid.Empty, string.Join(" | ", told));
+                so = Ui.Find<Control>(f, "txtSo").Text;
+            }
+            Guid id = hoaDon.ChungTuID;
+            Assert.Equal(350000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", id)));
+            Guid phieuNhap = (Guid)Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", id, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
+            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuNhap)));
+            Assert.Equal(350000m, Convert.ToDecimal(Scalar("SELECT SUM(GiaTriQuyDoi) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(10m, Stock(para));
+            Assert.Equal(5m, Stock(amox));
+
+            // reopened as the program opens a voucher by its ID (ReportGenerators.OpenFormChungTu)
+            var danhSach = new DanhSachChungTu();
+            danhSach.LoadOneFromDB(id);
+            using (var f = new MuaHang.FrmEditHoaDonMuaHang(danhSach.GetByChungTuID(id)))
+            {
+                Assert.Empty(Answering(f.Show));
+                Settle(f);
+                Assert.Equal(so, Ui.Find<Control>(f, "txtSo").Text);
+                DataView shown = ((DataTable)f.customGridKhoanMuc.DataSource).DefaultView;
+                Assert.Equal(2, shown.Count);
+                Assert.Equal(new[] { 10m, 5m }, shown.Cast<DataRowView>().Select(r => (decimal)r["Value1"]).OrderByDescending(x => x));
+                Assert.Equal(ncc, f.cmbDoiTuong.EditValue);
+                var before = new ArrayList(Application.OpenForms);
+                Assert.Empty(Ui.Press(f, "btnPrint").Where(t => t.Contains("Lỗi") || t.Contains("Exception") || t.Contains("lỗi")));
+                foreach (Form shownForm in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
+                    shownForm.Close();
+            }
+
+            // sale to the walk-in customer: 4 x 25000 and 2 x 40000 less 10 %
+            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            ChungTu banHang = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID);
+            using (var f = new BanHang.FrmEditHoaDonBanHang(banHang))
+            {
+                Assert.Empty(Answering(f.Show));
+                Settle(f);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
+                Settle(f);
+                GridView view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
+                AddLine(view, "VatTuHangHoa1ID", para, "Value1", 4m, "Value8", 0m);
+                AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 2m, "Value8", 10m);
+                Settle(f);
+                // on a new sales invoice "Ghi sổ" is enabled only once it is saved ("Lưu")
+                var told = Ui.Press(f, "btnSave");
+                Settle(f);
+                told.AddRange(Ui.Press(f, "btnSaveLedger"));
+                Assert.True(banHang.ChungTuID != Guid.Empty, string.Join(" | ", told));
+            }
+            Assert.Equal(172000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banHang.ChungTuID)));
+            Guid phieuXuat = (Guid)Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", banHang.ChungTuID, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID);
+            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuXuat)));
+            // revenue at the sale price, cost of goods at the purchase price (4 x 20000 + 2 x 30000)
+            Assert.Equal(172000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b.TaiKhoanCoID WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '511%'", "@ID", banHang.ChungTuID)));
+            Assert.Equal(140000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b.TaiKhoanNoID WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '632%'", "@ID", banHang.ChungTuID)));
+            Assert.Equal(6m, Stock(para));
+            Assert.Equal(3m, Stock(amox));
+
+            // one line returned to the supplier (MuaHang.FrmEditHangMuaTraLai): 2 x Paracetamol at the bought price
+            ChungTu traLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangMuaTraLai").ID);
+            using (var f = new MuaHang.FrmEditHangMuaTraLai(traLai))
+            {
+                Assert.Empty(Answering(f.Show));
+                Settle(f);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = ncc;
+                Settle(f);
+                AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", para, "Value1", 2m, "Value8", 20m);
+                Settle(f);
+                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
+                Settle(f);
+                told.AddRange(Ui.Press(f, "btnSaveLedger"));
+                Assert.True(traLai.ChungTuID != Guid.Empty, string.Join(" | ", told));
+            }
+            // the returned part is reversed: payable 331 debited, stock 156x credited by 2 x 20000, stock of that line down by 2
+            Assert.Equal(40000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", traLai.ChungTuID)));
+            Assert.Equal(40000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan n ON n.ID = b.TaiKhoanNoID JOIN TaiKhoan c ON c.ID = b.TaiKhoanCoID WHERE b.ChungTuID = @ID AND n.SoHieu = '331' AND c.SoHieu LIKE '156%'", "@ID", traLai.ChungTuID)));
+            Assert.Equal(4m, Stock(para));
+            Assert.Equal(3m, Stock(amox));
+        }
+    }
+}

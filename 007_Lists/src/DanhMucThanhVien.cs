@@ -229,6 +229,21 @@ namespace Lists
 
         }
 
+        /// <summary>
+        /// Số tiền tích lũy còn lại của thẻ thành viên có mã maThe
+        /// </summary>
+        public static int GetSoTienTichLuyConLaiInt(string maThe)
+        {
+            using (System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(GeneralLibs.LocalSettings.ConnectString))
+            {
+                cn.Open();
+                System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(@"SELECT SUM(A.DiemCong) - SUM(A.DiemTruMuaHang) - SUM(A.DiemTruTangQua)
+FROM A0_TheoDoiDiem A INNER JOIN A0_DMThanhVien B ON A.ThanhVienID = B.ID WHERE B.MaThe = @MaThe", cn);
+                cmd.Parameters.AddWithValue("@MaThe", maThe);
+                return GeneralLibs.CommonLib.convertInt(cmd.ExecuteScalar());
+            }
+        }
+
         public string GenBarCode(string maDoiTac)
         {
             try

@@ -420,7 +420,9 @@ VALUES ('CD570AC7-C4FF-57E2-BEC0-FF6EDE1FB219', 'A9BF486A-C4FD-4EC7-A420-D45916D
        ('8AA8E8B8-3E5F-5D26-97F3-D36ADD00C7CA', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoThoiGian_Simple', N'Khuyến mại theo thời gian (đơn giản)', 63),
        ('8DD1310C-586F-5F10-882B-722475EE60D8', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoTongTienTichLuy', N'Khuyến mại theo tổng tiền tích lũy', 63),
        ('424B61E6-6118-5814-BC7A-7D6D78D1820C', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditKhuyenMaiTheoThoiGian_NhomHang', N'Khuyến mại theo nhóm hàng', 63),
-       ('51282CE6-710F-5F42-B69F-3D26F033FD2D', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang', N'Danh sách khuyến mại theo nhóm hàng', 63)
+       ('51282CE6-710F-5F42-B69F-3D26F033FD2D', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachChuongTrinhKhuyenMaiTheoThoiGian_NhomHang', N'Danh sách khuyến mại theo nhóm hàng', 63),
+       ('BCB7219C-642F-5490-9A60-25ACC1E7E367', '25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671', N'FrmDanhSachPhieuDatHang ', N'Danh sách phiếu đặt hàng', 63),
+       ('A70B29DE-3736-51BF-901E-42CADB57C509', 'A9BF486A-C4FD-4EC7-A420-D45916D403EE', N'BIMainForm', N'Số liệu tổng hợp', 4)
 GO
 
 -- The SOP books (SOPStandard): each form checks its own Name for the Edit/Print rights (FrmSOPBase.Edit/Print).

@@ -1,4 +1,4 @@
-// Jobs of the cash (QuanLyQuy) and warehouse (QuanLyKho) screens: a cash receipt, a goods receipt, a goods
+// Jobs of the cash (QuanLyQuy) and warehouse (QuanLyKho) screens: a cash receipt and payment, a goods receipt, a goods
 // issue and a warehouse transfer, each of two lines, entered in the program's own voucher form as the main
 // window opens it, saved/posted with the form's buttons, found again in the voucher list, reopened and printed;
 // an empty required field is refused first. Checked against the database made from Database/ and against the
@@ -123,34 +123,42 @@ namespace Tests
         }
 
         [Fact]
-        public void CashReceiptOfTwoLinesIsPostedListedReopenedAndPrinted()
+        public void CashReceiptAndPaymentOfTwoLinesArePostedListedReopenedAndPrinted()
         {
             Start();
+            // the receipt takes the cash in (cash account debited), the payment, as the menu opens it, pays it out
+            CashVoucher("PhieuThu", "thu", "TaiKhoanNoID", p => new QuanLyQuy.FrmEditPhieuThu(p), () => new QuanLyQuy.FrmDanhSachPhieuThu(), "131", "5111");
+            CashVoucher("PhieuChi", "chi", "TaiKhoanCoID", p => new QuanLyQuy.FrmEditPhieuChi(p), () => new QuanLyQuy.FrmDanhSachPhieuChi(), "331", "642");
+        }
+
+        static void CashVoucher<T>(string ma, string thuChi, string benTienMat, Func<ChungTu, T> open, Func<Form> openList, string tk1, string tk2) where T : Form
+        {
             Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
-            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuThu").ID);
+            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa(ma).ID);
             string so;
-            using (var f = new QuanLyQuy.FrmEditPhieuThu(phieu))
+            using (var f = open(phieu))
             {
                 Assert.Empty(Answering(f.Show));
                 var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
-                AddLine(view, "TaiKhoan1ID", Account("131"), "Value1", 150000m);
-                AddLine(view, "TaiKhoan1ID", Account("5111"), "Value1", 250000m);
-                Assert.Contains(Press(f, "btnSaveLedger"), t => t.Contains("Hãy chọn đối tượng thu"));
+                AddLine(view, "TaiKhoan1ID", Account(tk1), "Value1", 150000m);
+                AddLine(view, "TaiKhoan1ID", Account(tk2), "Value1", 250000m);
+                Assert.Contains(Press(f, "btnSaveLedger"), t => t.Contains("Hãy chọn đối tượng " + thuChi));
                 Assert.Equal(Guid.Empty, phieu.ChungTuID);
 
                 Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
-                Ui.Type(f, "cmbLyDo", "Thu tiền khách lẻ");
+                Ui.Type(f, "cmbLyDo", "Khách lẻ " + thuChi);
                 Press(f, "btnSaveLedger");
                 so = Ui.Find<Control>(f, "txtSo").Text;
             }
             Guid id = phieu.ChungTuID;
             Assert.NotEqual(Guid.Empty, id);
+            Assert.Equal(ma, Scalar("SELECT l.Ma FROM ChungTu c JOIN LoaiChungTu l ON l.ID = c.LoaiChungTuID WHERE c.ChungTuID = @ID", id));
             Assert.Equal(400000m, Convert.ToDecimal(Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", id)));
             Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", id)));
-            Assert.Equal(400000m, Convert.ToDecimal(Scalar("SELECT SUM(GiaTriQuyDoi) FROM ButToan WHERE ChungTuID = @ID", id)));
+            Assert.Equal(400000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b." + benTienMat + " WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '111%'", id)));
 
-            using (var list = new QuanLyQuy.FrmDanhSachPhieuThu())
-            using (var f = ReopenFromList<QuanLyQuy.FrmEditPhieuThu>(list, so))
+            using (var list = openList())
+            using (var f = ReopenFromList<T>(list, so))
             {
                 var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
                 Assert.Equal(2, view.DataRowCount);

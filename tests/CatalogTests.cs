@@ -1,10 +1,12 @@
 // Jobs of the catalog screens the main window opens (CallFunction "FrmDanhMucVatTuHangHoa" and
 // "FrmDanhMucDoiTuongNghiepVu"): the list form's "new" bar button opens the editor, the user fills it and
 // saves; reopened, the list shows the new rows and the database holds them. Once the goods editor is saved
-// with an empty code, which it refuses.
+// with an empty code, which it refuses. The goods list also reads goods from an Excel sheet and writes them
+// out again to a new one.
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CustomSecurity;
@@ -13,6 +15,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using ListForms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using Xunit;
 
 namespace Tests
@@ -97,6 +101,46 @@ namespace Tests
                 list.Show();
                 ShowPartners(list);
                 Assert.Subset(Shown(list, "Ma"), new HashSet<object> { "KH_AN", "NCC_DL" });
+            }
+        }
+
+        [Fact]
+        public void GoodsAreImportedFromAnExcelSheetAndExportedAgain()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            string sheet = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls"), again = Path.ChangeExtension(sheet, ".again.xls");
+            var book = new HSSFWorkbook();
+            ISheet rows = book.CreateSheet("Thuoc");
+            string[][] cells =
+            {
+                new[] { "STT", "Mã", "Mã nhóm", "Tên", "Giá bán" },
+                new[] { "", "", "", "", "" },
+                new[] { "1", "CEF500", "HH", "Cefuroxim 500mg", "12000" },
+                new[] { "2", "VITC", "HH", "Vitamin C 500mg", "800" },
+            };
+            for (int r = 0; r < cells.Length; r++)
+            {
+                IRow row = rows.CreateRow(r);
+                for (int c = 0; c < cells[r].Length; c++) row.CreateCell(c).SetCellValue(cells[r][c]);
+            }
+            using (var f = File.Create(sheet)) book.Write(f);
+
+            using (var list = new FrmDanhMucVatTuHangHoa())
+            {
+                list.Show();
+                // the file to read, "export again?" yes, the file to write, "open its folder?" no
+                Ui.Answer(Bars(list).Items.Cast<BarItem>().Single(i => i.Name == "barButtonImportFromExcel").PerformClick,
+                    sheet, DialogResult.Yes, again, DialogResult.No);
+                Assert.Subset(Shown(list, "Ma"), new HashSet<object> { "CEF500", "VITC" });
+            }
+            Assert.Equal(12000m, Scalar("SELECT GiaBia FROM VatTuHangHoa WHERE Ma = 'CEF500'"));
+            Assert.Equal("Vitamin C 500mg", Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = 'VITC'"));
+            using (var f = File.OpenRead(again))
+            {
+                ISheet exported = new HSSFWorkbook(f).GetSheetAt(0);
+                var texts = Enumerable.Range(0, exported.LastRowNum + 1).SelectMany(r => exported.GetRow(r).Cells).Select(c => c.ToString());
+                Assert.Subset(new HashSet<string>(texts), new HashSet<string> { "CEF500", "Vitamin C 500mg" });
             }
         }
 

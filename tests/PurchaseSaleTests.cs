@@ -2,8 +2,9 @@
 // refused without a supplier, then posted with "Ghi sổ": the invoice, its dependent goods receipt, the lines,
 // the postings and the stock are in the database; reopened by its ID (as the program opens a voucher) it shows
 // the same lines, and it prints. Then a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines of the same goods is posted: its
-// goods issue, postings and the lowered stock are in the database. Last, one purchased line is returned to the
-// supplier (MuaHang.FrmEditHangMuaTraLai): its postings and stock reverse that part.
+// goods issue, postings and the lowered stock are in the database. Then one purchased line is returned to the
+// supplier (MuaHang.FrmEditHangMuaTraLai) and one sold line is brought back by the customer
+// (BanHang.FrmEditHangBanTraLai): the postings and stock of each return reverse that part.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -73,13 +74,38 @@ namespace Tests
             }
         }
 
+        /// <summary>What the voucher posted from the accounts matching debit to those matching credit (LIKE patterns).</summary>
+        static decimal Posted(Guid chungTu, string no, string co)
+        {
+            return Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan n ON n.ID = b.TaiKhoanNoID JOIN TaiKhoan c ON c.ID = b.TaiKhoanCoID " +
+                "WHERE b.ChungTuID = @ID AND n.SoHieu LIKE @No AND c.SoHieu LIKE @Co", "@ID", chungTu, "@No", no, "@Co", co));
+        }
+
+        /// <summary>Enters one returned line as a user does: the partner, the line, "Lưu" while "Ghi sổ" is not yet enabled, then "Ghi sổ".</summary>
+        static void PostReturn(Form f, ChungTu traLai, Guid doiTuong, Guid hang, decimal soLuong, decimal chietKhau)
+        {
+            using (f)
+            {
+                Assert.Empty(Answering(f.Show));
+                Settle(f);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = doiTuong;
+                Settle(f);
+                AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", soLuong, "Value8", chietKhau);
+                Settle(f);
+                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
+                Settle(f);
+                told.AddRange(Ui.Press(f, "btnSaveLedger"));
+                Assert.True(traLai.ChungTuID != Guid.Empty, string.Join(" | ", told));
+            }
+        }
+
         static decimal Stock(Guid hang)
         {
             return TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddHours(1), hang).SoLuong;
         }
 
         [Fact]
-        public void PurchaseAndSalesInvoicesArePostedReopenedPrintedAndAReturnReversesItsLine()
+        public void PurchaseAndSalesInvoicesArePostedReopenedPrintedAndEachReturnReversesItsLine()
         {
             Program.UseStandIn();
             User.CurUser = User.Login("admin", "admin");
@@ -160,31 +186,29 @@ namespace Tests
             Guid phieuXuat = (Guid)Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", banHang.ChungTuID, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID);
             Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuXuat)));
             // revenue at the sale price, cost of goods at the purchase price (4 x 20000 + 2 x 30000)
-            Assert.Equal(172000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b.TaiKhoanCoID WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '511%'", "@ID", banHang.ChungTuID)));
-            Assert.Equal(140000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b.TaiKhoanNoID WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '632%'", "@ID", banHang.ChungTuID)));
+            Assert.Equal(172000m, Posted(banHang.ChungTuID, "%", "511%"));
+            Assert.Equal(140000m, Posted(banHang.ChungTuID, "632%", "%"));
             Assert.Equal(6m, Stock(para));
             Assert.Equal(3m, Stock(amox));
 
             // one line returned to the supplier (MuaHang.FrmEditHangMuaTraLai): 2 x Paracetamol at the bought price
             ChungTu traLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangMuaTraLai").ID);
-            using (var f = new MuaHang.FrmEditHangMuaTraLai(traLai))
-            {
-                Assert.Empty(Answering(f.Show));
-                Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = ncc;
-                Settle(f);
-                AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", para, "Value1", 2m, "Value8", 20m);
-                Settle(f);
-                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
-                Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(traLai.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
+            PostReturn(new MuaHang.FrmEditHangMuaTraLai(traLai), traLai, ncc, para, 2m, 20m);
             // the returned part is reversed: payable 331 debited, stock 156x credited by 2 x 20000, stock of that line down by 2
             Assert.Equal(40000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", traLai.ChungTuID)));
-            Assert.Equal(40000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan n ON n.ID = b.TaiKhoanNoID JOIN TaiKhoan c ON c.ID = b.TaiKhoanCoID WHERE b.ChungTuID = @ID AND n.SoHieu = '331' AND c.SoHieu LIKE '156%'", "@ID", traLai.ChungTuID)));
+            Assert.Equal(40000m, Posted(traLai.ChungTuID, "331", "156%"));
             Assert.Equal(4m, Stock(para));
             Assert.Equal(3m, Stock(amox));
+
+            // one sold line brought back by the customer (BanHang.FrmEditHangBanTraLai, as the menu opens it): 1 x Amoxicillin less 10 %
+            ChungTu banTraLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangBanTraLai").ID);
+            PostReturn(new BanHang.FrmEditHangBanTraLai(banTraLai), banTraLai, khachLe, amox, 1m, 10m);
+            // the returned part is reversed: the sale of 36000 undone (511 debited, 131 credited), the goods back in stock at their cost (30000: 156x debited, 632 credited)
+            Assert.Equal(36000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banTraLai.ChungTuID)));
+            Assert.Equal(36000m, Posted(banTraLai.ChungTuID, "511%", "131"));
+            Assert.Equal(30000m, Posted(banTraLai.ChungTuID, "156%", "632%"));
+            Assert.Equal(4m, Stock(para));
+            Assert.Equal(4m, Stock(amox));
         }
     }
 }

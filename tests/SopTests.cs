@@ -1,9 +1,16 @@
 // Job: the pharmacy SOP books that SOPStandard opens. The temperature/humidity book (FrmSOPTheoDoiNhietDo, with
 // its LoaiSoSOP row from DanhMucLoaiSoSOP) is edited for one month as a user does: Sửa, pick month and year,
-// two lines typed into the grid, Lưu. Opened again (Sửa, same month), it shows both lines; the database holds them.
+// two lines entered in the grid, Lưu. Opened again (Sửa, same month), it shows both lines, prints them, and once
+// edited again it asks on closing whether to save. The patient book (FrmSOPSoTheoDoiBenhNhan) gets its two lines
+// typed with the keyboard (Down opens a line, Tab goes from cell to cell, Down on the last line opens the next one,
+// Lưu while still in the last cell; keys are sent by Keyboard in GridTypingTests.cs); reopened it shows both, prints
+// them, and the database holds them.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CustomControls;
@@ -44,7 +51,14 @@ namespace Tests
             Assert.Equal("Lan", shown.Rows[0]["NguoiThuHoi_ChuKy"]);
             Assert.Equal(80m, shown.Rows[0]["DoAmChieu"]);
             Click(frm, "btnSaveLedger");
-            frm.Close();
+            List<string> printed = Printed(frm);
+            Assert.Contains("PHIẾU THEO DÕI NHIỆT ĐỘ - ĐỘ ẨM", printed);
+            Assert.Contains("Lan", printed);
+            Assert.Contains("Minh", printed);
+            // edited again and closed without saving: the book asks (answered No)
+            Click(frm, "btnEdit");
+            Choose(frm, 3, 2026);
+            Assert.Contains(Keyboard.Answering(() => Click(frm, "btnClose"), DialogResult.No), t => t.Contains("chưa Lưu"));
 
             using (SqlConnection con = new SqlConnection(LocalSettings.ConnectString))
             {
@@ -52,7 +66,7 @@ namespace Tests
                 SqlCommand cmd = con.CreateCommand();
                 cmd.CommandText = @"SELECT k.NgayNhietDo, k.NhietDoSang, k.NhietDoChieu, k.NguoiThuHoi_ChuKy, m.SoLanKhongDamBaoNhietDo, m.SoLanKhongDamBaoDoAm
 FROM KhoanMucSOP k JOIN MainSOP m ON m.ID = k.MainSOPID
-WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND m.Thang = 3 AND m.Nam = 2026 ORDER BY k.ThuTuKhoanMuc";
+WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND m.Thang = 3 AND m.Nam = 2026 ORDER BY k.NgayNhietDo";
                 cmd.Parameters.AddWithValue("@LoaiSoSOPID", loaiSoSOP.ID);
                 DataTable saved = new DataTable();
                 new SqlDataAdapter(cmd).Fill(saved);
@@ -65,10 +79,73 @@ WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND m.Thang = 3 AND m.Nam = 2026 ORDER BY k.T
             }
         }
 
+        [Fact]
+        public void PatientBookTypedWithTheKeyboardKeepsTwoLines()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            LoaiSoSOP loaiSoSOP = DanhMucLoaiSoSOP.Instance.GetByMa("FrmSOPSoTheoDoiBenhNhan");
+
+            var frm = new FrmSOPSoTheoDoiBenhNhan(loaiSoSOP);
+            frm.Show();
+            Click(frm, "btnEdit");
+            frm.gridControlKhoanMucSmall.Focus();
+            // columns: date, patient, doctor, diagnosis, drug, quantity
+            Keyboard.Key(frm, Keys.Down);
+            Keyboard.Cells(frm, "", "Nguyễn Văn An, 45, Hà Nội", "BS Lê Lan", "Cảm cúm", "Paracetamol 500mg", "10");
+            Keyboard.Key(frm, Keys.Down);
+            Keyboard.Key(frm, Keys.Down); // the new line is still empty: no third one
+            Keyboard.Cells(frm, "", "Trần Thị Bình, 30, Huế", "BS Hà Minh", "Viêm họng", "Amoxicillin 250mg", "2");
+            Click(frm, "btnSaveLedger");
+            frm.Close();
+
+            DanhMucMainSOP.Instance.LoadFromDB(); // as SOPStandard does before opening a book when none is open
+            frm = new FrmSOPSoTheoDoiBenhNhan(loaiSoSOP);
+            frm.Show();
+            DataTable shown = (DataTable)frm.gridControlKhoanMucSmall.DataSource;
+            Assert.Equal(new[] { "Nguyễn Văn An, 45, Hà Nội", "Trần Thị Bình, 30, Huế" }, shown.Rows.Cast<DataRow>().Select(r => (string)r["HoTen"]).OrderBy(x => x));
+            List<string> printed = Printed(frm);
+            Assert.Contains("SỔ THEO DÕI BỆNH NHÂN", printed);
+            Assert.Contains("Amoxicillin 250mg", printed);
+            Assert.Contains("BS Lê Lan", printed);
+            frm.Close();
+
+            using (SqlConnection con = new SqlConnection(LocalSettings.ConnectString))
+            {
+                con.Open();
+                SqlCommand cmd = con.CreateCommand();
+                cmd.CommandText = @"SELECT k.HoTen, k.TenThuoc, k.SLBan FROM KhoanMucSOP k JOIN MainSOP m ON m.ID = k.MainSOPID
+WHERE m.LoaiSoSOPID = @LoaiSoSOPID ORDER BY k.HoTen";
+                cmd.Parameters.AddWithValue("@LoaiSoSOPID", loaiSoSOP.ID);
+                DataTable saved = new DataTable();
+                new SqlDataAdapter(cmd).Fill(saved);
+                Assert.Equal(2, saved.Rows.Count);
+                Assert.Equal("Paracetamol 500mg", saved.Rows[0]["TenThuoc"]);
+                Assert.Equal(10m, saved.Rows[0]["SLBan"]);
+                // the last quantity was still being typed when Lưu was pressed
+                Assert.Equal(2m, saved.Rows[1]["SLBan"]);
+            }
+        }
+
         static void Click(Form frm, string button)
         {
             ((Button)typeof(FrmSOPBase).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm)).PerformClick();
             Application.DoEvents();
+        }
+
+        // Presses "In" and returns the texts of the print preview it opens (then closes it).
+        static List<string> Printed(Form frm)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Assert.Empty(Ui.Press(frm, "btnPrint"));
+            Form preview = Application.OpenForms.Cast<Form>().Single(f => !before.Contains(f) && f.GetType().Name == "DocumentPreviewForm");
+            object doc = preview.GetType().GetField("_doc", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+            var texts = new List<string>();
+            foreach (object page in (IEnumerable)doc.GetType().GetField("Pages").GetValue(doc))
+                foreach (object item in (IEnumerable)page.GetType().GetField("Items").GetValue(page))
+                    texts.Add((string)item.GetType().GetField("Text").GetValue(item));
+            preview.Close();
+            return texts;
         }
 
         static void Choose(FrmSOPTheoDoiNhietDo frm, int thang, int nam)

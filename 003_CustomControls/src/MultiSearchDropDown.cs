@@ -369,6 +369,16 @@ namespace CustomControls
         {
             AddVisibleColumn(columnName, caption, columnWidth);
         }
+        /// <summary>
+        /// Adds a column with a width whose cells are aligned as given.
+        /// </summary>
+        public void AddVisibleColumn(string columnName, string caption, int columnWidth, DevExpress.Utils.HorzAlignment alignment)
+        {
+            AddVisibleColumn(columnName, caption, columnWidth);
+            if (!_ColumnAlignments.ContainsKey(columnName))
+                _ColumnAlignments.Add(columnName, alignment);
+        }
+        private System.Collections.Generic.Dictionary<string, DevExpress.Utils.HorzAlignment> _ColumnAlignments = new System.Collections.Generic.Dictionary<string, DevExpress.Utils.HorzAlignment>();
         public void AddVisibleColumn(string columnName, string caption, int columnWidth, int visibleIndex)
         {
             try
@@ -536,6 +546,11 @@ namespace CustomControls
                 // Every column takes the control's name.
                 column.Name = this.Name;
                 column.Width = 100;
+                if (_ColumnAlignments.ContainsKey(key))
+                {
+                    column.AppearanceCell.Options.UseTextOptions = true;
+                    column.AppearanceCell.TextOptions.HAlignment = _ColumnAlignments[key];
+                }
                 gridView.Columns.Add(column);
                 // ColumnType is read after the column joins the view, when it can be taken from
                 // the bound data; only decimal columns get the numeric format of their entry.

@@ -681,6 +681,15 @@ SELECT COUNT(*) SL FROM KhoanMucChungTu WHERE  VatTuHangHoa1ID = @VatTuHangHoaID
             set { this._DataRow["ThietLapSanPhamTheoKit"] = value; }
         }
 
+        /// <summary>
+        /// True for an item sold without VAT (ticked in the goods editor).
+        /// </summary>
+        public bool HangKhongThue
+        {
+            get { if (this._DataRow["HangKhongThue"] is bool) return (bool)this._DataRow["HangKhongThue"]; else return false; }
+            set { this._DataRow["HangKhongThue"] = value; }
+        }
+
         #endregion
 
         /// <summary>

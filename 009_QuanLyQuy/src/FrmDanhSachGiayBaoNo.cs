@@ -71,17 +71,22 @@ namespace QuanLyQuy
             InitializeComponent();
             // Restricts the list and every new notice to the "GiayBaoNo" document type; CreateNew
             // and CopyChungTu depend on this being set.
-            _DieuKienTimKiem.LoaiChungTu = DanhMucLoaiChungTu.Instance.GetByMa("GiayBaoNo");
+            _DieuKienTimKiem.LoaiChungTu = DanhMucLoaiChungTu.Instance.GetByMa(MaLoaiChungTu);
             // Makes the copy button visible so CopyChungTu can be reached from this list.
             barSaoChepPhieu.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
         }
         #endregion
 
+        // The credit-note list (FrmDanhSachGiayBaoCo) overrides these: its document type and editor.
+        protected virtual string MaLoaiChungTu { get { return "GiayBaoNo"; } }
+        protected virtual FrmEditGiayBaoNo CreateEditForm(Vouchers.ChungTu chungTu) { return new FrmEditGiayBaoNo(chungTu); }
+        protected virtual FrmEditGiayBaoNo CreateEditForm(Vouchers.ChungTu chungTuGoc, Vouchers.ChungTu chungTuNew) { return new FrmEditGiayBaoNo(chungTuGoc, chungTuNew); }
+
         void frm_RequestAddNew()
         {
             try
             {
-                FrmEditGiayBaoNo frm = new FrmEditGiayBaoNo(_DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
+                FrmEditGiayBaoNo frm = CreateEditForm(_DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
                 // Each editor's request for another new notice is routed back here, so a new
                 // notice can be started from an open editor and that one can chain the same way.
                 frm.RequestAddNew += new FrmEditChungTu.OnRequestAddNew(frm_RequestAddNew);
@@ -99,7 +104,7 @@ namespace QuanLyQuy
         {
             try
             {
-                FrmEditGiayBaoNo frm = new FrmEditGiayBaoNo(_DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
+                FrmEditGiayBaoNo frm = CreateEditForm(_DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
                 frm.RequestAddNew += new FrmEditChungTu.OnRequestAddNew(frm_RequestAddNew);
                 GeneralLibs.CommonLib.ShowToFront(frm);
             }
@@ -125,7 +130,7 @@ namespace QuanLyQuy
                 for (int i = 0; i < indices.Length; i++)
                 {
                     int index = indices[i];
-                    FrmEditGiayBaoNo frm = new FrmEditGiayBaoNo(_DanhSachChungTu.GetByDataRow(gridViewDsChungTu.GetDataRow(index)));
+                    FrmEditGiayBaoNo frm = CreateEditForm(_DanhSachChungTu.GetByDataRow(gridViewDsChungTu.GetDataRow(index)));
                     frm.RequestAddNew += new FrmEditChungTu.OnRequestAddNew(frm_RequestAddNew);
                     GeneralLibs.CommonLib.ShowToFront(frm);
                 }
@@ -151,7 +156,7 @@ namespace QuanLyQuy
                     {
                         // The first argument is the selected notice used as the source; the second
                         // is a fresh notice of the same type that receives the copy.
-                        FrmEditGiayBaoNo frm = new FrmEditGiayBaoNo(
+                        FrmEditGiayBaoNo frm = CreateEditForm(
                         _DanhSachChungTu.GetByDataRow(gridViewDsChungTu.GetDataRow(index)),
                         _DanhSachChungTu.CreateNew(_DieuKienTimKiem.LoaiChungTu));
                         frm.RequestAddNew += new FrmEditChungTu.OnRequestAddNew(frm_RequestAddNew);

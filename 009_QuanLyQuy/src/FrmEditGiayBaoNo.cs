@@ -15,14 +15,14 @@ namespace QuanLyQuy
         protected TableLayoutPanel tblPnlGeneral;
         private Panel pnlLeft;
         private DevExpress.XtraEditors.ComboBoxEdit cmbNhomDoiTuong;
-        private Label label17;
-        private DividerPanel.Divider divider1;
+        protected Label label17;
+        protected DividerPanel.Divider divider1;
         private Label label19;
         private DividerPanel.Divider divider7;
         private Panel pnRight;
         private DevExpress.XtraEditors.TextEdit txtSo;
         private DevExpress.XtraEditors.DateEdit dateNgay;
-        private Label label2;
+        protected Label label2;
         private Label label5;
         private Label label1;
         private Label label7;
@@ -41,7 +41,7 @@ namespace QuanLyQuy
         private MultiSearchDropDown cmbNganHang;
         private Label label3;
         private Label label20;
-        private MultiSearchDropDown cmbTaiKhoanCo;
+        protected MultiSearchDropDown cmbTaiKhoanCo;
         private CustomGrid customGridKhoanMuc;
         private MultiSearchDropDown cmbTienTe;
         private DevExpress.XtraEditors.TextEdit txtTenDoiTuong;
@@ -87,6 +87,13 @@ namespace QuanLyQuy
             _ChungTu = chungTuNew;
             _ChungTu.DinhKhoan = true;
         }
+        // What sets the debit note apart from its twin the credit note (FrmEditGiayBaoCo overrides
+        // these): the side of the bank account and the on-credit invoices it settles (purchases,
+        // less purchase returns).
+        protected virtual string BenTaiKhoan { get { return "có"; } }
+        protected virtual string MaHoaDon { get { return "HoaDonMuaHang"; } }
+        protected virtual string MaTraLai { get { return "HangMuaTraLai"; } }
+        protected virtual void SetPhuongThucCongNo() { _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO"; }
 
 
 
@@ -182,7 +189,7 @@ namespace QuanLyQuy
         {
             try
             {
-                if (Config.TypePhieuThuChi == 2 && !(this is FrmEditGiayBaoNo_Type2))
+                if (Config.TypePhieuThuChi == 2 && GetType() == typeof(FrmEditGiayBaoNo))
                 {
                     FrmEditGiayBaoNo_Type2 activeForm = new FrmEditGiayBaoNo_Type2(chungTu);
                     activeForm.Show();
@@ -578,9 +585,9 @@ namespace QuanLyQuy
                 {
                     BasicForms.FrmProgressBar.StartShowProgress("Đang tải danh sách hóa đơn");
                     _DanhSachHoaDonThanhToan.DataTable.Clear();
-                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = "HoaDonMuaHang, HangMuaTraLai";
+                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = MaHoaDon + ", " + MaTraLai;
                     _DieuKiemTimKiemChungTu.DoiTuongNghiepVu = doiTuongNghiepVu;
-                    _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO";
+                    SetPhuongThucCongNo();
                     _DieuKiemTimKiemChungTu.ASC = false;
                     // The query takes at most 1000 rows, page 1, newest first. Text1 is filled
                     // with the number of the first dependent voucher and shown as "Số phiếu".
@@ -633,9 +640,9 @@ namespace QuanLyQuy
                 {
                     BasicForms.FrmProgressBar.StartShowProgress("Đang tải danh sách hóa đơn");
                     _DanhSachHoaDonThanhToan.DataTable.Clear();
-                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = "HoaDonMuaHang, HangMuaTraLai";
+                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = MaHoaDon + ", " + MaTraLai;
                     _DieuKiemTimKiemChungTu.DoiTuongNghiepVu = doiTuongNghiepVu;
-                    _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO";
+                    SetPhuongThucCongNo();
 
                     // For stores whose name contains this match, the invoice list starts one year
                     // before now.
@@ -837,9 +844,9 @@ namespace QuanLyQuy
                         {
                             Lists.LoaiChungTu loaiChungTu =
                                 Lists.DanhMucLoaiChungTu.Instance.GetByID((Guid) row["LoaiChungTuID"]);
-                            if (loaiChungTu.Ma == "HoaDonMuaHang")
+                            if (loaiChungTu.Ma == MaHoaDon)
                                 conNo += Convert.ToDecimal(row["SoTienNT"].ToString());
-                            else if (loaiChungTu.Ma == "HangMuaTraLai")
+                            else if (loaiChungTu.Ma == MaTraLai)
                                 conNo -= Convert.ToDecimal(row["SoTienNT"].ToString());
                         }
                     }
@@ -926,7 +933,7 @@ namespace QuanLyQuy
             }
             if (this.cmbTaiKhoanCo.EditValue == null)
             {
-                throw new CustomException("Hãy chọn tài khoản có", ExceptionType.GeneralUserError);
+                throw new CustomException("Hãy chọn tài khoản " + BenTaiKhoan, ExceptionType.GeneralUserError);
             }
             if (!(this.cmbTienTe.EditValue is Guid) || (Guid)this.cmbTienTe.EditValue == Guid.Empty)
             {
@@ -1023,9 +1030,9 @@ namespace QuanLyQuy
                 Lists.DoiTuongNghiepVu doiTuongNghiepVu = (Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)this.cmbDoiTuong.EditValue));
                 BasicForms.FrmProgressBar.StartShowProgress("Đang tải danh sách hóa đơn");
                 _DanhSachHoaDonThanhToan.DataTable.Clear();
-                _DieuKiemTimKiemChungTu.ListLoaiChungTu = "HoaDonMuaHang, HangMuaTraLai";
+                _DieuKiemTimKiemChungTu.ListLoaiChungTu = MaHoaDon + ", " + MaTraLai;
                 _DieuKiemTimKiemChungTu.DoiTuongNghiepVu = doiTuongNghiepVu;
-                _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO";
+                SetPhuongThucCongNo();
                 _DieuKiemTimKiemChungTu.TuNgay = new NullableDate(dtNgayBatDau.DateTime);
                 _DieuKiemTimKiemChungTu.DenNgay = new NullableDate(dtNgayKetThuc.DateTime);
                 _DieuKiemTimKiemChungTu.ASC = false;

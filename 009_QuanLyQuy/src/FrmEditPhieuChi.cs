@@ -64,6 +64,16 @@ namespace QuanLyQuy
             _RowImport = rowImport;
             _AutoSave = autoSave;
         }
+        // What sets the payment apart from its twin the receipt (FrmEditPhieuThu overrides these):
+        // the word in captions and messages, the document type and number prefix, the side of the
+        // cash account, and the on-credit invoices it settles (purchases, less purchase returns).
+        protected virtual string ThuChi { get { return "chi"; } }
+        protected virtual string MaLoaiPhieu { get { return "PhieuChi"; } }
+        protected virtual string TienToSo { get { return "PC"; } }
+        protected virtual string BenTaiKhoan { get { return "có"; } }
+        protected virtual string MaHoaDon { get { return "HoaDonMuaHang"; } }
+        protected virtual string MaTraLai { get { return "HangMuaTraLai"; } }
+        protected virtual void SetPhuongThucCongNo() { _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO"; }
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -97,7 +107,7 @@ namespace QuanLyQuy
                         btnPrint.Enabled = false;
                         chkNoiBo.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
-                        this.Text = "Thêm mới phiếu chi";
+                        this.Text = "Thêm mới phiếu " + ThuChi;
                         bool duocPhepSuaNgayHoaDon = Config.DuocPhepSuaNgayHoaDon == default(DuocPhepSuaNgayHoaDonHayKhong) ? false : true;
                         if(duocPhepSuaNgayHoaDon) dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = false;
@@ -111,7 +121,7 @@ namespace QuanLyQuy
                         btnPrint.Enabled = false;
                         chkNoiBo.Enabled = true;
                         btnSaveLedger.ImageIndex = 0;
-                        this.Text = "Sửa phiếu chi";
+                        this.Text = "Sửa phiếu " + ThuChi;
                         duocPhepSuaNgayHoaDon = Config.DuocPhepSuaNgayHoaDon == default(DuocPhepSuaNgayHoaDonHayKhong) ? false : true;
                         if (duocPhepSuaNgayHoaDon) dateNgay.Properties.ReadOnly = true;
                         txtTenDoiTuong.Properties.ReadOnly = false;
@@ -125,7 +135,7 @@ namespace QuanLyQuy
                         btnPrint.Enabled = true;
                         chkNoiBo.Enabled = false;
                         btnSaveLedger.ImageIndex = 0;
-                        this.Text = "Phiếu chi - chưa ghi sổ";
+                        this.Text = "Phiếu " + ThuChi + " - chưa ghi sổ";
                         break;
                     // In the posted state the post button is relabelled to un-post and shows image
                     // 1. Delete stays disabled here, because _EditState is LEDGER by the time the
@@ -139,7 +149,7 @@ namespace QuanLyQuy
                         btnPrint.Enabled = true;
                         chkNoiBo.Enabled = false;
                         btnSaveLedger.ImageIndex = 1;
-                        this.Text = "Phiếu chi - đã ghi sổ";
+                        this.Text = "Phiếu " + ThuChi + " - đã ghi sổ";
                         break;
                 }
             }
@@ -321,7 +331,7 @@ namespace QuanLyQuy
                 {
                     cmbTienTe.EditValue = DanhMucTienTe.Instance.GetTienHoachToan().ID;
                     cmbTaiKhoanCo.EditValue = DanhMucCauHinhTaiKhoanMacDinh.Instance.GetTaiKhoanIDByTinhChat("TienMat");
-                    txtSo.Text = base.GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuChi").ID, "PC",4, true);
+                    txtSo.Text = base.GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa(MaLoaiPhieu).ID, TienToSo,4, true);
                     dateNgay.DateTime = CommonLib.GetSystemDateTime();
                     SetEditState(EditState.CreatingNew);
                 }
@@ -415,7 +425,7 @@ namespace QuanLyQuy
         {
             try
             {
-                if (Config.TypePhieuThuChi == 2 && !(this is FrmEditPhieuChi_Type2))
+                if (Config.TypePhieuThuChi == 2 && GetType() == typeof(FrmEditPhieuChi))
                 {
                     FrmEditPhieuChi_Type2 frmEditPhieuChi_Type1 = new FrmEditPhieuChi_Type2(chungTu);
                     frmEditPhieuChi_Type1.Show();
@@ -604,9 +614,9 @@ namespace QuanLyQuy
                 {
                     FrmProgressBar.StartShowProgress("Đang tải danh sách hóa đơn");
                     _DanhSachHoaDonThanhToan.DataTable.Clear();
-                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = "HoaDonMuaHang, HangMuaTraLai";
+                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = MaHoaDon + ", " + MaTraLai;
                     _DieuKiemTimKiemChungTu.DoiTuongNghiepVu = doiTuongNghiepVu;
-                    _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO";
+                    SetPhuongThucCongNo();
                     _DieuKiemTimKiemChungTu.ASC = false;
                     // At most 1000 results are loaded, newest first. For each invoice, the number
                     // of its first dependent voucher is put into Text1 for the "Số phiếu" column.
@@ -653,9 +663,9 @@ namespace QuanLyQuy
                 {
                     FrmProgressBar.StartShowProgress("Đang tải danh sách hóa đơn");
                     _DanhSachHoaDonThanhToan.DataTable.Clear();
-                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = "HoaDonMuaHang, HangMuaTraLai";
+                    _DieuKiemTimKiemChungTu.ListLoaiChungTu = MaHoaDon + ", " + MaTraLai;
                     _DieuKiemTimKiemChungTu.DoiTuongNghiepVu = doiTuongNghiepVu;
-                    _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO";
+                    SetPhuongThucCongNo();
                     // For store names containing the given text, the search is limited to invoices
                     // from the past year.
                     if (DanhMucStore.Instance.StoreNameUpper().Contains("MIREVEXNH"))
@@ -871,9 +881,9 @@ namespace QuanLyQuy
                             // from it. For example, invoices of 5,000,000 and 2,000,000 with a
                             // return of 1,000,000 give ST = 6,000,000. Any other voucher type is
                             // ignored.
-                            if (loaiChungTu.Ma == "HoaDonMuaHang")
+                            if (loaiChungTu.Ma == MaHoaDon)
                                 ST = ST + Convert.ToDecimal(rowTemp["SoTienNT"].ToString());
-                            else if (loaiChungTu.Ma == "HangMuaTraLai")
+                            else if (loaiChungTu.Ma == MaTraLai)
                                 ST = ST - Convert.ToDecimal(rowTemp["SoTienNT"].ToString());
                         }
                     }
@@ -910,8 +920,8 @@ namespace QuanLyQuy
                 DoiTuongNghiepVu doiTuong = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue);
                 if (taiKhoanCo.SoHieu.StartsWith("111") && taiKhoan1.SoHieu.StartsWith("112") && doiTuong.Ma == "000")
                 {
-                    if (MessageBox.Show("Phiếu chi này được gợi ý là phiếu chi nội bộ?" +
-                        "\nBạn có muốn tự động điền đây là phiếu chi nội bộ", "Hỗ trợ", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
+                    if (MessageBox.Show("Phiếu " + ThuChi + " này được gợi ý là phiếu " + ThuChi + " nội bộ?" +
+                        "\nBạn có muốn tự động điền đây là phiếu " + ThuChi + " nội bộ", "Hỗ trợ", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         // The box is ticked only while it is enabled. It is disabled in the saved
                         // and posted states, so a finished voucher is never changed from here.
@@ -1028,11 +1038,11 @@ namespace QuanLyQuy
             }
             if (!(cmbDoiTuong.EditValue is Guid))
             {
-                throw new CustomException("Hãy chọn đối tượng chi", ExceptionType.GeneralUserError);
+                throw new CustomException("Hãy chọn đối tượng " + ThuChi, ExceptionType.GeneralUserError);
             }
             if (!(cmbTaiKhoanCo.EditValue is Guid))
             {
-                throw new CustomException("Hãy chọn tài khoản có", ExceptionType.GeneralUserError);
+                throw new CustomException("Hãy chọn tài khoản " + BenTaiKhoan, ExceptionType.GeneralUserError);
             }
             if (!(cmbTienTe.EditValue is Guid))
             {
@@ -1181,9 +1191,9 @@ namespace QuanLyQuy
 
                 FrmProgressBar.StartShowProgress("Đang tải danh sách hóa đơn");
                 _DanhSachHoaDonThanhToan.DataTable.Clear();
-                _DieuKiemTimKiemChungTu.ListLoaiChungTu = "HoaDonMuaHang, HangMuaTraLai";
+                _DieuKiemTimKiemChungTu.ListLoaiChungTu = MaHoaDon + ", " + MaTraLai;
                 _DieuKiemTimKiemChungTu.DoiTuongNghiepVu = doiTuongNghiepVu;
-                _DieuKiemTimKiemChungTu.MaPhuongThucThanhToanMuaHang = "CONGNO";
+                SetPhuongThucCongNo();
                 _DieuKiemTimKiemChungTu.TuNgay = new NullableDate(dtNgayBatDau.DateTime);
                 _DieuKiemTimKiemChungTu.DenNgay = new NullableDate(dtNgayKetThuc.DateTime);
                 _DieuKiemTimKiemChungTu.ASC = false;
@@ -2152,13 +2162,13 @@ namespace QuanLyQuy
         private System.Windows.Forms.Panel pnlLeft;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.Label label2;
+        protected System.Windows.Forms.Label label2;
         private DividerPanel.Divider divider1;
         private System.Windows.Forms.Label label20;
         private System.Windows.Forms.Label label19;
         private DividerPanel.Divider divider7;
         private DividerPanel.Divider divider6;
-        private System.Windows.Forms.Label label10;
+        protected System.Windows.Forms.Label label10;
         private DividerPanel.Divider divider3;
         private DevExpress.XtraEditors.ComboBoxEdit cmbNhomDoiTuong;
         private DevExpress.XtraEditors.TextEdit txtTenDoiTuong;
@@ -2173,7 +2183,7 @@ namespace QuanLyQuy
         private DevExpress.XtraEditors.TextEdit txtTyGia;
         private CustomControls.CustomGrid customGridKhoanMuc;
         private CustomControls.MultiSearchDropDown cmbDoiTuong;
-        private CustomControls.MultiSearchDropDown cmbTaiKhoanCo;
+        protected CustomControls.MultiSearchDropDown cmbTaiKhoanCo;
         private CustomControls.MultiSearchDropDown cmbTienTe;
         private System.Windows.Forms.Label lblSoDuHienTai;
         private DevExpress.XtraEditors.TextEdit txtSoDuHienTai;

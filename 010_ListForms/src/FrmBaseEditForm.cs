@@ -102,6 +102,16 @@ namespace ListForms
         }
         #endregion
 
+        /// <summary>
+        /// Prints a grid (or any IPrintable) under the company's name and address, the title and
+        /// two header lines, with two footer lines, and shows the preview (FrmInAn).
+        /// </summary>
+        protected void PrintWithHeaderAndFooter(bool useLandscapeView, DevExpress.XtraPrinting.IPrintable printableComponent, bool printTenCongTy, bool printDiaChiDienThoai, string title, string header1, string header2, string footer1, string footer2)
+        {
+            FrmInAn frm = new FrmInAn();
+            frm.PrintWithHeaderAndFooter(useLandscapeView, printableComponent, printTenCongTy, printDiaChiDienThoai, title, header1, header2, footer1, footer2);
+        }
+
         private string GetMaDoiTuong()
         {
             try

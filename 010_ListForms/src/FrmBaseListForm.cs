@@ -18,6 +18,16 @@ namespace ListForms
         /// </summary>
         protected Right _Right = CustomSecurity.Right.None;
 
+        /// <summary>
+        /// Slip type and date range of the clinic lists. The dates start empty, so a list shows
+        /// every slip of its type until a bound is set; _OrderBy, when not empty, is the SQL
+        /// ORDER BY that replaces the grid's own sort.
+        /// </summary>
+        protected LoaiPhieu _LoaiPhieu = null;
+        protected GeneralLibs.NullableDate _TuNgay = new GeneralLibs.NullableDate();
+        protected GeneralLibs.NullableDate _DenNgay = new GeneralLibs.NullableDate();
+        protected string _OrderBy = "";
+
         public FrmBaseListForm()
         {
             InitializeComponent();

@@ -128,7 +128,7 @@ namespace ListForms {
                 // One output row is made per listed customer, in list order. Customers with no
                 // events still appear, with empty counts. A name listed twice gives two rows, and
                 // both receive the same counts.
-                foreach (System.Data.DataRowView rowKhacHang in ((DanhMucDoiTuong)DanhMucDoiTuongNghiepVu.GetDanhMucKH()).DataView) {
+                foreach (System.Data.DataRowView rowKhacHang in ((DanhMucDoiTuong)DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang()).DataView) {
                     try {
                         DataRow newRow = dsSauTinhToan.NewRow();
                         newRow["TieuChi"] = CommonLib.ConvertToString(rowKhacHang["TenCongTy"]);

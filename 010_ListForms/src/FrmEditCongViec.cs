@@ -46,7 +46,7 @@ namespace ListForms
             cmbCongViecCha.DataSource = DanhMucCongViec.Instance.DataView;
             cmbCongViecCha.DisplayColumn = "Ten";
             cmbCongViecCha.ValueColumn = "ID";
-            cmbCongViecCha.AddVisibleColumn("Ten", "Tên", 320, MultiSearchDropDown.FormatType.NA);
+            cmbCongViecCha.AddVisibleColumn("Ten", "Tên", 320, DevExpress.Utils.FormatType.None);
             txtTen.Select();
             if (_MasterCongViec == null)
             {

@@ -633,7 +633,7 @@ namespace ListForms
         private void btnPrint_Click(object sender, EventArgs e)
         {
             // The event details are printed as the header under the title.
-            base.PrintWithHeader(true, gridControl, false, false, lblTitle.Text, DanhMucSuKien.FormatStringToPrint(_SuKien)); 
+            base.PrintWithHeader(true, gridControl, false, false, lblTitle.Text, string.Join(Environment.NewLine, DanhMucSuKien.FormatStringToPrint(_SuKien))); 
         }
 
 

@@ -134,8 +134,8 @@ namespace ListForms
 
                 // Privileges are applied first and the closed-event check afterwards, so a closed
                 // event stays read-only whatever rights the user holds.
-                gridView.OptionsBehavior.Editable = btnSave.Enabled = User.CurUser.CheckPrivilege(this.Name, Right.Full);
-                colDelete.Visible = User.CurUser.CheckPrivilege(this.Name, Right.UpdateAndDelete);
+                gridView.OptionsBehavior.Editable = btnSave.Enabled = User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.Edit);
+                colDelete.Visible = User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE);
                 if (_SuKien.DaDong)
                 {
                     btnSave.Enabled = false;
@@ -326,7 +326,7 @@ namespace ListForms
         }
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            base.PrintWithHeader(true, gridControl, false, false, lblTitle.Text, DanhMucSuKien.FormatStringToPrint(_SuKien));
+            base.PrintWithHeader(true, gridControl, false, false, lblTitle.Text, string.Join(Environment.NewLine, DanhMucSuKien.FormatStringToPrint(_SuKien)));
         }
         #endregion
         #region Delete

@@ -25,7 +25,7 @@ namespace ListForms
                 Hashtable htKhachHang = new Hashtable();
                 htKhachHang.Add("Ma", "Mã");
                 htKhachHang.Add("TenCongTy", "Tên");
-                FrmBase.SetDatasourceToCmb(cmbKhachHang, DanhMucDoiTuongNghiepVu.GetDanhMucKH().DataView, "TenCongTy", "ID", htKhachHang);
+                FrmBase.SetDatasourceToCmb(cmbKhachHang, DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang().DataView, "TenCongTy", "ID", htKhachHang);
                 //Tinh Thanh
                 Hashtable htTinhTp = new Hashtable();
                 htTinhTp.Add("Ma", "Mã");
@@ -539,8 +539,8 @@ namespace ListForms
         {
             // The callback runs only if the save/edit button was pressed during this session.
             // DialogResult is set to OK on every close.
-            if(luuFormClosed != null&&_AnNutLuuSua)
-                luuFormClosed();
+            if(ClosedForm != null&&_AnNutLuuSua)
+                ClosedForm();
             this.DialogResult = DialogResult.OK;
            
         }

@@ -145,8 +145,8 @@ namespace ListForms
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            FrmSupportPrintableComponents frm = new FrmSupportPrintableComponents();
-            frm.PrintWithHeader(true, gridControlFINALSETUP, false, false, lblTitle.Text, DanhMucSuKien.FormatStringToPrint(_SuKien));
+            FrmInAn frm = new FrmInAn();
+            frm.PrintWithHeader(true, gridControlFINALSETUP, false, false, lblTitle.Text, string.Join(Environment.NewLine, DanhMucSuKien.FormatStringToPrint(_SuKien)));
         }
 
         private void repositoryItemMemoEditButtonDelete_Click(object sender, EventArgs e)
@@ -299,7 +299,7 @@ namespace ListForms
                 if (nmrSoNgayCanhBao.Value == 0)
                     dateNgayCanhBao.EditValue = null;
                 else if (nmrSoNgayCanhBao.Value > 0)
-                    dateNgayCanhBao.DateTime = dateNgayBatDau.DateTime.ConvertToDateTimeStartDay().AddDays((double)-nmrSoNgayCanhBao.Value);
+                    dateNgayCanhBao.DateTime = CommonLib.ConvertToDateTimeStartDay(dateNgayBatDau.DateTime).AddDays((double)-nmrSoNgayCanhBao.Value);
             }
         }
         private void nmrSoNgayCanhBao_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
@@ -308,7 +308,7 @@ namespace ListForms
             {
                 // Negative day counts are refused; the value is reset to 0 and the edit is
                 // cancelled.
-                if (e.NewValue.convertInt() < 0)
+                if (CommonLib.convertInt(e.NewValue) < 0)
                 {
                     MessageBox.Show("Không được điền số âm");
                     nmrSoNgayCanhBao.Value = 0;
@@ -317,7 +317,7 @@ namespace ListForms
 
                 // A nonzero reminder needs a start date to count back from; without one both the
                 // count and the reminder date are cleared.
-                if (dateNgayBatDau.DateTime.ConvertToDateTime() == DateTime.MinValue &&  e.NewValue.convertInt()!=0)
+                if (CommonLib.ConvertToDateTime(dateNgayBatDau.DateTime) == DateTime.MinValue &&  CommonLib.convertInt(e.NewValue)!=0)
                 {
                     MessageBox.Show("Chưa điền ngày bắt đầu thì không thể điền ngày cảnh báo");
                     nmrSoNgayCanhBao.Value = 0;

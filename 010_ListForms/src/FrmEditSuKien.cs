@@ -13,7 +13,6 @@ using DevExpress.XtraTab;
 using GeneralLibs;
 using Lists;
 using CustomSecurity;
-using GeneralLibs.MyMessageBox;
 using DevExpress.XtraPrinting;
 using BasicForms;
 
@@ -21,7 +20,6 @@ namespace ListForms
 {
     public partial class FrmEditSuKien : FrmBaseEditForm
     {
-        private System.ComponentModel.IContainer components = null;
         public SuKien _SuKien = null;
         private bool _XemKeHoachTienDo = false;
         private bool _AnNutLuuSua = false;
@@ -83,11 +81,11 @@ namespace ListForms
                         // flights, files, equipment and resources stay disabled until it is saved.
                         this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = false;
                         break;
-                    case EditState.CreatingNew:
+                    case EditState.Modifying:
                         this.btnLuu.Text = "&Lưu";
                         this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = true;
                         break;
-                    case EditState.Modifying:
+                    case EditState.Saved:
                         this.gridViewFINALSETUP.OptionsBehavior.Editable = false;
                         this.btnLuu.Text = "&Sửa";
                         this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = true;
@@ -118,7 +116,7 @@ namespace ListForms
                 {
                     // A restore point can be created only while editing a saved event, and only
                     // when that event has none yet.
-                    this.btnCreateRestorePoint.Enabled = this._EditState == EditState.Modifying && !DanhMucSuKienFinalSetupRestorePoint.CheckExistedBySuKienID(this._SuKien.ID);
+                    this.btnCreateRestorePoint.Enabled = this._EditState == EditState.Saved && !DanhMucSuKienFinalSetupRestorePoint.CheckExistedBySuKienID(this._SuKien.ID);
                 }
                 catch (Exception ex) { }
             }
@@ -275,7 +273,7 @@ namespace ListForms
                     // The grid is bound only after the role branch has loaded the checklist, so
                     // each role sees the rows it is allowed to see.
                     this.gridControlFINALSETUP.DataSource = this._SuKien._DanhSachSuKienFinalSetup.DataTable;
-                    SetEditState(EditState.Modifying);
+                    SetEditState(EditState.Saved);
                 }
                 // Throws NullReferenceException if the grid has no DataTable or DataView bound,
                 // and the catch then shows and logs it. A checklist template can be chosen only

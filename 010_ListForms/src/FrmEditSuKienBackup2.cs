@@ -2156,7 +2156,7 @@ namespace ListForms
                 Hashtable itemHeaderCaptions = new Hashtable();
                 itemHeaderCaptions.Add("Ma", "Mã");
                 itemHeaderCaptions.Add("TenCongTy", "Tên");
-                FrmBase.SetDatasourceToCmb(this.cmbKhachHang, DanhMucDoiTuongNghiepVu.GetDanhMucKH().DataView, "TenCongTy", "ID", itemHeaderCaptions);
+                FrmBase.SetDatasourceToCmb(this.cmbKhachHang, DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang().DataView, "TenCongTy", "ID", itemHeaderCaptions);
 
                 Hashtable ht = new Hashtable();
                 ht.Add("Ten", "Tên");

@@ -1,5 +1,4 @@
 using DevExpress.XtraBars.Ribbon;
-using Lists.Controls;
 using System;
 using System.ComponentModel;
 using System.Net;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using Lists;
 using System.IO;
 using GeneralLibs;
-using Vanilla;
 
 namespace ListForms
 {

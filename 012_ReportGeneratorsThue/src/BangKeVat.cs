@@ -17,7 +17,9 @@ namespace ReportGenerators.Thue
         {
             string sql = @"SELECT A.KyHieuHoaDon, A.SoHieuHoaDon, A.NgayHoaDon, A.TenDoiTuong, A.MSTDoiTuong,
     C.So AS SoChungTu, C.Ngay AS NgayChungTu, T.Ten AS ThueSuat, T.MucThueSuat,
-    A.DoanhSoChuaThue, A.GiaTri AS TienThue
+    A.DoanhSoChuaThue, A.GiaTri AS TienThue,
+    (SELECT SUM(D.GiaTri) FROM ButToan D INNER JOIN TaiKhoan TD ON D.TaiKhoanCoID = TD.ID
+     WHERE D.ChungTuID = A.ChungTuID AND TD.SoHieu LIKE '511%') AS DoanhThuChungTu
 FROM ButToan A
     INNER JOIN TaiKhoan TK ON " + (dauVao ? "A.TaiKhoanNoID" : "A.TaiKhoanCoID") + @" = TK.ID
     LEFT JOIN ChungTu C ON A.ChungTuID = C.ChungTuID
@@ -57,7 +59,11 @@ ORDER BY T.MucThueSuat, A.NgayHoaDon, A.SoHieuHoaDon";
                 row["Mã số thuế"] = r["MSTDoiTuong"];
                 row["Chứng từ"] = r["SoChungTu"];
                 row["Thuế suất"] = r["ThueSuat"] is string ? r["ThueSuat"] : (r["MucThueSuat"] is decimal ? ((decimal)r["MucThueSuat"]).ToString("0.##") + "%" : "");
-                row["Doanh số chưa thuế"] = CommonLib.ConvertToDecimal(r["DoanhSoChuaThue"]);
+                // The sales vouchers post their VAT entry without the amount before tax: it is then the
+                // revenue (511) the same voucher posted.
+                decimal doanhSo = CommonLib.ConvertToDecimal(r["DoanhSoChuaThue"]);
+                if (doanhSo == 0 && !dauVao) doanhSo = CommonLib.ConvertToDecimal(r["DoanhThuChungTu"]);
+                row["Doanh số chưa thuế"] = doanhSo;
                 row["Thuế GTGT"] = CommonLib.ConvertToDecimal(r["TienThue"]);
                 dt.Rows.Add(row);
             }

@@ -989,7 +989,6 @@ namespace KeToanTongHop
             ((System.ComponentModel.ISupportInitialize)(this.dateNgay.Properties)).BeginInit();
             this.pnlLeft.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cmbNhomDoiTuong.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.customGridKhoanMuc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSoTienQD.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSoTienNT.Properties)).BeginInit();
             this.SuspendLayout();
@@ -1488,7 +1487,6 @@ namespace KeToanTongHop
             this.pnlLeft.ResumeLayout(false);
             this.pnlLeft.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cmbNhomDoiTuong.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.customGridKhoanMuc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSoTienQD.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSoTienNT.Properties)).EndInit();
             this.ResumeLayout(false);

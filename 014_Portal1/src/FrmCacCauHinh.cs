@@ -261,7 +261,7 @@ namespace Portal1
                     case "FrmDanhSachGiayBaoNo":
                         foreach (Form i in OwnedForms)
                         {
-                            if (i is FrmDanhSachGiayBaoNo)
+                            if (i.GetType() == typeof(FrmDanhSachGiayBaoNo))
                             {
                                 i.BringToFront();
                                 return;

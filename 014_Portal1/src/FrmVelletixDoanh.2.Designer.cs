@@ -1770,7 +1770,7 @@ namespace Portal1
             this.barButtonItem95.Caption = "Khuyến mại theo tổng tiền tích lũy";
             this.barButtonItem95.Id = 369;
             this.barButtonItem95.Name = "barButtonItem95";
-            this.barButtonItem95.Tag = "Khách hàng theo tổng tiền tích lũy";
+            this.barButtonItem95.Tag = "FrmDanhSachChuongTrinhKhuyenMaiTheoTongTienTichLuy";
             this.barButtonItem95.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem95_ItemClick);
             // 
             // barButtonItem96

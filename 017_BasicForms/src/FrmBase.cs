@@ -351,7 +351,7 @@ namespace BasicForms
         /// switched by the first check, and DateEdit and CheckEdit have their own checks. Only Add
         /// and Edit unlock editors; every other state makes them read-only.
         /// </summary>
-        private void SetEditStateRecuirement(Control control, GeneralLibs.EditState editState)
+        protected void SetEditStateRecuirement(Control control, GeneralLibs.EditState editState)
         {
             foreach (Control childControl in control.Controls)
             {

@@ -259,6 +259,46 @@ namespace BasicForms
         }
 
         /// <summary>
+        /// Posts the invoice to the same Save endpoint as UploadInvoice and returns the service's
+        /// answer as it came (JSON text); DocKetQuaUpload reads it.
+        /// </summary>
+        public static string UploadInvoiceRaw(string token, MRoot_Upload inputData)
+        {
+            var apiUrl = string.Format("{0}/InvoiceApi78/Save", GeneralLibs.Config.LinkAPIINvoice);
+            using (WebClient wc = new WebClient())
+            {
+                wc.Headers["Authorization"] = "Bear " + token;
+                wc.Headers["content-type"] = "application/json; charset=utf-8";
+                byte[] buffer = Encoding.UTF8.GetBytes(ToJson(inputData));
+                return Encoding.UTF8.GetString(wc.UploadData(apiUrl, "POST", buffer));
+            }
+        }
+
+        /// <summary>
+        /// Reads the Save endpoint's answer (code, message and the invoice data).
+        /// </summary>
+        public static MInvoice_Root_Upload_Message DocKetQuaUpload(string traVe)
+        {
+            return JsonConvert.DeserializeObject<MInvoice_Root_Upload_Message>(traVe);
+        }
+
+        /// <summary>
+        /// The JSON text sent for an invoice, as UploadInvoiceRaw sends it.
+        /// </summary>
+        public static string ToJson(object duLieu)
+        {
+            return JsonConvert.SerializeObject(duLieu);
+        }
+
+        /// <summary>
+        /// Indents stored JSON for reading.
+        /// </summary>
+        public static string DinhDangJson(string json)
+        {
+            return Newtonsoft.Json.Linq.JToken.Parse(json).ToString(Formatting.Indented);
+        }
+
+        /// <summary>
         /// Deletion posts to the same Save endpoint as upload. type_id = 3 selects the action.
         /// </summary>
         public static string DeleteInvoice(string token, int shdon, string kyHieuHoaDon)

@@ -24,61 +24,76 @@ namespace BanHang
         #region Constructor
 
         /// <summary>
-        /// Opens the invoice editor for an existing or new voucher.
+        /// Opens the invoice editor for an existing or new voucher. When the store check for
+        /// "DRAVETIX" passes, the tax-calculating variant is shown instead and this instance is
+        /// closed before InitializeComponent runs, so none of its controls exist.
         /// </summary>
         public FrmEditHoaDonBanHang(Vouchers.ChungTu chungTuGoc)
         {
-            // The tax-calculating variant (FrmEditHoaDonBanHang_TinhThue, store DRAVETIX) comes from
-            // another version of the program and is not built, so every store uses this form.
-            InitializeComponent();
-            _ChungTu = chungTuGoc;
-            // The dependent vouchers must be loaded before the stock-issue slip is picked or
-            // created below, because both branches read DanhSachChungTuPhuThuoc.
-            _ChungTu.LoadDanhSachChungTuPhuThuoc();
-            // An empty ChungTuID marks an unsaved invoice. It gets a fresh "PhieuXuatKho" slip
-            // added to its dependents, so saving the invoice carries the slip with it.
-            if (chungTuGoc.ChungTuID == Guid.Empty)
+            if (DanhMucStore.CheckStoreName("DRAVETIX"))
             {
-                Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
-                _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
-                _PhieuXuatKho = phieuXuatKho;
+                CommonLib.ShowToFront(new BanHang.FrmEditHoaDonBanHang_TinhThue(chungTuGoc));
+                this.Close();
             }
             else
             {
-                // A saved invoice is expected to hold its stock-issue slip as the first
-                // dependent. An empty dependent list fails here with an index error.
-                _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
-            }
+                InitializeComponent();
+                _ChungTu = chungTuGoc;
+                // The dependent vouchers must be loaded before the stock-issue slip is picked or
+                // created below, because both branches read DanhSachChungTuPhuThuoc.
+                _ChungTu.LoadDanhSachChungTuPhuThuoc();
+                // An empty ChungTuID marks an unsaved invoice. It gets a fresh "PhieuXuatKho" slip
+                // added to its dependents, so saving the invoice carries the slip with it.
+                if (chungTuGoc.ChungTuID == Guid.Empty)
+                {
+                    Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                    _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
+                    _PhieuXuatKho = phieuXuatKho;
+                }
+                else
+                {
+                    // A saved invoice is expected to hold its stock-issue slip as the first
+                    // dependent. An empty dependent list fails here with an index error.
+                    _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
+                }
 
+            }
 
         }
 
         /// <summary>
         /// Same as the first constructor, but it also takes a warehouse, a detail table and an
-        /// optional input date.
+        /// optional input date. The same arguments are passed on unchanged to the tax-calculating
+        /// variant when the store check passes.
         /// </summary>
         public FrmEditHoaDonBanHang(Vouchers.ChungTu chungTuGoc, Guid khoID, DataTable dt, DateTime? ngayInput)
         {
-            // The tax-calculating variant (FrmEditHoaDonBanHang_TinhThue, store DRAVETIX) comes from
-            // another version of the program and is not built, so every store uses this form.
-            InitializeComponent();
-            _ChungTu = chungTuGoc;
-            _ChungTu.LoadDanhSachChungTuPhuThuoc();
-            if (chungTuGoc.ChungTuID == Guid.Empty)
+            if (DanhMucStore.CheckStoreName("DRAVETIX"))
             {
-                Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
-                _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
-                _PhieuXuatKho = phieuXuatKho;
+                CommonLib.ShowToFront(new BanHang.FrmEditHoaDonBanHang_TinhThue(chungTuGoc, khoID, dt, ngayInput));
+                this.Close();
             }
             else
             {
-                _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
+                InitializeComponent();
+                _ChungTu = chungTuGoc;
+                _ChungTu.LoadDanhSachChungTuPhuThuoc();
+                if (chungTuGoc.ChungTuID == Guid.Empty)
+                {
+                    Vouchers.ChungTu phieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                    _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuXuatKho);
+                    _PhieuXuatKho = phieuXuatKho;
+                }
+                else
+                {
+                    _PhieuXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
+                }
+                _DataTableDetailCongCuDatHang = dt;
+                _KhoID = khoID;
+                // The given date is moved back by one minute. For example, 10:30 becomes 10:29. A
+                // null date leaves _NgayInput as null.
+                if (ngayInput != null) _NgayInput = ((DateTime)ngayInput).AddMinutes(-1);
             }
-            _DataTableDetailCongCuDatHang = dt;
-            _KhoID = khoID;
-            // The given date is moved back by one minute. For example, 10:30 becomes 10:29. A
-            // null date leaves _NgayInput as null.
-            if (ngayInput != null) _NgayInput = ((DateTime)ngayInput).AddMinutes(-1);
            
         }
 

@@ -186,7 +186,7 @@ namespace BanHang
                 //Dữ liệu gốc
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
+                    if (_ChungTu.GhiSo) SetEditState(EditState.SavedInLedger);
                     else SetEditState(EditState.Saved);
                 }
                 else
@@ -310,7 +310,7 @@ namespace BanHang
                         // Guid.Empty stands in for "no warehouse" so that the cast on the next
                         // line never unboxes null.
                         if (cmbKho.EditValue == null) cmbKho.EditValue = Guid.Empty;
-                        DanhMucKho kho = DanhMucKho.Instance.GetByID((Guid)cmbKho.EditValue);
+                        Kho kho = DanhMucKho.Instance.GetByID((Guid)cmbKho.EditValue);
                         var store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                         // For this store the number is built from the sales-invoice voucher type
                         // with the warehouse code plus "HĐB" as prefix and a 4-digit counter; for
@@ -577,7 +577,7 @@ namespace BanHang
                 {
                     // Tax is recalculated only in modes where lines can be edited; the other modes
                     // leave the stored values unchanged.
-                    if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                    if (_EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Undefined || _EditState == EditState.Undefined)
                         return;
 
                     if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;

@@ -550,6 +550,101 @@ namespace BanHang
 
         #endregion
 
+        #region Gia von va chiet khau tung dong
+
+        /// <summary>
+        /// Cost price (Value2) of one line: the item's cost in the chosen warehouse at the invoice
+        /// date for the line's quantity. A line without an item, a quantity or a warehouse keeps
+        /// its old Value2.
+        /// </summary>
+        private void TinhGiaVonLaiTungDong(DataRow row)
+        {
+            if (row["VatTuHangHoa1ID"] is Guid && row["Value1"] is decimal && cmbKho.EditValue is Guid)
+                row["Value2"] = TonKho.GetGiaVon((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue, dateNgay.DateTime, (decimal)row["Value1"]);
+        }
+
+        /// <summary>
+        /// The wholesale discount (chietKhau, for Value8) and the customer's price (gia, for
+        /// Value6) of an item, by the configured way of pricing wholesale: the price remembered
+        /// for this customer and item (when the document type remembers prices), the item's own
+        /// discount, or the latest purchase discount. Whatever is not found stays 0.
+        /// </summary>
+        private void GetChietKhauBan(VatTuHangHoa vatTuHangHoa, out decimal chietKhau, out decimal gia)
+        {
+            chietKhau = 0;
+            gia = 0;
+            try
+            {
+                switch (Config.CachTinhGiaMuaBanBuon)
+                {
+                    case CachTinhGiaMuaBanBuon.ChietKhauTheoKhachHang:
+                    case CachTinhGiaMuaBanBuon.GiaTheoKhachHang:
+                        if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
+                        {
+                            NhoGiaMuaBanNhapXuat nhoGia = DanhMucNhoGiaMuaBanNhapXuat.Instance.GetByIDsForNhoGia(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa.ID);
+                            if (nhoGia != null)
+                            {
+                                chietKhau = nhoGia.ChietKhauBan;
+                                gia = nhoGia.GiaBan;
+                            }
+                        }
+                        break;
+                    case CachTinhGiaMuaBanBuon.LayTrucTiepTuDanhMucHang:
+                        chietKhau = vatTuHangHoa.ChietKhauBan;
+                        break;
+                    case CachTinhGiaMuaBanBuon.TheoChietKhauMuaGanNhat:
+                        chietKhau = DanhMucVatTuHangHoa.GetCKMuaMuaGanNhat(vatTuHangHoa.ID);
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+                chietKhau = 0;
+            }
+        }
+
+        /// <summary>
+        /// Deleting a line changes the totals, so they are recalculated at once.
+        /// </summary>
+        private void DataTable_RowDeleted(object sender, DataRowChangeEventArgs e)
+        {
+            try
+            {
+                FillTongCong();
+            }
+            catch (Exception ex)
+            {
+                FrmExceptionNotifier.ShowAndLog(ex);
+            }
+        }
+
+        /// <summary>
+        /// Takes out a line that the item check marked for removal, remembers the customer's
+        /// discount and price for the changed line, and refreshes the totals.
+        /// </summary>
+        private void DataTable_RowChanged(object sender, DataRowChangeEventArgs e)
+        {
+            var row = e.Row;
+            try
+            {
+                if (_RowNeedDelete != null)
+                { _PhieuXuatKho.DanhSachKhoanMuc.DataTable.Rows.Remove(_RowNeedDelete); _RowNeedDelete = null; }
+
+                if (row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached && _AllowUpdateNhoGia
+                    && cmbDoiTuong.EditValue is Guid && row["VatTuHangHoa1ID"] is Guid && customGridKhoanMuc.gridViewKhoanMuc.FocusedRowHandle >= 0
+                    && DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
+                {
+                    DanhMucNhoGiaMuaBanNhapXuat.Instance.SaveSingleRow((Guid)cmbDoiTuong.EditValue, (Guid)row["VatTuHangHoa1ID"], false, (decimal)row["Value8"], (decimal)row["Value6"]);
+                }
+                FillTongCong();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #endregion
+
         #region Cac phuong thuc nhap tu excel file
 
         /// <summary>

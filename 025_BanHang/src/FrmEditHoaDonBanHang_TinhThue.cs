@@ -229,7 +229,7 @@ namespace BanHang
                         // Inside this switch, _EditState was just set to editState, which is EDIT
                         // or NEW here, so the EDIT_LEDGER test is always true. The result depends
                         // on the date alone.
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Modifying;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         // When editing the invoice date is allowed by configuration, the date box
                         // becomes read-only. The same assignment is repeated near the end of this
                         // case.
@@ -250,7 +250,7 @@ namespace BanHang
                         btnEdit.Enabled = true;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
                         btnSaveLedger.Text = "&Ghi sổ";
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Modifying;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnSaveLedger.ImageIndex = 0;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -258,7 +258,7 @@ namespace BanHang
                         btnTinhGiaXuatKho.Enabled = false;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         break;
-                    case EditState.Modifying:
+                    case EditState.SavedInLedger:
                         btnSave.Enabled = false;
                         btnEdit.Enabled = false;
                         btnSaveLedger.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem;
@@ -267,7 +267,7 @@ namespace BanHang
                         btnSaveLedger.Text = "&Bỏ ghi";
                         // In this case _EditState is EDIT_LEDGER, so the second operand is false
                         // and delete stays disabled whatever the date.
-                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.Modifying;
+                        btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
                         btnSaveLedger.ImageIndex = 1;
                         nmrSoNgayThanhToan.Properties.ReadOnly = true;
                         btnTinhGiaXuatKho.Enabled = false;
@@ -346,45 +346,45 @@ namespace BanHang
             {
                 base.GetInformationFromControlsToChungTu();
 
-                _ChungTu.DuLieu["Ngay"] = dateNgay.DateTime;
-                _ChungTu.DuLieu["So"] = txtSo.Text.Trim();
+                _ChungTu.DataRow["Ngay"] = dateNgay.DateTime;
+                _ChungTu.DataRow["So"] = txtSo.Text.Trim();
                 // Guid.Parse and Decimal.Parse throw when no currency is selected or the rate text
                 // does not parse. Everything after that point is then skipped.
-                _ChungTu.DuLieu["TienTeID"] = Guid.Parse(cmbTienTe.ColumnKeyValue.ToString());
-                _ChungTu.DuLieu["TyGia"] = Decimal.Parse(txtTyGia.GetFortmatValue);
-                _ChungTu.DuLieu["LyDo"] = txtLyDo.Text;
-                _ChungTu.DuLieu["GhiChu"] = richTxtGhiChu.Text.Trim();
+                _ChungTu.DataRow["TienTeID"] = Guid.Parse(cmbTienTe.ColumnKeyValue.ToString());
+                _ChungTu.DataRow["TyGia"] = Decimal.Parse(txtTyGia.EditValue.ToString());
+                _ChungTu.DataRow["LyDo"] = txtLyDo.Text;
+                _ChungTu.DataRow["GhiChu"] = richTxtGhiChu.Text.Trim();
                 // AcceptChanges marks the invoice row as unchanged after these edits. Fields
                 // written after this point (creator, last editor) stay pending until the next
                 // accept.
-                _ChungTu.DuLieu.AcceptChanges();
+                _ChungTu.DataRow.AcceptChanges();
 
-                _PhieuXuatKho.DuLieu["Ngay"] = dateNgayPhieu.DateTime;
-                _PhieuXuatKho.DuLieu["So"] = txtSoPhieu.Text.Trim();
+                _PhieuXuatKho.DataRow["Ngay"] = dateNgayPhieu.DateTime;
+                _PhieuXuatKho.DataRow["So"] = txtSoPhieu.Text.Trim();
 
                 // A new document takes the current user as both creator and last editor. When
                 // editing, only the last editor is replaced, and the creator is filled only if it
                 // is blank.
                 if (_EditState == EditState.CreatingNew)
                 {
-                    Guid loaiChungTuID = Guid.Parse(_ChungTu.DuLieu["LoaiChungTuID"].ToString());
-                    _ChungTu.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
-                    _ChungTu.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    Guid loaiChungTuID = Guid.Parse(_ChungTu.DataRow["LoaiChungTuID"].ToString());
+                    _ChungTu.DataRow["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    _ChungTu.DataRow["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
 
-                    _PhieuXuatKho.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
-                    _PhieuXuatKho.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    _PhieuXuatKho.DataRow["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    _PhieuXuatKho.DataRow["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
                 }
                 else if (_EditState == EditState.Modifying)
                 {
-                    _ChungTu.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
-                    _PhieuXuatKho.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
-                    if (_ChungTu.DuLieu["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_ChungTu.DuLieu["NguoiTao"].ToString().Trim()))
+                    _ChungTu.DataRow["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    _PhieuXuatKho.DataRow["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    if (_ChungTu.DataRow["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_ChungTu.DataRow["NguoiTao"].ToString().Trim()))
                     {
-                        _ChungTu.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
+                        _ChungTu.DataRow["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
                     }
-                    if (_PhieuXuatKho.DuLieu["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_PhieuXuatKho.DuLieu["NguoiTao"].ToString().Trim()))
+                    if (_PhieuXuatKho.DataRow["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_PhieuXuatKho.DataRow["NguoiTao"].ToString().Trim()))
                     {
-                        _PhieuXuatKho.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
+                        _PhieuXuatKho.DataRow["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
                     }
                 }
 
@@ -392,11 +392,11 @@ namespace BanHang
                 // The issue slip is expected to hold at least one child row in the
                 // "PhieuXuatKho_ChungTu" relation; indexing [0] throws when it has none, and the
                 // catch below only shows a message box, so the remaining fields are left unset.
-                DataRow rowPhieuXuatKho_ChungTu = _PhieuXuatKho.DuLieu.GetChildRows("PhieuXuatKho_ChungTu")[0];
+                DataRow rowPhieuXuatKho_ChungTu = _PhieuXuatKho.DataRow.GetChildRows("PhieuXuatKho_ChungTu")[0];
                 rowPhieuXuatKho_ChungTu["Ngay"] = dateNgay.DateTime;
                 rowPhieuXuatKho_ChungTu["So"] = txtSo.Text.Trim();
                 rowPhieuXuatKho_ChungTu["TienTeID"] = Guid.Parse(cmbTienTe.ColumnKeyValue.ToString());
-                rowPhieuXuatKho_ChungTu["TyGia"] = Decimal.Parse(txtTyGia.GetFortmatValue);
+                rowPhieuXuatKho_ChungTu["TyGia"] = Decimal.Parse(txtTyGia.EditValue.ToString());
                 rowPhieuXuatKho_ChungTu["LyDo"] = txtLyDo.Text;
                 rowPhieuXuatKho_ChungTu["GhiChu"] = richTxtGhiChu.Text.Trim();
 
@@ -410,9 +410,9 @@ namespace BanHang
 
                 // This runs for every edit state and fills a blank creator, including in states
                 // other than NEW and EDIT.
-                if (_ChungTu.DuLieu["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_ChungTu.DuLieu["NguoiTao"].ToString().Trim()))
+                if (_ChungTu.DataRow["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_ChungTu.DataRow["NguoiTao"].ToString().Trim()))
                 {
-                    _ChungTu.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    _ChungTu.DataRow["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
                 }
                 if (rowPhieuXuatKho_ChungTu["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(rowPhieuXuatKho_ChungTu["NguoiTao"].ToString().Trim()))
                 {
@@ -444,16 +444,16 @@ namespace BanHang
             {
                 base.GetInformationFromDataGridToChungTu();
 
-                _ChungTu.DuLieu.AcceptChanges();
+                _ChungTu.DataRow.AcceptChanges();
 
-                _PhieuXuatKho.DuLieu.AcceptChanges();
+                _PhieuXuatKho.DataRow.AcceptChanges();
 
                 //Lay thong tin cai rowPhieuXuatKho_ChungTu
-                DataRow rowPhieuXuatKho_ChungTu = _PhieuXuatKho.DuLieu.GetChildRows("PhieuXuatKho_ChungTu")[0];
+                DataRow rowPhieuXuatKho_ChungTu = _PhieuXuatKho.DataRow.GetChildRows("PhieuXuatKho_ChungTu")[0];
                 rowPhieuXuatKho_ChungTu["Ngay"] = dateNgay.DateTime;
                 rowPhieuXuatKho_ChungTu["So"] = txtSo.Text.Trim();
                 rowPhieuXuatKho_ChungTu["TienTeID"] = Guid.Parse(cmbTienTe.ColumnKeyValue.ToString());
-                rowPhieuXuatKho_ChungTu["TyGia"] = Decimal.Parse(txtTyGia.GetFortmatValue);
+                rowPhieuXuatKho_ChungTu["TyGia"] = Decimal.Parse(txtTyGia.EditValue.ToString());
                 rowPhieuXuatKho_ChungTu["LyDo"] = txtLyDo.Text;
                 rowPhieuXuatKho_ChungTu["GhiChu"] = richTxtGhiChu.Text.Trim();
 
@@ -464,11 +464,11 @@ namespace BanHang
                 // non-GUID key throws in Guid.Parse.
                 rowPhieuXuatKho_PhieuXuatKho["KhoID"] = Guid.Parse(cmbKho.ColumnKeyValue.ToString());
 
-                if (_ChungTu.DuLieu["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_ChungTu.DuLieu["NguoiTao"].ToString().Trim()))
+                if (_ChungTu.DataRow["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(_ChungTu.DataRow["NguoiTao"].ToString().Trim()))
                 {
-                    _ChungTu.DuLieu["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
+                    _ChungTu.DataRow["NguoiTao"] = CustomSecurity.User.CurUser.TenNhanVien;
                 }
-                _ChungTu.DuLieu["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
+                _ChungTu.DataRow["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
 
                 if (rowPhieuXuatKho_ChungTu["NguoiTao"] == DBNull.Value || string.IsNullOrEmpty(rowPhieuXuatKho_ChungTu["NguoiTao"].ToString().Trim()))
                 {

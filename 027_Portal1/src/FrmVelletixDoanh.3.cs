@@ -355,7 +355,7 @@ namespace Portal1
                     case "FrmDanhSachGiayBaoNo":
                         foreach (Form frm in OwnedForms)
                         {
-                            if (frm is QuanLyQuy.FrmDanhSachGiayBaoNo)
+                            if (frm.GetType() == typeof(QuanLyQuy.FrmDanhSachGiayBaoNo))
                             {
                                 frm.BringToFront();
                                 return;

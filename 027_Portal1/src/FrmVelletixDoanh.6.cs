@@ -11,7 +11,9 @@ namespace Portal1
         /// only while a user is logged in and holds a right on that function, the same right
         /// CallFunction checks before opening the screen ("ReloadAllDanhMuc" is not checked
         /// there, so it is enabled for every logged-in user). Items without a function Tag
-        /// (login/logout, exit) and the skin check items are left as they are.
+        /// (login/logout, exit), items whose Tag names no function of FunctionList (actions
+        /// such as ReIndex, as UcWorkflow.ShowHideFunction treats unknown names) and the skin
+        /// check items are left as they are.
         /// </summary>
         private void SetGUI()
         {
@@ -22,7 +24,7 @@ namespace Portal1
                     continue;
                 if (User.CurUser == null)
                     item.Enabled = false;
-                else if (function == "ReloadAllDanhMuc")
+                else if (function == "ReloadAllDanhMuc" || FunctionList.GetByName(function) == null)
                     item.Enabled = true;
                 else
                     item.Enabled = User.CurUser.GetRight(function) != CustomSecurity.Right.None;

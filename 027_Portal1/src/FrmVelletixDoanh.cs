@@ -183,6 +183,9 @@ namespace Portal1
             SetGUI();
             if (!this.ucDangNhap.Visible)
             {
+                // The window leaves the 352x600 login size for the screen's working area first:
+                // without a window manager (Mono under Xvfb) Maximized alone does not resize it.
+                Bounds = Screen.FromControl(this).WorkingArea;
                 WindowState = FormWindowState.Maximized;
             }
             else

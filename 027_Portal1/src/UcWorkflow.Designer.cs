@@ -277,7 +277,7 @@ namespace Portal1
             this.btnShowContextBaoCaoCongNo.ShowBorder = false;
             this.btnShowContextBaoCaoCongNo.Size = new System.Drawing.Size(101, 92);
             this.btnShowContextBaoCaoCongNo.TabIndex = 38;
-            this.btnShowContextBaoCaoCongNo.Text = "customButton6";
+            this.btnShowContextBaoCaoCongNo.Text = "Công nợ";
             this.btnShowContextBaoCaoCongNo.UseVisualStyleBackColor = true;
             this.btnShowContextBaoCaoCongNo.Click += new System.EventHandler(this.customButton2_Click);
             // 
@@ -293,7 +293,7 @@ namespace Portal1
             this.btnShowContextBaoCaoBanHang.ShowBorder = false;
             this.btnShowContextBaoCaoBanHang.Size = new System.Drawing.Size(106, 96);
             this.btnShowContextBaoCaoBanHang.TabIndex = 37;
-            this.btnShowContextBaoCaoBanHang.Text = "customButton5";
+            this.btnShowContextBaoCaoBanHang.Text = "Bán hàng";
             this.btnShowContextBaoCaoBanHang.UseVisualStyleBackColor = true;
             this.btnShowContextBaoCaoBanHang.Click += new System.EventHandler(this.customButton1_Click);
             // 
@@ -376,7 +376,7 @@ namespace Portal1
             this.btnShowContextBaoCaoMuHang.ShowBorder = false;
             this.btnShowContextBaoCaoMuHang.Size = new System.Drawing.Size(106, 96);
             this.btnShowContextBaoCaoMuHang.TabIndex = 36;
-            this.btnShowContextBaoCaoMuHang.Text = "customButton4";
+            this.btnShowContextBaoCaoMuHang.Text = "Mua hàng";
             this.btnShowContextBaoCaoMuHang.UseVisualStyleBackColor = true;
             this.btnShowContextBaoCaoMuHang.Click += new System.EventHandler(this.customButton3_Click);
             // 
@@ -454,7 +454,7 @@ namespace Portal1
             this.btnShowContextBaoCaoKho.ShowBorder = false;
             this.btnShowContextBaoCaoKho.Size = new System.Drawing.Size(110, 96);
             this.btnShowContextBaoCaoKho.TabIndex = 35;
-            this.btnShowContextBaoCaoKho.Text = "customButton3";
+            this.btnShowContextBaoCaoKho.Text = "Quản lý kho";
             this.btnShowContextBaoCaoKho.UseVisualStyleBackColor = true;
             this.btnShowContextBaoCaoKho.Click += new System.EventHandler(this.customButton4_Click);
             // 
@@ -529,7 +529,7 @@ namespace Portal1
             this.btnShowContextBaoCaoQuy.ShowBorder = false;
             this.btnShowContextBaoCaoQuy.Size = new System.Drawing.Size(106, 96);
             this.btnShowContextBaoCaoQuy.TabIndex = 34;
-            this.btnShowContextBaoCaoQuy.Text = "customButton2";
+            this.btnShowContextBaoCaoQuy.Text = "Quản lý quỹ";
             this.btnShowContextBaoCaoQuy.UseVisualStyleBackColor = true;
             this.btnShowContextBaoCaoQuy.Click += new System.EventHandler(this.customButton6_Click);
             // 
@@ -591,7 +591,7 @@ namespace Portal1
             this.btnShowContextBaoCaoSoCai.ShowBorder = false;
             this.btnShowContextBaoCaoSoCai.Size = new System.Drawing.Size(107, 96);
             this.btnShowContextBaoCaoSoCai.TabIndex = 33;
-            this.btnShowContextBaoCaoSoCai.Text = "customButton1";
+            this.btnShowContextBaoCaoSoCai.Text = "Sổ cái - Báo cáo velletix doanh";
             this.btnShowContextBaoCaoSoCai.UseVisualStyleBackColor = true;
             this.btnShowContextBaoCaoSoCai.Click += new System.EventHandler(this.customButton5_Click);
             // 

@@ -25,6 +25,21 @@ namespace Portal1
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Scaled to the font, the tiles grow with it; on Windows the table's fixed middle cell that
+        /// holds them grows too, Mono's TableLayoutPanel keeps its absolute sizes: there the cell is
+        /// scaled here, or the right-hand tiles are cut off.
+        /// </summary>
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            if (Type.GetType("Mono.Runtime") == null) return;
+            foreach (ColumnStyle column in tableLayoutPanel1.ColumnStyles)
+                if (column.SizeType == SizeType.Absolute) column.Width *= factor.Width;
+            foreach (RowStyle row in tableLayoutPanel1.RowStyles)
+                if (row.SizeType == SizeType.Absolute) row.Height *= factor.Height;
+        }
+
         private void UcWorkflow_Load(object sender, EventArgs e)
         {
             // Returns early so the designer does not touch User.CurUser or Config while the

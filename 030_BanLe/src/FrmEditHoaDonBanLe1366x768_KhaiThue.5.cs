@@ -830,7 +830,7 @@ namespace BanLe
                     return;
                 }
 
-                FrmEditKhachHangThanThiet frmEdit = new FrmEditKhachHangThanThiet((ThanhVien)null);
+                FrmEditKhachHangThanThiet frmEdit = new FrmEditKhachHangThanThiet(null);
                 if (frmEdit.ShowDialog() == DialogResult.OK)
                 {
                     DoiTuongNghiepVu newDT = (DoiTuongNghiepVu)frmEdit.DoiTuong;

@@ -743,7 +743,7 @@ ORDER BY Ngay
         }
         private void btnLichSuNguoiMua_Click(object sender, EventArgs e)
         {
-            FrmShowLichSuBanHangLe_TheThanhVien frm = new FrmShowLichSuBanHangLe_TheThanhVien(
+            ListForms.FrmShowLichSuBanHangLe_TheThanhVien frm = new ListForms.FrmShowLichSuBanHangLe_TheThanhVien(
                 CommonLib.ConvertToString(this.txtHoTenKH.EditValue),
                 CommonLib.ConvertToString(this.txtDiaChi.EditValue),
                 CommonLib.ConvertToDateTime(this.dateEditNgaySinh.EditValue),

@@ -254,6 +254,33 @@ namespace BanLe
             }
         }
 
+        /// <summary>
+        /// Stock of the focused line's goods in every warehouse other than the one chosen on the
+        /// invoice (the other branches), up to the invoice date, written on the label.
+        /// </summary>
+        private void ShowTonKhoCacCoSoKhac(CustomGrid grid, DevExpress.XtraEditors.LabelControl label)
+        {
+            DataRow row = grid.gridViewKhoanMuc.GetFocusedDataRow();
+            if (row == null || !(row["VatTuHangHoa1ID"] is Guid))
+            {
+                label.Text = "Chọn một dòng hàng để xem tồn các cơ sở khác.";
+                return;
+            }
+            Guid vatTuID = (Guid)row["VatTuHangHoa1ID"];
+            Guid khoDangChon = cmbKho.EditValue is Guid ? (Guid)cmbKho.EditValue : Guid.Empty;
+            FrmProgressBar.StartShowProgress();
+            List<string> tonCacKho = new List<string>();
+            foreach (Kho kho in DanhMucKho.Instance)
+            {
+                if (kho.ID == khoDangChon) continue;
+                TonKho ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime, kho.ID, vatTuID);
+                tonCacKho.Add(string.Format("{0}: {1:#,##0.##}", kho.Ten, ton != null ? ton.SoLuong : 0m));
+            }
+            VatTuHangHoa hang = DanhMucVatTuHangHoa.Instance.GetByID(vatTuID);
+            label.Text = string.Format("Tồn các cơ sở khác - {0}: {1}", hang != null ? hang.Ma : "",
+                tonCacKho.Count > 0 ? string.Join(" | ", tonCacKho) : "không có cơ sở khác");
+        }
+
         private void timerUpdateTheoDoiDiem_Tick(object sender, EventArgs e)
         {
             try

@@ -441,7 +441,7 @@ namespace BanLe
                     return;
                 }
 
-                ListForms.FrmEditKhachHangThanThiet frm = new ListForms.FrmEditKhachHangThanThiet((ThanhVien)null);
+                ListForms.FrmEditKhachHangThanThiet frm = new ListForms.FrmEditKhachHangThanThiet(null);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     DoiTuongNghiepVu dt = (DoiTuongNghiepVu)frm.DoiTuong;
@@ -634,7 +634,7 @@ namespace BanLe
 
         private void btnNewTheThanhVien_Click(object sender, EventArgs e)
         {
-            ListForms.FrmEditKhachHangThanThiet frm = new ListForms.FrmEditKhachHangThanThiet((ThanhVien)null);
+            ListForms.FrmEditKhachHangThanThiet frm = new ListForms.FrmEditKhachHangThanThiet(null);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 ThanhVien thanhVienMoi = (ThanhVien)frm.DoiTuong;

@@ -91,7 +91,7 @@ namespace ClinicManagement
                 cmbrCanDan.ValueColumn = fieldName;
                 cmbrCanDan.AddVisibleColumn(fieldName, "Căn dặn");
 
-                cmbLoaiDonThuoc.DataSource = InitDataTableLoaiDonThuoc().AsDataView();
+                cmbLoaiDonThuoc.DataSource = InitDataTableLoaiDonThuoc().DefaultView; // DefaultView, not AsDataView(): Mono does not support AsDataView
                 cmbLoaiDonThuoc.DisplayColumn = "Ten";
                 cmbLoaiDonThuoc.ValueColumn = "Ma";
                 cmbLoaiDonThuoc.AddVisibleColumn("Ma", "Ký hiệu", 100, 1);

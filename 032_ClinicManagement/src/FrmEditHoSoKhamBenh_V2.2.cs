@@ -89,13 +89,13 @@ namespace ClinicManagement
                 cmbBenhICD.AddVisibleColumn("Ma", "Mã", 100, 1);
                 cmbBenhICD.AddVisibleColumn("Ten", "Tên", 320, 2);
 
-                cmbLoaiDonThuoc.DataSource = InitDataTableLoaiDonThuocTayY().AsDataView();
+                cmbLoaiDonThuoc.DataSource = InitDataTableLoaiDonThuocTayY().DefaultView; // DefaultView, not AsDataView(): Mono does not support AsDataView
                 cmbLoaiDonThuoc.DisplayColumn = "Ten";
                 cmbLoaiDonThuoc.ValueColumn = "Ma";
                 cmbLoaiDonThuoc.AddVisibleColumn("Ma", "Ký hiệu", 100, 1);
                 cmbLoaiDonThuoc.AddVisibleColumn("Ten", "Loại", 320, 2);
 
-                cmbLoaiDonThuocDongY.DataSource = InitDataTableLoaiDonThuocDongY().AsDataView();
+                cmbLoaiDonThuocDongY.DataSource = InitDataTableLoaiDonThuocDongY().DefaultView;
                 cmbLoaiDonThuocDongY.DisplayColumn = "Ten";
                 cmbLoaiDonThuocDongY.ValueColumn = "Ma";
                 cmbLoaiDonThuocDongY.AddVisibleColumn("Ma", "Ký hiệu", 100, 1);

@@ -444,6 +444,8 @@ namespace ClinicManagement
             cmbTimPhieu.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(cmbTimPhieu_EditValueChanged);
             customGridKhoanMuc.DataSource = null;
             customGridKhoanMuc.HtDataForGridClinic = (System.Collections.Hashtable)c.GetObject("customGridKhoanMuc.HtDataForGridClinic");
+            // The lookup table of the lines grid is not stored in the resources (GetObject gives null).
+            if (customGridKhoanMuc.HtDataForGridClinic == null) customGridKhoanMuc.HtDataForGridClinic = new System.Collections.Hashtable();
             ((System.Windows.Forms.Control)customGridKhoanMuc).Location = new System.Drawing.Point(552, 0);
             ((System.Windows.Forms.Control)customGridKhoanMuc).Name = "customGridKhoanMuc";
             customGridKhoanMuc.PopupHeight = 207;

@@ -453,8 +453,8 @@ namespace ClinicManagement
                 {
                     // In the other mode there is no receipt document, so the payment is printed
                     // straight from the visit ID.
-                    ChungTu _chungTu = new ChungTu();
-                    _chungTu.PrintThuTienKhongPhieuThuClinic_V2(ucPhieuInfo1._PhieuClinic.ID, true);
+                    ClinicManagement.Print.PrintClinic printClinic = new ClinicManagement.Print.PrintClinic();
+                    printClinic.PrintThuTienKhongPhieuThuClinic_V2(ucPhieuInfo1._PhieuClinic.ID, true);
                 }
             }
             catch (Exception ex)

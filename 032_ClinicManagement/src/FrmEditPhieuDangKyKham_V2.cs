@@ -279,8 +279,8 @@ namespace ClinicManagement
                             }
                             else
                             {
-                                Vouchers.ChungTu ct = new Vouchers.ChungTu();
-                                ct.PrintThuTienKhongPhieuThuClinic_V2(this.ucPhieuInfo1._PhieuClinic.ID, false);
+                                ClinicManagement.Print.PrintClinic printClinic = new ClinicManagement.Print.PrintClinic();
+                                printClinic.PrintThuTienKhongPhieuThuClinic_V2(this.ucPhieuInfo1._PhieuClinic.ID, false);
                             }
                         }
                         catch (Exception exc)

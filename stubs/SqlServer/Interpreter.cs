@@ -696,4 +696,13 @@ sealed partial class Session
         if (db.Modules.TryGetValue(bn, out var m)) return m.Id;
         return DBNull.Value;
     }
+
+    /// <summary>COL_LENGTH: the column's length in bytes as sys.columns gives it, NULL when there is no such column.</summary>
+    public object ColLength(string table, string col)
+    {
+        var bn = Regex.Replace(table, @"[\[\]]", "").Split('.')[^1];
+        if (!Db.Tables.TryGetValue(bn, out var t) || t.Col(col) is not { } c) return DBNull.Value;
+        var ty = c.T();
+        return (long)(ty.IsMax ? -1 : ty.IsUnicode ? ty.Len * 2 : ty.Len);
+    }
 }

@@ -338,6 +338,7 @@ sealed class Translator
             case "SCOPE_IDENTITY": return new X(Param(_f.ScopeIdentity.HasValue ? (double)_f.ScopeIdentity.Value : DBNull.Value), new Ty(K.Decimal, 0, 38, 0));
             case "IDENT_CURRENT": return new X(Param(_s.IdentCurrent(StrArg(ps[0]))), new Ty(K.Decimal, 0, 38, 0));
             case "OBJECT_ID": return new X(Param(_s.ObjectId(StrArg(ps[0]))), Ty.Int);
+            case "COL_LENGTH": return new X(Param(_s.ColLength(StrArg(ps[0]), StrArg(ps[1]))), Ty.Int);
             case "DB_NAME": return new X(Sql.Lit(_s.DbName), new Ty(K.NVarChar, 128, 0, 0));
             case "DB_ID": return new X("1", Ty.Int);
             case "SUSER_SNAME": case "SUSER_NAME": case "USER_NAME": case "CURRENT_USER": case "SYSTEM_USER": return new X(Sql.Lit(_s.Login), new Ty(K.NVarChar, 128, 0, 0));

@@ -331,7 +331,7 @@ namespace BI
                 tonKho.DefaultView.RowFilter = filterQuery;
                 tonKho = tonKho.DefaultView.ToTable();
                 decimal tri = new decimal();
-                tri = Convert.ToDecimal(tonKho.Compute("SUM(ThanhTienVon)", "ThanhTienVon IS NOT NULL"));
+                tri = CommonLib.ConvertToDecimal(tonKho.Compute("SUM(ThanhTienVon)", "ThanhTienVon IS NOT NULL"));
                 ucDigitalNumberHangHoa.DisplayText = CommonLib.Decimal2Money(tri);
                 #endregion
 

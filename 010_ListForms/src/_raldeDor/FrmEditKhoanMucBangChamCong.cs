@@ -710,7 +710,7 @@ namespace ListForms._raldeDor
                 string header = "Tháng " + nmrThang.Value.ToString() + " - năm " + nmrNam.Value.ToString() + " - " + txtGhiChu.Text;
                 string footer = "";
                 bandedGridView1.OptionsPrint.MaxMergedCellHeight = -1;
-                PrintWithHeaderAndFooter(true, gridControl1, true, true, "BẢNG CHẤM CÔNG", header, footer,"", "", true);
+                PrintWithHeaderAndFooter(true, gridControl1, true, true, "BẢNG CHẤM CÔNG", header, footer,"", "");
             }
             catch (Exception ex)
             {

@@ -1855,6 +1855,16 @@ ORDER BY Ngay DESC");
             }
         }
 
+        /// <summary>
+        /// Runs the statement on the caller's command, so it takes part in the command's
+        /// connection and transaction.
+        /// </summary>
+        public static void RunSQLNonQuery(SqlCommand cmd, string sqlNonQuery)
+        {
+            cmd.CommandText = sqlNonQuery;
+            cmd.ExecuteNonQuery();
+        }
+
         public static void RunSQLNonQueryNoShowErrorThread(string sqlNonQuery)
         {
             Thread thread;

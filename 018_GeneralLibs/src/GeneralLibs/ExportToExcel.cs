@@ -75,6 +75,12 @@ namespace GeneralLibs
             // The path is quoted so paths with spaces survive. With /select, Explorer opens the
             // containing folder and highlights the file.
             string param = "/select,\"" + pathFile + "\"";
+            // Mono: there is no explorer.exe; the desktop's opener shows the folder.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                argument = "xdg-open";
+                param = "\"" + Path.GetDirectoryName(pathFile) + "\"";
+            }
             System.Diagnostics.Process.Start(argument, param);
         }
 

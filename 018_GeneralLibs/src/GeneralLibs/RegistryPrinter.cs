@@ -94,6 +94,9 @@ namespace GeneralLibs
 			String keyPath="Software\\Microsoft\\Windows NT\\CurrentVersion\\Windows";
 
 			Microsoft.Win32.RegistryKey key=Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyPath,false);
+			// Mono has no Windows registry: the system's default printer is asked for instead.
+			if (key==null && Environment.OSVersion.Platform==PlatformID.Unix)
+				return new RegistryPrinter(new System.Drawing.Printing.PrinterSettings().PrinterName,"");
 			// Only the text before the first comma of Device is used as the name.
 			string name=((string)key.GetValue("Device")).Split(',')[0];
 			key.Close();

@@ -59,11 +59,11 @@ namespace ReportGenerators
             _DieuKien = dieuKien;
             this.Text = tieuDe;
             int y = 83;
-            if ((dieuKien & DieuKienBaoCao.TaiKhoan) != 0) cmbTaiKhoan = ThemDieuKien("Tài khoản", ref y);
-            if ((dieuKien & DieuKienBaoCao.Kho) != 0) cmbKho = ThemDieuKien("Kho", ref y);
-            if ((dieuKien & DieuKienBaoCao.DoiTuong) != 0) cmbDoiTuong = ThemDieuKien("Đối tượng", ref y);
-            if ((dieuKien & DieuKienBaoCao.NhomHang) != 0) cmbNhomHang = ThemDieuKien("Nhóm hàng", ref y);
-            if ((dieuKien & DieuKienBaoCao.HangHoa) != 0) cmbHangHoa = ThemDieuKien("Hàng hóa", ref y);
+            if ((dieuKien & DieuKienBaoCao.TaiKhoan) != 0) cmbTaiKhoan = ThemDieuKien("cmbTaiKhoan", "Tài khoản", ref y);
+            if ((dieuKien & DieuKienBaoCao.Kho) != 0) cmbKho = ThemDieuKien("cmbKho", "Kho", ref y);
+            if ((dieuKien & DieuKienBaoCao.DoiTuong) != 0) cmbDoiTuong = ThemDieuKien("cmbDoiTuong", "Đối tượng", ref y);
+            if ((dieuKien & DieuKienBaoCao.NhomHang) != 0) cmbNhomHang = ThemDieuKien("cmbNhomHang", "Nhóm hàng", ref y);
+            if ((dieuKien & DieuKienBaoCao.HangHoa) != 0) cmbHangHoa = ThemDieuKien("cmbHangHoa", "Hàng hóa", ref y);
             int them = y - 83;
             panel1.Height += them;
             // Các nút neo theo cạnh dưới nên tự dời xuống khi form cao thêm.
@@ -87,13 +87,14 @@ namespace ReportGenerators
             frm.In();
         }
 
-        private CustomControls.MultiSearchDropDown ThemDieuKien(string nhan, ref int y)
+        private CustomControls.MultiSearchDropDown ThemDieuKien(string ten, string nhan, ref int y)
         {
             Label label = new Label();
             label.AutoSize = true;
             label.Location = new Point(5, y + 3);
             label.Text = nhan;
             CustomControls.MultiSearchDropDown cmb = new CustomControls.MultiSearchDropDown();
+            cmb.Name = ten;
             cmb.Location = new Point(98, y);
             cmb.Size = new Size(213, 20);
             cmb.ShowAddButton = false;

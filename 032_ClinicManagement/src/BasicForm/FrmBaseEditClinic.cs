@@ -135,9 +135,12 @@ namespace ClinicManagement.BasicForm
             {
                 conn.Open();
                 System.Data.SqlClient.SqlCommand cmd = conn.CreateCommand();
+                // The server date is read first: GetSystemDateTime runs its own text on this
+                // command, so it must not run after the procedure's name and type are set.
+                DateTime ngay = CommonLib.GetSystemDateTime(cmd).Date.AddDays(-1);
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd.CommandText = "ChuanHoaDaThuTienByChungTu";
-                cmd.Parameters.AddWithValue("@Ngay", CommonLib.GetSystemDateTime(cmd).Date.AddDays(-1));
+                cmd.Parameters.AddWithValue("@Ngay", ngay);
                 cmd.ExecuteNonQuery();
             }
         }

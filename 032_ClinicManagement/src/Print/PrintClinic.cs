@@ -3111,6 +3111,56 @@ WHERE A.ID = '{0}'
             }
         }
 
+        /// <summary>
+        /// Prints what was paid on a registration or order slip when no receipt voucher is made:
+        /// the slip's payment lines (Select_ChiTietPhieuThu_Clinic_CoBHYT reads them by the slip ID)
+        /// on the "payment without receipt" layout. xemTruoc shows the preview instead of printing.
+        /// </summary>
+        public bool PrintThuTienKhongPhieuThuClinic_V2(Guid clinic_PhieuID, bool xemTruoc)
+        {
+            DataSet _dataSet = new DsPhieuThu();
+            try
+            {
+                using (SqlConnection _connection = new SqlConnection(GeneralLibs.LocalSettings.ConnectString))
+                {
+                    SqlCommand _Sqlcommand = _connection.CreateCommand();
+                    _Sqlcommand.CommandText = "Select_ThongTinDoanhNghiep2";
+                    _Sqlcommand.CommandType = CommandType.StoredProcedure;
+                    SqlDataAdapter _sqlDataAdapter = new SqlDataAdapter(_Sqlcommand);
+                    _sqlDataAdapter.Fill(_dataSet, "ThongTinDoanhNghiep");
+
+                    _Sqlcommand.CommandText = "Select_ChiTietPhieuThu_Clinic_CoBHYT";
+                    _Sqlcommand.Parameters.Clear();
+                    _Sqlcommand.Parameters.AddWithValue("@Clinic_PhieuID", clinic_PhieuID);
+                    _sqlDataAdapter.Fill(_dataSet, "ChiTietPhieuThu_Clinic");
+                }
+
+                if (GeneralLibs.Config.DuocPhepHienBacSy != GeneralLibs.DuocPhepHienThiBacSyKhiInPhieuDangKyChiDinhHayKhong.CoBacSy
+                    && _dataSet.Tables["ChiTietPhieuThu_Clinic"].Rows.Count > 0)
+                {
+                    _dataSet.Tables["ChiTietPhieuThu_Clinic"].Rows[0]["BacSi"] = "";
+                }
+
+                if (Lists.DanhMucLogo.GetFirst() != null && Lists.DanhMucLogo.GetFirst().AnhLogo != null)
+                    _dataSet.Tables["Logo"].Rows.Add(new object[] { Lists.DanhMucLogo.GetFirst().AnhLogo });
+
+                XtraReportThuTienKhongQuaPhieuThuClinic xtraReport = new XtraReportThuTienKhongQuaPhieuThuClinic();
+                xtraReport.DataSource = _dataSet;
+                xtraReport.PrintingSystem.ShowMarginsWarning = false;
+                ReportPrintTool _reportPrintToll = new ReportPrintTool(xtraReport);
+                if (xemTruoc)
+                    _reportPrintToll.ShowPreview();
+                else
+                    _reportPrintToll.Print();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+        }
+
         private Image GenBarCodeImage(string ma, int width, int height)
         {
             try

@@ -21,6 +21,10 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
 
+        // Set by designers; the list here does not listen to keys after it closes, so nothing reads it.
+        [DefaultValue(true)]
+        public bool ListeningKeyAfterPopupClosed { get; set; } = true;
+
         // The item value the list stands for (ImageComboBoxEdit overrides it to the item Value).
         protected virtual object ItemValue(object item) { return item; }
 

@@ -14,6 +14,17 @@ namespace DevExpress.XtraEditors
         MonthCalendar calendar;
         DateTime picked;
 
+        // Set (to null) by designers; a handler given here is not called by this editor.
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public EventHandler OnValueChanged { get; set; }
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public EventHandler ContentValueChanged { get; set; }
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public EventHandler ContinousValueChanged { get; set; }
+        // Set (to false) by designers: weekend days stay selectable in this editor.
+        [DefaultValue(false)]
+        public bool ExceptWeekend { get; set; }
+
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemDateEdit(); }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }

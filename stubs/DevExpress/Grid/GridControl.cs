@@ -23,7 +23,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            Grid = new DataGridView
+            Grid = new GridDataGridView
             {
                 Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
                 AllowUserToResizeRows = false, BackgroundColor = SystemColors.Window, BorderStyle = BorderStyle.None,
@@ -41,7 +41,9 @@ namespace DevExpress.XtraGrid
             HookGrid();
         }
 
-        public object DataSource { get { return dataSource; } set { dataSource = value; OnDataSourceChanged(); } }
+        // The program reads the data to save it: what is being typed in the grid is posted first.
+        public object DataSource { get { var v = mainView as ColumnView; if (v != null) v.CommitPendingEdit(false); return dataSource; } set { dataSource = value; OnDataSourceChanged(); } }
+        internal object BoundDataSource { get { return dataSource; } }
         public string DataMember { get { return dataMember; } set { dataMember = value ?? ""; OnDataSourceChanged(); } }
 
         public BaseView MainView
@@ -150,7 +152,11 @@ namespace DevExpress.XtraGrid
         protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); if (mainView != null) mainView.RaiseKeyUp(e); }
         protected override void OnKeyPress(KeyPressEventArgs e) { base.OnKeyPress(e); if (mainView != null) mainView.RaiseKeyPress(e); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (mainView != null) mainView.RaiseGotFocus(e); }
-        protected override void OnLeave(EventArgs e) { base.OnLeave(e); if (mainView != null) mainView.RaiseLostFocus(e); }
+        protected override void OnLeave(EventArgs e)
+        {
+            var v = mainView as ColumnView; if (v != null) v.CommitPendingEdit(true);
+            base.OnLeave(e); if (mainView != null) mainView.RaiseLostFocus(e);
+        }
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); if (Grid.CanFocus && !Grid.ContainsFocus) Grid.Focus(); }
     }
 }

@@ -46,7 +46,9 @@ namespace ReportTemplates.CongNo.SoChiTietCongNo
             public KhoanMucSoChiTietCongNoDataTable()
                 : base("KhoanMucSoChiTietCongNo",
                        "DienGiai",
+                       "MaDoiTuongNghiepVu",
                        "Ngay",
+                       "NgayGhiSo",
                        "SoDuCo",
                        "SoDuNo",
                        "SoHieuChungTu",

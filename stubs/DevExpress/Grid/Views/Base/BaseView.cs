@@ -26,7 +26,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsEditing { get { return gridControl != null && gridControl.Grid.IsCurrentCellInEditMode; } }
         public int SourceRowHandle { get { return GridControl.InvalidRowHandle; } }
         public BaseView SourceView { get { return null; } }
-        public virtual object DataSource { get { return gridControl == null ? null : gridControl.DataSource; } }
+        public virtual object DataSource { get { return gridControl == null ? null : gridControl.BoundDataSource; } }
         internal bool InUpdate { get { return updateCount > 0; } }
 
         internal void SetGridControl(GridControl grid)

@@ -40,6 +40,7 @@ namespace DevExpress.XtraGrid.Views.Base
             FormatConditions = new StyleFormatConditionCollection(this);
             FormatRules = new GridFormatRuleCollection();
             ActiveFilter = new ViewFilter(this);
+            optionsBehavior.Changed = RefreshNewRowBar;
         }
 
         protected virtual ColumnViewOptionsBehavior CreateOptionsBehavior() { return new ColumnViewOptionsBehavior(); }
@@ -72,7 +73,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var gc = GridControl;
             if (source != null) { source.PositionChanged -= OnPositionChanged; source.ListChanged -= OnListChanged; }
             source = null; unbound.Clear(); selection.Clear(); sortApplied = filterApplied = false;
-            object ds = gc.DataSource; string dm = gc.DataMember;
+            object ds = gc.BoundDataSource; string dm = gc.DataMember;
             var set = ds as DataSet;
             if (set != null && string.IsNullOrEmpty(dm) && set.Tables.Count > 0) dm = set.Tables[0].TableName;
             if (ds != null)
@@ -163,12 +164,23 @@ namespace DevExpress.XtraGrid.Views.Base
             return typeof(object);
         }
 
-        public void PopulateColumns()
+        public void PopulateColumns() { PopulateColumnsFrom(ItemProperties()); }
+
+        // The columns of the given list (a lookup editor's view has no source of its own).
+        public void PopulateColumns(object dataSource)
+        {
+            if (dataSource == null) { PopulateColumns(); return; }
+            PropertyDescriptorCollection props;
+            try { props = ListBindingHelper.GetListItemProperties(dataSource); } catch { props = PropertyDescriptorCollection.Empty; }
+            PopulateColumnsFrom(props);
+        }
+
+        void PopulateColumnsFrom(PropertyDescriptorCollection props)
         {
             BeginUpdate();
             Columns.Clear();
             int i = 0;
-            foreach (PropertyDescriptor p in ItemProperties())
+            foreach (PropertyDescriptor p in props)
             {
                 if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[])) continue;
                 var c = new GridColumn { FieldName = p.Name, Caption = p.DisplayName, Name = "col" + p.Name };
@@ -176,7 +188,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             EndUpdate();
         }
-        public void PopulateColumns(object dataSource) { PopulateColumns(); }
 
         internal void SyncGrid()
         {
@@ -198,8 +209,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             finally { syncing = false; }
             GridControl.Footer.Visible = FooterVisible;
-            GridControl.NewRowBar.Visible = CanAddRows;
-            GridControl.NewRowBar.Text = NewRowText;
+            RefreshNewRowBar();
             BuildFilterBar(g);
             GridControl.Footer.Invalidate();
         }
@@ -437,7 +447,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set { if (inplace != null) inplace.EditValue = value; else SetFocusedValue(value); }
         }
 
-        void SetCellValue(int rowHandle, string fieldName, GridColumn column, object value)
+        void SetCellValue(int rowHandle, string fieldName, GridColumn column, object value) { busy++; try { SetCellValueCore(rowHandle, fieldName, column, value); } finally { busy--; } }
+        void SetCellValueCore(int rowHandle, string fieldName, GridColumn column, object value)
         {
             var row = GetRow(rowHandle);
             if (row == null || string.IsNullOrEmpty(fieldName)) return;
@@ -462,6 +473,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (!unbound.TryGetValue(row, out d)) unbound[row] = d = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 d[fieldName] = value;
             }
+            if (row == untouchedNewRow) untouchedNewRow = null;
             RefreshRow(Resolve(rowHandle));
             if (column != null) RaiseCellValueChanged(new CellValueChangedEventArgs(Resolve(rowHandle), column, value));
         }
@@ -630,7 +642,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndSelection() { }
 
         // ---------- editing ----------
-        public virtual void AddNewRow()
+        public virtual void AddNewRow() { busy++; try { AddNewRowCore(); } finally { busy--; } }
+        void AddNewRowCore()
         {
             if (source == null) return;
             CloseEditor();
@@ -642,7 +655,8 @@ namespace DevExpress.XtraGrid.Views.Base
             RaiseInitNewRow(h);
             RaiseRowCountChanged();
         }
-        public virtual void DeleteRow(int rowHandle)
+        public virtual void DeleteRow(int rowHandle) { busy++; try { DeleteRowCore(rowHandle); } finally { busy--; } }
+        void DeleteRowCore(int rowHandle)
         {
             int i = Resolve(rowHandle); if (i < 0) return;
             var row = source[i];
@@ -668,9 +682,100 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!CanAddRows) return;
             AddNewRow();
             var g = Grid; int h = FocusedRowHandle;
-            var c = OrderedVisibleColumns().FirstOrDefault(x => CanEditColumn(x));
+            untouchedNewRow = IsDataRow(h) && IsAddingRow(h) ? source[h] : null;
+            var c = OrderedVisibleColumns().FirstOrDefault(x => CanEditColumn(x) && x.OptionsColumn.TabStop) ?? OrderedVisibleColumns().FirstOrDefault(x => CanEditColumn(x));
             int ci = GridIndexOf(c);
             if (g != null && ci >= 0 && h >= 0 && h < g.Rows.Count) { try { g.CurrentCell = g.Rows[h].Cells[ci]; } catch (InvalidOperationException) { } g.Focus(); }
+        }
+
+        internal void RefreshNewRowBar()
+        {
+            if (GridControl == null || !IsMain) return;
+            GridControl.NewRowBar.Visible = CanAddRows;
+            GridControl.NewRowBar.Text = NewRowText;
+        }
+
+        // ---------- a person typing rows: Down/Tab past the last row, losing focus, the form reading the data ----------
+        // The row Down, Tab or the new-row line added, until something is typed into it (such a row is not committed and gets no follower).
+        object untouchedNewRow;
+        bool committing;
+        int busy; // the view itself is changing rows or values: the program's handlers reading the data get it as it is
+
+        // Keys the grid's DataGridView gets, also from its cell editor: Down on the last row and Tab from its last cell
+        // post the typed value and the row, then start a new row, as the new item row does.
+        internal bool OnGridKey(Keys keyData)
+        {
+            var g = Grid; var key = keyData & Keys.KeyCode;
+            if (g == null || (keyData & Keys.Modifiers) != 0 || (key != Keys.Down && key != Keys.Tab)) return false;
+            var cell = g.CurrentCell;
+            if (key == Keys.Tab && cell != null)
+            {
+                // Tab goes to the next column that keeps its tab stop, then to the next row
+                int next = NextTabColumn(g, cell.ColumnIndex), row = cell.RowIndex;
+                if (next < 0 && row < RowCount - 1) { row++; next = NextTabColumn(g, -1); }
+                if (next >= 0)
+                {
+                    if (g.IsCurrentCellInEditMode && !g.EndEdit()) return true;
+                    try { g.CurrentCell = g.Rows[row].Cells[next]; } catch (InvalidOperationException) { }
+                    return true;
+                }
+            }
+            if (RowCount == 0 ? key != Keys.Down : cell == null || cell.RowIndex != RowCount - 1) return false;
+            if (g.IsCurrentCellInEditMode && !g.EndEdit()) return true;
+            // Mono's DataGridView loses its current cell on Tab from the last one: Tab stays there when no row can be added
+            if (!CanAddRows) return key == Keys.Tab;
+            if (RowCount > 0 && untouchedNewRow != null && source[RowCount - 1] == untouchedNewRow) return true;
+            if (RowCount > 0 && !UpdateCurrentRow()) return true;
+            AddNewRowByUser();
+            return true;
+        }
+        static int NextTabColumn(DataGridView g, int after)
+        {
+            int from = after < 0 ? -1 : g.Columns[after].DisplayIndex;
+            DataGridViewColumn next = null;
+            foreach (DataGridViewColumn dc in g.Columns)
+            {
+                var c = dc.Tag as GridColumn;
+                if (dc.Visible && dc.DisplayIndex > from && (c == null || c.OptionsColumn.TabStop) && (next == null || dc.DisplayIndex < next.DisplayIndex)) next = dc;
+            }
+            return next == null ? -1 : next.Index;
+        }
+
+        // A character typed on a cell whose column edits in its own editor opens that editor with the character in it.
+        internal bool OnGridChar(char ch)
+        {
+            var g = Grid;
+            if (g == null || !IsMain || char.IsControl(ch) || g.CurrentCell == null || g.IsCurrentCellInEditMode) return false;
+            int row = g.CurrentCell.RowIndex; var c = ColumnAt(g.CurrentCell.ColumnIndex);
+            if (!UsesInplaceEditor(c)) return false;
+            bool open = inplace != null && inplaceRow == row && inplaceCol == c;
+            if (!open && (!CanEditColumn(c) || !RaiseShowingEditor() || !ShowInplaceEditor(row, c))) return true;
+            var t = inplace as DevExpress.XtraEditors.TextEdit;
+            if (t == null) return true;
+            if (open) t.SelectedText = ch.ToString(); else { t.Text = ch.ToString(); t.SelectionStart = t.TextLength; }
+            return true;
+        }
+
+        // Posts what is being typed: the editor's value into its cell, and the focused row (a new one, or one being edited)
+        // into the list. Done when the grid loses focus (the editor closes) and when the program reads the grid's data.
+        internal void CommitPendingEdit(bool closeEditor)
+        {
+            var g = Grid;
+            if (!IsMain || source == null || committing || inplaceClosing || busy > 0 || (g is GridDataGridView && ((GridDataGridView)g).Pushing)) return;
+            if (closeEditor && inplace != null && PopupOpen(inplace)) return;
+            committing = true;
+            try
+            {
+                if (inplace != null) { if (closeEditor) CloseEditor(); else PostInplace(); }
+                else if (g != null && g.IsCurrentCellInEditMode) { if (closeEditor) g.EndEdit(); else g.CommitEdit(DataGridViewDataErrorContexts.Commit); }
+                int h = FocusedRowHandle;
+                var drv = IsDataRow(h) ? source[h] as DataRowView : null;
+                if (drv == null || (drv.IsNew && drv == untouchedNewRow) || !(drv.IsNew || drv.IsEdit)) return;
+                source.EndEdit();
+                InvalidateFooter();
+            }
+            catch (Exception) { }
+            finally { committing = false; }
         }
 
         public void ShowEditor()
@@ -684,7 +789,8 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (!g.ReadOnly) g.BeginEdit(true);
         }
         public void ShowEditorByMouse() { ShowEditor(); }
-        public virtual bool UpdateCurrentRow()
+        public virtual bool UpdateCurrentRow() { busy++; try { return UpdateCurrentRowCore(); } finally { busy--; } }
+        bool UpdateCurrentRowCore()
         {
             CloseEditor();
             int h = FocusedRowHandle;
@@ -938,7 +1044,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 case Keys.Tab:
                     {
                         int row = inplaceRow; var c = inplaceCol; CloseEditor(); g.Focus();
-                        int ci = GridIndexOf(c) + (e.Shift ? -1 : 1);
+                        if (!e.Shift) { OnGridKey(Keys.Tab); e.Handled = true; break; }
+                        int ci = GridIndexOf(c) - 1;
                         if (ci >= 0 && ci < g.Columns.Count && row < g.Rows.Count) try { g.CurrentCell = g.Rows[row].Cells[ci]; } catch (InvalidOperationException) { }
                         e.Handled = true; break;
                     }
@@ -948,6 +1055,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         int row = inplaceRow + (e.KeyCode == Keys.Up ? -1 : 1); CloseEditor(); g.Focus();
                         if (row >= 0 && row < RowCount) FocusedRowHandle = row;
+                        else if (row == RowCount) OnGridKey(Keys.Down);
                         e.Handled = true; break;
                     }
             }
@@ -1037,7 +1145,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (!IsMain) return;
                 var c = ColumnAt(e.ColumnIndex);
                 if (c == null || !CanEditColumn(c) || !RaiseShowingEditor()) { e.Cancel = true; return; }
-                if (UsesInplaceEditor(c)) { e.Cancel = true; int r = e.RowIndex; if (g.IsHandleCreated) g.BeginInvoke((Action)(() => ShowInplaceEditor(r, c))); else ShowInplaceEditor(r, c); }
+                if (UsesInplaceEditor(c)) { e.Cancel = true; int r = e.RowIndex; if (g.IsHandleCreated) g.BeginInvoke((Action)(() => { if (inplace == null || inplaceRow != r || inplaceCol != c) ShowInplaceEditor(r, c); })); else ShowInplaceEditor(r, c); }
             };
             g.CellClick += (s, e) =>
             {
@@ -1046,11 +1154,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (c != null && CanEditColumn(c) && !(g.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)) g.BeginEdit(true);
             };
             g.Scroll += (s, e) => { if (IsMain && inplace != null) CloseEditor(); };
-            g.KeyDown += (s, e) =>
-            {
-                if (!IsMain || e.Handled || e.KeyCode != Keys.Down || !CanAddRows || g.IsCurrentCellInEditMode) return;
-                if (RowCount == 0 || FocusedRowHandle == RowCount - 1) { if (RowCount > 0 && !UpdateCurrentRow()) return; AddNewRowByUser(); e.Handled = true; }
-            };
+            var kg = g as GridDataGridView; if (kg != null) { kg.ViewKey = k => IsMain && OnGridKey(k); kg.ViewChar = OnGridChar; }
             g.EditingControlShowing += (s, e) => { if (IsMain) RaiseShownEditor(); };
             g.CellEndEdit += (s, e) => { if (IsMain) RaiseHiddenEditor(); };
             g.CellValidating += (s, e) => { if (IsMain && !syncing) OnCellValidating(e); };
@@ -1121,6 +1225,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.RowIndex < 0 || e.RowIndex >= RowCount) return;
             var c = ColumnAt(e.ColumnIndex); if (c == null) return;
+            if (source[e.RowIndex] == untouchedNewRow) untouchedNewRow = null;
             object v = Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (!IsBoundField(c))
             {

@@ -5,8 +5,10 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public partial class ColumnViewOptionsBehavior
     {
-        public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
+        bool editable = true, readOnly; DefaultBoolean allowAddRows;
+        internal System.Action Changed;
+        public bool Editable { get { return editable; } set { if (editable == value) return; editable = value; if (Changed != null) Changed(); } }
+        public bool ReadOnly { get { return readOnly; } set { if (readOnly == value) return; readOnly = value; if (Changed != null) Changed(); } }
         public bool AllowIncrementalSearch { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
@@ -15,7 +17,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
         public bool ImmediateUpdateRowPosition { get; set; } = true;
         public EditorShowMode EditorShowMode { get; set; }
-        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowAddRows { get { return allowAddRows; } set { if (allowAddRows == value) return; allowAddRows = value; if (Changed != null) Changed(); } }
         public DefaultBoolean AllowDeleteRows { get; set; }
     }
 }

@@ -31,7 +31,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowHtmlDrawHeaders { get; set; }
         public bool AllowHtmlDrawGroups { get; set; }
         public bool ShowButtonMode { get; set; }
-        public NewItemRowPosition NewItemRowPosition { get; set; }
+        NewItemRowPosition newItemRowPosition;
+        internal System.Action NewRowChanged;
+        public NewItemRowPosition NewItemRowPosition { get { return newItemRowPosition; } set { if (newItemRowPosition == value) return; newItemRowPosition = value; if (NewRowChanged != null) NewRowChanged(); } }
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
         public DevExpress.XtraGrid.Views.Grid.GroupDrawMode GroupDrawMode { get; set; }
         public int BestFitMaxRowCount { get; set; } = -1;

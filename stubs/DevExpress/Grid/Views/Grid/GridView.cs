@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GroupSummary = new GridGroupSummaryItemCollection(this);
             FocusRectStyle = DrawFocusRectStyle.CellFocus;
             OptionsView.Changed = () => { if (GridControl != null && IsMain && !InUpdate) SyncGrid(); };
+            OptionsView.NewRowChanged = RefreshNewRowBar;
             OptionsView.FooterChanged = () => { if (GridControl != null && IsMain) { GridControl.Footer.Visible = OptionsView.ShowFooter; GridControl.Footer.Invalidate(); } };
             GroupPanelText = "Drag a column header here to group by that column";
             NewItemRowText = "";

@@ -1,0 +1,239 @@
+// Job: general accounting and BI. A journal voucher (KeToanTongHop.FrmEditPhieuKeToan, as the main window
+// opens it) with no lines is refused, then two lines (cash sale: Nợ 1111 / Có 5111; expense paid in cash:
+// Nợ 642 / Có 1111) dated two days ago are saved and posted: its ButToan rows are in the database. The BI
+// screens the menus open (cash receipts and payments journals, revenue per department, the dashboard) show,
+// for that day, the figures of this voucher. Then the period is closed just after it (FrmKhoaSoVaChotSoDu, as
+// the closing screen FrmSoDuTonKhoKhoaSo opens it): the closing point and the frozen balances are written,
+// the closing screen shows them, and the voucher, reopened, can no longer be unposted.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CustomSecurity;
+using DevExpress.XtraGrid.Views.Grid;
+using GeneralLibs;
+using Lists;
+using Vouchers;
+using Xunit;
+
+namespace Tests
+{
+    public class AccountingTests
+    {
+        static object Scalar(string sql, params object[] namesAndValues)
+        {
+            using (var cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                var cmd = new SqlCommand(sql, cn);
+                for (int i = 0; i < namesAndValues.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        static Guid Account(string soHieu)
+        {
+            return DanhMucTaiKhoan.Instance.GetBySoHieu(soHieu).ID;
+        }
+
+        /// <summary>Runs a user action, recording the dialogs it opens; message boxes are answered Yes, other dialogs
+        /// OK, except a dialog of type T, which fillIn fills in and confirms as a user would.</summary>
+        static List<string> Answering<T>(Action action, Action<T> fillIn) where T : Form
+        {
+            var told = new List<string>();
+            var filled = new List<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new ArrayList(Application.OpenForms))
+                {
+                    if (!f.Modal || f.InvokeRequired || filled.Contains(f)) continue;
+                    if (f is T && fillIn != null)
+                    {
+                        filled.Add(f);
+                        f.BeginInvoke(fillIn, f);
+                        continue;
+                    }
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    told.Add(text != null ? (string)text.GetValue(f) : string.Join(" ", Texts(f)));
+                    f.DialogResult = text != null ? DialogResult.Yes : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return told;
+        }
+
+        static List<string> Answering(Action action)
+        {
+            return Answering<Form>(action, null);
+        }
+
+        /// <summary>The action told the user nothing (no warning, no error).</summary>
+        static void Quiet(List<string> told)
+        {
+            Assert.True(told.Count == 0, string.Join("\n", told));
+        }
+
+        static IEnumerable<string> Texts(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (!(child is Button) && !string.IsNullOrEmpty(child.Text)) yield return child.Text;
+                foreach (string t in Texts(child)) yield return t;
+            }
+        }
+
+        static List<string> Press(Control f, string button)
+        {
+            return Answering(() => ((Button)Ui.Find<Control>(f, button)).PerformClick());
+        }
+
+        /// <summary>The figure a read-out shows, as the program writes money (CommonLib.Decimal2Money).</summary>
+        static string Shown(Control f, string digitalNumber)
+        {
+            return Ui.Find<BI.UcDigitalNumber>(f, digitalNumber).DisplayText;
+        }
+
+        /// <summary>Opens a journal screen for one day and presses Xem; returns the form, left open.</summary>
+        static T ShowForDay<T>(T f, DateTime day) where T : Form
+        {
+            Quiet(Answering(f.Show));
+            Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dtNgayBatDau").DateTime = day.Date;
+            Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dtNgayKetThuc").DateTime = day.Date;
+            Quiet(Press(f, "btnXem"));
+            return f;
+        }
+
+        [Fact]
+        public void JournalVoucherIsPostedShownInTheBIScreensAndThePeriodIsClosed()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            Config.NamTaiChinh = DateTime.Now.Year;
+            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            // Two days ago, so that closing the books just after it leaves today's vouchers of other jobs open.
+            DateTime ngay = DateTime.Now.Date.AddDays(-2).AddHours(9);
+
+            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuKeToan").ID);
+            string so;
+            using (var f = new KeToanTongHop.FrmEditPhieuKeToan(phieu))
+            {
+                Quiet(Answering(f.Show));
+                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgay").DateTime = ngay;
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
+                Ui.Type(f, "cmbLyDo", "Bán hàng thu tiền mặt, chi phí văn phòng");
+                Assert.Contains(Press(f, "btnSave"), t => t.Contains("Hãy nhập ít nhất một khoản mục"));
+                Assert.Equal(Guid.Empty, phieu.ChungTuID);
+
+                var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
+                foreach (var line in new[] { new object[] { "1111", "5111", 500000m }, new object[] { "642", "1111", 120000m } })
+                    Quiet(Answering(() =>
+                    {
+                        view.AddNewRow();
+                        int row = view.FocusedRowHandle;
+                        view.SetRowCellValue(row, "TaiKhoan1ID", Account((string)line[0]));
+                        view.SetRowCellValue(row, "TaiKhoan2ID", Account((string)line[1]));
+                        view.SetRowCellValue(row, "Value1", line[2]);
+                        view.UpdateCurrentRow();
+                    }));
+                Quiet(Press(f, "btnSave"));
+                Quiet(Press(f, "btnSaveLedger"));
+                so = Ui.Find<Control>(f, "txtSo").Text;
+            }
+            Guid id = phieu.ChungTuID;
+            Assert.NotEqual(Guid.Empty, id);
+            Assert.True(Convert.ToBoolean(Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(620000m, Convert.ToDecimal(Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(500000m, Convert.ToDecimal(Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
+                "@ID", id, "@No", Account("1111"), "@Co", Account("5111"))));
+            Assert.Equal(120000m, Convert.ToDecimal(Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
+                "@ID", id, "@No", Account("642"), "@Co", Account("1111"))));
+
+            // The BI screens, for the voucher's day.
+            using (var f = ShowForDay(new BI.SoQuyTienMat.FrmNhatKyThuTien(), ngay))
+            {
+                var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(f, "grdNhatKy").MainView;
+                Assert.Equal(1, view.DataRowCount);
+                Assert.Equal(so, view.GetRowCellValue(0, "So"));
+                Assert.Equal(500000m, Convert.ToDecimal(view.GetRowCellValue(0, "GiaTri")));
+                Assert.Equal(CommonLib.Decimal2Money(500000m), Shown(f, "ucDigitalNumberTong"));
+            }
+            using (var f = ShowForDay(new BI.SoQuyTienMat.FrmNhatKyChiTien(), ngay))
+            {
+                var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(f, "grdNhatKy").MainView;
+                Assert.Equal(1, view.DataRowCount);
+                Assert.Equal("642", view.GetRowCellValue(0, "SoHieuTaiKhoanNo"));
+                Assert.Equal(CommonLib.Decimal2Money(120000m), Shown(f, "ucDigitalNumberTong"));
+            }
+            using (var f = ShowForDay(new BI.FrmBangTongHopDoanhThuChoTungBoPhan(), ngay))
+            {
+                var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(f, "grdDoanhThu").MainView;
+                Assert.Equal(1, view.DataRowCount);
+                Assert.Equal(500000m, Convert.ToDecimal(view.GetRowCellValue(0, "Doanh thu")));
+                Assert.Equal(500000m, Convert.ToDecimal(view.GetRowCellValue(0, "Lãi gộp")));
+            }
+            using (var f = new BI.BIMainForm())
+            {
+                Quiet(Answering(f.Show));
+                var dash = Ui.Find<BI.UcDashBoardDetail>(f, "ucDashBoardDetail");
+                Ui.Find<DevExpress.XtraEditors.ComboBoxEdit>(dash, "cmbKyBaoCao").SelectedItem = "Tùy chọn";
+                Ui.Find<DevExpress.XtraEditors.DateEdit>(dash, "dtNgayBatDau").DateTime = ngay.Date;
+                Ui.Find<DevExpress.XtraEditors.DateEdit>(dash, "dtNgayKetThuc").DateTime = ngay.Date.AddDays(1).AddSeconds(-1);
+                Quiet(Press(dash, "btnLoad"));
+                Assert.Equal(CommonLib.Decimal2Money(500000m), Shown(dash, "ucDigitalNumberTongThu"));
+                Assert.Equal(CommonLib.Decimal2Money(120000m), Shown(dash, "ucDigitalNumberTongChi"));
+                Assert.Equal(CommonLib.Decimal2Money(120000m), Shown(dash, "ucDigitalNumberTongChiPhiHoatDong"));
+                Assert.Equal(CommonLib.Decimal2Money(380000m), Shown(dash, "ucDigitalNumberTienMat"));
+            }
+
+            // Closing the books an hour after the voucher, from the closing screen.
+            DateTime khoaSo = ngay.AddHours(1);
+            using (var list = new KeToanTongHop.FrmSoDuTonKhoKhoaSo())
+            {
+                Quiet(Answering(list.Show));
+                List<string> told = Answering<KeToanTongHop.FrmKhoaSoVaChotSoDu>(
+                    () => ((Button)Ui.Find<Control>(list, "btnKhoaSoVaChotSoDu")).PerformClick(),
+                    f =>
+                    {
+                        Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateThoiDiem").DateTime = khoaSo;
+                        ((Button)Ui.Find<Control>(f, "btnOK")).PerformClick();
+                    });
+                Assert.Contains(told, t => t.Contains("Khóa sổ và chốt số dư tại thời điểm"));
+                Assert.Contains(told, t => t.Contains("Đã khóa sổ và chốt số dư"));
+            }
+            Guid thoiDiemID = (Guid)Scalar("SELECT ID FROM ThoiDiemKhoaSo WHERE ThoiDiem = @T AND ThucHienChotSoDu = 1", "@T", khoaSo);
+            Assert.Equal(380000m, Convert.ToDecimal(Scalar("SELECT DuNo - DuCo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
+                "@K", thoiDiemID, "@TK", Account("1111"))));
+            Assert.Equal(500000m, Convert.ToDecimal(Scalar("SELECT DuCo - DuNo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
+                "@K", thoiDiemID, "@TK", Account("5111"))));
+            Assert.Equal(khoaSo, DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
+
+            // The closing screen shows the new closing point with its balances.
+            using (var list = new KeToanTongHop.FrmSoDuTonKhoKhoaSo())
+            {
+                Quiet(Answering(list.Show));
+                var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "grdSoDuTaiKhoan").MainView;
+                int row = Enumerable.Range(0, view.DataRowCount).Single(h => (Guid)view.GetRowCellValue(h, "TaiKhoanID") == Account("1111"));
+                Assert.Equal(380000m, Convert.ToDecimal(view.GetRowCellValue(row, "DuNo")));
+            }
+
+            // The voucher, reopened, is posted in a closed period: it can no longer be unposted.
+            var danhSach = new DanhSachChungTu();
+            danhSach.LoadOneFromDB(id);
+            using (var f = new KeToanTongHop.FrmEditPhieuKeToan(danhSach.GetByChungTuID(id)))
+            {
+                Quiet(Answering(f.Show));
+                Assert.Equal(2, Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc.DataRowCount);
+                Assert.False(Ui.Find<Control>(f, "btnSaveLedger").Enabled);
+            }
+        }
+    }
+}

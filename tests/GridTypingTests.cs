@@ -1,0 +1,141 @@
+// Job: a person types the lines of a purchase invoice (MuaHang.FrmEditHoaDonMuaHang) with the keyboard, in its line
+// grid (CustomControls.CustomGrid over the XtraGrid stand-in): Down opens a line, the goods code typed into the goods
+// cell is looked up with Tab (this program turns Enter into Tab), Tab goes on to the quantity and the discount, Down on
+// the last line opens the next one,
+// and "Ghi sổ" is pressed while the last discount is still being typed. The database holds both lines.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CustomSecurity;
+using GeneralLibs;
+using Lists;
+using Vouchers;
+using Xunit;
+
+namespace Tests
+{
+    public class GridTypingTests
+    {
+        static object Scalar(string sql, params object[] namesAndValues)
+        {
+            using (var cn = new SqlConnection(LocalSettings.ConnectString))
+            {
+                cn.Open();
+                var cmd = new SqlCommand(sql, cn);
+                for (int i = 0; i < namesAndValues.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void PurchaseInvoiceLinesTypedWithTheKeyboardAreAllSaved()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            Guid ncc = Guid.NewGuid(), nhom = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
+            Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, 'NCCGT', N'Công ty Dược Gõ Phím', '', '', 0, 1, 0, 0, 0)", "@ID", ncc);
+            foreach (var h in new[] { Tuple.Create("GT-PARA", "Paracetamol gõ phím", 25000m), Tuple.Create("GT-AMOX", "Amoxicillin gõ phím", 40000m) })
+                Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (NEWID(), @Ma, @Ten, N'Hộp', @Nhom, 1, @Gia, @Gia)",
+                    "@Ma", h.Item1, "@Ten", h.Item2, "@Nhom", nhom, "@Gia", h.Item3);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+
+            ChungTu hoaDon = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
+            using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
+            {
+                Keyboard.Answering(f.Show);
+                Keyboard.Settle(f);
+                f.cmbDoiTuong.EditValue = ncc;
+                // numbers of its own, so the numbers the program proposes to other invoices stay as they were
+                Ui.Type(f, "txtSo", "GT-HDM-0001");
+                Ui.Type(f, "txtSoPhieu", "GT-PNK-0001");
+                f.customGridKhoanMuc.gridControlKhoanMuc.Focus();
+                // goods code, lot, expiry, quantity, list price, discount %: 10 x 25000 less 20 %, then 5 x 40000 less 25 %
+                Keyboard.Key(f, Keys.Down);
+                Keyboard.Cells(f, "GT-PARA", "", "", "10", "", "20");
+                Keyboard.Key(f, Keys.Down);
+                Keyboard.Cells(f, "GT-AMOX", "", "", "5", "", "25");
+                var told = Ui.Press(f, "btnSaveLedger");
+                Assert.True(hoaDon.ChungTuID != Guid.Empty, string.Join(" | ", told));
+            }
+            Assert.Equal(350000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", hoaDon.ChungTuID)));
+            Assert.Equal(15m, Convert.ToDecimal(Scalar("SELECT SUM(k.Value1) FROM KhoanMucChungTu k JOIN ChungTu c ON c.ChungTuID = k.ChungTuID WHERE c.ChungTuGocID = @ID", "@ID", hoaDon.ChungTuID)));
+        }
+    }
+
+    // The keyboard as the program's message loop hands it on (Application.DoEvents does not pre-process keys): the
+    // focused control's key pre-processing (dialog keys, the grid's navigation), then the message itself.
+    static class Keyboard
+    {
+        static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+        static readonly Type Msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+
+        static void Send(Form frm, int msg, int wParam)
+        {
+            Control c = Focused(frm);
+            if (c == null) return;
+            Message m = Message.Create(c.Handle, msg, (IntPtr)wParam, (IntPtr)1);
+            if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                XplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { c.Handle, Enum.ToObject(Msg, msg), (IntPtr)wParam, (IntPtr)1 });
+            for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
+        }
+
+        static Control Focused(Control root)
+        {
+            if (root.Focused) return root;
+            foreach (Control child in root.Controls) { Control f = Focused(child); if (f != null) return f; }
+            return null;
+        }
+
+        public static void Key(Form frm, Keys key)
+        {
+            Send(frm, 0x100, (int)key); // WM_KEYDOWN
+            Send(frm, 0x101, (int)key); // WM_KEYUP
+        }
+
+        /// <summary>Types each text into a cell of the focused line, Tab between them ("" leaves the cell as it is).</summary>
+        public static void Cells(Form frm, params string[] texts)
+        {
+            for (int i = 0; i < texts.Length; i++)
+            {
+                if (i > 0) Key(frm, Keys.Tab);
+                foreach (char ch in texts[i]) Send(frm, 0x102, ch); // WM_CHAR
+            }
+        }
+
+        /// <summary>Runs the action, answering the dialogs it opens; returns their texts (as Ui.Press does for a button).</summary>
+        public static List<string> Answering(Action action, DialogResult answer = DialogResult.OK)
+        {
+            var told = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    told.Add(text != null ? (string)text.GetValue(f) : f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                    f.DialogResult = text != null ? answer : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return told;
+        }
+
+        /// <summary>Lets the form's message loop run until the progress window its load opened is gone, as a user waits.</summary>
+        public static void Settle(Form f)
+        {
+            for (int i = 0; i < 200 && (!f.Enabled || Application.OpenForms.OfType<BasicForms.FrmProgressBar>().Any()); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+    }
+}

@@ -24,18 +24,6 @@ namespace Tests
 {
     public class AccountingTests
     {
-        static object Scalar(string sql, params object[] namesAndValues)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand(sql, cn);
-                for (int i = 0; i < namesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         static Guid Account(string soHieu)
         {
             return DanhMucTaiKhoan.Instance.GetBySoHieu(soHieu).ID;
@@ -60,7 +48,7 @@ namespace Tests
                         continue;
                     }
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    told.Add(text != null ? (string)text.GetValue(f) : string.Join(" ", Texts(f)));
+                    told.Add(text != null ? (string)text.GetValue(f) : string.Join(" ", Ui.Texts(f)));
                     f.DialogResult = text != null ? DialogResult.Yes : DialogResult.OK;
                 }
             };
@@ -79,15 +67,6 @@ namespace Tests
         static void Quiet(List<string> told)
         {
             Assert.True(told.Count == 0, string.Join("\n", told));
-        }
-
-        static IEnumerable<string> Texts(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                if (!(child is Button) && !string.IsNullOrEmpty(child.Text)) yield return child.Text;
-                foreach (string t in Texts(child)) yield return t;
-            }
         }
 
         static List<string> Press(Control f, string button)
@@ -149,12 +128,12 @@ namespace Tests
             }
             Guid id = phieu.ChungTuID;
             Assert.NotEqual(Guid.Empty, id);
-            Assert.True(Convert.ToBoolean(Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
-            Assert.Equal(620000m, Convert.ToDecimal(Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
-            Assert.Equal(500000m, Convert.ToDecimal(Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
+            Assert.True(Convert.ToBoolean(Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(620000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(500000m, Convert.ToDecimal(Db.Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
                 "@ID", id, "@No", Account("1111"), "@Co", Account("5111"))));
-            Assert.Equal(120000m, Convert.ToDecimal(Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
+            Assert.Equal(120000m, Convert.ToDecimal(Db.Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
                 "@ID", id, "@No", Account("642"), "@Co", Account("1111"))));
 
             // The BI screens, for the voucher's day.
@@ -209,10 +188,10 @@ namespace Tests
                 Assert.Contains(told, t => t.Contains("Khóa sổ và chốt số dư tại thời điểm"));
                 Assert.Contains(told, t => t.Contains("Đã khóa sổ và chốt số dư"));
             }
-            Guid thoiDiemID = (Guid)Scalar("SELECT ID FROM ThoiDiemKhoaSo WHERE ThoiDiem = @T AND ThucHienChotSoDu = 1", "@T", khoaSo);
-            Assert.Equal(380000m, Convert.ToDecimal(Scalar("SELECT DuNo - DuCo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
+            Guid thoiDiemID = (Guid)Db.Scalar("SELECT ID FROM ThoiDiemKhoaSo WHERE ThoiDiem = @T AND ThucHienChotSoDu = 1", "@T", khoaSo);
+            Assert.Equal(380000m, Convert.ToDecimal(Db.Scalar("SELECT DuNo - DuCo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
                 "@K", thoiDiemID, "@TK", Account("1111"))));
-            Assert.Equal(500000m, Convert.ToDecimal(Scalar("SELECT DuCo - DuNo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
+            Assert.Equal(500000m, Convert.ToDecimal(Db.Scalar("SELECT DuCo - DuNo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
                 "@K", thoiDiemID, "@TK", Account("5111"))));
             Assert.Equal(khoaSo, DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
 

@@ -30,17 +30,6 @@ namespace Tests
             Config.NamTaiChinh = DateTime.Now.Year;
         }
 
-        static object Scalar(string sql, Guid id)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand(sql, cn);
-                cmd.Parameters.AddWithValue("@ID", id);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         static Guid Account(string soHieu)
         {
             return (Guid)DanhMucTaiKhoan.GetAll().DataView.Table.Select("SoHieu = '" + soHieu + "'")[0]["ID"];
@@ -48,14 +37,7 @@ namespace Tests
 
         static void AddLine(GridView view, params object[] fieldsAndValues)
         {
-            Assert.Empty(Answering(() =>
-            {
-                view.AddNewRow();
-                int row = view.FocusedRowHandle;
-                for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                    view.SetRowCellValue(row, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-                view.UpdateCurrentRow();
-            }));
+            Assert.Empty(Answering(() => Ui.AddLine(view, fieldsAndValues)));
         }
 
         /// <summary>Runs a user action, answering (OK) and recording the dialogs it opens, as Ui.Press does; the
@@ -69,7 +51,7 @@ namespace Tests
                 foreach (Form f in new ArrayList(Application.OpenForms))
                 {
                     if (!f.Modal || f.InvokeRequired) continue;
-                    told.Add(string.Join(" ", Texts(f)));
+                    told.Add(string.Join(" ", Ui.Texts(f)));
                     f.DialogResult = DialogResult.OK;
                 }
             };
@@ -93,15 +75,6 @@ namespace Tests
         {
             try { return new ArrayList(Application.OpenForms).Cast<Form>().Any(f => f.InvokeRequired); }
             catch (InvalidOperationException) { return true; }
-        }
-
-        static IEnumerable<string> Texts(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                if (!(child is Button) && !string.IsNullOrEmpty(child.Text)) yield return child.Text;
-                foreach (string t in Texts(child)) yield return t;
-            }
         }
 
         static List<string> Press(Form f, string button)
@@ -152,10 +125,10 @@ namespace Tests
             }
             Guid id = phieu.ChungTuID;
             Assert.NotEqual(Guid.Empty, id);
-            Assert.Equal(ma, Scalar("SELECT l.Ma FROM ChungTu c JOIN LoaiChungTu l ON l.ID = c.LoaiChungTuID WHERE c.ChungTuID = @ID", id));
-            Assert.Equal(400000m, Convert.ToDecimal(Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", id)));
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", id)));
-            Assert.Equal(400000m, Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b." + benTienMat + " WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '111%'", id)));
+            Assert.Equal(ma, Db.Scalar("SELECT l.Ma FROM ChungTu c JOIN LoaiChungTu l ON l.ID = c.LoaiChungTuID WHERE c.ChungTuID = @ID", "@ID", id));
+            Assert.Equal(400000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(400000m, Convert.ToDecimal(Db.Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan t ON t.ID = b." + benTienMat + " WHERE b.ChungTuID = @ID AND t.SoHieu LIKE '111%'", "@ID", id)));
 
             using (var list = openList())
             using (var f = ReopenFromList<T>(list, so))
@@ -216,8 +189,8 @@ namespace Tests
             }
             Guid id = phieu.ChungTuID;
             Assert.NotEqual(Guid.Empty, id);
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", id)));
-            Assert.Equal(240000m, Convert.ToDecimal(Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", id)));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(240000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
             DateTime later = DateTime.Now.AddDays(1);
             Assert.Equal(10m, TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(later, kho, para).SoLuong);
             Assert.Equal(4m, TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(later, kho, amox).SoLuong);
@@ -283,7 +256,7 @@ namespace Tests
             }
             Guid id = phieu.ChungTuID;
             Assert.NotEqual(Guid.Empty, id);
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", id)));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", id)));
             DateTime later = DateTime.Now.AddDays(1);
             Assert.Equal(7m, TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(later, kho, para).SoLuong);
             Assert.Equal(3m, TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(later, kho, amox).SoLuong);

@@ -56,9 +56,9 @@ namespace Tests
                 });
             }
             Assert.Contains(refused, t => t.Contains("Chưa điền mã"));
-            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ma IN ('PARA500', 'AMOX250')"));
-            Assert.Equal("Amoxicillin 250mg", Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = 'AMOX250'"));
-            Assert.Equal(0, Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ten = N'Paracetamol 500mg' AND Ma = ''"));
+            Assert.Equal(2, Db.Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ma IN ('PARA500', 'AMOX250')"));
+            Assert.Equal("Amoxicillin 250mg", Db.Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = 'AMOX250'"));
+            Assert.Equal(0, Db.Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ten = N'Paracetamol 500mg' AND Ma = ''"));
 
             using (var list = new FrmDanhMucVatTuHangHoa())
             {
@@ -93,8 +93,8 @@ namespace Tests
                     Ui.Press(f, "btnSave");
                 });
             }
-            Assert.Equal(true, Scalar("SELECT LaKhachHang FROM DoiTuongNghiepVu WHERE Ma = 'KH_AN'"));
-            Assert.Equal(true, Scalar("SELECT LaNhaCungCap FROM DoiTuongNghiepVu WHERE Ma = 'NCC_DL'"));
+            Assert.Equal(true, Db.Scalar("SELECT LaKhachHang FROM DoiTuongNghiepVu WHERE Ma = 'KH_AN'"));
+            Assert.Equal(true, Db.Scalar("SELECT LaNhaCungCap FROM DoiTuongNghiepVu WHERE Ma = 'NCC_DL'"));
 
             using (var list = new FrmDanhMucDoiTuongNghiepVu())
             {
@@ -134,8 +134,8 @@ namespace Tests
                     sheet, DialogResult.Yes, again, DialogResult.No);
                 Assert.Subset(Shown(list, "Ma"), new HashSet<object> { "CEF500", "VITC" });
             }
-            Assert.Equal(12000m, Scalar("SELECT GiaBia FROM VatTuHangHoa WHERE Ma = 'CEF500'"));
-            Assert.Equal("Vitamin C 500mg", Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = 'VITC'"));
+            Assert.Equal(12000m, Db.Scalar("SELECT GiaBia FROM VatTuHangHoa WHERE Ma = 'CEF500'"));
+            Assert.Equal("Vitamin C 500mg", Db.Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = 'VITC'"));
             using (var f = File.OpenRead(again))
             {
                 ISheet exported = new HSSFWorkbook(f).GetSheetAt(0);
@@ -179,15 +179,6 @@ namespace Tests
         {
             var view = (GridView)Ui.Find<GridControl>(list, "gridDSDoiTuong").MainView;
             return new HashSet<object>(Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, field)));
-        }
-
-        static object Scalar(string sql)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                return new SqlCommand(sql, cn).ExecuteScalar();
-            }
         }
     }
 }

@@ -20,35 +20,23 @@ namespace Tests
 {
     public class GridTypingTests
     {
-        static object Scalar(string sql, params object[] namesAndValues)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand(sql, cn);
-                for (int i = 0; i < namesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void PurchaseInvoiceLinesTypedWithTheKeyboardAreAllSaved()
         {
             Program.UseStandIn();
             User.CurUser = User.Login("admin", "admin");
             Guid ncc = Guid.NewGuid(), nhom = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
-            Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, 'NCCGT', N'Công ty Dược Gõ Phím', '', '', 0, 1, 0, 0, 0)", "@ID", ncc);
+            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, 'NCCGT', N'Công ty Dược Gõ Phím', '', '', 0, 1, 0, 0, 0)", "@ID", ncc);
             foreach (var h in new[] { Tuple.Create("GT-PARA", "Paracetamol gõ phím", 25000m), Tuple.Create("GT-AMOX", "Amoxicillin gõ phím", 40000m) })
-                Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (NEWID(), @Ma, @Ten, N'Hộp', @Nhom, 1, @Gia, @Gia)",
+                Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (NEWID(), @Ma, @Ten, N'Hộp', @Nhom, 1, @Gia, @Gia)",
                     "@Ma", h.Item1, "@Ten", h.Item2, "@Nhom", nhom, "@Gia", h.Item3);
             DanhMucDoiTuong.ReloadAllDanhMuc();
 
             ChungTu hoaDon = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
             using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
             {
-                Keyboard.Answering(f.Show);
-                Keyboard.Settle(f);
+                Ui.Answer(f.Show);
+                Ui.Settle(f);
                 f.cmbDoiTuong.EditValue = ncc;
                 // numbers of its own, so the numbers the program proposes to other invoices stay as they were
                 Ui.Type(f, "txtSo", "GT-HDM-0001");
@@ -62,8 +50,8 @@ namespace Tests
                 var told = Ui.Press(f, "btnSaveLedger");
                 Assert.True(hoaDon.ChungTuID != Guid.Empty, string.Join(" | ", told));
             }
-            Assert.Equal(350000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", hoaDon.ChungTuID)));
-            Assert.Equal(15m, Convert.ToDecimal(Scalar("SELECT SUM(k.Value1) FROM KhoanMucChungTu k JOIN ChungTu c ON c.ChungTuID = k.ChungTuID WHERE c.ChungTuGocID = @ID", "@ID", hoaDon.ChungTuID)));
+            Assert.Equal(350000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", hoaDon.ChungTuID)));
+            Assert.Equal(15m, Convert.ToDecimal(Db.Scalar("SELECT SUM(k.Value1) FROM KhoanMucChungTu k JOIN ChungTu c ON c.ChungTuID = k.ChungTuID WHERE c.ChungTuGocID = @ID", "@ID", hoaDon.ChungTuID)));
         }
     }
 
@@ -105,36 +93,6 @@ namespace Tests
             {
                 if (i > 0) Key(frm, Keys.Tab);
                 foreach (char ch in texts[i]) Send(frm, 0x102, ch); // WM_CHAR
-            }
-        }
-
-        /// <summary>Runs the action, answering the dialogs it opens; returns their texts (as Ui.Press does for a button).</summary>
-        public static List<string> Answering(Action action, DialogResult answer = DialogResult.OK)
-        {
-            var told = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    told.Add(text != null ? (string)text.GetValue(f) : f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
-                    f.DialogResult = text != null ? answer : DialogResult.OK;
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return told;
-        }
-
-        /// <summary>Lets the form's message loop run until the progress window its load opened is gone, as a user waits.</summary>
-        public static void Settle(Form f)
-        {
-            for (int i = 0; i < 200 && (!f.Enabled || Application.OpenForms.OfType<BasicForms.FrmProgressBar>().Any()); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
             }
         }
     }

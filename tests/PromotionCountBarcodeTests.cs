@@ -33,10 +33,10 @@ namespace Tests
             var frm = new FrmEditKhuyenMaiTheoThoiGian(Guid.Empty);
             frm.Show();
             Application.DoEvents();
-            GridView hang = Field<GridView>(frm, "gridViewHangHoaKhuyenMai");
+            GridView hang = Ui.Field<GridView>(frm, "gridViewHangHoaKhuyenMai");
             Enter(hang, "MaHangHoa", "KM01", "ChietKhauKhuyenMai", 10m);
             Enter(hang, "MaHangHoa", "KM02", "GiaBanKhuyenMai", 45000m);
-            Field<CheckBox>(frm, "chkChooseAll").Checked = true;
+            Ui.Field<CheckBox>(frm, "chkChooseAll").Checked = true;
             // mistake: no start date
             List<string> told = Ui.Press(frm, "btnSave");
             Assert.Contains(told, t => t.Contains("Chưa nhập ngày bắt đầu"));
@@ -61,7 +61,7 @@ WHERE k.Ma = @Ma ORDER BY h.Ma", ma);
             frm = new FrmEditKhuyenMaiTheoThoiGian(DanhMucChuongTrinhKhuyenMai.GetByMa(ma));
             frm.Show();
             Application.DoEvents();
-            hang = Field<GridView>(frm, "gridViewHangHoaKhuyenMai");
+            hang = Ui.Field<GridView>(frm, "gridViewHangHoaKhuyenMai");
             Assert.Equal(45000m, hang.GetRowCellValue(hang.LocateByValue("MaHangHoa", "KM02"), "GiaBanKhuyenMai"));
             Assert.Equal("Giảm giá hai mặt hàng", Ui.Find<Control>(frm, "txtDienGiai").Text);
             frm.Close();
@@ -79,7 +79,7 @@ WHERE k.Ma = @Ma ORDER BY h.Ma", ma);
             frm.Show();
             Application.DoEvents();
             Ui.Find<MultiSearchDropDown>(frm, "cmbKho").EditValue = DanhMucKho.GetAll().Cast<Kho>().First().ID;
-            GridView view = Field<CustomGrid>(frm, "customGridKhoanMuc").gridViewKhoanMuc;
+            GridView view = Ui.Field<CustomGrid>(frm, "customGridKhoanMuc").gridViewKhoanMuc;
             AddLine(view, "KK01", 7m);
             AddLine(view, "KK02", 3m);
             // mistake: the count's number cleared
@@ -103,7 +103,7 @@ JOIN VatTuHangHoa h ON h.ID = k.VatTuHangHoa1ID WHERE c.So = @Ma AND c.LoaiChung
             frm = new FrmEditPhieuKiemKe(list.GetByProperty("So", so));
             frm.Show();
             Application.DoEvents();
-            Assert.Equal(2, Field<CustomGrid>(frm, "customGridKhoanMuc").gridViewKhoanMuc.DataRowCount);
+            Assert.Equal(2, Ui.Field<CustomGrid>(frm, "customGridKhoanMuc").gridViewKhoanMuc.DataRowCount);
             Assert.Equal(10m, Convert.ToDecimal(Ui.Find<Control>(frm, "txtTongSoLuong").Text));
             // reopened for editing, the form asks on closing whether to save again: no
             Assert.Contains(Ui.Press(frm, "btnClose", DialogResult.No), t => t.Contains("chưa lưu"));
@@ -119,7 +119,7 @@ JOIN VatTuHangHoa h ON h.ID = k.VatTuHangHoa1ID WHERE c.So = @Ma AND c.LoaiChung
             // mistake: nothing chosen
             List<string> told = Ui.Press(frm, "btnPrint");
             Assert.Contains(told, t => t.Contains("Hãy chọn hàng hóa"));
-            GridView view = Field<GridView>(frm, "gridViewHangHoa");
+            GridView view = Ui.Field<GridView>(frm, "gridViewHangHoa");
             Enter(view, "Ma", "MV01", "Choose", true);
             Enter(view, "Ma", "MV02", "Choose", true);
             Enter(view, "Ma", "MV02", "SoTem", 2);
@@ -132,7 +132,7 @@ JOIN VatTuHangHoa h ON h.ID = k.VatTuHangHoa1ID WHERE c.So = @Ma AND c.LoaiChung
             }
             Assert.NotNull(preview);
             var texts = new List<string>();
-            object doc = Field<object>(preview, "_doc");
+            object doc = Ui.Field<object>(preview, "_doc");
             foreach (object page in (IEnumerable)doc.GetType().GetField("Pages").GetValue(doc))
                 foreach (object item in (IEnumerable)page.GetType().GetField("Items").GetValue(page))
                     texts.Add((string)item.GetType().GetField("Text").GetValue(item));
@@ -193,16 +193,6 @@ SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 1, ID FROM NhomVatTuHangHoa WHERE Ma =
                 new SqlDataAdapter(cmd).Fill(t);
                 return t;
             }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
         }
     }
 }

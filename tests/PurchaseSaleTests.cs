@@ -23,61 +23,10 @@ namespace Tests
 {
     public class PurchaseSaleTests
     {
-        static object Scalar(string sql, params object[] namesAndValues)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand(sql, cn);
-                for (int i = 0; i < namesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        static void AddLine(GridView view, params object[] fieldsAndValues)
-        {
-            view.AddNewRow();
-            int row = view.FocusedRowHandle;
-            for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                view.SetRowCellValue(row, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-            view.UpdateCurrentRow();
-        }
-
-        /// <summary>Runs the action, answering (OK) and recording the dialogs it opens, as Ui.Press does for a button.</summary>
-        static List<string> Answering(Action action)
-        {
-            var told = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in new ArrayList(Application.OpenForms))
-                {
-                    if (!f.Modal) continue;
-                    told.Add(f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
-                    f.DialogResult = DialogResult.OK;
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return told;
-        }
-
-        /// <summary>Lets the form's message loop run until the progress window its load opened is gone, as a user waits.</summary>
-        static void Settle(Form f)
-        {
-            for (int i = 0; i < 200 && (!f.Enabled || Application.OpenForms.OfType<BasicForms.FrmProgressBar>().Any()); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         /// <summary>What the voucher posted from the accounts matching debit to those matching credit (LIKE patterns).</summary>
         static decimal Posted(Guid chungTu, string no, string co)
         {
-            return Convert.ToDecimal(Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan n ON n.ID = b.TaiKhoanNoID JOIN TaiKhoan c ON c.ID = b.TaiKhoanCoID " +
+            return Convert.ToDecimal(Db.Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan n ON n.ID = b.TaiKhoanNoID JOIN TaiKhoan c ON c.ID = b.TaiKhoanCoID " +
                 "WHERE b.ChungTuID = @ID AND n.SoHieu LIKE @No AND c.SoHieu LIKE @Co", "@ID", chungTu, "@No", no, "@Co", co));
         }
 
@@ -86,14 +35,14 @@ namespace Tests
         {
             using (f)
             {
-                Assert.Empty(Answering(f.Show));
-                Settle(f);
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f);
                 Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = doiTuong;
-                Settle(f);
-                AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", soLuong, "Value8", chietKhau);
-                Settle(f);
+                Ui.Settle(f);
+                Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", soLuong, "Value8", chietKhau);
+                Ui.Settle(f);
                 var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
-                Settle(f);
+                Ui.Settle(f);
                 told.AddRange(Ui.Press(f, "btnSaveLedger"));
                 Assert.True(traLai.ChungTuID != Guid.Empty, string.Join(" | ", told));
             }
@@ -112,10 +61,10 @@ namespace Tests
             // the supplier and two goods the invoices need (the catalogs start empty)
             Guid ncc = Guid.NewGuid(), para = Guid.NewGuid(), amox = Guid.NewGuid();
             Guid nhomHangHoa = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
-            Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ten, '', '', 0, 1, 0, 0, 0)",
+            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ten, '', '', 0, 1, 0, 0, 0)",
                 "@ID", ncc, "@Ma", "NCCPS", "@Ten", "Công ty Dược An Phát");
             foreach (var h in new[] { Tuple.Create(para, "PS-PARA", "Paracetamol 500mg", 25000m), Tuple.Create(amox, "PS-AMOX", "Amoxicillin 250mg", 40000m) })
-                Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (@ID, @Ma, @Ten, N'Hộp', @Nhom, 1, @GiaBia, @GiaBia)",
+                Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (@ID, @Ma, @Ten, N'Hộp', @Nhom, 1, @GiaBia, @GiaBia)",
                     "@ID", h.Item1, "@Ma", h.Item2, "@Ten", h.Item3, "@Nhom", nhomHangHoa, "@GiaBia", h.Item4);
             DanhMucDoiTuong.ReloadAllDanhMuc();
 
@@ -124,24 +73,24 @@ namespace Tests
             string so;
             using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
             {
-                Assert.Empty(Answering(f.Show));
-                Settle(f);
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f);
                 GridView view = f.customGridKhoanMuc.gridViewKhoanMuc;
-                AddLine(view, "VatTuHangHoa1ID", para, "Value1", 10m, "Value8", 20m);
-                AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 5m, "Value8", 25m);
+                Ui.AddLine(view, "VatTuHangHoa1ID", para, "Value1", 10m, "Value8", 20m);
+                Ui.AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 5m, "Value8", 25m);
                 Assert.Contains(Ui.Press(f, "btnSaveLedger"), t => t.Contains("Hãy chọn nhà cung cấp"));
                 Assert.Equal(Guid.Empty, hoaDon.ChungTuID);
-                Settle(f);
+                Ui.Settle(f);
                 f.cmbDoiTuong.EditValue = ncc;
                 var told = Ui.Press(f, "btnSaveLedger");
                 Assert.True(hoaDon.ChungTuID != Guid.Empty, string.Join(" | ", told));
                 so = Ui.Find<Control>(f, "txtSo").Text;
             }
             Guid id = hoaDon.ChungTuID;
-            Assert.Equal(350000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", id)));
-            Guid phieuNhap = (Guid)Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", id, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuNhap)));
-            Assert.Equal(350000m, Convert.ToDecimal(Scalar("SELECT SUM(GiaTriQuyDoi) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(350000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", id)));
+            Guid phieuNhap = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", id, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuNhap)));
+            Assert.Equal(350000m, Convert.ToDecimal(Db.Scalar("SELECT SUM(GiaTriQuyDoi) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
             Assert.Equal(10m, Stock(para));
             Assert.Equal(5m, Stock(amox));
 
@@ -150,8 +99,8 @@ namespace Tests
             danhSach.LoadOneFromDB(id);
             using (var f = new MuaHang.FrmEditHoaDonMuaHang(danhSach.GetByChungTuID(id)))
             {
-                Assert.Empty(Answering(f.Show));
-                Settle(f);
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f);
                 Assert.Equal(so, Ui.Find<Control>(f, "txtSo").Text);
                 DataView shown = ((DataTable)f.customGridKhoanMuc.DataSource).DefaultView;
                 Assert.Equal(2, shown.Count);
@@ -168,23 +117,23 @@ namespace Tests
             ChungTu banHang = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID);
             using (var f = new BanHang.FrmEditHoaDonBanHang(banHang))
             {
-                Assert.Empty(Answering(f.Show));
-                Settle(f);
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f);
                 Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
-                Settle(f);
+                Ui.Settle(f);
                 GridView view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
-                AddLine(view, "VatTuHangHoa1ID", para, "Value1", 4m, "Value8", 0m);
-                AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 2m, "Value8", 10m);
-                Settle(f);
+                Ui.AddLine(view, "VatTuHangHoa1ID", para, "Value1", 4m, "Value8", 0m);
+                Ui.AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 2m, "Value8", 10m);
+                Ui.Settle(f);
                 // on a new sales invoice "Ghi sổ" is enabled only once it is saved ("Lưu")
                 var told = Ui.Press(f, "btnSave");
-                Settle(f);
+                Ui.Settle(f);
                 told.AddRange(Ui.Press(f, "btnSaveLedger"));
                 Assert.True(banHang.ChungTuID != Guid.Empty, string.Join(" | ", told));
             }
-            Assert.Equal(172000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banHang.ChungTuID)));
-            Guid phieuXuat = (Guid)Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", banHang.ChungTuID, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID);
-            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuXuat)));
+            Assert.Equal(172000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banHang.ChungTuID)));
+            Guid phieuXuat = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", banHang.ChungTuID, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID);
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuXuat)));
             // revenue at the sale price, cost of goods at the purchase price (4 x 20000 + 2 x 30000)
             Assert.Equal(172000m, Posted(banHang.ChungTuID, "%", "511%"));
             Assert.Equal(140000m, Posted(banHang.ChungTuID, "632%", "%"));
@@ -195,7 +144,7 @@ namespace Tests
             ChungTu traLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangMuaTraLai").ID);
             PostReturn(new MuaHang.FrmEditHangMuaTraLai(traLai), traLai, ncc, para, 2m, 20m);
             // the returned part is reversed: payable 331 debited, stock 156x credited by 2 x 20000, stock of that line down by 2
-            Assert.Equal(40000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", traLai.ChungTuID)));
+            Assert.Equal(40000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", traLai.ChungTuID)));
             Assert.Equal(40000m, Posted(traLai.ChungTuID, "331", "156%"));
             Assert.Equal(4m, Stock(para));
             Assert.Equal(3m, Stock(amox));
@@ -204,7 +153,7 @@ namespace Tests
             ChungTu banTraLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangBanTraLai").ID);
             PostReturn(new BanHang.FrmEditHangBanTraLai(banTraLai), banTraLai, khachLe, amox, 1m, 10m);
             // the returned part is reversed: the sale of 36000 undone (511 debited, 131 credited), the goods back in stock at their cost (30000: 156x debited, 632 credited)
-            Assert.Equal(36000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banTraLai.ChungTuID)));
+            Assert.Equal(36000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banTraLai.ChungTuID)));
             Assert.Equal(36000m, Posted(banTraLai.ChungTuID, "511%", "131"));
             Assert.Equal(30000m, Posted(banTraLai.ChungTuID, "156%", "632%"));
             Assert.Equal(4m, Stock(para));

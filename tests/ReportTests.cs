@@ -63,11 +63,11 @@ namespace Tests
                     if (dialog != null)
                     {
                         told.Add("file dialog: " + dialog.Filter);
-                        var types = (ComboBox)Private(dialog, "fileTypeComboBox");
+                        var types = Ui.Field<ComboBox>(dialog, "fileTypeComboBox");
                         string[] filters = dialog.Filter.Split('|');
                         for (int i = 1; i < filters.Length; i += 2)
                             if (filters[i].EndsWith(Path.GetExtension(saveAs))) types.SelectedIndex = i / 2;
-                        ((ComboBox)Private(dialog, "fileNameComboBox")).Text = saveAs;
+                        Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = saveAs;
                         typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
                     }
                     else
@@ -91,11 +91,6 @@ namespace Tests
             return told;
         }
 
-        static object Private(object o, string field)
-        {
-            return o.GetType().BaseType.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         static List<string> Press(Control f, string button, DialogResult answer = DialogResult.OK, string saveAs = null)
         {
             return Answering(() => ((Button)Ui.Find<Control>(f, button)).PerformClick(), answer, saveAs);
@@ -103,14 +98,7 @@ namespace Tests
 
         static void AddLine(GridView view, params object[] fieldsAndValues)
         {
-            Assert.Empty(Answering(() =>
-            {
-                view.AddNewRow();
-                int row = view.FocusedRowHandle;
-                for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                    view.SetRowCellValue(row, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-                view.UpdateCurrentRow();
-            }));
+            Assert.Empty(Answering(() => Ui.AddLine(view, fieldsAndValues)));
         }
 
         /// <summary>Enters a voucher in its form (dated now: a new voucher dated earlier is moved to now when saved):

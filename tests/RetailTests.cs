@@ -31,11 +31,11 @@ namespace Tests
             Program.UseStandIn();
             User.CurUser = User.Login("admin", "admin");
             foreach (var h in new[] { Tuple.Create("BL01", "Vitamin C 500mg", 120000m), Tuple.Create("BL02", "Khẩu trang y tế", 80000m) })
-                Scalar(@"INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, GiaBia, ChietKhauBanLe, TrangThai, NhomVatTuHangHoaID)
+                Db.Scalar(@"INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, GiaBia, ChietKhauBanLe, TrangThai, NhomVatTuHangHoaID)
 SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@ID", Guid.NewGuid(), "@Ma", h.Item1, "@Ten", h.Item2, "@GiaBia", h.Item3);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             // the till's settings: its warehouse and the shop's bank account for the receipt's VietQR
-            LocalSettings.HeThong.KhoID = (Guid)Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
             LocalSettings.HeThong.NganHangBIN = "970415";
             LocalSettings.HeThong.SoTaiKhoan = "0123456789";
 
@@ -43,26 +43,26 @@ SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE M
             var km = new KhuyenMai.FrmEditKhuyenMaiTheoThoiGian(Guid.Empty);
             km.Show();
             Application.DoEvents();
-            GridView hang = Field<GridView>(km, "gridViewHangHoaKhuyenMai");
+            GridView hang = Ui.Field<GridView>(km, "gridViewHangHoaKhuyenMai");
             hang.FocusedRowHandle = hang.LocateByValue("MaHangHoa", "BL01");
             hang.SetFocusedRowCellValue("ChietKhauKhuyenMai", 10m);
             hang.UpdateCurrentRow();
-            Field<CheckBox>(km, "chkChooseAll").Checked = true;
+            Ui.Field<CheckBox>(km, "chkChooseAll").Checked = true;
             Ui.Find<DateEdit>(km, "ngayBatDau").DateTime = Ui.Find<DateEdit>(km, "ngayTao").DateTime;
             Ui.Find<DateEdit>(km, "ngayKetthuc").DateTime = DateTime.Now.AddHours(12);
             Ui.Type(km, "txtDienGiai", "Giảm 10% Vitamin C");
             string maKM = Ui.Find<Control>(km, "txtMa").Text;
             Assert.Empty(Ui.Press(km, "btnSave"));
             km.Close();
-            Guid khuyenMai = (Guid)Scalar("SELECT ID FROM ChuongTrinhKhuyenMai WHERE Ma = @Ma", "@Ma", maKM);
+            Guid khuyenMai = (Guid)Db.Scalar("SELECT ID FROM ChuongTrinhKhuyenMai WHERE Ma = @Ma", "@Ma", maKM);
 
             // the retail counter, as the main window opens it
             var f = new BanLe.FrmEditHoaDonBanLe();
             Assert.Empty(Ui.Answer(f.Show));
-            Settle(f);
+            Ui.Settle(f, 12, 100);
             // mistake: a sale with no goods
             Assert.Contains(Ui.Press(f, "btnSave"), t => t.Contains("Hãy chọn mặt hàng cho hóa đơn"));
-            Settle(f);
+            Ui.Settle(f, 12, 100);
             // the till looks for the customer's promotion on its timer (first after a second) and shows it
             var lblKhuyenMai = Ui.Find<Control>(f, "lblKhuyenMai");
             Assert.Empty(Ui.Answer(() =>
@@ -75,18 +75,18 @@ SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE M
                 var told = Ui.Answer(() => Scan(f, ma));
                 Assert.True(told.Count == 0, string.Join(" | ", told));
             }
-            Settle(f);
+            Ui.Settle(f, 12, 100);
             Assert.Equal(296000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTongSoTien").EditValue));
             Ui.Type(f, "txtSoTienKhachDua", "300000");
             Assert.Equal(4000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtSoTienTraLai").EditValue));
             string so = Ui.Find<Control>(f, "txtSo").Text;
             Assert.Empty(Ui.Press(f, "btnSave"));
-            Settle(f);
+            Ui.Settle(f, 12, 100);
 
-            Guid id = (Guid)Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So AND LoaiChungTuID = @Loai AND GhiSo = 1",
+            Guid id = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So AND LoaiChungTuID = @Loai AND GhiSo = 1",
                 "@So", so, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe").ID);
-            Assert.Equal(296000m, Convert.ToDecimal(Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
-            Assert.Equal(300000m, Convert.ToDecimal(Scalar("SELECT Value2 FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(296000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
+            Assert.Equal(300000m, Convert.ToDecimal(Db.Scalar("SELECT Value2 FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
             var lines = new DataTable();
             using (var cn = new SqlConnection(LocalSettings.ConnectString))
             {
@@ -129,7 +129,7 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
                 view.SelectRow(row);
                 Assert.Empty(Ui.Answer(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty })));
                 var reopened = Application.OpenForms.OfType<BanLe.FrmEditHoaDonBanLe>().Last();
-                Settle(reopened);
+                Ui.Settle(reopened, 12, 100);
                 Assert.Equal(so, Ui.Find<Control>(reopened, "txtSo").Text);
                 Assert.Equal(2, Ui.Find<CustomControls.CustomGrid>(reopened, "customGridKhoanMuc").gridViewKhoanMuc.DataRowCount);
                 Assert.Equal(296000m, Convert.ToDecimal(Ui.Find<TextEdit>(reopened, "txtTongSoTien").EditValue));
@@ -151,39 +151,6 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
                 wndProc.Invoke(box, new object[] { m });
                 Application.DoEvents();
             }
-        }
-
-        // Lets the form's message loop run until the progress window it opened is gone, as a user waits.
-        static void Settle(Form f)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-                if (f.Enabled && !Application.OpenForms.OfType<BasicForms.FrmProgressBar>().Any() && i > 10) break;
-            }
-        }
-
-        static object Scalar(string sql, params object[] namesAndValues)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand(sql, cn);
-                for (int i = 0; i < namesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (fi != null) return (T)fi.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace Tests
             // edited again and closed without saving: the book asks (answered No)
             Click(frm, "btnEdit");
             Choose(frm, 3, 2026);
-            Assert.Contains(Keyboard.Answering(() => Click(frm, "btnClose"), DialogResult.No), t => t.Contains("chưa Lưu"));
+            Assert.Contains(Ui.Answer(() => Click(frm, "btnClose"), DialogResult.No), t => t.Contains("chưa Lưu"));
 
             using (SqlConnection con = new SqlConnection(LocalSettings.ConnectString))
             {

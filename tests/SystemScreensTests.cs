@@ -12,15 +12,6 @@ namespace Tests
 {
     public class SystemScreensTests
     {
-        static object Scalar(string sql)
-        {
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                return new SqlCommand(sql, cn).ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void ConnectionSettingsRefuseAnEmptyDatabaseAndSaveAWorkingOne()
         {
@@ -57,8 +48,8 @@ namespace Tests
                 Ui.Type(f, "txtDiaChi", "12 Lê Lợi, Huế");
                 Ui.Press(f, "btnOK");
             }
-            Assert.Equal("Nhà thuốc Minh An", Scalar("SELECT GiaTri FROM Config WHERE Ma = 'TenDoanhNghiep'"));
-            Assert.Equal("12 Lê Lợi, Huế", Scalar("SELECT GiaTri FROM Config WHERE Ma = 'DiaChi'"));
+            Assert.Equal("Nhà thuốc Minh An", Db.Scalar("SELECT GiaTri FROM Config WHERE Ma = 'TenDoanhNghiep'"));
+            Assert.Equal("12 Lê Lợi, Huế", Db.Scalar("SELECT GiaTri FROM Config WHERE Ma = 'DiaChi'"));
 
             using (var f = new FrmNamTaiChinh())
             {
@@ -66,7 +57,7 @@ namespace Tests
                 Ui.Find<DevExpress.XtraEditors.SpinEdit>(f, "spnNam").Value = 2027;
                 Ui.Press(f, "btnOK");
             }
-            Assert.Equal("2027", Scalar("SELECT GiaTri FROM Config WHERE Ma = 'NamTC'"));
+            Assert.Equal("2027", Db.Scalar("SELECT GiaTri FROM Config WHERE Ma = 'NamTC'"));
         }
 
         [Fact]
@@ -81,8 +72,8 @@ namespace Tests
                 Ui.Press(f, "btnOK");
             }
             Assert.True(File.Exists(file));
-            object before = Scalar("SELECT COUNT(*) FROM DoiTuongNghiepVu");
-            Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten) VALUES (NEWID(), N'KH_SAU', N'Khách thêm sau khi sao lưu')");
+            object before = Db.Scalar("SELECT COUNT(*) FROM DoiTuongNghiepVu");
+            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten) VALUES (NEWID(), N'KH_SAU', N'Khách thêm sau khi sao lưu')");
 
             using (var f = new FrmRestoreDb())
             {
@@ -90,7 +81,7 @@ namespace Tests
                 Ui.Type(f, "txtDuongDan", file);
                 Ui.Press(f, "btnOK", DialogResult.Yes);
             }
-            Assert.Equal(before, Scalar("SELECT COUNT(*) FROM DoiTuongNghiepVu"));
+            Assert.Equal(before, Db.Scalar("SELECT COUNT(*) FROM DoiTuongNghiepVu"));
         }
     }
 }

@@ -419,7 +419,7 @@ namespace BanHang
                         bool smartCheck;
                         // New vouchers (POST) skip the negative-stock history check and always
                         // take the recompute branch below.
-                        if (_EditState != EditState.SavedInLedger && drData["Value1"] is decimal && drData["VatTuHangHoa1ID"] is Guid &&
+                        if (_EditState != EditState.CreatingNew && drData["Value1"] is decimal && drData["VatTuHangHoa1ID"] is Guid &&
                             TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)drData["VatTuHangHoa1ID"], (decimal)drData["Value1"]))
                             smartCheck = Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep;
                         else

@@ -321,7 +321,7 @@ namespace BanHang
         {
             // The stock check runs only when the setting equals DuocPhepXuatHangAm. For any other
             // value it returns true at once.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep) return true;
             SqlConnection cn = new SqlConnection(LocalSettings.ConnectString);
             try
             {

@@ -286,7 +286,7 @@ namespace BanLe
                     // whichever number the message names, either the invoice number or the voucher
                     // number, and then calls Save again. The retry's own result is discarded and
                     // this call still returns false.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.GeneralUserError)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         _ctxk = _ChungTu.DanhSachChungTuPhuThuoc[0];
 

@@ -788,7 +788,7 @@ namespace BanLe
                 }
                 catch (Exception exc)
                 {
-                    if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.GeneralUserError)
+                    if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu chungTuHienTai = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         // When a database error message contains the invoice number, the number is

@@ -269,7 +269,7 @@ namespace BanLe
                 }
                 catch (Exception ex)
                 {
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.InvalidInputInfo)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         pxk = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(txtSo.Text))
@@ -668,7 +668,7 @@ namespace BanLe
                         count = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                     // The user is asked to save only for unsaved edits of voucher types other than
                     // order and stocktake, and only when the grid has rows.
-                    if (_EditState != EditState.Modifying && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && count > 0)
+                    if (_EditState != EditState.Saved && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && count > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {

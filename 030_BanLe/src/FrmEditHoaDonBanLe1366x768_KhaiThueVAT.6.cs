@@ -268,7 +268,7 @@ namespace BanLe
                 }
                 catch (Exception ex)
                 {
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.InvalidInputInfo)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         pxk = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(txtSo.Text))

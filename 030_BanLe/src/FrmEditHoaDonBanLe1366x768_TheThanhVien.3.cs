@@ -366,7 +366,7 @@ namespace BanLe
                         // invoice's or the stock voucher's, by one and calls Save again. This call
                         // still returns false whatever the retry's outcome.
                         if (ex is CustomException
-                            && (ex as CustomException).ExceptionType == ExceptionType.GeneralUserError)
+                            && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                         {
                             ct = (ChungTu)_ChungTu.DanhSachChungTuPhuThuoc[0];
                             if (ex.Message.Contains(txtSo.Text))

@@ -675,7 +675,7 @@ ORDER BY Ngay
             {
                 // Tax is recalculated only while editing, and only when a valid tax rate is
                 // chosen.
-                if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Undefined) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                 if (!(cmbThueSuat.EditValue is Guid) || ((Guid)cmbThueSuat.EditValue) == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 foreach (DataRow row in _GridDataSouce.Rows)

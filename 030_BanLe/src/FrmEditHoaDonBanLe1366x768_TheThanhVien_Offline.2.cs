@@ -416,7 +416,7 @@ namespace BanLe
 
                     // The edit state is set before the number and grid are filled, so the buttons
                     // are already in update mode.
-                    this.SetEditState(GeneralLibs.EditState.Modifying);
+                    this.SetEditState(GeneralLibs.EditState.Saved);
                     this.txtSo.EditValue = this._ChungTu.So;                    
 
                     this._ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -458,7 +458,7 @@ namespace BanLe
 
                 // Only saved invoices have their totals recalculated. A new invoice was already
                 // handled by Reset.
-                if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.Saved)
+                if (this._EditState == GeneralLibs.EditState.Saved || this._EditState == GeneralLibs.EditState.Saved)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     this.FillTongCong();

@@ -265,7 +265,7 @@ namespace BanLe
                     // 1. If it contains the issue number, the issue number is raised instead. Save
                     // is then called again either way. Its result is not used and this call
                     // returns false.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.GeneralUserError)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu xuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(txtSo.Text))

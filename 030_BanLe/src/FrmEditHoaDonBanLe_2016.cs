@@ -401,7 +401,7 @@ namespace BanLe
                     }
                     else
                     {
-                        this.SetEditState(EditState.Modifying);
+                        this.SetEditState(EditState.Saved);
                     }
 
                     // Tạo và nạp ngữ cảnh chứng từ cho chứng từ con
@@ -631,7 +631,7 @@ namespace BanLe
                 if (new Keys[] { Keys.F12 }.Contains(keyData))
                 {
                     // F12 prints only an invoice already saved or opened for review.
-                    if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Saved)
+                    if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
                     {
                         Print();
                     }

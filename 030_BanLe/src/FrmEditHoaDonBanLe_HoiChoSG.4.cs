@@ -234,7 +234,7 @@ namespace BanLe
                     // the message contains the invoice number, a new time-based number is
                     // generated. If it contains the issue number, that number is increased by 1.
                     // The save is then run again recursively.
-                    if ((exp is CustomException) && (exp as CustomException).ExceptionType == GeneralLibs.ExceptionType.GeneralUserError)
+                    if ((exp is CustomException) && (exp as CustomException).ExceptionType == GeneralLibs.ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu dataRow = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         string soMoi = CommonLib.TaoTienToSoPhieuTheoChuan("BL");

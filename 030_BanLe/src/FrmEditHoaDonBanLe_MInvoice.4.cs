@@ -604,7 +604,7 @@ namespace BanLe
 
                     catch (Exception ex)
                     {
-                        if (ex is CustomException && (ex as GeneralLibs.CustomException).ExceptionType == ExceptionType.GeneralUserError)
+                        if (ex is CustomException && (ex as GeneralLibs.CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                         {
                             ChungTu hoaDonBL = _ChungTu.DanhSachChungTuPhuThuoc[0];
                             // The error text is matched against the invoice number first and then

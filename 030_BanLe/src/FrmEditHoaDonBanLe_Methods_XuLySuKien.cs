@@ -61,7 +61,7 @@ namespace BanLe
                 // When configured, abandoning a sale that was never posted offers to save it
                 // first. A failed save aborts the reset. Declining writes a usage-log entry
                 // listing the invoice number, total and item names.
-                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.KhongDuocPhep)
+                if (Config.KiemTraHoaDonBanLeKhongLuu == KiemTraHoaDonBanLeKhongLuu.DuocPhep)
                 {
                     if (!_ChungTu.GhiSo && rsv>0)
                     {
@@ -576,11 +576,8 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                     // Only SDK exceptions whose message contains a document number are treated as
                     // number clashes. The matching number is regenerated, and Save runs again
                     // recursively. This call still returns false even when the retry saves, so
-                    // callers such as SaveAndPrint will not print after a retry. Any other user error
-                    // (a missing field, no goods) is shown: retrying it would only repeat it.
-                    string soPhieuXuat = _ChungTu.DanhSachChungTuPhuThuoc.Count > 0 ? _ChungTu.DanhSachChungTuPhuThuoc[0].So : "";
-                    if (ex is CustomException && ((CustomException)ex).ExceptionType == ExceptionType.GeneralUserError
-                        && ((txtSo.Text != "" && ex.Message.Contains(txtSo.Text)) || (!string.IsNullOrEmpty(soPhieuXuat) && ex.Message.Contains(soPhieuXuat))))
+                    // callers such as SaveAndPrint will not print after a retry.
+                    if (ex is CustomException && ((CustomException)ex).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
 
                         ChungTu _PhieuXuat = _ChungTu.DanhSachChungTuPhuThuoc[0];

@@ -367,7 +367,7 @@ namespace BanLe
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
                     if (_EditState != EditState.Saved && _EditState != EditState.CreatingNew && 
-                        _EditState != EditState.Modifying &&
+                        _EditState != EditState.Saved &&
                         ChungTu_Ma != "PhieuDatHang" && ChungTu_Ma != "PhieuKiemKe" &&
                         rowCount > 0)
                     {

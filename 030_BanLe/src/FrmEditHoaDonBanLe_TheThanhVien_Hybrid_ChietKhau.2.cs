@@ -312,7 +312,7 @@ namespace BanLe
                         // A posted invoice opens in EDIT_COPY and an unposted one in LOOKUP. Both
                         // are read-only states in SetEditState and differ only in their name.
                         if (_ChungTu.GhiSo)
-                            SetEditState(EditState.CreatingNew);
+                            SetEditState(EditState.Saved);
                         else
                             SetEditState(EditState.Saved);
                         _ChungTu.LoadDanhSachChungTuPhuThuoc();
@@ -611,7 +611,7 @@ namespace BanLe
                     case Keys.F12:
                         // Reprinting is allowed only from the read-only states. In an editing
                         // state the key is swallowed and nothing happens.
-                        if (_EditState == EditState.Undefined || _EditState == EditState.Saved || _EditState == EditState.CreatingNew) { Print(); } 
+                        if (_EditState == EditState.Undefined || _EditState == EditState.Saved || _EditState == EditState.Saved) { Print(); } 
                         return true;
                     case Keys.F10: SaveAndPrintForeignLanguage(); return true;
                     case Keys.F5:

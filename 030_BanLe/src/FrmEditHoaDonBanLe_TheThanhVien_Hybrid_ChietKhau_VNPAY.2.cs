@@ -280,7 +280,7 @@ namespace BanLe
                     // A posted invoice opens read-only as VIEW; an unposted one opens as DELETE.
                     // Both disable saving until the edit button is pressed.
                     if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
-                    else SetEditState(EditState.Modifying);
+                    else SetEditState(EditState.Saved);
                     //load danh sach khoan muc cua chung tu.
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
                     // For an existing invoice the first dependent voucher is taken as the
@@ -554,7 +554,7 @@ namespace BanLe
                     case Keys.F12:
                         // Printing is allowed only once saving is disabled, that is in the
                         // non-editing states, so an unsaved invoice is never printed.
-                        if (_EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.CreatingNew)
+                        if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
                         {
                             Print();
                         }

@@ -263,7 +263,7 @@ namespace BanLe
                     // it names the stock-issue number, that number is bumped by one. Save then
                     // runs again recursively, but this call still returns false whatever the retry
                     // does.
-                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.InvalidInputInfo)
+                    if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu _chungtuXuatKho = this._ChungTu.DanhSachChungTuPhuThuoc[0];
 

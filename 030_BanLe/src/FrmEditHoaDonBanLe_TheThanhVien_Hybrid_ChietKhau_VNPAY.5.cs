@@ -68,7 +68,7 @@ namespace BanLe
                 {
                     // Orders, stocktakes, view-only, copy and delete modes never prompt to post on
                     // close.
-                    if (_EditState != EditState.Modifying
+                    if (_EditState != EditState.Saved
                         && _EditState != EditState.CreatingNew
                         && _EditState != EditState.Saved
                         && LoaiChungTu != "PhieuDatHang"

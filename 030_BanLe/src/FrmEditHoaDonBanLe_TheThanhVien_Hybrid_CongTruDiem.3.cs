@@ -205,7 +205,7 @@ namespace BanLe
                             case Keys.F12:
                                 // F12 prints only when the invoice is not being edited. In other
                                 // states the key is still consumed.
-                                if (_EditState == GeneralLibs.EditState.Modifying ||
+                                if (_EditState == GeneralLibs.EditState.Saved ||
                                     _EditState == GeneralLibs.EditState.Saved ||
                                     _EditState == GeneralLibs.EditState.Undefined)
                                 {

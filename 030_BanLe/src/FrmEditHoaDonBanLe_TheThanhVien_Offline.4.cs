@@ -726,7 +726,7 @@ namespace BanLe
                 {
                     if (_EditState != EditState.Undefined
                         && _EditState != EditState.Undefined
-                        && _EditState != EditState.Modifying
+                        && _EditState != EditState.Saved
                         && loaiChungTuMa != "PhieuDatHang"
                         && loaiChungTuMa != "PhieuKiemKe"
                         && dongChungTu > 0)

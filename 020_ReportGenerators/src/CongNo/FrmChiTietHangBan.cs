@@ -245,7 +245,7 @@ strDoiTuong, strNhanVien, strDonVi, strLct, strChungTu);
             {
                 // When this setting equals Cho, the handler returns before the progress bar
                 // starts, so the finally block has nothing to close.
-                if (Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.KhongDuocPhep) return;
+                if (Config.MoPhieuTrucTiepTuBaoCao == DuocPhepMoPhieuTrucTiepTuBaoCao.DuocPhep) return;
                 FrmProgressBar.StartShowProgress("Đang xử lý");
                 // The document list is loaded from the database only once, on the first
                 // double-click, and then reused.

@@ -58,6 +58,12 @@ namespace Tests
                 Ui.Press(f, "btnOK");
             }
             Assert.Equal("2027", Db.Scalar("SELECT GiaTri FROM Config WHERE Ma = 'NamTC'"));
+            using (var f = new FrmNamTaiChinh()) // back to this year, for the vouchers the other jobs enter
+            {
+                f.Show();
+                Ui.Find<DevExpress.XtraEditors.SpinEdit>(f, "spnNam").Value = System.DateTime.Now.Year;
+                Ui.Press(f, "btnOK");
+            }
         }
 
         [Fact]

@@ -1,5 +1,4 @@
-using System;
-using System.Data;
+using System.Windows.Forms;
 using GeneralLibs;
 using Lists;
 
@@ -8,7 +7,7 @@ namespace ListForms
     /// <summary>
     /// Danh sách báo giá hàng ngày: the quotations of this kind, newest first; adding and opening go through FrmEditBaoGiaHangNgay.
     /// </summary>
-    public class FrmDanhSachBaoGiaHangNgay : FrmDanhSachBaoGia
+    public class FrmDanhSachBaoGiaHangNgay : FrmDanhSachBaoGiaTheoLoai
     {
         public FrmDanhSachBaoGiaHangNgay()
         {
@@ -17,24 +16,9 @@ namespace ListForms
             this.Text = "Danh sách báo giá hàng ngày";
         }
 
-        public override void CreateNew()
+        protected override Form TaoFormEdit(BaoGia baoGia)
         {
-            FrmEditBaoGiaHangNgay frm = new FrmEditBaoGiaHangNgay((BaoGia)null);
-            frm.ShowDialog();
-            LoadData();
-        }
-
-        protected override void Edit()
-        {
-            int[] rows = gridViewDs.GetSelectedRows();
-            if (rows == null || rows.Length == 0) return;
-            DataRowView row = gridViewDs.GetRow(rows[0]) as DataRowView;
-            if (row == null) return;
-            BaoGia baoGia = DanhMucBaoGia.Instance.GetByID(CommonLib.ConvertToGuid(row["ID"]));
-            if (baoGia == null) return;
-            FrmEditBaoGiaHangNgay frm = new FrmEditBaoGiaHangNgay(baoGia);
-            frm.ShowDialog();
-            LoadData();
+            return new FrmEditBaoGiaHangNgay(baoGia);
         }
     }
 }

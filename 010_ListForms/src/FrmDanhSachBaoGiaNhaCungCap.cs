@@ -1,5 +1,4 @@
-using System;
-using System.Data;
+using System.Windows.Forms;
 using GeneralLibs;
 using Lists;
 
@@ -8,7 +7,7 @@ namespace ListForms
     /// <summary>
     /// Danh sách báo giá nhà cung cấp: the quotations of this kind, newest first; adding and opening go through FrmEditBaoGiaNhaCungCap.
     /// </summary>
-    public class FrmDanhSachBaoGiaNhaCungCap : FrmDanhSachBaoGia
+    public class FrmDanhSachBaoGiaNhaCungCap : FrmDanhSachBaoGiaTheoLoai
     {
         public FrmDanhSachBaoGiaNhaCungCap()
         {
@@ -17,24 +16,9 @@ namespace ListForms
             this.Text = "Danh sách báo giá nhà cung cấp";
         }
 
-        public override void CreateNew()
+        protected override Form TaoFormEdit(BaoGia baoGia)
         {
-            FrmEditBaoGiaNhaCungCap frm = new FrmEditBaoGiaNhaCungCap((BaoGia)null);
-            frm.ShowDialog();
-            LoadData();
-        }
-
-        protected override void Edit()
-        {
-            int[] rows = gridViewDs.GetSelectedRows();
-            if (rows == null || rows.Length == 0) return;
-            DataRowView row = gridViewDs.GetRow(rows[0]) as DataRowView;
-            if (row == null) return;
-            BaoGia baoGia = DanhMucBaoGia.Instance.GetByID(CommonLib.ConvertToGuid(row["ID"]));
-            if (baoGia == null) return;
-            FrmEditBaoGiaNhaCungCap frm = new FrmEditBaoGiaNhaCungCap(baoGia);
-            frm.ShowDialog();
-            LoadData();
+            return new FrmEditBaoGiaNhaCungCap(baoGia);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace ListForms
     /// member is only checked and handed back in _LstObj (name, birthday, phone, group), its
     /// first sale writes it; an existing member's rows are renamed in the database.
     /// </summary>
-    public class FrmEditKhachHangTichDiem : FrmBase
+    public class FrmEditKhachHangTichDiem : FrmHopThoaiNho
     {
         private DevExpress.XtraEditors.TextEdit txtHoTen;
         private DevExpress.XtraEditors.TextEdit txtDienThoai;
@@ -21,7 +21,6 @@ namespace ListForms
         private ComboBox cmbNhom;
         private DevExpress.XtraEditors.SimpleButton btnSave;
         private DevExpress.XtraEditors.SimpleButton btnClose;
-        private System.ComponentModel.IContainer components = null;
 
         private readonly bool _TaoMoi;
         private readonly DataRowView _Row;
@@ -109,40 +108,6 @@ namespace ListForms
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            if (keyData == Keys.Escape)
-            {
-                this.Close();
-                return true;
-            }
-            return base.ProcessCmdKey(ref msg, keyData);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void AddLabel(string name, string text, int y, bool required)
-        {
-            DevExpress.XtraEditors.LabelControl lbl = new DevExpress.XtraEditors.LabelControl();
-            lbl.AllowHtmlString = required;
-            lbl.Location = new System.Drawing.Point(12, y + 3);
-            lbl.Name = name;
-            lbl.Text = required ? text + " <color=255, 0, 0>*</color>" : text;
-            this.Controls.Add(lbl);
         }
 
         private void InitializeComponent()

@@ -13,7 +13,7 @@ namespace ListForms
     /// (LocalSettings.ConnectStringForTheThanhVien). The card code must not be in use yet; after
     /// OK, MaThe holds the code of the card saved.
     /// </summary>
-    public class FrmEditTheThanhVien_Online : FrmBase
+    public class FrmEditTheThanhVien_Online : FrmHopThoaiNho
     {
         private DevExpress.XtraEditors.TextEdit txtMaThe;
         private DevExpress.XtraEditors.TextEdit txtHoTen;
@@ -24,7 +24,6 @@ namespace ListForms
         private ComboBox cmbTrangThai;
         private DevExpress.XtraEditors.SimpleButton btnSave;
         private DevExpress.XtraEditors.SimpleButton btnClose;
-        private System.ComponentModel.IContainer components = null;
 
         private DataTable _TableTrangThai = new DataTable();
 
@@ -121,40 +120,6 @@ namespace ListForms
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
-        {
-            if (keyData == Keys.Escape)
-            {
-                this.Close();
-                return true;
-            }
-            return base.ProcessCmdKey(ref msg, keyData);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void AddLabel(string name, string text, int y, bool required)
-        {
-            DevExpress.XtraEditors.LabelControl lbl = new DevExpress.XtraEditors.LabelControl();
-            lbl.AllowHtmlString = required;
-            lbl.Location = new System.Drawing.Point(12, y + 3);
-            lbl.Name = name;
-            lbl.Text = required ? text + " <color=255, 0, 0>*</color>" : text;
-            this.Controls.Add(lbl);
         }
 
         private void InitializeComponent()

@@ -16,20 +16,12 @@ namespace Aspose.Cells
 {
     public enum SaveFormat
     {
-        Excel97To2003 = 5,
-        Xlsx = 6
+        Excel97To2003 = 5
     }
 
     public enum CellBorderType
     {
-        None = 0,
-        Thin = 1,
-        Medium = 2,
-        Dashed = 3,
-        Dotted = 4,
-        Thick = 5,
-        Double = 6,
-        Hair = 7
+        None = 0
     }
 
     public enum TextAlignmentType
@@ -37,10 +29,7 @@ namespace Aspose.Cells
         General = 0,
         Bottom = 1,
         Center = 3,
-        Justify = 6,
-        Left = 7,
-        Right = 8,
-        Top = 9
+        Left = 7
     }
 
     /// <summary>
@@ -97,8 +86,6 @@ namespace Aspose.Cells
             IWorkbook book = Book;
             if (saveFormat == SaveFormat.Excel97To2003 && !(book is HSSFWorkbook))
                 throw new NotSupportedException("A workbook opened from .xlsx cannot be saved as .xls.");
-            if (saveFormat == SaveFormat.Xlsx && book is HSSFWorkbook)
-                throw new NotSupportedException("A workbook built as .xls cannot be saved as .xlsx.");
             using (var fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
                 book.Write(fs);
         }
@@ -119,8 +106,6 @@ namespace Aspose.Cells
 
         public Worksheet this[int index] { get { return _sheets[index]; } }
 
-        public int Count { get { return _sheets.Count; } }
-
         /// <summary>Adds a sheet named SheetN at the end and gives its index.</summary>
         public int Add()
         {
@@ -134,7 +119,6 @@ namespace Aspose.Cells
         public int ActiveSheetIndex
         {
             get { return _wb.Book.ActiveSheetIndex; }
-            set { _wb.Book.SetActiveSheet(value); }
         }
     }
 
@@ -150,14 +134,12 @@ namespace Aspose.Cells
         }
 
         public Style this[int index] { get { return _styles[index]; } }
-
-        public int Count { get { return _styles.Count; } }
     }
 
     /// <summary>Cell formatting; applied to a cell by Cell.SetStyle.</summary>
     public class Style
     {
-        public Style()
+        internal Style()
         {
             Borders = new BorderCollection();
             Font = new Font();
@@ -170,17 +152,14 @@ namespace Aspose.Cells
         public TextAlignmentType VerticalAlignment { get; set; } = TextAlignmentType.Bottom;
     }
 
+    /// <summary>The cell's lines; None (the only kind the callers set) draws none.</summary>
     public class BorderCollection
     {
-        /// <summary>The line of the four edges.</summary>
-        public CellBorderType LineStyle { get; private set; }
-
         public CellBorderType DiagonalStyle { get; set; }
 
         /// <summary>Sets the line of the four edges.</summary>
         public void SetStyle(CellBorderType borderType)
         {
-            LineStyle = borderType;
         }
     }
 
@@ -188,7 +167,6 @@ namespace Aspose.Cells
     {
         public bool IsBold { get; set; }
         public int Size { get; set; } = 10;
-        public string Name { get; set; } = "Arial";
     }
 
     /// <summary>One cell of a sheet.</summary>
@@ -220,16 +198,6 @@ namespace Aspose.Cells
         public void SetStyle(Style style)
         {
             Npoi(true).CellStyle = _ws.Cells.ToNpoi(style);
-        }
-
-        /// <summary>The value as the cell shows it.</summary>
-        public string StringValue
-        {
-            get
-            {
-                ICell c = Npoi(false);
-                return c == null ? "" : _ws.Cells.Display(c);
-            }
         }
     }
 
@@ -365,38 +333,16 @@ namespace Aspose.Cells
             if (_made.TryGetValue(style, out made)) return made;
             IWorkbook book = _ws.Sheet.Workbook;
             made = book.CreateCellStyle();
-            BorderStyle edge = ToBorder(style.Borders.LineStyle);
-            made.BorderTop = made.BorderBottom = made.BorderLeft = made.BorderRight = edge;
-            if (style.Borders.DiagonalStyle != CellBorderType.None)
-            {
-                made.BorderDiagonalLineStyle = ToBorder(style.Borders.DiagonalStyle);
-                made.BorderDiagonal = BorderDiagonal.Both;
-            }
             made.WrapText = style.IsTextWrapped;
             made.Alignment = ToHorizontal(style.HorizontalAlignment);
             made.VerticalAlignment = ToVertical(style.VerticalAlignment);
             IFont font = book.CreateFont();
-            font.FontName = style.Font.Name;
+            font.FontName = "Arial";
             font.FontHeightInPoints = (short)style.Font.Size;
             font.IsBold = style.Font.IsBold;
             made.SetFont(font);
             _made[style] = made;
             return made;
-        }
-
-        private static BorderStyle ToBorder(CellBorderType t)
-        {
-            switch (t)
-            {
-                case CellBorderType.Thin: return BorderStyle.Thin;
-                case CellBorderType.Medium: return BorderStyle.Medium;
-                case CellBorderType.Dashed: return BorderStyle.Dashed;
-                case CellBorderType.Dotted: return BorderStyle.Dotted;
-                case CellBorderType.Thick: return BorderStyle.Thick;
-                case CellBorderType.Double: return BorderStyle.Double;
-                case CellBorderType.Hair: return BorderStyle.Hair;
-                default: return BorderStyle.None;
-            }
         }
 
         private static HorizontalAlignment ToHorizontal(TextAlignmentType t)
@@ -405,8 +351,6 @@ namespace Aspose.Cells
             {
                 case TextAlignmentType.Left: return HorizontalAlignment.Left;
                 case TextAlignmentType.Center: return HorizontalAlignment.Center;
-                case TextAlignmentType.Right: return HorizontalAlignment.Right;
-                case TextAlignmentType.Justify: return HorizontalAlignment.Justify;
                 default: return HorizontalAlignment.General;
             }
         }
@@ -416,9 +360,8 @@ namespace Aspose.Cells
             switch (t)
             {
                 // Aspose takes Left as top and Right as bottom for the vertical alignment.
-                case TextAlignmentType.Top: case TextAlignmentType.Left: return VerticalAlignment.Top;
+                case TextAlignmentType.Left: return VerticalAlignment.Top;
                 case TextAlignmentType.Center: return VerticalAlignment.Center;
-                case TextAlignmentType.Justify: return VerticalAlignment.Justify;
                 default: return VerticalAlignment.Bottom;
             }
         }
@@ -451,11 +394,6 @@ namespace Aspose.Cells
         }
 
         public Cells Cells { get; private set; }
-
-        public string Name
-        {
-            get { return Sheet.SheetName; }
-        }
 
         /// <summary>Widens the column to its longest value.</summary>
         public void AutoFitColumn(int columnIndex)

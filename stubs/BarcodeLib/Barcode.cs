@@ -17,9 +17,7 @@ namespace BarcodeLib
     /// <summary>Where the bars sit when the image is wider than the symbol.</summary>
     public enum AlignmentPositions
     {
-        CENTER,
-        LEFT,
-        RIGHT
+        CENTER
     }
 
     /// <summary>Encodes a value as a barcode image.</summary>
@@ -64,14 +62,7 @@ namespace BarcodeLib
             using (Graphics g = Graphics.FromImage(image))
             {
                 g.Clear(backColor);
-                int x;
-                switch (Alignment)
-                {
-                    case AlignmentPositions.LEFT: x = 0; break;
-                    case AlignmentPositions.RIGHT: x = outWidth - bars.Width; break;
-                    default: x = (outWidth - bars.Width) / 2; break;
-                }
-                g.DrawImageUnscaled(bars, x, 0);
+                g.DrawImageUnscaled(bars, (outWidth - bars.Width) / 2, 0);
             }
             bars.Dispose();
             return image;

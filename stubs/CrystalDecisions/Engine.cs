@@ -99,7 +99,6 @@ namespace CrystalDecisions.CrystalReports.Engine
                     report.WritePdf(fileName);
                     break;
                 case ExportFormatType.WordForWindows:
-                case ExportFormatType.RichText:
                     report.WriteRtf(fileName);
                     break;
                 case ExportFormatType.Excel:
@@ -121,12 +120,6 @@ namespace CrystalDecisions.CrystalReports.Engine
             settings.Copies = (short)Math.Max(1, nCopies);
             settings.Collate = collated;
             new TableReport(this).Print(settings, startPage, endPage);
-        }
-
-        /// <summary>Releases the data.</summary>
-        public void Close()
-        {
-            _data = null;
         }
     }
 
@@ -161,7 +154,7 @@ namespace CrystalDecisions.CrystalReports.Engine
     }
 
     /// <summary>The sections of a report by position; one is made when first asked for.</summary>
-    public class Sections : IEnumerable<Section>
+    public class Sections
     {
         private readonly List<Section> _list = new List<Section>();
 
@@ -170,26 +163,16 @@ namespace CrystalDecisions.CrystalReports.Engine
             get
             {
                 if (index < 0) throw new ArgumentOutOfRangeException(nameof(index));
-                while (_list.Count <= index) _list.Add(new Section("Section" + (_list.Count + 1)));
+                while (_list.Count <= index) _list.Add(new Section());
                 return _list[index];
             }
         }
-
-        public int Count { get { return _list.Count; } }
-
-        public IEnumerator<Section> GetEnumerator() { return _list.GetEnumerator(); }
-
-        IEnumerator IEnumerable.GetEnumerator() { return _list.GetEnumerator(); }
     }
 
     /// <summary>One band of a report.</summary>
     public class Section
     {
-        internal Section(string name) { Name = name; }
-
-        public string Name { get; private set; }
-
-        public bool SuppressSection { get; set; }
+        internal Section() { }
     }
 
     /// <summary>The data side of a report: its parameter fields.</summary>
@@ -201,7 +184,7 @@ namespace CrystalDecisions.CrystalReports.Engine
     }
 
     /// <summary>The parameter fields of a report by position; one is made when first asked for.</summary>
-    public class ParameterFieldDefinitions : IEnumerable<ParameterFieldDefinition>
+    public class ParameterFieldDefinitions
     {
         private readonly List<ParameterFieldDefinition> _list = new List<ParameterFieldDefinition>();
 
@@ -210,25 +193,15 @@ namespace CrystalDecisions.CrystalReports.Engine
             get
             {
                 if (index < 0) throw new ArgumentOutOfRangeException(nameof(index));
-                while (_list.Count <= index) _list.Add(new ParameterFieldDefinition("Parameter" + (_list.Count + 1)));
+                while (_list.Count <= index) _list.Add(new ParameterFieldDefinition());
                 return _list[index];
             }
         }
-
-        public int Count { get { return _list.Count; } }
-
-        public IEnumerator<ParameterFieldDefinition> GetEnumerator() { return _list.GetEnumerator(); }
-
-        IEnumerator IEnumerable.GetEnumerator() { return _list.GetEnumerator(); }
     }
 
-    /// <summary>A parameter field; a value given to it is shown under the report title.</summary>
+    /// <summary>A parameter field of a report.</summary>
     public class ParameterFieldDefinition : IParameterField
     {
-        internal ParameterFieldDefinition(string name) { Name = name; }
-
-        public string Name { get; private set; }
-
-        public object CurrentValue { get; set; }
+        internal ParameterFieldDefinition() { }
     }
 }

@@ -8,9 +8,6 @@ namespace CrystalDecisions.Shared
     /// <summary>Formats ReportDocument.ExportToDisk writes.</summary>
     public enum ExportFormatType
     {
-        NoFormat = 0,
-        CrystalReport = 1,
-        RichText = 2,
         WordForWindows = 3,
         Excel = 4,
         PortableDocFormat = 5
@@ -19,7 +16,6 @@ namespace CrystalDecisions.Shared
     /// <summary>Export settings; the wrappers only name it for their toolbox bitmap.</summary>
     public class ExportOptions
     {
-        public ExportFormatType ExportFormatType { get; set; }
     }
 
     /// <summary>The request a cached report is made for.</summary>
@@ -27,11 +23,9 @@ namespace CrystalDecisions.Shared
     {
     }
 
-    /// <summary>A report parameter: its name and the value it is given.</summary>
+    /// <summary>A report parameter.</summary>
     public interface IParameterField
     {
-        string Name { get; }
-        object CurrentValue { get; set; }
     }
 }
 
@@ -40,11 +34,7 @@ namespace CrystalDecisions.ReportSource
     /// <summary>A component that makes (and may cache) a report.</summary>
     public interface ICachedReport
     {
-        bool IsCacheable { get; set; }
-        bool ShareDBLogonInfo { get; set; }
-        TimeSpan CacheTimeOut { get; set; }
         CrystalDecisions.CrystalReports.Engine.ReportDocument CreateReport();
-        string GetCustomizedCacheKey(CrystalDecisions.Shared.RequestContext request);
     }
 
     public static class CachedReportConstants

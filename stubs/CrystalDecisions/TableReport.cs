@@ -25,7 +25,6 @@ namespace CrystalDecisions
         private const string FontFamily = "DejaVu Sans";
 
         private readonly string _title;
-        private readonly List<KeyValuePair<string, string>> _parameters = new List<KeyValuePair<string, string>>();
         private readonly List<DataTable> _tables = new List<DataTable>();
         private List<List<Item>> _pages;
 
@@ -42,9 +41,6 @@ namespace CrystalDecisions
         internal TableReport(ReportDocument report)
         {
             _title = report.Name;
-            foreach (var p in report.DataDefinition.ParameterFields)
-                if (p.CurrentValue != null)
-                    _parameters.Add(new KeyValuePair<string, string>(p.Name, Format(p.CurrentValue)));
             foreach (DataTable t in report.Data.Tables)
                 if (t.Columns.Count > 0) _tables.Add(t);
         }
@@ -121,11 +117,6 @@ namespace CrystalDecisions
 
                 page.Add(new Item { Box = new RectangleF(Margin, y, width, 22f), Text = _title, Kind = Kind.Title });
                 y += 24f;
-                foreach (var p in _parameters)
-                {
-                    page.Add(new Item { Box = new RectangleF(Margin, y, width, lineH), Text = p.Key + ": " + p.Value, Kind = Kind.Sub });
-                    y += lineH;
-                }
                 if (_tables.Count == 0)
                     page.Add(new Item { Box = new RectangleF(Margin, y, width, lineH), Text = "(no data)", Kind = Kind.Sub });
 
@@ -323,8 +314,6 @@ namespace CrystalDecisions
             var sb = new StringBuilder();
             sb.Append("{\\rtf1\\ansi\\ansicpg1252\\deff0{\\fonttbl{\\f0\\fswiss Arial;}}\\paperw11906\\paperh16838\\margl720\\margr720\\margt720\\margb720\n");
             sb.Append("{\\pard\\b\\fs28 ").Append(Rtf(_title)).Append("\\par}\n");
-            foreach (var p in _parameters)
-                sb.Append("{\\pard\\fs18 ").Append(Rtf(p.Key + ": " + p.Value)).Append("\\par}\n");
             const int usable = 11906 - 1440;
             foreach (DataTable t in _tables)
             {

@@ -49,7 +49,7 @@ namespace CrystalDecisions.Windows.Forms
         }
 
         /// <summary>Renders the report's pages again from its current data.</summary>
-        public void RefreshReport()
+        private void RefreshReport()
         {
             ReportDocument report = Report;
             _pages.Show(report == null ? null : new TableReport(report));

@@ -12,9 +12,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlPlatform
     {
-        xlMacintosh = 1,
-        xlWindows = 2,
-        xlMSDOS = 3
+        xlWindows = 2
     }
 
     /// <summary>The Excel application: a holder of open workbooks.</summary>
@@ -185,7 +183,7 @@ namespace Microsoft.Office.Interop.Excel
 
         internal RangeIndexer RangeByAddress;
 
-        /// <summary>Range["A1"] or Range["A1", "C3"].</summary>
+        /// <summary>Range["A1", "C3"].</summary>
         public RangeIndexer Range { get { return RangeByAddress; } }
 
         /// <summary>Gives the Range between two cell addresses.</summary>
@@ -195,12 +193,12 @@ namespace Microsoft.Office.Interop.Excel
 
             internal RangeIndexer(_Worksheet sheet) { _sheet = sheet; }
 
-            public Range this[object Cell1, object Cell2 = null]
+            public Range this[object Cell1, object Cell2]
             {
                 get
                 {
                     var a = new NPOI.SS.Util.CellReference(Convert.ToString(Cell1));
-                    var b = Cell2 == null || Cell2 is System.Reflection.Missing ? a : new NPOI.SS.Util.CellReference(Convert.ToString(Cell2));
+                    var b = new NPOI.SS.Util.CellReference(Convert.ToString(Cell2));
                     return new Range(_sheet, Math.Min(a.Row, b.Row) + 1, Math.Min(a.Col, b.Col) + 1,
                         Math.Max(a.Row, b.Row) + 1, Math.Max(a.Col, b.Col) + 1, RangeKind.Cells);
                 }
@@ -266,24 +264,12 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// The cell at (RowIndex, ColumnIndex) counted from this range's top-left cell (a Range).
-        /// On a Rows/Columns range a single index gives that whole row/column.
         /// </summary>
-        public object this[object RowIndex, object ColumnIndex = null]
+        public object this[object RowIndex, object ColumnIndex]
         {
             get
             {
                 int r = Convert.ToInt32(RowIndex);
-                if (ColumnIndex == null || ColumnIndex is System.Reflection.Missing)
-                {
-                    if (_kind == RangeKind.Rows)
-                        return new Range(_ws, Row + r - 1, Column, Row + r - 1, LastColumn, RangeKind.Cells);
-                    if (_kind == RangeKind.Columns)
-                        return new Range(_ws, Row, Column + r - 1, LastRow, Column + r - 1, RangeKind.Cells);
-                    // Excel counts a single index across the rows of the range.
-                    int width = LastColumn - Column + 1;
-                    int rr = Row + (r - 1) / width, cc = Column + (r - 1) % width;
-                    return new Range(_ws, rr, cc, rr, cc, RangeKind.Cells);
-                }
                 int c = Convert.ToInt32(ColumnIndex);
                 return new Range(_ws, Row + r - 1, Column + c - 1, Row + r - 1, Column + c - 1, RangeKind.Cells);
             }

@@ -18,13 +18,6 @@ namespace System.Windows.Forms
             timer.Start();
         }
 
-        public static void Unregister()
-        {
-            if (timer == null) return;
-            timer.Dispose();
-            timer = null;
-        }
-
         static void Relabel()
         {
             foreach (Form form in Application.OpenForms)

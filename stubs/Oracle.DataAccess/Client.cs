@@ -19,13 +19,10 @@ namespace Oracle.DataAccess.Client
     /// <summary>An error reported by the database, with Oracle's error number.</summary>
     public class OracleException : DbException
     {
-        public OracleException(int number, string message, Exception inner = null)
+        internal OracleException(int number, string message, Exception inner = null)
             : base("ORA-" + number.ToString("00000") + ": " + message, inner)
         {
-            Number = number;
         }
-
-        public int Number { get; private set; }
     }
 
     /// <summary>A session on the database file named by the connection string's Data Source.</summary>
@@ -33,22 +30,10 @@ namespace Oracle.DataAccess.Client
     {
         internal SqliteConnection Sqlite;
 
-        public OracleConnection() { }
-
-        public OracleConnection(string connectionString)
-        {
-            ConnectionString = connectionString;
-        }
-
         public string ConnectionString { get; set; }
 
-        public ConnectionState State
-        {
-            get { return Sqlite == null ? ConnectionState.Closed : ConnectionState.Open; }
-        }
-
         /// <summary>The SQLite file named by Data Source.</summary>
-        public string DataSource
+        private string DataSource
         {
             get
             {
@@ -89,15 +74,6 @@ namespace Oracle.DataAccess.Client
             Sqlite = conn;
         }
 
-        public void Close()
-        {
-            if (Sqlite != null)
-            {
-                Sqlite.Dispose();
-                Sqlite = null;
-            }
-        }
-
         public OracleCommand CreateCommand()
         {
             return new OracleCommand { Connection = this };
@@ -105,24 +81,26 @@ namespace Oracle.DataAccess.Client
 
         public void Dispose()
         {
-            Close();
+            if (Sqlite != null)
+            {
+                Sqlite.Dispose();
+                Sqlite = null;
+            }
         }
     }
 
     /// <summary>A bind variable.</summary>
     public class OracleParameter
     {
-        public OracleParameter() { }
-
         public OracleParameter(string parameterName, object obj)
         {
             ParameterName = parameterName;
             Value = obj;
         }
 
-        public string ParameterName { get; set; }
+        internal string ParameterName { get; private set; }
 
-        public object Value { get; set; }
+        internal object Value { get; private set; }
     }
 
     /// <summary>The bind variables of a command.</summary>
@@ -147,9 +125,9 @@ namespace Oracle.DataAccess.Client
             _list.Clear();
         }
 
-        public int Count { get { return _list.Count; } }
+        internal int Count { get { return _list.Count; } }
 
-        public OracleParameter this[int index] { get { return _list[index]; } }
+        internal OracleParameter this[int index] { get { return _list[index]; } }
 
         public IEnumerator<OracleParameter> GetEnumerator() { return _list.GetEnumerator(); }
 
@@ -157,22 +135,16 @@ namespace Oracle.DataAccess.Client
     }
 
     /// <summary>A SQL statement with its bind variables.</summary>
-    public class OracleCommand : IDisposable
+    public class OracleCommand
     {
-        public OracleCommand()
+        internal OracleCommand()
         {
             Parameters = new OracleParameterCollection();
         }
 
-        public OracleCommand(string cmdText, OracleConnection conn) : this()
-        {
-            CommandText = cmdText;
-            Connection = conn;
-        }
-
         public string CommandText { get; set; }
 
-        public OracleConnection Connection { get; set; }
+        internal OracleConnection Connection { get; set; }
 
         /// <summary>True binds the parameters by name; false (the default) by position.</summary>
         public bool BindByName { get; set; }
@@ -180,15 +152,9 @@ namespace Oracle.DataAccess.Client
         public OracleParameterCollection Parameters { get; private set; }
 
         /// <summary>Runs the statement and reads its rows.</summary>
-        public OracleDataReader ExecuteReader()
+        internal OracleDataReader ExecuteReader()
         {
             return new OracleDataReader(Prepare().ExecuteReader());
-        }
-
-        public int ExecuteNonQuery()
-        {
-            using (SqliteCommand cmd = Prepare())
-                return cmd.ExecuteNonQuery();
         }
 
         private SqliteCommand Prepare()
@@ -253,12 +219,10 @@ namespace Oracle.DataAccess.Client
             }
             return names;
         }
-
-        public void Dispose() { }
     }
 
     /// <summary>Reads the rows of a query, giving each column the type of its declared Oracle type.</summary>
-    public class OracleDataReader : IDisposable
+    internal class OracleDataReader : IDisposable
     {
         private readonly SqliteDataReader _reader;
 
@@ -297,25 +261,12 @@ namespace Oracle.DataAccess.Client
             return _reader.GetValue(i);
         }
 
-        public object this[int i] { get { return GetValue(i); } }
-
-        public object this[string name] { get { return GetValue(_reader.GetOrdinal(name)); } }
-
-        public void Close() { _reader.Dispose(); }
-
-        public void Dispose() { Close(); }
+        public void Dispose() { _reader.Dispose(); }
     }
 
     /// <summary>Fills a DataTable from its SelectCommand.</summary>
-    public class OracleDataAdapter : IDisposable
+    public class OracleDataAdapter
     {
-        public OracleDataAdapter() { }
-
-        public OracleDataAdapter(OracleCommand selectCommand)
-        {
-            SelectCommand = selectCommand;
-        }
-
         public OracleCommand SelectCommand { get; set; }
 
         /// <summary>Adds the query's rows to the table (columns are added as needed); gives the number of rows added.</summary>
@@ -347,7 +298,5 @@ namespace Oracle.DataAccess.Client
                 return n;
             }
         }
-
-        public void Dispose() { }
     }
 }

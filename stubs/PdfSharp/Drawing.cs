@@ -17,12 +17,12 @@ namespace PdfSharp.Drawing
             Height = height;
         }
 
-        public double Width { get; set; }
-        public double Height { get; set; }
+        public double Width { get; }
+        public double Height { get; }
     }
 
     /// <summary>An image to be placed on a PDF page; kept as JPEG data.</summary>
-    public class XImage : IDisposable
+    public class XImage
     {
         internal byte[] Jpeg { get; private set; }
         internal int PixelWidth { get; private set; }
@@ -51,12 +51,10 @@ namespace PdfSharp.Drawing
                 }
             }
         }
-
-        public void Dispose() { }
     }
 
     /// <summary>Draws onto one PDF page; what is drawn is written when the document is saved.</summary>
-    public class XGraphics : IDisposable
+    public class XGraphics
     {
         private readonly PdfPage _page;
 
@@ -74,7 +72,5 @@ namespace PdfSharp.Drawing
             if (image == null) throw new ArgumentNullException(nameof(image));
             _page.Images.Add(new PdfPage.PlacedImage { Image = image, X = x, Y = y, Width = width, Height = height });
         }
-
-        public void Dispose() { }
     }
 }

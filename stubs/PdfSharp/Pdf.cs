@@ -37,9 +37,7 @@ namespace PdfSharp.Pdf
             return page;
         }
 
-        public int Count { get { return _pages.Count; } }
-
-        public PdfPage this[int index] { get { return _pages[index]; } }
+        internal int Count { get { return _pages.Count; } }
 
         public IEnumerator<PdfPage> GetEnumerator() { return _pages.GetEnumerator(); }
 
@@ -47,7 +45,7 @@ namespace PdfSharp.Pdf
     }
 
     /// <summary>A PDF document built in memory and written by Save.</summary>
-    public class PdfDocument : IDisposable
+    public class PdfDocument
     {
         public PdfDocument()
         {
@@ -64,8 +62,6 @@ namespace PdfSharp.Pdf
         }
 
         public void Close() { }
-
-        public void Dispose() { Close(); }
 
         private static string N(double v) { return v.ToString("0.###", CultureInfo.InvariantCulture); }
 

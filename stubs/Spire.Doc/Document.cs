@@ -17,12 +17,11 @@ namespace Spire.Doc
         Doc = 0,
         Docx = 2,
         Rtf = 7,
-        PDF = 21,
-        Auto = 100
+        PDF = 21
     }
 
     /// <summary>A Word document held in memory.</summary>
-    public class Document : IDisposable
+    public class Document
     {
         private XWPFDocument _doc;
 
@@ -74,7 +73,6 @@ namespace Spire.Doc
 
         public void SaveToFile(string fileName, FileFormat fileFormat)
         {
-            if (fileFormat == FileFormat.Auto) fileFormat = FormatOf(fileName);
             byte[] data = Bytes(fileFormat);
             File.WriteAllBytes(fileName, data);
         }
@@ -82,20 +80,9 @@ namespace Spire.Doc
         public void SaveToFile(Stream stream, FileFormat fileFormat)
         {
             if (stream == null) throw new ArgumentNullException(nameof(stream));
-            if (fileFormat == FileFormat.Auto) fileFormat = FileFormat.Docx;
             byte[] data = Bytes(fileFormat);
             stream.Write(data, 0, data.Length);
             stream.Flush();
-        }
-
-        public void Close()
-        {
-            _doc = null;
-        }
-
-        public void Dispose()
-        {
-            Close();
         }
 
         private static FileFormat FormatOf(string fileName)
@@ -111,7 +98,6 @@ namespace Spire.Doc
 
         private byte[] Bytes(FileFormat format)
         {
-            if (_doc == null) throw new ObjectDisposedException(nameof(Document));
             byte[] docx;
             using (var ms = new MemoryStream())
             {

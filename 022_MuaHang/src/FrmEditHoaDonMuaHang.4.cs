@@ -198,11 +198,13 @@ namespace MuaHang
                         }
                         break;
                     case "Value1":
-                        // Runs only when editing an existing voucher, and only when the new
-                        // quantity would drive stock negative in earlier sales history.
-                        if (_EditState != EditState.CreatingNew && r["Value1"] is decimal && r["VatTuHangHoa1ID"] is Guid && Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)r["VatTuHangHoa1ID"], (decimal)r["Value1"]))
+                        if (r["Value1"] is decimal)
                         {
-                            if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
+                            // Editing an existing voucher, a quantity that would drive stock
+                            // negative in earlier sales history is put back when negative stock is
+                            // not allowed; any other quantity recomputes the line totals below.
+                            if (_EditState != EditState.CreatingNew && r["VatTuHangHoa1ID"] is Guid && Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(dateNgay.DateTime, (Guid)r["VatTuHangHoa1ID"], (decimal)r["Value1"])
+                                && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 // When negative stock is not allowed, the quantity falls back to
                                 // amount / unit price. For example, 500 / 50 gives a quantity of
@@ -217,9 +219,9 @@ namespace MuaHang
                             else
                             {
                                 #region
-                                // When negative stock is allowed, every line total is recomputed
-                                // from the new quantity: list price to Value13, Value2 to Value3,
-                                // Value4 to Value5, and Value6 to Value7.
+                                // Every line total is recomputed from the new quantity: list
+                                // price to Value13, Value2 to Value3, Value4 to Value5, and Value6
+                                // to Value7.
                                 if (r["Value1"] is decimal)
                                 {
                                     if (r["Value12"] is decimal) r["Value13"] = (decimal)r["Value1"] * (decimal)r["Value12"];

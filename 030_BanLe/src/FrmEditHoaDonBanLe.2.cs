@@ -263,9 +263,10 @@ namespace BanLe
                     
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    // The save prompt appears only for documents still being entered. Order and
-                    // stocktake documents and empty grids are never prompted.
-                    if (_EditState != EditState.CreatingNew && _EditState != EditState.Modifying 
+                    // The save prompt appears for a saved invoice that was not just posted here
+                    // (reopened, or unposted by "Sửa"). Order and stocktake documents and empty
+                    // grids are never prompted.
+                    if (_EditState != EditState.CreatingNew && _EditState != EditState.SavedInLedger 
                         && _EditState != EditState.Undefined 
                         && ma != "PhieuDatHang" && ma != "PhieuKiemKe" && count > 0)
                     {

@@ -323,7 +323,7 @@ namespace BanLe
             try
             {
                 // Tax is not recalculated in view or delete states, or when the tax rate is empty.
-                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                if (_EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)

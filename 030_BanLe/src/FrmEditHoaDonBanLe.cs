@@ -42,6 +42,7 @@ namespace BanLe
                 switch(editState)
                 {
                     case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnSavePrintForeign.Enabled = true;
@@ -66,7 +67,7 @@ namespace BanLe
                         else
                             dateNgay.Properties.ReadOnly = true;
                         break;
-                    case EditState.Modifying:
+                    case EditState.SavedInLedger:
                     case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
@@ -188,7 +189,7 @@ namespace BanLe
                             #endregion
                             case System.Windows.Forms.Keys.F7:
                                 #region F7
-                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                     chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
 
                                 return true;
@@ -198,7 +199,7 @@ namespace BanLe
                                 #region F12
                                 // The single "|" checks all three states and never skips any.
                                 // Printing is only offered for an invoice that has been saved.
-                                if (_EditState == EditState.Saved | _EditState == EditState.Modifying | _EditState == EditState.Saved)
+                                if (_EditState == EditState.Saved | _EditState == EditState.SavedInLedger | _EditState == EditState.Saved)
                                 {
                                     Print();
                                 }
@@ -251,7 +252,7 @@ namespace BanLe
                                 return true;
                             #endregion
                             case System.Windows.Forms.Keys.F11:
-                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                     TruSoLuongBangPhimTat();
                                 return true;
                             case Keys.Enter:
@@ -675,9 +676,9 @@ namespace BanLe
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowChanged += new DataRowChangeEventHandler(DataTable_RowChanged);
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new DataRowChangeEventHandler(DataTable_RowDeleted);
                 cmbMaHang.EditValue = null;
-                // A reopened invoice goes into the Duplicate state, so Save and the F7 and F11
+                // A reopened invoice is modified: Save updates it, and Save and the F7 and F11
                 // keys work on it as they do on a new invoice.
-                SetEditState(EditState.CreatingNew);
+                SetEditState(EditState.Modifying);
             }
             catch (System.Data.SqlClient.SqlException ex)
             {

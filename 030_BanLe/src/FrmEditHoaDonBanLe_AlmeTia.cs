@@ -470,7 +470,7 @@ namespace BanLe
 
                     // The state is set before the number and grid are filled, so buttons for an
                     // existing invoice are already disabled for saving.
-                    SetEditState(EditState.Modifying);
+                    SetEditState(EditState.Saved);
                     #region txtSo.EditValue
                     txtSo.EditValue = ChungTu.So;
                     #endregion
@@ -594,6 +594,7 @@ namespace BanLe
                 switch (editState)
                 {
                     case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;
                         btnPrint.Enabled = false;
@@ -607,7 +608,6 @@ namespace BanLe
                         break;
                     // Saved invoices can be printed and their images viewed, but not saved again
                     // or given new images.
-                    case EditState.Modifying:
                     case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;
@@ -705,7 +705,7 @@ namespace BanLe
                     // F12 prints only a saved invoice. In new or insert state the key is still
                     // consumed and does nothing.
                     case Keys.F12:
-                        if (_EditState == EditState.Saved || _EditState == EditState.Modifying)
+                        if (_EditState == EditState.Saved)
                         {
                             Print();
                         }

@@ -283,7 +283,7 @@ timerKhuyenMai.Interval = 1000;
                     dateNgay.EditValue = _ChungTu.Ngay.Date;
                     cmbMaHang.EditValue = null;
                     if (_ChungTu.GhiSo) SetEditState(EditState.Saved);
-                    else SetEditState(EditState.Modifying);
+                    else SetEditState(EditState.SavedButNotInLedger);
                     _ChungTu.LoadDanhSachChungTuPhuThuoc();
                     // An existing voucher shows the lines of its first dependent voucher. This
                     // relies on that voucher having been created at save time.
@@ -422,6 +422,7 @@ timerKhuyenMai.Interval = 1000;
                 switch (editState)
                 {
                     case EditState.CreatingNew:
+                    case EditState.Modifying:
                         btnSave.Enabled = true;
                         btnSaveAndPrint.Enabled = true;//THÊM MỚI
                         btnSavePrintForeign.Enabled = true;
@@ -451,7 +452,7 @@ timerKhuyenMai.Interval = 1000;
                         break;
                     // Saved vouchers can still be printed and reprinted in a foreign language, but
                     // not saved again. The member card is locked.
-                    case EditState.Modifying:
+                    case EditState.SavedButNotInLedger:
                     case EditState.Saved:
                         btnSave.Enabled = false;
                         btnSaveAndPrint.Enabled = false;//THÊM MỚI
@@ -589,14 +590,14 @@ timerKhuyenMai.Interval = 1000;
                                 SaveAndPrint();
                                 return true;
                             case Keys.F7:
-                                // Card payment can only be toggled while the voucher has not been
-                                // saved.
-                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                // Card payment can only be toggled while the voucher is new or
+                                // being edited.
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                     chkThanhToanQuaThe.Checked = !chkThanhToanQuaThe.Checked;
                                 return true;
                             case Keys.F12:
                                 // Printing is only possible for a saved voucher.
-                                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Modifying)
+                                if (_EditState == EditState.SavedButNotInLedger || _EditState == EditState.Saved || _EditState == EditState.Saved)
                                 {
                                     Print();
                                 }
@@ -651,8 +652,8 @@ timerKhuyenMai.Interval = 1000;
                                 }
                             case Keys.F11://THÊM MỚI
                                 // Reducing quantity by shortcut is only allowed while the voucher
-                                // is still new.
-                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                // is new or being edited.
+                                if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                                 {
                                     TruSoLuongBangPhimTat();
                                 }

@@ -568,7 +568,7 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                     }
 
 
-                    SetEditState(EditState.Modifying);
+                    SetEditState(EditState.SavedInLedger);
                     return true;
                 }
                 catch (Exception ex)

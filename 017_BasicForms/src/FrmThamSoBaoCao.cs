@@ -174,7 +174,7 @@ namespace BasicForms
         /// <summary>
         /// Đặt ngày bắt đầu, ngày kết thúc theo kỳ báo cáo chọn trong cmbKyBaoCao (Cả năm, Quý,
         /// Tháng của năm tài chính; Hôm nay, Hôm qua, Tuần này, Tháng này, Năm nay); "Tùy chọn" để
-        /// người dùng tự nhập ngày.
+        /// người dùng tự nhập ngày. Ngày kết thúc là thời điểm cuối của ngày cuối kỳ (23:59:59).
         /// </summary>
         public static void ThietLapKhoangThoiGianBaoCao(string kyBaoCao, ComboBoxEdit cmbKyBaoCao, DateEdit dtNgayBatDau, DateEdit dtNgayKetThuc)
         {
@@ -241,13 +241,13 @@ namespace BasicForms
             if (!tuyChon)
             {
                 dtNgayBatDau.DateTime = dau.Value;
-                dtNgayKetThuc.DateTime = cuoi.Value;
+                dtNgayKetThuc.DateTime = cuoi.Value.AddDays(1).AddSeconds(-1);
             }
             else if (dtNgayBatDau.EditValue == null || dtNgayKetThuc.EditValue == null)
             {
                 // Tùy chọn lần đầu: mặc định từ đầu tháng đến hôm nay
                 dtNgayBatDau.DateTime = new DateTime(homNay.Year, homNay.Month, 1);
-                dtNgayKetThuc.DateTime = homNay;
+                dtNgayKetThuc.DateTime = homNay.AddDays(1).AddSeconds(-1);
             }
         }
     }

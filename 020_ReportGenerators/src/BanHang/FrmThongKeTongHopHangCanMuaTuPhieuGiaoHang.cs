@@ -26,7 +26,9 @@ namespace ReportGenerators.BanHang
        CAST(0 AS decimal(19, 4)) AS [Cần mua]
 FROM ChungTu A
      INNER JOIN LoaiChungTu L ON L.ID = A.LoaiChungTuID AND L.Ma IN ('PhieuDatHang', 'HoaDonBanHang', 'HoaDonBanOnline')
-     INNER JOIN KhoanMucChungTu C ON C.ChungTuID = A.ChungTuID
+     INNER JOIN ChungTu B ON B.ChungTuGocID = A.ChungTuID OR (L.Ma = 'PhieuDatHang' AND B.ChungTuID = A.ChungTuID)
+     INNER JOIN LoaiChungTu LB ON LB.ID = B.LoaiChungTuID AND LB.Ma IN ('PhieuXuatKho', 'PhieuDatHang')
+     INNER JOIN KhoanMucChungTu C ON C.ChungTuID = B.ChungTuID
      INNER JOIN VatTuHangHoa V ON V.ID = C.VatTuHangHoa1ID
 WHERE @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc
   AND (@DoiTuongID IS NULL OR A.DoiTuongNghiepVu1ID = @DoiTuongID)

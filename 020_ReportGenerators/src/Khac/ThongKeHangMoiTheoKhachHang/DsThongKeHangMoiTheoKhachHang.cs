@@ -6,7 +6,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
     /// <summary>
     /// Typed DataSet của mẫu in báo giá hàng mới theo khách hàng
     /// (XtraReportPrintBaoGiaHangMoiTheoKhachHang): Detail_ThongKeHangMoiTheoKhachHang (mã, tên
-    /// hàng, tác giả, nhà xuất bản, chiết khấu bán), KhachHang, ThongSoKhac, ThongTinDoanhNghiep.
+    /// hàng, tác giả, nhà xuất bản, giá bìa, chiết khấu bán), KhachHang, ThongSoKhac, ThongTinDoanhNghiep.
     /// </summary>
     public class DsThongKeHangMoiTheoKhachHang : DataSet
     {
@@ -23,6 +23,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
             tableDetail.Columns.Add("TenHangHoa", typeof(string));
             tableDetail.Columns.Add("TacGia", typeof(string));
             tableDetail.Columns.Add("NhaXuatBan", typeof(string));
+            tableDetail.Columns.Add("GiaBia", typeof(decimal));
             tableDetail.Columns.Add("ChietKhauBan", typeof(decimal));
             this.Tables.Add(tableDetail);
             tableKhachHang = new DataTable("KhachHang");

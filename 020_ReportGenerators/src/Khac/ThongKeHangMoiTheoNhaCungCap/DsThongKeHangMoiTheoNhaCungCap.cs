@@ -6,7 +6,8 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
 {
     /// <summary>
     /// Typed DataSet của thống kê hàng mới theo nhà cung cấp: Detail_ThongKeHangMoiTheoNhaCungCap
-    /// (hàng nhập mua trong kỳ mà khách hàng chưa lấy; các cột tạo khi Fill), danh mục nhà cung cấp
+    /// (hàng nhập mua trong kỳ mà khách hàng chưa lấy; các cột tạo khi Fill, trừ SoLuongTon
+    /// form điền khi chọn kho), danh mục nhà cung cấp
     /// (DoiTuongNghiepVu, cột Choose để đánh dấu) và hàng hóa, các bảng in ThongTinDoanhNghiep,
     /// ThongSoKhac (người lập, ngày lập, kỳ) và KhachHang.
     /// </summary>
@@ -23,6 +24,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
         {
             this.DataSetName = "DsThongKeHangMoiTheoNhaCungCap";
             tableDetail = new DataTable("Detail_ThongKeHangMoiTheoNhaCungCap");
+            tableDetail.Columns.Add("SoLuongTon", typeof(decimal));
             this.Tables.Add(tableDetail);
             tableDoiTuongNghiepVu = TaoDanhMuc("DoiTuongNghiepVu");
             tableDoiTuongNghiepVu.Columns.Add("Choose", typeof(bool)).DefaultValue = false;

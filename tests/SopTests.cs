@@ -4,7 +4,9 @@
 // edited again it asks on closing whether to save. The patient book (FrmSOPSoTheoDoiBenhNhan) gets its two lines
 // typed with the keyboard (Down opens a line, Tab goes from cell to cell, Down on the last line opens the next one,
 // Lưu while still in the last cell; keys are sent by Keyboard in GridTypingTests.cs); reopened it shows both, prints
-// them, and the database holds them.
+// them, and the database holds them. The suppliers book (FrmSOPSoTheoDoiCacNhaCungCap), opened as the chooser
+// FrmChonSoSOP opens it, keeps two suppliers: Sửa, two lines, Lưu; reopened it shows and prints them, and asks on
+// closing unsaved edits.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -125,6 +127,37 @@ WHERE m.LoaiSoSOPID = @LoaiSoSOPID ORDER BY k.HoTen";
                 // the last quantity was still being typed when Lưu was pressed
                 Assert.Equal(2m, saved.Rows[1]["SLBan"]);
             }
+        }
+
+        [Fact]
+        public void SuppliersBookKeepsTwoLines()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            LoaiSoSOP loaiSoSOP = DanhMucLoaiSoSOP.Instance.GetByMa("FrmSOPSoTheoDoiCacNhaCungCap");
+
+            var frm = new FrmSOPSoTheoDoiCacNhaCungCap(loaiSoSOP);
+            frm.Show();
+            Click(frm, "btnEdit");
+            Ui.AddLine(frm.gridViewKhoanMucSmall, "TenCty", "NCC Dược An Khang", "DiaChi", "12 Lê Lợi, Huế", "SDT", "0234111222");
+            Ui.AddLine(frm.gridViewKhoanMucSmall, "TenCty", "NCC Dược Bình Minh", "DiaChi", "5 Trần Phú, Đà Nẵng", "SDT", "0236333444");
+            Click(frm, "btnSaveLedger");
+            frm.Close();
+
+            DanhMucMainSOP.Instance.LoadFromDB(); // as FrmChonSoSOP does when no book is open
+            frm = new FrmSOPSoTheoDoiCacNhaCungCap(loaiSoSOP);
+            frm.Show();
+            DataTable shown = (DataTable)frm.gridControlKhoanMucSmall.DataSource;
+            Assert.Equal(new[] { "NCC Dược An Khang", "NCC Dược Bình Minh" }, shown.Rows.Cast<DataRow>().Select(r => (string)r["TenCty"]).Where(t => t.StartsWith("NCC Dược")).OrderBy(x => x));
+            List<string> printed = Printed(frm);
+            Assert.Contains("SỔ THEO DÕI CÁC NHÀ PHÂN PHỐI", printed);
+            Assert.Contains("5 Trần Phú, Đà Nẵng", printed);
+            Assert.Contains("0234111222", printed);
+            Click(frm, "btnEdit");
+            Assert.Contains(Ui.Answer(() => Click(frm, "btnClose"), DialogResult.No), t => t.Contains("chưa Lưu"));
+
+            Assert.Equal("12 Lê Lợi, Huế", Db.Scalar(@"SELECT k.DiaChi FROM KhoanMucSOP k JOIN MainSOP m ON m.ID = k.MainSOPID
+WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND k.TenCty = N'NCC Dược An Khang'", "@LoaiSoSOPID", loaiSoSOP.ID));
         }
 
         static void Click(Form frm, string button)

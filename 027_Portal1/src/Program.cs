@@ -22,6 +22,8 @@ namespace Portal1
             Thread.CurrentThread.CurrentCulture = oldCi;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Lỗi không bắt được hiện trong hộp lỗi của .NET như trên Windows (Mono không có thì thoát chương trình)
+            Application.ThreadException += (s, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
             UserLookAndFeel.Default.SetSkinStyle("Blue");
             DevExpress.Data.CurrencyDataController.DisableThreadingProblemsDetection = true;
 

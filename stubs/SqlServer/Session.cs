@@ -27,7 +27,7 @@ sealed partial class Session
     static int _nextId = 50;
     readonly Server _srv; readonly TdsStream _io;
     public readonly int Spid = Interlocked.Increment(ref _nextId);
-    public string Login = "sa", Host = "", App = "", DbName;
+    public string Login = "sa", Host = "", App = "", DbName, LoginDbName;
     public Db Db; public SqliteConnection Conn => Db.Conn;
     [ThreadStatic] public static Session Current;
     public int TranCount; public decimal? LastIdentity; public long RowCount; public int LastError; public int FetchStatus = -1;
@@ -52,9 +52,10 @@ sealed partial class Session
             try
             {
                 if (_io.ResetConnection && Db != null)
-                {   // a pooled connection taken again: temp tables and SET options of the last user go
+                {   // a pooled connection taken again: temp tables and SET options of the last user go, and it is back in its login's database
                     foreach (var t in Temps.Keys.ToList()) Raw($"DROP TABLE IF EXISTS temp.{Sql.Q(TempName(t))}");
                     Temps.Clear(); NoCount = FmtOnly = BrowseMode = false;
+                    if (DbName != LoginDbName) { var was = DbName; UseDatabase(LoginDbName); _io.EnvChange(1, DbName, was); }
                 }
                 switch (type)
                 {
@@ -123,6 +124,7 @@ sealed partial class Session
         Host = Field(36); Login = Field(40); App = Field(48); var db = Field(68);
         _srv.Log($"login {Login} from {Host} ({App}) database '{db}'");
         UseDatabase(string.IsNullOrEmpty(db) ? _srv.DefaultDb : db, true);
+        LoginDbName = DbName;
         _io.PacketSize = Math.Clamp(packetSize, 512, 32767);
         _io.EnvChange(1, DbName, "master");
         _io.EnvChangeBytes(7, TdsStream.Collation, Array.Empty<byte>());

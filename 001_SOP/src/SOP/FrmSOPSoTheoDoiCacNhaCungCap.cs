@@ -146,9 +146,9 @@ namespace SOP
                     this._MainSOP.State = MainSOPState.Modifying;
                 }
 
-                bool canOpen;
-                this.PreventOpenMultiSameChungTuConcurrency(out canOpen);
-                if (!canOpen)
+                bool sameIsOpened;
+                this.PreventOpenMultiSameChungTuConcurrency(out sameIsOpened);
+                if (sameIsOpened)
                     return;
 
                 // Binding a copy and accepting its changes makes every loaded row Unchanged, so

@@ -16,6 +16,8 @@ namespace SOPStandard
             // Visual styles and text rendering have to be set up before any window is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Lỗi không bắt được hiện trong hộp lỗi của .NET như trên Windows (Mono không có thì thoát chương trình)
+            Application.ThreadException += (s, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
 
             // Kết nối CSDL theo thông số của máy này (Settings.dat, LocalSettings) như chương trình chính.
             try

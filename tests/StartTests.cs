@@ -6,6 +6,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
@@ -47,6 +48,10 @@ namespace Tests
             Program.UseStandIn();
             LocalSettings.HeThong.AutoLogin = false;
             User.CurUser = null;
+            // Opening the general settings (FrmGeneralSettings) writes "remember prices" (NhoGiaMuaBanNhapXuat) onto
+            // every voucher type while no price rule is set: put back afterwards, as other tests find them
+            var nhoGia = new DataTable();
+            new SqlDataAdapter("SELECT ID, NhoGiaMuaBanNhapXuat FROM LoaiChungTu", LocalSettings.ConnectString).Fill(nhoGia);
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate { AnswerDialogs(); };
             timer.Start();
@@ -95,6 +100,9 @@ namespace Tests
             {
                 timer.Dispose();
                 if (main != null) main.Dispose();
+                foreach (DataRow r in nhoGia.Rows)
+                    Db.Scalar("UPDATE LoaiChungTu SET NhoGiaMuaBanNhapXuat = @Nho WHERE ID = @ID", "@Nho", r["NhoGiaMuaBanNhapXuat"], "@ID", r["ID"]);
+                Lists.DanhMucLoaiChungTu.Instance.LoadFromDB();
             }
             Assert.True(failed.Count == 0, failed.Count + " items failed:\n" + string.Join("\n", failed));
         }

@@ -2,7 +2,9 @@
 # Starts the program (Portal1), or SOPStandard with "sop", under Mono against the SQL Server stand-in:
 # builds what is missing, starts the stand-in on 127.0.0.1 (port ERP_SQL_PORT, default 14330) with the
 # database out/data/ERP.db made from Database/, points the program's Settings.dat at it, and runs the
-# program (under xvfb-run when there is no display).
+# program (under xvfb-run when there is no display). Beside it the e-invoice service stand-in runs on
+# 127.0.0.1 (port ERP_INVOICE_PORT, default 14340, data out/data/minvoice.json); a new database's
+# e-invoice address (Config LinkAPIINvoice) points at it.
 set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -10,11 +12,24 @@ exe=Portal1.exe; proj=027_Portal1/Portal1.csproj
 if [ "${1:-}" = sop ]; then exe=SOPStandard.exe; proj=001_SOP/SOPStandard.csproj; fi
 [ -f out/bin/$exe ] || dotnet build $proj -v q -nologo
 [ -f out/sqlserver/SqlServer.dll ] || dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o out/sqlserver -v q -nologo
+[ -f out/minvoice/MInvoice.dll ] || dotnet build stubs/MInvoice/MInvoice.csproj -c Release -o out/minvoice -v q -nologo
 port=${ERP_SQL_PORT:-14330}
+iport=${ERP_INVOICE_PORT:-14340}
 if ! (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; then
   mkdir -p out/data
-  nohup dotnet out/sqlserver/SqlServer.dll --port $port --data out/data/ERP.db > out/data/sqlserver.log 2>&1 &
+  scripts=()
+  if [ ! -f out/data/ERP.db ]; then
+    # first run: the database is made from Database/ and one more script that sets its e-invoice address
+    rm -rf out/data/scripts && mkdir -p out/data/scripts && ln -s "$PWD"/Database/*.sql out/data/scripts/
+    echo "UPDATE Config SET GiaTri = N'http://127.0.0.1:$iport' WHERE Ma = N'LinkAPIINvoice' AND GiaTri = N''" > out/data/scripts/99_einvoice.sql
+    scripts=(--scripts "$PWD/out/data/scripts")
+  fi
+  nohup dotnet out/sqlserver/SqlServer.dll --port $port --data out/data/ERP.db "${scripts[@]}" > out/data/sqlserver.log 2>&1 &
   for i in $(seq 150); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.2; done
+fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/$iport) 2>/dev/null; then
+  mkdir -p out/data
+  nohup dotnet out/minvoice/MInvoice.dll --port $iport --data out/data/minvoice.json > out/data/minvoice.log 2>&1 &
 fi
 python3 - out/bin/Settings.dat "127.0.0.1,$port" <<'PY'
 import os, sys, xml.etree.ElementTree as ET

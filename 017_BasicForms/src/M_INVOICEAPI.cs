@@ -115,6 +115,12 @@ namespace BasicForms
                     string argument = "/select," + fileName;
                     // "/select," must be followed directly by the full path so Explorer opens the
                     // folder with the new file highlighted.
+                    // Mono: there is no explorer.exe; the desktop's opener shows the PDF.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    {
+                        filePath = "xdg-open";
+                        argument = "\"" + fileName.Replace('\\', '/') + "\"";
+                    }
                     Process.Start(filePath, argument);
                 }
                 catch (Exception)

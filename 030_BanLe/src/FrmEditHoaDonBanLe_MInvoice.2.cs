@@ -153,7 +153,7 @@ namespace BanLe
         private System.Data.DataRow _DetectedHangTonAm = null;
         private KhuyenMai.ChuongTrinhKhuyenMai _ActiveChuongTrinhKhuyenMai = null;
         private bool _PrintVoucher = false;
-        private System.DateTime _DateExpiredVoucher = System.Convert.ToDateTime("25/06/2044 23:00:00");
+        private System.DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
         private Lists.Store _Store = Lists.DanhMucStore.Instance.GetByStoreID(GeneralLibs.Config.StoreID);
         private System.DateTime _TimeReloadLatest = new DateTime();
         private bool _PreventFillTongCong = false;

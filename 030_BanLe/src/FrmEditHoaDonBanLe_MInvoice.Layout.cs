@@ -793,7 +793,6 @@ namespace BanLe
             this.btnDSinvoice.Size = new global::System.Drawing.Size(85, 23);
             this.btnDSinvoice.TabIndex = 2122;
             this.btnDSinvoice.Text = "Danh sách HĐ";
-            this.btnDSinvoice.Visible = false;
             this.btnDSinvoice.TabStop = false;
             this.btnDSinvoice.Click += new global::System.EventHandler(this.btnDSinvoice_Click);
             // 
@@ -805,7 +804,6 @@ namespace BanLe
             this.btnCapNhatInvioce.Size = new global::System.Drawing.Size(74, 23);
             this.btnCapNhatInvioce.TabIndex = 2122;
             this.btnCapNhatInvioce.Text = "Cập nhật HĐ";
-            this.btnCapNhatInvioce.Visible = false;
             this.btnCapNhatInvioce.TabStop = false;
             this.btnCapNhatInvioce.Click += new global::System.EventHandler(this.btnCapNhatInvioce_Click);
             // 
@@ -880,7 +878,7 @@ namespace BanLe
             this.cmbKyHieuHoaDonInvoice.DataSourceRef = null;
             this.cmbKyHieuHoaDonInvoice.DisplayColumn = null;
             this.cmbKyHieuHoaDonInvoice.EditValue = null;
-            this.cmbKyHieuHoaDonInvoice.Location = new global::System.Drawing.Point(620, 24);
+            this.cmbKyHieuHoaDonInvoice.Location = new global::System.Drawing.Point(1035, 75);
             this.cmbKyHieuHoaDonInvoice.Name = "cmbKyHieuHoaDonInvoice";
             this.cmbKyHieuHoaDonInvoice.PopupHeight = 329;
             this.cmbKyHieuHoaDonInvoice.PopupWidth = 508;
@@ -892,7 +890,6 @@ namespace BanLe
             this.cmbKyHieuHoaDonInvoice.TabIndex = 7;
             this.cmbKyHieuHoaDonInvoice.TabStop = false;
             this.cmbKyHieuHoaDonInvoice.ValueColumn = null;
-            this.cmbKyHieuHoaDonInvoice.Visible = false;
             this.cmbKyHieuHoaDonInvoice.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbDoiTuong_EditValueChanged_1);
             this.cmbKyHieuHoaDonInvoice.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cmbDoiTuong_KeyPress);
             // 
@@ -1385,6 +1382,8 @@ namespace BanLe
             this.Name = "FrmEditHoaDonBanLe_MInvoice";
             this.Text = "Bán hàng lẻ";
             this.WindowState = global::System.Windows.Forms.FormWindowState.Maximized;
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.FrmEditHoaDonBanLe_Invoice_FormClosing);
+            this.Load += new global::System.EventHandler(this.FrmEditHoaDonBanLe_Invoice_Load);
             this.tableLayoutPanel2.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();

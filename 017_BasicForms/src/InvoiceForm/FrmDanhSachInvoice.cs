@@ -33,7 +33,7 @@ namespace BanLe.InvoiceForm
         private string LayToken()
         {
             if (!string.IsNullOrEmpty(LocalSettings.TokenMInvoice)) return LocalSettings.TokenMInvoice;
-            string token = M_INVOICE.GetToken(LocalSettings.UserNameInvoice, LocalSettings.PasswordInvoice, LocalSettings.ma_dvcs);
+            string token = M_INVOICEAPI.GetToken(LocalSettings.UserNameInvoice, LocalSettings.PasswordInvoice, LocalSettings.ma_dvcs);
             if (token == "error" || string.IsNullOrEmpty(token))
                 throw new CustomException("Không lấy được token của dịch vụ hóa đơn điện tử. Hãy kiểm tra tài khoản hóa đơn điện tử trong cấu hình.");
             LocalSettings.TokenMInvoice = token;
@@ -50,7 +50,7 @@ namespace BanLe.InvoiceForm
                     return;
                 }
                 Cursor = Cursors.WaitCursor;
-                List<InvoiceMaxInfo> ds = M_INVOICE.GetListInvoiceMaxInfo(LayToken(), dtTuNgay.DateTime.Date,
+                List<MInvoiceMaxInfo> ds = M_INVOICEAPI.GetListInvoiceMaxInfo(LayToken(), dtTuNgay.DateTime.Date,
                     dtDenNgay.DateTime.Date.AddDays(1).AddSeconds(-1), txtKyHieu.Text.Trim());
                 DataTable dt = new DataTable("Invoice");
                 dt.Columns.Add("id", typeof(string));
@@ -66,7 +66,8 @@ namespace BanLe.InvoiceForm
                         dt.Rows.Add(inv.id, inv.khieu, (object)inv.shdon ?? DBNull.Value, inv.tdlap, inv.ten, inv.mst,
                             (object)inv.tgtttbso ?? DBNull.Value, inv.tthai);
                 gridControlInvoice.DataSource = dt;
-                if (gridViewInvoice.Columns.Count == 0)
+                // the grid makes its columns itself when it gets its data: they are named and formatted on the first view
+                if (gridViewInvoice.Columns.Count == 0 || gridViewInvoice.Columns["id"].Visible)
                 {
                     gridViewInvoice.PopulateColumns();
                     gridViewInvoice.Columns["id"].Visible = false;
@@ -103,7 +104,7 @@ namespace BanLe.InvoiceForm
                     FrmWarning.Show("Thông báo", "Hãy chọn một hóa đơn");
                     return;
                 }
-                M_INVOICE.DownloadInvoicePDF(LayToken(), id);
+                M_INVOICEAPI.DownloadInvoicePDF(LayToken(), id);
             }
             catch (Exception ex)
             {

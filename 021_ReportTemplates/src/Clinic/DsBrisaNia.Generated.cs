@@ -55,6 +55,14 @@ namespace ReportTemplates.Clinic {
             base.Tables.Add(this.tableMaster_HoSo);
             this.tableMaster_HoSo2 = new Master_HoSo2DataTable();
             base.Tables.Add(this.tableMaster_HoSo2);
+            // The other tables the exam-book print (PrintClinic.PrintSoKhamBenh_V2_Full) fills.
+            foreach (string ten in new string[] { "KhoanMuc_DonThuoc", "KhoanMuc_DonThuocDongY", "KhoanMuc_DonThuocThuyCham", "KhoanMuc_TheLieuTrinh", "KhoanMuc_PhieuChiDinh" })
+                base.Tables.Add(ten);
+            global::System.Data.DataTable ketQua = base.Tables.Add("KhoanMuc_PhieuKetQua");
+            ketQua.Columns.Add("STT", typeof(int));
+            foreach (string cot in new string[] { "Ten", "ChiSoThongThuong", "KetQua", "GhiChu" })
+                ketQua.Columns.Add(cot, typeof(string));
+            base.Tables.Add("Logo").Columns.Add("AnhLogo", typeof(byte[]));
         }
 
         public partial class Master_HoSoDataTable {

@@ -126,7 +126,12 @@ namespace ReportTemplates.Clinic
         public partial class KhoanMuc_PhieuKetQuaDataTable : ReportTemplates.ReportDataTable<KhoanMuc_PhieuKetQuaRow>
         {
             public KhoanMuc_PhieuKetQuaDataTable()
-                : base("KhoanMuc_PhieuKetQua")
+                : base("KhoanMuc_PhieuKetQua",
+                       "ChiSoThongThuong",
+                       "GhiChu",
+                       "KetQua",
+                       "STT",
+                       "Ten")
             {
             }
 
@@ -160,7 +165,8 @@ namespace ReportTemplates.Clinic
         public partial class LogoDataTable : ReportTemplates.ReportDataTable<LogoRow>
         {
             public LogoDataTable()
-                : base("Logo")
+                : base("Logo",
+                       "AnhLogo")
             {
             }
 
@@ -177,7 +183,10 @@ namespace ReportTemplates.Clinic
         public partial class Master_BangKeThueDataTable : ReportTemplates.ReportDataTable<Master_BangKeThueRow>
         {
             public Master_BangKeThueDataTable()
-                : base("Master_BangKeThue")
+                : base("Master_BangKeThue",
+                       "Ngay",
+                       "NguoiLapPhieu",
+                       "So")
             {
             }
 

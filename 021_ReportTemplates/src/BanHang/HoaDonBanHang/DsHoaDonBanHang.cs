@@ -93,6 +93,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
         {
             public ThongTinDoanhNghiepDataTable()
                 : base("ThongTinDoanhNghiep",
+                       "AnhLogo",
                        "DiaChi",
                        "DienThoai",
                        "TenDoanhNghiep")

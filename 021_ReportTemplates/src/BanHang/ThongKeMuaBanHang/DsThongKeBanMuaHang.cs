@@ -24,7 +24,9 @@ namespace ReportTemplates.BanHang.ThongKeMuaBanHang
         public partial class ChiTietThongKeBanMuaHangDataTable : ReportTemplates.ReportDataTable<ChiTietThongKeBanMuaHangRow>
         {
             public ChiTietThongKeBanMuaHangDataTable()
-                : base("ChiTietThongKeBanMuaHang")
+                : base("ChiTietThongKeBanMuaHang",
+                       "DoiTuongNghiepVu",
+                       "KyBaoCao")
             {
             }
 

@@ -36,6 +36,7 @@ namespace ReportTemplates.BanLe.HoaDonBanLe
                 : base("Detail_HoaDonBanLe",
                        "CachDung",
                        "ChietKhau",
+                       "DonGia",
                        "DonViTinh",
                        "GiaBia",
                        "MaHangHoa",
@@ -113,6 +114,14 @@ namespace ReportTemplates.BanLe.HoaDonBanLe
         {
             public Master_HoaDonBanLe_KhaiThueDataTable()
                 : base("Master_HoaDonBanLe_KhaiThue",
+                       "DiaChi_CtyMua",
+                       "Email_CtyMua",
+                       "HinhThucThanhToan",
+                       "KyHieu",
+                       "NganHang_CtyMua",
+                       "NgayFormat",
+                       "STK_CtyMua",
+                       "So",
                        "TongTienThanhToanNT")
             {
             }
@@ -131,6 +140,7 @@ namespace ReportTemplates.BanLe.HoaDonBanLe
         {
             public ThongTinDoanhNghiepDataTable()
                 : base("ThongTinDoanhNghiep",
+                       "AnhLogo",
                        "DiaChi",
                        "DienThoai",
                        "TenDoanhNghiep")

@@ -43,7 +43,16 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
         public partial class KhoanMucBangKeCongNoTheoTaiKhoanDataTable : ReportTemplates.ReportDataTable<KhoanMucBangKeCongNoTheoTaiKhoanRow>
         {
             public KhoanMucBangKeCongNoTheoTaiKhoanDataTable()
-                : base("KhoanMucBangKeCongNoTheoTaiKhoan")
+                : base("KhoanMucBangKeCongNoTheoTaiKhoan",
+                       "DuCoCuoiKy:Decimal",
+                       "DuCoDauKy:Decimal",
+                       "DuNoCuoiKy:Decimal",
+                       "DuNoDauKy:Decimal",
+                       "MaDoiTuongNghiepVu:String",
+                       "MaKho:String",
+                       "PhatSinhCoTrongKy:Decimal",
+                       "PhatSinhNoTrongKy:Decimal",
+                       "TenDoiTuongNghiepVu:String")
             {
             }
 

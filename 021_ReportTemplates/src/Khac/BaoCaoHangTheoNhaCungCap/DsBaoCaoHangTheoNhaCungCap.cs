@@ -44,6 +44,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap
         {
             public KhoanMucBaoCaoTongHopHangKyGuiDataTable()
                 : base("KhoanMucBaoCaoTongHopHangKyGui",
+                       "DonViTinh",
                        "GiaBia",
                        "GiaTriCuoiKy",
                        "GiaTriNhap",

@@ -24,7 +24,9 @@ namespace ReportTemplates.QuanLyKho.BaoCaoTongHopHangKyGui
         public partial class ChiTietBaoCaoTongHopHangKyGuiDataTable : ReportTemplates.ReportDataTable<ChiTietBaoCaoTongHopHangKyGuiRow>
         {
             public ChiTietBaoCaoTongHopHangKyGuiDataTable()
-                : base("ChiTietBaoCaoTongHopHangKyGui")
+                : base("ChiTietBaoCaoTongHopHangKyGui",
+                       "KyBaoCao",
+                       "TenNhaCungCap")
             {
             }
 
@@ -42,6 +44,7 @@ namespace ReportTemplates.QuanLyKho.BaoCaoTongHopHangKyGui
         {
             public KhoanMucBaoCaoTongHopHangKyGuiDataTable()
                 : base("KhoanMucBaoCaoTongHopHangKyGui",
+                       "DonViTinh",
                        "GiaBia",
                        "GiaTriCuoiKy",
                        "GiaTriNhap",

@@ -24,7 +24,9 @@ namespace ReportTemplates.QuanLyKho.ThongKeHangTonPELROREN
         public partial class ChiTietThongKeHangTonDataTable : ReportTemplates.ReportDataTable<ChiTietThongKeHangTonRow>
         {
             public ChiTietThongKeHangTonDataTable()
-                : base("ChiTietThongKeHangTon")
+                : base("ChiTietThongKeHangTon",
+                       "KyBaoCao",
+                       "TenKho")
             {
             }
 
@@ -41,7 +43,13 @@ namespace ReportTemplates.QuanLyKho.ThongKeHangTonPELROREN
         public partial class KhoanMucThongKeHangTonDataTable : ReportTemplates.ReportDataTable<KhoanMucThongKeHangTonRow>
         {
             public KhoanMucThongKeHangTonDataTable()
-                : base("KhoanMucThongKeHangTon")
+                : base("KhoanMucThongKeHangTon",
+                       "DonViTinh",
+                       "GiaBia",
+                       "GiaTriCuoiKy",
+                       "MaVatTuHangHoa",
+                       "SoLuongCuoiKy",
+                       "TenVatTuHangHoa")
             {
             }
 

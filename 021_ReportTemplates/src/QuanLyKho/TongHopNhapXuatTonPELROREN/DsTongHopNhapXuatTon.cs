@@ -24,7 +24,9 @@ namespace ReportTemplates.QuanLyKho.TongHopNhapXuatTonPELROREN
         public partial class ChiTietTongHopNhapXuatTonDataTable : ReportTemplates.ReportDataTable<ChiTietTongHopNhapXuatTonRow>
         {
             public ChiTietTongHopNhapXuatTonDataTable()
-                : base("ChiTietTongHopNhapXuatTon")
+                : base("ChiTietTongHopNhapXuatTon",
+                       "KyBaoCao",
+                       "TenKho")
             {
             }
 
@@ -41,7 +43,19 @@ namespace ReportTemplates.QuanLyKho.TongHopNhapXuatTonPELROREN
         public partial class KhoanMucTongHopNhapXuatTonDataTable : ReportTemplates.ReportDataTable<KhoanMucTongHopNhapXuatTonRow>
         {
             public KhoanMucTongHopNhapXuatTonDataTable()
-                : base("KhoanMucTongHopNhapXuatTon")
+                : base("KhoanMucTongHopNhapXuatTon",
+                       "DonViTinh",
+                       "GiaBia",
+                       "GiaTriCuoiKy",
+                       "GiaTriDauKy",
+                       "GiaTriNhap",
+                       "GiaTriXuat",
+                       "MaVatTuHangHoa",
+                       "SoLuongCuoiKy",
+                       "SoLuongDauKy",
+                       "SoLuongNhap",
+                       "SoLuongXuat",
+                       "TenVatTuHangHoa")
             {
             }
 

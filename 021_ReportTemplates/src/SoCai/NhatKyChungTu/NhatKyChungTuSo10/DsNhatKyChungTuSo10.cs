@@ -58,9 +58,19 @@ namespace ReportTemplates.SoCai.NhatKyChungTu.NhatKyChungTuSo10
         {
             public KhoanMucNhatKyChungTuSo10DataTable()
                 : base("KhoanMucNhatKyChungTuSo10",
+                       "CoTaiKhoan1",
+                       "CoTaiKhoan2",
+                       "CoTaiKhoan3",
+                       "CoTaiKhoan4",
+                       "CoTaiKhoan5",
                        "CongCo",
                        "CongNo",
-                       "DienGiai")
+                       "DienGiai",
+                       "NoTaiKhoan1",
+                       "NoTaiKhoan2",
+                       "NoTaiKhoan3",
+                       "NoTaiKhoan4",
+                       "NoTaiKhoan5")
             {
             }
 

@@ -3,7 +3,8 @@
 -- itself sends with ALTER VIEW; the others are the ledgers named by the code's queries.
 -- Voucher lines: Value1 = quantity, Value2 = unit price, Value3 = amount, Value6/Value7 = payment
 -- price/amount, Value12/Value13 = cover price/amount; a warehouse slip points to the invoice it
--- was made from through ChungTuGocID.
+-- was made from through ChungTuGocID. Receipts are the goods receipts and the purchase list's slips
+-- (PhieuBangKeMuaHang, the goods bought from individuals).
 CREATE VIEW [dbo].[NhatKyNhapKho]
 AS
 SELECT A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, A.VatTuHangHoa1ID AS VatTuHangHoaID, A.DateExpire, A.SoLo,
@@ -17,7 +18,7 @@ FROM dbo.KhoanMucChungTu AS A
      INNER JOIN dbo.ChungTu AS B ON A.ChungTuID = B.ChungTuID
      LEFT OUTER JOIN dbo.ChungTu AS C ON B.ChungTuGocID = C.ChungTuID
      LEFT OUTER JOIN dbo.ThueSuat AS D ON D.ID = C.ThueSuat1ID
-WHERE B.LoaiChungTuID IN (SELECT ID FROM dbo.LoaiChungTu WHERE Ma = 'PhieuNhapKho')
+WHERE B.LoaiChungTuID IN (SELECT ID FROM dbo.LoaiChungTu WHERE Ma IN ('PhieuNhapKho', 'PhieuBangKeMuaHang'))
 GO
 CREATE VIEW [dbo].[NhatKyXuatKho]
 AS
@@ -41,7 +42,7 @@ SELECT A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, CAST(1 AS bit) AS NhapKho, A.Va
        A.Value12 AS GiaBia, A.Value13 AS ThanhTienGiaBia, A.TaiKhoan1ID AS TaiKhoanNoID, A.TaiKhoan2ID AS TaiKhoanCoID, B.DienGiai
 FROM dbo.KhoanMucChungTu A
      INNER JOIN dbo.ChungTu B ON A.ChungTuID = B.ChungTuID
-WHERE B.LoaiChungTuID IN (SELECT ID FROM dbo.LoaiChungTu WHERE Ma = 'PhieuNhapKho')
+WHERE B.LoaiChungTuID IN (SELECT ID FROM dbo.LoaiChungTu WHERE Ma IN ('PhieuNhapKho', 'PhieuBangKeMuaHang'))
 UNION
 SELECT A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, CAST(0 AS bit) AS NhapKho, A.VatTuHangHoa1ID AS VatTuHangHoaID,
        B.Kho1ID AS KhoID, A.Value1 AS SoLuong, A.Value2 AS DonGiaQD, A.Value3 AS ThanhTienQD,
@@ -99,7 +100,7 @@ SELECT A.KhoanMucChungTuID, B.Ngay, B.Kho1ID AS KhoID, A.VatTuHangHoa1ID AS VatT
        A.Value1 AS SoLuongNhap, CAST(0 AS decimal(19, 4)) AS SoLuongXuat
 FROM dbo.KhoanMucChungTu A
      INNER JOIN dbo.ChungTu B ON A.ChungTuID = B.ChungTuID
-WHERE B.LoaiChungTuID IN (SELECT ID FROM dbo.LoaiChungTu WHERE Ma = 'PhieuNhapKho')
+WHERE B.LoaiChungTuID IN (SELECT ID FROM dbo.LoaiChungTu WHERE Ma IN ('PhieuNhapKho', 'PhieuBangKeMuaHang'))
 UNION ALL
 SELECT A.KhoanMucChungTuID, B.Ngay, B.Kho1ID AS KhoID, A.VatTuHangHoa1ID AS VatTuHangHoaID,
        CAST(0 AS decimal(19, 4)) AS SoLuongNhap, A.Value1 AS SoLuongXuat

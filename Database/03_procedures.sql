@@ -340,7 +340,7 @@ GO
 CREATE PROC [dbo].[Select_ChiTietPhieuDatHang]
     @ChungTuID uniqueidentifier
 AS
-SELECT A.So, A.Ngay, A.DienGiai, D.Ma AS MaDoiTuongNghiepVu, ISNULL(A.TenNguoiThucHien, D.Ten) AS TenDoiTuong,
+SELECT A.So, A.Ngay, A.DienGiai, D.Ma AS MaDoiTuongNghiepVu, ISNULL(NULLIF(A.TenNguoiThucHien, N''), D.Ten) AS TenDoiTuong,
        D.DiaChi AS DiaChiDoiTuong, ISNULL(A.SoTienQD, 0) AS SoTienQD, CAST(N'' AS nvarchar(500)) AS TongSoTienBangChu
 FROM ChungTu A LEFT JOIN DoiTuongNghiepVu D ON D.ID = A.DoiTuongNghiepVu1ID
 WHERE A.ChungTuID = @ChungTuID
@@ -349,7 +349,7 @@ CREATE PROC [dbo].[Select_KhoanMucPhieuDatHang]
     @ChungTuID uniqueidentifier
 AS
 SELECT K.ThuTuKhoanMucTrongChungTu AS STT, V.Ma, V.Ten, V.DonViTinh, N.Ten AS TenNhom,
-       K.Value1 AS SoLuong, K.Value2 AS DonGia, K.Value3 AS ThanhTien
+       K.Value1 AS SoLuong, K.Value8 AS ChietKhau, K.Value6 AS DonGia, K.Value7 AS ThanhTienThanhToan
 FROM KhoanMucChungTu K
      INNER JOIN VatTuHangHoa V ON V.ID = K.VatTuHangHoa1ID
      LEFT JOIN NhomVatTuHangHoa N ON N.ID = V.NhomVatTuHangHoaID

@@ -425,6 +425,51 @@ VALUES ('CD570AC7-C4FF-57E2-BEC0-FF6EDE1FB219', 'A9BF486A-C4FD-4EC7-A420-D45916D
        ('A70B29DE-3736-51BF-901E-42CADB57C509', 'A9BF486A-C4FD-4EC7-A420-D45916D403EE', N'BIMainForm', N'Số liệu tổng hợp', 4)
 GO
 
+-- Forms that check a right under their own Name and had no Function row: the voucher editors' save rule
+-- (FrmEditChungTu.Save: CheckPrivilege(this.Name, ADD)) and the list forms' buttons (FrmBaseListForm, FrmDanhSachChungTu:
+-- GetRight(this.Name)).
+INSERT INTO [dbo].[Function] ([ID], [ParentFunctionID], [Name], [Description], [PosibleRight])
+VALUES ('8003F56B-834F-5016-92C9-C3B5130D6DD0', '25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671', N'FrmEditPhieuDatHang', N'Phiếu đặt hàng', 63),
+       ('894BB934-C6F9-5E40-90F0-46CA7857B065', '25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671', N'FrmEditBangKeThuMua', N'Bảng kê thu mua', 63),
+       ('0E263508-FB36-51D9-BE2A-3544D9A309ED', '25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671', N'FrmEditHoaDonMuaHang_Invoice', N'Hóa đơn mua hàng (hóa đơn điện tử)', 63),
+       ('9C763754-637D-5D11-A2A1-DF7AC1444CD8', '25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671', N'FrmEditHoaDonMuaHang_TinhThue', N'Hóa đơn mua hàng (tính thuế)', 63),
+       ('16D17AAD-FE22-514C-A37B-8E61B6F43CC4', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditHangBanTraLaiBanLe', N'Nhận lại hàng bán lẻ', 63),
+       ('3512FD66-7692-52E3-B30E-ACBA573F13FE', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditHoaDonBanHang_KhaiThue_ONline', N'Hóa đơn bán hàng (khai thuế online)', 63),
+       ('8BEF416A-F07C-5C28-B35A-50CF549F5953', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmEditHoaDonBanOnline', N'Hóa đơn bán online', 63),
+       ('B1BF5A20-04ED-5820-9F08-D746080E711B', 'B2253607-9B39-52FF-8BE2-EA0F12496704', N'FrmEditPhieuKetChuyen', N'Phiếu kết chuyển', 63),
+       ('2CAC8070-23F8-5E11-9147-F6A4BB9AA973', '02CCCF14-E5B1-50AC-8F62-8CFE384175D9', N'FrmDanhMucFunction', N'Danh mục chức năng', 63),
+       ('A1E268CF-889B-5902-8BBC-5805E6D0AB7B', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucKhachHang', N'Danh sách khách hàng', 63),
+       ('635131FB-DC8E-5C97-BEC9-8E2580C985D3', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucDoiTuongNghiepVuNhanVien', N'Danh sách nhân viên trực thuộc khách hàng', 63),
+       ('A737F4AB-63C2-5915-AECB-1A8E2956C972', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucMaTen', N'Danh mục mã - tên', 63),
+       ('35DD8618-E15E-591B-B39C-11C00B1B5239', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucTinhTP', N'Danh sách tỉnh - thành phố', 63),
+       ('CAF942A0-2BE2-5552-8AC6-320D0B8A8B81', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucCoQuan', N'Danh mục cơ quan', 63),
+       ('D34CBB32-C855-5BB3-8EC8-8296F384DF0D', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucNhomLyDo', N'Danh mục nhóm lý do', 63),
+       ('FBD54C61-5982-52D8-BA21-154CD83751FF', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucNhomDichVu', N'Danh sách nhóm dịch vụ', 63),
+       ('7033A8ED-ADDD-5C3C-A042-385D701638C5', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucTrangThietBi', N'Danh sách trang thiết bị', 63),
+       ('215AA31C-1F55-5AAD-AE69-65F16C3970A2', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhSachNhanSu', N'Danh sách nhân sự', 63),
+       ('CA55732B-C936-51C7-8E3D-FA67050EC49C', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucBangChamCong', N'Quản lý bảng chấm công', 63),
+       ('672A77EF-BBEA-543C-860E-8F3F70EB62C7', 'BB9244DA-1805-44E3-9F3A-A5762457B9CA', N'FrmDanhMucNhatKyTuVan', N'Danh sách nhật ký tư vấn', 63),
+       ('593D0D94-16F8-5ADF-A55C-8D228C578B43', '5E6C85B8-F6FC-5DC6-84E9-23C9CCE97C10', N'FrmDanhMucCongViec', N'Danh mục công việc', 63),
+       ('F3E09409-E606-5BA7-AEDD-0E46A7368FCE', '5E6C85B8-F6FC-5DC6-84E9-23C9CCE97C10', N'FrmDanhMucBieuMauCongViec', N'Danh mục biểu mẫu công việc trong sự kiện', 63),
+       ('3A608521-E118-5B3D-89BD-769D46B056B5', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmEditHoaDonBanHangClinic', N'Hóa đơn bán hàng phòng khám', 63),
+       ('6FDFE1CD-44EE-557C-91D2-CE772EA68D5C', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucBenh', N'Danh mục bệnh', 63),
+       ('6CE62E9D-D376-5065-8C31-5E5604E710AB', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucBenhNhan', N'Danh sách bệnh nhân', 63),
+       ('B804272C-AD96-5D11-A06E-4BD972AA5604', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucDichVuClinic', N'Danh mục dịch vụ', 63),
+       ('47819816-193E-5229-BC69-85D67FCA9960', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucNhomDichVuClinic', N'Danh mục nhóm dịch vụ', 63),
+       ('421C8D68-7DA0-5FAA-A334-8ADF2CE16A8E', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucThongSoCuaDichVu', N'Danh mục thông số dịch vụ', 63),
+       ('937210D5-910D-5DB4-991B-8EB7E3D61EBB', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucLoaiPhieuClinic', N'Danh mục loại phiếu', 63),
+       ('1FFEE344-157A-502C-ACB3-52FFE49CA24B', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucKenhDangKyKham', N'Danh mục kênh đăng ký khám', 63),
+       ('42286BF4-CFAB-5DE3-8F9E-323C16E65079', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhMucMauDonThuoc', N'Danh mục mẫu đơn thuốc', 63),
+       ('7A08C845-AEA4-5F76-A03E-A509ABF5A12E', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhSachHoSoKhamBenh', N'Danh sách hồ sơ khám bệnh', 63),
+       ('E4DB87F3-EEEB-5C24-9618-3E1B0DCB1269', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhSachPhieuChiDinh', N'Danh sách phiếu chỉ định', 63),
+       ('9B6E5C02-169E-5C7D-9F2C-00C236F48398', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhSachPhieuDangKyKham', N'Danh sách phiếu đăng ký khám', 63),
+       ('8EA99E52-6E19-568A-BB33-C20BF30C24EA', 'A278D06A-29EC-527B-8C0A-6F46F87585CE', N'FrmDanhSachPhieuQuanLyKetQuaDichVu', N'Danh sách phiếu kết quả dịch vụ', 63),
+       ('BEFC6827-7B02-56F3-982A-D8DA6E54D252', '25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671', N'FrmDanhSachHoaDonMuaHangKhongXuat2', N'Danh sách mua nội bộ (FrmDanhSachHoaDonMuaHang_NoiBo)', 63),
+       ('9AB7C39C-F0E3-54CE-B049-6FB2DBAD32C3', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachHoaDonBanLe_Invoice', N'Danh sách hóa đơn bán lẻ (hóa đơn điện tử)', 63),
+       ('E8E8085E-642D-59B2-9F12-08780EB1FE5E', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachHoaDonBanLe_KhaiThue', N'Danh sách hóa đơn bán lẻ (khai thuế)', 63),
+       ('CB90CE4A-9B5E-5A3D-8134-ACFC7590B073', '5B0EAF9A-CB6E-4E54-B0A8-EBB435F8C223', N'FrmDanhSachHoaDonBanOnline', N'Danh sách hóa đơn bán online', 63)
+GO
+
 -- The SOP books (SOPStandard): each form checks its own Name for the Edit/Print rights (FrmSOPBase.Edit/Print).
 INSERT INTO [dbo].[Function] ([ID], [ParentFunctionID], [Name], [Description], [PosibleRight])
 VALUES ('A11AED73-3300-5780-8903-4B2EA154F8E4', NULL, N'NhomSOP', N'Sổ SOP (GPP)', 63),
@@ -684,8 +729,10 @@ VALUES ('7841F6CE-4D0E-59B3-9F97-3A29ACC4117D', 48, N'Hàng hóa', N'', 250, N''
        ('83627EBB-E43B-5A99-B69A-27D29CCD72F3', 41, N'Thành tiền', N'', 120, N'', 1, 4, 0, 1, 0),
        ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 48, N'Hàng hóa', N'', 250, N'', 1, 1, 1, 0, 0),
        ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 34, N'Số lượng', N'', 80, N'', 1, 2, 1, 0, 0),
-       ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 40, N'Đơn giá', N'', 100, N'', 1, 3, 0, 0, 0),
-       ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 41, N'Thành tiền', N'', 120, N'', 1, 4, 0, 1, 0),
+       ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 37, N'Giá bìa', N'', 100, N'', 1, 3, 0, 0, 0),
+       ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 46, N'Chiết khấu (%)', N'', 80, N'', 1, 4, 0, 0, 0),
+       ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 44, N'Đơn giá', N'', 100, N'', 1, 5, 0, 0, 0),
+       ('66A1E581-935E-5F14-B82B-98CAE6D84E48', 45, N'Thành tiền', N'', 120, N'', 1, 6, 0, 1, 0),
        ('125F45AA-4207-58E2-9339-75C70A6C5516', 48, N'Hàng hóa', N'', 250, N'', 1, 1, 1, 0, 0),
        ('125F45AA-4207-58E2-9339-75C70A6C5516', 40, N'Số lượng sổ sách', N'', 100, N'', 1, 2, 0, 0, 0),
        ('125F45AA-4207-58E2-9339-75C70A6C5516', 34, N'Số lượng thực tế', N'', 100, N'', 1, 3, 1, 0, 0),

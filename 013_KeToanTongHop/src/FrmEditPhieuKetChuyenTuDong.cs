@@ -11,10 +11,11 @@ namespace KeToanTongHop
     /// <summary>
     /// Automatic period-end closing voucher: the closing-entry voucher (FrmEditPhieuKetChuyen)
     /// whose lines are worked out from the closing rules (KetChuyen, in SoTT order). For each chosen
-    /// rule, every detail account under the "from" account is closed into the "to" account with
-    /// its balance at the voucher date: a debit balance gives Nợ TK đến / Có TK đi, a credit
-    /// balance Nợ TK đi / Có TK đến; lines already made count towards later rules. A new voucher
-    /// is filled when it opens; "Tính kết chuyển" fills it again for the date shown.
+    /// rule, the "from" account and every account under it are closed into the "to" account with
+    /// what is posted on each itself at the voucher date: a debit balance gives Nợ TK đến / Có TK
+    /// đi, a credit balance Nợ TK đi / Có TK đến; lines already made count towards later rules.
+    /// The lines are in the booking currency. A new voucher is filled when it opens; "Tính kết
+    /// chuyển" fills it again for the date shown.
     /// </summary>
     public partial class FrmEditPhieuKetChuyenTuDong : FrmEditPhieuKetChuyen
     {
@@ -101,11 +102,16 @@ namespace KeToanTongHop
                 SqlCommand cmd = cnn.CreateCommand();
                 foreach (KetChuyen kc in rules)
                 {
-                    foreach (TaiKhoan tk in DanhMucTaiKhoan.GetAllFamilyByParent(kc.TaiKhoanDi.ID))
+                    foreach (TaiKhoan tk in DanhMucTaiKhoan.Instance)
                     {
-                        if (DanhMucTaiKhoan.GetAllFamilyByParent(tk.ID).Count > 1) continue; // only detail accounts carry postings
-                        SoDuTaiKhoan sd = SoDuTaiKhoan.CalculateSoDuTheoTungTaiKhoanSauBuTru(cmd, thoiDiem, tk.ID);
-                        decimal chenhLech = sd.DuNo - sd.DuCo;
+                        // The account and every account under it, on any level: the program posts
+                        // on parents too (cost of goods on 632, which has 6321). An account's
+                        // balance takes in its children's postings, so what sits on the account
+                        // itself is its balance less theirs.
+                        if (!ThuocTaiKhoan(tk, kc.TaiKhoanDi.ID)) continue;
+                        decimal chenhLech = ChenhLech(cmd, thoiDiem, tk.ID);
+                        foreach (TaiKhoan con in DanhMucTaiKhoan.GetByParent(tk.ID))
+                            chenhLech -= ChenhLech(cmd, thoiDiem, con.ID);
                         if (phatSinhPhieu.ContainsKey(tk.ID)) chenhLech += phatSinhPhieu[tk.ID];
                         if (chenhLech == 0) continue;
 
@@ -132,6 +138,31 @@ namespace KeToanTongHop
             }
             if (_ChungTu.DanhSachKhoanMuc.DataTable.Rows.Count == 0)
                 FrmWarning.Show("Thông báo", "Không có số dư nào cần kết chuyển đến ngày này");
+        }
+
+        private static decimal ChenhLech(SqlCommand cmd, DateTime thoiDiem, Guid taiKhoanID)
+        {
+            SoDuTaiKhoan sd = SoDuTaiKhoan.CalculateSoDuTheoTungTaiKhoanSauBuTru(cmd, thoiDiem, taiKhoanID);
+            return sd.DuNo - sd.DuCo;
+        }
+
+        private static bool ThuocTaiKhoan(TaiKhoan tk, Guid taiKhoanID)
+        {
+            for (; tk != null; tk = tk.TaiKhoanCha)
+                if (tk.ID == taiKhoanID) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// The lines are in the booking currency (Value2 = Value1): the voucher carries that
+        /// currency and its rate, which the postings are converted by.
+        /// </summary>
+        protected override void SetChungTuProperties()
+        {
+            base.SetChungTuProperties();
+            TienTe tienHoachToan = DanhMucTienTe.Instance.GetTienHoachToan();
+            _ChungTu.TienTeID = tienHoachToan.ID;
+            _ChungTu.TyGiaThucTe = tienHoachToan.TyGia;
         }
 
         private static void CongPhatSinh(Dictionary<Guid, decimal> phatSinh, Guid taiKhoanID, decimal soTien)

@@ -158,6 +158,7 @@ namespace Portal1
             {
                 GeneralLibs.Config.NamTaiChinh = GeneralLibs.CommonLib.GetSystemDateTime().Year;
             }
+            GeneralLibs.LocalSettings.PhuongPhapTinhGiaTonKho = GeneralLibs.Config.PhuongPhapTinhGiaTonKho;
 
             BasicForms.FrmProgressBar.StartShowProgress();
             //Thiết lập style

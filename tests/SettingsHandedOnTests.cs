@@ -1,0 +1,214 @@
+// Jobs that rest on settings and catalogs the program hands on: the retail counter opened from Portal1's main
+// window after its login costs the goods from stock by the stock valuation method the database holds; a VAT
+// rate entered in percent in its editor (from the "Thuế suất" list) is stored as the fraction the invoices
+// read and taxes a sale by it; an account is added under a shipped one and edited in the account editor
+// (from the "Tài khoản" list), whose nature drop-down offers the shipped natures, and the new account posts.
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CustomSecurity;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using GeneralLibs;
+using Lists;
+using Vouchers;
+using Xunit;
+
+namespace Tests
+{
+    public class SettingsHandedOnTests
+    {
+        static Guid NewGoods(string ma, string ten, decimal gia)
+        {
+            Guid id = Guid.NewGuid();
+            Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai, ChietKhauBanLe) " +
+                "SELECT @ID, @Ma, @Ten, N'Hộp', ID, 1, @Gia, @Gia, 0 FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@ID", id, "@Ma", ma, "@Ten", ten, "@Gia", gia);
+            return id;
+        }
+
+        static Guid KhachLe()
+        {
+            return (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+        }
+
+        /// <summary>Presses a list's bar button; the editor it opens modally is filled by fill.</summary>
+        static void Through(Form list, string button, Action<Form> fill)
+        {
+            bool done = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form editor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f is ListForms.FrmBaseEditForm);
+                if (editor == null || done) return;
+                done = true;
+                timer.Stop();
+                fill(editor);
+            };
+            timer.Start();
+            try { list.Controls.OfType<BarDockControl>().Select(d => d.Manager).First(m => m != null).Items.Cast<BarItem>().Single(i => i.Name == button).PerformClick(); }
+            finally { timer.Dispose(); }
+            Assert.True(done, button + " opened no editor");
+        }
+
+        [Fact]
+        public void RetailCounterOpenedFromPortal1CostsTheGoodsFromStock()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            Guid a = NewGoods("SHA01", "Siro ho Prospan", 120000m), b = NewGoods("SHB01", "Gạc y tế", 80000m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            DanhMucVatTuHangHoa.Instance.LoadFromDB();
+            Guid kho = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            ChungTu nhap = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
+            ClosingEntriesTests.Post(nhap, new QuanLyKho.FrmEditPhieuNhapKho(nhap),
+                new object[] { "cmbDoiTuong", KhachLe(), "cmbKho", kho, "cmbDangNhap", (Guid)DanhMucDangNhap.GetAll().DataView.Table.Select("Ma = 'NhapMua'")[0]["ID"] },
+                new object[] { "VatTuHangHoa1ID", a, "Value1", 10m, "Value2", 70000m }, new object[] { "VatTuHangHoa1ID", b, "Value1", 10m, "Value2", 50000m });
+
+            // the program as it starts: nothing handed on yet; its login hands the database's setting on
+            GeneralLibs.PhuongPhapTinhGiaTonKho truoc = LocalSettings.PhuongPhapTinhGiaTonKho;
+            LocalSettings.PhuongPhapTinhGiaTonKho = GeneralLibs.PhuongPhapTinhGiaTonKho.ChuaXacDinh;
+            LocalSettings.HeThong.AutoLogin = false;
+            User.CurUser = null;
+            var main = new Portal1.FrmVelletixDoanh();
+            try
+            {
+                Assert.Empty(Ui.Answer(main.Show));
+                Ui.Type(main, "txtUserName", "admin");
+                Ui.Type(main, "txtPassword", "admin");
+                Assert.Empty(Ui.Press(main, "btnLoginLogout"));
+                LocalSettings.HeThong.KhoID = kho; // the till's warehouse
+                Assert.Empty(Ui.Answer(() => main.CallFunction("FrmEditHoaDonBanLe")));
+                var f = Application.OpenForms.OfType<BanLe.FrmEditHoaDonBanLe>().Last();
+                Ui.Settle(f, 12, 100);
+                foreach (string ma in new[] { "SHA01", "SHB01", "SHA01" })
+                    Assert.Empty(Ui.Answer(() => Scan(f, ma)));
+                Ui.Settle(f, 12, 100);
+                Ui.Type(f, "txtSoTienKhachDua", "320000");
+                string so = Ui.Find<Control>(f, "txtSo").Text;
+                Assert.Empty(Ui.Press(f, "btnSave"));
+                Ui.Settle(f, 12, 100);
+                Ui.Answer(f.Close, DialogResult.No);
+
+                Guid id = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So AND LoaiChungTuID = @Loai AND GhiSo = 1",
+                    "@So", so, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe").ID);
+                // the sale's goods issue costs each line at what the goods were received for
+                foreach (var hang in new[] { Tuple.Create(a, 70000m), Tuple.Create(b, 50000m) })
+                    Assert.Equal(hang.Item2, Convert.ToDecimal(Db.Scalar("SELECT k.Value2 FROM ChungTu x JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID " +
+                        "WHERE x.ChungTuGocID = @ID AND k.VatTuHangHoa1ID = @Hang", "@ID", id, "@Hang", hang.Item1)));
+            }
+            finally
+            {
+                main.Dispose();
+                LocalSettings.PhuongPhapTinhGiaTonKho = truoc;
+            }
+        }
+
+        [Fact]
+        public void VatRateEnteredInPercentIsStoredAsAFractionAndTaxesASale()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            using (var list = new ListForms.FrmDanhMucThueSuat())
+            {
+                list.Show();
+                Through(list, "barButtonItemNew", f =>
+                {
+                    Ui.Type(f, "txtMa", "SH7");
+                    Ui.Type(f, "txtTen", "Thuế suất 7%");
+                    Ui.Type(f, "txtMucThueSuat", "7");
+                    Ui.Find<CheckEdit>(f, "txtSuDungKhiBanHang").Checked = true;
+                    Assert.Empty(Ui.Press(f, "btnSave"));
+                });
+            }
+            Guid thueSuat = (Guid)Db.Scalar("SELECT ID FROM ThueSuat WHERE Ma = 'SH7'");
+            Assert.Equal(0.07m, Convert.ToDecimal(Db.Scalar("SELECT MucThueSuat FROM ThueSuat WHERE ID = @ID", "@ID", thueSuat)));
+            using (var f = new ListForms.FrmEditThueSuat(DanhMucThueSuat.Instance.GetByID(thueSuat)))
+            {
+                f.Show();
+                Assert.Equal(7m, Ui.Find<SpinEdit>(f, "txtMucThueSuat").Value);
+            }
+
+            Guid hang = NewGoods("SH-VAT", "Máy đo huyết áp", 107000m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            using (var f = new BanHang.FrmEditHoaDonBanHang(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID)))
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = KhachLe();
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbThueSuat").EditValue = thueSuat;
+                Ui.Settle(f);
+                Assert.Empty(Ui.Answer(() => Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", 1m, "Value8", 0m)));
+                Ui.Settle(f);
+                Assert.Equal(7000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTienVatNT").EditValue));
+                Assert.Equal(100000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTienHangNT").EditValue));
+            }
+        }
+
+        [Fact]
+        public void AccountIsAddedUnderAShippedOneAndPostedAndAShippedAccountIsRenamed()
+        {
+            Program.UseStandIn();
+            User.CurUser = User.Login("admin", "admin");
+            Guid tk138 = DanhMucTaiKhoan.Instance.GetBySoHieu("138").ID;
+            string ten1388 = DanhMucTaiKhoan.Instance.GetBySoHieu("1388").Ten;
+            Guid tinhChat = Guid.Empty;
+            try
+            {
+                using (var list = new ListForms.FrmDanhMucTaiKhoan())
+                {
+                    list.Show();
+                    Through(list, "barButtonItemNew", f =>
+                    {
+                        Ui.Type(f, "txtMa", "1385");
+                        Ui.Type(f, "txtTen", "Phải thu về cổ phần hóa");
+                        Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTaiKhoanCha").EditValue = tk138;
+                        var cmb = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTinhChatTaiKhoan");
+                        tinhChat = (Guid)((DataView)cmb.DataSource).Cast<DataRowView>().Single(r => (string)r["Ma"] == "PhaiThuKhac")["ID"];
+                        cmb.EditValue = tinhChat;
+                        Assert.Empty(Ui.Press(f, "btnSave"));
+                    });
+
+                    // a shipped account, opened from its row
+                    var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "gridDSDoiTuong").MainView;
+                    int row = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "SoHieu") == "1388");
+                    view.FocusedRowHandle = row;
+                    view.SelectRow(row);
+                    Through(list, "barButtonItemOpen", f =>
+                    {
+                        Assert.Equal(ten1388, Ui.Find<Control>(f, "txtTen").Text);
+                        Ui.Type(f, "txtTen", "Phải thu khác của cá nhân");
+                        Assert.Empty(Ui.Press(f, "btnSave"));
+                    });
+                }
+                Assert.Equal("Phải thu khác của cá nhân", Db.Scalar("SELECT Ten FROM TaiKhoan WHERE SoHieu = '1388'"));
+                Guid tk1385 = (Guid)Db.Scalar("SELECT ID FROM TaiKhoan WHERE SoHieu = '1385' AND TaiKhoanChaID = @Cha AND TinhChatTaiKhoanID = @TC", "@Cha", tk138, "@TC", tinhChat);
+
+                ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuKeToan").ID);
+                ClosingEntriesTests.Post(phieu, new KeToanTongHop.FrmEditPhieuKeToan(phieu), new object[] { "cmbDoiTuong", KhachLe(), "cmbLyDo", "Tạm ứng cổ phần hóa" },
+                    new object[] { "TaiKhoan1ID", tk1385, "TaiKhoan2ID", DanhMucTaiKhoan.Instance.GetBySoHieu("1111").ID, "Value1", 15000m });
+                Assert.Equal(15000m, Convert.ToDecimal(Db.Scalar("SELECT GiaTriQuyDoi FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @TK", "@ID", phieu.ChungTuID, "@TK", tk1385)));
+            }
+            finally
+            {
+                Db.Scalar("UPDATE TaiKhoan SET Ten = @Ten WHERE SoHieu = '1388'", "@Ten", ten1388);
+                DanhMucTaiKhoan.Instance.LoadFromDB();
+            }
+        }
+
+        // A barcode scanner types the code's characters into the focused code box, then Enter.
+        static void Scan(Form f, string code)
+        {
+            TextBox box = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbMaHang").popupList.MaskBox;
+            box.Focus();
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (char c in code + "\r")
+            {
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
+                Application.DoEvents();
+            }
+        }
+    }
+}

@@ -1,5 +1,6 @@
 // Jobs that rest on settings and catalogs the program hands on: the retail counter opened from Portal1's main
-// window after its login costs the goods from stock by the stock valuation method the database holds; a VAT
+// window after its login costs the goods from stock by the stock valuation method the database holds (the login also hands the
+// e-invoice account on); a VAT
 // rate entered in percent in its editor (from the "Thuế suất" list) is stored as the fraction the invoices
 // read and taxes a sale by it; an account is added under a shipped one and edited in the account editor
 // (from the "Tài khoản" list), whose nature drop-down offers the shipped natures, and the new account posts.
@@ -70,6 +71,10 @@ namespace Tests
             // the program as it starts: nothing handed on yet; its login hands the database's setting on
             GeneralLibs.PhuongPhapTinhGiaTonKho truoc = LocalSettings.PhuongPhapTinhGiaTonKho;
             LocalSettings.PhuongPhapTinhGiaTonKho = GeneralLibs.PhuongPhapTinhGiaTonKho.ChuaXacDinh;
+            string user = Config.UserNameInvoice, pass = Config.PasswordInvoice; // and the e-invoice account
+            Config.UserNameInvoice = "hddt-thungan";
+            Config.PasswordInvoice = "hddt-matkhau";
+            LocalSettings.UserNameInvoice = LocalSettings.PasswordInvoice = "";
             LocalSettings.HeThong.AutoLogin = false;
             User.CurUser = null;
             var main = new Portal1.FrmVelletixDoanh();
@@ -79,6 +84,7 @@ namespace Tests
                 Ui.Type(main, "txtUserName", "admin");
                 Ui.Type(main, "txtPassword", "admin");
                 Assert.Empty(Ui.Press(main, "btnLoginLogout"));
+                Assert.Equal(new[] { "hddt-thungan", "hddt-matkhau" }, new[] { LocalSettings.UserNameInvoice, LocalSettings.PasswordInvoice });
                 LocalSettings.HeThong.KhoID = kho; // the till's warehouse
                 Assert.Empty(Ui.Answer(() => main.CallFunction("FrmEditHoaDonBanLe")));
                 var f = Application.OpenForms.OfType<BanLe.FrmEditHoaDonBanLe>().Last();
@@ -103,6 +109,8 @@ namespace Tests
             {
                 main.Dispose();
                 LocalSettings.PhuongPhapTinhGiaTonKho = truoc;
+                Config.UserNameInvoice = user;
+                Config.PasswordInvoice = pass;
             }
         }
 

@@ -158,6 +158,12 @@ namespace Portal1
             {
                 GeneralLibs.Config.NamTaiChinh = GeneralLibs.CommonLib.GetSystemDateTime().Year;
             }
+            if (GeneralLibs.Config.UserNameInvoice != "" && GeneralLibs.Config.PasswordInvoice != "")
+            {
+                GeneralLibs.LocalSettings.UserNameInvoice = GeneralLibs.Config.UserNameInvoice;
+                GeneralLibs.LocalSettings.PasswordInvoice = GeneralLibs.Config.PasswordInvoice;
+                GeneralLibs.LocalSettings.KyHieuHoaDonMacDinh = GeneralLibs.Config.KyHieuHoaDonMacDinh;
+            }
             GeneralLibs.LocalSettings.PhuongPhapTinhGiaTonKho = GeneralLibs.Config.PhuongPhapTinhGiaTonKho;
 
             BasicForms.FrmProgressBar.StartShowProgress();

@@ -80,10 +80,6 @@ namespace Tests
                 return id;
             };
             Guid ncc = doiTuong("RT-NCC", 0, 1), khach = doiTuong("RT-KH", 1, 0);
-            // the consignment group the consignment summary lists (copied from HH the first time)
-            Db.Scalar("INSERT INTO NhomVatTuHangHoa (ID, Ma, Ten, LienQuanDenKho, ThueSuatID, TaiKhoanKhoID, TaiKhoanDoanhThuID, TaiKhoanGiaVonID, TaiKhoanVatRaID, TaiKhoanVatVaoID, PhuongPhapTinhGiaTonKhoID) " +
-                "SELECT NEWID(), 'KYGUI', N'Hàng ký gửi', LienQuanDenKho, ThueSuatID, TaiKhoanKhoID, TaiKhoanDoanhThuID, TaiKhoanGiaVonID, TaiKhoanVatRaID, TaiKhoanVatVaoID, PhuongPhapTinhGiaTonKhoID " +
-                "FROM NhomVatTuHangHoa WHERE Ma = 'HH' AND NOT EXISTS (SELECT 1 FROM NhomVatTuHangHoa WHERE Ma = 'KYGUI')");
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
             Func<string, string, Guid> hang = (ma, nhom) =>
             {
@@ -92,7 +88,7 @@ namespace Tests
                     "@ID", id, "@Ma", ma + "-" + suffix, "@Nhom", nhom);
                 return id;
             };
-            Guid g1 = hang("RT-G1", "HH"), kg = hang("RT-KG", "KYGUI");
+            Guid g1 = hang("RT-G1", "HH"), kg = hang("RT-KG", "KYGUI"); // KYGUI: the consignment group the consignment summary lists
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Post("HoaDonMuaHang", c => new MuaHang.FrmEditHoaDonMuaHang(c), ncc, new object[] { g1, 10m }, new object[] { kg, 6m });

@@ -1226,6 +1226,7 @@ namespace ListForms
             this.Name = "FrmEditNhanSu";
             this.Text = "Nhân sự";
             this.Load += new System.EventHandler(this.FrmEditNhanSu_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmEditNhanSu_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.txtMaNV.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtHoTenKhongDau.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtHoTen.Properties)).EndInit();

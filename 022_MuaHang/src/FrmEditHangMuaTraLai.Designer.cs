@@ -312,7 +312,9 @@ namespace MuaHang
             this.btnTinhGiaXuatKho.Click += this.btnTinhGiaXuatKho_Click;
             this.customGridKhoanMuc.XoaKhoanMuc += this.customGridKhoanMuc_XoaKhoanMuc;
             this.cmbMaHang.RequireShowThongTinTonKho += this.cmbMaHang_RequireShowThongTinTonKho;
+            this.cmbMaHang.RequireHideThongTinTonKho += this.cmbMaHang_RequireHideThongTinTonKho;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += this.customGridKhoanMuc_RequireShowThongTinTonKho;
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += this.customGridKhoanMuc_RequireHideThongTinTonKho;
             this.btnReadFromExcelFile.Click += this.btnReadFromExcelFile_Click;
             this.btnGetDataFromPhieuNhap.Click += this.btnGetDataFromPhieuNhap_Click;
             this.btnCalculateChietKhau.Click += this.btnCalculateChietKhau_Click;

@@ -313,8 +313,11 @@ namespace MuaHang
             this.cmbMaHang.KeyPress += this.cmbMaHang_KeyPress;
             this.cmbKho.EditValueChanged += this.cmbKho_EditValueChanged;
             this.cmbMaHang.RequireShowThongTinTonKho += this.cmbMaHang_RequireShowThongTinTonKho;
+            this.cmbMaHang.RequireHideThongTinTonKho += this.cmbMaHang_RequireHideThongTinTonKho;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += this.customGridKhoanMuc_RequireShowThongTinTonKho;
             this.customGridKhoanMuc.XoaKhoanMuc += this.customGridKhoanMuc_XoaKhoanMuc;
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += this.customGridKhoanMuc_RequireHideThongTinTonKho;
+            this.customGridKhoanMuc.InvalidValueException += this.customGridKhoanMuc_InvalidValueException;
             this.btnPrintPhieu.Click += this.btnPrintPhieu_Click;
             this.btnTaoVTHH.Click += this.btnTaoVTHH_Click;
             this.danhMụcHàngHóaToolStripMenuItem.Click += this.danhMụcHàngHóaToolStripMenuItem_Click;

@@ -352,7 +352,10 @@ namespace BanHang
             this.customGridKhoanMuc.XoaKhoanMuc += this.customGridKhoanMuc_XoaKhoanMuc;
             this.btnReadFromExcelFile.Click += this.btnReadFromExcelFile_Click;
             this.cmbMaHang.RequireShowThongTinTonKho += this.cmbMaHang_RequireShowThongTinTonKho;
+            this.cmbMaHang.RequireHideThongTinTonKho += this.cmbMaHang_RequireHideThongTinTonKho;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += this.customGridKhoanMuc_RequireShowThongTinTonKho;
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += this.customGridKhoanMuc_RequireHideThongTinTonKho;
+            this.customGridKhoanMuc.InvalidValueException += this.customGridKhoanMuc_InvalidValueException;
             this.btnGetDataFromPhieuXuat.Click += this.btnGetDataFromPhieuXuat_Click;
             this.btnPrintPhieu.Click += this.btnPrintPhieu_Click;
             this.txtTienChietKhauNT.KeyUp += this.txtTienChietKhauNT_KeyUp;

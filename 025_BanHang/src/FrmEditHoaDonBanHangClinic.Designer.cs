@@ -162,6 +162,7 @@ namespace BanHang
             this.btnTinhGiaXuatKho.Name = "btnTinhGiaXuatKho";
             this.btnTinhGiaXuatKho.Text = "Tinh Gia Xuat Kho";
             this.btnTinhGiaXuatKho.Size = new System.Drawing.Size(110, 23);
+            this.btnTinhGiaXuatKho.Click += this.btnTinhGiaXuatKho_Click;
             this.flowGenerated.Controls.Add(this.btnTinhGiaXuatKho);
             this.divider5.Name = "divider5";
             this.cmbTaiKhoanGiaVon.Name = "cmbTaiKhoanGiaVon";
@@ -269,12 +270,15 @@ namespace BanHang
             this.FormClosing += this.FrmEditHoaDonBanHangClinic_FormClosing;
             this.cmbKho.EditValueChanged += this.cmbKho_EditValueChanged;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += this.customGridKhoanMuc_RequireShowThongTinTonKho;
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += this.customGridKhoanMuc_RequireHideThongTinTonKho;
+            this.customGridKhoanMuc.XoaKhoanMuc += this.customGridKhoanMuc_XoaKhoanMuc;
             this.btnPrintPhieu.Click += this.btnPrintPhieu_Click;
             this.btnGetDataFromPhieuNhap.Click += this.btnGetDataFromPhieuNhap_Click;
             this.cmbDichVu.EditValueChanged += this.cmbDichVu_EditValueChanged;
             this.cmbDichVu.EditValueChanging += this.cmbDichVu_EditValueChanging;
             this.cmbSoPhieuKetQuaDichVu.EditValueChanged += this.cmbSoPhieuKetQuaDichVu_EditValueChanged;
             this.Load += this.FrmEditHoaDonBanHangClinic_Load;
+            this.ReceivedSaveCommandFromUser += this.FrmEditHoaDonBanHangClinic_ReceivedSaveCommandFromUser;
             this.btnPrint.Click += this.btnPrint_Click;
             this.ClientSize = new System.Drawing.Size(1180, 640);
             this.Name = "FrmEditHoaDonBanHangClinic";

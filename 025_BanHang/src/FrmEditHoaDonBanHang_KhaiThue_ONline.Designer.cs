@@ -315,6 +315,7 @@ namespace BanHang
             this.btnReload.Name = "btnReload";
             this.btnReload.Text = "Reload";
             this.btnReload.Size = new System.Drawing.Size(110, 23);
+            this.btnReload.Click += this.btnReload_Click;
             this.flowGenerated.Controls.Add(this.btnReload);
             this.lblSoNoCu.Name = "lblSoNoCu";
             this.lblSoNoCu.Text = "So No Cu";
@@ -431,6 +432,7 @@ namespace BanHang
             this.btnTinhGiaXuatKho.Name = "btnTinhGiaXuatKho";
             this.btnTinhGiaXuatKho.Text = "Tinh Gia Xuat Kho";
             this.btnTinhGiaXuatKho.Size = new System.Drawing.Size(110, 23);
+            this.btnTinhGiaXuatKho.Click += this.btnTinhGiaXuatKho_Click;
             this.flowGenerated.Controls.Add(this.btnTinhGiaXuatKho);
             this.cmbMaHang.Name = "cmbMaHang";
             this.flowGenerated.Controls.Add(new System.Windows.Forms.Label() { Text = "Ma Hang", AutoSize = true, Margin = new System.Windows.Forms.Padding(6, 6, 0, 0) });
@@ -491,12 +493,15 @@ namespace BanHang
             this.chkTinhThueTruocChietKhau.CheckedChanged += this.chkTinhThueTruocChietKhau_CheckedChanged;
             this.cmbTaiKhoanNo.EditValueChanged += this.cmbTaiKhoanNo_EditValueChanged;
             this.FormClosing += this.FrmEditHoaDonBanHang_KhaiThue_ONline_FormClosing;
+            this.ReceivedSaveCommandFromUser += this.FrmEditHoaDonBanHang_KhaiThue_ONline_ReceivedSaveCommandFromUser;
             this.cmbMaHang.KeyPress += this.cmbMaHang_KeyPress;
             this.cmbKho.EditValueChanged += this.cmbKho_EditValueChanged;
             this.btnCreateHangHoaAndReadFromExcelFile.Click += this.btnCreateHangHoaAndReadFromExcelFile_Click;
             this.cmbMaHang.RequireShowThongTinTonKho += this.cmbMaHang_RequireShowThongTinTonKho;
+            this.cmbMaHang.RequireHideThongTinTonKho += this.cmbMaHang_RequireHideThongTinTonKho;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += this.customGridKhoanMuc_RequireShowThongTinTonKho;
             this.customGridKhoanMuc.XoaKhoanMuc += this.customGridKhoanMuc_XoaKhoanMuc;
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += this.customGridKhoanMuc_RequireHideThongTinTonKho;
             this.timer.Tick += this.timer_Tick;
             this.btnPrintPhieu.Click += this.btnPrintPhieu_Click;
             this.btnGetDataFromPhieuNhap.Click += this.btnGetDataFromPhieuNhap_Click;
@@ -513,6 +518,7 @@ namespace BanHang
             this.cmbDoiTuong.EditValueChanged += this.cmbDoiTuong_EditValueChanged;
             this.cmbThueSuat.EditValueChanged += this.cmbThueSuat_EditValueChanged;
             this.dateNgay.EditValueChanged += this.dateNgay_EditValueChanged;
+            this.timerKhuyenMai.Tick += this.timerKhuyenMai_Tick;
             this.ClientSize = new System.Drawing.Size(1180, 640);
             this.Name = "FrmEditHoaDonBanHang_KhaiThue_ONline";
             this.ResumeLayout(false);

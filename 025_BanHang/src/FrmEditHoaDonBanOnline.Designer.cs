@@ -216,6 +216,7 @@ namespace BanHang
             this.btnTinhGiaXuatKho.Name = "btnTinhGiaXuatKho";
             this.btnTinhGiaXuatKho.Text = "Tinh Gia Xuat Kho";
             this.btnTinhGiaXuatKho.Size = new System.Drawing.Size(110, 23);
+            this.btnTinhGiaXuatKho.Click += this.btnTinhGiaXuatKho_Click;
             this.flowGenerated.Controls.Add(this.btnTinhGiaXuatKho);
             this.label18.Name = "label18";
             this.divider5.Name = "divider5";
@@ -318,12 +319,15 @@ namespace BanHang
             this.cmbPhuongThucThanhToan.EditValueChanged += this.cmbPhuongThucThanhToan_EditValueChanged;
             this.cmbTaiKhoanNo.EditValueChanged += this.cmbTaiKhoanNo_EditValueChanged;
             this.FormClosing += this.FrmEditHoaDonBanOnline_FormClosing;
+            this.ReceivedSaveCommandFromUser += this.FrmEditHoaDonBanOnline_ReceivedSaveCommandFromUser;
             this.cmbMaHang.KeyPress += this.cmbMaHang_KeyPress;
             this.cmbKho.EditValueChanged += this.cmbKho_EditValueChanged;
             this.btnCreateHangHoaAndReadFromExcelFile.Click += this.btnCreateHangHoaAndReadFromExcelFile_Click;
             this.cmbMaHang.RequireShowThongTinTonKho += this.cmbMaHang_RequireShowThongTinTonKho;
+            this.cmbMaHang.RequireHideThongTinTonKho += this.cmbMaHang_RequireHideThongTinTonKho;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += this.customGridKhoanMuc_RequireShowThongTinTonKho;
             this.customGridKhoanMuc.XoaKhoanMuc += this.customGridKhoanMuc_XoaKhoanMuc;
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += this.customGridKhoanMuc_RequireHideThongTinTonKho;
             this.btnPrintPhieu.Click += this.btnPrintPhieu_Click;
             this.btnGetDataFromPhieuNhap.Click += this.btnGetDataFromPhieuNhap_Click;
             this.btnPrint2Lien.Click += this.btnPrint2Lien_Click;
@@ -331,6 +335,7 @@ namespace BanHang
             this.điềnLạiCKMuaGầnNhátToolStripMenuItem.Click += this.điềnLạiCKMuaGầnNhátToolStripMenuItem_Click;
             this.điềnCKTốiĐaToolStripMenuItem.Click += this.điềnCKTốiĐaToolStripMenuItem_Click;
             this.btnReloadHangHoa.Click += this.btnReloadHangHoa_Click;
+            this.timerKhuyenMai.Tick += this.timerKhuyenMai_Tick;
             this.ClientSize = new System.Drawing.Size(1180, 640);
             this.Name = "FrmEditHoaDonBanOnline";
             this.ResumeLayout(false);

@@ -393,6 +393,8 @@ namespace BanLe
             this.timer = new global::System.Windows.Forms.Timer(this.components);
             this.timerKhuyenMai = new global::System.Windows.Forms.Timer(this.components);
             this.contextMenuStripExportExcel = new global::System.Windows.Forms.ContextMenuStrip(this.components);
+            this.danhSáchTrongHoaToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             this.panelPhiShip = new global::System.Windows.Forms.Panel();
             this.txtPhiShip = new global::DevExpress.XtraEditors.TextEdit();
             this.label9 = new global::System.Windows.Forms.Label();
@@ -617,14 +619,25 @@ namespace BanLe
             // 
             // contextMenuStripExportExcel
             // 
+            this.contextMenuStripExportExcel.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[] {
+            this.danhSáchTrongHoaToolStripMenuItem,
+            this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem});
             this.contextMenuStripExportExcel.Name = "contextMenuStripExportExcel";
             this.contextMenuStripExportExcel.Size = new global::System.Drawing.Size(262, 48);
             // 
             // danhSáchTrongHoaToolStripMenuItem
             // 
+            this.danhSáchTrongHoaToolStripMenuItem.Name = "danhSáchTrongHoaToolStripMenuItem";
+            this.danhSáchTrongHoaToolStripMenuItem.Size = new global::System.Drawing.Size(261, 22);
+            this.danhSáchTrongHoaToolStripMenuItem.Text = "Danh sách hàng hóa trong hóa đơn";
+            this.danhSáchTrongHoaToolStripMenuItem.Click += new global::System.EventHandler(this.danhSáchTrongHoaToolStripMenuItem_Click);
             // 
             // mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem
             // 
+            this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem.Name = "mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem";
+            this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem.Size = new global::System.Drawing.Size(261, 22);
+            this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem.Text = "Mẫu nhập excel của phần mềm";
+            this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem.Click += new global::System.EventHandler(this.mẫuNhậpExcelCủaPhầnMềmToolStripMenuItem_Click);
             // 
             // txtTienChuaThue
             // 
@@ -1340,7 +1353,7 @@ namespace BanLe
             this.customGridKhoanMuc.TabIndex = 2008;
             this.customGridKhoanMuc.TabStop = false;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += new CustomControls.CustomGrid.OnRequireShowThongTinTonKhoHandler(this.customGridKhoanMuc_RequireShowThongTinTonKho);
-            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.cmbMaHang_RequireHideThongTinTonKho);
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.customGridKhoanMuc_RequireHideThongTinTonKho);
             this.customGridKhoanMuc.XoaKhoanMuc += new CustomControls.CustomGrid.OnXoaKhoanMucHandler(this.customGridKhoanMuc_XoaKhoanMuc);
             // 
             // cmbMaHang

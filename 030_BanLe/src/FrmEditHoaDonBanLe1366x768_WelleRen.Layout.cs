@@ -457,6 +457,7 @@ namespace BanLe
             this.txtSoTienKhachDua.Size = new global::System.Drawing.Size(200, 36);
             this.txtSoTienKhachDua.TabIndex = 2036;
             this.txtSoTienKhachDua.EditValueChanged += new global::System.EventHandler(this.txtSoTienKhachDua_EditValueChanged);
+            this.txtSoTienKhachDua.MouseClick += new global::System.Windows.Forms.MouseEventHandler(this.txtSoTienKhachDua_MouseClick);
             // 
             // label12
             // 
@@ -858,6 +859,7 @@ namespace BanLe
             this.customGridKhoanMuc.TabStop = false;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += new CustomControls.CustomGrid.OnRequireShowThongTinTonKhoHandler(this.customGridKhoanMuc_RequireShowThongTinTonKho);
             this.customGridKhoanMuc.XoaKhoanMuc += new CustomControls.CustomGrid.OnXoaKhoanMucHandler(this.customGridKhoanMuc_XoaKhoanMuc);
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.customGridKhoanMuc_RequireHideThongTinTonKho);
             // 
             // cmbMaHang
             // 
@@ -888,6 +890,7 @@ namespace BanLe
             this.cmbMaHang.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbMaHang_RequireShowThongTinTonKho);
             this.cmbMaHang.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbMaHang_EditValueChanged);
             this.cmbMaHang.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cmbMaHang_KeyPress);
+            this.cmbMaHang.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbMaHang_RequireHideThongTinTonKho);
             // 
             // divider1
             // 
@@ -1063,6 +1066,7 @@ namespace BanLe
             this.btnLuuAnh.Click += this.btnLuuAnh_Click;
             this.cmbSoHoSokhamBenh.EditValueChanged += this.cmbSoHoSokhamBenh_EditValueChanged;
             this.Load += this.FrmEditHoaDonBanLe1366x768_WelleRen_Load;
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.FrmEditHoaDonBanLe_FormClosing);
             this.btnClose.Click += this.btnClose_Click;
             this.btnMoFormPhu.Click += this.btnMoFormPhu_Click;
             this.btnSinhSoHoaDonNew.Click += this.btnSinhSoHoaDonNew_Click;

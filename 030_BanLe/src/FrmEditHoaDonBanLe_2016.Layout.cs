@@ -892,6 +892,7 @@ namespace BanLe
             this.customGridKhoanMuc.TabStop = false;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += new CustomControls.CustomGrid.OnRequireShowThongTinTonKhoHandler(this.customGridKhoanMuc_RequireShowThongTinTonKho);
             this.customGridKhoanMuc.XoaKhoanMuc += new CustomControls.CustomGrid.OnXoaKhoanMucHandler(this.customGridKhoanMuc_XoaKhoanMuc);
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.customGridKhoanMuc_RequireHideThongTinTonKho);
             // 
             // cmbMaHang
             // 
@@ -922,6 +923,7 @@ namespace BanLe
             this.cmbMaHang.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbMaHang_RequireShowThongTinTonKho);
             this.cmbMaHang.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbMaHang_EditValueChanged);
             this.cmbMaHang.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cmbMaHang_KeyPress);
+            this.cmbMaHang.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbMaHang_RequireHideThongTinTonKho);
             // 
             // divider1
             // 
@@ -1035,6 +1037,8 @@ namespace BanLe
             this.flowBoSung.Controls.Add(this.labelTimKiem);
             this.cmbTimKiemHangHoa = new global::CustomControls.MultiSearchDropDown();
             this.cmbTimKiemHangHoa.Name = "cmbTimKiemHangHoa";
+            this.cmbTimKiemHangHoa.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbTimKiemHangHoa_RequireShowThongTinTonKho);
+            this.cmbTimKiemHangHoa.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbTimKiemHangHoa_RequireHideThongTinTonKho);
             this.flowBoSung.Controls.Add(this.cmbTimKiemHangHoa);
             this.btnNhanTraLai = new global::DevExpress.XtraEditors.SimpleButton();
             this.btnNhanTraLai.Name = "btnNhanTraLai";

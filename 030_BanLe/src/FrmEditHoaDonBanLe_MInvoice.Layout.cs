@@ -1255,6 +1255,7 @@ namespace BanLe
             this.customGridKhoanMuc.TabStop = false;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += new CustomControls.CustomGrid.OnRequireShowThongTinTonKhoHandler(this.customGridKhoanMuc_RequireShowThongTinTonKho);
             this.customGridKhoanMuc.XoaKhoanMuc += new CustomControls.CustomGrid.OnXoaKhoanMucHandler(this.customGridKhoanMuc_XoaKhoanMuc);
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.customGridKhoanMuc_RequireHideThongTinTonKho);
             // 
             // cmbMaHang
             // 
@@ -1285,6 +1286,7 @@ namespace BanLe
             this.cmbMaHang.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbMaHang_RequireShowThongTinTonKho);
             this.cmbMaHang.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbMaHang_EditValueChanged);
             this.cmbMaHang.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cmbMaHang_KeyPress);
+            this.cmbMaHang.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbMaHang_RequireHideThongTinTonKho);
             // 
             // divider1
             // 
@@ -1436,6 +1438,8 @@ namespace BanLe
             this.flowBoSung.Name = "flowBoSung";
             this.Controls.Add(this.flowBoSung);
             this.cmbDoiTuong.EditValueChanged += this.cmbDoiTuong_EditValueChanged;
+            this.Load += new global::System.EventHandler(this.FrmEditHoaDonBanLe_Invoice_Load);
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.FrmEditHoaDonBanLe_Invoice_FormClosing);
         }
     }
 }

@@ -838,6 +838,7 @@ namespace BanLe
             this.customGridKhoanMuc.TabStop = false;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += new CustomControls.CustomGrid.OnRequireShowThongTinTonKhoHandler(this.customGridKhoanMuc_RequireShowThongTinTonKho);
             this.customGridKhoanMuc.XoaKhoanMuc += new CustomControls.CustomGrid.OnXoaKhoanMucHandler(this.customGridKhoanMuc_XoaKhoanMuc);
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.customGridKhoanMuc_RequireHideThongTinTonKho);
             // 
             // cmbMaHang
             // 
@@ -868,6 +869,7 @@ namespace BanLe
             this.cmbMaHang.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbMaHang_RequireShowThongTinTonKho);
             this.cmbMaHang.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbMaHang_EditValueChanged);
             this.cmbMaHang.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cmbMaHang_KeyPress);
+            this.cmbMaHang.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbMaHang_RequireHideThongTinTonKho);
             // 
             // divider1
             // 
@@ -965,6 +967,8 @@ namespace BanLe
             this.flowBoSung.Controls.Add(this.labelTimKiem);
             this.cmbTimKiemHangHoa = new MultiSearchDropDown();
             this.cmbTimKiemHangHoa.Name = "cmbTimKiemHangHoa";
+            this.cmbTimKiemHangHoa.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbTimKiemHangHoa_RequireShowThongTinTonKho);
+            this.cmbTimKiemHangHoa.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbTimKiemHangHoa_RequireHideThongTinTonKho);
             this.flowBoSung.Controls.Add(this.cmbTimKiemHangHoa);
             this.btnThemKhachHang = new SimpleButton();
             this.btnThemKhachHang.Name = "btnThemKhachHang";
@@ -975,6 +979,9 @@ namespace BanLe
             this.btnTimTheThanhVien = new SimpleButton();
             this.btnTimTheThanhVien.Name = "btnTimTheThanhVien";
             this.flowBoSung.Controls.Add(this.btnTimTheThanhVien);
+            this.groupControlTheThanhVien = new GroupControl();
+            this.groupControlTheThanhVien.Name = "groupControlTheThanhVien";
+            this.flowBoSung.Controls.Add(this.groupControlTheThanhVien);
             this.lblMaThe = new Label();
             this.lblMaThe.Name = "lblMaThe";
             this.flowBoSung.Controls.Add(this.lblMaThe);
@@ -1025,6 +1032,8 @@ namespace BanLe
             this.btnNewTheThanhVien.Click += this.btnNewTheThanhVien_Click;
             this.txtTheThanhVienPassword.KeyUp += this.txtTheThanhVienPassword_KeyUp;
             this.chkTruDiemTichLuy.CheckedChanged += this.chkTruDiemTichLuy_CheckedChanged;
+            this.Load += new global::System.EventHandler(this.FrmEditHoaDonBanLe_Load);
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.FrmEditHoaDonBanLe_FormClosing);
         }
     }
 }

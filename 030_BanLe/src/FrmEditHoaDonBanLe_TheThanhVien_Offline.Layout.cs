@@ -885,6 +885,7 @@ namespace BanLe
             this.customGridKhoanMuc.TabStop = false;
             this.customGridKhoanMuc.RequireShowThongTinTonKho += new CustomControls.CustomGrid.OnRequireShowThongTinTonKhoHandler(this.customGridKhoanMuc_RequireShowThongTinTonKho);
             this.customGridKhoanMuc.XoaKhoanMuc += new CustomControls.CustomGrid.OnXoaKhoanMucHandler(this.customGridKhoanMuc_XoaKhoanMuc);
+            this.customGridKhoanMuc.RequireHideThongTinTonKho += new CustomControls.CustomGrid.RequireHideThongTinTonKhoHandler(this.customGridKhoanMuc_RequireHideThongTinTonKho);
             // 
             // cmbMaHang
             // 
@@ -915,6 +916,7 @@ namespace BanLe
             this.cmbMaHang.RequireShowThongTinTonKho += new CustomControls.MultiSearchDropDown.OnRequireShowThongTinTonKhoHandler(this.cmbMaHang_RequireShowThongTinTonKho);
             this.cmbMaHang.EditValueChanged += new CustomControls.MultiSearchDropDown.OnEditValueChanged(this.cmbMaHang_EditValueChanged);
             this.cmbMaHang.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cmbMaHang_KeyPress);
+            this.cmbMaHang.RequireHideThongTinTonKho += new CustomControls.MultiSearchDropDown.RequireHideThongTinTonKhoHandler(this.cmbMaHang_RequireHideThongTinTonKho);
             // 
             // divider1
             // 
@@ -1081,6 +1083,8 @@ namespace BanLe
             this.btnNewTheThanhVien.Click += this.btnNewTheThanhVien_Click;
             this.txtTheThanhVienPassword.KeyUp += this.txtTheThanhVienPassword_KeyUp;
             this.chkTruDiemTichLuy.CheckedChanged += this.chkTruDiemTichLuy_CheckedChanged;
+            this.Load += new global::System.EventHandler(this.FrmEditHoaDonBanLe_Load);
+            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.FrmEditHoaDonBanLe_FormClosing);
         }
     }
 }

@@ -1437,8 +1437,6 @@ namespace BanLe
             this.flowBoSung.Name = "flowBoSung";
             this.Controls.Add(this.flowBoSung);
             this.cmbDoiTuong.EditValueChanged += this.cmbDoiTuong_EditValueChanged;
-            this.Load += new global::System.EventHandler(this.FrmEditHoaDonBanLe_Invoice_Load);
-            this.FormClosing += new global::System.Windows.Forms.FormClosingEventHandler(this.FrmEditHoaDonBanLe_Invoice_FormClosing);
         }
     }
 }

@@ -13,7 +13,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
@@ -24,11 +23,6 @@ namespace Tests
 {
     public class AccountingTests
     {
-        static Guid Account(string soHieu)
-        {
-            return DanhMucTaiKhoan.Instance.GetBySoHieu(soHieu).ID;
-        }
-
         /// <summary>Runs a user action, recording the dialogs it opens; message boxes are answered Yes, other dialogs
         /// OK, except a dialog of type T, which fillIn fills in and confirms as a user would.</summary>
         static List<string> Answering<T>(Action action, Action<T> fillIn) where T : Form
@@ -93,14 +87,12 @@ namespace Tests
         [Fact]
         public void JournalVoucherIsPostedShownInTheBIScreensAndThePeriodIsClosed()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Config.NamTaiChinh = DateTime.Now.Year;
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            Program.LogInAsAdministratorThisYear();
+            Guid khachLe = Db.WalkInCustomer();
             // Two days ago, so that closing the books just after it leaves today's vouchers of other jobs open.
             DateTime ngay = DateTime.Now.Date.AddDays(-2).AddHours(9);
 
-            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuKeToan").ID);
+            ChungTu phieu = Program.NewVoucher("PhieuKeToan");
             string so;
             using (var f = new KeToanTongHop.FrmEditPhieuKeToan(phieu))
             {
@@ -117,8 +109,8 @@ namespace Tests
                     {
                         view.AddNewRow();
                         int row = view.FocusedRowHandle;
-                        view.SetRowCellValue(row, "TaiKhoan1ID", Account((string)line[0]));
-                        view.SetRowCellValue(row, "TaiKhoan2ID", Account((string)line[1]));
+                        view.SetRowCellValue(row, "TaiKhoan1ID", Db.Account((string)line[0]));
+                        view.SetRowCellValue(row, "TaiKhoan2ID", Db.Account((string)line[1]));
                         view.SetRowCellValue(row, "Value1", line[2]);
                         view.UpdateCurrentRow();
                     }));
@@ -132,9 +124,9 @@ namespace Tests
             Assert.Equal(620000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienQD FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
             Assert.Equal(500000m, Convert.ToDecimal(Db.Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
-                "@ID", id, "@No", Account("1111"), "@Co", Account("5111"))));
+                "@ID", id, "@No", Db.Account("1111"), "@Co", Db.Account("5111"))));
             Assert.Equal(120000m, Convert.ToDecimal(Db.Scalar("SELECT GiaTri FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @No AND TaiKhoanCoID = @Co",
-                "@ID", id, "@No", Account("642"), "@Co", Account("1111"))));
+                "@ID", id, "@No", Db.Account("642"), "@Co", Db.Account("1111"))));
 
             // The BI screens, for the voucher's day.
             using (var f = ShowForDay(new BI.SoQuyTienMat.FrmNhatKyThuTien(), ngay))
@@ -190,9 +182,9 @@ namespace Tests
             }
             Guid thoiDiemID = (Guid)Db.Scalar("SELECT ID FROM ThoiDiemKhoaSo WHERE ThoiDiem = @T AND ThucHienChotSoDu = 1", "@T", khoaSo);
             Assert.Equal(380000m, Convert.ToDecimal(Db.Scalar("SELECT DuNo - DuCo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
-                "@K", thoiDiemID, "@TK", Account("1111"))));
+                "@K", thoiDiemID, "@TK", Db.Account("1111"))));
             Assert.Equal(500000m, Convert.ToDecimal(Db.Scalar("SELECT DuCo - DuNo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
-                "@K", thoiDiemID, "@TK", Account("5111"))));
+                "@K", thoiDiemID, "@TK", Db.Account("5111"))));
             Assert.Equal(khoaSo, DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
 
             // The closing screen shows the new closing point with its balances.
@@ -200,7 +192,7 @@ namespace Tests
             {
                 Quiet(Answering(list.Show));
                 var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "grdSoDuTaiKhoan").MainView;
-                int row = Enumerable.Range(0, view.DataRowCount).Single(h => (Guid)view.GetRowCellValue(h, "TaiKhoanID") == Account("1111"));
+                int row = Enumerable.Range(0, view.DataRowCount).Single(h => (Guid)view.GetRowCellValue(h, "TaiKhoanID") == Db.Account("1111"));
                 Assert.Equal(380000m, Convert.ToDecimal(view.GetRowCellValue(row, "DuNo")));
             }
 

@@ -10,7 +10,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
@@ -21,20 +20,6 @@ namespace Tests
 {
     public class CashAndWarehouseTests
     {
-        /// <summary>Logs in as the administrator and works in this year's books (another job may have moved the
-        /// financial year of the shared test database; voucher numbers are counted per financial year).</summary>
-        static void Start()
-        {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Config.NamTaiChinh = DateTime.Now.Year;
-        }
-
-        static Guid Account(string soHieu)
-        {
-            return (Guid)DanhMucTaiKhoan.GetAll().DataView.Table.Select("SoHieu = '" + soHieu + "'")[0]["ID"];
-        }
-
         static void AddLine(GridView view, params object[] fieldsAndValues)
         {
             Assert.Empty(Answering(() => Ui.AddLine(view, fieldsAndValues)));
@@ -82,6 +67,16 @@ namespace Tests
             return Answering(() => ((Button)Ui.Find<Control>(f, button)).PerformClick());
         }
 
+        /// <summary>Presses "In": nothing tells of an error and a print window opens, which is closed again.</summary>
+        static void PrintsWithoutError(Form f)
+        {
+            var before = new ArrayList(Application.OpenForms);
+            Assert.Empty(Press(f, "btnPrint").Where(t => t.Contains("Lỗi") || t.Contains("Exception")));
+            Assert.Contains(Application.OpenForms.Cast<Form>(), x => !before.Contains(x));
+            foreach (Form shown in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
+                shown.Close();
+        }
+
         /// <summary>Opens the voucher from its list screen (the list's Open button) and returns the edit form shown.</summary>
         static T ReopenFromList<T>(Form list, string so) where T : Form
         {
@@ -98,7 +93,7 @@ namespace Tests
         [Fact]
         public void CashReceiptAndPaymentOfTwoLinesArePostedListedReopenedAndPrinted()
         {
-            Start();
+            Program.LogInAsAdministratorThisYear();
             // the receipt takes the cash in (cash account debited), the payment, as the menu opens it, pays it out
             CashVoucher("PhieuThu", "thu", "TaiKhoanNoID", p => new QuanLyQuy.FrmEditPhieuThu(p), () => new QuanLyQuy.FrmDanhSachPhieuThu(), "131", "5111");
             CashVoucher("PhieuChi", "chi", "TaiKhoanCoID", p => new QuanLyQuy.FrmEditPhieuChi(p), () => new QuanLyQuy.FrmDanhSachPhieuChi(), "331", "642");
@@ -106,15 +101,15 @@ namespace Tests
 
         static void CashVoucher<T>(string ma, string thuChi, string benTienMat, Func<ChungTu, T> open, Func<Form> openList, string tk1, string tk2) where T : Form
         {
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
-            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa(ma).ID);
+            Guid khachLe = Db.WalkInCustomer();
+            ChungTu phieu = Program.NewVoucher(ma);
             string so;
             using (var f = open(phieu))
             {
                 Assert.Empty(Answering(f.Show));
                 var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
-                AddLine(view, "TaiKhoan1ID", Account(tk1), "Value1", 150000m);
-                AddLine(view, "TaiKhoan1ID", Account(tk2), "Value1", 250000m);
+                AddLine(view, "TaiKhoan1ID", Db.Account(tk1), "Value1", 150000m);
+                AddLine(view, "TaiKhoan1ID", Db.Account(tk2), "Value1", 250000m);
                 Assert.Contains(Press(f, "btnSaveLedger"), t => t.Contains("Hãy chọn đối tượng " + thuChi));
                 Assert.Equal(Guid.Empty, phieu.ChungTuID);
 
@@ -136,40 +131,20 @@ namespace Tests
                 var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
                 Assert.Equal(2, view.DataRowCount);
                 Assert.Equal(khachLe, Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue);
-                var before = new ArrayList(Application.OpenForms);
-                Assert.Empty(Press(f, "btnPrint").Where(t => t.Contains("Lỗi") || t.Contains("Exception")));
-                Assert.Contains(Application.OpenForms.Cast<Form>(), x => !before.Contains(x));
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
-                    shown.Close();
+                PrintsWithoutError(f);
             }
-        }
-        static Guid NewGoods(string ma, string ten, decimal giaBia)
-        {
-            Guid id = Guid.NewGuid();
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, GiaBia, TrangThai) " +
-                    "SELECT @ID, @Ma, @Ten, N'Hộp', ID, @GiaBia, 1 FROM NhomVatTuHangHoa WHERE Ma = 'HH'", cn);
-                cmd.Parameters.AddWithValue("@ID", id);
-                cmd.Parameters.AddWithValue("@Ma", ma);
-                cmd.Parameters.AddWithValue("@Ten", ten);
-                cmd.Parameters.AddWithValue("@GiaBia", giaBia);
-                cmd.ExecuteNonQuery();
-            }
-            DanhMucVatTuHangHoa.Instance.LoadFromDB();
-            return id;
         }
 
         [Fact]
         public void GoodsReceiptOfTwoLinesRaisesTheStockAndIsListedReopenedAndPrinted()
         {
-            Start();
-            Guid para = NewGoods("NK-PARA", "Paracetamol 500mg", 12000m);
-            Guid amox = NewGoods("NK-AMOX", "Amoxicillin 250mg", 30000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid para = Db.NewGoods("NK-PARA", "Paracetamol 500mg", 12000m);
+            Guid amox = Db.NewGoods("NK-AMOX", "Amoxicillin 250mg", 30000m);
+            DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Guid kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
-            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
+            Guid khachLe = Db.WalkInCustomer();
+            ChungTu phieu = Program.NewVoucher("PhieuNhapKho");
             string so;
             using (var f = new QuanLyKho.FrmEditPhieuNhapKho(phieu))
             {
@@ -201,17 +176,13 @@ namespace Tests
                 var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
                 Assert.Equal(2, view.DataRowCount);
                 Assert.Equal(kho, Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKho").EditValue);
-                var before = new ArrayList(Application.OpenForms);
-                Assert.Empty(Press(f, "btnPrint").Where(t => t.Contains("Lỗi") || t.Contains("Exception")));
-                Assert.Contains(Application.OpenForms.Cast<Form>(), x => !before.Contains(x));
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
-                    shown.Close();
+                PrintsWithoutError(f);
             }
         }
         /// <summary>Puts goods into a warehouse the way a user does: a goods receipt dated an hour ago, saved and posted in its form.</summary>
         static void ReceiveGoods(Guid kho, Guid doiTuong, params object[] goodsAndQuantities)
         {
-            using (var f = new QuanLyKho.FrmEditPhieuNhapKho(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID)))
+            using (var f = new QuanLyKho.FrmEditPhieuNhapKho(Program.NewVoucher("PhieuNhapKho")))
             {
                 Assert.Empty(Answering(f.Show));
                 Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgay").DateTime = DateTime.Now.AddHours(-1);
@@ -229,14 +200,15 @@ namespace Tests
         [Fact]
         public void GoodsIssueOfTwoLinesLowersTheStockAndIsListedReopenedAndPrinted()
         {
-            Start();
-            Guid para = NewGoods("XK-PARA", "Paracetamol 500mg", 12000m);
-            Guid amox = NewGoods("XK-AMOX", "Amoxicillin 250mg", 30000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid para = Db.NewGoods("XK-PARA", "Paracetamol 500mg", 12000m);
+            Guid amox = Db.NewGoods("XK-AMOX", "Amoxicillin 250mg", 30000m);
+            DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Guid kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            Guid khachLe = Db.WalkInCustomer();
             ReceiveGoods(kho, khachLe, para, 10m, amox, 4m);
 
-            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID);
+            ChungTu phieu = Program.NewVoucher("PhieuXuatKho");
             string so;
             using (var f = new QuanLyKho.FrmEditPhieuXuatKho(phieu))
             {
@@ -265,19 +237,16 @@ namespace Tests
             using (var f = ReopenFromList<QuanLyKho.FrmEditPhieuXuatKho>(list, so))
             {
                 Assert.Equal(2, Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc.DataRowCount);
-                var before = new ArrayList(Application.OpenForms);
-                Assert.Empty(Press(f, "btnPrint").Where(t => t.Contains("Lỗi") || t.Contains("Exception")));
-                Assert.Contains(Application.OpenForms.Cast<Form>(), x => !before.Contains(x));
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
-                    shown.Close();
+                PrintsWithoutError(f);
             }
         }
         [Fact]
         public void TransferOfTwoLinesMovesTheStockAndIsListedReopenedAndPrinted()
         {
-            Start();
-            Guid para = NewGoods("CK-PARA", "Paracetamol 500mg", 12000m);
-            Guid amox = NewGoods("CK-AMOX", "Amoxicillin 250mg", 30000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid para = Db.NewGoods("CK-PARA", "Paracetamol 500mg", 12000m);
+            Guid amox = Db.NewGoods("CK-AMOX", "Amoxicillin 250mg", 30000m);
+            DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Guid khoChinh = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
             Guid khoLe = Guid.NewGuid();
             using (var cn = new SqlConnection(LocalSettings.ConnectString))
@@ -288,10 +257,10 @@ namespace Tests
                 cmd.ExecuteNonQuery();
             }
             DanhMucKho.Instance.LoadFromDB();
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            Guid khachLe = Db.WalkInCustomer();
             ReceiveGoods(khoChinh, khachLe, para, 10m, amox, 4m);
 
-            ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuChuyenKho").ID);
+            ChungTu phieu = Program.NewVoucher("PhieuChuyenKho");
             string so;
             using (var f = new QuanLyKho.FrmEditPhieuChuyenKho(phieu))
             {
@@ -320,11 +289,7 @@ namespace Tests
             using (var f = ReopenFromList<QuanLyKho.FrmEditPhieuChuyenKho>(list, so))
             {
                 Assert.Equal(2, Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc.DataRowCount);
-                var before = new ArrayList(Application.OpenForms);
-                Assert.Empty(Press(f, "btnPrint").Where(t => t.Contains("Lỗi") || t.Contains("Exception")));
-                Assert.Contains(Application.OpenForms.Cast<Form>(), x => !before.Contains(x));
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(x => !before.Contains(x)).ToList())
-                    shown.Close();
+                PrintsWithoutError(f);
             }
         }
     }

@@ -9,8 +9,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CustomSecurity;
-using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
@@ -28,13 +26,12 @@ namespace Tests
         [Fact]
         public void GoodsCatalogTakesTwoNewGoodsAndRefusesAnEmptyCode()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             var refused = new List<string>();
             using (var list = new FrmDanhMucVatTuHangHoa())
             {
                 list.Show();
-                AddThrough(list, delegate (Form f)
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), delegate (Form f)
                 {
                     Ui.Type(f, "txtMa", "");
                     Ui.Type(f, "txtTen", "Paracetamol 500mg");
@@ -45,7 +42,7 @@ namespace Tests
                     Ui.Type(f, "txtMa", "PARA500");
                     Ui.Press(f, "btnSave");
                 });
-                AddThrough(list, delegate (Form f)
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), delegate (Form f)
                 {
                     Ui.Type(f, "txtMa", "AMOX250");
                     Ui.Type(f, "txtTen", "Amoxicillin 250mg");
@@ -70,13 +67,12 @@ namespace Tests
         [Fact]
         public void PartnersCatalogTakesACustomerAndASupplier()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             using (var list = new FrmDanhMucDoiTuongNghiepVu())
             {
                 list.Show();
                 ShowPartners(list);
-                AddThrough(list, delegate (Form f)
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), delegate (Form f)
                 {
                     Ui.Type(f, "txtMa", "KH_AN");
                     Ui.Type(f, "txtTen", "Phòng khám An Bình");
@@ -84,7 +80,7 @@ namespace Tests
                     Ui.Find<DevExpress.XtraEditors.CheckEdit>(f, "chkKhachHang").Checked = true;
                     Ui.Press(f, "btnSave");
                 });
-                AddThrough(list, delegate (Form f)
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), delegate (Form f)
                 {
                     Ui.Type(f, "txtMa", "NCC_DL");
                     Ui.Type(f, "txtTen", "Công ty Dược Đà Lạt");
@@ -107,8 +103,7 @@ namespace Tests
         [Fact]
         public void GoodsAreImportedFromAnExcelSheetAndExportedAgain()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             string sheet = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls"), again = Path.ChangeExtension(sheet, ".again.xls");
             var book = new HSSFWorkbook();
             ISheet rows = book.CreateSheet("Thuoc");
@@ -130,7 +125,7 @@ namespace Tests
             {
                 list.Show();
                 // the file to read, "export again?" yes, the file to write, "open its folder?" no
-                Ui.Answer(Bars(list).Items.Cast<BarItem>().Single(i => i.Name == "barButtonImportFromExcel").PerformClick,
+                Ui.Answer(Ui.BarButton(list, "barButtonImportFromExcel").PerformClick,
                     sheet, DialogResult.Yes, again, DialogResult.No);
                 Assert.Subset(Shown(list, "Ma"), new HashSet<object> { "CEF500", "VITC" });
             }
@@ -144,35 +139,11 @@ namespace Tests
             }
         }
 
-        /// <summary>Presses the list's "new" bar button; the editor it opens modally is filled by fill.</summary>
-        static void AddThrough(Form list, Action<Form> fill)
-        {
-            bool done = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form editor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f is FrmBaseEditForm);
-                if (editor == null || done) return;
-                done = true;
-                timer.Stop();
-                fill(editor);
-            };
-            timer.Start();
-            try { Bars(list).Items.Cast<BarItem>().Single(i => i.Name == "barButtonItemNew").PerformClick(); }
-            finally { timer.Dispose(); }
-            Assert.True(done, "the new button opened no editor");
-        }
-
         static void ShowPartners(Form list)
         {
             var nav = Ui.Find<DevExpress.XtraNavBar.NavBarControl>(list, "navBarControl1");
             nav.Groups.Cast<DevExpress.XtraNavBar.NavBarGroup>().SelectMany(g => g.ItemLinks)
                 .First(l => l.Item.Name == "iDoiTac").PerformClick();
-        }
-
-        static BarManager Bars(Form list)
-        {
-            return list.Controls.OfType<BarDockControl>().Select(d => d.Manager).First(m => m != null);
         }
 
         static HashSet<object> Shown(Form list, string field)

@@ -9,9 +9,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using CustomSecurity;
-using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
 using Vouchers;
@@ -24,71 +21,33 @@ namespace Tests
         // The accounts the shipped closing rules (KetChuyen) close, parents and children.
         static readonly string[] Closed = { "511", "5111", "5112", "5113", "515", "521", "5211", "5212", "5213", "632", "6321", "635", "641", "642", "711", "811", "821", "911" };
 
-        static Guid Account(string soHieu)
-        {
-            return DanhMucTaiKhoan.Instance.GetBySoHieu(soHieu).ID;
-        }
-
         /// <summary>Debit minus credit of the account itself at the end of today, by the program's balance routine.</summary>
         static decimal Balance(string soHieu)
         {
             using (var cn = new SqlConnection(LocalSettings.ConnectString))
             {
                 cn.Open();
-                SoDuTaiKhoan sd = SoDuTaiKhoan.CalculateSoDuTheoTungTaiKhoanSauBuTru(cn.CreateCommand(), DateTime.Today.AddDays(1).AddSeconds(-1), Account(soHieu));
+                SoDuTaiKhoan sd = SoDuTaiKhoan.CalculateSoDuTheoTungTaiKhoanSauBuTru(cn.CreateCommand(), DateTime.Today.AddDays(1).AddSeconds(-1), Db.Account(soHieu));
                 return sd.DuNo - sd.DuCo;
             }
-        }
-
-        /// <summary>Enters a voucher in its form as a user does: the drop-downs and texts named, the lines; then "Lưu"
-        /// if "Ghi sổ" is not yet enabled, and "Ghi sổ". Nothing may be told to the user.</summary>
-        internal static void Post(ChungTu chungTu, Form f, object[] fields, params object[][] lines)
-        {
-            using (f)
-            {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Settle(f);
-                for (int i = 0; i < fields.Length; i += 2)
-                {
-                    if (fields[i + 1] is string) Ui.Type(f, (string)fields[i], (string)fields[i + 1]);
-                    else Ui.Find<CustomControls.MultiSearchDropDown>(f, (string)fields[i]).EditValue = fields[i + 1];
-                    Ui.Settle(f);
-                }
-                GridView view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
-                foreach (object[] line in lines) Assert.Empty(Ui.Answer(() => Ui.AddLine(view, line)));
-                Ui.Settle(f);
-                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
-                Ui.Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(chungTu.ChungTuID != Guid.Empty && told.Count == 0, f.Name + ": " + string.Join(" | ", told));
-            }
-        }
-
-        static ChungTu New(string loai)
-        {
-            return ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa(loai).ID);
         }
 
         [Fact]
         public void AutomaticClosingOfTheDayClosesRevenueCostOfGoodsAndExpensesIntoTheResult()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Config.NamTaiChinh = DateTime.Now.Year;
-            Guid ncc = Guid.NewGuid(), hang = Guid.NewGuid();
-            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, N'KC-NCC', N'Công ty Dược Kết Chuyển', '', '', 0, 1, 0, 0, 0)", "@ID", ncc);
-            Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) SELECT @ID, N'KC-HANG', N'Vitamin E 400', N'Hộp', ID, 1, 110000, 110000 FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@ID", hang);
+            Program.LogInAsAdministratorThisYear();
+            Guid ncc = Db.NewSupplier("KC-NCC", "Công ty Dược Kết Chuyển"), hang = Db.NewGoods("KC-HANG", "Vitamin E 400", 110000m, "GiaBanHienTai", 110000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            Guid khachLe = Db.WalkInCustomer();
 
             // 5 bought at 110000 less 20 % (88000), 3 sold at 110000: revenue 330000, cost of goods 264000 on 632
-            ChungTu mua = New("HoaDonMuaHang"), ban = New("HoaDonBanHang"), keToan = New("PhieuKeToan");
-            Post(mua, new MuaHang.FrmEditHoaDonMuaHang(mua), new object[] { "cmbDoiTuong", ncc }, new object[] { "VatTuHangHoa1ID", hang, "Value1", 5m, "Value8", 20m });
-            Post(ban, new BanHang.FrmEditHoaDonBanHang(ban), new object[] { "cmbDoiTuong", khachLe }, new object[] { "VatTuHangHoa1ID", hang, "Value1", 3m, "Value8", 0m });
-            Post(keToan, new KeToanTongHop.FrmEditPhieuKeToan(keToan), new object[] { "cmbDoiTuong", khachLe, "cmbLyDo", "Chi phí văn phòng" },
-                new object[] { "TaiKhoan1ID", Account("642"), "TaiKhoan2ID", Account("1111"), "Value1", 45000m });
+            ChungTu mua = Program.NewVoucher("HoaDonMuaHang"), ban = Program.NewVoucher("HoaDonBanHang"), keToan = Program.NewVoucher("PhieuKeToan");
+            Assert.Empty(Ui.Post(mua, new MuaHang.FrmEditHoaDonMuaHang(mua), new object[] { "cmbDoiTuong", ncc }, new object[] { "VatTuHangHoa1ID", hang, "Value1", 5m, "Value8", 20m }));
+            Assert.Empty(Ui.Post(ban, new BanHang.FrmEditHoaDonBanHang(ban), new object[] { "cmbDoiTuong", khachLe }, new object[] { "VatTuHangHoa1ID", hang, "Value1", 3m, "Value8", 0m }));
+            Assert.Empty(Ui.Post(keToan, new KeToanTongHop.FrmEditPhieuKeToan(keToan), new object[] { "cmbDoiTuong", khachLe, "cmbLyDo", "Chi phí văn phòng" },
+                new object[] { "TaiKhoan1ID", Db.Account("642"), "TaiKhoan2ID", Db.Account("1111"), "Value1", 45000m }));
             Assert.Equal(264000m, Convert.ToDecimal(Db.Scalar("SELECT SUM(GiaTriQuyDoi) FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @TK",
-                "@ID", ban.ChungTuID, "@TK", Account("632"))));
+                "@ID", ban.ChungTuID, "@TK", Db.Account("632"))));
 
             Dictionary<string, decimal> before = Closed.Concat(new[] { "4212" }).ToDictionary(a => a, Balance);
 
@@ -97,8 +56,7 @@ namespace Tests
             using (var list = new KeToanTongHop.FrmDanhSachPhieuKetChuyenTuDong())
             {
                 Assert.Empty(Ui.Answer(list.Show));
-                BarManager bars = list.Controls.OfType<BarDockControl>().Select(d => d.Manager).First(m => m != null);
-                Assert.Empty(Ui.Answer(bars.Items.Cast<BarItem>().Single(i => i.Name == "barButtonItemNew").PerformClick));
+                Assert.Empty(Ui.Answer(Ui.BarButton(list, "barButtonItemNew").PerformClick));
                 f = Application.OpenForms.OfType<KeToanTongHop.FrmEditPhieuKetChuyenTuDong>().Last();
             }
             using (f)

@@ -6,9 +6,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
@@ -20,16 +18,6 @@ namespace Tests
 {
     public class DesignerWiringTests
     {
-        static readonly Guid Nhom = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
-
-        static Guid Goods(string ma, string ten, decimal gia)
-        {
-            Guid id = Guid.NewGuid();
-            Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai, ChietKhauBanLe, ChietKhauBan, ChietKhauMua) VALUES (@ID, @Ma, @Ten, N'Hộp', @Nhom, 1, @Gia, @Gia, 0, 0, 0)",
-                "@ID", id, "@Ma", ma, "@Ten", ten, "@Nhom", Nhom, "@Gia", gia);
-            return id;
-        }
-
         /// <summary>The codes of the cells of the first sheet of the .xls.</summary>
         static string[] Cells(string xls)
         {
@@ -44,10 +32,9 @@ namespace Tests
         [Fact]
         public void RetailCounterExcelMenuOffersBothExportsAndEachWritesItsFile()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Goods("DW01", "Vitamin C xuất Excel", 120000m);
-            Goods("DW02", "Khẩu trang xuất Excel", 80000m);
+            Program.LogInAsAdministrator();
+            Db.NewGoods("DW01", "Vitamin C xuất Excel", 120000m, "GiaBanHienTai", 120000m, "ChietKhauBanLe", 0m, "ChietKhauBan", 0m, "ChietKhauMua", 0m);
+            Db.NewGoods("DW02", "Khẩu trang xuất Excel", 80000m, "GiaBanHienTai", 80000m, "ChietKhauBanLe", 0m, "ChietKhauBan", 0m, "ChietKhauMua", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid kho = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -57,7 +44,7 @@ namespace Tests
                 Ui.Answer(f.Show);
                 Ui.Settle(f, 12, 100);
                 foreach (string ma in new[] { "DW01", "DW02" })
-                    Ui.Answer(() => Scan(f, ma));
+                    Ui.Answer(() => Ui.Scan(f, ma));
                 Ui.Settle(f, 12, 100);
                 Ui.Type(f, "txtSoTienKhachDua", "200000");
                 Ui.Answer(() => Ui.Press(f, "btnSave"));
@@ -89,16 +76,15 @@ namespace Tests
         [Fact]
         public void SalesInvoiceCostButtonPutsThePurchaseCostOnItsLines()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Guid ncc = Guid.NewGuid();
-            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, 'NCCDW', N'Công ty Giá Vốn', '', '', 0, 1, 0, 0, 0)", "@ID", ncc);
-            Guid para = Goods("DW-PARA", "Paracetamol giá vốn", 25000m), amox = Goods("DW-AMOX", "Amoxicillin giá vốn", 40000m);
+            Program.LogInAsAdministrator();
+            Guid ncc = Db.NewSupplier("NCCDW", "Công ty Giá Vốn");
+            Guid para = Db.NewGoods("DW-PARA", "Paracetamol giá vốn", 25000m, "GiaBanHienTai", 25000m, "ChietKhauBanLe", 0m, "ChietKhauBan", 0m, "ChietKhauMua", 0m);
+            Guid amox = Db.NewGoods("DW-AMOX", "Amoxicillin giá vốn", 40000m, "GiaBanHienTai", 40000m, "ChietKhauBanLe", 0m, "ChietKhauBan", 0m, "ChietKhauMua", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            Guid khachLe = Db.WalkInCustomer();
 
             // the sale is entered before the goods' purchase: its lines have no cost yet
-            using (var f = new BanHang.FrmEditHoaDonBanHang(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID)))
+            using (var f = new BanHang.FrmEditHoaDonBanHang(Program.NewVoucher("HoaDonBanHang")))
             {
                 Ui.Answer(f.Show);
                 Ui.Settle(f);
@@ -109,7 +95,7 @@ namespace Tests
                 Ui.Settle(f);
 
                 // then bought: 10 x 25000 less 20 % and 5 x 40000 less 25 %, so they cost 20000 and 30000
-                ChungTu mua = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
+                ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
                 using (var m = new MuaHang.FrmEditHoaDonMuaHang(mua))
                 {
                     Ui.Answer(m.Show);
@@ -131,19 +117,6 @@ namespace Tests
                 Assert.Equal(20000m, lines.Select("VatTuHangHoa1ID = '" + para + "'").Single()["Value2"]);
                 Assert.Equal(30000m, lines.Select("VatTuHangHoa1ID = '" + amox + "'").Single()["Value2"]);
                 Ui.Answer(f.Close, DialogResult.No);
-            }
-        }
-
-        // A barcode scanner types the code's characters into the focused code box, then Enter.
-        static void Scan(Form f, string code)
-        {
-            TextBox box = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbMaHang").popupList.MaskBox;
-            box.Focus();
-            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (char c in code + "\r")
-            {
-                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
-                Application.DoEvents();
             }
         }
     }

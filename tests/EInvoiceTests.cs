@@ -9,11 +9,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
@@ -27,11 +25,9 @@ namespace Tests
         [Fact]
         public void EInvoicesAreNumberedInTheirSeriesPrintedUpdatedAndListed()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            foreach (var h in new[] { Tuple.Create("HDDT01", "Khẩu trang y tế", 120000m), Tuple.Create("HDDT02", "Nước muối sinh lý", 80000m) })
-                Db.Scalar(@"INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, GiaBia, ChietKhauBanLe, TrangThai, NhomVatTuHangHoaID)
-SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@ID", Guid.NewGuid(), "@Ma", h.Item1, "@Ten", h.Item2, "@GiaBia", h.Item3);
+            Program.LogInAsAdministrator();
+            Db.NewGoods("HDDT01", "Khẩu trang y tế", 120000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("HDDT02", "Nước muối sinh lý", 80000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
             string link = Config.LinkAPIINvoice, user = LocalSettings.UserNameInvoice, pass = LocalSettings.PasswordInvoice;
@@ -120,17 +116,8 @@ SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE M
         // Goods scanned by code into the counter's code box (keys as a scanner sends them), then "Lưu".
         static void Sell(Form f, params string[] codes)
         {
-            var box = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbMaHang").popupList.MaskBox;
-            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (string code in codes)
-            {
-                box.Focus();
-                foreach (char c in code + "\r")
-                {
-                    wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
-                    Application.DoEvents();
-                }
-            }
+                Ui.Scan(f, code);
             Ui.Settle(f, 12, 100);
             Assert.Empty(Ui.Press(f, "btnSave"));
             Ui.Settle(f, 12, 100);

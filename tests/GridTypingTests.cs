@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using CustomSecurity;
 using GeneralLibs;
 using Lists;
 using Vouchers;
@@ -23,33 +22,14 @@ namespace Tests
         [Fact]
         public void PurchaseInvoiceLinesTypedWithTheKeyboardAreAllSaved()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Guid ncc = Guid.NewGuid(), nhom = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
-            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, 'NCCGT', N'Công ty Dược Gõ Phím', '', '', 0, 1, 0, 0, 0)", "@ID", ncc);
-            foreach (var h in new[] { Tuple.Create("GT-PARA", "Paracetamol gõ phím", 25000m), Tuple.Create("GT-AMOX", "Amoxicillin gõ phím", 40000m) })
-                Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (NEWID(), @Ma, @Ten, N'Hộp', @Nhom, 1, @Gia, @Gia)",
-                    "@Ma", h.Item1, "@Ten", h.Item2, "@Nhom", nhom, "@Gia", h.Item3);
+            Program.LogInAsAdministrator();
+            Guid ncc = Db.NewSupplier("NCCGT", "Công ty Dược Gõ Phím");
+            Db.NewGoods("GT-PARA", "Paracetamol gõ phím", 25000m, "GiaBanHienTai", 25000m);
+            Db.NewGoods("GT-AMOX", "Amoxicillin gõ phím", 40000m, "GiaBanHienTai", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
 
-            ChungTu hoaDon = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
-            using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
-            {
-                Ui.Answer(f.Show);
-                Ui.Settle(f);
-                f.cmbDoiTuong.EditValue = ncc;
-                // numbers of its own, so the numbers the program proposes to other invoices stay as they were
-                Ui.Type(f, "txtSo", "GT-HDM-0001");
-                Ui.Type(f, "txtSoPhieu", "GT-PNK-0001");
-                f.customGridKhoanMuc.gridControlKhoanMuc.Focus();
-                // goods code, lot, expiry, quantity, list price, discount %: 10 x 25000 less 20 %, then 5 x 40000 less 25 %
-                Keyboard.Key(f, Keys.Down);
-                Keyboard.Cells(f, "GT-PARA", "", "", "10", "", "20");
-                Keyboard.Key(f, Keys.Down);
-                Keyboard.Cells(f, "GT-AMOX", "", "", "5", "", "25");
-                var told = Ui.Press(f, "btnSaveLedger");
-                Assert.True(hoaDon.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
+            // goods code, lot, expiry, quantity, list price, discount %: 10 x 25000 less 20 %, then 5 x 40000 less 25 %
+            ChungTu hoaDon = Ui.TypePurchaseInvoice(ncc, "GT-HDM-0001", "GT-PNK-0001", new[] { "GT-PARA", "", "", "10", "", "20" }, new[] { "GT-AMOX", "", "", "5", "", "25" });
             Assert.Equal(350000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", hoaDon.ChungTuID)));
             Assert.Equal(15m, Convert.ToDecimal(Db.Scalar("SELECT SUM(k.Value1) FROM KhoanMucChungTu k JOIN ChungTu c ON c.ChungTuID = k.ChungTuID WHERE c.ChungTuGocID = @ID", "@ID", hoaDon.ChungTuID)));
         }

@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using BarCode;
 using CustomControls;
-using CustomSecurity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
@@ -145,23 +144,9 @@ JOIN VatTuHangHoa h ON h.ID = k.VatTuHangHoa1ID WHERE c.So = @Ma AND c.LoaiChung
         // Logs in and adds two goods in use (codes prefix01, prefix02; price 100000 and 90000).
         static void Start(string prefix)
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            using (var con = new SqlConnection(LocalSettings.ConnectString))
-            {
-                con.Open();
-                for (int i = 1; i <= 2; i++)
-                {
-                    SqlCommand cmd = con.CreateCommand();
-                    cmd.CommandText = @"INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, GiaBia, TrangThai, NhomVatTuHangHoaID)
-SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 1, ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'";
-                    cmd.Parameters.AddWithValue("@ID", Guid.NewGuid());
-                    cmd.Parameters.AddWithValue("@Ma", prefix + "0" + i);
-                    cmd.Parameters.AddWithValue("@Ten", "Hàng " + prefix + " " + i);
-                    cmd.Parameters.AddWithValue("@GiaBia", i == 1 ? 100000m : 90000m);
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            Program.LogInAsAdministrator();
+            Db.NewGoods(prefix + "01", "Hàng " + prefix + " 1", 100000m);
+            Db.NewGoods(prefix + "02", "Hàng " + prefix + " 2", 90000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
         }
 

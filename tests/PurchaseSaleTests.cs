@@ -7,12 +7,10 @@
 // (BanHang.FrmEditHangBanTraLai): the postings and stock of each return reverse that part.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
@@ -30,46 +28,17 @@ namespace Tests
                 "WHERE b.ChungTuID = @ID AND n.SoHieu LIKE @No AND c.SoHieu LIKE @Co", "@ID", chungTu, "@No", no, "@Co", co));
         }
 
-        /// <summary>Enters one returned line as a user does: the partner, the line, "Lưu" while "Ghi sổ" is not yet enabled, then "Ghi sổ".</summary>
-        static void PostReturn(Form f, ChungTu traLai, Guid doiTuong, Guid hang, decimal soLuong, decimal chietKhau)
-        {
-            using (f)
-            {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = doiTuong;
-                Ui.Settle(f);
-                Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", soLuong, "Value8", chietKhau);
-                Ui.Settle(f);
-                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
-                Ui.Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(traLai.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
-        }
-
-        static decimal Stock(Guid hang)
-        {
-            return TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddHours(1), hang).SoLuong;
-        }
-
         [Fact]
         public void PurchaseAndSalesInvoicesArePostedReopenedPrintedAndEachReturnReversesItsLine()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             // the supplier and two goods the invoices need (the catalogs start empty)
-            Guid ncc = Guid.NewGuid(), para = Guid.NewGuid(), amox = Guid.NewGuid();
-            Guid nhomHangHoa = new Guid("3CF8E5A3-D082-5E30-AF31-B3CE789CB05D");
-            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ten, '', '', 0, 1, 0, 0, 0)",
-                "@ID", ncc, "@Ma", "NCCPS", "@Ten", "Công ty Dược An Phát");
-            foreach (var h in new[] { Tuple.Create(para, "PS-PARA", "Paracetamol 500mg", 25000m), Tuple.Create(amox, "PS-AMOX", "Amoxicillin 250mg", 40000m) })
-                Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) VALUES (@ID, @Ma, @Ten, N'Hộp', @Nhom, 1, @GiaBia, @GiaBia)",
-                    "@ID", h.Item1, "@Ma", h.Item2, "@Ten", h.Item3, "@Nhom", nhomHangHoa, "@GiaBia", h.Item4);
+            Guid ncc = Db.NewSupplier("NCCPS", "Công ty Dược An Phát");
+            Guid para = Db.NewGoods("PS-PARA", "Paracetamol 500mg", 25000m, "GiaBanHienTai", 25000m), amox = Db.NewGoods("PS-AMOX", "Amoxicillin 250mg", 40000m, "GiaBanHienTai", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
 
             // purchase: 10 x 25000 less 20 % and 5 x 40000 less 25 % (lines are bought by quantity and discount off the list price)
-            ChungTu hoaDon = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
+            ChungTu hoaDon = Program.NewVoucher("HoaDonMuaHang");
             string so;
             using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
             {
@@ -91,8 +60,8 @@ namespace Tests
             Guid phieuNhap = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", id, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuNhap)));
             Assert.Equal(350000m, Convert.ToDecimal(Db.Scalar("SELECT SUM(GiaTriQuyDoi) FROM ButToan WHERE ChungTuID = @ID", "@ID", id)));
-            Assert.Equal(10m, Stock(para));
-            Assert.Equal(5m, Stock(amox));
+            Assert.Equal(10m, Db.Stock(para));
+            Assert.Equal(5m, Db.Stock(amox));
 
             // reopened as the program opens a voucher by its ID (ReportGenerators.OpenFormChungTu)
             var danhSach = new DanhSachChungTu();
@@ -113,51 +82,38 @@ namespace Tests
             }
 
             // sale to the walk-in customer: 4 x 25000 and 2 x 40000 less 10 %
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
-            ChungTu banHang = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID);
-            using (var f = new BanHang.FrmEditHoaDonBanHang(banHang))
-            {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
-                Ui.Settle(f);
-                GridView view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
-                Ui.AddLine(view, "VatTuHangHoa1ID", para, "Value1", 4m, "Value8", 0m);
-                Ui.AddLine(view, "VatTuHangHoa1ID", amox, "Value1", 2m, "Value8", 10m);
-                Ui.Settle(f);
-                // on a new sales invoice "Ghi sổ" is enabled only once it is saved ("Lưu")
-                var told = Ui.Press(f, "btnSave");
-                Ui.Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(banHang.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
+            Guid khachLe = Db.WalkInCustomer();
+            ChungTu banHang = Program.NewVoucher("HoaDonBanHang");
+            // on a new sales invoice "Ghi sổ" is enabled only once it is saved ("Lưu")
+            Ui.Post(banHang, new BanHang.FrmEditHoaDonBanHang(banHang), new object[] { "cmbDoiTuong", khachLe },
+                new object[] { "VatTuHangHoa1ID", para, "Value1", 4m, "Value8", 0m }, new object[] { "VatTuHangHoa1ID", amox, "Value1", 2m, "Value8", 10m });
             Assert.Equal(172000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banHang.ChungTuID)));
             Guid phieuXuat = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE ChungTuGocID = @ID AND LoaiChungTuID = @Loai", "@ID", banHang.ChungTuID, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID);
             Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", phieuXuat)));
             // revenue at the sale price, cost of goods at the purchase price (4 x 20000 + 2 x 30000)
             Assert.Equal(172000m, Posted(banHang.ChungTuID, "%", "511%"));
             Assert.Equal(140000m, Posted(banHang.ChungTuID, "632%", "%"));
-            Assert.Equal(6m, Stock(para));
-            Assert.Equal(3m, Stock(amox));
+            Assert.Equal(6m, Db.Stock(para));
+            Assert.Equal(3m, Db.Stock(amox));
 
             // one line returned to the supplier (MuaHang.FrmEditHangMuaTraLai): 2 x Paracetamol at the bought price
-            ChungTu traLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangMuaTraLai").ID);
-            PostReturn(new MuaHang.FrmEditHangMuaTraLai(traLai), traLai, ncc, para, 2m, 20m);
+            ChungTu traLai = Program.NewVoucher("HangMuaTraLai");
+            Ui.Post(traLai, new MuaHang.FrmEditHangMuaTraLai(traLai), new object[] { "cmbDoiTuong", ncc }, new object[] { "VatTuHangHoa1ID", para, "Value1", 2m, "Value8", 20m });
             // the returned part is reversed: payable 331 debited, stock 156x credited by 2 x 20000, stock of that line down by 2
             Assert.Equal(40000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", traLai.ChungTuID)));
             Assert.Equal(40000m, Posted(traLai.ChungTuID, "331", "156%"));
-            Assert.Equal(4m, Stock(para));
-            Assert.Equal(3m, Stock(amox));
+            Assert.Equal(4m, Db.Stock(para));
+            Assert.Equal(3m, Db.Stock(amox));
 
             // one sold line brought back by the customer (BanHang.FrmEditHangBanTraLai, as the menu opens it): 1 x Amoxicillin less 10 %
-            ChungTu banTraLai = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HangBanTraLai").ID);
-            PostReturn(new BanHang.FrmEditHangBanTraLai(banTraLai), banTraLai, khachLe, amox, 1m, 10m);
+            ChungTu banTraLai = Program.NewVoucher("HangBanTraLai");
+            Ui.Post(banTraLai, new BanHang.FrmEditHangBanTraLai(banTraLai), new object[] { "cmbDoiTuong", khachLe }, new object[] { "VatTuHangHoa1ID", amox, "Value1", 1m, "Value8", 10m });
             // the returned part is reversed: the sale of 36000 undone (511 debited, 131 credited), the goods back in stock at their cost (30000: 156x debited, 632 credited)
             Assert.Equal(36000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", banTraLai.ChungTuID)));
             Assert.Equal(36000m, Posted(banTraLai.ChungTuID, "511%", "131"));
             Assert.Equal(30000m, Posted(banTraLai.ChungTuID, "156%", "632%"));
-            Assert.Equal(4m, Stock(para));
-            Assert.Equal(4m, Stock(amox));
+            Assert.Equal(4m, Db.Stock(para));
+            Assert.Equal(4m, Db.Stock(amox));
         }
     }
 }

@@ -11,10 +11,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using CustomSecurity;
-using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
-using GeneralLibs;
 using Lists;
 using Vouchers;
 using Xunit;
@@ -23,45 +20,6 @@ namespace Tests
 {
     public class PurchasingTests
     {
-        static void Start()
-        {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Config.NamTaiChinh = DateTime.Now.Year;
-        }
-
-        static Guid NewGoods(string ma, string ten, decimal giaBia)
-        {
-            Guid id = Guid.NewGuid();
-            Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, GiaBia, TrangThai) SELECT @ID, @Ma, @Ten, N'Hộp', ID, @GiaBia, 1 FROM NhomVatTuHangHoa WHERE Ma = 'HH'",
-                "@ID", id, "@Ma", ma, "@Ten", ten, "@GiaBia", giaBia);
-            return id;
-        }
-
-        static Guid NewSupplier(string ma, string ten)
-        {
-            Guid id = Guid.NewGuid();
-            Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ten, N'', N'', 0, 1, 0, 0, 0)",
-                "@ID", id, "@Ma", ma, "@Ten", ten);
-            return id;
-        }
-
-        static decimal Stock(Guid hang)
-        {
-            return TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddHours(1), hang).SoLuong;
-        }
-
-        /// <summary>A bar button of a list screen (voucher list or catalog), by its designer name.</summary>
-        static BarItem Bar(Form list, string name)
-        {
-            for (Type t = list.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (f != null) return (BarItem)f.GetValue(list);
-            }
-            throw new MissingFieldException(list.GetType().Name, name);
-        }
-
         /// <summary>Presses a bar button, answering the dialogs it opens; returns the form of type T it opened.</summary>
         static T Opened<T>(Action press) where T : Form
         {
@@ -90,17 +48,17 @@ namespace Tests
         [Fact]
         public void PurchaseOrderOfTwoGoodsIsSavedListedReopenedAndPrintedWithItsPricesTotalAndSupplier()
         {
-            Start();
-            Guid ncc = NewSupplier("DH-NCC", "Công ty Dược Phúc Hưng");
-            Guid para = NewGoods("DH-PARA", "Paracetamol 500mg", 25000m), amox = NewGoods("DH-AMOX", "Amoxicillin 250mg", 40000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid ncc = Db.NewSupplier("DH-NCC", "Công ty Dược Phúc Hưng");
+            Guid para = Db.NewGoods("DH-PARA", "Paracetamol 500mg", 25000m), amox = Db.NewGoods("DH-AMOX", "Amoxicillin 250mg", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             string so;
             using (var list = new MuaHang.FrmDanhSachPhieuDatHang())
             {
                 Assert.Empty(Ui.Answer(list.Show));
-                Assert.True(Bar(list, "barButtonItemNew").Enabled);
+                Assert.True(Ui.BarButton(list, "barButtonItemNew").Enabled);
                 // 10 x 25000 less 20 % and 5 x 40000: the price comes from the goods' list price
-                using (var f = Opened<MuaHang.FrmEditPhieuDatHang>(Bar(list, "barButtonItemNew").PerformClick))
+                using (var f = Opened<MuaHang.FrmEditPhieuDatHang>(Ui.BarButton(list, "barButtonItemNew").PerformClick))
                 {
                     Ui.AddLine(Lines(f), "VatTuHangHoa1ID", para, "Value1", 10m, "Value8", 20m);
                     Ui.AddLine(Lines(f), "VatTuHangHoa1ID", amox, "Value1", 5m);
@@ -114,11 +72,11 @@ namespace Tests
                 Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE ChungTuID = @ID", "@ID", id)));
 
                 // listed, and reopened from the list
-                Ui.Answer(Bar(list, "barButtonItemRefresh").PerformClick);
+                Ui.Answer(Ui.BarButton(list, "barButtonItemRefresh").PerformClick);
                 var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "gridControlDsChungTu").MainView;
                 view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "So") == so);
                 view.SelectRow(view.FocusedRowHandle);
-                using (var f = Opened<MuaHang.FrmEditPhieuDatHang>(Bar(list, "barButtonItemOpen").PerformClick))
+                using (var f = Opened<MuaHang.FrmEditPhieuDatHang>(Ui.BarButton(list, "barButtonItemOpen").PerformClick))
                 {
                     Assert.Equal(ncc, Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue);
                     Assert.Equal(2, Lines(f).DataRowCount);
@@ -140,25 +98,15 @@ namespace Tests
         [Fact]
         public void OrderingToolProposalBecomesASavedOrder()
         {
-            Start();
-            Guid ncc = NewSupplier("CC-NCC", "Công ty Dược Minh Tâm");
-            Guid para = NewGoods("CC-PARA", "Paracetamol 500mg", 25000m), amox = NewGoods("CC-AMOX", "Amoxicillin 250mg", 40000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid ncc = Db.NewSupplier("CC-NCC", "Công ty Dược Minh Tâm");
+            Guid para = Db.NewGoods("CC-PARA", "Paracetamol 500mg", 25000m), amox = Db.NewGoods("CC-AMOX", "Amoxicillin 250mg", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             // what was sold: a sales invoice of 3 and 2 to the walk-in customer
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
-            ChungTu banHang = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID);
-            using (var f = new BanHang.FrmEditHoaDonBanHang(banHang))
-            {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
-                Ui.AddLine(Lines(f), "VatTuHangHoa1ID", para, "Value1", 3m);
-                Ui.AddLine(Lines(f), "VatTuHangHoa1ID", amox, "Value1", 2m);
-                var told = Ui.Press(f, "btnSave");
-                Ui.Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(banHang.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
+            Guid khachLe = Db.WalkInCustomer();
+            ChungTu banHang = Program.NewVoucher("HoaDonBanHang");
+            Ui.Post(banHang, new BanHang.FrmEditHoaDonBanHang(banHang), new object[] { "cmbDoiTuong", khachLe },
+                new object[] { "VatTuHangHoa1ID", para, "Value1", 3m }, new object[] { "VatTuHangHoa1ID", amox, "Value1", 2m });
 
             using (var tool = new MuaHang.CongCuDatHang.FrmCongCuDatHang())
             {
@@ -183,15 +131,15 @@ namespace Tests
         [Fact]
         public void PurchaseListOfTwoLinesRaisesTheStockOfBothGoods()
         {
-            Start();
-            Guid nguoiBan = NewSupplier("BK-NB", "Bà Nguyễn Thị Lan");
-            Guid para = NewGoods("BK-PARA", "Paracetamol 500mg", 10000m), amox = NewGoods("BK-AMOX", "Amoxicillin 250mg", 25000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid nguoiBan = Db.NewSupplier("BK-NB", "Bà Nguyễn Thị Lan");
+            Guid para = Db.NewGoods("BK-PARA", "Paracetamol 500mg", 10000m), amox = Db.NewGoods("BK-AMOX", "Amoxicillin 250mg", 25000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
             using (var list = new MuaHang.FrmDanhSachBangKeThuMua())
             {
                 Assert.Empty(Ui.Answer(list.Show));
-                using (var f = Opened<MuaHang.FrmEditBangKeThuMua>(Bar(list, "barButtonItemNew").PerformClick))
+                using (var f = Opened<MuaHang.FrmEditBangKeThuMua>(Ui.BarButton(list, "barButtonItemNew").PerformClick))
                 {
                     Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = nguoiBan;
                     Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKho").EditValue = kho;
@@ -206,21 +154,21 @@ namespace Tests
                     Assert.Equal(180000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", Ui.Field<ChungTu>(f, "_ChungTu").ChungTuID)));
                 }
             }
-            Assert.Equal(10m, Stock(para));
-            Assert.Equal(4m, Stock(amox));
+            Assert.Equal(10m, Db.Stock(para));
+            Assert.Equal(4m, Db.Stock(amox));
         }
 
         [Fact]
         public void RetailReturnOfOneLineIsSavedAndBringsItsStockBack()
         {
-            Start();
-            Guid hang = NewGoods("TL-VITC", "Vitamin C 500mg", 30000m);
+            Program.LogInAsAdministratorThisYear();
+            Guid hang = Db.NewGoods("TL-VITC", "Vitamin C 500mg", 30000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
-            Guid khachLe = (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
+            Guid khachLe = Db.WalkInCustomer();
             using (var list = new BanHang.FrmDanhSachHangBanTraLaiBanLe())
             {
                 Assert.Empty(Ui.Answer(list.Show));
-                using (var f = Opened<BanHang.FrmEditHangBanTraLaiBanLe>(Bar(list, "barButtonItemNew").PerformClick))
+                using (var f = Opened<BanHang.FrmEditHangBanTraLaiBanLe>(Ui.BarButton(list, "barButtonItemNew").PerformClick))
                 {
                     Ui.Settle(f);
                     Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
@@ -233,13 +181,13 @@ namespace Tests
                     Assert.True(Ui.Field<ChungTu>(f, "_ChungTu").ChungTuID != Guid.Empty, string.Join(" | ", told));
                 }
             }
-            Assert.Equal(2m, Stock(hang));
+            Assert.Equal(2m, Db.Stock(hang));
         }
 
         [Fact]
         public void FunctionCatalogAddsOpensAndDeletesAFunctionForTheAdministrator()
         {
-            Start();
+            Program.LogInAsAdministratorThisYear();
             using (var dev = new Portal1.FrmEditThongSoAnChoDeveloper())
             {
                 dev.Show();
@@ -249,9 +197,9 @@ namespace Tests
                 using (list)
                 {
                     foreach (string b in new[] { "barButtonItemNew", "barButtonItemOpen", "barButtonItemDelete", "barButtonItemRefresh" })
-                        Assert.True(Bar(list, b).Enabled, b + " is disabled");
+                        Assert.True(Ui.BarButton(list, b).Enabled, b + " is disabled");
                     var refused = new List<string>();
-                    Edit(Bar(list, "barButtonItemNew"), delegate (Form f)
+                    Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), delegate (Form f)
                     {
                         Ui.Type(f, "txtDescription", "Chức năng thử mua hàng");
                         refused = Ui.Press(f, "btnSave");
@@ -269,7 +217,7 @@ namespace Tests
                         view.SelectRow(h);
                     };
                     select();
-                    Edit(Bar(list, "barButtonItemOpen"), delegate (Form f)
+                    Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemOpen"), delegate (Form f)
                     {
                         Assert.Equal("FrmPurchasingTestFunction", Ui.Find<Control>(f, "txtName").Text);
                         Ui.Type(f, "txtDescription", "Chức năng thử, đã sửa");
@@ -279,29 +227,10 @@ namespace Tests
                     Assert.Contains("Chức năng thử, đã sửa", Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, "Description")));
 
                     select();
-                    Ui.Answer(Bar(list, "barButtonItemDelete").PerformClick, DialogResult.Yes);
+                    Ui.Answer(Ui.BarButton(list, "barButtonItemDelete").PerformClick, DialogResult.Yes);
                     Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM [Function] WHERE Name = N'FrmPurchasingTestFunction'")));
                 }
             }
-        }
-
-        /// <summary>Presses a catalog's bar button; the editor it opens modally is filled by fill.</summary>
-        static void Edit(BarItem button, Action<Form> fill)
-        {
-            bool done = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form editor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f is ListForms.FrmBaseEditForm);
-                if (editor == null || done) return;
-                done = true;
-                timer.Stop();
-                fill(editor);
-            };
-            timer.Start();
-            try { button.PerformClick(); }
-            finally { timer.Dispose(); }
-            Assert.True(done, "no editor opened");
         }
     }
 }

@@ -5,13 +5,10 @@
 // was delivered, the stock and what is to be bought; "Thống kê hàng mới theo nhà cung cấp", with the supplier, a
 // customer who has had none of these goods and a warehouse, lists both goods with their stock.
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraEditors;
-using GeneralLibs;
 using Lists;
 using Vouchers;
 using Xunit;
@@ -25,55 +22,24 @@ namespace Tests
         /// <summary>Logs in; the first time, enters the partners, goods and today's vouchers the three tests read.</summary>
         static void Start()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Config.NamTaiChinh = DateTime.Now.Year;
+            Program.LogInAsAdministratorThisYear();
             if (kho != Guid.Empty) return;
-            Func<string, string, int, int, Guid> doiTuong = (ma, ten, laKhach, laNcc) =>
-            {
-                Guid id = Guid.NewGuid();
-                Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ten, '', '', @K, @N, 0, 0, 0)",
-                    "@ID", id, "@Ma", ma, "@Ten", ten, "@K", laKhach, "@N", laNcc);
-                return id;
-            };
-            ncc = doiTuong("RP-NCC", "Công ty Sách Phương Nam", 0, 1);
-            khach = doiTuong("RP-KH", "Nhà sách Hòa Bình", 1, 0);
-            khachMoi = doiTuong("RP-KH2", "Nhà sách Tân Định", 1, 0);
-            Func<string, string, Guid> hang = (ma, ten) =>
-            {
-                Guid id = Guid.NewGuid();
-                Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) SELECT @ID, @Ma, @Ten, N'Cuốn', ID, 1, 50000, 50000 FROM NhomVatTuHangHoa WHERE Ma = 'HH'",
-                    "@ID", id, "@Ma", ma, "@Ten", ten);
-                return id;
-            };
-            g1 = hang("RP-G1", "Từ điển Anh Việt");
-            g2 = hang("RP-G2", "Atlas Việt Nam");
+            ncc = Db.NewSupplier("RP-NCC", "Công ty Sách Phương Nam");
+            khach = Db.NewCustomer("RP-KH", "Nhà sách Hòa Bình");
+            khachMoi = Db.NewCustomer("RP-KH2", "Nhà sách Tân Định");
+            g1 = Db.NewGoods("RP-G1", "Từ điển Anh Việt", 50000m, "GiaBanHienTai", 50000m, "DonViTinh", "Cuốn");
+            g2 = Db.NewGoods("RP-G2", "Atlas Việt Nam", 50000m, "GiaBanHienTai", 50000m, "DonViTinh", "Cuốn");
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
-            Post("HoaDonMuaHang", c => new MuaHang.FrmEditHoaDonMuaHang(c), ncc, new object[] { g1, 10m }, new object[] { g2, 5m });
-            Post("HoaDonBanHang", c => new BanHang.FrmEditHoaDonBanHang(c), khach, new object[] { g1, 4m }, new object[] { g2, 2m });
-            Post("HoaDonBanHang", c => new BanHang.FrmEditHoaDonBanHang(c), khach, new object[] { g1, 3m });
+            ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
+            Ui.Post(mua, new MuaHang.FrmEditHoaDonMuaHang(mua), new object[] { "cmbDoiTuong", ncc },
+                new object[] { "VatTuHangHoa1ID", g1, "Value1", 10m, "Value8", 0m }, new object[] { "VatTuHangHoa1ID", g2, "Value1", 5m, "Value8", 0m });
+            ChungTu ban1 = Program.NewVoucher("HoaDonBanHang");
+            Ui.Post(ban1, new BanHang.FrmEditHoaDonBanHang(ban1), new object[] { "cmbDoiTuong", khach },
+                new object[] { "VatTuHangHoa1ID", g1, "Value1", 4m, "Value8", 0m }, new object[] { "VatTuHangHoa1ID", g2, "Value1", 2m, "Value8", 0m });
+            ChungTu ban2 = Program.NewVoucher("HoaDonBanHang");
+            Ui.Post(ban2, new BanHang.FrmEditHoaDonBanHang(ban2), new object[] { "cmbDoiTuong", khach }, new object[] { "VatTuHangHoa1ID", g1, "Value1", 3m, "Value8", 0m });
             kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
-        }
-
-        /// <summary>Enters a voucher in its editor: the partner, the lines (goods, quantity), "Lưu" while "Ghi sổ" is not yet enabled, then "Ghi sổ".</summary>
-        static void Post(string loai, Func<ChungTu, Form> editor, Guid doiTuong, params object[][] lines)
-        {
-            ChungTu chungTu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa(loai).ID);
-            using (Form f = editor(chungTu))
-            {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = doiTuong;
-                Ui.Settle(f);
-                foreach (object[] line in lines)
-                    Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", line[0], "Value1", line[1], "Value8", 0m);
-                Ui.Settle(f);
-                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
-                Ui.Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(chungTu.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
         }
 
         [Fact]

@@ -9,9 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraEditors;
-using GeneralLibs;
 using Lists;
 using Vouchers;
 using Xunit;
@@ -20,26 +18,6 @@ namespace Tests
 {
     public class ReportTemplateDataTests
     {
-        /// <summary>Enters a voucher in its editor: the partner, the lines (goods, quantity), "Lưu" if "Ghi sổ" is not yet enabled, then "Ghi sổ".</summary>
-        static void Post(string loai, Func<ChungTu, Form> editor, Guid doiTuong, params object[][] lines)
-        {
-            ChungTu chungTu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa(loai).ID);
-            using (Form f = editor(chungTu))
-            {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = doiTuong;
-                Ui.Settle(f);
-                foreach (object[] line in lines)
-                    Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", line[0], "Value1", line[1], "Value8", 0m);
-                Ui.Settle(f);
-                var told = Ui.Find<Control>(f, "btnSaveLedger").Enabled ? new List<string>() : Ui.Press(f, "btnSave");
-                Ui.Settle(f);
-                told.AddRange(Ui.Press(f, "btnSaveLedger"));
-                Assert.True(chungTu.ChungTuID != Guid.Empty, string.Join(" | ", told));
-            }
-        }
-
         /// <summary>Opens the report screen, picks the drop-downs given and the period "Hôm nay", presses "Xem"; returns the tables the report viewer shows.</summary>
         static DataSet View(BasicForms.FrmThamSoBaoCao f, params object[] dropDowns)
         {
@@ -69,30 +47,20 @@ namespace Tests
         [Fact]
         public void StockAndPurchaseSaleScreensShowTheirHeaderAndGoodsRows()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Config.NamTaiChinh = DateTime.Now.Year;
-            Func<string, int, int, Guid> doiTuong = (ma, laKhach, laNcc) =>
-            {
-                Guid id = Guid.NewGuid();
-                Db.Scalar("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, @Ma, @Ma, '', '', @K, @N, 0, 0, 0)",
-                    "@ID", id, "@Ma", ma + "-" + id.ToString("N").Substring(0, 6), "@K", laKhach, "@N", laNcc);
-                return id;
-            };
-            Guid ncc = doiTuong("RT-NCC", 0, 1), khach = doiTuong("RT-KH", 1, 0);
+            Program.LogInAsAdministratorThisYear();
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
-            Func<string, string, Guid> hang = (ma, nhom) =>
-            {
-                Guid id = Guid.NewGuid();
-                Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) SELECT @ID, @Ma, @Ma, N'Cuốn', ID, 1, 20000, 20000 FROM NhomVatTuHangHoa WHERE Ma = @Nhom",
-                    "@ID", id, "@Ma", ma + "-" + suffix, "@Nhom", nhom);
-                return id;
-            };
-            Guid g1 = hang("RT-G1", "HH"), kg = hang("RT-KG", "KYGUI"); // KYGUI: the consignment group the consignment summary lists
+            Guid ncc = Db.NewSupplier("RT-NCC-" + suffix, "RT-NCC-" + suffix), khach = Db.NewCustomer("RT-KH-" + suffix, "RT-KH-" + suffix);
+            Guid g1 = Db.NewGoods("RT-G1-" + suffix, "RT-G1-" + suffix, 20000m, "GiaBanHienTai", 20000m, "DonViTinh", "Cuốn");
+            // KYGUI: the consignment group the consignment summary lists
+            Guid kg = Db.NewGoods("RT-KG-" + suffix, "RT-KG-" + suffix, 20000m, "GiaBanHienTai", 20000m, "DonViTinh", "Cuốn", "NhomVatTuHangHoaID", Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'KYGUI'"));
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
-            Post("HoaDonMuaHang", c => new MuaHang.FrmEditHoaDonMuaHang(c), ncc, new object[] { g1, 10m }, new object[] { kg, 6m });
-            Post("HoaDonBanHang", c => new BanHang.FrmEditHoaDonBanHang(c), khach, new object[] { g1, 4m }, new object[] { kg, 2m });
+            ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
+            Ui.Post(mua, new MuaHang.FrmEditHoaDonMuaHang(mua), new object[] { "cmbDoiTuong", ncc },
+                new object[] { "VatTuHangHoa1ID", g1, "Value1", 10m, "Value8", 0m }, new object[] { "VatTuHangHoa1ID", kg, "Value1", 6m, "Value8", 0m });
+            ChungTu ban = Program.NewVoucher("HoaDonBanHang");
+            Ui.Post(ban, new BanHang.FrmEditHoaDonBanHang(ban), new object[] { "cmbDoiTuong", khach },
+                new object[] { "VatTuHangHoa1ID", g1, "Value1", 4m, "Value8", 0m }, new object[] { "VatTuHangHoa1ID", kg, "Value1", 2m, "Value8", 0m });
             Guid kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
             string G1 = "RT-G1-" + suffix, KG = "RT-KG-" + suffix, tenNcc = DanhMucDoiTuongNghiepVu.Instance.GetByID(ncc).Ten;
 

@@ -8,15 +8,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
-using GeneralLibs;
 using Lists;
 using NPOI.SS.UserModel;
 using Vouchers;
@@ -27,21 +24,6 @@ namespace Tests
     public class ReportTests
     {
         static readonly string Dir = Path.Combine(Path.GetTempPath(), "ReportTests-" + Guid.NewGuid().ToString("N"));
-
-        static Guid Insert(string sql, params object[] namesAndValues)
-        {
-            Guid id = Guid.NewGuid();
-            using (var cn = new SqlConnection(LocalSettings.ConnectString))
-            {
-                cn.Open();
-                var cmd = new SqlCommand(sql, cn);
-                cmd.Parameters.AddWithValue("@ID", id);
-                for (int i = 0; i < namesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
-                cmd.ExecuteNonQuery();
-            }
-            return id;
-        }
 
         /// <summary>
         /// Runs a user action and answers the dialogs it opens: a message box with the given answer, a file
@@ -178,30 +160,25 @@ namespace Tests
         [Fact]
         public void StockCardCashBookDebtDetailAndSalesStatisticShowTheEnteredVouchers()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministratorThisYear();
             DateTime ngay = DateTime.Today;
-            Config.NamTaiChinh = ngay.Year;
             Directory.CreateDirectory(Dir);
 
-            Guid khach = Insert("INSERT INTO DoiTuongNghiepVu (ID, Ma, Ten, DiaChi, MaSoThue, LaKhachHang, LaNhaCungCap, LaNhanVien, LaNganHang, LaPhongBan) VALUES (@ID, N'BC-KH', N'Nhà thuốc Bình An', N'', N'', 1, 0, 0, 0, 0)");
-            var hang = new[] { Tuple.Create("BC-PARA", "Paracetamol 500mg", 25000m), Tuple.Create("BC-AMOX", "Amoxicillin 250mg", 40000m) }
-                .Select(h => Insert("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai) " +
-                    "SELECT @ID, @Ma, @Ten, N'Hộp', ID, 1, @Gia, @Gia FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@Ma", h.Item1, "@Ten", h.Item2, "@Gia", h.Item3)).ToArray();
-            Guid para = hang[0], amox = hang[1];
+            Guid khach = Db.NewCustomer("BC-KH", "Nhà thuốc Bình An");
+            Guid para = Db.NewGoods("BC-PARA", "Paracetamol 500mg", 25000m, "GiaBanHienTai", 25000m), amox = Db.NewGoods("BC-AMOX", "Amoxicillin 250mg", 40000m, "GiaBanHienTai", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Guid kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
-            Guid tk131 = (Guid)DanhMucTaiKhoan.GetAll().DataView.Table.Select("SoHieu = '131'")[0]["ID"];
+            Guid tk131 = Db.Account("131");
             Guid nhapMua = (Guid)DanhMucDangNhap.GetAll().DataView.Table.Select("Ma = 'NhapMua'")[0]["ID"];
 
-            Post(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID), c => new QuanLyKho.FrmEditPhieuNhapKho(c),
+            Post(Program.NewVoucher("PhieuNhapKho"), c => new QuanLyKho.FrmEditPhieuNhapKho(c),
                 new object[] { "cmbDoiTuong", khach, "cmbKho", kho, "cmbDangNhap", nhapMua },
                 new object[] { "VatTuHangHoa1ID", para, "Value1", 10m }, new object[] { "VatTuHangHoa1ID", amox, "Value1", 4m });
-            Post(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID), c => new BanHang.FrmEditHoaDonBanHang(c),
+            Post(Program.NewVoucher("HoaDonBanHang"), c => new BanHang.FrmEditHoaDonBanHang(c),
                 new object[] { "cmbDoiTuong", khach, "cmbKho", kho },
                 new object[] { "VatTuHangHoa1ID", para, "Value1", 3m, "Value8", 0m }, new object[] { "VatTuHangHoa1ID", amox, "Value1", 1m, "Value8", 0m });
-            string phieuThu = Post(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuThu").ID), c => new QuanLyQuy.FrmEditPhieuThu(c),
+            string phieuThu = Post(Program.NewVoucher("PhieuThu"), c => new QuanLyQuy.FrmEditPhieuThu(c),
                 new object[] { "cmbDoiTuong", khach },
                 new object[] { "TaiKhoan1ID", tk131, "Value1", 100000m });
 

@@ -14,7 +14,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using CustomSecurity;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
@@ -28,11 +27,9 @@ namespace Tests
         [Fact]
         public void RetailSaleOfTwoScannedGoodsWithAPromotionIsSavedPrintedListedAndReopened()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            foreach (var h in new[] { Tuple.Create("BL01", "Vitamin C 500mg", 120000m), Tuple.Create("BL02", "Khẩu trang y tế", 80000m) })
-                Db.Scalar(@"INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, GiaBia, ChietKhauBanLe, TrangThai, NhomVatTuHangHoaID)
-SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@ID", Guid.NewGuid(), "@Ma", h.Item1, "@Ten", h.Item2, "@GiaBia", h.Item3);
+            Program.LogInAsAdministrator();
+            Db.NewGoods("BL01", "Vitamin C 500mg", 120000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("BL02", "Khẩu trang y tế", 80000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             // the till's settings: its warehouse and the shop's bank account for the receipt's VietQR
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -72,7 +69,7 @@ SELECT @ID, @Ma, @Ten, N'Hộp', @GiaBia, 0, 1, ID FROM NhomVatTuHangHoa WHERE M
             Assert.Contains(maKM, lblKhuyenMai.Text);
             foreach (string ma in new[] { "BL01", "BL02", "BL01" })
             {
-                var told = Ui.Answer(() => Scan(f, ma));
+                var told = Ui.Answer(() => Ui.Scan(f, ma));
                 Assert.True(told.Count == 0, string.Join(" | ", told));
             }
             Ui.Settle(f, 12, 100);
@@ -135,21 +132,6 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
                 Assert.Equal(296000m, Convert.ToDecimal(Ui.Find<TextEdit>(reopened, "txtTongSoTien").EditValue));
                 // closing a reopened invoice, the till asks whether to post it again: no
                 Assert.Contains(Ui.Answer(reopened.Close, DialogResult.No), t => t.Contains("ghi sổ"));
-            }
-        }
-
-        // A barcode scanner types the code's characters into the focused code box, then Enter.
-        static void Scan(Form f, string code)
-        {
-            var cmbMaHang = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbMaHang");
-            TextBox box = cmbMaHang.popupList.MaskBox;
-            box.Focus();
-            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (char c in code + "\r")
-            {
-                var m = Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
-                wndProc.Invoke(box, new object[] { m });
-                Application.DoEvents();
             }
         }
     }

@@ -7,10 +7,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CustomSecurity;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
@@ -22,51 +20,19 @@ namespace Tests
 {
     public class SettingsHandedOnTests
     {
-        static Guid NewGoods(string ma, string ten, decimal gia)
-        {
-            Guid id = Guid.NewGuid();
-            Db.Scalar("INSERT INTO VatTuHangHoa (ID, Ma, Ten, DonViTinh, NhomVatTuHangHoaID, TrangThai, GiaBia, GiaBanHienTai, ChietKhauBanLe) " +
-                "SELECT @ID, @Ma, @Ten, N'Hộp', ID, 1, @Gia, @Gia, 0 FROM NhomVatTuHangHoa WHERE Ma = 'HH'", "@ID", id, "@Ma", ma, "@Ten", ten, "@Gia", gia);
-            return id;
-        }
-
-        static Guid KhachLe()
-        {
-            return (Guid)DanhMucDoiTuongNghiepVu.GetAll().DataView.Table.Select("Ma = 'KL'")[0]["ID"];
-        }
-
-        /// <summary>Presses a list's bar button; the editor it opens modally is filled by fill.</summary>
-        static void Through(Form list, string button, Action<Form> fill)
-        {
-            bool done = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form editor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f is ListForms.FrmBaseEditForm);
-                if (editor == null || done) return;
-                done = true;
-                timer.Stop();
-                fill(editor);
-            };
-            timer.Start();
-            try { list.Controls.OfType<BarDockControl>().Select(d => d.Manager).First(m => m != null).Items.Cast<BarItem>().Single(i => i.Name == button).PerformClick(); }
-            finally { timer.Dispose(); }
-            Assert.True(done, button + " opened no editor");
-        }
-
         [Fact]
         public void RetailCounterOpenedFromPortal1CostsTheGoodsFromStock()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Guid a = NewGoods("SHA01", "Siro ho Prospan", 120000m), b = NewGoods("SHB01", "Gạc y tế", 80000m);
+            Program.LogInAsAdministrator();
+            Guid a = Db.NewGoods("SHA01", "Siro ho Prospan", 120000m, "GiaBanHienTai", 120000m, "ChietKhauBanLe", 0m);
+            Guid b = Db.NewGoods("SHB01", "Gạc y tế", 80000m, "GiaBanHienTai", 80000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Guid kho = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
-            ChungTu nhap = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID);
-            ClosingEntriesTests.Post(nhap, new QuanLyKho.FrmEditPhieuNhapKho(nhap),
-                new object[] { "cmbDoiTuong", KhachLe(), "cmbKho", kho, "cmbDangNhap", (Guid)DanhMucDangNhap.GetAll().DataView.Table.Select("Ma = 'NhapMua'")[0]["ID"] },
-                new object[] { "VatTuHangHoa1ID", a, "Value1", 10m, "Value2", 70000m }, new object[] { "VatTuHangHoa1ID", b, "Value1", 10m, "Value2", 50000m });
+            ChungTu nhap = Program.NewVoucher("PhieuNhapKho");
+            Assert.Empty(Ui.Post(nhap, new QuanLyKho.FrmEditPhieuNhapKho(nhap),
+                new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbKho", kho, "cmbDangNhap", (Guid)DanhMucDangNhap.GetAll().DataView.Table.Select("Ma = 'NhapMua'")[0]["ID"] },
+                new object[] { "VatTuHangHoa1ID", a, "Value1", 10m, "Value2", 70000m }, new object[] { "VatTuHangHoa1ID", b, "Value1", 10m, "Value2", 50000m }));
 
             // the program as it starts: nothing handed on yet; its login hands the database's setting on
             GeneralLibs.PhuongPhapTinhGiaTonKho truoc = LocalSettings.PhuongPhapTinhGiaTonKho;
@@ -90,7 +56,7 @@ namespace Tests
                 var f = Application.OpenForms.OfType<BanLe.FrmEditHoaDonBanLe>().Last();
                 Ui.Settle(f, 12, 100);
                 foreach (string ma in new[] { "SHA01", "SHB01", "SHA01" })
-                    Assert.Empty(Ui.Answer(() => Scan(f, ma)));
+                    Assert.Empty(Ui.Answer(() => Ui.Scan(f, ma)));
                 Ui.Settle(f, 12, 100);
                 Ui.Type(f, "txtSoTienKhachDua", "320000");
                 string so = Ui.Find<Control>(f, "txtSo").Text;
@@ -117,12 +83,11 @@ namespace Tests
         [Fact]
         public void VatRateEnteredInPercentIsStoredAsAFractionAndTaxesASale()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             using (var list = new ListForms.FrmDanhMucThueSuat())
             {
                 list.Show();
-                Through(list, "barButtonItemNew", f =>
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), f =>
                 {
                     Ui.Type(f, "txtMa", "SH7");
                     Ui.Type(f, "txtTen", "Thuế suất 7%");
@@ -139,13 +104,13 @@ namespace Tests
                 Assert.Equal(7m, Ui.Find<SpinEdit>(f, "txtMucThueSuat").Value);
             }
 
-            Guid hang = NewGoods("SH-VAT", "Máy đo huyết áp", 107000m);
+            Guid hang = Db.NewGoods("SH-VAT", "Máy đo huyết áp", 107000m, "GiaBanHienTai", 107000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
-            using (var f = new BanHang.FrmEditHoaDonBanHang(ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID)))
+            using (var f = new BanHang.FrmEditHoaDonBanHang(Program.NewVoucher("HoaDonBanHang")))
             {
                 Assert.Empty(Ui.Answer(f.Show));
                 Ui.Settle(f);
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = KhachLe();
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = Db.WalkInCustomer();
                 Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbThueSuat").EditValue = thueSuat;
                 Ui.Settle(f);
                 Assert.Empty(Ui.Answer(() => Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", 1m, "Value8", 0m)));
@@ -158,9 +123,8 @@ namespace Tests
         [Fact]
         public void AccountIsAddedUnderAShippedOneAndPostedAndAShippedAccountIsRenamed()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
-            Guid tk138 = DanhMucTaiKhoan.Instance.GetBySoHieu("138").ID;
+            Program.LogInAsAdministrator();
+            Guid tk138 = Db.Account("138");
             string ten1388 = DanhMucTaiKhoan.Instance.GetBySoHieu("1388").Ten;
             Guid tinhChat = Guid.Empty;
             try
@@ -168,7 +132,7 @@ namespace Tests
                 using (var list = new ListForms.FrmDanhMucTaiKhoan())
                 {
                     list.Show();
-                    Through(list, "barButtonItemNew", f =>
+                    Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), f =>
                     {
                         Ui.Type(f, "txtMa", "1385");
                         Ui.Type(f, "txtTen", "Phải thu về cổ phần hóa");
@@ -184,7 +148,7 @@ namespace Tests
                     int row = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "SoHieu") == "1388");
                     view.FocusedRowHandle = row;
                     view.SelectRow(row);
-                    Through(list, "barButtonItemOpen", f =>
+                    Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemOpen"), f =>
                     {
                         Assert.Equal(ten1388, Ui.Find<Control>(f, "txtTen").Text);
                         Ui.Type(f, "txtTen", "Phải thu khác của cá nhân");
@@ -194,28 +158,15 @@ namespace Tests
                 Assert.Equal("Phải thu khác của cá nhân", Db.Scalar("SELECT Ten FROM TaiKhoan WHERE SoHieu = '1388'"));
                 Guid tk1385 = (Guid)Db.Scalar("SELECT ID FROM TaiKhoan WHERE SoHieu = '1385' AND TaiKhoanChaID = @Cha AND TinhChatTaiKhoanID = @TC", "@Cha", tk138, "@TC", tinhChat);
 
-                ChungTu phieu = ChungTu.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuKeToan").ID);
-                ClosingEntriesTests.Post(phieu, new KeToanTongHop.FrmEditPhieuKeToan(phieu), new object[] { "cmbDoiTuong", KhachLe(), "cmbLyDo", "Tạm ứng cổ phần hóa" },
-                    new object[] { "TaiKhoan1ID", tk1385, "TaiKhoan2ID", DanhMucTaiKhoan.Instance.GetBySoHieu("1111").ID, "Value1", 15000m });
+                ChungTu phieu = Program.NewVoucher("PhieuKeToan");
+                Assert.Empty(Ui.Post(phieu, new KeToanTongHop.FrmEditPhieuKeToan(phieu), new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Tạm ứng cổ phần hóa" },
+                    new object[] { "TaiKhoan1ID", tk1385, "TaiKhoan2ID", Db.Account("1111"), "Value1", 15000m }));
                 Assert.Equal(15000m, Convert.ToDecimal(Db.Scalar("SELECT GiaTriQuyDoi FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanNoID = @TK", "@ID", phieu.ChungTuID, "@TK", tk1385)));
             }
             finally
             {
                 Db.Scalar("UPDATE TaiKhoan SET Ten = @Ten WHERE SoHieu = '1388'", "@Ten", ten1388);
                 DanhMucTaiKhoan.Instance.LoadFromDB();
-            }
-        }
-
-        // A barcode scanner types the code's characters into the focused code box, then Enter.
-        static void Scan(Form f, string code)
-        {
-            TextBox box = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbMaHang").popupList.MaskBox;
-            box.Focus();
-            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (char c in code + "\r")
-            {
-                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero) });
-                Application.DoEvents();
             }
         }
     }

@@ -16,7 +16,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CustomControls;
-using CustomSecurity;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists.SOP;
@@ -30,8 +29,7 @@ namespace Tests
         [Fact]
         public void TemperatureBookOfAMonthKeepsTwoLines()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             LoaiSoSOP loaiSoSOP = DanhMucLoaiSoSOP.Instance.GetByMa("FrmSOPTheoDoiNhietDo");
 
             FrmSOPTheoDoiNhietDo frm = FrmSOPTheoDoiNhietDo.InstanceSingleTon(loaiSoSOP);
@@ -84,8 +82,7 @@ WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND m.Thang = 3 AND m.Nam = 2026 ORDER BY k.N
         [Fact]
         public void PatientBookTypedWithTheKeyboardKeepsTwoLines()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             LoaiSoSOP loaiSoSOP = DanhMucLoaiSoSOP.Instance.GetByMa("FrmSOPSoTheoDoiBenhNhan");
 
             var frm = new FrmSOPSoTheoDoiBenhNhan(loaiSoSOP);
@@ -132,8 +129,7 @@ WHERE m.LoaiSoSOPID = @LoaiSoSOPID ORDER BY k.HoTen";
         [Fact]
         public void SuppliersBookKeepsTwoLines()
         {
-            Program.UseStandIn();
-            User.CurUser = User.Login("admin", "admin");
+            Program.LogInAsAdministrator();
             LoaiSoSOP loaiSoSOP = DanhMucLoaiSoSOP.Instance.GetByMa("FrmSOPSoTheoDoiCacNhaCungCap");
 
             var frm = new FrmSOPSoTheoDoiCacNhaCungCap(loaiSoSOP);

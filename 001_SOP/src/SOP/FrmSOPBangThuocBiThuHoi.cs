@@ -26,6 +26,9 @@ namespace SOP
     public partial class FrmSOPBangThuocBiThuHoi : FrmSOPBase
     {
         #region ■■■■■■■■■■  Constructors & Init  ■■■■■■■■■■
+        // True while this ledger type has no stored header yet and the grid holds the default items.
+        private bool _LaSoMoi = false;
+
         public FrmSOPBangThuocBiThuHoi(LoaiSoSOP loaiSoSOP)
         {
             InitializeComponent();
@@ -158,6 +161,7 @@ namespace SOP
                 {
                     // new
                     _MainSOP = DanhMucMainSOP.Instance.NewDoiTuong();
+                    _LaSoMoi = true;
                     // Tạo khoản mục mặc định
                     danhMucKhoanMucSOP = DanhMucKhoanMucSOP.GetByMainSOPID(Guid.Empty);
                 }
@@ -226,9 +230,9 @@ namespace SOP
                     SqlCommand cmd = connection.CreateCommand();
                     cmd.Transaction = transaction;
 
-                    // Insert is tried first and any exception from it falls through to UpdateToDB
-                    // on the same command and transaction, so an existing header row is written by
-                    // update rather than insert.
+                    // Insert is tried first and, unless the ledger is new, an exception from it falls
+                    // through to UpdateToDB on the same command and transaction, so an existing
+                    // header row is written by update rather than insert.
                     try
                     {
                         if (_MainSOP.ID == Guid.Empty)
@@ -244,6 +248,9 @@ namespace SOP
                     }
                     catch (Exception)
                     {
+                        if (_LaSoMoi)
+                            throw;
+
                         if (User.CurUser.UserName != "SupAdmin")
                             _MainSOP.LastEditByUserID = User.CurUser.ID;
 
@@ -257,15 +264,15 @@ namespace SOP
                     foreach (DataRow row in _GridDataSource.Rows)
                     {
                         // Only rows that are Added or Modified are written; Unchanged rows are
-                        // skipped, which depends on AcceptChanges having been called after each
-                        // load and save.
-                        if (row == null || row.RowState == DataRowState.Unchanged) continue;
+                        // skipped unless the ledger is new, which depends on AcceptChanges having
+                        // been called after each load and save.
+                        if (row == null || (row.RowState == DataRowState.Unchanged && !_LaSoMoi)) continue;
 
                         KhoanMucSOP itemKM = null;
                         // A row with a non-empty Guid ID is treated as an existing item and
                         // updated; a new grid row has no Guid yet, so it takes the insert branch
                         // and gets a fresh sequential ID.
-                        if (row["ID"] is Guid && ((Guid)row["ID"] != Guid.Empty))
+                        if (!_LaSoMoi && row["ID"] is Guid && ((Guid)row["ID"] != Guid.Empty))
                         {
                             decimal temp = 0;
                             itemKM = DanhMucKhoanMucSOP.Instance.GetByID((Guid)row["ID"]);
@@ -310,6 +317,7 @@ namespace SOP
                     // Nothing reaches the database for good until this commit; any exception
                     // before it rolls back the header and all items together.
                     transaction.Commit();
+                    _LaSoMoi = false;
 
                     // Leaving edit mode only after the commit keeps the grid editable if the save
                     // throws.

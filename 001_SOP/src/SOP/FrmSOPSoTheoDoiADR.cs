@@ -196,8 +196,8 @@ namespace SOP
 
                 try
                 {
-                    // The main record is inserted first. If the insert throws for any reason, the
-                    // catch below updates it instead on the same command and transaction, so a
+                    // The main record is inserted first. If the insert fails with a duplicate key,
+                    // the catch below updates it instead on the same command and transaction, so a
                     // ledger that already exists is updated rather than duplicated.
                     if (_MainSOP.ID == Guid.Empty)
                         _MainSOP.ID = CustomGuid.NewSequentialId();
@@ -208,8 +208,9 @@ namespace SOP
                         _MainSOP.LastEditByUserID = CustomSecurity.User.CurUser.ID;
                     _MainSOP.InsertToDB(command);
                 }
-                catch (Exception)
+                catch (Exception exx)
                 {
+                    if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin")
                         _MainSOP.LastEditByUserID = CustomSecurity.User.CurUser.ID;
                     _MainSOP.UpdateToDB(command);
@@ -293,7 +294,8 @@ namespace SOP
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null)
+                        transaction.Rollback();
                 }
                 catch (SqlException exRollback)
                 {
@@ -312,7 +314,8 @@ namespace SOP
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null)
+                        transaction.Rollback();
                 }
                 catch (SqlException exRollback)
                 {

@@ -683,9 +683,9 @@ namespace SOP
                         gridViewKhoanMucSmall.OptionsBehavior.Editable = true;
                         foreach (DevExpress.XtraGrid.Columns.GridColumn colTmp in gridViewKhoanMucSmall.Columns)
                             colTmp.OptionsColumn.AllowEdit = true;
-                        // Entering Edit always resets the year to 2013, which triggers a new
+                        // Entering Edit with no year selected sets the year to 2013, which triggers a new
                         // lookup of the sheet for the selected month.
-                        cmbNam.EditValue = 2013;
+                        if (!(cmbNam.EditValue is Int32)) cmbNam.EditValue = 2013;
                         break;
                     case EditState.Saved:
                         btnPrint.Enabled = true;
@@ -853,7 +853,7 @@ namespace SOP
                     decimal decTMP = 0m;
                     int iTMP = 0;
 
-                    // The header is first inserted; if the insert throws for any reason, the catch
+                    // The header is first inserted; if the insert fails because the row already exists, the catch
                     // falls back to an update with the same command and transaction. Month, year
                     // and type are set only on the insert path, so the update keeps the values
                     // already loaded into the object.
@@ -887,6 +887,8 @@ namespace SOP
                     }
                     catch (Exception exx)
                     {
+                        if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
+
                         if (User.CurUser.UserName != "SupAdmin")    // Không ghi ID của SupAdmin 
                             _MainSOP.LastEditByUserID = User.CurUser.ID;
 
@@ -981,7 +983,7 @@ namespace SOP
                     // connection; otherwise it is ignored and the original SQL error is thrown.
                     try
                     {
-                        sqlTrans.Rollback();
+                        if (sqlTrans != null) sqlTrans.Rollback();
                     }
                     catch (SqlException exRollback)
                     {
@@ -998,7 +1000,7 @@ namespace SOP
                 {
                     try
                     {
-                        sqlTrans.Rollback();
+                        if (sqlTrans != null) sqlTrans.Rollback();
                     }
                     catch (SqlException exRollback)
                     {

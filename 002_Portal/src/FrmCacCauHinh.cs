@@ -100,9 +100,9 @@ namespace Portal
                 // Stays null for the "Help" key and for unknown keys, which is why the Show call
                 // at the end checks for null.
                 Form nextForm = null;
-                // The lookup only sees forms whose Owner is this window. Show() with no argument
-                // does not assign an Owner, so a form created here is found by a later click only
-                // if its Owner gets set somewhere else. If several matching forms are owned, only
+                // The lookup only sees forms whose Owner is this window. Show(this) below assigns
+                // this window as Owner, so a form created here is found by a later click while it
+                // stays open. If several matching forms are owned, only
                 // the first one found is brought forward.
                 switch (function)
                 {
@@ -443,7 +443,7 @@ namespace Portal
                 // Reached only when a new instance was created. The reuse path returns earlier,
                 // and "Help" and unknown keys leave nextForm null. The form is shown modeless, so
                 // the hub stays usable while it is open.
-                if (nextForm != null) nextForm.Show();
+                if (nextForm != null) nextForm.Show(this);
             }
             catch (Exception ex)
             {

@@ -346,7 +346,7 @@ namespace Portal
 					#region Ghi sổ/Bỏ Ghi sổ
 					case Keys.F6:
 					{
-						SaveLedger();
+						btnSaveLedger_Click(this, EventArgs.Empty);
 						return true;
 					}
 					#endregion
@@ -444,16 +444,16 @@ namespace Portal
 				{
 					if (this.ResolveConflictSoChungTu != null)
 					{
-						// Assumes DanhSachChungTuPhuThuoc has at least one row. An empty list
-						// throws inside the catch block, and that exception is not handled here.
-						string soChungTuConflicting = _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["So"].ToString();
+						// An empty DanhSachChungTuPhuThuoc gives no dependent number to compare.
+						string soChungTuConflicting = _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows.Count > 0
+							? _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["So"].ToString() : null;
 						// The voucher's own number is tested before the dependent number. If one
 						// number contains the other as a substring, the original voucher wins.
 						if (ex.Message.Contains(_ChungTu.So)) //la chung tu goc
 						{
 							this.ResolveConflictSoChungTu(_ChungTu.So, true, false);
 						}
-						else if (ex.Message.Contains(soChungTuConflicting)) 
+						else if (soChungTuConflicting != null && ex.Message.Contains(soChungTuConflicting)) 
 						{
 							this.ResolveConflictSoChungTu(soChungTuConflicting, false, false);
 						}
@@ -497,12 +497,13 @@ namespace Portal
 							MessageBoxButtons.YesNo,
 							MessageBoxIcon.Warning) == DialogResult.Yes)
 						{
-							string soChungTuConflicting = _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["So"].ToString();
+							string soChungTuConflicting = _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows.Count > 0
+								? _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Rows[0]["So"].ToString() : null;
 							if (ex.Message.Contains(_ChungTu.So)) //la chung tu goc
 							{
 								this.ResolveConflictSoChungTu(_ChungTu.So, true, false);
 							}
-							else if (ex.Message.Contains(soChungTuConflicting)) 
+							else if (soChungTuConflicting != null && ex.Message.Contains(soChungTuConflicting)) 
 							{
 								this.ResolveConflictSoChungTu(soChungTuConflicting, false, false);
 							}
@@ -582,6 +583,7 @@ namespace Portal
 		protected virtual void SetEditState(EditState editState)
 		{
 			base.SetEditState(editState);
+			_EditState = editState;
 
 			switch (editState)
 			{
@@ -673,17 +675,14 @@ namespace Portal
 						!User.CurUser.RoleList.ContainsKey("Admin") &&
 						!User.CurUser.RoleList.ContainsValue("Admin"))
 					{
-						// The date goes through a "dd/MM/yyyy" string and back through
-						// Convert.ToDateTime, which parses with the current culture. On a machine
-						// using month-first order, 03/04 reads back as 4 March instead of 3 April,
-						// and some days fail to parse at all.
-						DateTime ngayHachToan = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-						// One second before the first day of the current month, so any voucher
-						// dated in an earlier month is locked. Example: on 15 May, ngayKhoa is 30
-						// April 23:59:59. The lock applies whenever NgayKhoaSuaHĐThangTruoc > 0;
-						// the day value itself only appears in the message and is not compared
-						// with today.
+						// The date part of the voucher date is used directly.
+						DateTime ngayHachToan = _ChungTu.Ngay.Date;
+						// From day NgayKhoaSuaHĐThangTruoc of the month, ngayKhoa is one second
+						// before the first day of the current month. Example: on 15 May, ngayKhoa
+						// is 30 April 23:59:59. Before that day, the previous month stays open.
 						DateTime ngayKhoa = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddSeconds(-1);
+						if (DateTime.Now.Day < Config.NgayKhoaSuaHĐThangTruoc)
+							ngayKhoa = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(-1).AddSeconds(-1);
 						if (ngayHachToan <= ngayKhoa)
 						{
 							throw new CustomException(
@@ -702,8 +701,8 @@ namespace Portal
 						!User.CurUser.RoleList.ContainsKey("Admin") &&
 						!User.CurUser.RoleList.ContainsValue("Admin"))
 					{
-						DateTime ngayHachToan = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-						DateTime ngayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+						DateTime ngayHachToan = _ChungTu.Ngay.Date;
+						DateTime ngayHienTai = DateTime.Now.Date;
 						// With SoNgayDuocPhepSuaHoaDon = 3, a voucher dated the 10th can still be
 						// edited on the 13th and is blocked from the 14th.
 						if (ngayHachToan.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayHienTai)
@@ -721,8 +720,8 @@ namespace Portal
 						!User.CurUser.RoleList.ContainsKey("Admin") &&
 						!User.CurUser.RoleList.ContainsValue("Admin"))
 					{
-						DateTime ngayHachToan = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-						DateTime ngayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+						DateTime ngayHachToan = _ChungTu.Ngay.Date;
+						DateTime ngayHienTai = DateTime.Now.Date;
 						// With the setting at 0, the test is <=, so a voucher can never be edited
 						// once its date is today or earlier. A negative setting skips the deadline
 						// check altogether.
@@ -852,8 +851,10 @@ namespace Portal
 					!User.CurUser.RoleList.ContainsKey("Admin") &&
 					!User.CurUser.RoleList.ContainsValue("Admin"))
 				{
-					DateTime ngayHachToan = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
+					DateTime ngayHachToan = _ChungTu.Ngay.Date;
 					DateTime ngayKhoa = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddSeconds(-1);
+					if (DateTime.Now.Day < Config.NgayKhoaSuaHĐThangTruoc)
+						ngayKhoa = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(-1).AddSeconds(-1);
 					if (ngayHachToan <= ngayKhoa)
 					{
 						throw new CustomException(
@@ -872,8 +873,8 @@ namespace Portal
 					!User.CurUser.RoleList.ContainsKey("Admin") &&
 					!User.CurUser.RoleList.ContainsValue("Admin"))
 				{
-					DateTime ngayHachToan = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-					DateTime ngayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+					DateTime ngayHachToan = _ChungTu.Ngay.Date;
+					DateTime ngayHienTai = DateTime.Now.Date;
 					if (ngayHachToan.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayHienTai)
 					{
 						throw new CustomException(
@@ -889,8 +890,8 @@ namespace Portal
 					!User.CurUser.RoleList.ContainsKey("Admin") &&
 					!User.CurUser.RoleList.ContainsValue("Admin"))
 				{
-					DateTime ngayHachToan = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-					DateTime ngayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+					DateTime ngayHachToan = _ChungTu.Ngay.Date;
+					DateTime ngayHienTai = DateTime.Now.Date;
 					if (ngayHachToan.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayHienTai)
 					{
 						throw new CustomException(

@@ -429,6 +429,8 @@ namespace Portal
                                 string UpdateFile = "";
                                 if (Config.LinkAutoUpdate.EndsWith("/"))
                                     UpdateFile = Config.LinkAutoUpdate.Substring(0, Config.LinkAutoUpdate.Length - 1) + "/AutoUpdater.NET.exe";
+                                else
+                                    UpdateFile = Config.LinkAutoUpdate + "/AutoUpdater.NET.exe";
                                 Uri Uri = new Uri(UpdateFile);
                                 try
                                 {
@@ -598,16 +600,10 @@ namespace Portal
                 }
                 else
                 {
-                    while (Application.OpenForms.Count > 1)
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                     {
-                        foreach (Form f in Application.OpenForms)
-                        {
-                            if (f != this)
-                            {
-                                f.Close();
-                                break;
-                            }
-                        }
+                        if (f != this)
+                            f.Close();
                     }
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin")
                         Lists.NhatKySuDung.Insert2DB("Đăng xuất", string.Format("{0} đã đăng xuất", CustomSecurity.User.CurUser.UserName));

@@ -113,7 +113,7 @@ namespace Portal {
                   "                      dbo.ThueSuat AS D ON D.ID = C.ThueSuat1ID \n" +
                   "WHERE     ((C.GhiSo = 1 AND C.ChungTuID IS NOT NULL) --Nếu có ChungTuGoc --> ChungTuGoc cần GhiSo = 1 \n" +
                   "           OR (B.GhiSo = 1 AND C.ChungTuID IS NULL)) -- Nếu không có ChungTuGoc, thì Phiếu cần GhiSo = 1 \n" +
-                  "                        AND (SELECT     ID \n" +
+                  "                        AND (B.LoaiChungTuID = (SELECT     ID \n" +
                   "                            FROM          dbo.LoaiChungTu \n" +
                   "                            WHERE      (Ma = 'PhieuNhapKho'))) \n";
             // Like the procedure above, this view is re-created from this text on every start.
@@ -134,7 +134,7 @@ namespace Portal {
                   "                      dbo.ChungTu AS C ON B.ChungTuGocID = C.ChungTuID  \n" +
                   "WHERE     ((C.GhiSo = 1 AND C.ChungTuID IS NOT NULL) --Nếu có ChungTuGoc --> ChungTuGoc cần GhiSo = 1 \n" +
                   "           OR (B.GhiSo = 1 AND C.ChungTuID IS NULL)) -- Nếu không có ChungTuGoc, thì Phiếu cần GhiSo = 1 \n" +
-                  "						AND	(SELECT     ID  \n" +
+                  "						AND	(B.LoaiChungTuID = (SELECT     ID  \n" +
                   "                            FROM          dbo.LoaiChungTu  \n" +
                   "                            WHERE      (Ma = 'PhieuXuatKho'))) \n" +
                   "";

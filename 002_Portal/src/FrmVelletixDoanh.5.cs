@@ -787,6 +787,8 @@ namespace Portal
         private void ZipFileRun()
         {
             FrmProgressBar.StartShowProgress("Đang tạo file nén");
+            try
+            {
             string dest = @"D:\Latest";
             if (!System.IO.Directory.Exists(dest))
                 System.IO.Directory.CreateDirectory(dest);
@@ -823,7 +825,11 @@ namespace Portal
 
             //Save
             zip.Save(@"D:\Latest.zip");
-            FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
             // "/select," makes Explorer open the folder with the new archive highlighted.
             string argument = "/select,D:\\Latest.zip";
             Process.Start("explorer.exe", argument);

@@ -262,7 +262,7 @@ namespace Portal
                         strThoiDiemKhoaSo = CommonLib.DateTimeForSQLToString(lastKhoaso.ThoiDiem);
                     else
                     {
-                        if (DanhMucStore.CurrentStoreNameUpper().Contains("Chưa có"))
+                        if (DanhMucStore.CurrentStoreNameUpper().Contains("Chưa có".ToUpper()))
                         {
                             //Có thể đã copy csdl và chuyển sang cửa hàng mở sổ kế toán từ trước 01/01/2013  
                             strThoiDiemKhoaSo = "2010-01-01 00:00:00";

@@ -257,7 +257,8 @@ namespace Portal
 
             // For any other mouse button the Tag is not rewritten, so the call reuses whatever
             // name the previous press left in it.
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 
@@ -284,7 +285,8 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 
@@ -310,7 +312,8 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 
@@ -336,7 +339,8 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 
@@ -362,7 +366,8 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 
@@ -388,7 +393,8 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 
@@ -415,7 +421,11 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            // A left press is forwarded by the Click handler.
+            if (e.Button != MouseButtons.Left)
+            {
+                Call((sender as Button).Tag as string);
+            }
 
         }
 
@@ -441,7 +451,8 @@ namespace Portal
                 }
             }
 
-            Call((sender as Button).Tag as string);
+            if (e.Button != MouseButtons.Left)
+                Call((sender as Button).Tag as string);
 
         }
 

@@ -299,7 +299,8 @@ namespace CustomControls
                                     }
                                     else if (DataForGridClinic.DataSource.Table.Columns[(String)key].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        long number;
+                                        if (long.TryParse(textToFind, out number)) filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception exc)
@@ -401,7 +402,7 @@ namespace CustomControls
                                         }
                                         else if (DataForGridClinic.DataSource.Table.Columns[(String)key].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                         {
-                                            filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                            long number; if (long.TryParse(textToFind, out number)) filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
                                         }
                                     }
                                     else
@@ -412,7 +413,7 @@ namespace CustomControls
                                         }
                                         else if (DataForGridClinic.DataSource.Table.Columns[(String)key].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                         {
-                                            filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                            long number; if (long.TryParse(textToFind, out number)) filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
                                         }
                                     }
                                 }
@@ -507,7 +508,7 @@ namespace CustomControls
                                     }
                                     else if (DataForGridClinic.DataSource.Table.Columns[(String)key].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        long number; if (long.TryParse(textToFind, out number)) filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception exc)
@@ -601,7 +602,7 @@ namespace CustomControls
                                     }
                                     else if (DataForGridClinic.DataSource.Table.Columns[(String)key].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        long number; if (long.TryParse(textToFind, out number)) filterString += String.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception exc)
@@ -685,7 +686,7 @@ namespace CustomControls
                             else
                             {
                                 PopupContainerEdit popupcontaineredit = gridViewKhoanMuc.ActiveEditor as PopupContainerEdit;
-                                DataRowView rv = (gridControlRef.DataSource as DataView)[gridViewRef.GetSelectedRows()[0]];
+                                DataRowView rv = gridViewRef.GetRow(gridViewRef.GetSelectedRows()[0]) as DataRowView;
                                 object objectValue = rv[GetDataForGridClinic(popupcontaineredit).ValueColumn];
                                 gridViewKhoanMuc.EditingValue = objectValue;
                                 if (popupcontaineredit.IsPopupOpen) popupcontaineredit.ClosePopup();
@@ -719,7 +720,7 @@ namespace CustomControls
                                     }
                                     else if (dataForGridClinic.DataSource.Table.Columns[sKey].DataType.ToString().ToLower().IndexOf("int") >= 0 && _PopupContainerEdit.Text.Trim() != "")
                                     {
-                                        filterString += String.Format("{0} = {1} OR ", sKey, _PopupContainerEdit.Text.Replace("'", "''"));
+                                        long number; if (long.TryParse(_PopupContainerEdit.Text, out number)) filterString += String.Format("{0} = {1} OR ", sKey, _PopupContainerEdit.Text.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception exc)
@@ -731,7 +732,7 @@ namespace CustomControls
                         // the count equals 1 only when the list itself holds a single row.
                         if (filterString.EndsWith(" OR ")) filterString = filterString.Substring(0, filterString.Length - 4);
                         else filterString = "1 = 1";
-                        DataView dataViewKetQua = new DataView(dataForGridClinic.DataSource.ToTable(), filterString, "Ten", DataViewRowState.CurrentRows);
+                        DataView dataViewKetQua = new DataView(dataForGridClinic.DataSource.ToTable(), filterString, dataForGridClinic.DataSource.Table.Columns.Contains("Ten") ? "Ten" : "", DataViewRowState.CurrentRows);
                         if (dataViewKetQua.Count == 1) gridViewKhoanMuc.EditingValue = dataViewKetQua[0][dataForGridClinic.ValueColumn];
                         else
                         {
@@ -762,7 +763,7 @@ namespace CustomControls
                                     }
                                     else if (dataForGridClinic.DataSource.Table.Columns[sKey].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filterString += String.Format("{0} = {1} OR ", sKey, _PopupContainerEdit.Text.Replace("'", "''"));
+                                        long number; if (long.TryParse(_PopupContainerEdit.Text, out number)) filterString += String.Format("{0} = {1} OR ", sKey, _PopupContainerEdit.Text.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception exc1)
@@ -1000,7 +1001,7 @@ namespace CustomControls
             // Reads the "ID" column of the first selected popup row and casts it to Guid, so the
             // popup data source must expose a Guid "ID" column; with no selected row the index
             // throws and the caller's catch swallows it.
-            DataRowView rv = (gridControlRef.DataSource as DataView)[gridViewRef.GetSelectedRows()[0]];
+            DataRowView rv = gridViewRef.GetRow(gridViewRef.GetSelectedRows()[0]) as DataRowView;
             Guid DichVuID = (Guid)(rv["ID"]);
             // The event is raised only while the popup is open, but _RequireShowTonKho is still
             // cleared below so the timer does not retry on every tick.
@@ -1163,23 +1164,23 @@ namespace CustomControls
                 if (e.Column.Name == "colDichVuID")
                 {
                     int rowIndexTemp = -1;
-                    // rowIndexTemp counts positions in the underlying DataTable and is compared to
-                    // a view row handle, so the two line up only when the view is neither sorted
-                    // nor filtered.
-                    foreach (DataRow r in (gridViewKhoanMuc.DataSource as DataView).Table.Rows)
+                    // Rows are walked by view row handle, so rowIndexTemp is the row handle
+                    // compared below, sorted or not.
+                    for (int tmpHandle = 0; tmpHandle < gridViewKhoanMuc.DataRowCount; tmpHandle++)
                     {
+                        DataRow r = gridViewKhoanMuc.GetDataRow(tmpHandle);
                         rowIndexTemp++;
                         // A negative RowHandle means the value is being typed into the new-item
                         // row; a duplicate there removes the whole new row instead of restoring a
                         // value.
-                        if (e.Value is Guid && (Guid)(e.Value) == (Guid)r["DichVuID"] && e.RowHandle < 0)
+                        if (e.Value is Guid && e.Value.Equals(r["DichVuID"]) && e.RowHandle < 0)
                         {
                             String alert = String.Format("Đã có dịch vụ trong phiếu này");
                             MessageBox.Show(alert);
                             gridViewKhoanMuc.DeleteRow(e.RowHandle);
                             gridViewKhoanMuc.FocusedColumn = e.Column;
                         }
-                        else if (e.Value is Guid && (Guid)(e.Value) == (Guid)r["DichVuID"] && e.RowHandle >= 0 && e.RowHandle != rowIndexTemp)
+                        else if (e.Value is Guid && e.Value.Equals(r["DichVuID"]) && e.RowHandle >= 0 && e.RowHandle != rowIndexTemp)
                         {
                             gridViewKhoanMuc.SetRowCellValue(e.RowHandle, "DichVuID", _OldDichVuValue);
                             String alert = String.Format("Đã có thuốc trong phiếu này");
@@ -1278,7 +1279,8 @@ namespace CustomControls
             this.popupContainerControlRef = new DevExpress.XtraEditors.PopupContainerControl();
             this.gridControlRef = new DevExpress.XtraGrid.GridControl();
             this.gridViewRef = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.timer = new System.Windows.Forms.Timer();
+            this.components = new System.ComponentModel.Container();
+            this.timer = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.gridControlKhoanMuc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewKhoanMuc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rItemPopupContainerEditVatTuHangHoa)).BeginInit();

@@ -420,11 +420,12 @@ namespace CustomControls
                                     }
                                     else if (DataForGridClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        // A non-numeric input makes the built expression invalid.
-                                        // The resulting exception in the DataView constructor is
-                                        // caught by the outer catch, which leaves the previous
-                                        // list showing.
-                                        filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
+                                        // Integer columns are compared only when the input is a
+                                        // whole number, so other text still searches the string
+                                        // columns.
+                                        long numberToFind;
+                                        if (long.TryParse(textToFind, out numberToFind))
+                                            filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception)
@@ -541,7 +542,7 @@ namespace CustomControls
                                         }
                                         else if (DataForGridClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                         {
-                                            filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
+                                            long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
                                         }
                                     }
                                     else
@@ -552,7 +553,7 @@ namespace CustomControls
                                         }
                                         else if (DataForGridClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                         {
-                                            filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
+                                            long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
                                         }
                                     }
                                 }
@@ -661,7 +662,7 @@ namespace CustomControls
                                     }
                                     else if (DataForGridClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
+                                        long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception)
@@ -766,7 +767,7 @@ namespace CustomControls
                                     }
                                     else if (DataForGridClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
+                                        long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", columnName, textToFind.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception)
@@ -867,7 +868,7 @@ namespace CustomControls
                             {
                                 PopupContainerEdit editor = this.gridViewKhoanMuc.ActiveEditor as PopupContainerEdit;
 
-                                DataRowView selectedDataRow = (this.gridControlRef.DataSource as DataView)[this.gridViewRef.GetSelectedRows()[0]];
+                                DataRowView selectedDataRow = this.gridViewRef.GetRow(this.gridViewRef.GetSelectedRows()[0]) as DataRowView;
                                 object newValue = selectedDataRow[GetDataForGridClinic(editor).ValueColumn];
                                 this.gridViewKhoanMuc.EditingValue = newValue;
                                 if (editor.IsPopupOpen) editor.ClosePopup();
@@ -901,7 +902,7 @@ namespace CustomControls
                                     }
                                     else if (dataForClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0 && _PopupContainerEdit.Text.Trim() != "")
                                     {
-                                        filter += string.Format("{0} = {1} OR ", columnName, _PopupContainerEdit.Text.Replace("'", "''"));
+                                        long number; if (long.TryParse(_PopupContainerEdit.Text, out number)) filter += string.Format("{0} = {1} OR ", columnName, _PopupContainerEdit.Text.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception)
@@ -916,7 +917,7 @@ namespace CustomControls
 
                         // Sorting by "Ten" assumes the source has that column. For TaiKhoan tables
                         // without it, this throws and falls into the catch below.
-                        DataView dv = new DataView(dataForClinic.DataSource.ToTable(), filter, "Ten", DataViewRowState.CurrentRows);
+                        DataView dv = new DataView(dataForClinic.DataSource.ToTable(), filter, dataForClinic.DataSource.Table.Columns.Contains("Ten") ? "Ten" : "", DataViewRowState.CurrentRows);
                         if (dv.Count == 1)
                             this.gridViewKhoanMuc.EditingValue = dv[0][dataForClinic.ValueColumn];
                         else
@@ -950,7 +951,7 @@ namespace CustomControls
                                     }
                                     else if (dataForClinic.DataSource.Table.Columns[columnName].DataType.ToString().ToLower().IndexOf("int") >= 0)
                                     {
-                                        filter += string.Format("{0} = {1} OR ", columnName, _PopupContainerEdit.Text.Replace("'", "''"));
+                                        long number; if (long.TryParse(_PopupContainerEdit.Text, out number)) filter += string.Format("{0} = {1} OR ", columnName, _PopupContainerEdit.Text.Replace("'", "''"));
                                     }
                                 }
                                 catch (Exception)
@@ -1251,7 +1252,7 @@ namespace CustomControls
             // This assumes the drop-down grid has at least one selected row. Unlike the other
             // handlers it has no try block, so an exception here reaches timer_Tick's catch and
             // _RequireShowTonKho stays true until a later tick succeeds.
-            DataRowView selectedDataRow = (this.gridControlRef.DataSource as DataView)[this.gridViewRef.GetSelectedRows()[0]];
+            DataRowView selectedDataRow = this.gridViewRef.GetRow(this.gridViewRef.GetSelectedRows()[0]) as DataRowView;
             Guid DichVuID = (Guid)selectedDataRow["ID"];
             if (RequireShowThongTinTonKho != null && this._PopupContainerEdit != null && this._PopupContainerEdit.IsPopupOpen)
                 RequireShowThongTinTonKho(this, DichVuID);
@@ -1396,8 +1397,9 @@ namespace CustomControls
                 if (e.Column.Name == "colDichVuID")
                 {
                     int i = -1;
-                    foreach (DataRow row in (gridViewKhoanMuc.DataSource as DataView).Table.Rows)
+                    for (int tmpHandle = 0; tmpHandle < gridViewKhoanMuc.DataRowCount; tmpHandle++)
                     {
+                        DataRow row = gridViewKhoanMuc.GetDataRow(tmpHandle);
                         i++;
                         #region Xử lý dòng trùng.
 
@@ -1407,7 +1409,7 @@ namespace CustomControls
                         // A negative row handle is the new-item row. A duplicate there deletes the
                         // pending row instead of reverting it, because it has no old value to
                         // restore.
-                        if (e.Value is Guid && (Guid)e.Value == (Guid)row["DichVuID"] && e.RowHandle < 0)
+                        if (e.Value is Guid && e.Value.Equals(row["DichVuID"]) && e.RowHandle < 0)
                         {
                             // Xử lý khi thêm mới.
                             string message = string.Format("Đã có dịch vụ trong phiếu này", new object[] { });
@@ -1415,7 +1417,7 @@ namespace CustomControls
                             this.gridViewKhoanMuc.DeleteRow(e.RowHandle);
                             this.gridViewKhoanMuc.FocusedColumn = e.Column;
                         }
-                        else if (e.Value is Guid && (Guid)e.Value == (Guid)row["DichVuID"] && e.RowHandle >= 0 && e.RowHandle != i)
+                        else if (e.Value is Guid && e.Value.Equals(row["DichVuID"]) && e.RowHandle >= 0 && e.RowHandle != i)
                         {
                             //Xử lý khi update. Nếu đưa dữ liệu dòng trùng ngược lại như cũ.                            
                             this.gridViewKhoanMuc.SetRowCellValue(e.RowHandle, "DichVuID", this._OldDichVuValue);
@@ -1525,7 +1527,8 @@ namespace CustomControls
             this.popupContainerControlRef = new DevExpress.XtraEditors.PopupContainerControl();
             this.gridControlRef = new DevExpress.XtraGrid.GridControl();
             this.gridViewRef = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.timer = new System.Windows.Forms.Timer();
+            this.components = new System.ComponentModel.Container();
+            this.timer = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.gridControlKhoanMuc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewKhoanMuc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rItemPopupContainerEditTaiKhoan1)).BeginInit();

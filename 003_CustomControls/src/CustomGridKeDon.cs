@@ -200,6 +200,8 @@ namespace CustomControls
 				{
 					components.Dispose();
 				}
+				if (timer != null)
+					timer.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -732,6 +734,7 @@ namespace CustomControls
 
 								try
 								{
+									long tmpSo;
 									if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType == typeof(string))
 									{
 										// Doubling the single quotes keeps typed text inside the
@@ -739,11 +742,11 @@ namespace CustomControls
 										// the user still act as wildcards.
 										filter += string.Format("{0} LIKE '%{1}%' OR ", colName, textToFind.Replace("'", "''"));
 									}
-									else if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0)
+									else if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0
+										&& long.TryParse(textToFind, out tmpSo))
 									{
-										// Non-numeric text makes this an invalid expression, and
-										// the DataView constructor below then throws. The outer
-										// catch swallows it, leaving the previous pop-up contents.
+										// Only numeric text is compared with integer columns, so
+										// other text still searches the string columns.
 										filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
 									}
 								}
@@ -856,7 +859,7 @@ namespace CustomControls
 										}
 										else if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0)
 										{
-											filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
+											long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
 										}
 									}
 									else
@@ -867,7 +870,7 @@ namespace CustomControls
 										}
 										else if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0)
 										{
-											filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
+											long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
 										}
 									}
 								}
@@ -973,7 +976,7 @@ namespace CustomControls
 									}
 									else if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0)
 									{
-										filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
+										long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
 									}
 								}
 								catch (Exception) { }
@@ -1077,7 +1080,7 @@ namespace CustomControls
 									}
 									else if (DataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0)
 									{
-										filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
+										long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", colName, textToFind.Replace("'", "''"));
 									}
 								}
 								catch (Exception) { }
@@ -1214,7 +1217,7 @@ namespace CustomControls
 									}
 									else if (tmpDataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0 && _PopupContainerEdit.Text.Trim() != "")
 									{
-										filter += string.Format("{0} = {1} OR ", colName, _PopupContainerEdit.Text.Replace("'", "''"));
+										long number; if (long.TryParse(_PopupContainerEdit.Text, out number)) filter += string.Format("{0} = {1} OR ", colName, _PopupContainerEdit.Text.Replace("'", "''"));
 									}
 								}
 								catch (Exception) { }
@@ -1229,7 +1232,7 @@ namespace CustomControls
 
 						// This assumes the source has a Ten column. Without one the constructor
 						// throws and the catch below rebuilds the same filter.
-						DataView dv = new DataView(tmpDataForGridKeDon.DataSource.ToTable(), filter, "Ten", DataViewRowState.CurrentRows);
+						DataView dv = new DataView(tmpDataForGridKeDon.DataSource.ToTable(), filter, tmpDataForGridKeDon.DataSource.Table.Columns.Contains("Ten") ? "Ten" : "", DataViewRowState.CurrentRows);
 
 						if (dv.Count == 1)
 							gridViewKhoanMuc.EditingValue = dv[0][tmpDataForGridKeDon.ValueColumn];
@@ -1262,7 +1265,7 @@ namespace CustomControls
 									}
 									else if (tmpDataForGridKeDon.DataSource.Table.Columns[colName].DataType.ToString().ToLower().IndexOf("int") >= 0)
 									{
-										filter += string.Format("{0} = {1} OR ", colName, _PopupContainerEdit.Text.Replace("'", "''"));
+										long number; if (long.TryParse(_PopupContainerEdit.Text, out number)) filter += string.Format("{0} = {1} OR ", colName, _PopupContainerEdit.Text.Replace("'", "''"));
 									}
 								}
 								catch (Exception) { }
@@ -1650,15 +1653,16 @@ namespace CustomControls
 				if (e.Column.Name == "colVatTuHangHoa1ID")
 				{
 					int matchRowHandle = -1;
-					// The count assumes table row order matches grid row handles, which holds only
-					// while the grid is unsorted and unfiltered.
-					foreach (DataRow row in (gridViewKhoanMuc.DataSource as DataView).Table.Rows)
+					// Rows are walked by grid row handle, so the count matches the grid's current
+					// order.
+					for (int tmpHandle = 0; tmpHandle < gridViewKhoanMuc.DataRowCount; tmpHandle++)
 					{
+						DataRow row = gridViewKhoanMuc.GetDataRow(tmpHandle);
 						matchRowHandle++;
 						int soLuong = 0;
-						// The Guid cast assumes every row holds a Guid. A DBNull row throws, and
-						// the catch ends the whole check.
+						// Rows that hold no item yet are skipped.
 						if (e.Value is Guid
+							&& row["VatTuHangHoa1ID"] is Guid
 							&& (Guid)e.Value == (Guid)row["VatTuHangHoa1ID"]
 							&& e.RowHandle < 0)
 						{
@@ -1687,6 +1691,7 @@ namespace CustomControls
 							}
 						}
 						else if (e.Value is Guid
+							&& row["VatTuHangHoa1ID"] is Guid
 							&& (Guid)e.Value == (Guid)row["VatTuHangHoa1ID"]
 							&& e.RowHandle >= 0
 							&& (e.RowHandle != matchRowHandle))

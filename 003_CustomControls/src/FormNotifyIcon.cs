@@ -33,12 +33,15 @@ namespace CustomControls
 			if (this.DesignMode)
 				return;
 			textBaloon = string.Format("Số lượng tồn :{0} ",this.soLuongTon);
-			// The timer has a 1 ms interval, so the form closes almost immediately after load; the
-			// balloon is shown through the tray icon, not this form.
-			this.timerCheckClose.Start();
+			// The form closes once the balloon is closed or clicked, or almost immediately when no
+			// balloon is shown; the balloon is shown through the tray icon, not this form.
 			if(this.WindowState == FormWindowState.Normal)
 			{
 				this.ntfThongBao.ShowBalloonTip(0,"Thông báo tồn",textBaloon,ToolTipIcon.Info);
+			}
+			else
+			{
+				this.timerCheckClose.Start();
 			}
 		
 		}
@@ -82,6 +85,8 @@ namespace CustomControls
 			this.ntfThongBao.Icon = ((System.Drawing.Icon)(resources.GetObject("ntfThongBao.Icon")));
 			this.ntfThongBao.Text = "notifyIcon1";
 			this.ntfThongBao.Visible = true;
+			this.ntfThongBao.BalloonTipClosed += new System.EventHandler(this.timerCheckClose_Tick);
+			this.ntfThongBao.BalloonTipClicked += new System.EventHandler(this.timerCheckClose_Tick);
 			// 
 			// FormNotifyIcon
 			// 

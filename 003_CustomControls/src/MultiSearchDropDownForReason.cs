@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -395,12 +396,12 @@ namespace CustomControls
                                 try
                                 {
                                     // Quotes are doubled so the typed text stays inside the string
-                                    // literal. Int columns get the text unquoted, so non-numeric
-                                    // text makes the expression invalid. The empty catch then
-                                    // skips that column, and the loop goes on to the next one.
+                                    // literal. Guid and int columns get a clause only when the
+                                    // text parses as that type; otherwise that column is skipped,
+                                    // and the loop goes on to the next one.
                                     if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                    else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                    else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                    else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                    else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                 }
                                 catch (Exception) { }
                             }
@@ -445,14 +446,14 @@ namespace CustomControls
                                     if (_DataSource.Table.TableName == "VatTuHangHoa")
                                     {
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                     }
                                     else
                                     {
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                     }
                                 }
                                 catch (Exception) { }
@@ -491,16 +492,16 @@ namespace CustomControls
                                     if (_DataSource.ToTable().TableName == "VatTuHangHoa" && key == "Ten")
                                     {
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                         // After "Ten" adds its clause, the break ends the column
                                         // loop. Columns that come after it in the Hashtable's
                                         // order are not searched, but clauses already added stay.
                                         break;
                                     }
                                     if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                    else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                    else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                    else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                    else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                 }
                                 catch (Exception) { }
                             }
@@ -538,13 +539,13 @@ namespace CustomControls
                                     if (_DataSource.ToTable().TableName == "VatTuHangHoa" && key == "Ten")
                                     {
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                        else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                         break;
                                     }
                                     if (_DataSource.Table.Columns[key].DataType == typeof(string)) expression += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
-                                    else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) expression += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
-                                    else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) expression += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                    else if (_DataSource.Table.Columns[key].DataType == typeof(Guid)) { Guid guid; if (Guid.TryParse(textToFind, out guid)) expression += string.Format("{0} = '{1}' OR ", key, guid); }
+                                    else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0) { long number; if (long.TryParse(textToFind, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) expression += string.Format(CultureInfo.InvariantCulture, "{0} = {1} OR ", key, number); }
                                 }
                                 catch (Exception) { }
                             }

@@ -158,7 +158,7 @@ namespace CustomControls
             bool parsed = double.TryParse(val, out number);
             // A limit of zero or less is not enforced: with Min 0 and Max 100, 150 is refused but
             // -5 passes this check. Text that double cannot parse skips the limits.
-            if ((val != "") && parsed && ((_Min > 0 && number < _Min) || (_Max > 0 && number > _Max)))
+            if ((val != "") && parsed && ((_Min > 0 && !user && number < _Min) || (_Max > 0 && number > _Max)))
             {
                 // The message fills in the current Min and Max.
                 if (_ShowErrorMessage)
@@ -240,7 +240,7 @@ namespace CustomControls
                 {
                     // Any zero value, such as "0.00" or "-0", is reduced to "0" before base
                     // OnLeave runs.
-                    if (Double.Parse(this.Text) == 0)
+                    if (Double.Parse(this.Text.Replace(" ", "")) == 0)
                         this.Text = "0";
                 }
             }

@@ -381,11 +381,18 @@ namespace BI
                     // inside the click handler, which has no try/catch.
                     Store s = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
                     // Stores whose upper-cased name contains this text get the older dashboard.
-                    // Every other store gets the detail layout, even if Load chose a different
-                    // layout at startup.
+                    // Every other store gets the same detail layout that Load chose at startup.
                     if (s.Ten.ToUpper().Contains("TALLATO"))
                     {
                         ctr2Show = this.ucDashBoard;
+                    }
+                    else if (Config.LoaiHangHoa == LoaiHangHoa.Ruou)
+                    {
+                        ctr2Show = this.ucDashBoardDetail_Ruou1;
+                    }
+                    else if (DanhMucStore.CheckStoreName("THENAME"))
+                    {
+                        ctr2Show = this.ucDashBoardDetail2;
                     }
                     else
                     {

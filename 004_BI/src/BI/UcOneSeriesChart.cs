@@ -117,7 +117,7 @@ namespace BI
             }
 
             // remove last control: chart
-            for (int i = 0; i < Controls.Count; i++) Controls.RemoveAt(0);
+            for (int i = 0; i < Controls.Count; i++) { Control old = Controls[0]; Controls.RemoveAt(0); old.Dispose(); }
 
             // The new chart fills the control and is added only after the old controls are
             // removed, so it becomes the visible chart.

@@ -174,8 +174,9 @@ namespace KiemKe
                     {
                         // The discount is weighted by quantity and rounded to one decimal place.
                         // For example, 10 units at 20 and 30 units at 30 give (200 + 900) / 40 =
-                        // 27.5. If the two quantities add up to zero, this division throws and the
-                        // outer catch ends the load.
+                        // 27.5. If the two quantities add up to zero, the later row keeps its own
+                        // discount.
+                        if ((decimal) crow["SoLuongTon"] + (decimal) nrow["SoLuongTon"] != 0)
                         nrow["ChietKhauMua"] = Math.Round(
                                                         ((decimal)
                                                             crow["ChietKhauMua"]*
@@ -187,6 +188,9 @@ namespace KiemKe
                         // The quantity must be summed after the weighted discount, because the
                         // discount line above still needs the two separate quantities.
                         nrow["SoLuongTon"] = (decimal) crow["SoLuongTon"] + (decimal) nrow["SoLuongTon"];
+                        nrow["ThanhTienVon"] = GeneralLibs.CommonLib.ConvertToDecimal(crow["ThanhTienVon"]) + GeneralLibs.CommonLib.ConvertToDecimal(nrow["ThanhTienVon"]);
+                        nrow["ThanhTienGiaBiaKhiKiemKe"] = GeneralLibs.CommonLib.ConvertToDecimal(crow["ThanhTienGiaBiaKhiKiemKe"]) +
+                                                           GeneralLibs.CommonLib.ConvertToDecimal(nrow["ThanhTienGiaBiaKhiKiemKe"]);
                         // The cost price is rebuilt from the list price and the merged discount,
                         // rounded to a whole number. For example, a list price of 50000 at 27.5
                         // gives 50000 × 72.5 / 100 = 36250.

@@ -313,9 +313,10 @@ ORDER BY D.Ten ", GeneralLibs.CommonLib.DateTimeRealDayForSQLToString(thoiDiemDa
                 // C.Value12, so an item counted at two shelf prices comes back as two rows,
                 // usually next to each other because of ORDER BY D.Ten. Each matching earlier row
                 // is folded into the later row and then deleted, so the total builds up along the
-                // run. For counts 3, 5 and 2 the last row ends with 10. Only SoLuongTon is added
-                // up; every other column keeps the value of the surviving later row. Items with
-                // the same name but other items in between are not merged.
+                // run. For counts 3, 5 and 2 the last row ends with 10. SoLuongTon, ThanhTienVon
+                // and ThanhTienGiaBiaKhiKiemKe are added up; every other column keeps the value of
+                // the surviving later row. Items with the same name but other items in between are
+                // not merged.
                 for (int i = 1; i < dsThongKeHangKiemKe.HangKiemKe.Rows.Count; i++)
                 {
                     firstRow = dsThongKeHangKiemKe.HangKiemKe.Rows[i - 1];
@@ -327,6 +328,8 @@ ORDER BY D.Ten ", GeneralLibs.CommonLib.DateTimeRealDayForSQLToString(thoiDiemDa
                     {
                         //cong don so luong ton
                         secondRow["SoLuongTon"] = (decimal)firstRow["SoLuongTon"] + (decimal)secondRow["SoLuongTon"];
+                        secondRow["ThanhTienVon"] = GeneralLibs.CommonLib.ConvertToDecimal(firstRow["ThanhTienVon"]) + GeneralLibs.CommonLib.ConvertToDecimal(secondRow["ThanhTienVon"]);
+                        secondRow["ThanhTienGiaBiaKhiKiemKe"] = GeneralLibs.CommonLib.ConvertToDecimal(firstRow["ThanhTienGiaBiaKhiKiemKe"]) + GeneralLibs.CommonLib.ConvertToDecimal(secondRow["ThanhTienGiaBiaKhiKiemKe"]);
                         // Delete only marks the row. It stays in Rows until AcceptChanges, so the
                         // indexes used by this loop do not shift.
                         firstRow.Delete();
@@ -1024,7 +1027,7 @@ WHERE ID NOT IN(
             this.gridColumn1.Name = "gridColumn1";
             this.gridColumn1.OptionsColumn.AllowEdit = false;
             this.gridColumn1.OptionsColumn.AllowMerge = DevExpress.Utils.DefaultBoolean.False;
-            this.gridColumn1.SummaryItem.DisplayFormat = "{0:### ### ### ###";
+            this.gridColumn1.SummaryItem.DisplayFormat = "{0:### ### ### ###}";
             this.gridColumn1.SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
             this.gridColumn1.Visible = true;
             this.gridColumn1.VisibleIndex = 4;

@@ -745,7 +745,7 @@ namespace Portal
                 // frmShow is null for the Help entry and for unknown names. The null check keeps
                 // those paths from throwing. Show is modeless, so this method returns at once and
                 // the hub stays usable.
-                if(frmShow!=null) frmShow.Show();
+                if(frmShow!=null) frmShow.Show(this);
             }
             catch (Exception ex)
             {

@@ -262,7 +262,7 @@ END
                 sqlUpdateScript = @"ALTER VIEW [dbo].[NhatKyNhapKho] 
 AS 
 SELECT     A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, A.VatTuHangHoa1ID AS VatTuHangHoaID, A.DateExpire, A.SoLo, B.Kho1ID AS KhoID, B.DoiTuongNghiepVu1ID, A.Value1 AS SoLuong,  
-                      A.Value2 * B.TyGiaThucTe AS DonGiaQD, A.Value1 * A.Value2 AS ThanhTienQD,  A.Value6 GiaThanhToan, A.Value7 ThanhTienThanhToan, 
+                      A.Value2 * B.TyGiaThucTe AS DonGiaQD, A.Value1 * A.Value2 * B.TyGiaThucTe AS ThanhTienQD,  A.Value6 GiaThanhToan, A.Value7 ThanhTienThanhToan, 
                        A.TaiKhoan1ID AS TaiKhoanNoID, A.TaiKhoan2ID AS TaiKhoanCoID, B.DienGiai,  
                       B.LoaiChungTuID, C.LoaiChungTuID AS LoaiChungTuGocID, B.LastUpdated LastUpdatedPhieu, A.LastUpdated LastUpdatedKhoanMuc 
 FROM         dbo.KhoanMucChungTu AS A INNER JOIN 
@@ -386,13 +386,13 @@ DECLARE @StoreID int
 			VALUES (@StoreID,'ChungTu',@RecordID,1) 
 			FETCH NEXT FROM Cursor_StoreID INTO @StoreID 
 		END 
-			FETCH NEXT FROM Cursor_RecordID_Insert INTO @RecordID 
 		CLOSE Cursor_StoreID 
 		DEALLOCATE Cursor_StoreID 
 		 
 		UPDATE ChungTu	 
 		SET Ngay = GETDATE() 
 		WHERE ChungTuID = @RecordID 
+			FETCH NEXT FROM Cursor_RecordID_Insert INTO @RecordID 
 	END 
 	 
 	CLOSE Cursor_RecordID_Insert 
@@ -721,7 +721,7 @@ BEGIN
        DECLARE  @TimeDelete  datetime  
 		DECLARE	Cursor_RecordDeleted CURSOR FOR  
 		SELECT [ID],[HoTen],[DienThoai],[NgaySinh],[ChungTuID],[SoChungTu] 
-			  ,[DiemCong],[DiemTruMuaHang],[DiemTruTangQua],[InsertDate] 
+			  ,[DiemCong],[DiemTruMuaHang],[DiemTruTangQua],[Value1],[Value2],[InsertDate] 
 			  ,[LastUpdated],[DuocSuDung],[Nhom] 
 		FROM Deleted 
 		 
@@ -731,7 +731,7 @@ BEGIN
 		OPEN Cursor_RecordDeleted 
 		FETCH NEXT FROM Cursor_RecordDeleted INTO 		 
             @ID ,@HoTen ,@DienThoai ,@NgaySinh ,@ChungTuID ,@SoChungTu  
-           ,@DiemCong ,@DiemTruMuaHang ,@DiemTruTangQua ,@InsertDate ,@LastUpdated, @DuocSuDung, @Nhom 
+           ,@DiemCong ,@DiemTruMuaHang ,@DiemTruTangQua ,@Value1 ,@Value2 ,@InsertDate ,@LastUpdated, @DuocSuDung, @Nhom 
         
 		WHILE @@FETCH_STATUS = 0 
 		BEGIN 
@@ -743,7 +743,7 @@ BEGIN
 						   ,@LastUpdated,@DuocSuDung, @Nhom, @AccountSqlPerformed ,@TimeDelete) 
 			FETCH NEXT FROM Cursor_RecordDeleted INTO 		 
 				@ID ,@HoTen ,@DienThoai ,@NgaySinh ,@ChungTuID ,@SoChungTu  
-				,@DiemCong ,@DiemTruMuaHang ,@DiemTruTangQua ,@InsertDate ,@LastUpdated, @DuocSuDung, @Nhom 
+				,@DiemCong ,@DiemTruMuaHang ,@DiemTruTangQua ,@Value1 ,@Value2 ,@InsertDate ,@LastUpdated, @DuocSuDung, @Nhom 
 		END 
 		 
 		CLOSE Cursor_RecordDeleted 

@@ -37,6 +37,8 @@ namespace Portal
                 }
                 catch (Exception)
                 {
+                    if (InvokeRequired)
+                        throw;
                     // If the thread cannot be created or started, the work runs on the calling
                     // thread and blocks it.
                     var myChuanHoaPhieuSaiThread = new KeToanTongHop.FrmGhiSoLaiCacChungTu();
@@ -71,6 +73,8 @@ namespace Portal
                 }
                 catch (Exception)
                 {
+                    if (InvokeRequired)
+                        throw;
                     var myChuanHoaPhieuSaiThread = new KeToanTongHop.FrmGhiSoLaiCacChungTu();
                     myChuanHoaPhieuSaiThread._DoiTuongNghiepVu1ID = doituongNghiepVuID;
                     myChuanHoaPhieuSaiThread.ChuanHoaLaiCacChungTuDinhKhoanSai();

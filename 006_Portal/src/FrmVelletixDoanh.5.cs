@@ -12,6 +12,7 @@ using DevExpress.XtraBars;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Linq;
 using Portal.PhanHe;
 using DevExpress.XtraBars.Ribbon;
 using Vouchers;
@@ -106,13 +107,11 @@ namespace Portal
 
                     //Close all forms other than this  
                     ucDangNhap.Visible = true;
-                    while (Application.OpenForms.Count > 1)
-                        foreach (Form f in Application.OpenForms)
-                            if (f != this)
-                            {
-                                f.Close();
-                                break;
-                            }
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        if (f != this)
+                        {
+                            f.Close();
+                        }
                     User.CurUser = null;
                     if (!LocalSettings.HeThong.RememberIDPass)
                     {
@@ -173,8 +172,8 @@ namespace Portal
                     int maxByteCount = 10000;//cho nó 10K là đọc tem thư xong.
                     Byte[] responseBytes = new Byte[maxByteCount];
                     int countByteRead = s.Read(responseBytes, 0, maxByteCount);
-                    string stemp = Encoding.UTF8.GetString(responseBytes);
-                    string latestUpdateVersion = stemp.Substring(0, maxByteCount - countByteRead - 1);//- skip 1 ký tự dư || pipe
+                    string stemp = Encoding.UTF8.GetString(responseBytes, 0, countByteRead);
+                    string latestUpdateVersion = stemp.Substring(0, stemp.Length - 1);//- skip 1 ký tự dư || pipe
                     string autoUpdatePath = CommonLib.ThuMucGoc + @"\\AutoUpdateLatest.NET.exe";
                     try
                     {
@@ -207,7 +206,7 @@ namespace Portal
                                         WebClient myWebClient = new WebClient();
                                         // Parameter types for a WebClient 
                                         Uri uriLatest = new Uri(Config.LinkAutoUpdate + @"/" + "AutoUpdateLatest.NET.exe");
-                                        myWebClient.DownloadFileAsync(uriLatest, autoUpdatePath);
+                                        myWebClient.DownloadFile(uriLatest, autoUpdatePath);
                                         myWebClient.Dispose();
                                     }
                                     System.Diagnostics.Process.Start(autoUpdatePath);

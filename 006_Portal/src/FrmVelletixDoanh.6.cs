@@ -128,6 +128,8 @@ EXEC sp_updatestats
         {
             FrmProgressBar.StartShowProgress("Đang tạo file nén");
             var targetFile = @"E:\LatestUpdate";
+            try
+            {
             if (!Directory.Exists(targetFile))
                 Directory.CreateDirectory(targetFile);
 
@@ -159,6 +161,13 @@ EXEC sp_updatestats
             var zip = new Ionic.Zip.ZipFile();
             zip.AddDirectory(targetFile);
             zip.Save(targetFile + ".zip");
+            }
+            catch (Exception ex)
+            {
+                FrmProgressBar.FinishShowProgress();
+                FrmExceptionNotifier.ShowAndLog(ex);
+                return;
+            }
             FrmProgressBar.FinishShowProgress();
             System.Diagnostics.Process.Start("explorer.exe", "/select," + targetFile + ".zip");
         }
@@ -272,7 +281,7 @@ EXEC sp_updatestats
                 {
                     var client = new System.Net.WebClient();
                     var Uri = new Uri(Config.LinkAutoUpdate + "/AutoUpdateLatest.NET.exe");
-                    client.DownloadFileAsync(Uri, filePath);
+                    client.DownloadFile(Uri, filePath);
                     client.Dispose();
                 }
                 catch (Exception ex)

@@ -197,9 +197,17 @@ namespace Portal1.PhanHe
 					".Bạn có muốn khởi động lại không?", "Cảnh báo", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
 					MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 				{
+					//Set value
+					LocalSettings.HeThong.DB_Name = cmbTenCSDL.Text.Trim();
+					LocalSettings.HeThong.DB_PASS = tbxDBPassword.Text;
+					LocalSettings.HeThong.DB_UID = tbxDBUserName.Text.Trim();
+					LocalSettings.HeThong.DB_Server = tbxSQLServer.Text.Trim();
+					LocalSettings.HeThong.DB_ConnectionString = txtConnString.Text;
+					LocalSettings.HeThong.Save2File();
 					//Restart the applicatiion
 					Application.Restart();
 					grpThongSo.Visible = false;
+					return;
 				}
 				//Set value
 				LocalSettings.HeThong.DB_Name = cmbTenCSDL.Text.Trim();

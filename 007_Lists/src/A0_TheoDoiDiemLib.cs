@@ -120,6 +120,7 @@ namespace Lists
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

@@ -133,11 +133,11 @@ namespace Lists
         {
             get
             {
-                // index == Count passes the check but DataTable.Rows throws, and this indexer has
-                // no catch.
-                if (0 <= index && index <= Count)
+                // Reads through DataView, like enumeration, so a Filter result returns its own rows;
+                // an index outside the view returns null.
+                if (0 <= index && index < DataView.Count)
                 {
-                    return new BangChamCong(DataTable.Rows[index]);
+                    return new BangChamCong(DataView[index].Row);
                 }
                 return null;
             }

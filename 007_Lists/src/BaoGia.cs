@@ -51,9 +51,9 @@ namespace Lists
             }
             set
             {
-                // A null value stored here makes the row hold null, not DBNull; reading it back
-                // still gives null because the is-check fails.
-                this._DataRow["NgayTao"] = value;
+                // A null value is stored as DBNull; reading it back gives null because the
+                // is-check fails.
+                this._DataRow["NgayTao"] = value.HasValue ? (object)value.Value : DBNull.Value;
             }
         }
 
@@ -67,7 +67,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["NgayBatDau"] = value;
+                this._DataRow["NgayBatDau"] = value.HasValue ? (object)value.Value : DBNull.Value;
             }
         }
 
@@ -81,7 +81,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["NgayKetThuc"] = value;
+                this._DataRow["NgayKetThuc"] = value.HasValue ? (object)value.Value : DBNull.Value;
             }
         }
 
@@ -154,10 +154,10 @@ namespace Lists
         {
             get
             {
-                // Index runs over DataTable.Rows while enumeration runs over DataView.
-                if ((0 <= index) && (index <= Count))
+                // Index and enumeration both run over DataView.
+                if ((0 <= index) && (index < Count))
                 {
-                    return new BaoGia((DataRow)DataTable.Rows[index]);
+                    return new BaoGia(DataView[index].Row);
                 }
                 else
                 {

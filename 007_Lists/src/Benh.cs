@@ -102,10 +102,10 @@ namespace Lists
         {
             get
             {
-                // Indexes DataTable.Rows, not the sorted view.
-                if ((0 <= index) && (index <= this.Count))
+                // Indexes the DataView, in the same order as enumeration.
+                if ((0 <= index) && (index < this.DataView.Count))
                 {
-                    return new Benh(this.DataTable.Rows[index]);
+                    return new Benh(this.DataView[index].Row);
                 }
                 else
                 {

@@ -444,11 +444,10 @@ namespace Lists
         {
             get
             {
-                // Indexes DataTable.Rows, not the sorted DataView, so position here differs from
-                // enumeration order.
-                if ((0 <= index) && (index <= this.Count))
+                // Indexes the DataView, so position here follows enumeration order and filter.
+                if ((0 <= index) && (index < this.DataView.Count))
                 {
-                    return new BenhNhan(this.DataTable.Rows[index]);
+                    return new BenhNhan(this.DataView[index].Row);
                 }
                 else
                 {

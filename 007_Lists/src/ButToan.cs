@@ -655,7 +655,8 @@ namespace Lists
 				cmd.Parameters["SoHieuHoaDon"].Value = soHieuHoaDon;
 
 				cmd.Parameters.Add(new SqlParameter("NgayHoaDon", SqlDbType.DateTime));
-				cmd.Parameters["NgayHoaDon"].Value = ngayHoaDon.Date;
+				if (!ngayHoaDon.IsNull) cmd.Parameters["NgayHoaDon"].Value = ngayHoaDon.Date;
+				else cmd.Parameters["NgayHoaDon"].Value = DBNull.Value;
 
 				cmd.Parameters.Add(new SqlParameter("VatTuHangHoaID", SqlDbType.UniqueIdentifier));
 				if (vatTuHangHoaID != Guid.Empty) cmd.Parameters["VatTuHangHoaID"].Value = vatTuHangHoaID;

@@ -162,11 +162,9 @@ namespace Lists
             {
                 Conn.Open();
                 SqlCommand Cmd = Conn.CreateCommand();
-                // Removes every line for this quote and item, whatever its business partner, not
-                // just this row.
-                Cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaHangNgay WHERE BaoGiaID = @BaoGiaID AND VatTuHangHoaID = @VatTuHangHoaID";
-                Cmd.Parameters.AddWithValue("BaoGiaID", DataRow["BaoGiaID"]);
-                Cmd.Parameters.AddWithValue("VatTuHangHoaID", DataRow["VatTuHangHoaID"]);
+                // Removes just this row.
+                Cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaHangNgay WHERE ID = @ID ";
+                Cmd.Parameters.AddWithValue("ID", DataRow["ID"]);
                 Cmd.ExecuteNonQuery();
                 _DataRow.Delete();
             }
@@ -186,11 +184,11 @@ namespace Lists
             }
         }
         /// <summary>
-        /// Deletes by ID, then closes the caller's connection in finally, which ends any work the
-        /// caller still meant to do on it.
+        /// Deletes by ID; a connection the caller opened is left open.
         /// </summary>
         public override void DeleteFromDB(SqlCommand cmd)
         {
+            bool wasOpen = cmd.Connection.State == ConnectionState.Open;
             try
             {
                 cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaHangNgay WHERE ID = @ID ";
@@ -211,7 +209,8 @@ namespace Lists
             }
             finally
             {
-                cmd.Connection.Close();
+                if (!wasOpen)
+                    cmd.Connection.Close();
             }
         }
         public ChiTietBaoGiaHangNgay(DataRow dataRow)

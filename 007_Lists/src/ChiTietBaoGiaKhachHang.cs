@@ -176,11 +176,9 @@ namespace Lists
                 {
                     conn.Open();
                     SqlCommand cmd = conn.CreateCommand();
-                    // Deletes by quotation and item, so every line for that pair goes, whatever
-                    // its DoiTuongNghiepVuID.
-                    cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaKhachHang WHERE BaoGiaID = @BaoGiaID AND VatTuHangHoaID = @VatTuHangHoaID";
-                    cmd.Parameters.AddWithValue("@BaoGiaID", DataRow["BaoGiaID"]);
-                    cmd.Parameters.AddWithValue("@VatTuHangHoaID", DataRow["VatTuHangHoaID"]);
+                    // Deletes only this line, matched by its own ID.
+                    cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaKhachHang WHERE ID = @ID";
+                    cmd.Parameters.AddWithValue("@ID", DataRow["ID"]);
                     cmd.ExecuteNonQuery();
                     // In-memory row is marked deleted only after the database delete succeeds.
                     _DataRow.Delete();
@@ -203,6 +201,7 @@ namespace Lists
 
         public override void DeleteFromDB(System.Data.SqlClient.SqlCommand cmd)
         {
+            bool wasOpen = cmd.Connection.State == ConnectionState.Open;
             try
             {
                 // Xóa dữ liệu trong bảng A0_ChiTietBaoGiaKhachHang
@@ -225,9 +224,9 @@ namespace Lists
             }
             finally
             {
-                // Closes the caller's connection even on success, so a shared command cannot be
-                // reused afterwards without reopening.
-                cmd.Connection.Close();
+                // A connection the caller opened is left open.
+                if (!wasOpen)
+                    cmd.Connection.Close();
             }
         }
     }

@@ -178,11 +178,10 @@ namespace Lists
             {
                 Conn.Open();
                 SqlCommand Cmd = Conn.CreateCommand();
-                // Deletes by quote and item together, not by ID, so every line for that pair goes,
-                // whatever its business partner.
-                Cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaNhaCungCap WHERE BaoGiaID = @BaoGiaID AND VatTuHangHoaID = @VatTuHangHoaID";
-                Cmd.Parameters.AddWithValue("BaoGiaID", DataRow["BaoGiaID"]);
-                Cmd.Parameters.AddWithValue("VatTuHangHoaID", DataRow["VatTuHangHoaID"]);
+                // Deletes by the row's ID, so only this line goes, matching the cached row marked
+                // deleted below.
+                Cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaNhaCungCap WHERE ID = @ID";
+                Cmd.Parameters.AddWithValue("ID", DataRow["ID"]);
                 Cmd.ExecuteNonQuery();
                 // Marks the cached row deleted only after the database delete succeeds; a failed
                 // delete leaves the row untouched.
@@ -204,11 +203,11 @@ namespace Lists
             }
         }
         /// <summary>
-        /// Closes the caller's connection in finally even though it did not open it, so the command
-        /// cannot be reused afterwards without reopening.
+        /// Leaves an open caller connection open, so the command can be reused afterwards.
         /// </summary>
         public override void DeleteFromDB(SqlCommand cmd)
         {
+            ConnectionState stateBanDau = cmd.Connection.State;
             try
             {
                 cmd.CommandText = "DELETE FROM A0_ChiTietBaoGiaNhaCungCap WHERE ID = @ID ";
@@ -229,7 +228,8 @@ namespace Lists
             }
             finally
             {
-                cmd.Connection.Close();
+                if (stateBanDau != ConnectionState.Open)
+                    cmd.Connection.Close();
             }
         }
         public ChiTietBaoGiaNhaCungCap(DataRow dataRow)
@@ -316,12 +316,11 @@ namespace Lists
         {
             get
             {
-                // Indexes DataTable.Rows, not the DataView, so on a filtered list the index refers
-                // to the full table while Count may come from the view; out of range gives null
-                // instead of throwing.
-                if (0 <= index && index < Count)
+                // Indexes the DataView, so on a filtered list the index refers to the filtered
+                // rows; out of range gives null instead of throwing.
+                if (0 <= index && index < DataView.Count)
                 {
-                    return new ChiTietBaoGiaNhaCungCap(DataTable.Rows[index]);
+                    return new ChiTietBaoGiaNhaCungCap(DataView[index].Row);
                 }
                 else
                 {

@@ -47,18 +47,17 @@ namespace Lists
         }
 
         /// <summary>
-        /// The index counts rows of DataTable, not rows of the filtered DataView that the
-        /// enumerator walks, so on a filtered list the two can return different items.
+        /// The index counts rows of the DataView that the enumerator walks, so on a filtered
+        /// list the two return the same items.
         /// </summary>
         public ChiTietBaoGiaHangNgay this[int index]
         {
             get
             { 
-                // The upper bound admits index == Count; whether that row exists depends on what
-                // Count counts in the base class.
-                if ((0 <= index) && (index <= Count))
+                // Indexes outside 0..Count-1 return null.
+                if ((0 <= index) && (index < Count))
                 {
-                    return new ChiTietBaoGiaHangNgay((DataRow)DataTable.Rows[index]);
+                    return new ChiTietBaoGiaHangNgay(DataView[index].Row);
                 }
                 else 
                 {

@@ -41,10 +41,10 @@ namespace Lists
         {
             get
             {
-                // Accepts index == Count, which is past the last row of DataTable.Rows.
-                if (0 <= index && index <= Count)
+                // Accepts indexes from 0 to Count - 1, read through the view.
+                if (0 <= index && index < Count)
                 {
-                    return new ChiTietBaoGiaKhachHang(DataTable.Rows[index]);
+                    return new ChiTietBaoGiaKhachHang(DataView[index].Row);
                 }
                 else
                 {

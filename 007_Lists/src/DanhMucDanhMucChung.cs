@@ -100,17 +100,16 @@ namespace Lists
         }
 
         /// <summary>
-        /// Out-of-range indexes return null. Rows are read from DataTable.Rows in table order, not
-        /// from the view.
+        /// Out-of-range indexes return null. Rows are read from the DataView, in view order.
         /// </summary>
         public DanhMucChung this[int index]
         {
             get
             {
-                if ((index >= 0) && (index < this.Count))
+                if ((index >= 0) && (index < this.DataView.Count))
                 {
                     // Trả về kết quả
-                    return new DanhMucChung(DataTable.Rows[index]);
+                    return new DanhMucChung(DataView[index].Row);
                 }
                 else
                 {

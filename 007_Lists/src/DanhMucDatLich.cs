@@ -49,15 +49,14 @@ namespace Lists
         }
 
         /// <summary>
-        /// This indexes DataTable.Rows in load order. The enumerator walks the DataView, which is
-        /// sorted by Ma DESC, so the two orders can differ.
+        /// This indexes the DataView, in the same order the enumerator walks.
         /// </summary>
         public DatLich this[int index]
         {
             get
             {
-                if (0 <= index && index < Count)
-                    return new DatLich(DataTable.Rows[index]);
+                if (0 <= index && index < DataView.Count)
+                    return new DatLich(DataView[index].Row);
                 else
                     return null;
             }

@@ -54,10 +54,10 @@ namespace Lists
         {
             get
             {
-                // Indexes DataTable.Rows directly, so it ignores any filter on the view.
-                if (0 <= index && index <= Count)
+                // Indexes the view, so any filter and sort on it apply.
+                if (0 <= index && index < DataView.Count)
                 {
-                    return new DichVu(DataTable.Rows[index]);
+                    return new DichVu(DataView[index].Row);
                 }
                 return null;
             }

@@ -156,12 +156,11 @@ namespace Lists
         {
             get
             {
-                // The index is taken against DataTable.Rows, not the sorted DataView, so it
-                // matches insertion order; with index equal to Count, Rows[index] throws rather
-                // than returning null.
-                if (0 <= index && index <= this.Count)
+                // The index is taken against the sorted DataView, so it matches the list's
+                // view order; indexes outside 0..Count-1 return null.
+                if (0 <= index && index < this.Count)
                 {
-                    return new DoiTuongNghiepVu(this.DataTable.Rows[index]);
+                    return new DoiTuongNghiepVu(this.DataView[index].Row);
                 }
                 else
                 {

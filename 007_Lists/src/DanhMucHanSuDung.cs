@@ -45,12 +45,11 @@ namespace Lists
         {
             get
             {
-                // The upper bound check lets index equal Count through, so the caller must keep
-                // index below Count itself; also note the row index is taken from DataTable, not
-                // from the sorted or filtered DataView.
-                if (0 <= index && index <= this.Count)
+                // Indexes outside 0..Count-1 return null; the row is taken from the sorted or
+                // filtered DataView, as enumeration does.
+                if (0 <= index && index < this.Count)
                 {
-                    return new HanSuDung(this.DataTable.Rows[index]);
+                    return new HanSuDung(this.DataView[index].Row);
                 }
                 else return null;
             }
@@ -117,6 +116,10 @@ namespace Lists
             }
             catch (SqlException ex) { throw new CustomException(CustomException.GetSqlExceptionMessage(ex)); }
             catch (Exception ex) { if (ex is CustomException) throw ex; else throw new Exception(ex.Message); }
+            finally
+            {
+                sqlConnect.Close();
+            }
         }
 
         public DataTable LoadLichSuMuaHangTheoNgayChungTuForCheckHanSuDungFromDB(SqlCommand cmd, Guid vthhID)
@@ -174,6 +177,10 @@ ORDER BY C.Ngay DESC ", vthhID.ToString());
             }
             catch (SqlException ex) { throw new CustomException(CustomException.GetSqlExceptionMessage(ex)); }
             catch (Exception ex) { if (ex is CustomException) throw ex; else throw new Exception(ex.Message); }
+            finally
+            {
+                sqlConnect.Close();
+            }
         }
 
         /// <summary>
@@ -231,6 +238,10 @@ ORDER BY C.DateExpire DESC ", vthhID.ToString());
             }
             catch (SqlException ex) { throw new CustomException(CustomException.GetSqlExceptionMessage(ex)); }
             catch (Exception ex) { if (ex is CustomException) throw ex; else throw new Exception(ex.Message); }
+            finally
+            {
+                sqlConnect.Close();
+            }
         }
 
         /// <summary>
@@ -303,6 +314,10 @@ ORDER BY C.DateExpire DESC ", vthhID.ToString());
             }
             catch (SqlException ex) { throw new CustomException(CustomException.GetSqlExceptionMessage(ex)); }
             catch (Exception ex) { if (ex is CustomException) throw ex; else throw new Exception(ex.Message); }
+            finally
+            {
+                sqlConnect.Close();
+            }
         }
 
         /// <summary>
@@ -467,8 +482,7 @@ ORDER BY C.DateExpire DESC ", vthhID.ToString());
 
         #region Nested data
         /// <summary>
-        /// Walks the DataView, so order and filter follow the view, unlike the indexer which reads
-        /// DataTable rows.
+        /// Walks the DataView, so order and filter follow the view, as the indexer does.
         /// </summary>
         private class TokenEnumerator : IEnumerator
         {

@@ -73,8 +73,8 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
-                    return new HangThe(this.DataTable.Rows[index]);
+                if (0 <= index && index < Count)
+                    return new HangThe(this.DataView[index].Row);
                 else
                     return null;
             }

@@ -89,7 +89,7 @@ namespace Lists
 		{
 			get
 			{
-				if (0 <= index && !(index > Count)) return new KenhDangKyKham(DataTable.Rows[index]);
+				if (0 <= index && !(index >= Count)) return new KenhDangKyKham(DataView[index].Row);
 				return null;
 			}
 		}

@@ -21,8 +21,7 @@ namespace Lists
                 {
                     _Instance = new DanhMucKetChuyen();
                     _Instance.DataView = _Instance.DataTable.DefaultView;
-                    // Sorting the view makes enumeration follow SoTT; the indexer still uses table
-                    // order.
+                    // Sorting the view makes enumeration and the indexer follow SoTT.
                     _Instance.DataView.Sort = "SoTT";
                 }
                 return _Instance;
@@ -43,10 +42,10 @@ namespace Lists
         {
             get
             {
-                // Index equal to Count passes this check, so callers must stay below Count.
-                if (0 <= index && index <= this.Count)
+                // Indexes outside 0..Count-1 return null.
+                if (0 <= index && index < this.Count)
                 {
-                    return new KetChuyen(this.DataTable.Rows[index]);
+                    return new KetChuyen(this.DataView[index].Row);
                 }
                 else return null;
             }

@@ -48,9 +48,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new KhoanMucCanLamSang((DataRow)DataTable.Rows[index]);
+                    return new KhoanMucCanLamSang(DataView[index].Row);
                 }
                 else
                 {

@@ -45,9 +45,9 @@ namespace Lists
             get
             {
                 //Nếu index < 0, nhảy vào exception nữa không hay, nên return luôn cho rồi. 2014/10/30
-                if (0 <= index && index <= this.Count)
+                if (0 <= index && index < this.Count)
                 {
-                    return new LoaiChungTu(this.DataTable.Rows[index]);
+                    return new LoaiChungTu(this.DataView[index].Row);
                 }
                 else return null;
             }
@@ -110,8 +110,7 @@ namespace Lists
             catch (Exception ex) { if (ex is CustomException) throw ex; else throw new Exception(ex.Message); }
         }
         /// <summary>
-        /// Returns the first row, but the indexer reads the shared DataTable, not the filtered
-        /// view, so the result does not depend on the filter.
+        /// Returns the first row of the filtered view, or null when no row matches.
         /// </summary>
         public static LoaiChungTu Filter(string filterExpression, bool a)//Hàm trùng tham số
         {
@@ -119,7 +118,8 @@ namespace Lists
             {
                 DanhMucLoaiChungTu ds = new DanhMucLoaiChungTu();
                 ds.DataView = new DataView(Instance.DataTable, filterExpression, "Ma", DataViewRowState.CurrentRows);
-                return ds[0];
+                if (ds.DataView.Count > 0) return new LoaiChungTu(ds.DataView[0].Row);
+                return null;
             }
             catch (Exception ex) { if (ex is CustomException) throw ex; else throw new Exception(ex.Message); }
         }

@@ -43,7 +43,7 @@ namespace Lists
             {
                 if (0 <= index && index < this.Count)
                 {
-                    return new NhapXuatTon(this.DataTable.Rows[index]);
+                    return new NhapXuatTon(this.DataView[index].Row);
                 }
                 else
                 {
@@ -129,11 +129,17 @@ namespace Lists
             ThoiDiemKhoaSo tdks = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoGanNhat(DateTime.Now);
             if (t.DataView.Count > 0)
             {
-                NhapXuatTon nxt = new NhapXuatTon(t.DataView[0].Row);
+                DataRow row = Instance.DataTable.NewRow();
+                row.ItemArray = t.DataView[0].Row.ItemArray;
+                NhapXuatTon nxt = new NhapXuatTon(row);
                 if (nxt != null)
                 {
                     nxt.DonGiaTon = DanhMucVatTuHangHoa.Instance.GetGiaVonTrungBinhTheoGiaTriConLaiToanBoCacKhoByID(vthhID, tdks.ID, tdks.ThoiDiem, DateTime.Now);
                     nxt.KhoID = Guid.Empty;
+                    nxt.TonDauKy = 0;
+                    nxt.SoLuongNhap = 0;
+                    nxt.SoLuongXuat = 0;
+                    nxt.SoLuongTon = 0;
                     foreach (NhapXuatTon vatTuHangHoa in t)
                     {
                         nxt.TonDauKy += vatTuHangHoa.TonDauKy;
@@ -196,7 +202,11 @@ WHERE (TonDauKy <> 0 OR SoLuongNhap <>0 OR SoLuongXuat <> 0 OR SoLuongTon <> 0)
 			catch (Exception ex)
 			{
 				throw ex;
-			}			
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 		
 		
@@ -211,13 +221,13 @@ WHERE (TonDauKy <> 0 OR SoLuongNhap <>0 OR SoLuongXuat <> 0 OR SoLuongTon <> 0)
 				SqlCommand command = conn.CreateCommand();
 				command.CommandTimeout = Config.TimeOut;
 				command.CommandText = string.Format(@"SELECT B.Ma, B.Ten, B.GiaBia, SUM(A.TonDauKy) TonDau, SUM(A.SoLuongNhap) SoLuongNhap, SUM(A.SoLuongXuat) SoLuongXuat, 
-		SUM(A.TonDauKy + A.SoLuongNhap - A.SoLuongXuat) SoLuongTon, SUM(DonGiaTon) DonGiaVon,  
+		SUM(A.TonDauKy + A.SoLuongNhap - A.SoLuongXuat) SoLuongTon, ISNULL(SUM((A.TonDauKy + A.SoLuongNhap - A.SoLuongXuat) * DonGiaTon) / NULLIF(SUM(A.TonDauKy + A.SoLuongNhap - A.SoLuongXuat), 0), 0) DonGiaVon,  
        SUM((A.TonDauKy + A.SoLuongNhap - A.SoLuongXuat) * DonGiaTon) ThanhTienVon 
 FROM NhapXuatTon A INNER JOIN VatTuHangHoa B ON A.VatTuHangHoaID = B.ID 
 WHERE (TonDauKy <> 0 OR SoLuongNhap <>0 OR SoLuongXuat <> 0 OR SoLuongTon <> 0) 
        AND {0} <= SoLuongTon AND SoLuongTon <= {1} 
        AND {2} 
-GROUP BY A.KhoID, B.Ma, B.Ten, B.GiaBia", tonKhoMin, tonKhoMax, vthhCondition);
+GROUP BY B.Ma, B.Ten, B.GiaBia", tonKhoMin, tonKhoMax, vthhCondition);
 
 				SqlDataAdapter dataAdapter = new SqlDataAdapter();
 				DataTable retVal = new DataTable();
@@ -229,6 +239,10 @@ GROUP BY A.KhoID, B.Ma, B.Ten, B.GiaBia", tonKhoMin, tonKhoMax, vthhCondition);
 			catch (Exception ex)
 			{
 				throw ex;
+			}
+			finally
+			{
+				conn.Close();
 			}
 		 }
 		 
@@ -247,15 +261,21 @@ GROUP BY A.KhoID, B.Ma, B.Ten, B.GiaBia", tonKhoMin, tonKhoMax, vthhCondition);
 WHERE (TonDauKy <> 0 OR SoLuongNhap <>0 OR SoLuongXuat <> 0 OR SoLuongTon <> 0) 
 AND VatTuHangHoaID IN ( 
 SELECT ID FROM VatTuHangHoa WHERE TrangThai = 1 or TrangThai is null )");
-				SqlDataReader reader = command.ExecuteReader();
+				using (SqlDataReader reader = command.ExecuteReader())
+				{
 
 				if (reader.Read() && reader["ThanhTien"] != DBNull.Value)
 					return (decimal)reader["ThanhTien"];
+				}
 				return new decimal(0);
 			}
 			catch (Exception ex)
 			{
 				throw ex;
+			}
+			finally
+			{
+				conn.Close();
 			}
 		 }
 

@@ -111,11 +111,11 @@ namespace Lists
 		{
 			get
 			{
-				// An index outside 0..Count-1 gives null rather than throwing. Rows are read from
-				// the table, not the sorted view, so index order is storage order.
-				if (index >= 0 && index < this.Count)
+				// An index outside the view's rows gives null rather than throwing. Rows are read from
+				// the view, so index order follows its filter and sort.
+				if (index >= 0 && index < this.DataView.Count)
 				{
-					return new NhomDichVu(this.DataTable.Rows[index]);
+					return new NhomDichVu(this.DataView[index].Row);
 				}
 				else
 					return null;

@@ -64,11 +64,11 @@ namespace Lists
 		{
 			get
 			{
-				// Indexes DataTable.Rows, ignoring the view's sort and filter, so position here
-				// can differ from enumeration order; out-of-range gives null rather than an
+				// Indexes the DataView, so position follows the view's sort and filter, matching
+				// enumeration order; out-of-range gives null rather than an
 				// exception.
 				if (0<=index && index <Count)
-					return new NhomLyDo(DataTable.Rows[index]);
+					return new NhomLyDo(DataView[index].Row);
 				else
 					return null;
 			}

@@ -56,9 +56,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= this.Count)
+                if (0 <= index && index < this.Count)
                 {
-                    return new Phieu(this.DataTable.Rows[index]);
+                    return new Phieu(this.DataView[index].Row);
                 }
                 else
                     return null;

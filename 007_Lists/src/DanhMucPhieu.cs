@@ -639,8 +639,9 @@ namespace Lists
             try
             {
                 if (!row.Table.Columns.Contains("ThueSuat") || dichVu == null) return;
-                // This overwrites any rate already on the row, and a service without a rate clears
-                // the column to DBNull.
+                if (row["ThueSuat"] is int) return;
+                // A rate already on the row is kept; otherwise the service's rate is copied, and a
+                // service without a rate leaves the column as DBNull.
                 row["ThueSuat"] = dichVu.ThueSuat.HasValue ? (object)dichVu.ThueSuat.Value : DBNull.Value;
             }
             catch (Exception) { throw; }

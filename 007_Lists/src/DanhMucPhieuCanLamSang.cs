@@ -43,16 +43,16 @@ namespace Lists
         }
 
         /// <summary>
-        /// Unlike enumeration, the indexer reads DataTable.Rows, so it ignores the view's filter
-        /// and sort.
+        /// Like enumeration, the indexer reads DataView, so it follows the view's filter and
+        /// sort.
         /// </summary>
         public PhieuCanLamSang this[int index]
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new PhieuCanLamSang(DataTable.Rows[index]);
+                    return new PhieuCanLamSang(DataView[index].Row);
                 }
                 return null;
             }
@@ -202,17 +202,16 @@ namespace Lists
                 sqlConnect.Open();
                 SqlCommand cmd = sqlConnect.CreateCommand();
 
-                // Marks slips that have a ChungTu row. Only rows currently 0 change, so NULL flags
-                // are left as they are.
+                // Marks slips that have a ChungTu row. Rows currently 0 or NULL change.
                 cmd.CommandText = string.Format(
                     @"UPDATE Clinic_PhieuCanLamSang SET DaXuatVatTu = 1 WHERE ID IN ( 
 SELECT B.ID FROM ChungTu A INNER JOIN Clinic_PhieuCanLamSang B ON A.Clinic_PhieuCanLamSangID = B.ID ) 
-AND DaXuatVatTu = 0 
+AND (DaXuatVatTu = 0 OR DaXuatVatTu IS NULL) 
 ");
                 cmd.ExecuteNonQuery();
 
-                // Clears the flag on slips with no ChungTu row. The same applies: NULL flags are
-                // never touched by either statement.
+                // Clears the flag on slips with no ChungTu row. NULL flags are not touched by
+                // this statement.
                 cmd.CommandText = string.Format(
                     @"UPDATE Clinic_PhieuCanLamSang SET DaXuatVatTu = 0 WHERE ID NOT IN ( 
 SELECT B.ID FROM ChungTu A INNER JOIN Clinic_PhieuCanLamSang B ON A.Clinic_PhieuCanLamSangID = B.ID ) 

@@ -41,9 +41,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new SuKien(DataTable.Rows[index]);
+                    return new SuKien(DataView[index].Row);
                 }
                 return null;
             }
@@ -532,9 +532,9 @@ FROM SuKien A LEFT JOIN [User] AD ON A.User1AdminID = AD.ID
      LEFT JOIN DoiTuongNghiepVu D ON A.DoiTuongNghiepVuID = D.ID   
      LEFT JOIN TrangThaiSuKien T ON A.TrangThaiID = T.ID 
 WHERE (A.User1AdminID = '{0}' OR A.User2KyThuatID = '{0}' OR A.User3KeToanID = '{0}'  
-	OR A.User4PurcharsingID = '{0}' OR A.User5ID = '{0}' OR A.User5ID = '{0}') AND T.Ten NOT IN (N'Tạm dừng', N'Đã đóng') 
+	OR A.User4PurcharsingID = '{0}' OR A.User5ID = '{0}' OR A.User5ID = '{0}') AND {1} 
 "
-                        , User.CurUser.ID);
+                        , User.CurUser.ID, condFilter);
                 }
 
                 DataTable tbl = CommonLib.GetDataBySql(sql);

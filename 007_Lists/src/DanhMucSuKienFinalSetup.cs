@@ -114,9 +114,9 @@ namespace Lists
             get
             {
                 // An index outside 0..Count-1 returns null instead of throwing.
-                if ((0 <= index) && (index < Count))
+                if ((0 <= index) && (index < DataView.Count))
                 {
-                    return new SuKienFinalSetup(DataTable.Rows[index]);
+                    return new SuKienFinalSetup(DataView[index].Row);
                 }
                 else
                 {

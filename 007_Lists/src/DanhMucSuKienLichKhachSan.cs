@@ -110,9 +110,9 @@ namespace Lists
             get
             {
                 // An out-of-range index returns null rather than throwing.
-                if ((0 <= index) && (index < Count))
+                if ((0 <= index) && (index < DataView.Count))
                 {
-                    return new SuKienLichKhachSan(DataTable.Rows[index]);
+                    return new SuKienLichKhachSan(DataView[index].Row);
                 }
                 else
                 {

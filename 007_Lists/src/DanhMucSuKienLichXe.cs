@@ -30,7 +30,7 @@ namespace Lists
         public DateTime? ThoiGianNgay
         {
             get { if (_DataRow["ThoiGianNgay"] is DateTime) return (DateTime?)_DataRow["ThoiGianNgay"]; else return null; }
-            set { _DataRow["ThoiGianNgay"] = value; }
+            set { _DataRow["ThoiGianNgay"] = (object)value ?? DBNull.Value; }
         }
 
         public string ThoiGianGio
@@ -202,7 +202,7 @@ namespace Lists
             get
             {
                 if ((0 <= index) && (index < Count))
-                    return new SuKienLichXe(DataTable.Rows[index]);
+                    return new SuKienLichXe(DataView[index].Row);
                 else
                     return null;
             }

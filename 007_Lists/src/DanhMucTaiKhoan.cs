@@ -32,15 +32,17 @@ namespace Lists
 				// _Instance, this is not safe!
 				if (_Instance == null)
 				{
-					_Instance = new DanhMucTaiKhoan();
+					DanhMucTaiKhoan instance = new DanhMucTaiKhoan();
 					// The unique constraint makes adding a second row with an existing account
-					// number throw, so GetBySoHieu can rely on at most one match.
-					UniqueConstraint uc = new UniqueConstraint(_Instance.DataTable.Columns["SoHieu"]);
-					_Instance.DataTable.Constraints.Add(uc);
+					// number throw, so GetBySoHieu can rely on at most one match. If it throws on
+					// loaded data, no instance is kept.
+					UniqueConstraint uc = new UniqueConstraint(instance.DataTable.Columns["SoHieu"]);
+					instance.DataTable.Constraints.Add(uc);
 					// Indexer and enumeration read DataView, so it must be set here; otherwise
 					// they would see no sorted view.
-					_Instance.DataView = _Instance.DataTable.DefaultView;
-					_Instance.DataView.Sort = "SoHieu";
+					instance.DataView = instance.DataTable.DefaultView;
+					instance.DataView.Sort = "SoHieu";
+					_Instance = instance;
 				}
 				return _Instance;
 			}
@@ -56,17 +58,17 @@ namespace Lists
 		}
 		
 		/// <summary>
-		/// Reads DataTable.DefaultView, not this.DataView, so on an object returned by Filter the
-		/// index still walks the full table sorted by SoHieu. Out-of-range index gives null rather
+		/// Reads this.DataView, so on an object returned by Filter the index walks the same
+		/// filtered, sorted rows as Count and enumeration. Out-of-range index gives null rather
 		/// than throwing.
 		/// </summary>
 		public TaiKhoan this[int index]
 		{
 			get
 			{
-				if(index >= 0 && index < this.DataTable.DefaultView.Count)
+				if(index >= 0 && index < this.DataView.Count)
 				{
-					return new TaiKhoan(this.DataTable.DefaultView[index].Row);
+					return new TaiKhoan(this.DataView[index].Row);
 				}
 				return null;
 			}

@@ -17,11 +17,12 @@ namespace Lists
 			{
 				if (_Instance == null)
 				{
-					_Instance = new DanhMucTaiKhoanAll();
-					UniqueConstraint uniConstraint = new UniqueConstraint(_Instance.DataTable.Columns["SoHieu"]);
-					_Instance.DataTable.Constraints.Add(uniConstraint);
-					_Instance.DataView = _Instance.DataTable.DefaultView;
-					_Instance.DataView.Sort = "SoHieu";
+					DanhMucTaiKhoanAll instance = new DanhMucTaiKhoanAll();
+					UniqueConstraint uniConstraint = new UniqueConstraint(instance.DataTable.Columns["SoHieu"]);
+					instance.DataTable.Constraints.Add(uniConstraint);
+					instance.DataView = instance.DataTable.DefaultView;
+					instance.DataView.Sort = "SoHieu";
+					_Instance = instance;
 				}
 				return _Instance;
 			}
@@ -49,9 +50,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index < this.DataTable.DefaultView.Count)
+                if (0 <= index && index < this.DataView.Count)
                 {
-                    return new TaiKhoan(this.DataTable.DefaultView[index].Row);
+                    return new TaiKhoan(this.DataView[index].Row);
                 }
                 else
                 {

@@ -41,7 +41,7 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                     return new TheoDoiDiem(DataTable.Rows[index]);
                 else
                     return null;
@@ -438,6 +438,7 @@ WHERE ChungTuID = '{0}'
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Lỗi khi lưu điểm (InsertToDB): " + ex.Message);
             }
             finally
             {
@@ -472,7 +473,7 @@ WHERE ChungTuID = '" + ChungTuID + "' ";
                 cmd.Parameters["DienThoai"].Value = DienThoai;
                 cmd.Parameters.Add(new SqlParameter("NgaySinh", SqlDbType.DateTime));
                 if (CommonLib.ConvertToDateTime(NgaySinh) != DateTime.MinValue)
-                    cmd.Parameters["NgaySinh"].Value = string.Format("{0}.{1}.{2}", NgaySinh.Value.Day, NgaySinh.Value.Month, NgaySinh.Value.Year);
+                    cmd.Parameters["NgaySinh"].Value = CommonLib.DateTimeStartDay(NgaySinh.Value);
                 else
                     cmd.Parameters["NgaySinh"].Value = DBNull.Value;
                 cmd.Parameters.Add(new SqlParameter("SoChungTu", SqlDbType.NVarChar));

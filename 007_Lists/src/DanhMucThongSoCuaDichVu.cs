@@ -55,10 +55,9 @@ namespace Lists
         {
             get
             {
-                // Reads DataTable.Rows by position, ignoring the view's filter and sort.
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new ThongSoCuaDichVu(DataTable.Rows[index]);
+                    return new ThongSoCuaDichVu(DataView[index].Row);
                 }
                 return null;
             }

@@ -19,13 +19,14 @@ namespace Lists
             {
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucThueSuat();
+                    DanhMucThueSuat instance = new DanhMucThueSuat();
                     // The first DataTable read loads the data. Repeated Ma values in the data make
-                    // this constraint throw, and then no instance is left in a usable state.
-                    UniqueConstraint constraint = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-                    _Instance.DataTable.Constraints.Add(constraint);
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
-                    _Instance.DataView.Sort = "Ma";
+                    // this constraint throw, and then no instance is kept.
+                    UniqueConstraint constraint = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+                    instance.DataTable.Constraints.Add(constraint);
+                    instance.DataView = instance.DataTable.DefaultView;
+                    instance.DataView.Sort = "Ma";
+                    _Instance = instance;
                 }
 
                 return _Instance;

@@ -71,13 +71,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new TrangThaiSuKien(DataTable.Rows[index]);
+                    return new TrangThaiSuKien(DataView[index].Row);
                 }
             }
         }

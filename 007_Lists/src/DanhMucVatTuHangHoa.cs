@@ -160,7 +160,7 @@ namespace Lists
 			{
 				if (index >= 0 && index < this.Count)
 				{
-					return new VatTuHangHoa(this.DataTable.Rows[index]);
+					return new VatTuHangHoa(this.DataView[index].Row);
 				}
 				else
 					return null;
@@ -225,6 +225,10 @@ namespace Lists
             catch (Exception ex)
             {
                 return null;
+            }
+            finally
+            {
+                cnn.Close();
             }
         }
         public static DanhMucVatTuHangHoa Filter(string filterExpression)
@@ -358,6 +362,10 @@ namespace Lists
             catch (Exception ex)
             {
                 return null;
+            }
+            finally
+            {
+                cnn.Close();
             }
         }
 
@@ -643,6 +651,10 @@ WHERE ID in (SELECT VatTuHangHoa1ID FROM KhoanMucChungTu
                 if (ex is CustomException) throw ex;
                 throw new Exception(ex.Message);
             }
+            finally
+            {
+                cnn.Close();
+            }
         }
         public static DataTable GetDanhMucHangBanTuNhaCungCap(Guid doiTuongNghiepVu1ID)
         {
@@ -673,6 +685,10 @@ WHERE ID in (SELECT VatTuHangHoa1ID FROM KhoanMucChungTu
             catch (Exception ex)
             {
                 return null;
+            }
+            finally
+            {
+                cnn.Close();
             }
         }
         public static DataTable GetDanhMucHangMuaTuNhaCungCap_TruHangKhongDung(Guid doiTuongNghiepVu1ID)
@@ -706,6 +722,10 @@ WHERE TrangThai = 1 AND ID in (SELECT VatTuHangHoa1ID FROM KhoanMucChungTu
                 if (ex is CustomException) throw ex;
                 throw new Exception(ex.Message);
             }
+            finally
+            {
+                cnn.Close();
+            }
         }
         public static DataTable GetDanhMucHangBanTuNhaCungCap_TruHangKhongDung(Guid doiTuongNghiepVu1ID)
         {
@@ -736,6 +756,10 @@ WHERE TrangThai = 1 AND ID in (SELECT VatTuHangHoa1ID FROM KhoanMucChungTu
             catch (Exception ex)
             {
                 return null;
+            }
+            finally
+            {
+                cnn.Close();
             }
         }
 
@@ -776,6 +800,10 @@ WHERE @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc
 			{                
 				return null;
 			}
+			finally
+			{
+				cnn.Close();
+			}
 		}
 
         //NhomVatTuHangHoaID 
@@ -802,6 +830,10 @@ WHERE @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc
 			catch (Exception ex)
 			{         
 				return null;
+			}
+			finally
+			{
+				cnn.Close();
 			}
 		}
 
@@ -901,6 +933,10 @@ SELECT COUNT(*) SL FROM KhoanMucChungTu WHERE  VatTuHangHoa1ID = '{0}'
             catch (Exception ex)
             {
                 return null;
+            }
+            finally
+            {
+                cnn.Close();
             }
         }
 
@@ -1988,9 +2024,9 @@ WHERE SoLuong <> 0
 		//tim kiem nhung ma hang hoa da ton tai tuong ung voi Barcode dang Pre Value; 
 		private static string GetBarCode(string ma)
 		{
+			SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
 			try
 			{
-				SqlConnection cnn = new SqlConnection(LocalSettings.ConnectString);
 				SqlCommand cmd = cnn.CreateCommand();
 				cmd.Connection.Open();
 				cmd.CommandText = "SELECT MAX(LEFT(Ma,12)) AS Ma FROM VatTuHangHoa WHERE Ma LIKE @Ma + '%'";
@@ -2005,12 +2041,17 @@ WHERE SoLuong <> 0
 						res = dr["Ma"].ToString();
 					}
 				}
+				dr.Close();
 				return res;
 			}
 			catch (Exception ex)
 			{
 				if (ex is CustomException) throw ex;
 				throw new Exception(ex.Message); 
+			}
+			finally
+			{
+				cnn.Close();
 			}
 		}
 

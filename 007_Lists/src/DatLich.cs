@@ -30,7 +30,7 @@ namespace Lists
             // A DBNull date reads as null rather than a default date, so callers must handle a
             // missing appointment day.
             get { if (_DataRow["Ngay"] is System.DateTime ) return (System.DateTime?)_DataRow["Ngay"]; else return null; }
-            set { _DataRow["Ngay"] = value;}
+            set { _DataRow["Ngay"] = (object)value ?? DBNull.Value;}
         }
               
         public System.String GhiChu1
@@ -113,7 +113,7 @@ namespace Lists
 		{
             // An unknown birth date reads as null, not as a default date.
             get { if (_DataRow["NgaySinhKhach"] is System.DateTime ) return (System.DateTime?)_DataRow["NgaySinhKhach"]; else return null; }
-            set { _DataRow["NgaySinhKhach"] = value;}
+            set { _DataRow["NgaySinhKhach"] = (object)value ?? DBNull.Value;}
         }
         #endregion Properties
         public DatLich(DataRow dataRow) : base(dataRow)

@@ -63,6 +63,8 @@ namespace Lists
             try
             {
                 string whereStatementCondition = GetWHEREStatement();
+                if (whereStatementCondition == "")
+                    whereStatementCondition = "1 = 1";
 
                 string sqlStatement = string.Format(
                     "SELECT ThoiGian, FullName UserName, DongTu , DienGiai 'Action' \n" +
@@ -92,6 +94,8 @@ namespace Lists
             try
             {
                 string whereStatementCondition = GetWHEREStatement();
+                if (whereStatementCondition == "")
+                    whereStatementCondition = "1 = 1";
 
                 // The inner and outer queries must use the same filter and the same sort.
                 // Otherwise the skipped IDs would not be exactly the earlier pages.

@@ -88,13 +88,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new DoiTuongNghiepVuNhanVien(DataTable.Rows[index]);
+                    return new DoiTuongNghiepVuNhanVien(DataView[index].Row);
                 }
             }
         }

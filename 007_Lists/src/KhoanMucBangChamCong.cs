@@ -368,10 +368,10 @@ namespace Lists
             get
             {
                 // Out-of-range indexes return null instead of throwing. The index counts rows of
-                // DataTable.Rows in table order, not rows of the view.
-                if (index >= 0 && index < Count)
+                // the view, in the same order as enumeration.
+                if (index >= 0 && index < this.DataView.Count)
                 {
-                    return new KhoanMucBangChamCong(this.DataTable.Rows[index]);
+                    return new KhoanMucBangChamCong(this.DataView[index].Row);
                 }
                 else
                     return null;

@@ -56,10 +56,10 @@ namespace Lists
     {
         get
         {
-            if ((0 <= index) && (index < Count))
+            if ((0 <= index) && (index < DataView.Count))
             {
 
-                return new HoSoKhamBenh2(DataTable.Rows[index]);
+                return new HoSoKhamBenh2(DataView[index].Row);
             }
             else
             {

@@ -128,8 +128,7 @@ namespace Lists
                 {
                     _Instance = new DanhMucNhaCungUng();
                     _Instance.DataView = _Instance.DataTable.DefaultView;
-                    // Enumeration runs in company-name order; the indexer still uses raw table
-                    // order.
+                    // Enumeration and the indexer run in company-name order.
                     _Instance.DataView.Sort = "TenCongTy";
                 }
                 return _Instance;
@@ -151,11 +150,10 @@ namespace Lists
         {
             get
             {
-                // index == Count passes the check but DataTable.Rows throws; there is no catch
-                // here.
-                if (0 <= index && index <= Count)
+                // An index outside 0..Count-1 gives null.
+                if (0 <= index && index < Count)
                 {
-                    return new NhaCungUng(DataTable.Rows[index]);
+                    return new NhaCungUng(DataView[index].Row);
                 }
                 return null;
             }
@@ -192,10 +190,10 @@ namespace Lists
             try
             {
                 var kq = new DanhMucNhaCungUng();
-                // Sorts by "Ten". A missing Ten column makes the DataView constructor throw, which
-                // is rethrown as a plain Exception.
+                // Sorts by "TenCongTy". A missing TenCongTy column makes the DataView constructor
+                // throw, which is rethrown as a plain Exception.
                 kq.DataView = new DataView(Instance.DataTable, filterExpression,
-                                             "Ten", DataViewRowState.CurrentRows);
+                                             "TenCongTy", DataViewRowState.CurrentRows);
                 return kq;
             }
             catch (Exception ex)

@@ -31,12 +31,12 @@ namespace Lists
             set { _DataRow["DongTu"] = value; }
         }
         /// <summary>
-        /// A plain cast. It throws on a log row that has no linked voucher, because that column
+        /// Returns Guid.Empty on a log row that has no linked voucher, because that column
         /// then holds DBNull.
         /// </summary>
         public Guid ChungTuID
         {
-            get { return (Guid)_DataRow["ChungTuID"]; }
+            get { return _DataRow["ChungTuID"] is Guid ? (Guid)_DataRow["ChungTuID"] : Guid.Empty; }
             set { _DataRow["ChungTuID"] = value; }
         }
         public string TanNgu
@@ -254,9 +254,9 @@ namespace Lists
 				if(_Instance == null)
 				{
                     _Instance = new DanhSachNhatKySuDung();
-					// ThoiGian must be unique in the cached table, so two loaded rows with the
-					// same timestamp would violate this constraint.
-					UniqueConstraint uk = new UniqueConstraint(_Instance.DataTable.Columns["ThoiGian"]);
+					// ThoiGian together with ID must be unique in the cached table, so two loaded
+					// rows with the same timestamp still satisfy this constraint.
+					UniqueConstraint uk = new UniqueConstraint(new DataColumn[] { _Instance.DataTable.Columns["ThoiGian"], _Instance.DataTable.Columns["ID"] });
 					_Instance.DataTable.Constraints.Add(uk);
 					_Instance.DataView = _Instance.DataTable.DefaultView;
 					_Instance.DataView.Sort = "ThoiGian";

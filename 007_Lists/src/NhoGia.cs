@@ -191,9 +191,9 @@ namespace Lists
             get
             {
                 // An index outside 0..Count-1 gives null rather than throwing.
-                if (0 <= index && index < Count)
+                if (0 <= index && index < DataView.Count)
                 {
-                    return new NhoGiaMuaBanNhapXuat(DataTable.Rows[index]);
+                    return new NhoGiaMuaBanNhapXuat(DataView[index].Row);
                 }
                 else return null;
             }

@@ -314,7 +314,7 @@ namespace Lists
                 // Resolves the type through the cached catalog only when the column holds a Guid.
                 // DBNull gives null.
                 if (_DataRow["LoaiDoiTuongNghiepVuID"] is Guid)
-                    return DanhMucLoaiDoiTuongNghiepVu.Instance.GetByProperty("LoaiDoiTuongNghiepVuID", _DataRow["LoaiDoiTuongNghiepVuID"]);
+                    return DanhMucLoaiDoiTuongNghiepVu.Instance.GetByProperty("ID", _DataRow["LoaiDoiTuongNghiepVuID"]);
                 else return null;
             }
             set

@@ -813,7 +813,7 @@ namespace Lists
 
     /// <summary>
     /// This collection reads through its DataView, which is the whole table for the singleton or a
-    /// filtered subset for a Filter result. The indexer reads the underlying table directly.
+    /// filtered subset for a Filter result. The indexer reads through the same DataView.
     /// </summary>
     public class DanhMucPhieu2 : DanhMucDoiTuong, System.Collections.IEnumerable
     {
@@ -907,14 +907,12 @@ namespace Lists
             {
                 // Both ends of the range are checked, so negative or too-large indexes give null
                 // instead of an IndexOutOfRangeException from the row collection.
-                if ((0 <= index) && (index < Count))
+                if ((0 <= index) && (index < this.DataView.Count))
                 {
-                    // Rows are taken from DataTable.Rows, not from the DataView. The bounds check
-                    // uses Count, but the row comes from the full table in its stored order, not
-                    // the filtered or sorted view, so on an instance built by Filter the same
-                    // index can name a different row than enumeration does. An index outside the
+                    // Rows are taken from the DataView, so on an instance built by Filter the
+                    // same index names the same row that enumeration does. An index outside the
                     // range returns null and does not throw.
-                    return new Phieu2(this.DataTable.Rows[index]);
+                    return new Phieu2(this.DataView[index].Row);
                 }
                 else
                 {

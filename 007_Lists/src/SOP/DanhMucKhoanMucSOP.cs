@@ -82,11 +82,9 @@ namespace Lists.SOP
         {
             get
             {
-                // Indexes DataTable.Rows directly, so the index ignores any view filter or sort.
-                // On a filtered collection, index 0 is the table's first row, not the view's.
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new KhoanMucSOP(this.DataTable.Rows[index]);
+                    return new KhoanMucSOP(this.DataView[index].Row);
                 }
                 else
                 {
@@ -154,10 +152,12 @@ namespace Lists.SOP
                 strMainSOPID += "CONVERT('{" + mSap.ID.ToString() + "}','System.Guid'), ";
             }
 
-            // Strips the trailing ", " left after the last item. For an empty logbook list this
-            // leaves "MainSOPID IN ()".
+            // Strips the trailing ", " left after the last item. An empty logbook list gives a
+            // view with no rows.
             if (strMainSOPID.EndsWith(", "))
                 strMainSOPID = strMainSOPID.Remove(strMainSOPID.Length - 2);
+            if (strMainSOPID.Length == 0)
+                return Filter("1 = 0");
 
             string filterExpression = string.Format("MainSOPID IN ({0})", strMainSOPID);
             return Filter(filterExpression);
@@ -186,8 +186,8 @@ namespace Lists.SOP
             }
         }
         /// <summary>
-        /// The bool parameter only tells this overload apart from the other Filter. The result goes
-        /// through the indexer, which reads table row 0, not the view's first row.
+        /// The bool parameter only tells this overload apart from the other Filter. The result is
+        /// the view's first row, or null when nothing matches.
         /// </summary>
         public static KhoanMucSOP Filter(string filterExpression, bool a)
         {
@@ -196,7 +196,9 @@ namespace Lists.SOP
                 DanhMucKhoanMucSOP dstk = new DanhMucKhoanMucSOP();
                 dstk.DataView = new DataView(Instance.DataTable, filterExpression,
                     "ThuTuKhoanMuc", DataViewRowState.CurrentRows);
-                return dstk[0];
+                if (dstk.DataView.Count > 0)
+                    return new KhoanMucSOP(dstk.DataView[0].Row);
+                return null;
             }
             catch (Exception e)
             {

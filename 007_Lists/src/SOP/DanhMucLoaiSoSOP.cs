@@ -77,11 +77,9 @@ namespace Lists.SOP
         {
             get
             {
-                // Indexes DataTable.Rows, not the view, so the index ignores the Ma sort order and
-                // any filter.
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new LoaiSoSOP(DataTable.Rows[index]);
+                    return new LoaiSoSOP(DataView[index].Row);
                 }
                 else
                 {
@@ -154,8 +152,8 @@ namespace Lists.SOP
             }
         }
         /// <summary>
-        /// The bool parameter only tells this overload apart from the other Filter. The indexer
-        /// reads table row 0, not the first matching row.
+        /// The bool parameter only tells this overload apart from the other Filter. The first
+        /// matching row in Ma order is returned.
         /// </summary>
         public static LoaiSoSOP Filter(string filterExpression, bool a)
         {
@@ -164,7 +162,7 @@ namespace Lists.SOP
                 DanhMucLoaiSoSOP dstk = new DanhMucLoaiSoSOP();
                 dstk.DataView = new DataView(Instance.DataTable, filterExpression,
                     "Ma", DataViewRowState.CurrentRows);
-                return dstk[0];
+                return dstk.DataView.Count > 0 ? new LoaiSoSOP(dstk.DataView[0].Row) : null;
             }
             catch (Exception e)
             {

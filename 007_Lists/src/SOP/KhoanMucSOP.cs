@@ -27,7 +27,7 @@ namespace Lists.SOP
         /// <summary>
         /// Nullable so that an unrecorded value stays null rather than collapsing to false.
         /// </summary>
-        public bool? GioiTinh { get { if (_DataRow["GioiTinh"] is bool) return (bool)_DataRow["GioiTinh"]; else return null; } set { _DataRow["GioiTinh"] = value; } }
+        public bool? GioiTinh { get { if (_DataRow["GioiTinh"] is bool) return (bool)_DataRow["GioiTinh"]; else return null; } set { if (value is bool) _DataRow["GioiTinh"] = value.Value; else _DataRow["GioiTinh"] = DBNull.Value; } }
         public string DiaChi { get { if (_DataRow["DiaChi"] is string) return (string)_DataRow["DiaChi"]; else return ""; } set { _DataRow["DiaChi"] = value; } }
         public string TrinhDoCM { get { if (_DataRow["TrinhDoCM"] is string) return (string)_DataRow["TrinhDoCM"]; else return ""; } set { _DataRow["TrinhDoCM"] = value; } }
         public string NamTotNghiep { get { if (_DataRow["NamTotNghiep"] is string) return (string)_DataRow["NamTotNghiep"]; else return ""; } set { _DataRow["NamTotNghiep"] = value; } }

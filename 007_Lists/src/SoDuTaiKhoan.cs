@@ -97,7 +97,8 @@ namespace Lists
                 // the caller.
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null)
+                        transaction.Rollback();
                 }
                 catch (System.Data.SqlClient.SqlException ex)
                 {

@@ -86,10 +86,9 @@ namespace Lists
             {
                 try
                 {
-                    // If BeginTransaction itself failed, transaction is still null here and this
-                    // line throws a NullReferenceException, which is not caught by the
-                    // SqlException handler below.
-                    transaction.Rollback();
+                    // If Open or BeginTransaction failed, transaction is still null here and
+                    // there is nothing to roll back.
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex2)
                 {
@@ -210,7 +209,7 @@ namespace Lists
         }
 
         /// <summary>
-        /// Opens a connection without a transaction and without closing it here; the work is done
+        /// Opens a connection without a transaction and closes it here; the work is done
         /// by the overload that takes a command.
         /// </summary>
         public static SoDuTheoDoiTuong CalculateFromDB(DateTime thoiDiem, Guid taiKhoanID, Guid doiTuongNghiepVuID)
@@ -231,6 +230,10 @@ namespace Lists
             {
                 if (ex is CustomException) throw ex;
                 throw new Exception(ex.Message);
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 
@@ -307,6 +310,10 @@ namespace Lists
             {
                 if (ex is CustomException) throw ex;
                 throw new Exception(ex.Message);
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 

@@ -171,9 +171,9 @@ namespace Lists
             get
             {
 
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new SoTienMatTamChi(DataTable.Rows[index]);
+                    return new SoTienMatTamChi(DataView[index].Row);
                 }
                 else
                 {
@@ -203,9 +203,9 @@ namespace Lists
         public static DanhMucSoTienMatTamChi GetByNgay(DateTime ngay)
         {
             DanhMucSoTienMatTamChi dmStk = new DanhMucSoTienMatTamChi();
-            // The range starts at 00:00:01, so entries stamped exactly at midnight fall outside
+            // The range starts at 00:00:00, so entries stamped exactly at midnight fall inside
             // it.
-            string filterExpression = string.Format("'{0}-{1}-{2} 00:00:01' <= Ngay AND Ngay <= '{0}-{1}-{2} 23:59:59'", ngay.Year, ngay.Month, ngay.Day);
+            string filterExpression = string.Format("'{0}-{1}-{2} 00:00:00' <= Ngay AND Ngay <= '{0}-{1}-{2} 23:59:59'", ngay.Year, ngay.Month, ngay.Day);
             dmStk = Filter(filterExpression);
             return dmStk;
         }

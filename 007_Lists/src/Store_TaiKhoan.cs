@@ -142,12 +142,10 @@ namespace Lists
             get
             {
 
-                // Same Rows-versus-view mismatch as the other catalogs. Here it matters: on a
-                // filtered list, index 0 reads the first row of the whole table, not the first
-                // match.
-                if (0 <= index && index <= Count)
+                // Reads through the view, so on a filtered list index 0 is the first match.
+                if (0 <= index && index < Count)
                 {
-                    return new Store_TaiKhoan(DataTable.Rows[index]);
+                    return new Store_TaiKhoan(DataView[index].Row);
                 }
                 else
                 {
@@ -186,8 +184,7 @@ namespace Lists
         /// </summary>
         public Store_TaiKhoan GetByStore_TaiKhoanID(int StoreID, Guid TaiKhoanID)
         {
-            // GetByStore_TaiKhoanID uses this lookup through the indexer, so the returned row can
-            // differ from the actual match.
+            // GetByStore_TaiKhoanID uses this lookup through the indexer, which reads the filtered view.
             DanhMucStore_TaiKhoan store_TaiKhoanList = Filter(string.Format("StoreID = {0} AND TaiKhoanID = '{1}'", StoreID, TaiKhoanID));
             if (store_TaiKhoanList != null && store_TaiKhoanList.Count > 0)
                 return store_TaiKhoanList[0];

@@ -200,7 +200,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayBatDau"] = value;
+                _DataRow["NgayBatDau"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -214,7 +214,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayKetThuc"] = value;
+                _DataRow["NgayKetThuc"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -349,7 +349,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayPO"] = value;
+                _DataRow["NgayPO"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -380,7 +380,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["HanPO"] = value;
+                _DataRow["HanPO"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -408,7 +408,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayThanhToanDuKien"] = value;
+                _DataRow["NgayThanhToanDuKien"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -422,7 +422,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayThanhToanThucTe"] = value;
+                _DataRow["NgayThanhToanThucTe"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -450,7 +450,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayXuatHoaDon"] = value;
+                _DataRow["NgayXuatHoaDon"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -485,7 +485,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["User1AdminID"] = value;
+                _DataRow["User1AdminID"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -502,7 +502,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["User2KyThuatID"] = value;
+                _DataRow["User2KyThuatID"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -519,7 +519,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["User3KeToanID"] = value;
+                _DataRow["User3KeToanID"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -536,7 +536,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["User4PurcharsingID"] = value;
+                _DataRow["User4PurcharsingID"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -732,7 +732,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayCanhBao"] = value;
+                _DataRow["NgayCanhBao"] = (object)value ?? DBNull.Value;
             }
         }
 

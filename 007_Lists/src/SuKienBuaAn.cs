@@ -56,7 +56,7 @@ namespace Lists
         public DateTime? Ngay
         {
             get { if (_DataRow["Ngay"] is DateTime) return (DateTime)_DataRow["Ngay"]; else return null; }
-            set { _DataRow["Ngay"] = value; }
+            set { _DataRow["Ngay"] = value.HasValue ? (object)value.Value : DBNull.Value; }
         }
 
         public string Menu

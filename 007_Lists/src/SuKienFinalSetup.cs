@@ -137,7 +137,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["Deadline"] = value;
+                this._DataRow["Deadline"] = value.HasValue ? (object)value.Value : DBNull.Value;
             }
         }
         public DateTime? NgayHoanThanh
@@ -149,7 +149,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["NgayHoanThanh"] = value;
+                this._DataRow["NgayHoanThanh"] = value.HasValue ? (object)value.Value : DBNull.Value;
             }
         }
         public string LogUpdate

@@ -18,13 +18,13 @@ namespace Lists
         public string SoHieu1 { get { if (_DataRow["SoHieu1"] is string) return (string)_DataRow["SoHieu1"]; else return ""; } set { _DataRow["SoHieu1"] = value; } }
         public string ChangBayDi1 { get { if (_DataRow["ChangBayDi1"] is string) return (string)_DataRow["ChangBayDi1"]; else return ""; } set { _DataRow["ChangBayDi1"] = value; } }
         public string ChangBayDen1 { get { if (_DataRow["ChangBayDen1"] is string) return (string)_DataRow["ChangBayDen1"]; else return ""; } set { _DataRow["ChangBayDen1"] = value; } }
-        public DateTime? NgayDi1 { get { if (_DataRow["NgayDi1"] is DateTime) return (DateTime?)_DataRow["NgayDi1"]; else return DateTime.MinValue; } set { _DataRow["NgayDi1"] = value; } }
+        public DateTime? NgayDi1 { get { if (_DataRow["NgayDi1"] is DateTime) return (DateTime?)_DataRow["NgayDi1"]; else return null; } set { _DataRow["NgayDi1"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
         public string GioDi1 { get { if (_DataRow["GioDi1"] is string) return (string)_DataRow["GioDi1"]; else return ""; } set { _DataRow["GioDi1"] = value; } }
-        public DateTime? NgayDen1 { get { if (_DataRow["NgayDen1"] is DateTime) return (DateTime?)_DataRow["NgayDen1"]; else return DateTime.MinValue; } set { _DataRow["NgayDen1"] = value; } }
+        public DateTime? NgayDen1 { get { if (_DataRow["NgayDen1"] is DateTime) return (DateTime?)_DataRow["NgayDen1"]; else return null; } set { _DataRow["NgayDen1"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
         public string GioDen1 { get { if (_DataRow["GioDen1"] is string) return (string)_DataRow["GioDen1"]; else return ""; } set { _DataRow["GioDen1"] = value; } }
         public string TinhTrangVe1 { get { if (_DataRow["TinhTrangVe1"] is string) return (string)_DataRow["TinhTrangVe1"]; else return ""; } set { _DataRow["TinhTrangVe1"] = value; } }
-        public DateTime? NgayXeTien1 { get { if (_DataRow["NgayXeTien1"] is DateTime) return (DateTime?)_DataRow["NgayXeTien1"]; else return DateTime.MinValue; } set { _DataRow["NgayXeTien1"] = value; } }
-        public DateTime? NgayXeDon1 { get { if (_DataRow["NgayXeDon1"] is DateTime) return (DateTime?)_DataRow["NgayXeDon1"]; else return DateTime.MinValue; } set { _DataRow["NgayXeDon1"] = value; } }
+        public DateTime? NgayXeTien1 { get { if (_DataRow["NgayXeTien1"] is DateTime) return (DateTime?)_DataRow["NgayXeTien1"]; else return null; } set { _DataRow["NgayXeTien1"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
+        public DateTime? NgayXeDon1 { get { if (_DataRow["NgayXeDon1"] is DateTime) return (DateTime?)_DataRow["NgayXeDon1"]; else return null; } set { _DataRow["NgayXeDon1"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
         public string GioXeTien1 { get { if (_DataRow["GioXeTien1"] is string) return (string)_DataRow["GioXeTien1"]; else return ""; } set { _DataRow["GioXeTien1"] = value; } }
         public string GioXeDon1 { get { if (_DataRow["GioXeDon1"] is string) return (string)_DataRow["GioXeDon1"]; else return ""; } set { _DataRow["GioXeDon1"] = value; } }
         public string XeTienSanBay1 { get { if (_DataRow["XeTienSanBay1"] is string) return (string)_DataRow["XeTienSanBay1"]; else return ""; } set { _DataRow["XeTienSanBay1"] = value; } }
@@ -34,13 +34,13 @@ namespace Lists
         public string SoHieu2 { get { if (_DataRow["SoHieu2"] is string) return (string)_DataRow["SoHieu2"]; else return ""; } set { _DataRow["SoHieu2"] = value; } }
         public string ChangBayDi2 { get { if (_DataRow["ChangBayDi2"] is string) return (string)_DataRow["ChangBayDi2"]; else return ""; } set { _DataRow["ChangBayDi2"] = value; } }
         public string ChangBayDen2 { get { if (_DataRow["ChangBayDen2"] is string) return (string)_DataRow["ChangBayDen2"]; else return ""; } set { _DataRow["ChangBayDen2"] = value; } }
-        public DateTime? NgayDi2 { get { if (_DataRow["NgayDi2"] is DateTime) return (DateTime?)_DataRow["NgayDi2"]; else return DateTime.MinValue; } set { _DataRow["NgayDi2"] = value; } }
+        public DateTime? NgayDi2 { get { if (_DataRow["NgayDi2"] is DateTime) return (DateTime?)_DataRow["NgayDi2"]; else return null; } set { _DataRow["NgayDi2"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
         public string GioDi2 { get { if (_DataRow["GioDi2"] is string) return (string)_DataRow["GioDi2"]; else return ""; } set { _DataRow["GioDi2"] = value; } }
-        public DateTime? NgayDen2 { get { if (_DataRow["NgayDen2"] is DateTime) return (DateTime?)_DataRow["NgayDen2"]; else return DateTime.MinValue; } set { _DataRow["NgayDen2"] = value; } }
+        public DateTime? NgayDen2 { get { if (_DataRow["NgayDen2"] is DateTime) return (DateTime?)_DataRow["NgayDen2"]; else return null; } set { _DataRow["NgayDen2"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
         public string GioDen2 { get { if (_DataRow["GioDen2"] is string) return (string)_DataRow["GioDen2"]; else return ""; } set { _DataRow["GioDen2"] = value; } }
         public string TinhTrangVe2 { get { if (_DataRow["TinhTrangVe2"] is string) return (string)_DataRow["TinhTrangVe2"]; else return ""; } set { _DataRow["TinhTrangVe2"] = value; } }
-        public DateTime? NgayXeTien2 { get { if (_DataRow["NgayXeTien2"] is DateTime) return (DateTime?)_DataRow["NgayXeTien2"]; else return DateTime.MinValue; } set { _DataRow["NgayXeTien2"] = value; } }
-        public DateTime? NgayXeDon2 { get { if (_DataRow["NgayXeDon2"] is DateTime) return (DateTime?)_DataRow["NgayXeDon2"]; else return DateTime.MinValue; } set { _DataRow["NgayXeDon2"] = value; } }
+        public DateTime? NgayXeTien2 { get { if (_DataRow["NgayXeTien2"] is DateTime) return (DateTime?)_DataRow["NgayXeTien2"]; else return null; } set { _DataRow["NgayXeTien2"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
+        public DateTime? NgayXeDon2 { get { if (_DataRow["NgayXeDon2"] is DateTime) return (DateTime?)_DataRow["NgayXeDon2"]; else return null; } set { _DataRow["NgayXeDon2"] = value.HasValue ? (object)value.Value : DBNull.Value; } }
         public string GioXeTien2 { get { if (_DataRow["GioXeTien2"] is string) return (string)_DataRow["GioXeTien2"]; else return ""; } set { _DataRow["GioXeTien2"] = value; } }
         public string GioXeDon2 { get { if (_DataRow["GioXeDon2"] is string) return (string)_DataRow["GioXeDon2"]; else return ""; } set { _DataRow["GioXeDon2"] = value; } }
         public string XeTienSanBay2 { get { if (_DataRow["XeTienSanBay2"] is string) return (string)_DataRow["XeTienSanBay2"]; else return ""; } set { _DataRow["XeTienSanBay2"] = value; } }
@@ -140,7 +140,7 @@ namespace Lists
             {
                 if (!(0 > index || index >= Count))
                 {
-                    return new SuKienLichMayBay(DataTable.Rows[index]);
+                    return new SuKienLichMayBay(DataView[index].Row);
                 }
                 else
                 {

@@ -56,8 +56,8 @@ namespace Lists
                 if (_DataRow["NgaySinh"] is DateTime) return (DateTime)_DataRow["NgaySinh"];
                 return null;
             }
-            // Assigning null stores null into the DataRow; it is not turned into DBNull here.
-            set { _DataRow["NgaySinh"] = value; }
+            // Assigning null stores DBNull into the DataRow.
+            set { _DataRow["NgaySinh"] = value.HasValue ? (object)value.Value : DBNull.Value; }
         }
 
         public string DiaChi
@@ -148,7 +148,7 @@ namespace Lists
                 if (_DataRow["InsertDate"] is DateTime) return (DateTime)_DataRow["InsertDate"];
                 return null;
             }
-            set { _DataRow["InsertDate"] = value; }
+            set { _DataRow["InsertDate"] = value.HasValue ? (object)value.Value : DBNull.Value; }
         }
 
         /// <summary>

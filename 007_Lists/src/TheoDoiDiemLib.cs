@@ -114,12 +114,12 @@ namespace Lists
                 cmd.Parameters["InsertDate"].Value = CommonLib.GetSystemDateTime();
                 cmd.Parameters.Add(new SqlParameter("LastUpdated", SqlDbType.DateTime));
                 cmd.Parameters["LastUpdated"].Value = CommonLib.GetSystemDateTime();
-                // Any failure here is swallowed silently, so a caller cannot tell a skipped insert
-                // from a failed one.
+                // Any failure here is shown to the user and then swallowed.
                 cmd.ExecuteNonQuery();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Lỗi khi lưu điểm (InsertToDB): " + ex.Message);
             }
             finally
             {
@@ -175,7 +175,7 @@ WHERE ChungTuID = @ChungTuID ";
             }
             catch (Exception ex)
             {
-                // Unlike InsertToDB, errors here are shown to the user and then swallowed.
+                // As in InsertToDB, errors here are shown to the user and then swallowed.
                 MessageBox.Show("Lỗi khi lưu điểm (UpdateToDBByChungTuID): " + ex.Message);
             }
             finally

@@ -64,7 +64,7 @@ namespace Lists
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex2)
                 {
@@ -299,7 +299,7 @@ namespace Lists
             {
                 if (0 <= index && index < this.Count)
                 {
-                    return new ThoiDiemKhoaSo(this.DataTable.Rows[index]);
+                    return new ThoiDiemKhoaSo(this.DataView[index].Row);
                 }
                 else
                 {

@@ -1145,10 +1145,10 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL";
                 cmd.CommandText = @"SELECT C.VatTuHangHoa1ID VatTuHangHoaID, SUM(C.Value1) TongSoLuong, SUM(C.Value5) TongGiaTri 
 FROM ChungTu A INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
 INNER JOIN KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID 
-WHERE A.DoiTuongNghiepVu1ID = @DoiTuongNghiepVu 
+WHERE A.DoiTuongNghiepVu1ID = @DoiTuongNghiepVu AND C.VatTuHangHoa1ID = @VatTuHangHoaID 
        AND A.LoaiChungTuID IN (SELECT ID 
                            FROM LoaiChungTu 
-                           WHERE Ma = 'HangMuaTraLai' 
+                           WHERE Ma = 'HangMuaTraLai') 
        AND @ThoiDiemDau <= A.Ngay AND A.Ngay <= @ThoiDiemCuoi  
 GROUP BY C.VatTuHangHoa1ID	
 HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL";
@@ -1161,6 +1161,8 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL";
                 cmd.Parameters["ThoiDiemDau"].Value = thoiDiemDau;
                 cmd.Parameters.Add(new SqlParameter("ThoiDiemCuoi", SqlDbType.DateTime));
                 cmd.Parameters["ThoiDiemCuoi"].Value = thoiDiemCuoi;
+                cmd.Parameters.AddWithValue("DoiTuongNghiepVu", doiTuongNghiepVuID);
+                cmd.Parameters.AddWithValue("VatTuHangHoaID", vatTuHangHoaID);
                 SqlDataReader dr = cmd.ExecuteReader();
                 if (dr.Read() && dr["TongSoLuong"] is decimal)
                 {
@@ -1915,7 +1917,7 @@ WHERE  DoiTuongNghiepVu1ID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiem
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT VatTuHangHoaID 
+                    @"SELECT DISTINCT VatTuHangHoaID 
 FROM NhatKyNhapKho 
 WHERE DoiTuongNghiepVu1ID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     ,doiTuongNghiepVuID);
@@ -1941,11 +1943,11 @@ WHERE DoiTuongNghiepVu1ID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemC
                         soLuong += obj.SoLuong;
                         thanhTien += obj.ThanhTien;
                     }
-                    if (soLuong > 0)
-                        donGia =(decimal) thanhTien / (decimal)soLuong;
-                    objTon.SoLuong = soLuong;
+                    objTon.SoLuong += soLuong;
+                    objTon.ThanhTien += thanhTien;
+                    if (objTon.SoLuong > 0)
+                        donGia = objTon.ThanhTien / objTon.SoLuong;
                     objTon.DonGia =donGia;
-                    objTon.ThanhTien = thanhTien;
                 }
                 return objTon;
             }

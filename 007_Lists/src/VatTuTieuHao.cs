@@ -105,9 +105,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= this.Count)
+                if (0 <= index && index < this.Count)
                 {
-                    return new VatTuTieuHao(this.DataTable.Rows[index]);
+                    return new VatTuTieuHao(this.DataView[index].Row);
                 }
                 else
                     return null;

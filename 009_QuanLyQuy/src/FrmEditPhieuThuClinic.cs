@@ -648,9 +648,9 @@ namespace QuanLyQuy
 				//Xu ly Update lai phieu sau khi Sua thu tien Phieu recept
 				if (_ChungTu.ChungTuID != Guid.Empty)
 				{
-					if (cmbSoPhieu.EditValue != null && (Guid)cmbSoPhieu.EditValue != Guid.Empty)
+					if (_ChungTu.Clinic_PhieuID != Guid.Empty)
 					{
-						_PhieuDKKham_Clinic = DanhMucPhieu.GetByID((Guid)cmbSoPhieu.EditValue);	
+						_PhieuDKKham_Clinic = DanhMucPhieu.GetByID(_ChungTu.Clinic_PhieuID);	
 						_PhieuDKKham_Clinic.DaThuTien = true;
 						_PhieuDKKham_Clinic.UpdateToDB();
 						// Sets DialogResult to OK after the slip update so the caller can tell the
@@ -666,8 +666,8 @@ namespace QuanLyQuy
 		{
 			try
 			{
-				// Selecting a slip adds one new line with the slip's amount on every change while
-				// adding or editing, so choosing a slip twice adds two lines.
+				// Selecting a slip while adding or editing puts the slip's amount on the first line,
+				// adding that line only when there is none yet.
 				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
 				{
 					if (cmbSoPhieu.EditValue != null && (Guid)cmbSoPhieu.EditValue != Guid.Empty)
@@ -675,11 +675,23 @@ namespace QuanLyQuy
 						Guid phieuID = (Guid)cmbSoPhieu.EditValue;
 
 						Phieu phieu = DanhMucPhieu.GetByID(phieuID);
+						_PhieuDKKham_Clinic = phieu;
 						cmbBenhNhan.EditValue = phieu.BenhNhanID; 
 
 						if (_TKMacDinh_Clinic == null)
 							_TKMacDinh_Clinic = DanhMucTaiKhoan.Instance.GetBySoHieu("131");
 
+						DataRow oldRow = customGridKhoanMuc.gridViewKhoanMuc.GetDataRow(0);
+						if (oldRow != null)
+						{
+							if (phieu.TienThanhToan >= 0)
+							{
+								oldRow["Value1"] = phieu.TienThanhToan;
+								txtSoTienNT.EditValue = phieu.TienThanhToan;
+							}
+						}
+						else
+						{
 						KhoanMucChungTu newKhoanMuc = _ChungTu.DanhSachKhoanMuc.CreateNew();
 						newKhoanMuc.TaiKhoan1ID = _TKMacDinh_Clinic.ID;
 						// A negative slip amount leaves the line's Value1 unset and the NT total
@@ -690,9 +702,10 @@ namespace QuanLyQuy
 							txtSoTienNT.EditValue = newKhoanMuc.Value1;
 						}
 
-						txtSoChungTuGo.EditValue = phieu.Ma;
-
 						_ChungTu.DanhSachKhoanMuc.Add(newKhoanMuc);
+						}
+
+						txtSoChungTuGo.EditValue = phieu.Ma;
 
 						FillTongCong();
 					}

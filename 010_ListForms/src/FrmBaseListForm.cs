@@ -72,7 +72,8 @@ namespace ListForms
                         break;
                     case Keys.F8:
                     case Keys.Delete:
-                        if ((_Right & CustomSecurity.Right.DELETE) > 0)
+                        if ((_Right & CustomSecurity.Right.DELETE) > 0 && (keyData == Keys.F8 || (!gridViewDsDoiTuong.IsEditing
+                            && gridViewDsDoiTuong.FocusedRowHandle != DevExpress.XtraGrid.GridControl.AutoFilterRowHandle)))
                             this.Delete();
                         break;
                     case Keys.Control | Keys.N: //Insert
@@ -256,8 +257,9 @@ namespace ListForms
                     this.ExportExcel();
                 }
             }
-            catch 
-            {            
+            catch (Exception ex)
+            {
+                BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
             // This sits outside the try, so the progress display is finished on every path,
             // including a cancelled dialog or an error.

@@ -440,13 +440,15 @@ namespace ListForms
                         break;
                     case Keys.Delete:
                     case Keys.F8:
-                        if ((this._Right & CustomSecurity.Right.Edit) > 0)
+                        if ((this._Right & CustomSecurity.Right.Edit) > 0 && (keyData == Keys.F8 || (!gridViewDsDoiTuong.IsEditing
+                            && gridViewDsDoiTuong.FocusedRowHandle != DevExpress.XtraGrid.GridControl.AutoFilterRowHandle)))
                             Delete();
                         break;
                     // Ctrl+N and Ctrl+Q return true, so the key is consumed and reaches no other
                     // control.
                     case Keys.Control | Keys.N:
-                        CreateNew();
+                        if ((this._Right & CustomSecurity.Right.Edit) > 0)
+                            CreateNew();
                         return true;
                     case Keys.Control | Keys.Q:
                         Close();
@@ -608,7 +610,15 @@ namespace ListForms
         #endregion
         private void gridDSDoiTuong_DoubleClick(object sender, EventArgs e)
         {
-            Edit();
+            try
+            {
+                if ((this._Right & CustomSecurity.Right.Edit) > 0)
+                    Edit();
+            }
+            catch (Exception ex)
+            {
+                FrmExceptionNotifier.ShowAndLog(ex);
+            }
         }
 
         private void gridDSDoiTuong_Click(object sender, EventArgs e)

@@ -85,7 +85,10 @@ namespace ListForms
                     case (Keys.F5): LoadData(); break;
                     // F8 falls through and shares the Delete action.
                     case (Keys.F8):
-                    case (Keys.Delete): Delete(); break;
+                    case (Keys.Delete):
+                        if (keyData == Keys.F8 || (!this.gridViewDsDoiTuong.IsEditing
+                            && this.gridViewDsDoiTuong.FocusedRowHandle != GridControl.AutoFilterRowHandle)) Delete();
+                        break;
                     case (Keys.Control | Keys.N): CreateNew(); return true;
                     case (Keys.Control | Keys.Q): this.Close(); return true;
                     case (Keys.F3): Edit(); break;

@@ -32,9 +32,9 @@ namespace ListForms {
                 return base.ProcessCmdKey(ref msg, keyData);
             }
             catch (Exception ex) {
-                // After the error is shown and logged, the key is passed to the base handler once
-                // more. A second exception from that call is not caught here.
-                FrmExceptionNotifier.ShowAndLog(ex); return base.ProcessCmdKey(ref msg, keyData);
+                // After the error is shown and logged, the key is treated as handled and is not
+                // passed on again.
+                FrmExceptionNotifier.ShowAndLog(ex); return true;
             }
         }
         #endregion

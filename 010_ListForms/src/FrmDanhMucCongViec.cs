@@ -27,6 +27,10 @@ namespace ListForms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                DanhMucCongViec.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            }
             base.Dispose(disposing);
         }
 

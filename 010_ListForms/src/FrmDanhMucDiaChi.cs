@@ -23,9 +23,14 @@ namespace ListForms
         {
             InitializeComponent();
             // The shared list raises Change whenever it is altered, and each change reloads this
-            // grid; the subscription is never removed.
+            // grid; the subscription is removed when the form is disposed.
             Lists.DanhMucDanhMucDungChung.Instance.Change += new Lists.DanhMucDanhMucDungChung.ChangeHandler(Instance_Change);
-            
+            this.Disposed += new EventHandler(FrmDanhMucDiaChi_Disposed);
+        }
+
+        private void FrmDanhMucDiaChi_Disposed(object sender, EventArgs e)
+        {
+            Lists.DanhMucDanhMucDungChung.Instance.Change -= new Lists.DanhMucDanhMucDungChung.ChangeHandler(Instance_Change);
         }
        
         private void Instance_Change()

@@ -136,6 +136,10 @@ namespace ListForms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                DanhMucDoiTuongNghiepVuNhanVien.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            }
             base.Dispose(disposing);
         }
 

@@ -19,6 +19,7 @@ namespace ListForms
         public FrmDanhMucHangThe()
         {
             this.InitializeComponent();
+            Lists.DanhMucHangThe.Instance.Change += this.Instance_Change;
             // The import button is made visible even though this form defines no import handler of
             // its own.
             this.barButtonImportFromExcel.Visibility = BarItemVisibility.Always;
@@ -131,6 +132,10 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Lists.DanhMucHangThe.Instance.Change -= this.Instance_Change;
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();

@@ -15,9 +15,12 @@ namespace ListForms
         {
             InitializeComponent();
             // Subscribes to the shared list instance so any change to the rules reloads this grid;
-            // the handler is never removed here, so the instance keeps this form referenced after
-            // it closes.
+            // the handler is removed when the form is disposed.
             DanhMucKetChuyen.Instance.Change += new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            this.Disposed += delegate
+            {
+                DanhMucKetChuyen.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            };
         }
 
         private void Instance_Change()
@@ -89,12 +92,12 @@ namespace ListForms
             colTKDen.VisibleIndex = 4;
 
             // Kiểu kết chuyển
-            DevExpress.XtraEditors.Controls.LookUpColumnInfo columnInfoKieuKC = new DevExpress.XtraEditors.Controls.LookUpColumnInfo("SoHieu", "Số hiệu", 20);
+            DevExpress.XtraEditors.Controls.LookUpColumnInfo columnInfoKieuKC = new DevExpress.XtraEditors.Controls.LookUpColumnInfo("DienGiai", "Diễn giải", 20);
             DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemColumnKieuKC = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
             repositoryItemColumnKieuKC.Columns.Add(columnInfoKieuKC);
             repositoryItemColumnKieuKC.ValueMember = "ID";
             repositoryItemColumnKieuKC.DisplayMember = "DienGiai";
-            // The lookup column is declared on "SoHieu", which this table lacks; the displayed
+            // The lookup column is declared on "DienGiai"; the displayed
             // text comes from DisplayMember "DienGiai".
             repositoryItemColumnKieuKC.DataSource = GenKieuKetChuyenDataSource();
 

@@ -18,8 +18,8 @@ namespace ListForms
         public FrmDanhMucKhachHang()
         {
             InitializeComponent();
-            // The handler is attached for the form's lifetime and never detached here, so the
-            // instance keeps a reference to this form after it closes.
+            // The handler is attached for the form's lifetime and detached in Dispose, so the
+            // instance stops referencing this form once it is disposed.
             DanhMucDoiTuongNghiepVu.Instance.Change += new DanhMucDoiTuong.ChangeHandler(Instance_Change);
 
         }
@@ -137,6 +137,7 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) DanhMucDoiTuongNghiepVu.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

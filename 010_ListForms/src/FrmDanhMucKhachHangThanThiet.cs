@@ -244,6 +244,7 @@ namespace ListForms
                     else
                     {
                         doiTuongNghiepVu = DanhMucDoiTuongNghiepVu.Instance.NewDoiTuong();
+                        doiTuongNghiepVu.Ma = Ma;
                         doiTuongNghiepVu.Ten = Ten;
                         // Adding the new code to the table means a later row with the same code
                         // updates this record instead of creating a second one.
@@ -324,7 +325,15 @@ namespace ListForms
                 SqlDataAdapter adapter = new SqlDataAdapter(comm);
                 // Maps the adapter's default table name onto the prepared table, so the rows fill
                 // the typed columns instead of a new table.
-                adapter.TableMappings.Add("Table", "Danh muc Khach hang - Doi tac");
+                System.Data.Common.DataTableMapping mapping = adapter.TableMappings.Add("Table", "Danh muc Khach hang - Doi tac");
+                mapping.ColumnMappings.Add("ma", "Mã");
+                mapping.ColumnMappings.Add("ten", "Tên nhóm");
+                mapping.ColumnMappings.Add("DiaChi", "Địa chỉ");
+                mapping.ColumnMappings.Add("DienThoaiCoDinh", "Điện thoại");
+                mapping.ColumnMappings.Add("NguoiGiaoDich", "Người giao dịch");
+                mapping.ColumnMappings.Add("email", "Email");
+                mapping.ColumnMappings.Add("Expr1", "Là khách hàng");
+                mapping.ColumnMappings.Add("Expr2", "Là Nhà cung cấp");
                 adapter.Fill(ds);                
 
                 GeneralLibs.ExportToExcel.ExportDataToExcel(ds.Tables["Danh muc Khach hang - Doi tac"]);
@@ -337,6 +346,10 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DanhMucDoiTuongNghiepVu.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

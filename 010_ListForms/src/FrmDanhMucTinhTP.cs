@@ -13,6 +13,10 @@ namespace ListForms
             // The catalog instance is shared, so any change raised on it reloads this grid,
             // including saves made from the edit dialog.
             Lists.DanhMucTinhThanh.Instance.Change += new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            this.Disposed += delegate
+            {
+                Lists.DanhMucTinhThanh.Instance.Change -= new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            };
         }
 
         private void Instance_Change()

@@ -129,6 +129,10 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DanhMucTrangThietBi.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

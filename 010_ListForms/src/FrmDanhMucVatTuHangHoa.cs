@@ -488,8 +488,8 @@ namespace ListForms
                         int tk = 1;
                         #region Gắn giá trị
                         // Every cell read swallows its own error. A missing or unparsable cell
-                        // keeps the default declared above (empty string, 0, or true for the
-                        // flags) and the row is still processed.
+                        // keeps the default declared above (empty string, 0, or the flag
+                        // defaults) and the row is still processed.
                         try
                         {
                             Ma = table.Rows[i][tk++].ToString().Trim();
@@ -616,9 +616,9 @@ namespace ListForms
                         {
                             string temp = table.Rows[i][tk++].ToString().Trim();
                             if (temp.ToUpper() == "TRUE" || temp == "1")
-                                nkhac = true;
+                                KhongHienKhiKiemTra = true;
                             else if (temp.ToUpper() == "FALSE" || temp == "0")
-                                nkhac = false;
+                                KhongHienKhiKiemTra = false;
                         }
                         catch (Exception)
                         { }
@@ -763,7 +763,7 @@ namespace ListForms
                                                 htemp.GhiChu = GhiChu;
                                                 htemp.ForOTC = ForOTCTemp;
                                                 htemp.KhongHienKhiKiemTra = KhongHienKhiKiemTra;
-                                                htemp.HanMucTonKho = HanMuc;
+                                                HanMuc = htemp.HanMucTonKho;
                                                 htemp.UpdateToDB();
                                             }
                                         }
@@ -803,8 +803,8 @@ namespace ListForms
                                 catch (Exception exc)
                                 {
                                     // In this branch a row error is shown to the user and the
-                                    // import goes on with the next row. In the branch below row
-                                    // errors are dropped silently.
+                                    // import goes on with the next row. The branch below does
+                                    // the same.
                                     MessageBoxEx.Show(exc.Message, 5u);
                                 }
                             }
@@ -909,7 +909,7 @@ namespace ListForms
                                             htemp.GhiChu = GhiChu;
                                             htemp.ForOTC = ForOTCTemp;
                                             htemp.KhongHienKhiKiemTra = KhongHienKhiKiemTra;
-                                            htemp.HanMucTonKho = HanMuc;
+                                            HanMuc = htemp.HanMucTonKho;
 
                                             htemp.UpdateToDB();
                                         }
@@ -944,8 +944,9 @@ namespace ListForms
                                 FrmProgressBar.Status = "Đã xử lý " + field.ToString() + " thuốc";
                                 field++;
                             }
-                            catch (Exception)
+                            catch (Exception exc)
                             {
+                                MessageBoxEx.Show(exc.Message, 5u);
                             }
                         }
                     }
@@ -1126,6 +1127,8 @@ namespace ListForms
         {
             // components holds designer-created components and is disposed only on an explicit
             // Dispose, not from the finalizer.
+            if (disposing)
+                DanhMucVatTuHangHoa.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -416,6 +416,8 @@ FROM
 
 
                             gridViewDs.BeginUpdate();
+                            try
+                            {
 
                             // The usage log entry is written before the delete, because bg and the
                             // row's TenDoiTac must still be readable. The date fields are read
@@ -425,7 +427,11 @@ FROM
 
                             DanhMucBaoGia.Instance.DeleteAllRelatedFromDB(bg.ID);
 
-                            gridViewDs.EndUpdate();
+                            }
+                            finally
+                            {
+                                gridViewDs.EndUpdate();
+                            }
                         }
                         else
                         {
@@ -547,9 +553,9 @@ FROM
 
         private void gridControlDsChungTu_DoubleClick(object sender, EventArgs e)
         {
-            // Double-clicking opens a quotation only when a row is selected. No rights check is
-            // done here.
-            if (gridViewDs.GetSelectedRows().Length > 0) Edit();
+            // Double-clicking opens a quotation only when a row is selected, with the same right as
+            // the Open button.
+            if (gridViewDs.GetSelectedRows().Length > 0 && (_Right & CustomSecurity.Right.ADD) > 0) Edit();
         }
 
         private void barbuttonInDanhSachChungTu_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -364,9 +364,9 @@ namespace ListForms
                             // counts as on trial.
                             TimeSpan ts_ThuViec = CommonLib.GetSystemDateTime() - d_HetThuViec;
 
-                            // The warning is set only when the expiry date falls within the 30
-                            // days before now and there is no leaving date.
-                            if ((-30 < ts_HopDong.TotalDays && ts_HopDong.TotalDays < 0) && d_NghiViec == DateTime.MinValue)
+                            // The warning is set only when the expiry date falls within the next
+                            // 30 days and there is no leaving date.
+                            if ((0 < ts_HopDong.TotalDays && ts_HopDong.TotalDays < 30) && d_NghiViec == DateTime.MinValue)
                                 curRow["TinhTrangHDSapHetHan"] = "Sắp hết hạn HĐLĐ";
                             else
                                 curRow["TinhTrangHDSapHetHan"] = "";
@@ -1022,6 +1022,8 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                (DanhMucNhanSu.Instance as DanhMucDoiTuong).Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -305,7 +305,7 @@ namespace ListForms
         {
             try
             {
-                XemLichSuDiem();
+                XemLichSuMuaHang();
             }
             catch (Exception ex)
             {

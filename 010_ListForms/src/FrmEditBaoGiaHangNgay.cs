@@ -606,7 +606,7 @@ namespace ListForms
         public FrmEditBaoGiaHangNgay(Guid baoGiaID)
         {
             InitializeComponent();
-            if (_BaoGiaID != Guid.Empty)
+            if (baoGiaID != Guid.Empty)
             {
                 _BaoGiaID = baoGiaID;
                 _BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);

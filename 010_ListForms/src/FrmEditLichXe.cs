@@ -56,11 +56,11 @@ namespace ListForms
         #region Event handling
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // If the base handling throws, the error is shown and logged, then the base is called
-            // a second time to produce the return value.
+            // If the base handling throws, the error is shown and logged, and the key is treated as
+            // handled.
             try { return base.ProcessCmdKey(ref msg, keyData); }
             catch (Exception exc) { FrmExceptionNotifier.ShowAndLog(exc); }
-            return base.ProcessCmdKey(ref msg, keyData);
+            return true;
         }
 
         private void FrmEditLichXe_Load(object sender, EventArgs e)
@@ -204,7 +204,8 @@ namespace ListForms
         }
         private void repositoryItemMemoEditButtonDelete_Click(object sender, EventArgs e)
         {
-            Delete();
+            try { Delete(); }
+            catch (Exception exc) { FrmExceptionNotifier.ShowAndLog(exc); }
         }
         /// <summary>
         /// Row height follows the ThongTinKhach text wrapped to that column's width. For example, a
@@ -232,6 +233,9 @@ namespace ListForms
                       appearance.Font, appearance.GetStringFormat(), colThongTinKhach.Width);
                 sizeText = new Size((int)Math.Ceiling(textSizef.Width), (int)Math.Ceiling(textSizef.Height));
                 e.RowHeight = sizeText.Height + 10;
+                cache.Dispose();
+                gr.Dispose();
+                image.Dispose();
             }
         }
         string column = "ThongTinKhach";
@@ -309,12 +313,13 @@ namespace ListForms
             {
                 if (_KeyPressed)
                 {
-                    // Answering No closes the form without saving. Answering Yes saves before the
-                    // close continues.
+                    // Answering No closes the form without saving. Answering Yes saves, and the
+                    // close continues only if the save succeeds.
                     if (MessageBox.Show("Đã có dữ liệu bị thay đổi. Bạn có muốn lưu hay không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         if (_KeyPressed)
                             btnSave_Click(null, null);
+                        e.Cancel = _KeyPressed;
                     }
                 }
             }

@@ -32,7 +32,7 @@ namespace ListForms
                 string MaLDThang = x.ToString();
                 if (x < 10)
                     MaLDThang = "0" + x.ToString();
-                string MaLDNam = dtNgayVao.Year.ToString().Substring(2, 2);
+                string MaLDNam = dtNgayVao != DateTime.MinValue ? dtNgayVao.Year.ToString().Substring(2, 2) : "";
 
                 TimeSpan daysDiff = CommonLib.GetSystemDateTime() - dtNgayVao;
 
@@ -350,11 +350,11 @@ namespace ListForms
                 if (dtThoiHanHopDong!=DateTime.MinValue)
                 {
                     TimeSpan daysDiff = dtThoiHanHopDong - CommonLib.GetSystemDateTime();
-                    // daysDiff is contract end minus now, so the range (-30, 0) flags contracts
-                    // whose end date passed less than 30 days ago. For example, an end 10 days ago
-                    // gives -10 and is flagged, while an end 5 days ahead gives +5 and clears the
-                    // label. This applies only when no leaving date is set.
-                    if (-30 < daysDiff.TotalDays && daysDiff.TotalDays < 0 && dtNghiViecNgay==DateTime.MinValue)
+                    // daysDiff is contract end minus now, so the range (0, 30) flags contracts
+                    // whose end date falls within the next 30 days. For example, an end 5 days
+                    // ahead gives +5 and is flagged, while an end 10 days ago gives -10 and clears
+                    // the label. This applies only when no leaving date is set.
+                    if (0 < daysDiff.TotalDays && daysDiff.TotalDays < 30 && dtNghiViecNgay==DateTime.MinValue)
                         txtTinhTrangHDSapHetHan.EditValue = "Sắp hết hạn HĐLĐ";
                     else
                         txtTinhTrangHDSapHetHan.EditValue = "";

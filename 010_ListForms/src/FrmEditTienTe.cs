@@ -118,7 +118,7 @@ namespace ListForms
             // EditValue must hold a boxed decimal. Any other type makes the decimal cast throw.
             Type type = numTxtTyGia.EditValue.GetType();
             (_DoiTuong as TienTe).TyGia = (decimal)numTxtTyGia.EditValue;
-            (_DoiTuong as TienTe).LaTienHoachToan = false;
+            if (_EditState == EditState.CreatingNew) (_DoiTuong as TienTe).LaTienHoachToan = false;
             (_DoiTuong as TienTe).PhuongPhapTinhGiaTonKhoID = (Guid)cmbPhuongPhapTinhChenhTyGia.EditValue;
         }
         #endregion

@@ -702,6 +702,8 @@ namespace ListForms
                                 // throws on a later row, the rows before it stay saved and the
                                 // rest are not touched.
                                 vthh.InsertToDB();
+                                row["VatTuHangHoa1ID"] = vthh.ID;
+                                row["Choose"] = false;
                             }
                             else
                             {

@@ -262,11 +262,17 @@ namespace ListForms._raldeDor
                                         // the list is updated in place; an unknown code is
                                         // inserted as a new entry.
                                         benh = DanhMucBenh.Instance.GetByMa(ma);
-                                        // A row with an empty code ends the whole import at once.
+                                        // A blank row is counted and skipped. A row with an empty
+                                        // code but other data ends the whole import at once.
                                         // The commit below is never reached, but the finally block
                                         // still closes the connection and reloads the list.
                                         if (ma == "")
                                         {
+                                            if (ten == "" && moTa == "")
+                                            {
+                                                RowSkip++;
+                                                continue;
+                                            }
                                             MessageBox.Show("Dòng: " + RowIndex.ToString() + "có Mã không đúng. Phần mềm không thể nhập vào CSDL.");
                                             return;
                                         }
@@ -302,6 +308,11 @@ namespace ListForms._raldeDor
                                     benh = DanhMucBenh.Instance.GetByMa(ma);
                                     if (ma == "")
                                     {
+                                        if (ten == "" && moTa == "")
+                                        {
+                                            RowSkip++;
+                                            continue;
+                                        }
                                         MessageBox.Show("Dòng: " + RowIndex.ToString() + "có Mã không đúng. Phần mềm không thể nhập vào CSDL.");
                                         return;
                                     }
@@ -370,6 +381,8 @@ namespace ListForms._raldeDor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucBenh.Instance.Change -= Instance_Change;
             if (disposing && (components != null))
             {
                 components.Dispose();

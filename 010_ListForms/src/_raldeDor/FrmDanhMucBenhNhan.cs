@@ -26,7 +26,7 @@ namespace ListForms._raldeDor
         public FrmDanhMucBenhNhan()
         {
             this.InitializeComponent();
-            // The handler stays attached for as long as the shared list holds it. Each Change
+            // The handler stays attached until the form is disposed. Each Change
             // reruns the full query in LoadData.
             Lists.DanhMucBenhNhan.Instance.Change += new DanhMucDoiTuong.ChangeHandler(Instance_Change);
         }
@@ -296,6 +296,10 @@ FROM [Clinic_BenhNhan]
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Lists.DanhMucBenhNhan.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -41,9 +41,9 @@ namespace ListForms._raldeDor
             // read, so the status column never shows an empty value. Any error from this update is
             // not shown to the user.
             CommonLib.RunSQLNonQueryNoShowError("UPDATE Clinic_DichVu SET TrangThai = 1 WHERE TrangThai IS NULL");
-            // LoadFromDB raises DanhMucDichVu.Change, which this form also handles by calling
-            // LoadData. The DataSource and column setup therefore run again after every reload,
-            // including reloads triggered from other forms.
+            // LoadFromDB does not raise DanhMucDichVu.Change; saves (UpdateToDB) do, and this form
+            // handles them by calling LoadData, so the tree is reloaded after every save,
+            // including saves made from other forms.
             DanhMucDichVu.Instance.LoadFromDB();
             try
             {
@@ -378,7 +378,7 @@ namespace ListForms._raldeDor
                     // Row 0 is skipped, so the sheet's first data row is treated as a header. Each
                     // pass reads one row; any exception other than a missing-cell read ends the
                     // whole import through the outer handler.
-                    for (int i = 1; i <= dt.Rows.Count; i++)
+                    for (int i = 1; i < dt.Rows.Count; i++)
                     {
                         try
                         {
@@ -497,6 +497,11 @@ namespace ListForms._raldeDor
                             nhom = null;
                             dichvucha = null;
                             dichvu = null;
+                            if (ma_nhom == "" && ma_dv == "" && ten == "")
+                            {
+                                countEmpty++;
+                                if (countEmpty <= 20) continue;
+                            }
                             // Once more than 20 empty rows have been counted, the user is asked
                             // before every further row whether to stop. Answering No processes the
                             // row exactly as the else branch does.
@@ -738,6 +743,8 @@ namespace ListForms._raldeDor
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucDichVu.Instance.Change -= Instance_Change;
             if (disposing && (components != null))
             {
                 components.Dispose();

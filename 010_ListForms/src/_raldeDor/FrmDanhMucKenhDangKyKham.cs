@@ -154,6 +154,10 @@ namespace ListForms._raldeDor
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				DanhMucKenhDangKyKham.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();

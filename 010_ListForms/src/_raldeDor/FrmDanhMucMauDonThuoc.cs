@@ -311,13 +311,14 @@ namespace ListForms._raldeDor
                 if (thanhVien != null)
                 {
                     // The record is looked up again by ID in the shared list and saved from there.
-                    // Any failure while saving is swallowed and the grid is not reloaded.
+                    // Any failure while saving is reported and the grid is reloaded from the database.
                     thanhVien.UpdateToDB();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
+                LoadData();
             }
         }
 
@@ -325,6 +326,8 @@ namespace ListForms._raldeDor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Lists.DanhMucMauDonThuoc.Instance.Change -= new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

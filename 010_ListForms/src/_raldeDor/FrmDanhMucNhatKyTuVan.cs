@@ -18,8 +18,9 @@ namespace ListForms._raldeDor
             InitializeComponent();
 
             // The form subscribes to the shared list's Change event so the grid reloads whenever
-            // that list reports a change; the constructor never unsubscribes.
+            // that list reports a change; it unsubscribes when the form is disposed.
             DanhMucNhatKyTuVan.Instance.Change += new DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            this.Disposed += (s, e) => DanhMucNhatKyTuVan.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
         }
 
         #region "Các hàm sự kiện"

@@ -25,8 +25,8 @@ namespace ListForms._raldeDor
         public FrmDanhMucTieuDeDonThuoc()
         {
             InitializeComponent();
-            // The handler is attached to a shared instance and never detached here, so the
-            // instance holds a reference to this form after it closes.
+            // The handler is attached to a shared instance and detached in Dispose, so the
+            // instance holds a reference to this form until it is disposed.
             DanhMucTieuDeDonThuoc.Instance.Change += new DanhMucDoiTuong.ChangeHandler(Instance_Change);
         }
 
@@ -151,6 +151,7 @@ namespace ListForms._raldeDor
         {
             if (disposing)
             {
+                DanhMucTieuDeDonThuoc.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
                 if (components != null)
                 {
                     components.Dispose();

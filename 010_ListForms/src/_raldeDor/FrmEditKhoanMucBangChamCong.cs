@@ -70,6 +70,8 @@ namespace ListForms._raldeDor
         {
             InitializeComponent();
             _BangChamCong = bangChamCong;
+            nmrThang.ValueChanged += nudThang_ValueChanged;
+            nmrNam.ValueChanged += nudThang_ValueChanged;
         }
 
         /// <summary>

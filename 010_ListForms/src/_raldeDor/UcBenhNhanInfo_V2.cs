@@ -261,8 +261,8 @@ namespace ListForms._raldeDor
                     txtMa.Text = _BenhNhan.Ma;
                     txtTen.Text = _BenhNhan.Ten;                   
                     cmbGioiTinh.EditValue = _BenhNhan.GioiTinh;
-                    // A null birth date leaves the date editor as it was rather than clearing it.
-                    if (!_BenhNhan.NgaySinh.IsNull) dateNgaySinh.EditValue = _BenhNhan.NgaySinh.Date;
+                    // A null birth date clears the date editor.
+                    if (!_BenhNhan.NgaySinh.IsNull) dateNgaySinh.EditValue = _BenhNhan.NgaySinh.Date; else dateNgaySinh.EditValue = null;
                     nmrTuoi.Text = _BenhNhan.Tuoi.ToString();
                     txtNhomMau.Text = _BenhNhan.NhomMau;
                     txtSoTheBHYT.Text = _BenhNhan.SoTheBHYT;

@@ -321,7 +321,7 @@ namespace ListForms._raldeDor
                     // listeners can open or copy it.
                     if (CreateExcelFileSuccessed != null)
                         CreateExcelFileSuccessed(pathFileLinhTinh);
-                    // Must be set before the editor starts, since process_Exited reads this path.
+                    // process_Exited reads the path from the exited process's StartInfo.
                     _PathStore = pathFileLinhTinh;
                    
 
@@ -362,11 +362,11 @@ namespace ListForms._raldeDor
                 try
                 {
                    
+                    _KetLuan = "";
                     Spire.Doc.Document document = new Spire.Doc.Document();
-                    document.LoadFromFile(_PathStore);
+                    document.LoadFromFile(((Process)sender).StartInfo.FileName);
                     StringReader strkq = new StringReader(document.GetText());
                     bool kt = false;
-                    _KetLuan = "";
 
                     string line;
                     while ((line = strkq.ReadLine()) != null)

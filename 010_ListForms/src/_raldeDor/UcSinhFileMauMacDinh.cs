@@ -581,14 +581,18 @@ namespace ListForms._raldeDor
                 //Tạo file thành công thì mở file đó lên                
                 try
                 {
-                    // Set before the editor starts so process_Exited reads back the same file.
-                    // Starting a second exam before the first editor closes replaces this path.
+                    // Set before the editor starts. Each editor's exit restores its own path, so
+                    // process_Exited reads back the file that editor opened.
                     _PathStore = filepath;
+                    string pathOfProcess = filepath;
                     Process process = Process.Start(filepath);
                     // Without EnableRaisingEvents the Exited event is never raised, and the
                     // conclusion is never read back.
-                    process.EnableRaisingEvents = true;
-                    process.Exited += new System.EventHandler(process_Exited);
+                    if (process != null)
+                    {
+                        process.EnableRaisingEvents = true;
+                        process.Exited += (s, ev) => { _PathStore = pathOfProcess; process_Exited(s, ev); };
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -618,14 +622,14 @@ namespace ListForms._raldeDor
             {
                 try
                 {
+                    // Reset so a conclusion from an earlier exam never carries over into this one.
+                    _KetLuan = "";
                     Document document = new Document();
                     document.LoadFromFile(_PathStore);
                     string line = "";
                     string aa = document.GetText();
                     StringReader file = new StringReader(aa);
                     bool check = false;
-                    // Reset so a conclusion from an earlier exam never carries over into this one.
-                    _KetLuan = "";
                     // Only lines from one starting with "<!" up to the next starting with "!>" are
                     // collected. The "<!" line itself is kept, which is why FormatKetLuan strips
                     // heading words that follow "<!". The "!>" line turns collection off before

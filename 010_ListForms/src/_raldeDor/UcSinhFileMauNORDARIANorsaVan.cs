@@ -20,7 +20,7 @@ namespace ListForms._raldeDor
         public EditState _EditState = EditState.Undefined;
         public string _KetLuan = "";
         /// <summary>
-        /// Holds the full path of the last generated report, which the exit handler reads back.
+        /// Holds the full path of the last generated report.
         /// </summary>
         public string _PathStore = "";
         #endregion
@@ -397,8 +397,8 @@ namespace ListForms._raldeDor
                 if (CreateExcelFileSuccessed != null)
                     CreateExcelFileSuccessed(fileStore);
 
-                // This must be set before the editor starts, because process_Exited reads the
-                // saved file back from _PathStore.
+                // This holds the path of the last generated report. process_Exited reads the
+                // saved file back from the path the exiting process was started with.
                 _PathStore = fileStore;
 
                 //Mở file word
@@ -429,7 +429,7 @@ namespace ListForms._raldeDor
             return false;
         }
         /// <summary>
-        /// Runs when the editor process opened for _PathStore exits. It reads the saved document
+        /// Runs when the editor process opened for a report exits. It reads the saved document
         /// back and collects the text between the "&lt;!" and "!&gt;" marker lines as the
         /// conclusion.
         /// </summary>
@@ -445,7 +445,8 @@ namespace ListForms._raldeDor
                     Spire.Doc.Document document = new Spire.Doc.Document();
                     // The file is reread from disk, so only edits the user saved before closing
                     // the editor are seen.
-                    document.LoadFromFile(_PathStore);
+                    _KetLuan = "";
+                    document.LoadFromFile(((Process)sender).StartInfo.FileName);
                     //Bắt đầu đọc content có trong từ file word
                     string line = "";
                     string txtWord = document.GetText();
@@ -490,7 +491,7 @@ namespace ListForms._raldeDor
                 {
                     // FormatKetLuan and the GetKetLuan event run in finally, so subscribers get a
                     // result even when the file could not be read. In that case they receive
-                    // whatever _KetLuan held, often an empty string.
+                    // an empty string.
                     FormatKetLuan();
                 }
                 catch (Exception ex)

@@ -22,6 +22,7 @@ namespace ListForms
             // The grid reloads whenever the warehouse catalogue raises Change, so saves made in
             // the edit form show up here.
             DanhMucKho.Instance.Change += Instance_Change;
+            this.Disposed += delegate { DanhMucKho.Instance.Change -= Instance_Change; };
             barButtonImportFromExcel.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
         }
 
@@ -181,8 +182,11 @@ namespace ListForms
                     string filename = openFileDialog.FileName;
                     //Lay du lieu tu file excel
                     Excel.Application excelApp = new Excel.Application();
+                    Excel.Workbook wBook = null;
+                    try
+                    {
                     // The workbook is opened read-only.
-                    Excel.Workbook wBook = excelApp.Workbooks.Open(filename, 0, true, 5, "", "", true,
+                    wBook = excelApp.Workbooks.Open(filename, 0, true, 5, "", "", true,
                         Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Excel.Worksheet wSheet = (Excel.Worksheet)wBook.ActiveSheet;
                     Excel.Range cellRange = wSheet.UsedRange;
@@ -254,8 +258,14 @@ namespace ListForms
                         #endregion
                     }
                     #endregion
-                    //Giai phong tai nguyen
-                    wBook.Close(false, filename, true);
+                    }
+                    finally
+                    {
+                        //Giai phong tai nguyen
+                        if (wBook != null)
+                            wBook.Close(false, filename, true);
+                        excelApp.Quit();
+                    }
                 }
             }
             catch (Exception ex)

@@ -488,7 +488,8 @@ WHERE Thang = @Thang AND Nam = @Nam";
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null)
+                        transaction.Rollback();
                 }
                 catch (SqlException ex2)
                 {
@@ -502,7 +503,7 @@ WHERE Thang = @Thang AND Nam = @Nam";
                 }
 
                 Trace.WriteLine(ex.ToString());
-                _ID = -2;
+                return -2;
             }
             finally
             {

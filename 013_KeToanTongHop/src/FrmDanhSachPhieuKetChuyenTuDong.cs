@@ -66,7 +66,10 @@ namespace KeToanTongHop
 
                 foreach (int index in gridViewDsChungTu.GetSelectedRows())
                 {
-                    FrmEditPhieuKetChuyenTuDong frm = new FrmEditPhieuKetChuyenTuDong(_DanhSachChungTu[index]);
+                    if (index < 0)
+                        continue;
+
+                    FrmEditPhieuKetChuyenTuDong frm = new FrmEditPhieuKetChuyenTuDong(_DanhSachChungTu.GetByDataRow(gridViewDsChungTu.GetDataRow(index)));
                     frm.RequestAddNew += new FrmEditChungTu.OnRequestAddNew(frm_RequestAddNew);
                     frm.Show();
                 }

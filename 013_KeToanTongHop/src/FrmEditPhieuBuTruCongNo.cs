@@ -341,10 +341,10 @@ namespace KeToanTongHop
                 // the handlers were attached during load.
                 foreach (DataRow dataRow in _ChungTu.DanhSachKhoanMuc.DataTable.Rows)
                 {
-                    // Every line gets the currency's rate in Value2, which overwrites any
-                    // converted amount already there. The totals then rest on these values until
-                    // Value1 of a line is edited again.
-                    dataRow["Value2"] = tienTe.TyGia;
+                    // Every line with an amount gets its converted amount in Value2: the
+                    // currency's rate times Value1.
+                    if (dataRow["Value1"] is decimal)
+                        dataRow["Value2"] = tienTe.TyGia * (decimal)dataRow["Value1"];
                 }
 
                 if (tienTe.LaTienHoachToan)
@@ -374,6 +374,11 @@ namespace KeToanTongHop
                 if (txtTyGia.Text != "" && customGridKhoanMuc.DataSource is DataTable)
                 {
                     decimal tyGia = Convert.ToDecimal(txtTyGia.EditValue);
+                    foreach (DataRow dataRow in _ChungTu.DanhSachKhoanMuc.DataTable.Rows)
+                    {
+                        if (dataRow["Value1"] is decimal)
+                            dataRow["Value2"] = tyGia * (decimal)dataRow["Value1"];
+                    }
                     FillTongCong();
                 }
             }
@@ -404,9 +409,8 @@ namespace KeToanTongHop
                             // holds a decimal and not null or text.
                             decimal tyGia = (decimal)txtTyGia.EditValue;
                             // Value2 holds the booking-currency amount of the line: rate times the
-                            // original amount, e.g. 23,000 × 150 = 3,450,000. It is recomputed
-                            // only when Value1 changes, so a later rate change does not reach
-                            // existing lines here.
+                            // original amount, e.g. 23,000 × 150 = 3,450,000. A rate change
+                            // recomputes it in txtTyGia_TextChanged.
                             row["Value2"] = tyGia * (decimal)row["Value1"];
                         }
                         FillTongCong();

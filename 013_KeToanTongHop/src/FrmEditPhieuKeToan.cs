@@ -484,6 +484,7 @@ namespace KeToanTongHop
         {
             // The reason dropdown is refilled with the descriptions previously used for this
             // counterparty. Both display and value are the description text.
+            if (!(cmbDoiTuong.EditValue is Guid)) return;
             DataView dv = _ChungTu.GetListCommentByDoiTuongNghiepVuID((Guid)cmbDoiTuong.EditValue).DefaultView;
             cmbLyDo.DataSource = dv;
             cmbLyDo.DisplayColumn = "DienGiai";
@@ -526,7 +527,8 @@ namespace KeToanTongHop
 
                 foreach (DataRow r in _ChungTu.DanhSachKhoanMuc.DataTable.Rows)
                 {
-                    r["Value2"] = ttHoachToan.TyGia;
+                    if (r["Value1"] is decimal)
+                        r["Value2"] = ttHoachToan.TyGia * (decimal)r["Value1"];
                 }
 
                 // For the base currency the captions carry no currency code. Otherwise the code is

@@ -331,7 +331,7 @@ namespace KeToanTongHop
                         FillTongCong();                        
                         break;
                     case "Value3":
-                        row["Value4"] = 1 * (decimal)row["Value2"];
+                        row["Value4"] = 1 * (decimal)row["Value3"];
                         FillTongCong();
                         break;
                     
@@ -362,6 +362,7 @@ namespace KeToanTongHop
                     {
                         txtSoTienNT.EditValue = null;
                         txtSoTienQD.EditValue = null;
+                        return;
                     }
                 }
 

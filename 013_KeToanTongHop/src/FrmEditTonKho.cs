@@ -705,18 +705,19 @@ WHERE ThoiDiemKhoaSoID = '{0}' ", _ThoiDiemKhoaSoID);
                 }
 
                 this.DialogResult = DialogResult.OK;
+                // The edited flag is cleared only when saving succeeded.
+                _DoEdited = false;
             }
             catch (Exception ex)
             {
-                if (tran != null)
+                if (tran != null && tran.Connection != null)
                     tran.Rollback();
+                if (sender == btnOK)
+                    this.DialogResult = DialogResult.None;
                 BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
             finally
             {
-                // The edited flag is cleared even when saving failed, so closing the form
-                // afterwards will not prompt again.
-                _DoEdited = false;
                 conn.Close();
             }
             FrmProgressBar.FinishShowProgress();

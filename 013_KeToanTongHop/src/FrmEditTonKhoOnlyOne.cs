@@ -198,8 +198,8 @@ namespace KeToanTongHop
                     }
                     catch (Exception ex)
                     {
-                        // If the sum cannot be read, the account is saved with a zero debit.
-                        sumSoDu = 0;
+                        // If the sum cannot be read, the error is passed on and the balance is not written.
+                        throw;
                     }
                     soDuTK.DuNo = sumSoDu;
                     soDuTK.InsertOrUpdate2DB(command);
@@ -222,6 +222,8 @@ namespace KeToanTongHop
                 // Setting the result closes the dialog and tells the caller that balances may have
                 // changed.
                 DialogResult = System.Windows.Forms.DialogResult.OK;
+                // The edited flag is cleared only when saving succeeded.
+                _DoEdited = false;
             }
             catch (Exception ex)
             {
@@ -231,9 +233,6 @@ namespace KeToanTongHop
             }
             finally
             {
-                // The edited flag is cleared even when saving fails, so closing afterwards does
-                // not prompt again.
-                _DoEdited = false;
                 connect.Close();
             }
             FrmProgressBar.FinishShowProgress();
@@ -306,7 +305,7 @@ namespace KeToanTongHop
                         if (vt != null)
                         {
                             DataRow[] temp
-                                = dsSoDu.TonKho.Select(string.Format("KhoID = '{0}' AND VatTuHangHoaID = '{1}'", frm.KhoID, ((DoiTuong)vt).ID));
+                                = (grdTonKho.DataSource as DataTable).Select(string.Format("KhoID = '{0}' AND VatTuHangHoaID = '{1}'", frm.KhoID, ((DoiTuong)vt).ID));
                             if (temp.Length == 1)
                             {
                                 DataRow row = temp[0];
@@ -371,7 +370,7 @@ namespace KeToanTongHop
                                 if (code != "" && vt != null)// nếu mã khác rỗng và tìm thấy thì cập nhật vào dataset datasource
                                 {
                                     DataRow[] temp
-                                        = dsSoDu.TonKho.Select(string.Format("KhoID = '{0}' AND VatTuHangHoaID = '{1}'",
+                                        = (grdTonKho.DataSource as DataTable).Select(string.Format("KhoID = '{0}' AND VatTuHangHoaID = '{1}'",
                                                         frm.KhoID,
                                                         ((DoiTuong)vt).ID));
                                     if (temp.Length == 1)

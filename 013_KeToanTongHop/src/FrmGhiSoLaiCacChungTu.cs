@@ -973,8 +973,12 @@ namespace KeToanTongHop
                     FrmProgressBar.StartShowProgress();
                     string myPath = ofd.FileName;
 
-                    Microsoft.Office.Interop.Excel.ApplicationClass excelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                    Microsoft.Office.Interop.Excel.Workbook wb = (Microsoft.Office.Interop.Excel.Workbook)excelApp.Workbooks.Open(
+                    Microsoft.Office.Interop.Excel.ApplicationClass excelApp = null;
+                    Microsoft.Office.Interop.Excel.Workbook wb = null;
+                    try
+                    {
+                    excelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                    wb = (Microsoft.Office.Interop.Excel.Workbook)excelApp.Workbooks.Open(
                         myPath,
                         0,
                         true,
@@ -1029,10 +1033,16 @@ namespace KeToanTongHop
                         dsGhiSoLaiCacChungTu.ChungTu.Clear();
                         dsGhiSoLaiCacChungTu.ChungTu.Merge(_DanhSachChungTu.DataTable);
                     }
-                    // The workbook is closed without saving, but the Excel application object
-                    // stays open.
-                    wb.Close(false, myPath, true);
+                    }
+                    finally
+                    {
+                    // The workbook is closed without saving, and the Excel application is quit.
+                    if (wb != null)
+                        wb.Close(false, myPath, true);
+                    if (excelApp != null)
+                        excelApp.Quit();
                 FrmProgressBar.FinishShowProgress();
+                    }
                 }
             }
             catch (Exception ex)

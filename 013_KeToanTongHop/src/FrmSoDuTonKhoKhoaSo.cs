@@ -79,7 +79,7 @@ namespace KeToanTongHop
             try
             {
                 int i = e.FocusedRowHandle;
-                ThoiDiemKhoaSo item = DanhMucThoiDiemKhoaSo.Instance.GetByID((Guid)(grdDanhMucKhoaSo.DataSource as System.Data.DataView)[i]["ID"]);
+                ThoiDiemKhoaSo item = DanhMucThoiDiemKhoaSo.Instance.GetByID((Guid)gridViewDanhMucKhoaSo.GetDataRow(i)["ID"]);
                 // Focusing a row loads details only for dates with balances recorded. A row click,
                 // by contrast, loads any date.
                 if (item != null && item.ThucHienChotSoDu)
@@ -211,8 +211,11 @@ namespace KeToanTongHop
         {
             try
             {
-                int i = gridViewSoDuTaiKhoan.GetSelectedRows()[0];
+                int[] selectedRows = gridViewSoDuTaiKhoan.GetSelectedRows();
+                if (selectedRows == null || selectedRows.Length == 0) return;
+                int i = selectedRows[0];
                 DataRow rowSoDu = gridViewSoDuTaiKhoan.GetDataRow(i);
+                if (rowSoDu == null) return;
                 SoDuTaiKhoan soDu = new SoDuTaiKhoan();
                 soDu.ThoiDiemKhoaSoID = (Guid)rowSoDu["ThoiDiemKhoaSoID"];
                 soDu.TaiKhoanID = (Guid)rowSoDu["TaiKhoanID"];
@@ -552,7 +555,7 @@ namespace KeToanTongHop
             try
             {
                 int i = e.RowHandle;
-                ThoiDiemKhoaSo item = DanhMucThoiDiemKhoaSo.Instance.GetByID((Guid)(grdDanhMucKhoaSo.DataSource as System.Data.DataView)[i]["ID"]);
+                ThoiDiemKhoaSo item = DanhMucThoiDiemKhoaSo.Instance.GetByID((Guid)gridViewDanhMucKhoaSo.GetDataRow(i)["ID"]);
                 if (item != null)
                 {
                     _SelectedThoiDiemKhoaSoID = item.ID;
@@ -623,6 +626,11 @@ namespace KeToanTongHop
         {
             FrmProgressBar.StartShowProgress();
             ThoiDiemKhoaSo thoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetByID(_SelectedThoiDiemKhoaSoID);
+            if (thoiDiemKhoaSo == null)
+            {
+                FrmProgressBar.FinishShowProgress();
+                return;
+            }
             // The comparison base is the latest closing date with balances recorded at least one
             // minute before the selected one.
             ThoiDiemKhoaSo thoiDiemChotSoDuTruoc = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemKhoaSo.ThoiDiem.AddMinutes(-1));
@@ -652,9 +660,9 @@ WHERE ThoiDiemKhoaSoID = '{0}' AND KhoID = '{1}' AND SoLuong <> 0", thoiDiemKhoa
                     IEnumerable<DataRow> redundant = dtTonKhoThucTe.AsEnumerable().Except(dtTonKhoLyThuyet.AsEnumerable(), DataRowComparer.Default);
 
                     if (missing.Any())
-                        dtTonKhoThucTeSaiKhac = missing.CopyToDataTable();
+                        dtTonKhoLyThuyetSaiKhac = missing.CopyToDataTable();
                     if (redundant.Any())
-                        dtTonKhoLyThuyetSaiKhac = redundant.CopyToDataTable();
+                        dtTonKhoThucTeSaiKhac = redundant.CopyToDataTable();
 
 
                     // Sorting the views by code lists matching items in the same order in both

@@ -738,7 +738,7 @@ namespace Portal1
                 {
                     // Show is modeless and returns at once. The hub stays usable and several
                     // different screens can be open together.
-                    f.Show();
+                    f.Show(this);
                 }
             }
             catch (Exception ex)

@@ -99,7 +99,7 @@ namespace Portal1
                 "                      dbo.ThueSuat AS D ON D.ID = C.ThueSuat1ID \n" +
                 "WHERE     ((C.GhiSo = 1 AND C.ChungTuID IS NOT NULL) --Nếu có ChungTuGoc --> ChungTuGoc cần GhiSo = 1 \n" +
                 "           OR (B.GhiSo = 1 AND C.ChungTuID IS NULL)) -- Nếu không có ChungTuGoc, thì Phiếu cần GhiSo = 1 \n" +
-                "                        AND (SELECT     ID \n" +
+                "                        AND (B.LoaiChungTuID = (SELECT     ID \n" +
                 "                            FROM          dbo.LoaiChungTu \n" +
                 "                            WHERE      (Ma = 'PhieuNhapKho'))) \n";
             CommonLib.RunSQLNonQueryNoShowError(sqlchange);
@@ -118,7 +118,7 @@ SELECT     A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, A.VatTuHangHoa1ID AS VatTuH
 "                      dbo.ChungTu AS C ON B.ChungTuGocID = C.ChungTuID  \n" +
 "WHERE     ((C.GhiSo = 1 AND C.ChungTuID IS NOT NULL) --Nếu có ChungTuGoc --> ChungTuGoc cần GhiSo = 1 \n" +
 "           OR (B.GhiSo = 1 AND C.ChungTuID IS NULL)) -- Nếu không có ChungTuGoc, thì Phiếu cần GhiSo = 1 \n" +
-						"AND	(SELECT     ID  \n" +
+						"AND	(B.LoaiChungTuID = (SELECT     ID  \n" +
 "                            FROM          dbo.LoaiChungTu  \n" +
 "                            WHERE      (Ma = 'PhieuXuatKho'))) \n";
             CommonLib.RunSQLNonQueryNoShowError(sqlchange);
@@ -161,13 +161,13 @@ SELECT     A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, A.VatTuHangHoa1ID AS VatTuH
 "VALUES('7E4F4AC9-CCAB-3DC1-6C3E-3A09F7C37DE8',	'A9BF486A-C4FD-4EC7-A420-D45916D403EE',	'FrmThongKeBanHang_NoiBo',	N'Thống kê bán nội bộ',	4) "
 );
             CommonLib.RunSQLNonQueryNoShowError("INSERT INTO [dbo].[Function]([ID],[ParentFunctionID],[Name],[Description],[PosibleRight]) " +
-"VALUES('F96AA484-329B-4E39-3415-3A0A333DE2A2',	'25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671',	N'FrmDanhSachHoaDonMuaHang_NoiBo',	N'Danh sách mua nội bộ',	63)) "
+"VALUES('F96AA484-329B-4E39-3415-3A0A333DE2A2',	'25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671',	N'FrmDanhSachHoaDonMuaHang_NoiBo',	N'Danh sách mua nội bộ',	63) "
 );
             CommonLib.RunSQLNonQueryNoShowError("INSERT INTO [dbo].[Function]([ID],[ParentFunctionID],[Name],[Description],[PosibleRight]) " +
-"VALUES('58314384-D54E-F499-2FE1-3A0A333E5972',	'25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671',	N'FrmEditHoaDonMuaHang_NoiBo',	N'Phiếu mua nội bộ',	63)) "
+"VALUES('58314384-D54E-F499-2FE1-3A0A333E5972',	'25CA94FB-B0BC-45D7-ACE0-8EC4D08AA671',	N'FrmEditHoaDonMuaHang_NoiBo',	N'Phiếu mua nội bộ',	63) "
 );
             CommonLib.RunSQLNonQueryNoShowError("INSERT INTO [dbo].[Function]([ID],[ParentFunctionID],[Name],[Description],[PosibleRight]) " +
-"VALUES('871B1ED3-AE8A-5AFA-8F3C-3A0A333F3FB3',	'A9BF486A-C4FD-4EC7-A420-D45916D403EE',	N'FrmThongKeMuaHang_NoiBo',	N'Thống kê mua nội bộ',	4)) "
+"VALUES('871B1ED3-AE8A-5AFA-8F3C-3A0A333F3FB3',	'A9BF486A-C4FD-4EC7-A420-D45916D403EE',	N'FrmThongKeMuaHang_NoiBo',	N'Thống kê mua nội bộ',	4) "
 );
 
            // Re-running is harmless, because after the replacement no caption still contains the

@@ -115,16 +115,12 @@ ORDER By Ngay DESC
                     this.Text = "";
                     ucDangNhap.Visible = true;
 
-                    while (Application.OpenForms.Count > 1)
+                    foreach (System.Windows.Forms.Form frm in new System.Collections.ArrayList(Application.OpenForms))
                     {
-                        foreach (System.Windows.Forms.Form frm in Application.OpenForms)
-                        {
-                            if (object.ReferenceEquals(frm, this))
-                                continue;
+                        if (object.ReferenceEquals(frm, this))
+                            continue;
 
-                            frm.Close();
-                            break;
-                        }
+                        frm.Close();
                     }
                     User.CurUser = null;
 
@@ -171,8 +167,8 @@ ORDER By Ngay DESC
                     int length = 10000;
                     byte[] t4 = new byte[length];
                     int size = data.Read(t4, 0, length);
-                    string s5 = System.Text.Encoding.UTF8.GetString(t4);
-                    string newestVersion = s5.Substring(0, length - size - 1);
+                    string s5 = System.Text.Encoding.UTF8.GetString(t4, 0, size);
+                    string newestVersion = s5.Substring(0, s5.Length - 1);
                     string fileUpdatePath = CommonLib.ThuMucGoc + @"\\AutoUpdateLatest.NET.exe";
                     try
                     {

@@ -209,45 +209,56 @@ cnn);
         /// </summary>
         private void ZipFileRun()
         {
-            FrmProgressBar.StartShowProgress("Đang tạo file nén");
-            string foldername = "C:\\Latest";
-            // The folder is never emptied, so files left from earlier runs are packed too.
-            if (!System.IO.Directory.Exists(foldername)) System.IO.Directory.CreateDirectory(foldername);
-
-            string[] files = System.IO.Directory.GetFiles(CommonLib.ThuMucGoc);
-            foreach (string file in files)
+            try
             {
-                // Only DLL, EXE and TXT files are taken, with extensions matched in any case. The
-                // name checks are case-sensitive and match anywhere in the path.
-                if ((file.ToUpper().EndsWith(".DLL") ||
-                 file.ToUpper().EndsWith(".EXE") ||
-                 file.ToUpper().EndsWith(".TXT")) &&
-                 !file.Contains("E-Smarket.vshost.exe") &&
-                 !file.Contains("Settings.dat"))
+                FrmProgressBar.StartShowProgress("Đang tạo file nén");
+                string foldername = "C:\\Latest";
+                // The folder is never emptied, so files left from earlier runs are packed too.
+                if (!System.IO.Directory.Exists(foldername)) System.IO.Directory.CreateDirectory(foldername);
+
+                string[] files = System.IO.Directory.GetFiles(CommonLib.ThuMucGoc);
+                foreach (string file in files)
                 {
-                    var copyFile = new System.IO.FileInfo(file);
-                    // Overwrites copies left from a previous run.
-                    copyFile.CopyTo(foldername + "\\" + copyFile.Name, true);
+                    // Only DLL, EXE and TXT files are taken, with extensions matched in any case. The
+                    // name checks are case-sensitive and match anywhere in the path.
+                    if ((file.ToUpper().EndsWith(".DLL") ||
+                     file.ToUpper().EndsWith(".EXE") ||
+                     file.ToUpper().EndsWith(".TXT")) &&
+                     !file.Contains("E-Smarket.vshost.exe") &&
+                     !file.Contains("Settings.dat"))
+                    {
+                        var copyFile = new System.IO.FileInfo(file);
+                        // Overwrites copies left from a previous run.
+                        copyFile.CopyTo(foldername + "\\" + copyFile.Name, true);
+                    }
                 }
+
+                //Delete Settings
+                files = System.IO.Directory.GetFiles(foldername);
+                // Settings.dat is skipped when copying, but an older copy may still be in the folder,
+                // so it is removed before zipping.
+                foreach (string file in files)
+                    if (file.Contains("Settings.dat"))
+                    {
+                        var delFile = new FileInfo(file);
+                        delFile.Delete();
+                    }
+
+                //Create zip file
+                ZipFile zf = new ZipFile();
+                // Adds everything under the folder, not just the files copied above.
+                zf.AddDirectory(foldername);
+                zf.Save(@"C:\Latest.zip");
             }
-
-            //Delete Settings
-            files = System.IO.Directory.GetFiles(foldername);
-            // Settings.dat is skipped when copying, but an older copy may still be in the folder,
-            // so it is removed before zipping.
-            foreach (string file in files)
-                if (file.Contains("Settings.dat"))
-                {
-                    var delFile = new FileInfo(file);
-                    delFile.Delete();
-                }
-
-            //Create zip file
-            ZipFile zf = new ZipFile();
-            // Adds everything under the folder, not just the files copied above.
-            zf.AddDirectory(foldername);
-            zf.Save(@"C:\Latest.zip");
-            FrmProgressBar.FinishShowProgress();
+            catch (Exception ex)
+            {
+                FrmExceptionNotifier.ShowAndLog(ex);
+                return;
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
 
             ProcessStartInfo p = new ProcessStartInfo();
             p.FileName = "explorer.exe";

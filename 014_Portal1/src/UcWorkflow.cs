@@ -1009,12 +1009,6 @@ namespace Portal1 {
 		private void UcWorkflow_Load(object sender, System.EventArgs e)
 		{
             if (this.DesignMode) return;
-			// Only the top-level child is passed in, and the recursion reaches the panel, the
-			// buttons and their menus from there.
-			foreach (Control ctrl in this.Controls)
-			{
-				SetEnableStateRecuirement(ctrl);
-			}
             string tenDoanhNghiep = GeneralLibs.Config.TenDoanhNghiep.ToUpper();
             Store store = DanhMucStore.Instance.GetByStoreID(GeneralLibs.Config.StoreID);
             //Lí do SetTag là khi bấm giữ phím Ctrl thì mở sang form chỉ xem lại danh sách 
@@ -1028,6 +1022,24 @@ namespace Portal1 {
             this.btnBanHang.Tag = "FrmEditHoaDonBanHang";
             this.btnBanLe.Tag = "FrmEditHoaDonBanLe";
             this.btnMaVach.Tag = "FrmBarCode";
+			// Only the top-level child is passed in, and the recursion reaches the panel, the
+			// buttons and their menus from there.
+			foreach (Control ctrl in this.Controls)
+			{
+				SetEnableStateRecuirement(ctrl);
+			}
+			SetMenuEnableState(this.contextMenuQuy);
+			SetMenuEnableState(this.contextMenuSoCai);
+		}
+
+		private void SetMenuEnableState(ContextMenuStrip menu)
+		{
+			bool all = CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") || CustomSecurity.User.CurUser.UserName.ToUpper().Contains("QUANLY");
+			foreach (ToolStripItem o in menu.Items)
+			{
+				if (o.Tag is string)
+					o.Enabled = all || CustomSecurity.User.CurUser.CheckPrivilege(o.Tag as string, CustomSecurity.Right.Read);
+			}
 		}
 		
 		/// <summary>
@@ -1134,7 +1146,8 @@ namespace Portal1 {
 			}
 			// Reads the Tag back from the sender, so this only works while the sender is this
 			// button and the Tag was set just above.
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1157,7 +1170,8 @@ namespace Portal1 {
 				else
 					btnBanHang.Tag = "FrmEditHoaDonBanHang";
 			}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1180,7 +1194,8 @@ namespace Portal1 {
 				else
 					this.btnHangMuaTraLai.Tag = "FrmEditHangMuaTraLai";
 			}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1202,7 +1217,8 @@ namespace Portal1 {
 					else
                         this.btnHangBanTraLai.Tag = "FrmEditHangBanTraLai";
 			}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1224,7 +1240,8 @@ namespace Portal1 {
 					else
 						btnNhapKho.Tag = "FrmEditPhieuNhapKho";
 				}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1246,7 +1263,8 @@ namespace Portal1 {
 					else
 						btnFrmDanhSachPhieuXuatKho.Tag = "FrmEditPhieuXuatKho";
 				}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1268,7 +1286,8 @@ namespace Portal1 {
 					else
 						btnChiTien.Tag = "FrmEditPhieuChi";
 				}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		/// <summary>
@@ -1290,7 +1309,8 @@ namespace Portal1 {
 					else
 						btnFrmDanhSachPhieuThu.Tag = "FrmEditPhieuThu";
 				}
-			Call((sender as Button).Tag as string);
+			if (e.Button != System.Windows.Forms.MouseButtons.Left)
+				Call((sender as Button).Tag as string);
 		}
 
 		private void btnTraLaiHangBan_Click(object sender, System.EventArgs e)

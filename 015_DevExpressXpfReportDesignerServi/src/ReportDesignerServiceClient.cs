@@ -81,7 +81,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 
 		#region Callbacks
 		EventHandler<ScalarOperationCompletedEventArgs<ReportDesignerPage>> GetStartDesignCompletedHandlers() {
-			return StartDesignCompleted;
+			return StartDesignCompleted ?? delegate { };
 		}
 		/// <summary>
 		/// Runs when the channel completes the request, possibly on a thread other than the one
@@ -110,7 +110,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			return new AsyncCompletedEventArgs(e, false, outhandle);
 		}
 		EventHandler<AsyncCompletedEventArgs> GetSaveReportCompletedHandlers() {
-			return SaveReportCompleted;
+			return SaveReportCompleted ?? delegate { };
 		}
 		void SaveReportCallback(IAsyncResult result) {
 			try {
@@ -123,7 +123,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			}
 		}
 		EventHandler<ScalarOperationCompletedEventArgs<string>> GetInvokeReportEditingCompletedHandlers() {
-			return InvokeReportEditingCompleted;
+			return InvokeReportEditingCompleted ?? delegate { };
 		}
 		void InvokeReportEditingCallback(IAsyncResult result) {
 			try {
@@ -136,7 +136,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			}
 		}
 		EventHandler<AsyncCompletedEventArgs> GetClearReportCompletedHandlers() {
-			return ClearReportCompleted;
+			return ClearReportCompleted ?? delegate { };
 		}
 		void ClearReportCallback(IAsyncResult result) {
 			try {
@@ -148,7 +148,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			}
 		}
 		EventHandler<ScalarOperationCompletedEventArgs<DataSourceInformation[]>> GetGetDataSourcesForFieldListCompletedHandlers() {
-			return GetDataSourcesForFieldListCompleted;
+			return GetDataSourcesForFieldListCompleted ?? delegate { };
 		}
 		void GetDataSourcesForFieldListCallback(IAsyncResult result) {
 			try {
@@ -161,7 +161,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			}
 		}
 		EventHandler<ScalarOperationCompletedEventArgs<string>> GetGetDataSourceDisplayNameForFieldListCompletedHandlers() {
-			return GetDataSourceDisplayNameForFieldListCompleted;
+			return GetDataSourceDisplayNameForFieldListCompleted ?? delegate { };
 		}
 		void GetDataSourceDisplayNameForFieldListCallback(IAsyncResult result) {
 			try {
@@ -172,7 +172,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			}
 		}
 		EventHandler<ScalarOperationCompletedEventArgs<PropertyDescriptorProxy[]>> GetGetItemPropertiesForFieldListCompletedHandlers() {
-			return GetItemPropertiesForFieldListCompleted;
+			return GetItemPropertiesForFieldListCompleted ?? delegate { };
 		}
 		void GetItemPropertiesForFieldListCallback(IAsyncResult result) {
 			try {
@@ -186,7 +186,7 @@ namespace DevExpress.Xpf.ReportDesigner.ServiceModel {
 			}
 		}
 		EventHandler<ScalarOperationCompletedEventArgs<PropertyDescriptorProxy[]>> GetGetListItemPropertiesForFieldListCompletedHandlers() {
-			return GetListItemPropertiesForFieldListCompleted;
+			return GetListItemPropertiesForFieldListCompleted ?? delegate { };
 		}
 		void GetListItemPropertiesForFieldListCallback(IAsyncResult result) {
 			try {

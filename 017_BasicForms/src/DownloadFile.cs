@@ -75,6 +75,7 @@ namespace BasicForms
                 {
                     // bỏ qua
                 }
+                Directory.CreateDirectory(Path.GetDirectoryName(_tempPath));
                 webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(OnDownloadProgressChanged);
                 webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(OnDownloadComplete);
                 webClient.DownloadFileAsync(downLoadUri, _tempPath);
@@ -95,6 +96,14 @@ namespace BasicForms
         {
             try
             {
+                if (e.Cancelled || e.Error != null)
+                {
+                    if (File.Exists(_tempPath))
+                        File.Delete(_tempPath);
+                    if (e.Error != null)
+                        MessageBox.Show(e.Error.Message);
+                    return;
+                }
                 DirectoryInfo info = null;
                 try
                 {

@@ -516,7 +516,13 @@ namespace BasicForms
                 // foreground thread also keeps the process alive until the calculation returns.
                 ThreadStart utsDelegate = new ThreadStart(delegate
                     {
-                        WriteTextSafe(lbl, Lists.TonKho.TinhToanVaHienThiMuaBanTon(khoID, vatTuHangHoaID, ngayPhieuOrHoaDon, widthOfForm, heightOfForm));
+                        try
+                        {
+                            WriteTextSafe(lbl, Lists.TonKho.TinhToanVaHienThiMuaBanTon(khoID, vatTuHangHoaID, ngayPhieuOrHoaDon, widthOfForm, heightOfForm));
+                        }
+                        catch (Exception)
+                        {
+                        }
                     });
                 Thread newThread = new Thread(utsDelegate);
                 newThread.Start();
@@ -668,13 +674,15 @@ namespace BasicForms
                 catch (Exception ex) { }
             }
             // This drops the trailing ", ". If the user has no IDs, the result is an empty string,
-            // and the query built from it has an empty IN ().
+            // and GetKhoTableByUser then uses NULL as the IN list.
             if (kho.EndsWith(", ")) kho = kho.Substring(0,kho.Length - 2);
             return kho;
         }
         public static DataTable GetKhoTableByUser()
         {
-            var t = CommonLib.GetDataBySql(string.Format("SELECT * FROM Kho WHERE ID IN ({0})", GetKhoConditionByUser()));
+            var khoCondition = GetKhoConditionByUser();
+            if (khoCondition == "") khoCondition = "NULL";
+            var t = CommonLib.GetDataBySql(string.Format("SELECT * FROM Kho WHERE ID IN ({0})", khoCondition));
             return t;
         }
         /// <summary>

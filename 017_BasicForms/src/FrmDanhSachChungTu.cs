@@ -1577,11 +1577,17 @@ namespace BasicForms
                             
                             #endregion
                             gridViewDsChungTu.BeginUpdate();
-                            // This check runs before the delete so that a voucher open elsewhere
-                            // is not removed.
-                            chungTu.CheckBeingEditedByOtherUser();
-                            chungTu.DeleteFromDB();
-                            gridViewDsChungTu.EndUpdate();
+                            try
+                            {
+                                // This check runs before the delete so that a voucher open elsewhere
+                                // is not removed.
+                                chungTu.CheckBeingEditedByOtherUser();
+                                chungTu.DeleteFromDB();
+                            }
+                            finally
+                            {
+                                gridViewDsChungTu.EndUpdate();
+                            }
                             #region Nhom gia hang hoa
                             // Price history is recomputed per product for the partner, and only
                             // after the delete, so the deleted voucher no longer counts.
@@ -1892,8 +1898,15 @@ namespace BasicForms
 
         private void gridControlDsChungTu_DoubleClick(object sender, EventArgs e)
         {
-            if (gridViewDsChungTu.GetSelectedRows().Length > 0)
-                Edit();
+            try
+            {
+                if (gridViewDsChungTu.GetSelectedRows().Length > 0 && (_Right & CustomSecurity.Right.ADD) > 0)
+                    Edit();
+            }
+            catch (Exception ex)
+            {
+                FrmExceptionNotifier.ShowAndLog(ex);
+            }
         }
 
         private void barbuttonInDanhSachChungTu_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -239,6 +239,7 @@ namespace BasicForms
             printableComponentLink.Landscape = useLandscapeView;
             // The handler is attached on every call to this method.
             printableComponentLink.CreateReportHeaderArea += new CreateAreaEventHandler(printableComponentLink_CreateReportHeaderArea);
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.CreateDocument();
             printableComponentLink.ShowPreview();
         }
@@ -262,6 +263,7 @@ namespace BasicForms
             _Title = title;
             _MoreHeader1 = more1;
             _MoreHeader2 = more2;
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = printableComponent;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -289,6 +291,7 @@ namespace BasicForms
             _MoreHeader2 = header2;
             _Footer1 = footer1;
             _Footer2 = footer2;
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = printableComponent;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -324,6 +327,7 @@ namespace BasicForms
             _NumberOfLineFooter = numberOfLineFooter;
             _AlignFooter1 = alignfooter1;
             _AlignFooter2 = alignfooter2;
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = printableComponent;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -372,6 +376,7 @@ namespace BasicForms
             _AlignFooter3 = alignfooter3;
             _AlignFooter4 = alignfooter4;
 
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = printableComponent;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -396,6 +401,8 @@ namespace BasicForms
             _PrintDiaChiDienThoai = printDiaChiDienThoai;
             _Title = title;
             _MoreHeader1 = more1;
+            gridViewPrinting.EndUpdate();
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             // The hidden grid is printed here instead of a component passed in by the caller.
             printableComponentLink.Component = gridControlPrinting;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
@@ -426,6 +433,8 @@ namespace BasicForms
             _Title = title;
             _MoreHeader1 = more1;
             _MoreHeader2 = more2;
+            gridViewPrinting.EndUpdate();
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = gridControlPrinting;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -457,6 +466,8 @@ namespace BasicForms
             _MoreHeader2 = header2;
             _Footer1 = footer1;
             _Footer2 = footer2;
+            gridViewPrinting.EndUpdate();
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = gridControlPrinting;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -494,6 +505,8 @@ namespace BasicForms
             _NumberOfLineFooter = numberOfLineFooter;
             _AlignFooter1 = alignfooter1;
             _AlignFooter2 = alignfooter2;
+            gridViewPrinting.EndUpdate();
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = gridControlPrinting;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -544,6 +557,8 @@ namespace BasicForms
             _AlignFooter3 = alignfooter3;
             _AlignFooter4 = alignfooter4;
 
+            gridViewPrinting.EndUpdate();
+            printableComponentLink.CreateReportFooterArea -= new CreateAreaEventHandler(printableComponentLink_CreateReportFooterArea);
             printableComponentLink.Component = gridControlPrinting;
             printableComponentLink.PaperKind = System.Drawing.Printing.PaperKind.A4;
             printableComponentLink.Landscape = useLandscapeView;
@@ -752,7 +767,7 @@ namespace BasicForms
                         }
                     }
                 }
-                else if ((_Footer1 != "" && _Footer2 != "") || _Footer3 == "")
+                else
                 {
                     space = 10;
                     if (_Footer1.Length > 0)

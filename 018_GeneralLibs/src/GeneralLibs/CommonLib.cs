@@ -463,7 +463,7 @@ namespace GeneralLibs
                     prefix = CutSoMayWithOutSoChungTu(oldSoChungTu); //nếu có thì cắt nó ra
                 else
                     prefix = oldSoChungTu;//nếu không thì gán số chứng từ cho nó
-                tempStr = String.Format("{0}", int.Parse(ExtractToArrayNumber(prefix)) + soLuyTien);
+                tempStr = String.Format("{0}", int.Parse(System.Text.RegularExpressions.Regex.Match(prefix, @"\d+$").Value) + soLuyTien);
                 becomeSo = String.Format("{0}{1}", oldSoChungTu.Substring(0, oldSoChungTu.Length - tempStr.Length), tempStr);
                 return becomeSo;
             }
@@ -564,6 +564,8 @@ namespace GeneralLibs
                         if (dr.Read())
                         {
                             string soChungTu = (string)dr[fieldName];
+                            if (soChungTu.StartsWith(prefix))
+                                soChungTu = soChungTu.Substring(prefix.Length);
                             var reg = new System.Text.RegularExpressions.Regex(string.Format(@"(?<=.*?)(\d)+", prefix));
                             var m = reg.Match(soChungTu);
                             int so = 0;
@@ -905,9 +907,9 @@ namespace GeneralLibs
                 formConn.Open();
                 SqlCommand cmd = formConn.CreateCommand();
                 cmd.CommandText = string.Format(@"SELECT TOP 1 A.Ngay 
-FROM (SELECT TOP 1 Ngay FROM ChungTu WHERE LoaiChungTuID = 302 
+FROM (SELECT Ngay FROM (SELECT TOP 1 Ngay FROM ChungTu WHERE LoaiChungTuID = (SELECT ID FROM LoaiChungTu WHERE Ma = N'PhieuKetChuyenTuDong') ORDER BY Ngay DESC) K 
 UNION 
-SELECT  TOP 1 ThoiDiem AS Ngay FROM ThoiDiemKhoaSo ) A 
+SELECT Ngay FROM (SELECT  TOP 1 ThoiDiem AS Ngay FROM ThoiDiemKhoaSo ORDER BY ThoiDiem DESC) T) A 
 ORDER BY Ngay DESC");
                 SqlDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
@@ -943,9 +945,9 @@ ORDER BY Ngay DESC");
                     conn.Open();
                     SqlCommand cmd = conn.CreateCommand();
                     cmd.CommandText = string.Format(@"SELECT TOP 1 A.Ngay 
-FROM (SELECT TOP 1 Ngay FROM ChungTu WHERE Ngay < @ThoiDiem AND LoaiChungTuID = (SELECT ID FROM LoaiChungTu WHERE Ma = N'PhieuKetChuyenTuDong') 
+FROM (SELECT Ngay FROM (SELECT TOP 1 Ngay FROM ChungTu WHERE Ngay < @ThoiDiem AND LoaiChungTuID = (SELECT ID FROM LoaiChungTu WHERE Ma = N'PhieuKetChuyenTuDong') ORDER BY Ngay DESC) K 
 UNION 
-SELECT  TOP 1 ThoiDiem AS Ngay FROM ThoiDiemKhoaSo WHERE ThoiDiem < @ThoiDiem) A 
+SELECT Ngay FROM (SELECT  TOP 1 ThoiDiem AS Ngay FROM ThoiDiemKhoaSo WHERE ThoiDiem < @ThoiDiem ORDER BY ThoiDiem DESC) T) A 
 ORDER BY Ngay DESC");
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("ThoiDiem", thoiDiem);

@@ -609,9 +609,9 @@ namespace GeneralLibs
 
                             SqlCommand cmd = cn.CreateCommand();
 
-                            // The read uses the NamTC key and casts its text to DateTime. The
-                            // setter below writes a different key.
-                            cmd.CommandText = "SELECT Top 1 CAST(GiaTri AS DateTime) AS ThoiDiemBatDauSuDung FROM Config WHERE Ma = N'NamTC'";
+                            // The read uses the ThoiDiemBDSD key and casts its text to DateTime.
+                            // The setter below writes the same key.
+                            cmd.CommandText = "SELECT Top 1 CAST(GiaTri AS DateTime) AS ThoiDiemBatDauSuDung FROM Config WHERE Ma = N'ThoiDiemBDSD'";
 
                             SqlDataReader dr = cmd.ExecuteReader();
                             if (dr.Read())

@@ -1323,9 +1323,9 @@ namespace GeneralLibs
                 // DataView cannot parse throws here, and the exception is rethrown as a plain
                 // Exception.
                 dtTable.DefaultView.Sort = string.Format(tempDirection, sortExpression, sortDirection);
-                // The same table instance is returned. The requested order is set on its
-                // DefaultView; the order of its Rows collection does not change.
-                return dtTable.DefaultView.Table;
+                // A new table is returned whose rows follow the requested order set on the
+                // DefaultView; the order of the original Rows collection does not change.
+                return dtTable.DefaultView.ToTable();
             }
             catch (SqlException sqlExc)
             {

@@ -206,5 +206,21 @@ namespace Tests
                 Assert.False(Ui.Find<Control>(f, "btnSaveLedger").Enabled);
             }
         }
+
+        [Fact]
+        public void JournalVoucherWithAVatLineAndNoInvoiceDateIsPosted()
+        {
+            Program.LogInAsAdministratorThisYear();
+            Guid hang = Db.NewGoods("PKTVAT" + DateTime.Now.Ticks % 1000000, "Hàng của phiếu kế toán có thuế", 100000m);
+            ChungTu phieu = Program.NewVoucher("PhieuKeToan");
+            Ui.Post(phieu, new KeToanTongHop.FrmEditPhieuKeToan(phieu),
+                new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Bán hàng có thuế, hóa đơn chưa ghi ngày" },
+                new object[] { "TaiKhoan1ID", Db.Account("1111"), "TaiKhoan2ID", Db.Account("5111"), "Value1", 100000m,
+                    "TaiKhoan3ID", Db.Account("1111"), "TaiKhoan4ID", Db.Account("33311"), "Value4", 10000m, "Value2", 100000m,
+                    "ThueSuat1ID", (Guid)Db.Scalar("SELECT ID FROM ThueSuat WHERE Ma = '10'"), "VatTuHangHoa1ID", hang, "Text4", "0000123" });
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM ButToan WHERE ChungTuID = @ID", "@ID", phieu.ChungTuID)));
+            Assert.Equal(DBNull.Value, Db.Scalar("SELECT NgayHoaDon FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanCoID = @Co",
+                "@ID", phieu.ChungTuID, "@Co", Db.Account("33311")));
+        }
     }
 }

@@ -564,6 +564,11 @@ namespace ListForms._raldeDor
                         else
                             nmrNamSinh.Text = _BenhNhan.NgaySinh.Date.Year.ToString();
                     }
+                    else
+                    {
+                        dateNgaySinh.EditValue = null;
+                        nmrNamSinh.Text = "";
+                    }
                     // This runs after the birth year is set. Setting the year triggers an age
                     // recalculation, and this line then overwrites it with the stored Tuoi.
                     nmrTuoi.Text = _BenhNhan.Tuoi.ToString();

@@ -144,6 +144,8 @@ namespace ListForms._raldeDor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucLoaiPhieu.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -266,6 +266,8 @@ namespace ListForms._raldeDor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucThongSoCuaDichVu.Instance.Change -= Instance_Change;
             if (disposing && (components != null))
             {
                 components.Dispose();

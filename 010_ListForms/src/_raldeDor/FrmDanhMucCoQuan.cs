@@ -201,6 +201,8 @@ namespace ListForms._raldeDor
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucCoQuan.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -151,5 +151,21 @@ namespace Tests
             var view = (GridView)Ui.Find<GridControl>(list, "gridDSDoiTuong").MainView;
             return new HashSet<object>(Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellValue(r, field)));
         }
+
+        [Fact]
+        public void BaseCurrencyStaysTheBaseCurrencyWhenItIsEditedAndSaved()
+        {
+            Program.LogInAsAdministrator();
+            using (var list = new FrmDanhMucTienTe())
+            {
+                list.Show();
+                var view = (GridView)Ui.Find<GridControl>(list, "gridDSDoiTuong").MainView;
+                int vnd = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "Ma") == "VND");
+                view.FocusedRowHandle = vnd;
+                view.SelectRow(vnd);
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemOpen"), f => Ui.Press(f, "btnSave"));
+            }
+            Assert.Equal(true, Db.Scalar("SELECT LaTienHoachToan FROM TienTe WHERE Ma = 'VND'"));
+        }
     }
 }

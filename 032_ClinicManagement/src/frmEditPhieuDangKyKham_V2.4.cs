@@ -397,9 +397,10 @@ namespace ClinicManagement
         {
             try
             {
-                if (File.Exists(_PathStore))
+                string path = ((Process)sender).StartInfo.FileName;
+                if (File.Exists(path))
                 {
-                    File.Delete(_PathStore);
+                    File.Delete(path);
                 }
             }
             catch (Exception)

@@ -45,7 +45,8 @@ namespace ReportGenerators.BanHang.ThongKeBanHangLe
                     // warehouses returned for the current user.
                     if (FrmBase.CheckBatBuocChonKho())
 					{
-                        sqlCondition = string.Format("A.Kho1ID IN ({0})", FrmBase.GetKhoConditionByUser());
+                        string khoCondition = FrmBase.GetKhoConditionByUser();
+                        sqlCondition = string.Format("A.Kho1ID IN ({0})", khoCondition == "" ? "NULL" : khoCondition);
 					}
 				}
 

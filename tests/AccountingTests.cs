@@ -222,5 +222,48 @@ namespace Tests
             Assert.Equal(DBNull.Value, Db.Scalar("SELECT NgayHoaDon FROM ButToan WHERE ChungTuID = @ID AND TaiKhoanCoID = @Co",
                 "@ID", phieu.ChungTuID, "@Co", Db.Account("33311")));
         }
+
+        /// <summary>A new foreign currency at the rate given, in the program's currency list; returns its ID.</summary>
+        static Guid NewCurrency(decimal tyGia)
+        {
+            Guid id = Guid.NewGuid();
+            Db.Scalar("INSERT INTO TienTe (ID, Ma, Ten, TyGia, LaTienHoachToan) VALUES (@ID, @Ma, N'Ngoại tệ thử', @TyGia, 0)",
+                "@ID", id, "@Ma", "NT" + id.ToString("N").Substring(0, 6), "@TyGia", tyGia);
+            DanhMucTienTe.Instance.LoadFromDB();
+            return id;
+        }
+
+        [Fact]
+        public void JournalVoucherLineIsConvertedAtTheRateOfTheCurrencyChosenAfterIt()
+        {
+            Program.LogInAsAdministratorThisYear();
+            Guid usd = NewCurrency(25000m);
+            using (var f = new KeToanTongHop.FrmEditPhieuKeToan(Program.NewVoucher("PhieuKeToan")))
+            {
+                Quiet(Answering(f.Show));
+                var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
+                Quiet(Answering(() => Ui.AddLine(view, "TaiKhoan1ID", Db.Account("1111"), "TaiKhoan2ID", Db.Account("5111"), "Value1", 100m)));
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTienTe").EditValue = usd;
+                Assert.Equal(2500000m, Convert.ToDecimal(view.GetRowCellValue(0, "Value2")));
+                Assert.Equal(2500000m, Convert.ToDecimal(Ui.Find<DevExpress.XtraEditors.TextEdit>(f, "txtSoTienQD").EditValue));
+            }
+        }
+
+        [Fact]
+        public void OffsetVoucherLineIsConvertedAgainWhenTheRateIsEdited()
+        {
+            Program.LogInAsAdministratorThisYear();
+            Guid usd = NewCurrency(25000m);
+            using (var f = new KeToanTongHop.FrmEditPhieuBuTruCongNo(Program.NewVoucher("PhieuBuTruCongNo")))
+            {
+                Quiet(Answering(f.Show));
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTienTe").EditValue = usd;
+                var view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
+                Quiet(Answering(() => Ui.AddLine(view, "TaiKhoan1ID", Db.Account("331"), "TaiKhoan2ID", Db.Account("131"), "Value1", 100m)));
+                Ui.Find<DevExpress.XtraEditors.TextEdit>(f, "txtTyGia").EditValue = 24000m;
+                Assert.Equal(2400000m, Convert.ToDecimal(view.GetRowCellValue(0, "Value2")));
+                Assert.Equal(2400000m, Convert.ToDecimal(Ui.Find<DevExpress.XtraEditors.TextEdit>(f, "txtSoTienQD").EditValue));
+            }
+        }
     }
 }

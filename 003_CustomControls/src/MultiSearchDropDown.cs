@@ -598,9 +598,9 @@ namespace CustomControls
                                     if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                         filter += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
                                     else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                        filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                        { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                     else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                        filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
 
                                 }
                                 catch (Exception ex)
@@ -657,18 +657,18 @@ namespace CustomControls
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                             filter += string.Format("{0} LIKE '{1}%' OR ", key, textToFind.Replace("'", "''"));
                                         else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                            filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                            { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                         else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                            filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                            { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
                                     }
                                     else
                                     {
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                             filter += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
                                         else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                            filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                            { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                         else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                            filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                            { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
                                     }
                                 }
                                 catch (Exception ex)
@@ -722,17 +722,17 @@ namespace CustomControls
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                             filter += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
                                         else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                            filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                            { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                         else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                            filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                            { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
                                         break;
                                     }
                                     if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                         filter += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
                                     else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                        filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                        { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                     else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                        filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
                                 }
                                 catch (Exception ex)
                                 {
@@ -783,17 +783,17 @@ namespace CustomControls
                                         if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                             filter += string.Format("{0} LIKE '{1}%' OR ", key, textToFind.Replace("'", "''"));
                                         else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                            filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                            { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                         else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                            filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                            { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
                                         break;
                                     }
                                     if (_DataSource.Table.Columns[key].DataType == typeof(string))
                                         filter += string.Format("{0} LIKE '%{1}%' OR ", key, textToFind.Replace("'", "''"));
                                     else if (_DataSource.Table.Columns[key].DataType == typeof(Guid))
-                                        filter += string.Format("{0} = '{1}' OR ", key, textToFind.Replace("'", "''"));
+                                        { Guid guid; if (Guid.TryParse(textToFind, out guid)) filter += string.Format("{0} = '{1}' OR ", key, guid); }
                                     else if (_DataSource.Table.Columns[key].DataType.ToString().ToLower().IndexOf("int") >= 0)
-                                        filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''"));
+                                        { long number; if (long.TryParse(textToFind, out number)) filter += string.Format("{0} = {1} OR ", key, textToFind.Replace("'", "''")); }
                                 }
                                 catch (Exception ex)
                                 {

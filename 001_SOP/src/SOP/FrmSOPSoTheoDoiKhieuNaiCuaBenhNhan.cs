@@ -374,9 +374,9 @@ namespace SOP
                 System.Data.SqlClient.SqlCommand command = connection.CreateCommand();
                 command.Transaction = transaction;
 
-                // The header row is always inserted first. Any exception from the insert, such as
-                // the header already existing, falls back to an update on the same command and
-                // transaction.
+                // The header row is always inserted first. A duplicate-key error from the insert,
+                // i.e. the header already existing, falls back to an update on the same command and
+                // transaction; any other error is rethrown.
                 try
                 {
                     if (this._MainSOP.ID == Guid.Empty) this._MainSOP.ID = CustomGuid.NewSequentialId();
@@ -387,8 +387,9 @@ namespace SOP
                         this._MainSOP.LastEditByUserID = User.CurUser.ID;
                     this._MainSOP.InsertToDB(command);
                 }
-                catch (Exception)
+                catch (Exception exx)
                 {
+                    if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin")
                         this._MainSOP.LastEditByUserID = User.CurUser.ID;
                     this._MainSOP.UpdateToDB(command);
@@ -463,7 +464,7 @@ namespace SOP
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException rollbackErr)
                 {
@@ -480,7 +481,7 @@ namespace SOP
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException rollbackErr)
                 {

@@ -396,17 +396,18 @@ namespace SOP
 
                 try
                 {
-                    // The insert is tried first, and any exception from it falls through to an
-                    // update on the same command and transaction. A header that already exists
-                    // therefore takes the update path.
+                    // The insert is tried first, and a duplicate-key error from it falls through to
+                    // an update on the same command and transaction. A header that already exists
+                    // therefore takes the update path; any other error is rethrown.
                     if (_MainSOP.ID == Guid.Empty) _MainSOP.ID = CustomGuid.NewSequentialId();
                     _MainSOP.LoaiSoSOPID = _LoaiSoSOP.ID;
                     // Saves made as "SupAdmin" never overwrite the last editor.
                     if (User.CurUser.UserName != "SupAdmin") _MainSOP.LastEditByUserID = User.CurUser.ID;
                     _MainSOP.InsertToDB(cmd);
                 }
-                catch (Exception)
+                catch (Exception exx)
                 {
+                    if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin") _MainSOP.LastEditByUserID = User.CurUser.ID;
                     _MainSOP.UpdateToDB(cmd);                    
                 }
@@ -476,7 +477,7 @@ namespace SOP
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -494,7 +495,7 @@ namespace SOP
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {

@@ -213,8 +213,9 @@ namespace SOP
                     if (User.CurUser.UserName != "SupAdmin") _MainSOP.LastEditByUserID = User.CurUser.ID;
                     _MainSOP.InsertToDB(command);
                 }
-                catch
+                catch (Exception exx)
                 {
+                    if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin") _MainSOP.LastEditByUserID = User.CurUser.ID;
                     _MainSOP.UpdateToDB(command);
                 }
@@ -292,7 +293,7 @@ namespace SOP
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -310,7 +311,7 @@ namespace SOP
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {

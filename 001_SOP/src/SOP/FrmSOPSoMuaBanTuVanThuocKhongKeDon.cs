@@ -200,6 +200,7 @@ namespace SOP {
                     this._MainSOP.VatTuHangHoaID = (Guid)this.cmbMaHang.EditValue;
                     this._MainSOP.InsertToDB(sqlComm);
                 } catch (Exception exc) {//Update
+                    if (!(exc is SqlException && (((SqlException)exc).Number == 2627 || ((SqlException)exc).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin") this._MainSOP.LastEditByUserID = User.CurUser.ID;
                     this._MainSOP.UpdateToDB(sqlComm);
                 }
@@ -256,7 +257,7 @@ namespace SOP {
                 this._GridDataSource.AcceptChanges();
             } catch (SqlException sqlException) {
                 try {
-                    sqlTrans.Rollback();
+                    if (sqlTrans != null) sqlTrans.Rollback();
                 } catch (SqlException exRollback) {
                     // A rollback error is reported only while the transaction still has a
                     // connection. Otherwise the original error is reported by the line below.
@@ -267,7 +268,7 @@ namespace SOP {
                 throw new CustomException(CustomException.GetSqlExceptionMessage(sqlException));
             } catch (Exception exc) {
                 try {
-                    sqlTrans.Rollback();
+                    if (sqlTrans != null) sqlTrans.Rollback();
                 } catch (SqlException exRollback) {
                     if (sqlTrans.Connection != null)
                         throw new CustomException("An exception of type " + exRollback.GetType() + " was encountered while attempting to roll back the transaction.");

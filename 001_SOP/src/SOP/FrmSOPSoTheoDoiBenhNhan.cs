@@ -398,9 +398,9 @@ namespace SOP
                 // insert / update main data
                 try
                 {
-                    // The ledger header is inserted first. If the insert throws for any reason,
-                    // the catch below updates the same record on the same command and transaction
-                    // instead.
+                    // The ledger header is inserted first. If the insert fails because the record
+                    // already exists, the catch below updates the same record on the same command
+                    // and transaction instead; any other error is rethrown.
                     if (_MainSOP.ID == Guid.Empty)
                         _MainSOP.ID = CustomGuid.NewSequentialId();
 
@@ -413,8 +413,9 @@ namespace SOP
 
                     _MainSOP.InsertToDB(cmd);
                 }
-                catch (Exception)
+                catch (Exception exx)
                 {
+                    if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin")
                         _MainSOP.LastEditByUserID = User.CurUser.ID;
 

@@ -199,6 +199,7 @@ namespace SOP
                 }
                 catch (Exception ex)
                 {
+                    if (!(ex is SqlException && (((SqlException)ex).Number == 2627 || ((SqlException)ex).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin")
                         this._MainSOP.LastEditByUserID = User.CurUser.ID;
                     this._MainSOP.UpdateToDB(comm);

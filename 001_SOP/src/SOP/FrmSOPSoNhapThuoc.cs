@@ -427,7 +427,7 @@ namespace SOP
                 #region save MainChungTu
                 try
                 {
-                    // Try an insert first; any exception from InsertToDB, such as the row already
+                    // Try an insert first; a duplicate-key error from InsertToDB, i.e. the row already
                     // existing, falls through to UpdateToDB on the same command and transaction.
                     if (_MainSOP.ID == Guid.Empty) // tạo mới
                         _MainSOP.ID = CustomGuid.NewSequentialId();
@@ -441,8 +441,9 @@ namespace SOP
 
                     _MainSOP.InsertToDB(cmd);
                 }
-                catch (Exception)
+                catch (Exception exx)
                 {
+                    if (!(exx is SqlException && (((SqlException)exx).Number == 2627 || ((SqlException)exx).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin")
                         _MainSOP.LastEditByUserID = User.CurUser.ID;
 

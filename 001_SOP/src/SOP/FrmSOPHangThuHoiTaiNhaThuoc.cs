@@ -179,8 +179,9 @@ namespace SOP
                 SqlCommand cmd = cn.CreateCommand();
                 cmd.Transaction = trans;
 
-                // Insert is tried first. Any failure falls back to an update of the same header on
-                // the same command and transaction, which covers a header that already exists.
+                // Insert is tried first. A duplicate-key failure falls back to an update of the same
+                // header on the same command and transaction, which covers a header that already
+                // exists; any other failure is rethrown.
                 try
                 {
                     // An empty ID marks a header that was never saved, so it gets a new sequential
@@ -193,6 +194,7 @@ namespace SOP
                 }
                 catch (Exception exUpdate1)
                 {
+                    if (!(exUpdate1 is SqlException && (((SqlException)exUpdate1).Number == 2627 || ((SqlException)exUpdate1).Number == 2601))) throw;
                     if (User.CurUser.UserName != "SupAdmin") _MainSOP.LastEditByUserID = User.CurUser.ID;
                     _MainSOP.UpdateToDB(cmd);
                 }

@@ -199,5 +199,22 @@ WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND k.TenCty = N'NCC Dược An Khang'", "@Lo
             view.SetFocusedRowCellValue("NguoiThuHoi_ChuKy", nguoi);
             view.UpdateCurrentRow();
         }
+
+        [Fact]
+        public void TemperatureBookChosenBeforeSuaKeepsItsYear()
+        {
+            Program.LogInAsAdministrator();
+            LoaiSoSOP loaiSoSOP = DanhMucLoaiSoSOP.Instance.GetByMa("FrmSOPTheoDoiNhietDo");
+            FrmSOPTheoDoiNhietDo frm = FrmSOPTheoDoiNhietDo.InstanceSingleTon(loaiSoSOP);
+            frm.Show();
+            Choose(frm, 7, 2031);
+            Click(frm, "btnEdit");
+            Assert.Equal(2031, Combo(frm, "cmbNam").EditValue);
+            AddLine(frm.gridViewKhoanMucSmall, 1, 25, 60, 27, 65, "Hoa");
+            Click(frm, "btnSaveLedger");
+            frm.Close();
+            Assert.Equal(1, Db.Scalar(@"SELECT COUNT(*) FROM KhoanMucSOP k JOIN MainSOP m ON m.ID = k.MainSOPID
+WHERE m.LoaiSoSOPID = @LoaiSoSOPID AND m.Thang = 7 AND m.Nam = 2031", "@LoaiSoSOPID", loaiSoSOP.ID));
+        }
     }
 }

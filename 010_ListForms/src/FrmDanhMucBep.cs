@@ -199,6 +199,8 @@ namespace ListForms
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucBep.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -14,6 +14,8 @@ namespace ListForms
         private TreeList tlvDSDoiTuong;
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucBieuMauCongViec.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -24,6 +24,10 @@ namespace ListForms
         {
             InitializeComponent();
             ((Lists.DanhMucDoiTuong)Lists.DanhMucDoiTuongNghiepVu.Instance).Change += new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            this.Disposed += delegate
+            {
+                ((Lists.DanhMucDoiTuong)Lists.DanhMucDoiTuongNghiepVu.Instance).Change -= new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
+            };
         }
         private void Instance_Change()
         {

@@ -21,6 +21,8 @@ namespace ListForms
     {
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucNhomVatTuHangHoa.Instance.Change -= new Lists.DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && components != null)
             {
                 components.Dispose();

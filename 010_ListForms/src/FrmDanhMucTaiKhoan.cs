@@ -96,6 +96,8 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucTaiKhoan.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -161,6 +161,8 @@ namespace ListForms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Lists.DanhMucThueSuat.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

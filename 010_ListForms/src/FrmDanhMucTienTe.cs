@@ -177,6 +177,8 @@ namespace ListForms
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucTienTe.Instance.Change -= new DanhMucDoiTuong.ChangeHandler(Instance_Change);
             if (disposing && (components != null))
             {
                 components.Dispose();

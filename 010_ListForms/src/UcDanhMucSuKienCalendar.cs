@@ -21,6 +21,7 @@ namespace ListForms
             InitializeComponent();
             // Any change to the event catalogue reloads both the list and the calendar.
             DanhMucSuKien.Instance.Change += Instance_Change;
+            this.Disposed += delegate { DanhMucSuKien.Instance.Change -= Instance_Change; };
         }
 
         void Instance_Change()

@@ -526,6 +526,8 @@ WHERE HoSoKhamBenhID = '{0}'
         #region Component Designer generated code
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucHoSoKhamBenh.Instance.Change -= Instance_Change;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -501,6 +501,8 @@ WHERE A.LoaiPhieuID = '{0}' AND {1}
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucPhieu.Instance.Change -= Instance_Change;
             if (disposing && (components != null))
             {
                 components.Dispose();

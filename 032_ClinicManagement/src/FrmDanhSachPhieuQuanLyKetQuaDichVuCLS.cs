@@ -404,6 +404,8 @@ namespace ClinicManagement
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DanhMucPhieuCanLamSang.Instance.Change -= Instance_Change;
             if (disposing && (components != null))
             {
                 components.Dispose();

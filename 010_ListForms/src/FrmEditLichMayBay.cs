@@ -54,8 +54,8 @@ namespace ListForms
         }
 
         /// <summary>
-        /// An exception during key handling is shown and logged, and then the key is passed to the
-        /// base handler a second time.
+        /// An exception during key handling is shown and logged, and the key is treated as handled
+        /// and is not passed on again.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -68,7 +68,7 @@ namespace ListForms
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
 
-            return base.ProcessCmdKey(ref msg, keyData);
+            return true;
         }
 
         /// <summary>

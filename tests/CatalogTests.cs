@@ -167,5 +167,32 @@ namespace Tests
             }
             Assert.Equal(true, Db.Scalar("SELECT LaTienHoachToan FROM TienTe WHERE Ma = 'VND'"));
         }
+
+        [Fact]
+        public void GoodsImportedAgainKeepTheirStockLimitAndTakeTheStockCountFlag()
+        {
+            Program.LogInAsAdministrator();
+            string ma = "HM" + Guid.NewGuid().ToString("N").Substring(0, 8), sheet = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            Db.NewGoods(ma, "Siro ho", 30000m, "HanMucTonKho", 25m, "KhongHienKhiKiemTra", false);
+            Lists.DanhMucVatTuHangHoa.Instance.LoadFromDB();
+            var book = new HSSFWorkbook();
+            ISheet rows = book.CreateSheet("Thuoc");
+            rows.CreateRow(0).CreateCell(0).SetCellValue("STT");
+            rows.CreateRow(1).CreateCell(0).SetCellValue("");
+            IRow line = rows.CreateRow(2);
+            string[] cells = { "1", ma, "HH", "Siro ho", "30000", "0", "0", "0", "1", "Chai", "", "", "", "", "", "", "1", "1", "" };
+            for (int c = 0; c < cells.Length; c++) line.CreateCell(c).SetCellValue(cells[c]);
+            using (var f = File.Create(sheet)) book.Write(f);
+
+            using (var list = new FrmDanhMucVatTuHangHoa())
+            {
+                list.Show();
+                // the file to read, "export again?" no
+                Ui.Answer(Ui.BarButton(list, "barButtonImportFromExcel").PerformClick, sheet, DialogResult.No);
+            }
+            Assert.Equal("Chai", Db.Scalar("SELECT DonViTinh FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
+            Assert.Equal(25m, Db.Scalar("SELECT HanMucTonKho FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
+            Assert.Equal(true, Db.Scalar("SELECT KhongHienKhiKiemTra FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
+        }
     }
 }

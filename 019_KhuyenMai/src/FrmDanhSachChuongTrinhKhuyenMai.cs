@@ -1105,8 +1105,8 @@ namespace KhuyenMai
 
         private void gridControlDsChungTu_DoubleClick(object sender, EventArgs e)
         {
-            // Does nothing when no row is selected.
-            if (gridViewDsChuongTrinhKhuyenMai.GetSelectedRows().Length > 0) Edit();
+            // Does nothing when no row is selected, or without the right the Open button checks.
+            if (gridViewDsChuongTrinhKhuyenMai.GetSelectedRows().Length > 0 && (_Right & CustomSecurity.Right.Edit) > 0) Edit();
         }
 
         private void barbuttonInDanhSachChungTu_ItemClick(object sender, ItemClickEventArgs e)

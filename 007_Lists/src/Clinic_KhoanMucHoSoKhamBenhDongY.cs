@@ -214,16 +214,15 @@ namespace Lists
 
         #region Properties
 		/// <summary>
-		/// The indexer reads DataTable.Rows directly, so it ignores the view and its order can
-		/// differ from enumeration.
+		/// The indexer reads the view, so it follows the view's filter and sort like enumeration.
 		/// </summary>
 		public KhoanMucHoSoKhamBenhDongY this[int index]
 		{
 			get
 			{
-				if (0 <= index && !(index > Count))
+				if (0 <= index && !(index >= Count))
 				{
-					return new KhoanMucHoSoKhamBenhDongY(DataTable.Rows[index]);
+					return new KhoanMucHoSoKhamBenhDongY(DataView[index].Row);
 				}
 				else
 					return null;

@@ -218,16 +218,15 @@ namespace Lists
 
         #region Properties
 		/// <summary>
-		/// The indexer reads DataTable.Rows directly, so it ignores the view's filter and sort. Its
-		/// order can differ from enumeration.
+		/// The indexer reads the view, so it follows the view's filter and sort like enumeration.
 		/// </summary>
 		public KhoanMucHoSoKhamBenhThuocNgoai this[int index]
 		{
 			get
 			{
-				if (0 <= index && !(index > Count))
+				if (0 <= index && !(index >= Count))
 				{
-					return new KhoanMucHoSoKhamBenhThuocNgoai(DataTable.Rows[index]);
+					return new KhoanMucHoSoKhamBenhThuocNgoai(DataView[index].Row);
 				}
 				else
 					return null;

@@ -48,7 +48,7 @@ namespace Lists
 		{
 			get
 			{
-				if (0 <= index && !(index > Count)) return new AlmeTia(DataTable.Rows[index]);
+				if (0 <= index && !(index >= Count)) return new AlmeTia(DataView[index].Row);
 				return null;
 			}
 		}

@@ -71,13 +71,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new BieuMauCongViec(DataTable.Rows[index]);
+                    return new BieuMauCongViec(DataView[index].Row);
                 }
             }
         }

@@ -90,7 +90,7 @@ namespace Lists
 		{
 			get
 			{
-				if (0 <= index && !(index > Count)) return new DichVuTheoGoi(DataTable.Rows[index]);
+				if (0 <= index && !(index >= Count)) return new DichVuTheoGoi(DataView[index].Row);
 				return null;
 			}
 		}

@@ -110,7 +110,7 @@ namespace Lists
 		{
 			get
 			{
-				if (0 <= index && !(index > Count)) return new KhoanMucPhieuXyLyQuaSKB(DataTable.Rows[index]);
+				if (0 <= index && !(index >= Count)) return new KhoanMucPhieuXyLyQuaSKB(DataTable.Rows[index]);
 				return null;
 			}
 		}

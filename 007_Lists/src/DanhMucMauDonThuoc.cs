@@ -141,7 +141,7 @@ namespace Lists
 		{
 			get
 			{
-				if (0 <= index && !(index > Count)) return new MauDonThuoc(DataTable.Rows[index]);
+				if (0 <= index && !(index >= Count)) return new MauDonThuoc(DataView[index].Row);
 				return null;
 			}
 		}

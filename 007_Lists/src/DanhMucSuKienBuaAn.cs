@@ -72,13 +72,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new SuKienBuaAn(DataTable.Rows[index]);
+                    return new SuKienBuaAn(DataView[index].Row);
                 }
             }
         }

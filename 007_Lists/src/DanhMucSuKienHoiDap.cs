@@ -72,13 +72,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new SuKienHoiDap(DataTable.Rows[index]);
+                    return new SuKienHoiDap(DataView[index].Row);
                 }
             }
         }

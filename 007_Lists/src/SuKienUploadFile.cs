@@ -130,13 +130,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new SuKienUploadFile(DataTable.Rows[index]);
+                    return new SuKienUploadFile(DataView[index].Row);
                 }
             }
         }

@@ -115,13 +115,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new SuKienVanDeGiaiPhap(DataTable.Rows[index]);
+                    return new SuKienVanDeGiaiPhap(DataView[index].Row);
                 }
             }
         }

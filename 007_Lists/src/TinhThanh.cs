@@ -69,13 +69,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new TinhThanh(DataTable.Rows[index]);
+                    return new TinhThanh(DataView[index].Row);
                 }
             }
         }

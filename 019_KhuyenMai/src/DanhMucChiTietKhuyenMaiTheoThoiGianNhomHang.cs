@@ -40,16 +40,15 @@ namespace KhuyenMai
         }
 
         /// <summary>
-        /// Indexes the underlying DataTable directly, not the DataView, so a filtered copy still
-        /// indexes every cached row.
+        /// Indexes the DataView, so a filtered copy indexes only its matching rows.
         /// </summary>
         public new ChiTietKhuyenMaiTheoThoiGianNhomHang this[int index]
         {
             get
             {
-                if (0 <= index && index <= base.Count)
+                if (0 <= index && index < base.Count)
                 {
-                    return new ChiTietKhuyenMaiTheoThoiGianNhomHang(base.DataTable.Rows[index]);
+                    return new ChiTietKhuyenMaiTheoThoiGianNhomHang(base.DataView[index].Row);
                 }
                 else
                 {

@@ -47,15 +47,15 @@ namespace KhuyenMai
         }
 
         /// <summary>
-        /// Trả về Tieu Chi Khuyen Mai Theo Thoi Gian từ dòng ở vị trị index trong danh sách DataTable
+        /// Trả về Tieu Chi Khuyen Mai Theo Thoi Gian từ dòng ở vị trị index trong danh sách DataView
         /// </summary>
         public new TieuChiKhuyenMaiTheoThoiGian this[int index]
         {
             get
             {
-                if (0 <= index && index <= base.Count)
+                if (0 <= index && index < base.Count)
                 {
-                    return new TieuChiKhuyenMaiTheoThoiGian(base.DataTable.Rows[index]);
+                    return new TieuChiKhuyenMaiTheoThoiGian(base.DataView[index].Row);
                 }
                 else
                 {

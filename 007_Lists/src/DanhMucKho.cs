@@ -19,14 +19,15 @@ namespace Lists
             {
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucKho();
+                    DanhMucKho instance = new DanhMucKho();
                     // Reading DataTable here triggers the first load. Adding a unique key on Ma
                     // throws if the loaded rows already repeat a Ma, and later adds that repeat
                     // one are refused.
-                    UniqueConstraint constraint = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-                    _Instance.DataTable.Constraints.Add(constraint);
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
-                    _Instance.DataView.Sort = "Ma";
+                    UniqueConstraint constraint = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+                    instance.DataTable.Constraints.Add(constraint);
+                    instance.DataView = instance.DataTable.DefaultView;
+                    instance.DataView.Sort = "Ma";
+                    _Instance = instance;
                 }
 
                 return _Instance;

@@ -17,11 +17,12 @@ namespace Lists
 			{
 				if (_Instance == null)
 				{
-					_Instance = new DanhMucKhoAll();
-					UniqueConstraint uniConstraint = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-					_Instance.DataTable.Constraints.Add(uniConstraint);
-					_Instance.DataView = _Instance.DataTable.DefaultView;
-					_Instance.DataView.Sort = "Ma";
+					DanhMucKhoAll instance = new DanhMucKhoAll();
+					UniqueConstraint uniConstraint = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+					instance.DataTable.Constraints.Add(uniConstraint);
+					instance.DataView = instance.DataTable.DefaultView;
+					instance.DataView.Sort = "Ma";
+					_Instance = instance;
 				}
 				return _Instance;
 			}

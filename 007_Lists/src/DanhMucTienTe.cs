@@ -19,11 +19,12 @@ namespace Lists
             {
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucTienTe();
-                    UniqueConstraint constraint = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-                    _Instance.DataTable.Constraints.Add(constraint);
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
-                    _Instance.DataView.Sort = "Ma";
+                    DanhMucTienTe instance = new DanhMucTienTe();
+                    UniqueConstraint constraint = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+                    instance.DataTable.Constraints.Add(constraint);
+                    instance.DataView = instance.DataTable.DefaultView;
+                    instance.DataView.Sort = "Ma";
+                    _Instance = instance;
                 }
 
                 return _Instance;

@@ -66,12 +66,13 @@ namespace Lists
                 // _Instance, this is not safe!
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucTinhChatTaiKhoan();
+                    DanhMucTinhChatTaiKhoan instance = new DanhMucTinhChatTaiKhoan();
                     // Ma must be unique across attributes; adding a duplicate throws.
-                    UniqueConstraint uc = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-                    _Instance.DataTable.Constraints.Add(uc);
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
-                    _Instance.DataView.Sort = "Ma";
+                    UniqueConstraint uc = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+                    instance.DataTable.Constraints.Add(uc);
+                    instance.DataView = instance.DataTable.DefaultView;
+                    instance.DataView.Sort = "Ma";
+                    _Instance = instance;
                 }
                 return _Instance;
             }

@@ -20,13 +20,14 @@ namespace Lists
                 // view are set up only on this first creation.
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucTrangThaiDoiTuong();
+                    DanhMucTrangThaiDoiTuong instance = new DanhMucTrangThaiDoiTuong();
                     //add unique
-                    UniqueConstraint uniqueConstraint = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-                    _Instance.DataTable.Constraints.Add(uniqueConstraint);
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
+                    UniqueConstraint uniqueConstraint = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+                    instance.DataTable.Constraints.Add(uniqueConstraint);
+                    instance.DataView = instance.DataTable.DefaultView;
                     //sắp xếp theo Mã
-                    _Instance.DataView.Sort = "Ma";
+                    instance.DataView.Sort = "Ma";
+                    _Instance = instance;
                 }
                 return _Instance;
             }

@@ -64,11 +64,12 @@ namespace Lists
             {
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucPhuongThucThanhToanMuaHang();
-                    UniqueConstraint uc = new UniqueConstraint(_Instance.DataTable.Columns["Ma"]);
-                    _Instance.DataTable.Constraints.Add(uc);
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
-                    _Instance.DataView.Sort = "Ma";
+                    DanhMucPhuongThucThanhToanMuaHang instance = new DanhMucPhuongThucThanhToanMuaHang();
+                    UniqueConstraint uc = new UniqueConstraint(instance.DataTable.Columns["Ma"]);
+                    instance.DataTable.Constraints.Add(uc);
+                    instance.DataView = instance.DataTable.DefaultView;
+                    instance.DataView.Sort = "Ma";
+                    _Instance = instance;
                 }
                 return _Instance;
             }

@@ -48,13 +48,14 @@ namespace Lists
             {
                 if (_Instance == null)
                 {
-                    _Instance = new DanhMucStore();
+                    DanhMucStore instance = new DanhMucStore();
                     //Tạo ràng buộc
-                    UniqueConstraint uniqueConstraint = new UniqueConstraint(_Instance.DataTable.Columns["StoreID"]);
-                    _Instance.DataTable.Constraints.Add(uniqueConstraint);
+                    UniqueConstraint uniqueConstraint = new UniqueConstraint(instance.DataTable.Columns["StoreID"]);
+                    instance.DataTable.Constraints.Add(uniqueConstraint);
                     //Tạo database view và tạo chỉ số
-                    _Instance.DataView = _Instance.DataTable.DefaultView;
-                    _Instance.DataView.Sort = "StoreID";
+                    instance.DataView = instance.DataTable.DefaultView;
+                    instance.DataView.Sort = "StoreID";
+                    _Instance = instance;
                 }
 
                 return _Instance;
@@ -108,8 +109,7 @@ namespace Lists
         }
 
         /// <summary>
-        /// Indexes the raw table rows, not the sorted view, so the order can differ from
-        /// enumeration. Out-of-range indexes return null.
+        /// Indexes the sorted view, as enumeration does. Out-of-range indexes return null.
         /// </summary>
         public Store this[int index]
         {
@@ -117,7 +117,7 @@ namespace Lists
             {
                 if (0 <= index && index < this.Count)
                 {
-                    return new Store(this.DataTable.Rows[index]);
+                    return new Store(this.DataView[index].Row);
                 }
                 else
                 {

@@ -666,7 +666,7 @@ WHERE H.ID = @HoSoKhamBenhID AND H.BizflyDaGhiNote = 1";
                 String.Format(
     @"UPDATE Clinic_HoSoKhamBenh SET DaThuTien = 1 WHERE ID IN ( 
 SELECT B.ID FROM ChungTu A INNER JOIN Clinic_HoSoKhamBenh B ON A.Clinic_HoSoKhamBenhID = B.ID ) 
-AND DaThuTien = 0 
+AND (DaThuTien = 0 OR DaThuTien IS NULL) 
 ");
                 cmd.ExecuteNonQuery();
 

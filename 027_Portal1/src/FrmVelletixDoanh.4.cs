@@ -114,16 +114,10 @@ ORDER By Ngay DESC
                     this.Text = "";
                     this.ucDangNhap.Visible = true;
 
-                    while (Application.OpenForms.Count > 1)
+                    foreach (Form frmTmp in new System.Collections.ArrayList(Application.OpenForms))
                     {
-                        foreach (Form frmTmp in Application.OpenForms)
-                        {
-                            if (frmTmp != this)
-                            {
-                                frmTmp.Close();
-                                break;
-                            }
-                        }
+                        if (frmTmp != this)
+                            frmTmp.Close();
                     }
                     User.CurUser = null;
 
@@ -184,8 +178,8 @@ ORDER By Ngay DESC
                     Int32 BuffSizeVersion = 10000;
                     Byte[] DownBufferVersion = new Byte[BuffSizeVersion];
                     Int32 bytesSize = objStreamVersion.Read(DownBufferVersion, 0, BuffSizeVersion);
-                    string latestVersion2 = System.Text.Encoding.UTF8.GetString(DownBufferVersion);
-                    string latestVersion = latestVersion2.Substring(0, BuffSizeVersion - bytesSize - 1);
+                    string latestVersion2 = System.Text.Encoding.UTF8.GetString(DownBufferVersion, 0, bytesSize);
+                    string latestVersion = latestVersion2.Substring(0, latestVersion2.Length - 1);
                     string StrAutoUpdateFilePath = CommonLib.ThuMucGoc + "\\\\AutoUpdaterFood.NET.exe";
                     #endregion
 

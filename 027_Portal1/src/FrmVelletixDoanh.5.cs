@@ -266,6 +266,8 @@ namespace Portal1
         {
             FrmProgressBar.StartShowProgress("Đang tạo file nén");
             string dir = @"D:\";
+            try
+            {
             string dirTarget = @dir + "LatestFood";
             if (!Directory.Exists(@dirTarget))
                 Directory.CreateDirectory(@dirTarget);
@@ -293,7 +295,16 @@ namespace Portal1
             Ionic.Zip.ZipFile zipfile = new Ionic.Zip.ZipFile();
             zipfile.AddDirectory(@dirTarget);
             zipfile.Save(dir + "LatestFood.zip");
-            FrmProgressBar.FinishShowProgress();
+            }
+            catch (Exception ex)
+            {
+                FrmExceptionNotifier.ShowAndLog(ex);
+                return;
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
 
             string anPath = "explorer.exe";
             string anArg = "/select," + dir + "LatestFood.zip";
@@ -448,7 +459,7 @@ namespace Portal1
                 {
                     System.Net.WebClient client = new System.Net.WebClient();
                     Uri urlFile = new Uri(Config.LinkAutoUpdate + "/AutoUpdaterFood.NET.exe");
-                    client.DownloadFileAsync(urlFile, pathDownloaded);
+                    client.DownloadFile(urlFile, pathDownloaded);
                     client.Dispose();
                 }
                 catch (Exception ex)

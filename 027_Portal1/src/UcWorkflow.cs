@@ -46,13 +46,6 @@ namespace Portal1
             // control is hosted at design time.
             if (DesignMode)
                 return;
-            // This pass runs before the Tag assignments below. A button whose Tag is set only
-            // there is not enabled or disabled by it; only Tags set in the designer (such as
-            // btnBanLe and the context-menu items) are seen here.
-            foreach (Control control in Controls)
-            {
-                SetEnableStateRecuirement(control);
-            }
             String storeName = Config.TenDoanhNghiep.ToUpper();
 
             Lists.Store store = Lists.DanhMucStore.Instance.GetByStoreID(Config.StoreID);
@@ -69,6 +62,24 @@ namespace Portal1
             btnBanHang.Tag = "FrmEditHoaDonBanHang";
             btnBanLe.Tag = "FrmEditHoaDonBanLe";
             btnMaVach.Tag = "FrmBarCode";
+            // Runs after the Tag assignments above, so those buttons are checked too.
+            foreach (Control control in Controls)
+            {
+                SetEnableStateRecuirement(control);
+            }
+            // The cash and ledger menus are shown from code and belong to no control.
+            SetMenuEnableState(contextMenuQuy);
+            SetMenuEnableState(contextMenuSoCai);
+        }
+
+        private void SetMenuEnableState(ContextMenuStrip menu)
+        {
+            bool all = User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.ContainsKey("Admin") || User.CurUser.UserName.ToUpper().Contains("QUANLY");
+            foreach (ToolStripItem item in menu.Items)
+            {
+                if (item.Tag is string)
+                    item.Enabled = all || User.CurUser.CheckPrivilege(item.Tag as string, CustomSecurity.Right.View);
+            }
         }
 
         /// <summary>
@@ -191,9 +202,9 @@ namespace Portal1
 
         /// <summary>
         /// A middle click, or a left click with only Ctrl held, selects the list form. A plain left
-        /// click selects the edit form. Any other button, such as right, keeps the previous Tag and
-        /// still calls with it. Control.ModifierKeys must equal Keys.Control exactly, so Ctrl+Shift
-        /// counts as a plain click.
+        /// click selects the edit form and leaves the call to the Click that follows. Any other
+        /// button, such as right, keeps the previous Tag and calls with it. Control.ModifierKeys
+        /// must equal Keys.Control exactly, so Ctrl+Shift counts as a plain click.
         /// </summary>
         private void btnMuaHang_MouseDown(object sender, MouseEventArgs e)
         {
@@ -213,7 +224,8 @@ namespace Portal1
                 }
             // sender is cast to Button. This handler is only wired to the CustomButton instances
             // in the designer, and a non-Button sender would throw here.
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -236,7 +248,8 @@ namespace Portal1
                     else
                         btnBanHang.Tag = "FrmEditHoaDonBanHang";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -258,7 +271,8 @@ namespace Portal1
                     else
                         btnHangMuaTraLai.Tag = "FrmEditHangMuaTraLai";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -280,7 +294,8 @@ namespace Portal1
                     else
                         btnHangBanTraLai.Tag = "FrmEditHangBanTraLai";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -302,7 +317,8 @@ namespace Portal1
                     else
                         btnNhapKho.Tag = "FrmEditPhieuNhapKho";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -324,7 +340,8 @@ namespace Portal1
                     else
                         btnFrmDanhSachPhieuXuatKho.Tag = "FrmEditPhieuXuatKho";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -346,7 +363,8 @@ namespace Portal1
                     else
                         btnChiTien.Tag = "FrmEditPhieuChi";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         /// <summary>
@@ -368,7 +386,8 @@ namespace Portal1
                     else
                         btnFrmDanhSachPhieuThu.Tag = "FrmEditPhieuThu";
                 }
-            Call((sender as Button).Tag as string);
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                Call((sender as Button).Tag as string);
         }
 
         private void btnTraLaiHangBan_Click(object sender, EventArgs e)

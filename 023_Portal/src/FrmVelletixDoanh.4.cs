@@ -37,16 +37,10 @@ namespace Portal
 
                     ucDangNhap.Visible = true;
 
-                    while (Application.OpenForms.Count > 1)
+                    foreach (Form frm in new System.Collections.ArrayList(Application.OpenForms))
                     {
-                        foreach (Form frm in Application.OpenForms)
-                        {
-                            if (frm != this)
-                            {
-                                frm.Close();
-                                break;
-                            }
-                        }
+                        if (frm != this)
+                            frm.Close();
                     }
 
                     CustomSecurity.User.CurUser = null;
@@ -109,8 +103,8 @@ namespace Portal
                     const int bytesize = 10000;
                     byte[] byteRead = new byte[bytesize];
                     int count = objStream.Read(byteRead, 0, bytesize);
-                    string s = System.Text.Encoding.UTF8.GetString(byteRead);
-                    string linkNha = s.Substring(0, bytesize - count - 1);
+                    string s = System.Text.Encoding.UTF8.GetString(byteRead, 0, count);
+                    string linkNha = s.Substring(0, s.Length - 1);
                     string fileUpdateAppLink = CommonLib.ThuMucGoc + "\\\\AutoUpdateLatest.NET.exe";
                     
                     try

@@ -340,6 +340,7 @@ namespace Portal
         {
           try
           {
+            fch.Owner = this;
             CommonLib.ShowToFront(fch);
           }
           catch (Exception) { };
@@ -364,9 +365,8 @@ namespace Portal
           ucDangNhap.BringToFront();
           ucDangNhap.Dock = DockStyle.Fill;
           ucDangNhap.Show();
-          while (Application.OpenForms.Count > 1)
-            foreach (Form f in Application.OpenForms)
-              if (f != this) { f.Close(); break; }
+          foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+            if (f != this) f.Close();
           User.CurUser = null;
           if (!LocalSettings.HeThong.RememberIDPass)
           {
@@ -446,8 +446,8 @@ namespace Portal
           int len = 10000;
           byte[] chunk = new byte[len];
           int byteRead = stream.Read(chunk, 0, len);
-          String tem = System.Text.Encoding.UTF8.GetString(chunk);
-          String latestVersion = tem.Substring(0, len - byteRead - 1);
+          String tem = System.Text.Encoding.UTF8.GetString(chunk, 0, byteRead);
+          String latestVersion = tem.Substring(0, tem.Length - 1);
           string autoUpdateEXE = GeneralLibs.CommonLib.ThuMucGoc + @"\\AutoUpdateEVENT.NET.exe";
 
           try

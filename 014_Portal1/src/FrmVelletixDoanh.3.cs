@@ -36,7 +36,11 @@ namespace Portal1
             }
             catch (Exception)
             {
-                // If either path throws, the re-post runs once more, synchronously, on the calling
+                // An error from the re-post run through Invoke goes back to the caller and is
+                // not run again here.
+                if (InvokeRequired)
+                    throw;
+                // If starting the thread throws, the re-post runs synchronously on the calling
                 // thread.
                 KeToanTongHop.FrmGhiSoLaiCacChungTu frmGhiSoLaiCacChungTu = new KeToanTongHop.FrmGhiSoLaiCacChungTu();
                 frmGhiSoLaiCacChungTu.ChuanHoaLaiCacChungTuDinhKhoanSai();

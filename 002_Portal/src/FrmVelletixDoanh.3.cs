@@ -39,6 +39,8 @@ namespace Portal
             }
             catch (Exception)
             {
+                if (InvokeRequired)
+                    throw;
                 // If creating or starting the thread throws, the re-posting runs inline on the
                 // calling thread. Exceptions raised inside the started thread are not caught here.
                 var f = new FrmGhiSoLaiCacChungTu();

@@ -220,17 +220,17 @@ namespace Portal.PhanHe
             {
                 DialogResult dr = MessageBox.Show("Kết nối thành công đến cơ sở dữ liệu.\nPhần mềm cần khởi động lại để kết nối với thông số vừa thay đổi\n.Bạn có muốn khởi động lại không?", "Cảnh báo"
                     , MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                if (dr == DialogResult.Yes)
-                {
-                    Application.Restart();
-                    this.grpThongSo.Visible = false;
-                }
                 LocalSettings.HeThong.DB_Name = this.cmbTenCSDL.Text.Trim();
                 LocalSettings.HeThong.DB_PASS = this.tbxDBPassword.Text;
                 LocalSettings.HeThong.DB_UID = this.tbxDBUserName.Text.Trim();
                 LocalSettings.HeThong.DB_Server = this.tbxSQLServer.Text.Trim();
                 LocalSettings.HeThong.DB_ConnectionString = this.txtConnString.Text;
                 LocalSettings.HeThong.Save2File();
+                if (dr == DialogResult.Yes)
+                {
+                    Application.Restart();
+                    this.grpThongSo.Visible = false;
+                }
             }
             else
             {

@@ -303,6 +303,8 @@ WHERE SoLuong <> 0
             //taoj ra de nen
             FrmProgressBar.StartShowProgress("Đang tạo file nén");
             string folder = @"C:\Latest";
+            try
+            {
             if (!Directory.Exists(folder))
                 Directory.CreateDirectory(folder);
             var files = Directory.GetFiles(CommonLib.ThuMucGoc);
@@ -348,7 +350,11 @@ WHERE SoLuong <> 0
             // run.
             zip.AddDirectory(folder);
             zip.Save(@"C:\Latest.zip");
-            FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
             // The /select switch makes Explorer open the folder with the archive highlighted.
             string argument = "/select,C:\\Latest.zip";
             Process.Start("explorer.exe",argument);

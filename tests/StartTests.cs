@@ -181,5 +181,61 @@ namespace Tests
                 foreach (Control d in Controls(child)) yield return d;
             }
         }
+
+        // Logging out while a screen stays open (as a voucher editor does when its save on closing fails): the logout
+        // ends and asks that screen once. The screen here gives in after 20 requests, so a logout that keeps asking ends.
+        [Fact]
+        public void LogoutAsksAScreenThatStaysOpenOnce()
+        {
+            Program.UseStandIn();
+            LocalSettings.HeThong.AutoLogin = false;
+            User.CurUser = null;
+            int asked = 0;
+            var screen = new Form();
+            screen.FormClosing += (s, e) => e.Cancel = ++asked < 20;
+            main = new FrmVelletixDoanh();
+            try
+            {
+                main.Show();
+                LogIn();
+                screen.Show();
+                Ui.Press(main, "btnLogout");
+                Assert.Null(User.CurUser);
+                Assert.Equal(1, asked);
+            }
+            finally
+            {
+                screen.Dispose();
+                main.Dispose();
+            }
+        }
+
+        // A left click on the home panel's purchase tile (mouse press, then click) opens one purchase invoice.
+        [Fact]
+        public void LeftClickOnAHomeTileOpensOneScreen()
+        {
+            Program.UseStandIn();
+            LocalSettings.HeThong.AutoLogin = false;
+            User.CurUser = null;
+            main = new FrmVelletixDoanh();
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            try
+            {
+                main.Show();
+                LogIn();
+                Button tile = Ui.Find<Button>(main, "btnMuaHang");
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                tile.PerformClick();
+                Application.DoEvents();
+                Assert.Equal(1, Application.OpenForms.Cast<Form>().Count(f => !before.Contains(f) && f is MuaHang.FrmEditHoaDonMuaHang));
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f != main).ToList())
+                    Ui.Answer(() => { f.Close(); f.Dispose(); }, DialogResult.No);
+                main.Dispose();
+            }
+        }
     }
 }

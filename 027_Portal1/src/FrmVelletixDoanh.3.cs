@@ -1675,7 +1675,11 @@ namespace Portal1
                 // here only after an action such as ReloadAllDanhMuc or Help, or when no case
                 // matched.
                 if (oForm != null)
+                {
+                    // Owned by this window, so the OwnedForms lookups above find it on the next call.
+                    if (!oForm.IsDisposed) oForm.Owner = this;
                     CommonLib.ShowToFront(oForm);
+                }
             }
             catch (Exception ex)
             {

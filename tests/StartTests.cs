@@ -237,5 +237,33 @@ namespace Tests
                 main.Dispose();
             }
         }
+
+        // Clicking the warehouse catalog's ribbon item again while its screen is open brings that screen forward: one copy.
+        [Fact]
+        public void RibbonItemClickedAgainReusesItsOpenScreen()
+        {
+            Program.UseStandIn();
+            LocalSettings.HeThong.AutoLogin = false;
+            User.CurUser = null;
+            main = new FrmVelletixDoanh();
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            try
+            {
+                main.Show();
+                LogIn();
+                BarItem item = main.Controls.OfType<RibbonControl>().Single().Items.Cast<BarItem>().First(i => "FrmDanhMucKho".Equals(i.Tag));
+                item.PerformClick();
+                Application.DoEvents();
+                item.PerformClick();
+                Application.DoEvents();
+                Assert.Equal(1, Application.OpenForms.Cast<Form>().Count(f => !before.Contains(f) && f is ListForms.FrmDanhMucKho));
+            }
+            finally
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f != main).ToList())
+                    Ui.Answer(() => { f.Close(); f.Dispose(); }, DialogResult.No);
+                main.Dispose();
+            }
+        }
     }
 }

@@ -1740,7 +1740,10 @@ namespace Portal
                 // Only a newly built screen is shown here. An existing screen was already brought
                 // to the front and the method has returned.
                 if (FormToShow!=null)
+                {
+                    FormToShow.Owner = this;
                     CommonLib.ShowToFront(FormToShow);
+                }
             }
             catch (Exception ex)
             {

@@ -1535,11 +1535,13 @@ namespace Portal1
                         frm = new ReportGenerators.ThongKe.FrmThongKeDoanhSoBanHangTheoNCC();
                         break;                }
                 // This is reached with a non-null form only when a new window was created, because
-                // every path that found an existing window returned earlier. The owned-form
-                // searches above find this window on later calls only if it ends up owned by this
-                // form after ShowToFront.
+                // every path that found an existing window returned earlier. It is owned by this
+                // form, so the owned-form searches above find it on later calls.
                 if(frm!=null)
+                {
+                    frm.Owner = this;
                     CommonLib.ShowToFront(frm);
+                }
             }
             catch (Exception ex)
             {

@@ -802,7 +802,7 @@ namespace Portal
 				// Show is modeless and returns at once, so this method does not wait for the
 				// window to close. Several different windows can be open side by side. Cases that
 				// returned early never reach this line.
-				if (frm != null) frm.Show();
+				if (frm != null) frm.Show(this);
 			}
 			catch (Exception ex)
 			{

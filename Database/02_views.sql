@@ -9,7 +9,7 @@ CREATE VIEW [dbo].[NhatKyNhapKho]
 AS
 SELECT A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, A.VatTuHangHoa1ID AS VatTuHangHoaID, A.DateExpire, A.SoLo,
        B.Kho1ID AS KhoID, B.DoiTuongNghiepVu1ID, A.Value1 AS SoLuong,
-       A.Value2 * ISNULL(B.TyGiaThucTe, 1) AS DonGiaQD, A.Value1 * A.Value2 AS ThanhTienQD,
+       A.Value2 * ISNULL(B.TyGiaThucTe, 1) AS DonGiaQD, A.Value1 * A.Value2 * ISNULL(B.TyGiaThucTe, 1) AS ThanhTienQD,
        A.Value6 AS GiaThanhToan, A.Value7 AS ThanhTienThanhToan, D.MucThueSuat,
        A.TaiKhoan1ID AS TaiKhoanNoID, A.TaiKhoan2ID AS TaiKhoanCoID, B.DienGiai,
        B.LoaiChungTuID, C.LoaiChungTuID AS LoaiChungTuGocID,
@@ -24,7 +24,7 @@ CREATE VIEW [dbo].[NhatKyXuatKho]
 AS
 SELECT A.ChungTuID, A.KhoanMucChungTuID, B.Ngay, A.VatTuHangHoa1ID AS VatTuHangHoaID, B.Kho1ID AS KhoID,
        B.DoiTuongNghiepVu1ID, A.Value1 AS SoLuong,
-       A.Value2 * ISNULL(B.TyGiaThucTe, 1) AS DonGiaQD, A.Value1 * A.Value2 AS ThanhTienQD,
+       A.Value2 * ISNULL(B.TyGiaThucTe, 1) AS DonGiaQD, A.Value1 * A.Value2 * ISNULL(B.TyGiaThucTe, 1) AS ThanhTienQD,
        A.Value6 AS GiaThanhToan, A.Value7 AS ThanhTienThanhToan,
        A.TaiKhoan1ID AS TaiKhoanNoID, A.TaiKhoan2ID AS TaiKhoanCoID, B.DienGiai,
        B.LoaiChungTuID, C.LoaiChungTuID AS LoaiChungTuGocID, C.GhiSo AS GhiSoPhieu, B.GhiSo,

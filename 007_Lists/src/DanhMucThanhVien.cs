@@ -74,7 +74,7 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                     return new ThanhVien(this.DataTable.Rows[index]);
                 else
                     return null;

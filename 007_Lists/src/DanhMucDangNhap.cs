@@ -44,9 +44,8 @@ namespace Lists
         {
             get
             {
-                // index == Count passes the check but DataTable.Rows throws, and the error is not
-                // caught.
-                if (0 <= index && index <= Count)
+                // An index outside 0..Count-1 gives null.
+                if (0 <= index && index < Count)
                 {
                     return new DangNhap(DataTable.Rows[index]);
                 }

@@ -113,11 +113,9 @@ namespace Lists
         {
             get
             {
-                // Indexes DataTable.Rows in storage order, not the Ma-sorted or filtered view that
-                // enumeration uses.
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new DanhMucDungChung(DataTable.Rows[index]);
+                    return new DanhMucDungChung(DataView[index].Row);
                 }
                 else
                 {

@@ -49,7 +49,7 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
                     return new KhoanMucPhieu((DataRow)DataTable.Rows[index]);
                 }

@@ -49,9 +49,8 @@ namespace Lists
             {
                 try
                 {
-                    // Accepts index == Count, which DataTable.Rows rejects; that error is then
-                    // rethrown as a plain Exception rather than returning null.
-                    if (0 <= index && index <= Count)
+                    // An index outside 0..Count-1 gives null.
+                    if (0 <= index && index < Count)
                     {
                         return new CauHinhTaiKhoanMacDinh(DataTable.Rows[index]);
                     }

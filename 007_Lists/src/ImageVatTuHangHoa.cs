@@ -142,9 +142,8 @@ namespace Lists
             {
 
                 // Indexes DataTable.Rows, not the DataView, so the index can point at a different
-                // row than enumeration yields. The upper bound allows index == Count, and that
-                // call throws instead of returning null.
-                if (0 <= index && index <= Count)
+                // row than enumeration yields. An index outside 0..Count-1 gives null.
+                if (0 <= index && index < Count)
                 {
                     return new ImageVatTuHangHoa(DataTable.Rows[index]);
                 }

@@ -6,8 +6,8 @@ using GeneralLibs;
 namespace Lists
 {
     /// <summary>
-    /// Kitchen catalog kept as one shared in-memory table; enumeration walks the DataView, while
-    /// the indexer reads raw DataTable rows, so the two can differ in order.
+    /// Kitchen catalog kept as one shared in-memory table; enumeration and the indexer walk the
+    /// DataView.
     /// </summary>
     public class DanhMucBep : DanhMucDoiTuong, System.Collections.IEnumerable
     {
@@ -50,11 +50,10 @@ namespace Lists
         {
             get
             {
-                // Bounds check admits index == Count, which Rows[index] does not accept; valid
-                // indexes run 0 to Count - 1.
-                if (0 <= index && index <= Count)
+                // Valid indexes run 0 to Count - 1; any other gives null.
+                if (0 <= index && index < Count)
                 {
-                    return new Bep(DataTable.Rows[index]);
+                    return new Bep(DataView[index].Row);
                 }
                 else
                 {

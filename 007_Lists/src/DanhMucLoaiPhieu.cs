@@ -47,9 +47,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new LoaiPhieu((DataRow)DataTable.Rows[index]);
+                    return new LoaiPhieu((DataRow)DataView[index].Row);
                 }
                 else
                 {

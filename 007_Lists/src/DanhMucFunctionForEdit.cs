@@ -39,10 +39,10 @@ namespace Lists
         {
             get
             {
-                // index == Count passes the check but DataTable.Rows throws; there is no catch.
-                if (0 <= index && index <= Count)
+                // An index outside 0..Count-1 gives null.
+                if (0 <= index && index < Count)
                 {
-                    return new FunctionForEdit(DataTable.Rows[index]);
+                    return new FunctionForEdit(DataView[index].Row);
                 }
                 else
                     return null;

@@ -48,11 +48,9 @@ namespace Lists
         {
             get
             {
-                // Index is checked against Count but applied to DataTable.Rows, not the DataView
-                // the enumerator uses.
-                if ((0 <= index) && (index <= Count))
+                if ((0 <= index) && (index < Count))
                 {
-                    return new BaoGiaDoiTuong((DataRow)DataTable.Rows[index]);
+                    return new BaoGiaDoiTuong((DataRow)DataView[index].Row);
                 }
                 else
                 {

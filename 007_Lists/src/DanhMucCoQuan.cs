@@ -49,9 +49,9 @@ namespace Lists
         {
             get
             {
-                if (0 <= index && index <= Count)
+                if (0 <= index && index < Count)
                 {
-                    return new CoQuan((DataRow)DataTable.Rows[index]);
+                    return new CoQuan((DataRow)DataView[index].Row);
                 }
                 else
                 {

@@ -41,7 +41,7 @@ namespace Lists {
             get
             {
                 //Nếu index < 0, nhảy vào exception nữa không hay, nên return luôn cho rồi. 30/10/2014
-                if (0 <= index && index <= this.Count)
+                if (0 <= index && index < this.Count)
                 {
                     return new Logo(this.DataTable.Rows[index]);
                 }

@@ -130,11 +130,10 @@ namespace Lists
         {
             get
             {
-                // Index counts DataTable.Rows, not the Ma-sorted view; index equal to Count throws
-                // instead of returning null.
-                if (0 <= index && index <= this.Count)
+                // Index counts the view's rows; index equal to Count gives null.
+                if (0 <= index && index < this.Count)
                 {
-                    return new NhomVatTuHangHoa(this.DataTable.Rows[index]);
+                    return new NhomVatTuHangHoa(this.DataView[index].Row);
                 }
                 else
                 {

@@ -237,12 +237,12 @@ namespace Lists
                     return null;
             }
             // The setter does not map anything back to a sentinel. Whatever is assigned is stored
-            // as given, and the getter applies the sentinel rule only on read. Writing this date
+            // as given (null as DBNull), and the getter applies the sentinel rule only on read. Writing this date
             // does not update NgayVaoNgay, NgayVaoThang or NgayVaoNam; those columns are kept
             // separately.
             set
             {
-                _DataRow["NgayVao"] = value;
+                _DataRow["NgayVao"] = (object)value ?? DBNull.Value;
             }
         }
         /// <summary>
@@ -323,7 +323,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["HetThuViecNgay"] = value;
+                _DataRow["HetThuViecNgay"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -374,7 +374,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgaySinh"] = value;
+                _DataRow["NgaySinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -513,7 +513,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayCap"] = value;
+                _DataRow["NgayCap"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -592,9 +592,8 @@ namespace Lists
             }
             set
             {
-                // Assigning null relies on the DataRow's own null handling for the column, because
-                // no conversion to DBNull happens here.
-                _DataRow["TienSi"] = value;
+                // Assigning null stores DBNull.
+                _DataRow["TienSi"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -609,7 +608,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["DaiHoc"] = value;
+                _DataRow["DaiHoc"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -624,7 +623,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["CaoDang"] = value;
+                _DataRow["CaoDang"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -639,7 +638,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TrungCap"] = value;
+                _DataRow["TrungCap"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -654,7 +653,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["PhoThong"] = value;
+                _DataRow["PhoThong"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -669,7 +668,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NgayKyHopDong"] = value;
+                _DataRow["NgayKyHopDong"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -702,7 +701,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["ThoiHanHopDong"] = value;
+                _DataRow["ThoiHanHopDong"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -781,7 +780,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["HDLan1TuNgay"] = value;
+                _DataRow["HDLan1TuNgay"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -796,7 +795,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["HDLan1DenNgay"] = value;
+                _DataRow["HDLan1DenNgay"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -841,7 +840,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["HDLan2TuNgay"] = value;
+                _DataRow["HDLan2TuNgay"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -856,7 +855,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["HDLan2DenNgay"] = value;
+                _DataRow["HDLan2DenNgay"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -922,7 +921,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["NghiViecNgay"] = value;
+                _DataRow["NghiViecNgay"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1064,7 +1063,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["GDCon1NamSinh"] = value;
+                _DataRow["GDCon1NamSinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1094,7 +1093,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["GDCon2NamSinh"] = value;
+                _DataRow["GDCon2NamSinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1124,7 +1123,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["GDCon3NamSinh"] = value;
+                _DataRow["GDCon3NamSinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1154,7 +1153,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["GDCon4NamSinh"] = value;
+                _DataRow["GDCon4NamSinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1173,7 +1172,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHSSoYeuLyLich"] = value;
+                _DataRow["TinhTrangHSSoYeuLyLich"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1188,7 +1187,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHoSoGiayKhaiSinh"] = value;
+                _DataRow["TinhTrangHoSoGiayKhaiSinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1203,7 +1202,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHoSoGiayKhamSK"] = value;
+                _DataRow["TinhTrangHoSoGiayKhamSK"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1218,7 +1217,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHoSoCMND"] = value;
+                _DataRow["TinhTrangHoSoCMND"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1233,7 +1232,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHoSoSoHoKhau"] = value;
+                _DataRow["TinhTrangHoSoSoHoKhau"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1248,7 +1247,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHoSoBangCap"] = value;
+                _DataRow["TinhTrangHoSoBangCap"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1263,7 +1262,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["TinhTrangHoSoChungChi"] = value;
+                _DataRow["TinhTrangHoSoChungChi"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1326,7 +1325,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["DieuChuyenNgayQuyetDinh"] = value;
+                _DataRow["DieuChuyenNgayQuyetDinh"] = (object)value ?? DBNull.Value;
             }
         }
 
@@ -1386,7 +1385,7 @@ namespace Lists
             }
             set
             {
-                _DataRow["BoNhiemNgay"] = value;
+                _DataRow["BoNhiemNgay"] = (object)value ?? DBNull.Value;
             }
         }
 

@@ -255,9 +255,8 @@ namespace Lists
         public DateTime? TriLieu_TuNgay
         {
             get { if (_DataRow["TriLieu_TuNgay"] is DateTime) return (DateTime)DataRow["TriLieu_TuNgay"]; else return null; }
-            // Assigning null stores null itself rather than DBNull, and DataRow may reject that
-            // depending on the column.
-            set { _DataRow["TriLieu_TuNgay"] = value; }
+            // Assigning null stores DBNull.
+            set { _DataRow["TriLieu_TuNgay"] = (object)value ?? DBNull.Value; }
         }
 
         /// <summary>
@@ -267,7 +266,7 @@ namespace Lists
         public DateTime? TriLieu_DenNgay
         {
             get { if (_DataRow["TriLieu_DenNgay"] is DateTime) return (DateTime)DataRow["TriLieu_DenNgay"]; else return null; }
-            set { _DataRow["TriLieu_DenNgay"] = value; }
+            set { _DataRow["TriLieu_DenNgay"] = (object)value ?? DBNull.Value; }
         }
 
         /// <summary>

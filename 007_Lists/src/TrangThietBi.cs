@@ -31,7 +31,7 @@ namespace Lists
         public DateTime? NgayMua
         {
             get { if (_DataRow["NgayMua"] is DateTime) return (DateTime)_DataRow["NgayMua"]; else return null; }
-            set { _DataRow["NgayMua"] = value; }
+            set { _DataRow["NgayMua"] = (object)value ?? DBNull.Value; }
         }
 
         public string DiaDiemLuu
@@ -81,13 +81,13 @@ namespace Lists
         {
             get
             {
-                if (0 > index || index > Count)
+                if (0 > index || index >= Count)
                 {
                     return null;
                 }
                 else
                 {
-                    return new TrangThietBi(DataTable.Rows[index]);
+                    return new TrangThietBi(DataView[index].Row);
                 }
             }
         }

@@ -73,13 +73,13 @@ namespace Lists
         public DateTime? Deadline
         {
             get { if (_DataRow["Deadline"] is DateTime) return (DateTime?)_DataRow["Deadline"]; else return null; }
-            set { _DataRow["Deadline"] = value; }
+            set { _DataRow["Deadline"] = (object)value ?? DBNull.Value; }
         }
 
         public DateTime? NgayHoanThanh
         {
             get { if (_DataRow["NgayHoanThanh"] is DateTime) return (DateTime?)_DataRow["NgayHoanThanh"]; else return null; }
-            set { _DataRow["NgayHoanThanh"] = value; }
+            set { _DataRow["NgayHoanThanh"] = (object)value ?? DBNull.Value; }
         }
 
         public string LogUpdate
@@ -125,7 +125,7 @@ namespace Lists
             get
             {
                 if ((0 <= index) && (index < Count))
-                    return new SuKienFinalSetupRestorePoint(DataTable.Rows[index]);
+                    return new SuKienFinalSetupRestorePoint(DataView[index].Row);
                 else
                     return null;
             }

@@ -16,13 +16,12 @@ namespace Lists
         {
             get
             {
-                // Date getters return null for DBNull; setters write the nullable value itself
-                // into the row.
+                // Date getters return null for DBNull; setters store null as DBNull.
                 if (this._DataRow["Ngay"] is DateTime) return (DateTime?)this._DataRow["Ngay"]; else return null;
             }
             set
             {
-                this._DataRow["Ngay"] = value;
+                this._DataRow["Ngay"] = (object)value ?? DBNull.Value;
             }
         }
         public string HoTen
@@ -120,7 +119,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["DangKyNgayDen"] = value;
+                this._DataRow["DangKyNgayDen"] = (object)value ?? DBNull.Value;
             }
         }
         public string MucDichKham
@@ -153,7 +152,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["NgayDen"] = value;
+                this._DataRow["NgayDen"] = (object)value ?? DBNull.Value;
             }
         }
         public DateTime? LastUpdated
@@ -164,7 +163,7 @@ namespace Lists
             }
             set
             {
-                this._DataRow["LastUpdated"] = value;
+                this._DataRow["LastUpdated"] = (object)value ?? DBNull.Value;
             }
         }
         #endregion ****************************************
@@ -213,10 +212,9 @@ namespace Lists
         {
             get
             {
-                // Indexes DataTable.Rows, not the sorted view.
-                if ((0 <= index) && (index <= this.Count))
+                if ((0 <= index) && (index < this.Count))
                 {
-                    return new NhatKyTuVan(this.DataTable.Rows[index]);
+                    return new NhatKyTuVan(this.DataView[index].Row);
                 }
                 else
                 {

@@ -577,8 +577,9 @@ namespace Lists
 				try
 				{
 					// Rollback may fail if the connection has already dropped. That failure is
-					// only traced, so the original SQL error is still the one thrown.
-					trans.Rollback();
+					// only traced, so the original SQL error is still the one thrown. If Open or
+					// BeginTransaction failed, trans is still null and there is nothing to roll back.
+					if (trans != null) trans.Rollback();
 				}
 				catch (SqlException exRollback)
 				{

@@ -214,33 +214,30 @@ namespace Tests
         [Fact]
         public void LeftClickOnAHomeTileOpensOneScreen()
         {
-            Program.UseStandIn();
-            LocalSettings.HeThong.AutoLogin = false;
-            User.CurUser = null;
-            main = new FrmVelletixDoanh();
-            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            try
+            Assert.Equal(1, ScreensOpenedBy<MuaHang.FrmEditHoaDonMuaHang>(() =>
             {
-                main.Show();
-                LogIn();
                 Button tile = Ui.Find<Button>(main, "btnMuaHang");
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
                 tile.PerformClick();
-                Application.DoEvents();
-                Assert.Equal(1, Application.OpenForms.Cast<Form>().Count(f => !before.Contains(f) && f is MuaHang.FrmEditHoaDonMuaHang));
-            }
-            finally
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f != main).ToList())
-                    Ui.Answer(() => { f.Close(); f.Dispose(); }, DialogResult.No);
-                main.Dispose();
-            }
+            }));
         }
 
         // Clicking the warehouse catalog's ribbon item again while its screen is open brings that screen forward: one copy.
         [Fact]
         public void RibbonItemClickedAgainReusesItsOpenScreen()
+        {
+            Assert.Equal(1, ScreensOpenedBy<ListForms.FrmDanhMucKho>(() =>
+            {
+                BarItem item = main.Controls.OfType<RibbonControl>().Single().Items.Cast<BarItem>().First(i => "FrmDanhMucKho".Equals(i.Tag));
+                item.PerformClick();
+                Application.DoEvents();
+                item.PerformClick();
+            }));
+        }
+
+        /// <summary>How many screens of type T the action opens in a freshly logged-in main window; closes them all after.</summary>
+        int ScreensOpenedBy<T>(Action act) where T : Form
         {
             Program.UseStandIn();
             LocalSettings.HeThong.AutoLogin = false;
@@ -251,12 +248,9 @@ namespace Tests
             {
                 main.Show();
                 LogIn();
-                BarItem item = main.Controls.OfType<RibbonControl>().Single().Items.Cast<BarItem>().First(i => "FrmDanhMucKho".Equals(i.Tag));
-                item.PerformClick();
+                act();
                 Application.DoEvents();
-                item.PerformClick();
-                Application.DoEvents();
-                Assert.Equal(1, Application.OpenForms.Cast<Form>().Count(f => !before.Contains(f) && f is ListForms.FrmDanhMucKho));
+                return Application.OpenForms.Cast<Form>().Count(f => !before.Contains(f) && f is T);
             }
             finally
             {

@@ -86,7 +86,7 @@ namespace Lists
             get
             {
                 if ((0 <= index) && (index < Count))
-                    return new CongViec(DataTable.Rows[index]);
+                    return new CongViec(DataView[index].Row);
                 else
                     return null;
             }

@@ -65,10 +65,9 @@ namespace Lists
 		{
 			get
 			{
-				// Reads DataTable.Rows directly, so order and count here ignore the DataView's
-				// sort and filter; out of range gives null.
+				// Reads the DataView, so it follows its sort and filter; out of range gives null.
 				if (0<=index && index <Count)
-					return new KhoanMucHoSoKhamBenh(DataTable.Rows[index]);
+					return new KhoanMucHoSoKhamBenh(DataView[index].Row);
 				else
 					return null;
 			}

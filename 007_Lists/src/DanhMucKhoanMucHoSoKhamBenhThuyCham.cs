@@ -63,8 +63,7 @@ namespace Lists
 
 		/// <summary>
 		/// Returns null rather than throwing when the index is negative or not below Count. The row
-		/// comes from DataTable.Rows, so it follows table order rather than the sorted or filtered
-		/// view.
+		/// comes from the view, so it follows its sort and filter.
 		/// </summary>
 		public KhoanMucHoSoKhamBenhThuyCham this[int index]
 		{
@@ -73,7 +72,7 @@ namespace Lists
                 if ((index >= 0) && (index < this.Count))
                 {
                     // Trả về kết quả
-                    return new KhoanMucHoSoKhamBenhThuyCham(DataTable.Rows[index]);
+                    return new KhoanMucHoSoKhamBenhThuyCham(DataView[index].Row);
                 }
                 else
                 {

@@ -41,7 +41,7 @@ namespace Lists
             get
             {
                 if ((0 <= index) && (index < Count))
-                    return new NhanSu(DataTable.Rows[index]);
+                    return new NhanSu(DataView[index].Row);
                 else
                     return null;
             }

@@ -111,7 +111,7 @@ namespace Lists
                 // An out-of-range index returns null instead of throwing.
                 if ((0 <= index) && (index < Count))
                 {
-                    return new SuKienTrangThietBi(DataTable.Rows[index]);
+                    return new SuKienTrangThietBi(DataView[index].Row);
                 }
                 else
                 {

@@ -92,7 +92,7 @@ namespace Lists
         }
 
         /// <summary>
-        /// Returns null outside 0 to Count - 1. Reads table order, not the view.
+        /// Returns null outside 0 to Count - 1. Reads the view, like enumeration.
         /// </summary>
         public TieuDeDonThuoc this[int index]
         {
@@ -101,7 +101,7 @@ namespace Lists
                 if ((index >= 0) && (index < this.Count))
                 {
                     // Trả về kết quả
-                    return new TieuDeDonThuoc(DataTable.Rows[index]);
+                    return new TieuDeDonThuoc(DataView[index].Row);
                 }
                 else
                 {

@@ -181,7 +181,7 @@ namespace Lists
                 if ((0 <= index) && (index < Count))
                 {
 
-                    return new KhoanMucHoSoKhamBenhTheLieuTrinh(DataTable.Rows[index]);
+                    return new KhoanMucHoSoKhamBenhTheLieuTrinh(DataView[index].Row);
                 }
                 else
                 {

@@ -169,7 +169,7 @@ namespace Lists
                 if ((0 <= index) && (index < Count))
                 {
 
-                    return new KhoanMucHoSoKhamBenhTuVan(DataTable.Rows[index]);
+                    return new KhoanMucHoSoKhamBenhTuVan(DataView[index].Row);
                 }
                 else
                 {

@@ -57,9 +57,7 @@ namespace KhuyenMai
             {
                 if (index >= 0 && index < Count)
                 {
-                    // Indexes DataTable.Rows, not the DataView, so on a filtered list the index
-                    // ignores the filter.
-                    return new ChiTietKhuyenMaiTheoThoiGian(DataTable.Rows[index]);
+                    return new ChiTietKhuyenMaiTheoThoiGian(DataView[index].Row);
                 }
                 else
                 {

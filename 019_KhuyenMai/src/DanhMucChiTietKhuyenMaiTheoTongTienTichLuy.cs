@@ -112,9 +112,7 @@ namespace KhuyenMai
                 // An out-of-range index returns null instead of throwing.
                 if (0 <= index && index < Count)
                 {
-                    // Indexes the underlying table, not the sorted or filtered view, so this order
-                    // can differ from enumeration order.
-                    return new ChiTietKhuyenMaiTheoTongTienTichLuy(DataTable.Rows[index]);
+                    return new ChiTietKhuyenMaiTheoTongTienTichLuy(DataView[index].Row);
                 }
                 else
                 {

@@ -103,8 +103,7 @@ namespace KhuyenMai
             {
                 if (0 <= index && index < Count)
                 {
-                    // Indexes the table rows, which can differ from the view's order.
-                    return new ChuongTrinhKhuyenMai(DataTable.Rows[index]);
+                    return new ChuongTrinhKhuyenMai(DataView[index].Row);
                 }
                 else
                 {

@@ -284,7 +284,7 @@ namespace KhuyenMai
                 // An index outside 0 to Count - 1 gives null instead of throwing.
                 if (0 <= index && index < this.Count)
                 {
-                    return new DoiTuongKhuyenMai(DataTable.Rows[index]);
+                    return new DoiTuongKhuyenMai(DataView[index].Row);
                 }
                 else
                     return null;

@@ -192,23 +192,6 @@ namespace Portal1.PhanHe
 			//Kiểm tra để đảm bảo cấu hình đúng
 			if (CauHinhOK())
 			{
-                if (MessageBox.Show("Kết nối thành công đến cơ sở dữ liệu.\n" +
-					"Phần mềm cần khởi động lại để kết nối với thông số vừa thay đổi\n" +
-					".Bạn có muốn khởi động lại không?", "Cảnh báo", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
-					MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
-				{
-					//Set value
-					LocalSettings.HeThong.DB_Name = cmbTenCSDL.Text.Trim();
-					LocalSettings.HeThong.DB_PASS = tbxDBPassword.Text;
-					LocalSettings.HeThong.DB_UID = tbxDBUserName.Text.Trim();
-					LocalSettings.HeThong.DB_Server = tbxSQLServer.Text.Trim();
-					LocalSettings.HeThong.DB_ConnectionString = txtConnString.Text;
-					LocalSettings.HeThong.Save2File();
-					//Restart the applicatiion
-					Application.Restart();
-					grpThongSo.Visible = false;
-					return;
-				}
 				//Set value
 				LocalSettings.HeThong.DB_Name = cmbTenCSDL.Text.Trim();
 				LocalSettings.HeThong.DB_PASS = tbxDBPassword.Text;
@@ -216,6 +199,15 @@ namespace Portal1.PhanHe
 				LocalSettings.HeThong.DB_Server = tbxSQLServer.Text.Trim();
 				LocalSettings.HeThong.DB_ConnectionString = txtConnString.Text;
 				LocalSettings.HeThong.Save2File();
+                if (MessageBox.Show("Kết nối thành công đến cơ sở dữ liệu.\n" +
+					"Phần mềm cần khởi động lại để kết nối với thông số vừa thay đổi\n" +
+					".Bạn có muốn khởi động lại không?", "Cảnh báo", MessageBoxButtons.YesNo, MessageBoxIcon.Warning,
+					MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+				{
+					//Restart the applicatiion
+					Application.Restart();
+					grpThongSo.Visible = false;
+				}
 			}
             else
                 MessageBox.Show("Không thể tạo kết nối tới cơ sở dữ liệu. Bạn hãy xem lại những thông tin hệ thống.");

@@ -147,8 +147,16 @@ namespace GeneralLibs
                     // Closing stock is written one row lower than the receipt and issue totals, in
                     // G at endRow + 2; the template layout must match.
                     string celltotal3 = string.Format("G{0}", endRow + 2);
-                    worksheet.Cells[celltotal1].Formula = string.Format("=SUM(E7:E{0})", endRow);
-                    worksheet.Cells[celltotal2].Formula = string.Format("=SUM(F7:F{0})", endRow);
+                    if (endRow >= 7)
+                    {
+                        worksheet.Cells[celltotal1].Formula = string.Format("=SUM(E7:E{0})", endRow);
+                        worksheet.Cells[celltotal2].Formula = string.Format("=SUM(F7:F{0})", endRow);
+                    }
+                    else
+                    {
+                        worksheet.Cells[celltotal1].Value = 0m;
+                        worksheet.Cells[celltotal2].Value = 0m;
+                    }
                     worksheet.Cells[celltotal3].Value = tongTonCuoi;
 
                     xlPackage.Save();

@@ -188,7 +188,7 @@ namespace GeneralLibs
 						{
 							// xử lý null để update cho phù hợp
 							if (rowView["TenHienThi"] is System.DBNull)
-								rowView["TenHienThi"] = (string)rowView["Ten"];
+								rowView["TenHienThi"] = rowView["Column Name"];
 							if (rowView["TenHienThi"] is System.DBNull)
 								rowView["TenHienThi"] = "";
 							if (rowView["DoRong"] is System.DBNull)
@@ -238,9 +238,10 @@ namespace GeneralLibs
 					}
 					catch (Exception ex)
 					{
-					    // Errors inside the save loop are only traced, so the caller cannot tell
-					    // that the update or reload failed, and some rows may already be written.
+					    // Errors inside the save loop are traced and passed on to the caller;
+					    // some rows may already be written.
 					    Trace.WriteLine(ex.ToString());
+					    throw;
 					}
 					finally
 					{

@@ -143,7 +143,9 @@ namespace GeneralLibs
             {
                 // Loads only when the cache is empty; once rows exist, database changes made
                 // elsewhere do not show until a reload.
-                if (_DataTable == null || _DataTable.Rows.Count == 0)
+                if (_DataTable == null || !_DataTable.Columns.Contains("LoaiChungTuID"))
+                    _DataTable = new DataTable();
+                if (_DataTable.Rows.Count == 0)
                     LoadFromDB();
 
                 DataView dv = new DataView(_DataTable);
@@ -253,6 +255,7 @@ namespace GeneralLibs
                     catch (Exception ex1)
                     {
                         Trace.WriteLine(ex1.ToString());
+                        throw;
                     }
                     finally
                     {

@@ -151,10 +151,9 @@ namespace GeneralLibs
                 theDialog.Filter = "Excel Files|*.xls;*.xlsx";
                 if (theDialog.ShowDialog() == DialogResult.OK)
                 {
-                    dt = ImportExcel_ToDataTable(theDialog.FileName,addSTT);
+                    dt = ImportExcel_ToDataTable(theDialog.FileName, false);
                 }
-                // When the file path was picked here, the numbering is added once more on top of
-                // what the inner loader added, so the result carries two numbering passes.
+                // The numbering is added here, once, after the inner loader has read the file.
                 if (addSTT)
                     dt = ExportToExcel.AddSTT(dt, false);
                 return dt;
@@ -181,8 +180,8 @@ namespace GeneralLibs
                 {
                 }
                 string ext = System.IO.Path.GetExtension(path);
-                dt = ImportExcel_ToDataTable(path, addSTT);
-                // The inner loader has already added numbering for addSTT, and this adds it again.
+                dt = ImportExcel_ToDataTable(path, false);
+                // The inner loader adds no numbering here; it is added once below for addSTT.
                 if (addSTT)
                     dt = ExportToExcel.AddSTT(dt, false);
                 return dt;

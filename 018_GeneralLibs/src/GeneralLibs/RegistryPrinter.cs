@@ -52,10 +52,11 @@ namespace GeneralLibs
 				String keyName="Software\\Microsoft\\Windows NT\\CurrentVersion\\PrinterPorts";
 				Microsoft.Win32.RegistryKey key=Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyName,true);
 				// The new entry is written before the old one is deleted, so the data survives if
-				// the delete fails. Renaming to the same name writes and then deletes that one
-				// entry.
+				// the delete fails. Renaming to the same name rewrites that one entry and keeps
+				// it.
 				key.SetValue(value,this.Value);
-				key.DeleteValue(name);
+				if (!string.Equals(value,name,StringComparison.OrdinalIgnoreCase))
+					key.DeleteValue(name);
 				this.name=value;
 
 				key.Close();

@@ -128,8 +128,9 @@ namespace KhuyenMai
             // The WHERE clause uses separate Khoa parameters because the key columns also appear
             // in SET under their own names.
             cmd.CommandText = String.Format("UPDATE ChiTietKhuyenMaiTheoThoiGianNhomHang SET {0} WHERE ChuongTrinhKhuyenMaiID = @KhoaChuongTrinhKhuyenMaiID AND NhomVatTuHangHoaID = @KhoaNhomVatTuHangHoaID", tmpStr);
-            cmd.Parameters.AddWithValue("KhoaChuongTrinhKhuyenMaiID", DataRow["ChuongTrinhKhuyenMaiID"]);
-            cmd.Parameters.AddWithValue("KhoaNhomVatTuHangHoaID", DataRow["NhomVatTuHangHoaID"]);
+            System.Data.DataRowVersion khoaVersion = DataRow.HasVersion(System.Data.DataRowVersion.Original) ? System.Data.DataRowVersion.Original : System.Data.DataRowVersion.Current;
+            cmd.Parameters.AddWithValue("KhoaChuongTrinhKhuyenMaiID", DataRow["ChuongTrinhKhuyenMaiID", khoaVersion]);
+            cmd.Parameters.AddWithValue("KhoaNhomVatTuHangHoaID", DataRow["NhomVatTuHangHoaID", khoaVersion]);
             cmd.ExecuteNonQuery();
         }
 
@@ -193,12 +194,6 @@ namespace KhuyenMai
                 {
                     throw new Exception(ex.Message);
                 }
-            }
-            finally
-            {
-                // The caller's connection is closed here in every case, so a later call on the
-                // same command must reopen it.
-                cmd.Connection.Close();
             }
         }
 

@@ -124,14 +124,22 @@ namespace KhuyenMai
             // A DBNull discount makes this cast throw before the UPDATE is run.
             decimal ct = (decimal)DataRow["ChietKhauKhuyenMai"];
             if (setValues.EndsWith(", ")) setValues = setValues.Substring(0, setValues.Length - 2);
-            // The WHERE clause matches on the current values of the key columns, so changing
-            // TongTienTu or TongTienDen in memory updates no row unless that row already has the
-            // new values.
+            // The WHERE clause matches on the original values of the key columns when the row has
+            // them, so key columns changed in memory still find the stored row.
+            cmd.Parameters.AddWithValue("Goc_ChuongTrinhKhuyenMaiID", GiaTriGoc("ChuongTrinhKhuyenMaiID"));
+            cmd.Parameters.AddWithValue("Goc_TongTienTu", GiaTriGoc("TongTienTu"));
+            cmd.Parameters.AddWithValue("Goc_TongTienDen", GiaTriGoc("TongTienDen"));
             cmd.CommandText = string.Format(
-                "UPDATE ChiTietKhuyenMaiTheoTongTienTichLuy SET {0} WHERE ChuongTrinhKhuyenMaiID = @ChuongTrinhKhuyenMaiID AND TongTienTu = @TongTienTu AND TongTienDen = @TongTienDen",
+                "UPDATE ChiTietKhuyenMaiTheoTongTienTichLuy SET {0} WHERE ChuongTrinhKhuyenMaiID = @Goc_ChuongTrinhKhuyenMaiID AND TongTienTu = @Goc_TongTienTu AND TongTienDen = @Goc_TongTienDen",
                 setValues);
             // An UPDATE that matches no row still completes without error.
             cmd.ExecuteNonQuery();
+        }
+        private object GiaTriGoc(string colName)
+        {
+            return DataRow.HasVersion(DataRowVersion.Original)
+                ? DataRow[colName, DataRowVersion.Original]
+                : DataRow[colName];
         }
 
         //--------------------------------
@@ -171,7 +179,7 @@ namespace KhuyenMai
             }
         }
         /// <summary>
-        /// Closes the caller's connection in finally, so this overload cannot be followed by more
+        /// The caller owns the connection and closes it, so this overload can be followed by more
         /// commands on the same connection or used inside a longer transaction.
         /// </summary>
         public override void DeleteFromDB(SqlCommand cmd)
@@ -195,10 +203,6 @@ namespace KhuyenMai
             {
                 if (ex is CustomException) throw ex;
                 throw new Exception(ex.Message);
-            }
-            finally
-            {
-                cmd.Connection.Close();
             }
         }
         #endregion

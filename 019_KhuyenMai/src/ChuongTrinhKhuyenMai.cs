@@ -171,12 +171,9 @@ namespace KhuyenMai
             _DanhSachChuongTrinhKhuyenMai = KhuyenMai.DanhSachChuongTrinhKhuyenMai.Instance;
             if (_DanhSachChuongTrinhKhuyenMai.DataTable.Rows.IndexOf(_DataRow) < 0)
             {
-                // This sets the RowFilter of the table's shared default view, so any other view
-                // bound to it is filtered by this program's type afterwards.
-                _DataRow.Table.DefaultView.RowFilter = string.Format("KieuKhuyenMai = {0}",_DataRow["KieuKhuyenMai"]);
-                // ToTable copies the filtered rows, so the list holds a snapshot of programs of
-                // the same type and does not follow later table changes.
-                _DanhSachChuongTrinhKhuyenMai.DataTable = _DataRow.Table.DefaultView.ToTable();
+                // Copies the new row into the shared list's table, keeping every program already
+                // in it.
+                _DanhSachChuongTrinhKhuyenMai.DataTable.ImportRow(_DataRow);
             }
         }
         #endregion

@@ -35,9 +35,9 @@ namespace KhuyenMai
         {
             InitializeComponent();
 
-            // This checks the field, which is still Guid.Empty here, not the argument, so this
-            // constructor always takes the ADDNEW branch with a new ID.
-            if (_ChuongTrinhKhuyenMaiID != Guid.Empty)
+            // A non-empty argument opens that program for editing; otherwise a new program
+            // with a new ID is started.
+            if (chuongTrinhKhuyenMaiID != Guid.Empty)
             {
                 _ChuongTrinhKhuyenMaiID = chuongTrinhKhuyenMaiID;
                 _ChuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
@@ -963,6 +963,7 @@ namespace KhuyenMai
                         btnExportToExcel.Enabled = false;
                         btnReadFromExcelFile.Enabled = true;
                         chkChooseAll.Enabled = true;
+                        nmrChietKhauNew.Enabled = true;
 
                         txtMa.Properties.ReadOnly = false;
                         ngayBatDau.Properties.ReadOnly = false;
@@ -992,7 +993,7 @@ namespace KhuyenMai
 
                         gridViewHangHoaKhuyenMai.OptionsBehavior.Editable = false;
                         gridViewKhachHangThamGia.OptionsBehavior.Editable = false;
-                        // The flat-discount box is disabled here and never re-enabled in the EDIT
+                        // The flat-discount box is disabled here and re-enabled in the EDIT
                         // or ADDNEW branch.
                         nmrChietKhauNew.Enabled = false;
                        break;
@@ -1342,10 +1343,9 @@ namespace KhuyenMai
                     ChuongTrinhKhuyenMai chuongTrinhKhuyenMai = (ChuongTrinhKhuyenMai)obj;
                     if (chuongTrinhKhuyenMai.ID != _ChuongTrinhKhuyenMaiID)
                     {
-                        // Rejects a start or end that falls inside another program's period. A new
-                        // range that fully encloses another program passes this check.
-                        if (chuongTrinhKhuyenMai.NgayBatDau <= ngayBatDau.DateTime && ngayBatDau.DateTime <= chuongTrinhKhuyenMai.NgayKetThuc ||
-                            chuongTrinhKhuyenMai.NgayBatDau <= ngayKetthuc.DateTime && ngayKetthuc.DateTime <= chuongTrinhKhuyenMai.NgayKetThuc)
+                        // Rejects a period that overlaps another program's period, including a
+                        // new range that fully encloses another program.
+                        if (chuongTrinhKhuyenMai.NgayBatDau <= ngayKetthuc.DateTime && ngayBatDau.DateTime <= chuongTrinhKhuyenMai.NgayKetThuc)
                         {
                             throw new CustomException(string.Format("Đã tồn tại chương trình khuyến mại: {0} có khoảng thời gian này. Hãy xem lại ngày giờ chương trình khuyến mại.", chuongTrinhKhuyenMai.Ma),
                                 ExceptionType.GeneralUserError);
@@ -1475,9 +1475,9 @@ namespace KhuyenMai
                             if (!(bool)row["ThamGiaKhuyenMai"])
                             {
                                 DoiTuongKhuyenMai doiTuongKhuyenMai = doiTuongKhuyenMaiThanhVien;
-                                // DeleteFromDB is called without the transaction command, so this
-                                // delete is not part of the rollback below.
-                                doiTuongKhuyenMai.DeleteFromDB();
+                                // DeleteFromDB is called with the transaction command, so this
+                                // delete is part of the rollback below.
+                                doiTuongKhuyenMai.DeleteFromDB(cmd);
                             }
 
                         }
@@ -1487,7 +1487,7 @@ namespace KhuyenMai
                 int j = 0;
                 foreach (DataRow row in dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.Rows)
                 {
-                    if (row["ChietKhauKhuyenMai"] is decimal && (decimal)row["GiaBanKhuyenMai"] is decimal
+                    if (row["ChietKhauKhuyenMai"] is decimal && row["GiaBanKhuyenMai"] is decimal
                     && row.RowState != DataRowState.Unchanged)
                     {
                         ChiTietKhuyenMaiTheoThoiGian ctkmtg = 
@@ -1515,7 +1515,7 @@ namespace KhuyenMai
                             if ((decimal)row["ChietKhauKhuyenMai"] == 0 &&
                                 (decimal)row["GiaBanKhuyenMai"] == 0)
                             {
-                                chiTietKhuyenMai.DeleteFromDB();
+                                chiTietKhuyenMai.DeleteFromDB(cmd);
                             }
                             else
                             {
@@ -1846,6 +1846,12 @@ namespace KhuyenMai
 
                 // Choosing a group replaces the item list with that group and all its subgroups,
                 // active items only, and discards unsaved edits in the list.
+                Dictionary<Guid, decimal> tyLeLaiDuTinh = new Dictionary<Guid, decimal>();
+                foreach (DataRow r in DanhMucVatTuHangHoa.GetHangHoaDangSuDungVaTyLeLaiDuTinh().Rows)
+                {
+                    if (r["VatTuHangHoaID"] is Guid && r["TyLeLaiDuTinh"] is decimal)
+                        tyLeLaiDuTinh[(Guid)r["VatTuHangHoaID"]] = (decimal)r["TyLeLaiDuTinh"];
+                }
                 dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.Clear();
                 foreach (VatTuHangHoa hhdv in dmVatTu)
                 {
@@ -1859,6 +1865,8 @@ namespace KhuyenMai
                             ctkm["MaHangHoa"] = hhdv.Ma;
                             ctkm["TenHangHoa"] = hhdv.Ten;
                             ctkm["GiaBia"] = hhdv.GiaBia;
+                            if (tyLeLaiDuTinh.ContainsKey(hhdv.ID))
+                                ctkm["TyLeLaiDuTinh"] = tyLeLaiDuTinh[hhdv.ID];
 
                             ChiTietKhuyenMaiTheoThoiGian ctkmHave = DanhMucChiTietKhuyenMaiTheoThoiGian.Instance.GetByIDs(_ChuongTrinhKhuyenMaiID, hhdv.ID);
                             if (ctkmHave != null)
@@ -1893,7 +1901,6 @@ namespace KhuyenMai
 
                 // The rebuilt rows are marked Unchanged, so only later edits are saved.
                 dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.AcceptChanges();
-                dsKhuyenMai.DoiTuongKhuyenMai.AcceptChanges();
                 dsKhuyenMai.ChuongTrinhKhuyenMai.AcceptChanges();
                 gridControlHangHoaKhuyenMai.DataSource = dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian;
 

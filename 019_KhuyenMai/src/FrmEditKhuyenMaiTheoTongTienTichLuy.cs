@@ -625,7 +625,7 @@ namespace KhuyenMai
             InitializeComponent();
             // This branch opens the form in EDIT mode on a stored program; the other branch
             // prepares a new program.
-            if (_ChuongTrinhKhuyenMaiID != Guid.Empty)
+            if (chuongTrinhKhuyenMaiID != Guid.Empty)
             {
                 _ChuongTrinhKhuyenMaiID = chuongTrinhKhuyenMaiID;
                 _ChuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
@@ -931,10 +931,10 @@ namespace KhuyenMai
                 ChuongTrinhKhuyenMai ctkm = (ChuongTrinhKhuyenMai)o;
                 if (ctkm.ID != _ChuongTrinhKhuyenMaiID)
                 {
-                    // The program's start or end must not fall inside another program's window,
+                    // The program's window must not overlap another program's window,
                     // with both ends included. For example, if another program runs 1–10 and this
                     // one starts on the 10th, it is rejected.
-                    if ((ctkm.NgayBatDau <= ngayBatDau.DateTime && ngayBatDau.DateTime <= ctkm.NgayKetThuc) || (ctkm.NgayBatDau <= ngayKetthuc.DateTime && ngayKetthuc.DateTime <= ctkm.NgayKetThuc))
+                    if (ctkm.NgayBatDau <= ngayKetthuc.DateTime && ngayBatDau.DateTime <= ctkm.NgayKetThuc)
                     {
                         throw new CustomException(String.Format("Đã tồn tại chương trình khuyến mại: {0} có khoảng thời gian này. Hãy xem lại ngày giờ chương trình khuyến mại.", ctkm.Ma), ExceptionType.InvalidInputInfo);
                     }
@@ -1090,11 +1090,11 @@ namespace KhuyenMai
                         }
                         else if (doiTuong != null)
                         {
-                            // For an existing link, unticking removes it. Leaving it ticked keeps
-                            // the stored row as it is.
+                            // For an existing link, unticking removes it, inside the transaction.
+                            // Leaving it ticked keeps the stored row as it is.
                             if (!(Boolean)row["ThamGiaKhuyenMai"])
                             {
-                                doiTuong.DeleteFromDB();
+                                doiTuong.DeleteFromDB(cmd);
                             }
                         }
                     }
@@ -1337,17 +1337,18 @@ namespace KhuyenMai
                                 #endregion
 
                                 // A usable row needs all three values greater than 0 and a
-                                // discount under 100. Both branches put the row into the table
-                                // that is offered for export at the end.
+                                // discount under 100. A usable row goes into the range grid; any
+                                // other row goes into the table that is offered for export at the end.
                                 if (tonggiatridagiam > 0 && tonggiatricansau > 0 && tiengiam > 0 && tiengiam < 100)
                                 {
-                                    DataRow row1 = table.NewRow();
+                                    DataRow row1 = dsKhuyenMai.ChiTietKhuyenMaiTheoTongTienTichLuy.NewRow();
 
-                                    row1["Tổng tiền từ"] = tonggiatridagiam;
-                                    row1["Tổng tiền đến"] = tonggiatricansau;
-                                    row1["Chiết khấu khuyến mại"] = tiengiam;
+                                    row1["ChuongTrinhKhuyenMaiID"] = _ChuongTrinhKhuyenMaiID;
+                                    row1["TongTienTu"] = tonggiatridagiam;
+                                    row1["TongTienDen"] = tonggiatricansau;
+                                    row1["ChietKhauKhuyenMai"] = tiengiam;
 
-                                    table.Rows.Add(row1);
+                                    dsKhuyenMai.ChiTietKhuyenMaiTheoTongTienTichLuy.Rows.Add(row1);
                                 }
                                 else
                                 {
@@ -1374,6 +1375,8 @@ namespace KhuyenMai
                         }
                         FrmProgressBar.FinishShowProgress();
                     }
+                    workbook.Close(false, Type.Missing, Type.Missing);
+                    ex.Quit();
                 }
 
             }

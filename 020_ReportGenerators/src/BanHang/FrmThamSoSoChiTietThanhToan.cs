@@ -110,10 +110,12 @@ namespace ReportGenerators.BanHang
                 adapter = new SqlDataAdapter(cmd);
                 adapter.Fill(ds, "ChiTietSoThanhToan");
                 
-                // With no header row there is nothing to report and _Report keeps whatever it held
-                // before.
+                // With no header row there is nothing to report, so any earlier report is dropped.
                 if (ds.Tables["ChiTietSoThanhToan"].Rows.Count <= 0)
+                {
+                    this._Report = null;
                     return;
+                }
                 // For a custom period the label is rebuilt from the picked dates, with no zero
                 // padding, e.g. 5/3/2024 to 31/3/2024.
                 if ((string)ds.Tables["ChiTietSoThanhToan"].Rows[0]["KhoangThoiGian"] == "Tùy chọn")

@@ -238,27 +238,27 @@ namespace ReportGenerators.BanHang
 
                 // Each sales invoice A is joined to the documents whose ChungTuGocID points back
                 // to it, and the goods lines come from those documents. Both date bounds are
-                // strict, so a record stamped exactly at the period start or end is left out.
+                // inclusive, so a record stamped exactly at the period start or end is counted.
                 if (objKhachHang == null)
-                    objSelectCommand.CommandText = string.Format("SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal) TongSoLuong, CAST(SUM(B.Value7) AS decimal) AS TongGiaTri, " +
-                                                                "E.GiaBia, CAST(AVG(B.Value8) AS decimal) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal) AS GiaThanhToanTB " +
+                    objSelectCommand.CommandText = string.Format("SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal(38,10)) TongSoLuong, CAST(SUM(B.Value7) AS decimal(38,10)) AS TongGiaTri, " +
+                                                                "E.GiaBia, CAST(AVG(B.Value8) AS decimal(38,10)) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal(38,10)) AS GiaThanhToanTB " +
                                                                 "FROM ChungTu A INNER JOIN ChungTu CT ON A.ChungTuID = CT.ChungTuGocID INNER JOIN KhoanMucChungTu B ON CT.ChungTuID = B.ChungTuID " +
                                                                 "INNER JOIN DoiTuongNghiepVu D ON A.DoiTuongNghiepVu1ID =D.ID " +
                                                                 "INNER JOIN VatTuHangHoa E ON B.VatTuHangHoa1ID = E.ID " +
                                                                 "WHERE A.LoaiChungTuID IN (SELECT ID FROM LoaiChungTu WHERE MA = 'HoaDonBanHang')" +
-                                                                "AND {0} < A.Ngay AND A.Ngay < {1} " +
+                                                                "AND {0} <= A.Ngay AND A.Ngay <= {1} " +
                                                                 "GROUP BY B.VatTuHangHoa1ID,A.DoiTuongNghiepVu1ID, E.Ma, D.Ten,E.Ten, E.GiaBia " +
                                                                 "HAVING SUM(B.Value1)>0",
                     new NullableDate(_KyBaoCao.ThoiDiemDau), new NullableDate(_KyBaoCao.ThoiDiemCuoi));
                 else
                 {
-                    objSelectCommand.CommandText = string.Format("SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal) TongSoLuong, CAST(SUM(B.Value7) AS decimal) AS TongGiaTri, " +
-                                                                "E.GiaBia, CAST(AVG(B.Value8) AS decimal) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal) AS GiaThanhToanTB " +
+                    objSelectCommand.CommandText = string.Format("SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal(38,10)) TongSoLuong, CAST(SUM(B.Value7) AS decimal(38,10)) AS TongGiaTri, " +
+                                                                "E.GiaBia, CAST(AVG(B.Value8) AS decimal(38,10)) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal(38,10)) AS GiaThanhToanTB " +
                                                                 "FROM ChungTu A INNER JOIN ChungTu CT ON A.ChungTuID = CT.ChungTuGocID INNER JOIN KhoanMucChungTu B ON CT.ChungTuID = B.ChungTuID " +
                                                                 "INNER JOIN DoiTuongNghiepVu D ON A.DoiTuongNghiepVu1ID =D.ID " +
                                                                 "INNER JOIN VatTuHangHoa E ON B.VatTuHangHoa1ID = E.ID " +
                                                                 "WHERE A.LoaiChungTuID IN (SELECT ID FROM LoaiChungTu WHERE MA = 'HoaDonBanHang')" +
-                                                                "AND A.DoiTuongNghiepVu1ID = @DoiTuongNghiepVuID  AND {0} < A.Ngay AND A.Ngay < {1} " +
+                                                                "AND A.DoiTuongNghiepVu1ID = @DoiTuongNghiepVuID  AND {0} <= A.Ngay AND A.Ngay <= {1} " +
                                                                 "GROUP BY B.VatTuHangHoa1ID,A.DoiTuongNghiepVu1ID, E.Ma, D.Ten,E.Ten, E.GiaBia " +
                                                                 "HAVING SUM(B.Value1)>0",
                         new NullableDate(_KyBaoCao.ThoiDiemDau), new NullableDate(_KyBaoCao.ThoiDiemCuoi));

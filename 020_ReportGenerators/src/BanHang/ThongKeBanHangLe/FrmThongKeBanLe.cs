@@ -245,7 +245,7 @@ namespace ReportGenerators.BanHang.ThongKeBanHangLe
                                             // net price when the rate is stored as a fraction, not
                                             // a percentage.
                                             cmd.CommandText = @"
-	UPDATE KhoanMucChungTu SET Value4 = Value6 / (1 + @MucThue), Value5 = Value1 * Value4 
+	UPDATE KhoanMucChungTu SET Value4 = Value6 / (1 + @MucThue), Value5 = Value1 * (Value6 / (1 + @MucThue)) 
 	WHERE VatTuHangHoa1ID = @ID AND KhoanMucChungTuID IN 
 	( 
 		SELECT DISTINCT D.KhoanMucChungTuID    
@@ -544,10 +544,10 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
                 dsThongKeBanLe.DetailVELRIDEX.Clear();
                 // Copies only the data rows the grid currently shows, in its current sort and
                 // filter order, and skips group rows. The printed list therefore matches what is
-                // on screen, not the whole loaded table. The cast fails when no report has been
-                // loaded yet, because the design-time data source is a BindingSource, not a
-                // DataTable.
-                DataTable dt = (gridControlThongKeBanLe.DataSource as DataTable).Clone();
+                // on screen, not the whole loaded table. When no report has been loaded yet, the
+                // design-time data source is a BindingSource, so the form's own empty report
+                // table gives the columns instead.
+                DataTable dt = ((gridControlThongKeBanLe.DataSource as DataTable) ?? dsThongKeBanLe.Select_Detail_KhoanMucThongKeBanLe).Clone();
                 for (int i = 0; i < this.gridViewThongKeBanLe.RowCount; i++)
                     if (!this.gridViewThongKeBanLe.IsGroupRow(i) && this.gridViewThongKeBanLe.GetDataRow(i) != null)
                         dt.Rows.Add(this.gridViewThongKeBanLe.GetDataRow(i).ItemArray);
@@ -615,6 +615,7 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
                 {
                     this._DanhSachChungTu.LoadAllFromDB();
                 }
+                listChungTuID.Clear();
                 foreach (int rowHandle in gridViewThongKeBanLe.GetSelectedRows())
                 {
                     // Negative handles are group rows, which have no data row behind them.

@@ -343,8 +343,8 @@ ORDER BY Ngay, C.ThuTuKhoanMucTrongChungTu
             {
                 if (rdoGroupPhongBan.Checked)
                 {
-                    // Shows only rows whose doctor name is empty, for walk-in sales.
-                    gridViewThongKeBanLe.ActiveFilterString = "TenBacSy = ''";
+                    // Shows only rows whose doctor name is empty or missing, for walk-in sales.
+                    gridViewThongKeBanLe.ActiveFilterString = "[TenBacSy] = '' Or [TenBacSy] Is Null";
                 }
             }
             catch (Exception ex)

@@ -66,7 +66,7 @@ namespace ReportGenerators.BaoCaoTaiChinh
             // TaiKhoanIDs is a semicolon-separated list of ledger account codes whose balances
             // make up this line, as in "532;531;521" below.
             ct.TaiKhoanIDs = "511";
-            ct.caculateValues(fromDate, toDate);
+            ct.caculateValues(toDate, fromDate);
 
             dtCTMucI.Rows.Add(dtCTMucI.NewRow());
             dtCTMucI.Rows[i]["MucI_ID"] = ct.ID;

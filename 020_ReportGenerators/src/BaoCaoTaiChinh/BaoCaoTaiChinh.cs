@@ -187,7 +187,8 @@ namespace ReportGenerators.BaoCaoTaiChinh
                     SqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
                     {
-                        if ((bool)reader["HienThi"])
+                        // A null flag counts as not shown, so it does not stop the reading.
+                        if (reader["HienThi"] is bool && (bool)reader["HienThi"])
                         {
                             // Codes, parent codes, MaSo, note and formula are upper-cased. The
                             // parent-child match below is an exact string comparison, so this
@@ -201,6 +202,7 @@ namespace ReportGenerators.BaoCaoTaiChinh
                 }
                 catch
                 {
+                    throw;
                 }
                 finally
                 {
@@ -395,8 +397,8 @@ namespace ReportGenerators.BaoCaoTaiChinh
                     }
                 }
             }
-            // A failure in either query still returns a dataset. It then has the header row and
-            // whatever rows were read before the failure.
+            // A failure in the company-details query still returns a dataset with the header row.
+            // A failure while reading the line items is passed on to the caller.
             return ds;
         }
     }

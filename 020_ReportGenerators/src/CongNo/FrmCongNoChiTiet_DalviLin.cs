@@ -283,7 +283,7 @@ FROM LoaiChungTu LCT INNER JOIN ChungTu A ON LCT.ID = A.LoaiChungTuID
 	INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID  
 	INNER JOIN  KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID  
 	INNER JOIN VatTuHangHoa D ON C.VatTuHangHoa1ID = D.ID  
-	INNER JOIN NhomVatTuHangHoa E ON D.NhomVatTuHangHoaID = E.ID  
+	LEFT JOIN NhomVatTuHangHoa E ON D.NhomVatTuHangHoaID = E.ID  
 	INNER JOIN DoiTuongNghiepVu DTNV ON B.DoiTuongNghiepVu1ID = DTNV.ID  
 	INNER JOIN Kho ON B.Kho1ID = Kho.ID  
     LEFT JOIN PhuongThucThanhToanBanHang PTBH ON A.PhuongThucThanhToanMuaBanHangID = PTBH.ID 
@@ -370,7 +370,7 @@ FROM LoaiChungTu LCT INNER JOIN ChungTu A ON LCT.ID = A.LoaiChungTuID
 	INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID  
 	INNER JOIN  KhoanMucChungTu C ON B.ChungTuID = C.ChungTuID  
 	INNER JOIN VatTuHangHoa D ON C.VatTuHangHoa1ID = D.ID  
-	INNER JOIN NhomVatTuHangHoa E ON D.NhomVatTuHangHoaID = E.ID  
+	LEFT JOIN NhomVatTuHangHoa E ON D.NhomVatTuHangHoaID = E.ID  
 	INNER JOIN DoiTuongNghiepVu DTNV ON B.DoiTuongNghiepVu1ID = DTNV.ID  
 	INNER JOIN Kho ON B.Kho1ID = Kho.ID  
     LEFT JOIN PhuongThucThanhToanBanHang PTBH ON A.PhuongThucThanhToanMuaBanHangID = PTBH.ID 
@@ -553,6 +553,7 @@ ORDER BY A.Ngay, C.KhoanMucChungTuID
             DataRow dr;
             //
             int[] rowHandles = gridView.GetSelectedRows();
+            listChungTuID.Clear();
             foreach (int i in rowHandles)
             {
                 if (i < 0)

@@ -154,7 +154,7 @@ namespace ReportGenerators.CongNo
 				}
 
 				// Query chứng từ ghi sổ cho HĐ mua hàng / bán hàng
-				sqlCmd.CommandText = string.Format(@"SELECT ct.ChungTuID, ct.So AS So, ct.Ngay AS Ngay, ct.DienGiai AS DienGiai, ct.TenNguoiThucHien + ' - ' + ct.HoTenBenhNhan AS TenNguoiThucHien, 
+				sqlCmd.CommandText = string.Format(@"SELECT ct.ChungTuID, ct.So AS So, ct.Ngay AS Ngay, ct.DienGiai AS DienGiai, ISNULL(ct.TenNguoiThucHien, '') + ' - ' + ISNULL(ct.HoTenBenhNhan, '') AS TenNguoiThucHien, 
        ct.TaiKhoan1ID AS TaiKhoan1ID, ct.Value1 AS TienHang, ct.Value7 AS TienVAT, ct.SoTienNT AS SoTienNT 
 FROM ChungTu ct 
    INNER JOIN LoaiChungTu lct ON lct.ID = ct.LoaiChungTuID AND lct.Ma = @MaLoai 

@@ -1206,9 +1206,9 @@ WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5}
                 gridView.Columns["DichVuID"].OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
                 gridView.Columns["DichVuID"].UnGroup();
 
-                gridView.Columns["BenhNhanID"].SortOrder = DevExpress.Data.ColumnSortOrder.None;
-                gridView.Columns["BenhNhanID"].OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
-                gridView.Columns["BenhNhanID"].UnGroup();
+                gridView.Columns["MaBenhNhan"].SortOrder = DevExpress.Data.ColumnSortOrder.None;
+                gridView.Columns["MaBenhNhan"].OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
+                gridView.Columns["MaBenhNhan"].UnGroup();
 
                 gridView.GroupSummary.Clear();
                 gridView.GroupFooterShowMode = DevExpress.XtraGrid.Views.Grid.GroupFooterShowMode.Hidden;
@@ -1350,9 +1350,9 @@ WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5}
                     gridView.OptionsView.ShowGroupPanel = true;
                     gridView.OptionsCustomization.AllowGroup = true;
                     gridView.OptionsBehavior.AutoExpandAllGroups = false;
-                    gridView.Columns["BenhNhanID"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
-                    gridView.Columns["BenhNhanID"].OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
-                    gridView.Columns["BenhNhanID"].Group();
+                    gridView.Columns["MaBenhNhan"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                    gridView.Columns["MaBenhNhan"].OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
+                    gridView.Columns["MaBenhNhan"].Group();
 
                     gridView.GroupSummary.Clear();
                     gridView.GroupFooterShowMode = DevExpress.XtraGrid.Views.Grid.GroupFooterShowMode.VisibleIfExpanded;
@@ -1407,19 +1407,20 @@ WHERE {0} AND {1} AND {2} AND {3} AND {4} AND {5}
                 {
                     string stColName = ((DevExpress.XtraGrid.GridColumnSummaryItem)e.Item).FieldName;
                     DevExpress.XtraGrid.Views.Grid.GridView view = sender as DevExpress.XtraGrid.Views.Grid.GridView;
-                    string strSumExpression = string.Format("SUM({0})", stColName);
 
                     if (view.DataSource == null)
                         return;
 
-                    // The sum is taken over the bound view's table with DataTable.Compute, not
-                    // over the grid's own summary. A null sum converts through ConvertToDecimal.
-                    decimal stSumValue = CommonLib.ConvertToDecimal((view.DataSource as DataView).ToTable().Compute(strSumExpression, ""));
+                    // The sum is taken over the rows the grid currently shows, so the auto-filter
+                    // row is respected. A null cell converts through ConvertToDecimal.
+                    decimal stSumValue = 0;
+                    for (int i = 0; i < view.DataRowCount; i++)
+                        stSumValue += CommonLib.ConvertToDecimal(view.GetRowCellValue(i, stColName));
 
                     // The total is rounded to the nearest thousand. For example, 1,234,567 becomes
                     // 1,235,000 and 1,234,400 becomes 1,234,000. Math.Round uses banker's rounding
                     // at exactly .5, so 2,500 becomes 2,000 while 3,500 becomes 4,000.
-                    stSumValue = Math.Round(stSumValue / 1000, 0) * 1000; //ta không sửa (view.DataSource as DataView) vì khi in thì xử lí vẫn có lệnh này nên không bị sai
+                    stSumValue = Math.Round(stSumValue / 1000, 0) * 1000;
                     e.TotalValue = stSumValue;
                 }
             }

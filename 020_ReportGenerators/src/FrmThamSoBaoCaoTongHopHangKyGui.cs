@@ -384,20 +384,18 @@ namespace ReportGenerators
                             decimal slXuatTra =
                                 TonKho.CalculatePhatSinhXuatTraMatHang(sqlCmd,
                                 _KyBaoCao.ThoiDiemDau,
-                                _KyBaoCao.ThoiDiemCuoi, mathang.ID, doiTuongNghiepVu.ID).SoLuong;
+                                _KyBaoCao.ThoiDiemCuoi, doiTuongNghiepVu.ID, mathang.ID).SoLuong;
                             drChiTiet["SoLuongXuatTra"] = slXuatTra;
                             drChiTiet["GiaTriXuatTra"] = slXuatTra * mathang.GiaBia;
 
                             //Số lượng tồn cuối kỳ
                             TonKho soLuongTonCuoiKy =
-                                TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(sqlCmd,
-                                _KyBaoCao.ThoiDiemCuoi,doiTuongNghiepVu.ID, mathang.ID);
-                            // The closing quantity counts only movement inside the period:
-                            // received minus sold minus returned. Stock held before the period
-                            // start is not added. For example, 100 received, 30 sold and 10
-                            // returned gives 60. At a GiaBia of 5, the closing value is 300.
-                            drChiTiet["SoLuongCuoiKy"] = tonKhoDuocTinhPhatSinhNhap.SoLuong -
-                           slXuatBan - slXuatTra;
+                                TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(sqlCmd,
+                                _KyBaoCao.ThoiDiemCuoi, mathang.ID);
+                            // The closing quantity is the item's stock in all warehouses, computed
+                            // from the latest closing point up to the period end, so stock held
+                            // before the period start is included. The closing value prices that quantity at GiaBia.
+                            drChiTiet["SoLuongCuoiKy"] = soLuongTonCuoiKy.SoLuong;
                             drChiTiet["GiaTriCuoiKy"] = (decimal)drChiTiet["SoLuongCuoiKy"] * mathang.GiaBia;
                             // When the box is checked, a row is kept only if at least one of
                             // received, sold or returned is above zero. Rows with all zeros are
@@ -445,10 +443,9 @@ namespace ReportGenerators
 
                         //Số lượng tồn cuối kỳ
                         TonKho soLuongTonCuoiKy =
-                            TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(sqlCmd,
-                            _KyBaoCao.ThoiDiemCuoi,doiTuongNghiepVu.ID, mathang.ID);
-                        drChiTiet["SoLuongCuoiKy"] = tonKhoDuocTinhPhatSinhNhap.SoLuong -
-                     slXuatBan - slXuatTra;
+                            TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(sqlCmd,
+                            _KyBaoCao.ThoiDiemCuoi, mathang.ID);
+                        drChiTiet["SoLuongCuoiKy"] = soLuongTonCuoiKy.SoLuong;
                         drChiTiet["GiaTriCuoiKy"] = (decimal)drChiTiet["SoLuongCuoiKy"] * mathang.GiaBia;
                         if (!chkChiHienThiHangTon.Checked || slXuatBan > 0 || tonKhoDuocTinhPhatSinhNhap.SoLuong > 0 || slXuatTra > 0)
                             dtChiTiet.Rows.Add(drChiTiet);

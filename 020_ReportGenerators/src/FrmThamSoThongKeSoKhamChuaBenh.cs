@@ -42,7 +42,7 @@ namespace ReportGenerators
                 {
                     SqlConnectionStringBuilder connectionStringBuilder = new SqlConnectionStringBuilder(GeneralLibs.Config.ConnectionStringPMThuoc);
                     // Brackets the database name and doubles any "]" so it stays a valid quoted
-                    // identifier. The "[db].." prefix makes the first medicine SELECT read
+                    // identifier. The "[db].." prefix makes both medicine SELECTs read
                     // VatTuHangHoa from that database.
                     stringPM = "[" + connectionStringBuilder.InitialCatalog.Replace("]", "]]") + "]..";
                 }
@@ -56,7 +56,7 @@ namespace ReportGenerators
 					WHERE A.HoSoKhamBenhID IS NOT NULL AND A.VatTuHangHoa1ID IS NOT NULL 
 					UNION 
 					SELECT A.HoSoKhamBenhID, B.Ten, A.SoLuong, B.DonViTinh, A.HuongDanSuDung, A.VatTuHangHoa1ID 
-					FROM Clinic_KhoanMucHoSoKhamBenhDongY A INNER JOIN VatTuHangHoa B ON A.VatTuHangHoa1ID = B.ID 
+					FROM Clinic_KhoanMucHoSoKhamBenhDongY A INNER JOIN {0}VatTuHangHoa B ON A.VatTuHangHoa1ID = B.ID 
 					WHERE A.HoSoKhamBenhID IS NOT NULL AND A.VatTuHangHoa1ID IS NOT NULL 
 ", stringPM);
 

@@ -319,13 +319,19 @@ namespace ReportGenerators.Khac
 				cmd.CommandTimeout = GeneralLibs.Config.TimeOut;
 				string filterHangHoa = "1=1";
 				// When "Chọn tất" is checked, the ticked rows are ignored. The filter is either by
-				// the group's ID or no filter at all when the group text is empty.
+				// the group's ID and its child groups' IDs or no filter at all when the group text is empty.
 				if (chkChooseAllVatTuHangHoa.Checked)
 				{
 					if (cmbNhomVatTuHangHoa.Text == "")
 						filterHangHoa = "1=1";
 					else
-						filterHangHoa = string.Format("NhomVatTuHangHoaID = '{0}'", cmbNhomVatTuHangHoa.EditValue);
+					{
+						string nhoms = string.Format("'{0}'", cmbNhomVatTuHangHoa.EditValue);
+						if (cmbNhomVatTuHangHoa.EditValue is Guid)
+							foreach (NhomVatTuHangHoa nvth in DanhMucNhomVatTuHangHoa.Instance.GetNhomVatTuHangHoaCon((Guid)cmbNhomVatTuHangHoa.EditValue))
+								nhoms += string.Format(", '{0}'", nvth.ID);
+						filterHangHoa = string.Format("NhomVatTuHangHoaID IN ({0})", nhoms);
+					}
 				}
 				else
 				{

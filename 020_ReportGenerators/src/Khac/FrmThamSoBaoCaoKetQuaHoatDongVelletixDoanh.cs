@@ -123,18 +123,14 @@ namespace ReportGenerators.Khac
                         t = dtThoiDiemCuoi.DateTime - dtThoiDiemDau.DateTime;
                         mm = Math.Abs(t.Days);
                         // The previous window has the same number of whole days and ends where the
-                        // current one starts. Days are truncated and both ends move back by that
-                        // many days. The start is set to midnight. The end takes the time of day
-                        // one second before the current start. Example: current 10/03 08:00 to
-                        // 15/03 17:00 gives 5 days, so the previous window is 05/03 00:00 to 10/03
-                        // 07:59:59.
+                        // current one starts. Days are truncated and the start moves back by that
+                        // many days, to midnight. The end is one second before the current start.
+                        // Example: current 10/03 08:00 to 15/03 17:00 gives 5 days, so the
+                        // previous window is 05/03 00:00 to 10/03 07:59:59.
                         ngayBatDau = new DateTime(thoiDiemDau.AddDays(-mm).Year,
                                         thoiDiemDau.AddDays(-mm).Month,
                                         thoiDiemDau.AddDays(-mm).Day, 0, 0, 0);
-                        ngayKetThuc = new DateTime(thoiDiemCuoi.AddDays(-mm).Year,
-                                                thoiDiemCuoi.AddDays(-mm).Month,
-                                                thoiDiemCuoi.AddDays(-mm).Day, thoiDiemDau.AddSeconds(-1).Hour,
-                                                thoiDiemDau.AddSeconds(-1).Minute, thoiDiemDau.AddSeconds(-1).Second);
+                        ngayKetThuc = thoiDiemDau.AddSeconds(-1);
                         break;
                     default:
                         t = dtThoiDiemCuoi.DateTime - dtThoiDiemDau.DateTime;
@@ -142,10 +138,7 @@ namespace ReportGenerators.Khac
                         ngayBatDau = new DateTime(thoiDiemDau.AddDays(-nn).Year,
                                         thoiDiemDau.AddDays(-nn).Month,
                                         thoiDiemDau.AddDays(-nn).Day, 0, 0, 0);
-                        ngayKetThuc = new DateTime(thoiDiemCuoi.AddDays(-nn).Year,
-                                                thoiDiemCuoi.AddDays(-nn).Month,
-                                                thoiDiemCuoi.AddDays(-nn).Day, thoiDiemDau.AddSeconds(-1).Hour,
-                                                thoiDiemDau.AddSeconds(-1).Minute, thoiDiemDau.AddSeconds(-1).Second);
+                        ngayKetThuc = thoiDiemDau.AddSeconds(-1);
                         break;
                 }
                 return new List<DateTime>() { ngayBatDau, ngayKetThuc };

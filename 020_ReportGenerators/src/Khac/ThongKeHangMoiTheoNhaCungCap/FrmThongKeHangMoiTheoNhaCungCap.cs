@@ -895,6 +895,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
                 adapter = new SqlDataAdapter(selectCommand);
                 this.dsThongKeHangMoiTheoNhaCungCap.ThongTinDoanhNghiep.Clear();
                 adapter.Fill(this.dsThongKeHangMoiTheoNhaCungCap.ThongTinDoanhNghiep);
+                this.dsThongKeHangMoiTheoNhaCungCap.ThongSoKhac.Clear();
                 DataRow row = this.dsThongKeHangMoiTheoNhaCungCap.ThongSoKhac.NewRow();
                 row["UserCreate"] = CustomSecurity.User.CurUser.FullName;
                 row["NgayCreate"] = DateTime.Now;

@@ -629,7 +629,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoNhaCungCap
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "sumRecordNumber()")});
             this.RecordNumber1.SizeF = new System.Drawing.SizeF(33.33F, 14.17F);
             this.RecordNumber1.Tag = "CrFit";
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.Summary = xrSummary1;
             this.RecordNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             this.RecordNumber1.WordWrap = false;

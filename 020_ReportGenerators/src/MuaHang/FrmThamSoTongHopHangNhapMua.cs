@@ -112,31 +112,31 @@ namespace ReportGenerators.MuaHang
                 if (doituong == null)
                 {
                     comm.CommandText =
-@"SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,E.DonViTinh,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal) TongSoLuong, CAST(SUM(B.Value7) AS decimal) AS TongGiaTri, 
-E.GiaBia, CAST(AVG(B.Value8) AS decimal) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal) AS GiaThanhToanTB
+@"SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,E.DonViTinh,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal(38,10)) TongSoLuong, CAST(SUM(B.Value7) AS decimal(38,10)) AS TongGiaTri, 
+E.GiaBia, CAST(AVG(B.Value8) AS decimal(38,10)) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal(38,10)) AS GiaThanhToanTB
 FROM ChungTu A INNER JOIN ChungTu CT ON A.ChungTuID = CT.ChungTuGocID INNER JOIN KhoanMucChungTu B ON CT.ChungTuID = B.ChungTuID 
 INNER JOIN DoiTuongNghiepVu D ON A.DoiTuongNghiepVu1ID =D.ID 
 INNER JOIN VatTuHangHoa E ON B.VatTuHangHoa1ID = E.ID 
 WHERE A.LoaiChungTuID = (SELECT ID FROM LoaiChungTu WHERE MA = 'HoaDonMuaHang')
-AND @TuNgay < A.Ngay AND A.Ngay < @DenNgay 
+AND @TuNgay <= A.Ngay AND A.Ngay <= @DenNgay 
 GROUP BY B.VatTuHangHoa1ID,A.DoiTuongNghiepVu1ID, D.Ten, E.Ma, E.Ten,E.DonViTinh, E.GiaBia 
 HAVING SUM(B.Value1)>0";
                 }
                 else
                 {
                     comm.CommandText =
-@"SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,E.DonViTinh,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal) TongSoLuong, CAST(SUM(B.Value7) AS decimal) AS TongGiaTri, 
-E.GiaBia, CAST(AVG(B.Value8) AS decimal) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal) AS GiaThanhToanTB
+@"SELECT D.Ten, E.Ma MaHang, E.Ten as TenHang,E.DonViTinh,B.VatTuHangHoa1ID ,CAST(SUM(B.Value1) AS decimal(38,10)) TongSoLuong, CAST(SUM(B.Value7) AS decimal(38,10)) AS TongGiaTri, 
+E.GiaBia, CAST(AVG(B.Value8) AS decimal(38,10)) AS ChietKhauTB, CAST(AVG(B.Value6) AS decimal(38,10)) AS GiaThanhToanTB
 FROM ChungTu A INNER JOIN ChungTu CT ON A.ChungTuID = CT.ChungTuGocID INNER JOIN KhoanMucChungTu B ON CT.ChungTuID = B.ChungTuID 
 INNER JOIN DoiTuongNghiepVu D ON A.DoiTuongNghiepVu1ID =D.ID 
 INNER JOIN VatTuHangHoa E ON B.VatTuHangHoa1ID = E.ID 
 WHERE A.LoaiChungTuID = (SELECT ID FROM LoaiChungTu WHERE MA = 'HoaDonMuaHang')
-AND A.DoiTuongNghiepVu1ID = @DoiTuongID  AND @TuNgay < A.Ngay AND A.Ngay < @DenNgay 
+AND A.DoiTuongNghiepVu1ID = @DoiTuongID  AND @TuNgay <= A.Ngay AND A.Ngay <= @DenNgay 
 GROUP BY B.VatTuHangHoa1ID,A.DoiTuongNghiepVu1ID,D.Ten, E.Ma, E.Ten,E.DonViTinh, E.GiaBia 
 HAVING SUM(B.Value1)>0";
                     comm.Parameters.AddWithValue("@DoiTuongID", doituong.ID);
                 }
-                // A null period bound becomes DBNull, so the strict < comparison yields unknown
+                // A null period bound becomes DBNull, so the date comparison yields unknown
                 // and the query returns no rows.
                 comm.Parameters.AddWithValue("@TuNgay", (object)_KyBaoCao.ThoiDiemDau ?? DBNull.Value);
                 comm.Parameters.AddWithValue("@DenNgay", (object)_KyBaoCao.ThoiDiemCuoi ?? DBNull.Value);

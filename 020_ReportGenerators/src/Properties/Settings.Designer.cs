@@ -54,7 +54,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode, DefaultSettingValue("Data Source=172.16.2.49;Initial Catalog=SieuThiSach9-9VelletixDoanh;Persist Security Info=True;User ID=sa;Password=<password>"), ApplicationScopedSetting]
+        [SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode, DefaultSettingValue("Data Source=172.16.2.49;Initial Catalog=SieuThiSach9-9VelletixDoanh;Persist Security Info=True;User ID=sa"), ApplicationScopedSetting]
         public string SieuThiSach9_9VelletixDoanhConnectionString
         {
             get
@@ -63,7 +63,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [ApplicationScopedSetting, DefaultSettingValue("Data Source=172.16.2.49;Initial Catalog=SieuThiSach9-15VelletixDoanh;Persist Security Info=True;User ID=sa;Password=<password>"), SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode]
+        [ApplicationScopedSetting, DefaultSettingValue("Data Source=172.16.2.49;Initial Catalog=SieuThiSach9-15VelletixDoanh;Persist Security Info=True;User ID=sa"), SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode]
         public string SieuThiSach9_15VelletixDoanhConnectionString
         {
             get
@@ -72,7 +72,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [ApplicationScopedSetting, SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode, DefaultSettingValue("Data Source=172.16.2.49;Initial Catalog=brivavan2011-02-10;User ID=sa;Password=<password>")]
+        [ApplicationScopedSetting, SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode, DefaultSettingValue("Data Source=172.16.2.49;Initial Catalog=brivavan2011-02-10;User ID=sa")]
         public string brivavan2011_02_10ConnectionString
         {
             get
@@ -90,7 +90,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [SpecialSetting(SpecialSetting.ConnectionString), ApplicationScopedSetting, DefaultSettingValue("Data Source=172.16.2.50;Initial Catalog=E-Renranor;Persist Security Info=True;User ID=sa;Password=<password>"), DebuggerNonUserCode]
+        [SpecialSetting(SpecialSetting.ConnectionString), ApplicationScopedSetting, DefaultSettingValue("Data Source=172.16.2.50;Initial Catalog=E-Renranor;Persist Security Info=True;User ID=sa"), DebuggerNonUserCode]
         public string E_RenranorConnectionStringSelnezoServer
         {
             get
@@ -99,7 +99,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode, ApplicationScopedSetting, DefaultSettingValue("Data Source=203.0.113.25;Initial Catalog=E-Renranor;Persist Security Info=True;User ID=sa;Password=<password>")]
+        [SpecialSetting(SpecialSetting.ConnectionString), DebuggerNonUserCode, ApplicationScopedSetting, DefaultSettingValue("Data Source=203.0.113.25;Initial Catalog=E-Renranor;Persist Security Info=True;User ID=sa")]
         public string E_RenranorINternet
         {
             get
@@ -117,7 +117,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [SpecialSetting(SpecialSetting.ConnectionString), ApplicationScopedSetting, DefaultSettingValue("Data Source=.;Initial Catalog=MireVexSG;Persist Security Info=True;User ID=sa;Password=<password>"), DebuggerNonUserCode]
+        [SpecialSetting(SpecialSetting.ConnectionString), ApplicationScopedSetting, DefaultSettingValue("Data Source=.;Initial Catalog=MireVexSG;Persist Security Info=True;User ID=sa"), DebuggerNonUserCode]
         public string MireVexSGConnectionString
         {
             get
@@ -144,7 +144,7 @@ namespace ReportGenerators.Properties
             }
         }
 
-        [SpecialSetting(SpecialSetting.ConnectionString), ApplicationScopedSetting, DefaultSettingValue("Data Source=203.0.113.20;Initial Catalog=TestES;User ID=sa;Password=<password>"), DebuggerNonUserCode]
+        [SpecialSetting(SpecialSetting.ConnectionString), ApplicationScopedSetting, DefaultSettingValue("Data Source=203.0.113.20;Initial Catalog=TestES;User ID=sa"), DebuggerNonUserCode]
         public string TestESConnectionString
         {
             get

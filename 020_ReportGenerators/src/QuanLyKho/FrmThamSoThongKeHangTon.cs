@@ -58,9 +58,9 @@ namespace ReportGenerators.QuanLyKho
         protected override void PrepareDataForReport()
         {
             Kho kho = null;
-            // Any non-empty text lets the cast below run, so a typed name that is not a chosen
-            // warehouse ends in the cast throwing before the progress bar starts.
-            if ((this.cmbKho.EditValue is Guid) || (this.cmbKho.Text != ""))
+            // Only a chosen warehouse lets the lookup below run; a typed name that is not a chosen
+            // warehouse leads to the prompt before the progress bar starts.
+            if (this.cmbKho.EditValue is Guid)
             {
                 kho = DanhMucKho.Instance.GetByID((Guid) this.cmbKho.EditValue);
             }

@@ -274,7 +274,7 @@ namespace ReportGenerators.QuanLyKho
             Kho kho = null;
             // A warehouse is mandatory. Without one the user is told, focus moves to the picker,
             // and no report is built.
-            if (cmbKho.EditValue is Guid || cmbKho.Text != "")
+            if (cmbKho.EditValue is Guid)
             {
                 kho = DanhMucKho.Instance.GetByID((Guid)cmbKho.EditValue);
             }
@@ -287,7 +287,7 @@ namespace ReportGenerators.QuanLyKho
 
             VatTuHangHoa vatTuHangHoa = null;
             // The item is optional. If it is left empty, every item in the list is reported.
-            if (cmbVatTuHangHoa.EditValue is Guid || cmbVatTuHangHoa.Text != "")
+            if (cmbVatTuHangHoa.EditValue is Guid)
             {
                 vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)cmbVatTuHangHoa.EditValue);
             }

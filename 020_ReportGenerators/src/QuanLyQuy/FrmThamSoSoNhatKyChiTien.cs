@@ -67,7 +67,8 @@ WHERE  @NgayBatDau<= A.Ngay AND A.Ngay<=@NgayKetThuc
             }
             catch (System.Exception ex)
             {
-                System.Diagnostics.Debug.Assert(true, ex.ToString());
+                this._Report = null;
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -149,6 +149,7 @@ namespace ReportGenerators.SoCai
             this.cmbTaiKhoan.SortColumn = "";
             this.cmbTaiKhoan.TabIndex = 2019;
             this.cmbTaiKhoan.ValueColumn = null;
+            this.cmbTaiKhoan.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cmbTaiKhoan_KeyUp);
             // 
             // FrmThamSoBangSoDuCacTaiKhoan
             // 

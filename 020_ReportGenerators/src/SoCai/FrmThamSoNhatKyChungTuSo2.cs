@@ -174,9 +174,9 @@ namespace ReportGenerators.SoCai
                         newRow["DienGiai"] = row["DienGiai"];
                         // Each matching debit line fills only its own account column, so a voucher
                         // that debits several listed accounts still gets one row; Tong accumulates
-                        // all of them. If two lines of one voucher hit the same account, the later
-                        // value overwrites the column but both are added to Tong.
-                        newRow["TaiKhoan" + (string)row["TaiKhoanNo"]] = (decimal)row["GiaTri"];
+                        // all of them. If two lines of one voucher hit the same account, both are
+                        // added to the column and to Tong.
+                        newRow["TaiKhoan" + (string)row["TaiKhoanNo"]] = (newRow.IsNull("TaiKhoan" + (string)row["TaiKhoanNo"]) ? 0m : (decimal)newRow["TaiKhoan" + (string)row["TaiKhoanNo"]]) + (decimal)row["GiaTri"];
                         newRow["Tong"] = (decimal)newRow["Tong"] + (decimal)row["GiaTri"];
                     }
                 }

@@ -70,7 +70,7 @@ namespace ReportGenerators.SoCai
                 DataTable dt = null;
                 // Used as a set of voucher IDs already turned into report rows, shared by all
                 // passes so a voucher posted across several account pairs is not added twice. The
-                // stored value is always null.
+                // stored value is the report row made for that voucher.
                 Hashtable ht = new Hashtable();
                 DataRow dr = null;
 
@@ -117,6 +117,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     // This is a plain assignment, not an addition, because the query already
                     // summed this pair per voucher.
                     dr["Co211No214"] = (decimal)r["GiaTri"];
@@ -158,6 +159,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     // Same layout as the first pass; only the debit account changes and the amount
                     // goes to the 811 column.
                     dr["Co211No811"] = (decimal)r["GiaTri"];
@@ -198,6 +200,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     // The third pass feeding the 211 credit total.
                     dr["Co211No222"] = (decimal)r["GiaTri"];
                     dr["CongCo211"] = (decimal)dr["CongCo211"] + (decimal)r["GiaTri"];
@@ -238,6 +241,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co212No211"] = (decimal)r["GiaTri"];
                     // From this pass on, amounts add to the 212 credit total instead of 211.
                     dr["CongCo212"] = (decimal)dr["CongCo212"] + (decimal)r["GiaTri"];
@@ -276,6 +280,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co212No213"] = (decimal)r["GiaTri"];
                     // Adds to the 212 total along with the other passes crediting 212.
                     dr["CongCo212"] = (decimal)dr["CongCo212"] + (decimal)r["GiaTri"];
@@ -314,6 +319,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co212No214"] = (decimal)r["GiaTri"];
                     // The last pass adding to the 212 total.
                     dr["CongCo212"] = (decimal)dr["CongCo212"] + (decimal)r["GiaTri"];
@@ -352,6 +358,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co213No214"] = (decimal)r["GiaTri"];
                     // Amounts add to the 213 credit total from here on.
                     dr["CongCo213"] = (decimal)dr["CongCo213"] + (decimal)r["GiaTri"];
@@ -390,6 +397,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co213No811"] = (decimal)r["GiaTri"];
                     // The second and last pass adding to the 213 total.
                     dr["CongCo213"] = (decimal)dr["CongCo213"] + (decimal)r["GiaTri"];
@@ -428,7 +436,8 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
-                    dr["Co212No217"] = (decimal)r["GiaTri"];
+                    dr = GetRow(ht, r["ChungTuID"], dr);
+                    dr["Co217No211"] = (decimal)r["GiaTri"];
                     // From this pass on, amounts add to the 217 credit total.
                     dr["CongCo217"] = (decimal)dr["CongCo217"] + (decimal)r["GiaTri"];
                 }
@@ -466,6 +475,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co217No213"] = (decimal)r["GiaTri"];
                     // Adds to the 217 total along with the passes just before and after it.
                     dr["CongCo217"] = (decimal)dr["CongCo217"] + (decimal)r["GiaTri"];
@@ -504,6 +514,7 @@ namespace ReportGenerators.SoCai
                         dr["CongCo213"] = 0;
                         dr["CongCo217"] = 0;
                     }
+                    dr = GetRow(ht, r["ChungTuID"], dr);
                     dr["Co217No214"] = (decimal)r["GiaTri"];
                     // The last pass. All four credit totals are complete after this loop.
                     dr["CongCo217"] = (decimal)dr["CongCo217"] + (decimal)r["GiaTri"];
@@ -525,6 +536,12 @@ namespace ReportGenerators.SoCai
                 sqlConnection.Close();
                 ds.Clear();
             }
+        }
+
+        private static DataRow GetRow(Hashtable ht, object id, DataRow dr)
+        {
+            if (ht[id] == null) ht[id] = dr;
+            return (DataRow)ht[id];
         }
 
         protected override void PrintReport()

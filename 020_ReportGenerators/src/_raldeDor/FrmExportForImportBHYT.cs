@@ -508,7 +508,8 @@ WHERE {0} AND {1} AND {2}
                 ClinicManagement.Print.PrintClinic in1 = new ClinicManagement.Print.PrintClinic();
                 // Printing is skipped when the grid has no table or view bound. Only the end date
                 // is passed to the listing.
-                if(_GridDataSouce != null) in1.PrintBangKeThue(_GridDataSouce, dtNgayKetThuc.DateTime);
+                DataTable data = _GridDataSouce;
+                if(data != null) in1.PrintBangKeThue(new DataView(data).ToTable(), dtNgayKetThuc.DateTime);
             }
             catch (Exception ex)
             {

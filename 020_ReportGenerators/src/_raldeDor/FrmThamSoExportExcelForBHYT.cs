@@ -63,7 +63,7 @@ WHERE (C.CoBHYT IS NOT NULL AND C.CoBHYT = 1) AND G.Ten IS NOT NULL
    AND @NgayBatDau <= C.Ngay AND C.Ngay <= @NgayKetThuc  
 UNION ALL
 SELECT  convert(nvarchar(MAX), C.Ngay, 103) + ' ' +convert(nvarchar(MAX), C.Ngay, 8) N'Ngày khám', C.Ngay, C.SoTheBHYT N'Mã thẻ BHYT', D.Ten N'Họ và tên', E.Ma N'Mã DVKT', 
-   E.Ten N'Têm DVKT', G.MaMayXN N'Mã máy', NULL N'Mã chỉ số', NULL N'Tên chỉ số', A.KetQua N'Kết quả', F.FullName N'Bác sĩ thực hiện'
+   E.Ten N'Têm DVKT', E.MaMayXN N'Mã máy', NULL N'Mã chỉ số', NULL N'Tên chỉ số', A.KetQua N'Kết quả', F.FullName N'Bác sĩ thực hiện'
 FROM Clinic_KhoanMucCanLamSang A INNER JOIN Clinic_PhieuCanLamSang B ON A.PhieuCanLamSangID = B.ID 
 	LEFT JOIN Clinic_Phieu C ON B.PhieuDangKiID = C.ID 
 	LEFT JOIN Clinic_BenhNhan D ON D.ID = C.BenhNhanID 
@@ -119,6 +119,7 @@ ORDER BY C.Ngay, E.Ten ");
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

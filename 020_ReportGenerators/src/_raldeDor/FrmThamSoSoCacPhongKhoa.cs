@@ -200,7 +200,7 @@ ORDER BY PCLS.Ngay
                         dataAdapter.SelectCommand = command;
                         dataAdapter.Fill(dt);
                     }
-                    catch (Exception) { }
+                    catch (Exception) { throw; }
                     finally
                     {
                         sqlCon.Close();

@@ -123,6 +123,7 @@ namespace ReportGenerators._raldeDor
 				}
 				catch (Exception)
 				{
+					throw;
 				}
 				finally
 				{
@@ -180,7 +181,7 @@ namespace ReportGenerators._raldeDor
 							Guid dvID = CommonLib.ConvertToGuid(dr["DichVuID"]);
 							Guid pid = CommonLib.ConvertToGuid(dr["PhieuCLSID"]);
 
-							cmd.CommandText = string.Format("DECLARE @Txt1 NVARCHAR(MAX) \nSET @Txt1='' \nSELECT  @Txt1 = @Txt1 + MaTS+ ':'+KetQua +'; ' \n" +
+							cmd.CommandText = string.Format("DECLARE @Txt1 NVARCHAR(MAX) \nSET @Txt1='' \nSELECT  @Txt1 = @Txt1 + MaTS+ ':'+ISNULL(KetQua, '') +'; ' \n" +
 								"FROM    ( \nSELECT  C.Ngay, Convert(date, C.Ngay) 'Date', E.Ma MaBN, E.Ten TenBN, E.Tuoi, E.GioiTinh, E.DiaChi, E.NgheNghiep, E.DanToc,  " +
 								"\n\tA.Ma MaTS, A.Ten TenTS, KM.KetQua, F.FullName BacSi, D.SoTheBHYT, A.DichVuChaID , C.ID PhieuCLSID " +
 								"\nFROM Clinic_DichVu A INNER JOIN Clinic_NhomDichVu B ON A.NhomDichVuID = B.ID AND (B.Ma = 'XN' OR B.Ten = N'XÉT NGHIỆM')  " +

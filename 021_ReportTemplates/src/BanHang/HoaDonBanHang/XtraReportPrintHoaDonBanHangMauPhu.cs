@@ -71,7 +71,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
         private DevExpress.XtraReports.UI.XRLine Box1_DongTrang;
         /// <summary>
         /// This line sits in PageHeader and reopens the box on continuation pages. PageHeader is
-        /// set to NotWithReportFooter, so it is left off the page that carries the footer.
+        /// set to NotWithReportHeader, so it is left off the page where Box1_Tren opens the box.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLine Box1_MoTrang;
         /// <summary>
@@ -292,7 +292,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             this.PageHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
             this.Box1_MoTrang});
             this.PageHeader.HeightF = 3F;
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             this.PageHeader.Name = "PageHeader";
             // 
             // Detail
@@ -981,7 +981,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             this.RecordNumber1.WordWrap = false;
             this.RecordNumber1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.RecordNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.Summary = xrSummary1;
             // 
             // SoLuong1
@@ -1047,9 +1047,9 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             // 
             this.ThanhTienThanhToan1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrNum([ThanhTienThanhToan], 0, \' \', \' \', False)")});
-            this.ThanhTienThanhToan1.LocationFloat = new DevExpress.Utils.PointFloat(610.42F, 8.33F);
+            this.ThanhTienThanhToan1.LocationFloat = new DevExpress.Utils.PointFloat(690.97F, 8.33F);
             this.ThanhTienThanhToan1.Name = "ThanhTienThanhToan1";
-            this.ThanhTienThanhToan1.SizeF = new System.Drawing.SizeF(73.96F, 14.17F);
+            this.ThanhTienThanhToan1.SizeF = new System.Drawing.SizeF(79.51F, 14.17F);
             this.ThanhTienThanhToan1.Font = new System.Drawing.Font("Arial", 9F);
             this.ThanhTienThanhToan1.ForeColor = System.Drawing.Color.Black;
             this.ThanhTienThanhToan1.CanGrow = false;
@@ -1062,9 +1062,9 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             // 
             this.DonGiaThanhToan1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrNum([DonGiaThanhToan], 0, \' \', \' \', False)")});
-            this.DonGiaThanhToan1.LocationFloat = new DevExpress.Utils.PointFloat(690.97F, 8.33F);
+            this.DonGiaThanhToan1.LocationFloat = new DevExpress.Utils.PointFloat(610.42F, 8.33F);
             this.DonGiaThanhToan1.Name = "DonGiaThanhToan1";
-            this.DonGiaThanhToan1.SizeF = new System.Drawing.SizeF(79.51F, 14.17F);
+            this.DonGiaThanhToan1.SizeF = new System.Drawing.SizeF(73.96F, 14.17F);
             this.DonGiaThanhToan1.Font = new System.Drawing.Font("Arial", 9F);
             this.DonGiaThanhToan1.ForeColor = System.Drawing.Color.Black;
             this.DonGiaThanhToan1.CanGrow = false;
@@ -1224,7 +1224,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             this.SumofSoLuong1.WordWrap = false;
             this.SumofSoLuong1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.SumofSoLuong1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuong1.Summary = xrSummary2;
             // 
             // SumofThanhTienThanhToan1
@@ -1241,7 +1241,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             this.SumofThanhTienThanhToan1.WordWrap = false;
             this.SumofThanhTienThanhToan1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.SumofThanhTienThanhToan1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofThanhTienThanhToan1.Summary = xrSummary3;
             // 
             // PageNumber1

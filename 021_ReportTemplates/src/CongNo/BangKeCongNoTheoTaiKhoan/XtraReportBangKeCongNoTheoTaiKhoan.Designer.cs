@@ -571,7 +571,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             Line3_Cuoi.LineWidth = 1F;
             Line3_Cuoi.LineStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             // RecordNumber1
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             RecordNumber1.LocationFloat = new DevExpress.Utils.PointFloat(12.5F, 8.33F);
             RecordNumber1.Name = "RecordNumber1";
             RecordNumber1.SizeF = new System.Drawing.SizeF(25.14F, 12.5F);
@@ -718,7 +718,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             Text17.WordWrap = false;
             Text17.AutoWidth = true;
             // SumofDuNoCuoiKy1
-            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             SumofDuNoCuoiKy1.LocationFloat = new DevExpress.Utils.PointFloat(641.67F, 8.33F);
             SumofDuNoCuoiKy1.Name = "SumofDuNoCuoiKy1";
             SumofDuNoCuoiKy1.SizeF = new System.Drawing.SizeF(62.5F, 11.46F);
@@ -732,7 +732,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             SumofDuNoCuoiKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             SumofDuNoCuoiKy1.Summary = xrSummary2;
             // SumofDuCoCuoiKy1
-            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             SumofDuCoCuoiKy1.LocationFloat = new DevExpress.Utils.PointFloat(708.33F, 8.33F);
             SumofDuCoCuoiKy1.Name = "SumofDuCoCuoiKy1";
             SumofDuCoCuoiKy1.SizeF = new System.Drawing.SizeF(62.5F, 11.46F);
@@ -758,7 +758,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             Text2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             Text2.WordWrap = false;
             // SumofPhatSinhNoTrongKy1
-            xrSummary4.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary4.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             SumofPhatSinhNoTrongKy1.LocationFloat = new DevExpress.Utils.PointFloat(508.33F, 8.33F);
             SumofPhatSinhNoTrongKy1.Name = "SumofPhatSinhNoTrongKy1";
             SumofPhatSinhNoTrongKy1.SizeF = new System.Drawing.SizeF(62.5F, 11.46F);
@@ -772,7 +772,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             SumofPhatSinhNoTrongKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             SumofPhatSinhNoTrongKy1.Summary = xrSummary4;
             // SumofPhatSinhCoTrongKy1
-            xrSummary5.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary5.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             SumofPhatSinhCoTrongKy1.LocationFloat = new DevExpress.Utils.PointFloat(575F, 8.33F);
             SumofPhatSinhCoTrongKy1.Name = "SumofPhatSinhCoTrongKy1";
             SumofPhatSinhCoTrongKy1.SizeF = new System.Drawing.SizeF(62.5F, 11.46F);
@@ -786,7 +786,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             SumofPhatSinhCoTrongKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             SumofPhatSinhCoTrongKy1.Summary = xrSummary5;
             // SumofDuCoDauKy1
-            xrSummary6.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary6.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             SumofDuCoDauKy1.LocationFloat = new DevExpress.Utils.PointFloat(445.83F, 8.33F);
             SumofDuCoDauKy1.Name = "SumofDuCoDauKy1";
             SumofDuCoDauKy1.SizeF = new System.Drawing.SizeF(62.5F, 11.46F);
@@ -800,7 +800,7 @@ namespace ReportTemplates.CongNo.BangKeCongNoTheoTaiKhoan
             SumofDuCoDauKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             SumofDuCoDauKy1.Summary = xrSummary6;
             // SumofDuNoDauKy1
-            xrSummary7.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary7.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             SumofDuNoDauKy1.LocationFloat = new DevExpress.Utils.PointFloat(378.12F, 8.33F);
             SumofDuNoDauKy1.Name = "SumofDuNoDauKy1";
             SumofDuNoDauKy1.SizeF = new System.Drawing.SizeF(62.5F, 11.46F);

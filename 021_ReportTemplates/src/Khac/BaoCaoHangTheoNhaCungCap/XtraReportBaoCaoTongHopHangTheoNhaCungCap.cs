@@ -86,8 +86,8 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
         private DevExpress.XtraReports.UI.XRLabel GiaTriXuat1;
         private DevExpress.XtraReports.UI.XRLabel GiaTriCuoiKy1;
         /// <summary>
-        /// Bound to sumRecordNumber() with a page-running summary, so the row number counts within
-        /// the current page.
+        /// Bound to sumRecordNumber() with a report-running summary, so the row number counts
+        /// across pages.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLabel RecordNumber1;
         private DevExpress.XtraReports.UI.XRLabel SoLuongCuoiKy1;
@@ -97,7 +97,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
         private DevExpress.XtraReports.UI.XRLabel GiaTriXuatKhac1;
         private DevExpress.XtraReports.UI.XRLabel GiaBia1;
         /// <summary>
-        /// The Sumof labels use page-running summaries, so each figure covers the detail rows
+        /// The Sumof labels use report-running summaries, so each figure covers the detail rows
         /// summed in that scope, not a stored value.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLabel SumofSoLuongNhap1;
@@ -1051,7 +1051,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.RecordNumber1.Tag = "CrFit";
             this.RecordNumber1.WordWrap = false;
             this.RecordNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.Summary = xrSummary1;
             // 
             // SoLuongCuoiKy1
@@ -1158,7 +1158,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofSoLuongNhap1.Tag = "CrFit";
             this.SumofSoLuongNhap1.WordWrap = false;
             this.SumofSoLuongNhap1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuongNhap1.Summary = xrSummary2;
             // 
             // SumofGiaTriNhap1
@@ -1175,7 +1175,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofGiaTriNhap1.Tag = "CrFit";
             this.SumofGiaTriNhap1.WordWrap = false;
             this.SumofGiaTriNhap1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriNhap1.Summary = xrSummary3;
             // 
             // SumofSoLuongXuat1
@@ -1192,7 +1192,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofSoLuongXuat1.Tag = "CrFit";
             this.SumofSoLuongXuat1.WordWrap = false;
             this.SumofSoLuongXuat1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary4.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary4.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuongXuat1.Summary = xrSummary4;
             // 
             // SumofGiaTriXuat1
@@ -1209,7 +1209,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofGiaTriXuat1.Tag = "CrFit";
             this.SumofGiaTriXuat1.WordWrap = false;
             this.SumofGiaTriXuat1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary5.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary5.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriXuat1.Summary = xrSummary5;
             // 
             // SumofSoLuongCuoiKy1
@@ -1226,7 +1226,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofSoLuongCuoiKy1.Tag = "CrFit";
             this.SumofSoLuongCuoiKy1.WordWrap = false;
             this.SumofSoLuongCuoiKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary6.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary6.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuongCuoiKy1.Summary = xrSummary6;
             // 
             // SumofGiaTriCuoiKy1
@@ -1243,7 +1243,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofGiaTriCuoiKy1.Tag = "CrFit";
             this.SumofGiaTriCuoiKy1.WordWrap = false;
             this.SumofGiaTriCuoiKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary7.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary7.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriCuoiKy1.Summary = xrSummary7;
             // 
             // Text7
@@ -1273,7 +1273,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofSoLuongXuatTra1.Tag = "CrFit";
             this.SumofSoLuongXuatTra1.WordWrap = false;
             this.SumofSoLuongXuatTra1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary8.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary8.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuongXuatTra1.Summary = xrSummary8;
             // 
             // SumofGiaTriXuatTra1
@@ -1290,7 +1290,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofGiaTriXuatTra1.Tag = "CrFit";
             this.SumofGiaTriXuatTra1.WordWrap = false;
             this.SumofGiaTriXuatTra1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary9.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary9.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriXuatTra1.Summary = xrSummary9;
             // 
             // SumofSoLuongXuatKhac1
@@ -1307,7 +1307,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofSoLuongXuatKhac1.Tag = "CrFit";
             this.SumofSoLuongXuatKhac1.WordWrap = false;
             this.SumofSoLuongXuatKhac1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary10.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary10.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuongXuatKhac1.Summary = xrSummary10;
             // 
             // SumofGiaTriXuatKhac1
@@ -1324,7 +1324,7 @@ namespace ReportTemplates.Khac.BaoCaoHangTheoNhaCungCap {
             this.SumofGiaTriXuatKhac1.Tag = "CrFit";
             this.SumofGiaTriXuatKhac1.WordWrap = false;
             this.SumofGiaTriXuatKhac1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-            xrSummary11.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary11.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriXuatKhac1.Summary = xrSummary11;
             // 
             // Line19

@@ -82,7 +82,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
         private XRLabel GiaTriXuat1;
         private XRLabel GiaTriCuoiKy1;
         /// <summary>
-        /// RecordNumber1 uses a page-running summary, so the row number restarts on each page.
+        /// RecordNumber1 uses a report-running summary, so the row number counts across pages.
         /// </summary>
         private XRLabel RecordNumber1;
         private XRLabel SoLuongCuoiKy1;
@@ -950,7 +950,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// RecordNumber1
 			// 
-			e.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			e.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.RecordNumber1.Font = new System.Drawing.Font("Arial", 9F);
 			this.RecordNumber1.ForeColor = System.Drawing.Color.Black;
 			this.RecordNumber1.LocationFloat = new DevExpress.Utils.PointFloat(8.33F, 8.33F);
@@ -1020,7 +1020,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofSoLuongNhap1
 			// 
-			m.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			m.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuongNhap1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofSoLuongNhap1.ForeColor = System.Drawing.Color.Black;
 			this.SumofSoLuongNhap1.LocationFloat = new DevExpress.Utils.PointFloat(454.17F, 8.33F);
@@ -1037,7 +1037,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofGiaTriNhap1
 			// 
-			n.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			n.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofGiaTriNhap1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofGiaTriNhap1.ForeColor = System.Drawing.Color.Black;
 			this.SumofGiaTriNhap1.LocationFloat = new DevExpress.Utils.PointFloat(521.18F, 8.33F);
@@ -1054,7 +1054,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofSoLuongXuat1
 			// 
-			s.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			s.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuongXuat1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofSoLuongXuat1.ForeColor = System.Drawing.Color.Black;
 			this.SumofSoLuongXuat1.LocationFloat = new DevExpress.Utils.PointFloat(619.44F, 8.33F);
@@ -1071,7 +1071,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofGiaTriXuat1
 			// 
-			y.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			y.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofGiaTriXuat1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofGiaTriXuat1.ForeColor = System.Drawing.Color.Black;
 			this.SumofGiaTriXuat1.LocationFloat = new DevExpress.Utils.PointFloat(695.83F, 8.33F);
@@ -1088,7 +1088,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofSoLuongCuoiKy1
 			// 
-			z.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			z.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuongCuoiKy1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofSoLuongCuoiKy1.ForeColor = System.Drawing.Color.Black;
 			this.SumofSoLuongCuoiKy1.LocationFloat = new DevExpress.Utils.PointFloat(965.28F, 8.33F);
@@ -1105,7 +1105,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofGiaTriCuoiKy1
 			// 
-			aa.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			aa.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofGiaTriCuoiKy1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofGiaTriCuoiKy1.ForeColor = System.Drawing.Color.Black;
 			this.SumofGiaTriCuoiKy1.LocationFloat = new DevExpress.Utils.PointFloat(1040.28F, 8.33F);
@@ -1135,7 +1135,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofSoLuongXuatTra1
 			// 
-			ab.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			ab.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuongXuatTra1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofSoLuongXuatTra1.ForeColor = System.Drawing.Color.Black;
 			this.SumofSoLuongXuatTra1.LocationFloat = new DevExpress.Utils.PointFloat(795.83F, 8.33F);
@@ -1153,7 +1153,7 @@ namespace ReportTemplates.Khac.BaoCaoTongHopHangKyGui
 			// 
 			// SumofGiaTriXuatTra1
 			// 
-			ac.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			ac.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofGiaTriXuatTra1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
 			this.SumofGiaTriXuatTra1.ForeColor = System.Drawing.Color.Black;
 			this.SumofGiaTriXuatTra1.LocationFloat = new DevExpress.Utils.PointFloat(865.28F, 8.33F);

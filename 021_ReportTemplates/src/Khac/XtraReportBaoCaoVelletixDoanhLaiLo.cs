@@ -1139,7 +1139,7 @@ namespace ReportTemplates.Khac
             // 
             // RecordNumber1
             // 
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 8.333336F);
             this.RecordNumber1.Name = "RecordNumber1";
             this.RecordNumber1.SizeF = new System.Drawing.SizeF(38.54166F, 12.5F);
@@ -1679,7 +1679,7 @@ namespace ReportTemplates.Khac
             // 
             // SumofLaiGop1
             // 
-            xrSummary12.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary12.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofLaiGop1.LocationFloat = new DevExpress.Utils.PointFloat(1060.833F, 8.333336F);
             this.SumofLaiGop1.Name = "SumofLaiGop1";
             this.SumofLaiGop1.SizeF = new System.Drawing.SizeF(53.75F, 10.41666F);
@@ -1696,7 +1696,7 @@ namespace ReportTemplates.Khac
             // 
             // SumofGiaTriBan1
             // 
-            xrSummary13.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary13.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriBan1.LocationFloat = new DevExpress.Utils.PointFloat(717.3612F, 8.333336F);
             this.SumofGiaTriBan1.Name = "SumofGiaTriBan1";
             this.SumofGiaTriBan1.SizeF = new System.Drawing.SizeF(66.66667F, 10.41666F);
@@ -1713,7 +1713,7 @@ namespace ReportTemplates.Khac
             // 
             // SumofTongTienChietKhau2
             // 
-            xrSummary14.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary14.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofTongTienChietKhau2.LocationFloat = new DevExpress.Utils.PointFloat(1008.333F, 8.333336F);
             this.SumofTongTienChietKhau2.Name = "SumofTongTienChietKhau2";
             this.SumofTongTienChietKhau2.SizeF = new System.Drawing.SizeF(46.66669F, 10.41666F);
@@ -1730,7 +1730,7 @@ namespace ReportTemplates.Khac
             // 
             // SumofGiaTriMua2
             // 
-            xrSummary15.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary15.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriMua2.LocationFloat = new DevExpress.Utils.PointFloat(500F, 8.333336F);
             this.SumofGiaTriMua2.Name = "SumofGiaTriMua2";
             this.SumofGiaTriMua2.SizeF = new System.Drawing.SizeF(70.83334F, 10.41666F);
@@ -1747,7 +1747,7 @@ namespace ReportTemplates.Khac
             // 
             // SumofGiaTriTonCuoi2
             // 
-            xrSummary16.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary16.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofGiaTriTonCuoi2.LocationFloat = new DevExpress.Utils.PointFloat(941.6667F, 8.333336F);
             this.SumofGiaTriTonCuoi2.Name = "SumofGiaTriTonCuoi2";
             this.SumofGiaTriTonCuoi2.SizeF = new System.Drawing.SizeF(63.5417F, 10.41666F);
@@ -1764,7 +1764,7 @@ namespace ReportTemplates.Khac
             // 
             // AvgofGiaTriTonDauKy1
             // 
-            xrSummary17.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary17.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.AvgofGiaTriTonDauKy1.LocationFloat = new DevExpress.Utils.PointFloat(391.6667F, 8.333336F);
             this.AvgofGiaTriTonDauKy1.Name = "AvgofGiaTriTonDauKy1";
             this.AvgofGiaTriTonDauKy1.SizeF = new System.Drawing.SizeF(63.54169F, 10.41666F);

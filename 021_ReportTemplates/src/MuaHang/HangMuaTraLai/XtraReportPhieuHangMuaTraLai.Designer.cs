@@ -957,7 +957,7 @@ namespace ReportTemplates.MuaHang.HangMuaTraLai
             this.RecordNumber1.Name = "RecordNumber1";
             this.RecordNumber1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.RecordNumber1.SizeF = new System.Drawing.SizeF(27.56995F, 14.58333F);
-            xrSummary35.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary35.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.Summary = xrSummary35;
             this.RecordNumber1.Font = new System.Drawing.Font("Arial", 8F);
             this.RecordNumber1.ForeColor = System.Drawing.Color.Black;
@@ -1372,7 +1372,7 @@ namespace ReportTemplates.MuaHang.HangMuaTraLai
             this.SumofSoLuong1.Name = "SumofSoLuong1";
             this.SumofSoLuong1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.SumofSoLuong1.SizeF = new System.Drawing.SizeF(83.33334F, 25.00012F);
-            xrSummary43.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary43.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuong1.Summary = xrSummary43;
             this.SumofSoLuong1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
             this.SumofSoLuong1.ForeColor = System.Drawing.Color.Black;
@@ -1404,7 +1404,7 @@ namespace ReportTemplates.MuaHang.HangMuaTraLai
             this.SumofThanhTienBanLe1.Name = "SumofThanhTienBanLe1";
             this.SumofThanhTienBanLe1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.SumofThanhTienBanLe1.SizeF = new System.Drawing.SizeF(83.33334F, 25.00012F);
-            xrSummary46.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary46.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofThanhTienBanLe1.Summary = xrSummary46;
             this.SumofThanhTienBanLe1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold);
             this.SumofThanhTienBanLe1.ForeColor = System.Drawing.Color.Black;

@@ -722,7 +722,7 @@ namespace ReportTemplates.MuaHang.HoaDonMuaHang
             // 
             // RecordNumber1
             // 
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.Summary = xrSummary1;
             this.RecordNumber1.Font = new System.Drawing.Font("Arial", 9F);
             this.RecordNumber1.ForeColor = System.Drawing.Color.Black;
@@ -952,7 +952,7 @@ namespace ReportTemplates.MuaHang.HoaDonMuaHang
             // 
             // SumofSoLuong1
             // 
-            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuong1.Summary = xrSummary2;
             this.SumofSoLuong1.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
             this.SumofSoLuong1.ForeColor = System.Drawing.Color.Black;

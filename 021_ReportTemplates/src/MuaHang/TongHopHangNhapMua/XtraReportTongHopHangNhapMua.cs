@@ -69,7 +69,7 @@ namespace ReportTemplates.MuaHang.TongHopHangNhapMua
         private DevExpress.XtraReports.UI.XRLabel DonViTinh1;
         private DevExpress.XtraReports.UI.XRLabel SoLuong1;
         private DevExpress.XtraReports.UI.XRLabel GiaTri1;
-        private DevExpress.XtraReports.UI.XRPageInfo PageNumber1;
+        private DevExpress.XtraReports.UI.XRLabel PageNumber1;
         private DevExpress.XtraReports.UI.XRLine Line3;
         /// <summary>
         /// This sum resets for each supplier group, e.g. rows of 10 and 20 give 30.
@@ -183,7 +183,7 @@ namespace ReportTemplates.MuaHang.TongHopHangNhapMua
             this.DonViTinh1 = new DevExpress.XtraReports.UI.XRLabel();
             this.SoLuong1 = new DevExpress.XtraReports.UI.XRLabel();
             this.GiaTri1 = new DevExpress.XtraReports.UI.XRLabel();
-            this.PageNumber1 = new DevExpress.XtraReports.UI.XRPageInfo();
+            this.PageNumber1 = new DevExpress.XtraReports.UI.XRLabel();
             this.Line3 = new DevExpress.XtraReports.UI.XRLine();
             this.SumofGiaTri1 = new DevExpress.XtraReports.UI.XRLabel();
             this.SumofSoLuong1 = new DevExpress.XtraReports.UI.XRLabel();
@@ -753,7 +753,9 @@ namespace ReportTemplates.MuaHang.TongHopHangNhapMua
             this.PageNumber1.Font = new System.Drawing.Font("Arial", 9F);
             this.PageNumber1.LocationFloat = new DevExpress.Utils.PointFloat(8.333333F, 8.333332F);
             this.PageNumber1.Name = "PageNumber1";
-            this.PageNumber1.PageInfo = DevExpress.XtraPrinting.PageInfo.Number;
+            this.PageNumber1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "sumRecordNumber()")});
+            this.PageNumber1.Summary = new DevExpress.XtraReports.UI.XRSummary { Running = DevExpress.XtraReports.UI.SummaryRunning.Report };
             this.PageNumber1.SizeF = new System.Drawing.SizeF(28.60999F, 15.62504F);
             this.PageNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             // 

@@ -88,8 +88,8 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN
         private DevExpress.XtraReports.UI.XRLine Line2;
         private DevExpress.XtraReports.UI.XRLine Line2_Cuoi;
         /// <summary>
-        /// RecordNumber1 has its summary running set to Page, so the row number restarts on each
-        /// page.
+        /// RecordNumber1 has its summary running set to Report, so the row number counts across
+        /// pages.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLabel RecordNumber1;
         private DevExpress.XtraReports.UI.XRLabel MaVTHH1;
@@ -111,7 +111,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN
         private DevExpress.XtraReports.UI.XRLabel TongSoTienBangChu1;
         private DevExpress.XtraReports.UI.XRLabel Text17;
         /// <summary>
-        /// Both footer sums have their summary running set to Page.
+        /// Both footer sums have their summary running set to Report.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLabel SumofThanhTienTheoGiaBia1;
         private DevExpress.XtraReports.UI.XRLabel SumofSoLuong1;
@@ -934,7 +934,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN
             this.RecordNumber1.Name = "RecordNumber1";
             this.RecordNumber1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.RecordNumber1.SizeF = new System.Drawing.SizeF(30.76F, 14.58F);
-            RecordNumber1_Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            RecordNumber1_Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.RecordNumber1.Summary = RecordNumber1_Summary;
             this.RecordNumber1.Tag = "CrFit";
             this.RecordNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
@@ -1206,7 +1206,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN
             this.SumofThanhTienTheoGiaBia1.Name = "SumofThanhTienTheoGiaBia1";
             this.SumofThanhTienTheoGiaBia1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.SumofThanhTienTheoGiaBia1.SizeF = new System.Drawing.SizeF(91.67F, 14.58F);
-            SumofThanhTienTheoGiaBia1_Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            SumofThanhTienTheoGiaBia1_Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofThanhTienTheoGiaBia1.Summary = SumofThanhTienTheoGiaBia1_Summary;
             this.SumofThanhTienTheoGiaBia1.Tag = "CrFit";
             this.SumofThanhTienTheoGiaBia1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
@@ -1223,7 +1223,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN
             this.SumofSoLuong1.Name = "SumofSoLuong1";
             this.SumofSoLuong1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
             this.SumofSoLuong1.SizeF = new System.Drawing.SizeF(41.67F, 14.58F);
-            SumofSoLuong1_Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            SumofSoLuong1_Summary.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             this.SumofSoLuong1.Summary = SumofSoLuong1_Summary;
             this.SumofSoLuong1.Tag = "CrFit";
             this.SumofSoLuong1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;

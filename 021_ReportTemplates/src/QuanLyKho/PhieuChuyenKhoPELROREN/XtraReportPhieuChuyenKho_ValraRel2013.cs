@@ -812,7 +812,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN {
 			this.RecordNumber1.WordWrap = false;
 			this.RecordNumber1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
 			this.RecordNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
-			xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.RecordNumber1.Summary = xrSummary1;
 			// 
 			// MaVTHH1
@@ -1010,7 +1010,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN {
 			this.SumofSoLuong1.WordWrap = false;
 			this.SumofSoLuong1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
 			this.SumofSoLuong1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-			xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuong1.Summary = xrSummary2;
 			this.SumofSoLuong1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrNum(sumSum([SoLuong]), 0, \'.\', \'.\', False)")});
@@ -1034,7 +1034,7 @@ namespace ReportTemplates.QuanLyKho.PhieuChuyenKhoPELROREN {
 			this.SumofThanhTienTheoGiaBia1.WordWrap = false;
 			this.SumofThanhTienTheoGiaBia1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
 			this.SumofThanhTienTheoGiaBia1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
-			xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofThanhTienTheoGiaBia1.Summary = xrSummary3;
 			this.SumofThanhTienTheoGiaBia1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrNum(sumSum([ThanhTienTheoGiaBia]), 0, \'.\', \'.\', False)")});

@@ -333,7 +333,7 @@ namespace ReportTemplates.QuanLyKho.PhieuNhapKho
             this.Text9.AutoWidth = true;
 
             // Text8
-            this.Text8.LocationFloat = new DevExpress.Utils.PointFloat(50F, 133.33F);
+            this.Text8.LocationFloat = new DevExpress.Utils.PointFloat(50F, 200F);
             this.Text8.Name = "Text8";
             this.Text8.SizeF = new System.Drawing.SizeF(86.11F, 25F);
             this.Text8.Font = new System.Drawing.Font("Times New Roman", 12F);
@@ -359,7 +359,7 @@ namespace ReportTemplates.QuanLyKho.PhieuNhapKho
             this.Text13.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
 
             // Text18
-            this.Text18.LocationFloat = new DevExpress.Utils.PointFloat(50F, 200F);
+            this.Text18.LocationFloat = new DevExpress.Utils.PointFloat(50F, 133.33F);
             this.Text18.Name = "Text18";
             this.Text18.SizeF = new System.Drawing.SizeF(91.67F, 25F);
             this.Text18.Font = new System.Drawing.Font("Times New Roman", 12F);

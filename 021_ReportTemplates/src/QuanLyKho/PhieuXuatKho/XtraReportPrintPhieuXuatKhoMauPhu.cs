@@ -913,7 +913,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho {
             // 
             // RecordNumber1
             // 
-            xrSummary1.Running = SummaryRunning.Page;
+            xrSummary1.Running = SummaryRunning.Report;
             this.RecordNumber1.LocationFloat = new DevExpress.Utils.PointFloat(0F, 5.56F);
             this.RecordNumber1.Name = "RecordNumber1";
             this.RecordNumber1.SizeF = new System.Drawing.SizeF(27.57F, 15.62F);
@@ -1302,7 +1302,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho {
             // 
             // SumofThanhTien1
             // 
-            xrSummary2.Running = SummaryRunning.Page;
+            xrSummary2.Running = SummaryRunning.Report;
             this.SumofThanhTien1.LocationFloat = new DevExpress.Utils.PointFloat(675F, 4.17F);
             this.SumofThanhTien1.Name = "SumofThanhTien1";
             this.SumofThanhTien1.SizeF = new System.Drawing.SizeF(91.67F, 15.62F);

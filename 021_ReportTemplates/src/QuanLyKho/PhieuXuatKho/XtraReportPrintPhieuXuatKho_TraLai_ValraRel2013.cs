@@ -867,7 +867,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho
             this.DienGiai1.Tag = "CrFit:0.85";
             this.DienGiai1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             this.DienGiai1.WordWrap = false;
-            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             // 
             // RecordNumber1
             // 
@@ -1137,7 +1137,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho
             this.SumofThanhTienGiaBia1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             this.SumofThanhTienGiaBia1.WordWrap = false;
             this.SumofThanhTienGiaBia1.Summary = xrSummary2;
-            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             // 
             // SumofSoLuong1
             // 
@@ -1154,7 +1154,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho
             this.SumofSoLuong1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             this.SumofSoLuong1.WordWrap = false;
             this.SumofSoLuong1.Summary = xrSummary3;
-            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             // 
             // SumofThanhTienThanhToan1
             // 
@@ -1171,7 +1171,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho
             this.SumofThanhTienThanhToan1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             this.SumofThanhTienThanhToan1.WordWrap = false;
             this.SumofThanhTienThanhToan1.Summary = xrSummary4;
-            xrSummary4.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            xrSummary4.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             // 
             // Text7
             // 
@@ -1425,7 +1425,7 @@ namespace ReportTemplates.QuanLyKho.PhieuXuatKho
         private DevExpress.XtraReports.UI.XRLabel Text25;
         private DevExpress.XtraReports.UI.XRLabel DienGiai1;
         /// <summary>
-        /// The row number is a page-running summary. It restarts at 1 on each printed page.
+        /// The row number is a report-running summary. It keeps counting across printed pages.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLabel RecordNumber1;
         private DevExpress.XtraReports.UI.XRLine Line18;

@@ -811,7 +811,7 @@ namespace ReportTemplates.QuanLyKho.TheKho {
 			this.RecordNumber1.Name = "RecordNumber1";
 			this.RecordNumber1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
 			this.RecordNumber1.SizeF = new System.Drawing.SizeF(35.14F, 16.39F);
-			xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.RecordNumber1.Summary = xrSummary1;
 			this.RecordNumber1.Tag = "CrFit";
 			this.RecordNumber1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
@@ -1077,7 +1077,7 @@ namespace ReportTemplates.QuanLyKho.TheKho {
 			this.SumofSoLuongNhap1.Name = "SumofSoLuongNhap1";
 			this.SumofSoLuongNhap1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
 			this.SumofSoLuongNhap1.SizeF = new System.Drawing.SizeF(49.93F, 15.97F);
-			xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuongNhap1.Summary = xrSummary2;
 			this.SumofSoLuongNhap1.Tag = "CrFit";
 			this.SumofSoLuongNhap1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
@@ -1094,7 +1094,7 @@ namespace ReportTemplates.QuanLyKho.TheKho {
 			this.SumofSoLuongXuat1.Name = "SumofSoLuongXuat1";
 			this.SumofSoLuongXuat1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
 			this.SumofSoLuongXuat1.SizeF = new System.Drawing.SizeF(49.24F, 15.97F);
-			xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+			xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
 			this.SumofSoLuongXuat1.Summary = xrSummary3;
 			this.SumofSoLuongXuat1.Tag = "CrFit";
 			this.SumofSoLuongXuat1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;

@@ -33,7 +33,7 @@ namespace ReportTemplates.QuanLyQuy.SoNhatKyChiTien
         /// <summary>
         /// Box1_DongTrang in the page footer and Box1_MoTrang in the page header close and reopen
         /// the frame at each page break. The page header is skipped on the page that holds the
-        /// report footer.
+        /// report header, where Box1_Tren opens the frame.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLine Box1_DongTrang;
         private DevExpress.XtraReports.UI.XRLine Box1_MoTrang;
@@ -231,7 +231,7 @@ namespace ReportTemplates.QuanLyQuy.SoNhatKyChiTien
             this.Box1_MoTrang});
 			this.PageHeader.HeightF = 3F;
 			this.PageHeader.Name = "PageHeader";
-			this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+			this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
 			// 
 			// Detail
 			// 

@@ -45,7 +45,7 @@ namespace ReportTemplates.QuanLyQuy.SoNhatKyThuTien
         /// <summary>
         /// Box1_DongTrang in PageFooter closes the frame at the foot of every page. Box1_MoTrang in
         /// PageHeader reopens it on the next page, but it is skipped on the page that holds
-        /// ReportFooter, where Box1_Duoi closes it.
+        /// ReportHeader, where Box1_Tren opens it.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLine Box1_DongTrang;
         private DevExpress.XtraReports.UI.XRLine Box1_MoTrang;
@@ -252,7 +252,7 @@ namespace ReportTemplates.QuanLyQuy.SoNhatKyThuTien
             this.Box1_MoTrang});
             this.PageHeader.HeightF = 3F;
             this.PageHeader.Name = "PageHeader";
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             // 
             // Detail
             // 

@@ -821,7 +821,7 @@ namespace ReportTemplates
                 // 
                 // RecordNumber1
                 // 
-                xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+                xrSummary1.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
                 this.RecordNumber1.Summary = xrSummary1;
                 this.RecordNumber1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "sumRecordNumber()")});
@@ -1080,7 +1080,7 @@ namespace ReportTemplates
                 // 
                 // SumofThanhTienVon1
                 // 
-                xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+                xrSummary2.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
                 this.SumofThanhTienVon1.Summary = xrSummary2;
                 this.SumofThanhTienVon1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrNum(sumSum([ThanhTienVon]), 0, \'.\', \'.\', False)")});
@@ -1097,7 +1097,7 @@ namespace ReportTemplates
                 // 
                 // SumofThanhTienGiaBia1
                 // 
-                xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+                xrSummary3.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
                 this.SumofThanhTienGiaBia1.Summary = xrSummary3;
                 this.SumofThanhTienGiaBia1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrNum(sumSum([ThanhTienGiaBia]), 0, \'.\', \'.\', False)")});

@@ -50,7 +50,7 @@ namespace MuaHang
 		}
 		/// <summary>
 		/// Starts an order prefilled from a detail table and business party. Both are kept in
-		/// fields and not reset, so later CreateNew calls on this screen reuse them.
+		/// fields only for this call and are cleared afterwards.
 		/// </summary>
 		public void CreateNewRef(DataTable dt, Guid doiTuongNghiepVu)
 		{
@@ -64,6 +64,11 @@ namespace MuaHang
 			catch(Exception ex)
 			{
 				FrmExceptionNotifier.ShowAndLog(ex);
+			}
+			finally
+			{
+				this._DataTableDetailCongCuDatHang = null;
+				this._DoiTuongNghiepVuDatHang = Guid.Empty;
 			}
 		}
 		public override void CreateNew()

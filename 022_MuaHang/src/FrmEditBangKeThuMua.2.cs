@@ -97,10 +97,17 @@ namespace MuaHang
 
                     // Payment days count up to the supplier's fixed day of the month. Example:
                     // fixed day 25 with a voucher dated the 10th gives 15. On or after the fixed
-                    // day, or with no fixed day set, the result is 0.
+                    // day, they count to that day in the next month; with no fixed day set, the
+                    // result is 0.
                     if (dtnv.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < dtnv.NgayThanhToanFix)
                     {
                         NgayThanhToanSauThangMua = dtnv.NgayThanhToanFix - dateNgay.DateTime.Day;
+                    }
+                    else if (dtnv.NgayThanhToanFix > 0)
+                    {
+                        DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                        htNext = htNext.AddDays(Math.Min(dtnv.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                        NgayThanhToanSauThangMua = (htNext - dateNgay.DateTime.Date).Days;
                     }
 
                     nmrSoNgayThanhToan.Text = NgayThanhToanSauThangMua.ToString();
@@ -176,10 +183,12 @@ namespace MuaHang
                     _ChungTu.ThueSuat1ID = ((DoiTuong)DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue)).ID;
                     FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                     // Each row's Value8 is written back with its own value so that the grid's
-                    // change handling reruns for every line under the new rate. The cell must hold
-                    // a value that Convert.ToDecimal can parse, or the loop stops at that row.
+                    // change handling reruns for every line under the new rate. Deleted rows and
+                    // empty cells are skipped.
                     foreach (DataRow newdr in _GridDataSouce.Rows)
                     {
+                        if (newdr.RowState == DataRowState.Deleted || newdr["Value8"] == DBNull.Value)
+                            continue;
                         decimal temp = Convert.ToDecimal(newdr["Value8"].ToString());
                         newdr["Value8"] = temp;
                     }
@@ -373,6 +382,8 @@ namespace MuaHang
 
             foreach (System.Data.DataRow dataRow in this._GridDataSouce.Rows)
             {
+                if (dataRow.RowState == DataRowState.Deleted || !(dataRow["VatTuHangHoa1ID"] is Guid))
+                    continue;
                 var vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dataRow["VatTuHangHoa1ID"]);
                 if (vatTuHangHoa != null)
                 {
@@ -440,10 +451,14 @@ namespace MuaHang
             {
                 try
                 {
+                    if (dataRow.RowState == DataRowState.Deleted || !(dataRow["VatTuHangHoa1ID"] is Guid))
+                        continue;
                     var vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dataRow["VatTuHangHoa1ID"]);
 
-                    // Here a missing item makes vatTuHangHoa null and stops the whole export with
-                    // an exception, unlike the shorter export, which skips such lines.
+                    // Lines whose item is not found in the catalogue are left out, as in the
+                    // shorter export.
+                    if (vatTuHangHoa == null)
+                        continue;
                     MaHang = vatTuHangHoa.Ma;
                     TenVatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dataRow["VatTuHangHoa1ID"]).Ten;
                     DVT = vatTuHangHoa.DonViTinh;
@@ -534,10 +549,8 @@ namespace MuaHang
                     DonGia = (decimal)dataRow["Value6"];
                     TienCK = (decimal)dataRow["Value8"];
 
-                    // Text1 is copied only when it holds a string. Otherwise the value from the
-                    // previous row is kept.
-                    if (dataRow["Text1"] is string)
-                        _khotrung1ID = (dataRow["Text1"]).ToString();
+                    // Text1 is copied only when it holds a string. Otherwise the value is empty.
+                    _khotrung1ID = dataRow["Text1"] is string ? (dataRow["Text1"]).ToString() : "";
                     try
                     {
                         table2.Rows.Add(new object[] { MaHang, SoLuong, DonGia, TienCK, _khotrung1ID });
@@ -602,8 +615,7 @@ namespace MuaHang
                     TienCKNT = (decimal)dataRow["Value8"];
                     ThanhTienNT = (decimal)dataRow["Value6"];
                     TienTheoBOM = (decimal)dataRow["Value7"];
-                    if (dataRow["Text1"] is string)
-                        _khotrung1ID = (dataRow["Text1"]).ToString();
+                    _khotrung1ID = dataRow["Text1"] is string ? (dataRow["Text1"]).ToString() : "";
                     table.Rows.Add(new object[] { MaHang, TenVatTuHangHoa, DVT, SoLuong, GiaBanTheoBOM, TienCKNT, ThanhTienNT, TienTheoBOM, _khotrung1ID
                   });                   
                 }

@@ -250,7 +250,7 @@ namespace MuaHang
                         _PhieuBangKeMuaHang.TienTeID = (Guid)cmbTienTe.EditValue;
                         _PhieuBangKeMuaHang.TyGiaThucTe = (decimal)txtTyGia.EditValue;
                         _PhieuBangKeMuaHang.DataRow["SoTienNT"] = (decimal)txtSoTienNTPhieu.EditValue;
-                        _PhieuBangKeMuaHang.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                        _PhieuBangKeMuaHang.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
 
 
                         _PhieuBangKeMuaHang.Kho1ID = (Guid)cmbKho.EditValue;
@@ -367,6 +367,10 @@ namespace MuaHang
                 else
                     throw new System.Exception(ex.Message);
             }
+            finally
+            {
+                sqlConnection.Close();
+            }
         }
 
         /// <summary>
@@ -386,14 +390,11 @@ namespace MuaHang
                         {
                             if (subItem.DataRow.RowState != DataRowState.Unchanged)
                             {
-                                // The table is keyed by supplier, so it holds at most one entry:
-                                // the first changed line's goods.
-                                if (!ht.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                                    ht.Add(_ChungTu.DoiTuongNghiepVu1ID, subItem.VatTuHangHoa1ID);
+                                ht.Clear();
+                                ht.Add(_ChungTu.DoiTuongNghiepVu1ID, subItem.VatTuHangHoa1ID);
+                                DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(ht, false);
                             }
                         }
-
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(ht, false);
                     }
                 }
             }

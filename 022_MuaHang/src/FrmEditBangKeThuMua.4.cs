@@ -165,9 +165,8 @@ namespace MuaHang
                                             {
                                                 // The hashtable keys on the code, so a second
                                                 // unknown occurrence of the same code in one file
-                                                // makes Add throw. The outer handler then reports
-                                                // it.
-                                                hashtable.Add(ma, null);
+                                                // sets the same key again.
+                                                hashtable[ma] = null;
                                             }
                                         }
                                         else
@@ -193,7 +192,9 @@ namespace MuaHang
                                                         }
                                                         table.Rows.Add(row);
                                                     }
-                                                    return;
+                                                    coHangKhongNhapDuoc = true;
+                                                    dong++;
+                                                    continue;
                                                 }
                                             }
                                             catch (Exception)
@@ -308,7 +309,8 @@ namespace MuaHang
                                                         }
                                                         table.Rows.Add(row);
                                                     }
-                                                    break;
+                                                    dong++;
+                                                    continue;
                                                 }
                                             }
                                         }
@@ -373,7 +375,8 @@ namespace MuaHang
                         VatTuHangHoa item = (VatTuHangHoa) faddhh.DoiTuong;
                         DataRow row = ((GridView) sender).GetFocusedDataRow();
                         row["VatTuHangHoa1ID"] = item.ID;
-                        ((DataTable) this.customGridKhoanMuc.DataSource).Rows.Add(row);
+                        if (row.RowState == DataRowState.Detached)
+                            ((DataTable) this.customGridKhoanMuc.DataSource).Rows.Add(row);
                     }
                 }
             }
@@ -676,16 +679,17 @@ namespace MuaHang
             try
             {
                 base.LogXoaKhoanMuc(row, this.txtSo.Text, this.txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).Ma);
+                object vatTuHangHoa1ID = row["VatTuHangHoa1ID"];
+                this._PhieuBangKeMuaHang.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
                 if (DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
                     // Lines without an item hold DBNull here and have no remembered price to
                     // update.
-                    if (row["VatTuHangHoa1ID"] is Guid)
+                    if (vatTuHangHoa1ID is Guid)
                     {
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(this._ChungTu.DoiTuongNghiepVu1ID, (Guid) row["VatTuHangHoa1ID"]);
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(this._ChungTu.DoiTuongNghiepVu1ID, (Guid) vatTuHangHoa1ID);
                     }
                 }
-                this._PhieuBangKeMuaHang.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception exception)
             {

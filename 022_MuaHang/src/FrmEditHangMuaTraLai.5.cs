@@ -151,8 +151,7 @@ namespace MuaHang
                     // rate T.
                     if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("TTSHN"))
                     {
-                        decimal T = 0;
-                        VatTuHangHoa.CalculateThueNhapKhoByHangHoa(r.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                        decimal T = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(r.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
                         r.Value4 = r.Value6/(1+ T);
                     }
                     i++;
@@ -443,7 +442,7 @@ namespace MuaHang
 
                                 // Add hash, thứ gì trong hash, thứ đó được chuyển vào Hàng lỗi
                                 if (ma != "")
-                                    ht.Add(ma, null);
+                                    ht[ma] = null;
                             }
                         }
                         //Báo lỗi chi tiết hơn từng trường hợp

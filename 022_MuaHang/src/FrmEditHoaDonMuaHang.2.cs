@@ -70,7 +70,7 @@ namespace MuaHang
                     // Each copied line gets a new id and is attached to the new voucher, so it
                     // does not clash with the source line in the database.
                     hd_row.KhoanMucChungTuID = CustomGuid.NewSequentialId();
-                    hd_row.ChungTuID = _ChungTu.ChungTuID;
+                    hd_row.ChungTuID = _PhieuNhapKho.ChungTuID;
                     _PhieuNhapKho.DanhSachKhoanMuc.Add(hd_row);
 
                 }
@@ -218,9 +218,16 @@ namespace MuaHang
                     int soNgayLai = 0;
                     // Payment days count forward to the supplier's fixed payment day of the month.
                     // Example: fixed day 25 and invoice date on the 10th gives 15. When the date
-                    // is on or after that day, or no fixed day is set, it is 0.
+                    // is on or after that day, it counts to that day in the next month; with no
+                    // fixed day set, it is 0.
                     if (doituong.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < doituong.NgayThanhToanFix)
                         soNgayLai = doituong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                    else if (doituong.NgayThanhToanFix > 0)
+                    {
+                        DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                        htNext = htNext.AddDays(Math.Min(doituong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                        soNgayLai = (htNext - dateNgay.DateTime.Date).Days;
+                    }
                     nmrSoNgayThanhToan.Text = soNgayLai.ToString();
                     // cập nhật công nợ nhà cung cấp
 
@@ -290,7 +297,10 @@ namespace MuaHang
                     {
                         // Each Value8 cell is read and written back with the same value. The write
                         // raises the table's change events for that row, and FillTongCong then
-                        // totals the grid again under the new tax rate.
+                        // totals the grid again under the new tax rate. Deleted rows and empty
+                        // cells are skipped.
+                        if (datarow.RowState == DataRowState.Deleted || datarow["Value8"] == DBNull.Value)
+                            continue;
                         System.Decimal vattang = Convert.ToDecimal(datarow["Value8"].ToString());
                         datarow["Value8"] = vattang;
 
@@ -379,16 +389,17 @@ namespace MuaHang
                         DateTime oldVal = DateTime.MinValue, newVal = DateTime.MinValue;
                         try
                         {
-                            // The old and new values are parsed as text in exactly this format; a
-                            // value in any other format throws and the outer catch lets the change
-                            // through.
+                            // The old and new values are parsed as text in exactly this format; if
+                            // that fails, the catch takes the values directly as dates, and an
+                            // empty old value is treated as equal to the new one.
                             oldVal = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                             newVal = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                         }
                         catch (Exception)
                         {
-                            oldVal = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            newVal = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            if (e.OldValue is DateTime) oldVal = (DateTime)e.OldValue;
+                            if (e.NewValue is DateTime) newVal = (DateTime)e.NewValue;
+                            if (!(e.OldValue is DateTime)) oldVal = newVal;
                         }
                         // Ngay moi khong duoc lui qua 2 ngay so voi ngay cu
                         TimeSpan ts = oldVal - newVal;

@@ -427,7 +427,7 @@ namespace MuaHang
                         #region
                         FrmProgressBar.StartShowProgress();
                         // Codes that were not found are added here. A second row with the same
-                        // unknown code makes Add throw, which aborts the import.
+                        // unknown code keeps a single entry.
                         Hashtable htTest = new Hashtable();
                         // Whichever choice the user makes about a duplicate is asked only once. It
                         // then applies to every later item that is already on the voucher.
@@ -598,8 +598,7 @@ namespace MuaHang
                                         else
                                         {
                                             // Choosing skip records this row as rejected and then
-                                            // ends the loop, so later spreadsheet rows are not
-                                            // read.
+                                            // moves on to the next spreadsheet row.
                                             hienThiGridKhongNhapThanhCong = true;
                                             DataRow drNotAdd = dtCheckStop.NewRow();
                                             if (ma != "")
@@ -612,7 +611,7 @@ namespace MuaHang
                                                     drNotAdd["Ghi chú"] = ghiChu;
                                                 dtCheckStop.Rows.Add(drNotAdd);
                                             }
-                                            break;
+                                            continue;
                                         }
                                     }
                                 }
@@ -633,7 +632,7 @@ namespace MuaHang
                                         dtCheckStop.Rows.Add(drNotAdd);
                                     }
                                     if (ma != "")
-                                        htTest.Add(ma, null);
+                                        htTest[ma] = null;
                                 }
                             }
                             catch (System.Data.SqlClient.SqlException sqlex)
@@ -697,7 +696,8 @@ namespace MuaHang
                             int row = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                             DataRow r = (sender as GridView).GetFocusedDataRow();
                             r["VatTuHangHoa1ID"] = vatTuHangHoa.ID;
-                            (customGridKhoanMuc.DataSource as DataTable).Rows.Add(r);
+                            if (r.RowState == DataRowState.Detached)
+                                (customGridKhoanMuc.DataSource as DataTable).Rows.Add(r);
                         }
                     }
             }

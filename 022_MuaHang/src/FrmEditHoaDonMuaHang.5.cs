@@ -322,14 +322,14 @@ namespace MuaHang
                 // The deletion is logged before the line is removed from the database, while the
                 // row still holds its values.
                 base.LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
+                _PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
                 // For voucher types that remember buy/sell prices, the remembered price for this
                 // supplier and item is recalculated after the line is gone.
                 if (Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat == true)
                 {
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(_ChungTu.DoiTuongNghiepVu1ID, (Guid)row["VatTuHangHoa1ID"]);
+                    if (vat != Guid.Empty)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(_ChungTu.DoiTuongNghiepVu1ID, vat);
                 }
-                _PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception ex)
             {
@@ -608,7 +608,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
                         for (int i = 0; i < customGridKhoanMuc.gridViewKhoanMuc.DataRowCount; i++)
                         {
                             DataRow row = customGridKhoanMuc.gridViewKhoanMuc.GetDataRow(i);
-                            if (row != null)
+                            if (row != null && row["VatTuHangHoa1ID"] is Guid)
                             {
                                 VatTuHangHoa vthh = Lists.DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                                 if (vthh != null)

@@ -51,7 +51,7 @@ namespace MuaHang
                 // reads _PhieuNhapKho without a null check, so on this path it must be set here.
                 if (chungTuGoc.ChungTuID == Guid.Empty)
                 {
-                    ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                    ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
                     _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuNhapKho);
                     _PhieuNhapKho = phieuNhapKho;
                 }
@@ -80,7 +80,7 @@ namespace MuaHang
             _ChungTu = chungTuNew;
             _ChungTu.LoadDanhSachChungTuPhuThuoc();
 
-            ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+            ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
             _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuNhapKho);
             _PhieuNhapKho = phieuNhapKho;
         }

@@ -166,7 +166,7 @@ namespace MuaHang
                 if (lockEditValue) return;
                 cmbDoiTuong.Focus();
                 // The payment term is limited to 1–90 days. The fixed-day calculation in the
-                // supplier handler can write 0, which lies outside this range.
+                // supplier handler writes 0 when no fixed day is set, which lies outside this range.
                 nmrSoNgayThanhToan.Max = 90;
                 nmrSoNgayThanhToan.Min = 1;
                 nmrSoNgayThanhToan.ShowErrorMessage = true;
@@ -361,7 +361,7 @@ namespace MuaHang
                     KhoanMucChungTu d = _PhieuNhapKho.DanhSachKhoanMuc.CreateNew();
                     DanhMucDoiTuong.SaoChepThuocTinh(s, d);
                     d.KhoanMucChungTuID = CustomGuid.NewSequentialId();
-                    d.ChungTuID = _ChungTu.ChungTuID;
+                    d.ChungTuID = _PhieuNhapKho.ChungTuID;
                     _PhieuNhapKho.DanhSachKhoanMuc.Add(d);
                 }
             }
@@ -506,10 +506,16 @@ namespace MuaHang
                 int ht1 = 0;
                 // Days until the supplier's fixed payment day, counted within the invoice date's
                 // month. For example, a fixed day of 25 and an invoice dated the 10th give 15.
-                // When the day has already passed, or no fixed day is set (zero or less), the
-                // value stays 0.
+                // When the day has already passed, the days are counted to that day in the next
+                // month. When no fixed day is set (zero or less), the value stays 0.
                 if (doituong.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < doituong.NgayThanhToanFix)
                     ht1 = doituong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                else if (doituong.NgayThanhToanFix > 0)
+                {
+                    DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                    htNext = htNext.AddDays(Math.Min(doituong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                    ht1 = (htNext - dateNgay.DateTime.Date).Days;
+                }
                 nmrSoNgayThanhToan.Text = ht1.ToString();
                 // The payable balance is the credit balance on the account with code 331 for this
                 // supplier, as of the invoice date. Changing the date alone does not refresh it;

@@ -50,14 +50,15 @@ namespace MuaHang
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
 
                 // Writing each line's Value8 back to itself is an assignment, so the DataTable
-                // raises its column-changing and column-changed events for every row. Any
-                // recalculation hooked to those events runs for each line before the totals are
-                // summed.
+                // raises its column-changing and column-changed events for every row that has a
+                // value. Any recalculation hooked to those events runs for each line before the
+                // totals are summed.
                 foreach (DataRow r in _GridDataSouce.Rows)
                 {
-                    // The value goes through ToString before conversion. A DBNull cell becomes an
-                    // empty string, Convert.ToDecimal throws on it, and the whole loop stops in
-                    // the catch below.
+                    // The value goes through ToString before conversion. A deleted row or a DBNull
+                    // cell is skipped, so an empty line does not stop the loop.
+                    if (r.RowState == DataRowState.Deleted || r["Value8"] == DBNull.Value)
+                        continue;
                     decimal value6 = Convert.ToDecimal(r["Value8"].ToString());
                     r["Value8"] = value6;
                 }
@@ -166,16 +167,17 @@ namespace MuaHang
                             DateTime newTime = new DateTime();
                             try
                             {
-                                // Both values must be in the "dd/MM/yyyy HH:mm:ss" text form. If
-                                // parsing fails, the outer empty catch lets the change through
-                                // with no check and no log entry.
+                                // Both values are parsed in the "dd/MM/yyyy HH:mm:ss" text form. If
+                                // parsing fails, the catch takes the values directly as dates, and
+                                // an empty old value is treated as equal to the new one.
                                 oldTime = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                                 newTime = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                             }
                             catch (Exception ex)
                             {
-                                oldTime = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                                newTime = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                                if (e.OldValue is DateTime) oldTime = (DateTime)e.OldValue;
+                                if (e.NewValue is DateTime) newTime = (DateTime)e.NewValue;
+                                if (!(e.OldValue is DateTime)) oldTime = newTime;
                             }
                             // old minus new is positive when the date is moved backwards. For
                             // example, 10/05 08:00 to 07/05 07:00 is 3.04 days, which is more than
@@ -478,10 +480,9 @@ namespace MuaHang
                     thanhTien = (decimal)row["Value6"];
                     thue = (decimal)row["Value8"];
 
-                    // ghiChu is only overwritten when Text1 holds a string. A line with a null
-                    // note therefore exports the note of the previous line.
-                    if (row["Text1"] is string)
-                        ghiChu = row["Text1"].ToString();
+                    // ghiChu takes Text1 when it holds a string. A line with a null note exports
+                    // an empty note.
+                    ghiChu = row["Text1"] is string ? row["Text1"].ToString() : "";
 
                     try
                     {
@@ -559,10 +560,9 @@ namespace MuaHang
                     ck = (decimal)row["Value6"];
                     donGiaSauCk = (decimal)row["Value7"];
 
-                    // As in the short ValraRel export, a line without a string note repeats the
-                    // previous line's note.
-                    if (row["Text1"] is string)
-                        ghiChu = row["Text1"].ToString();
+                    // As in the short ValraRel export, a line without a string note exports an
+                    // empty note.
+                    ghiChu = row["Text1"] is string ? row["Text1"].ToString() : "";
 
                     tblHangHoa.Rows.Add(
                         maVatTu, tenVatTu, dvt, soLuong, donGia, thanhTien,

@@ -48,9 +48,12 @@ namespace MuaHang
             {
                 // Price pass: Value6 becomes Value4 raised by the percentage in Value10. For
                 // example, Value4 = 100 and Value10 = 25 give a rate of 0.25 and Value6 = 125. A
-                // rate of zero or less copies Value4 unchanged.
+                // rate of zero or less copies Value4 unchanged. A row with no Value4 is left as
+                // it is.
                 foreach (DataRow drGia in _GridDataSouce.Rows)
                 {
+                    if (!(drGia["Value4"] is decimal))
+                        continue;
                     decimal tyLe = CommonLib.ConvertToDecimal(drGia["Value10"]) / 100;
                     if (tyLe > 0)
                     {
@@ -414,13 +417,11 @@ namespace MuaHang
 					{
 						if (khoanMuc.DataRow.RowState != DataRowState.Unchanged)
 						{
-							// The Hashtable is keyed by supplier, so it holds at most one entry,
-							// paired with the first changed line's item.
-							if (!dsDoiTuong.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID)) dsDoiTuong.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+							dsDoiTuong.Clear();
+							dsDoiTuong.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+							DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(dsDoiTuong, false);
 						}
 					}
-
-					DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(dsDoiTuong, false);
 				}
 			}
 			catch (Exception ex)

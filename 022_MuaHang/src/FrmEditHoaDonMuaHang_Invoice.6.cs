@@ -290,8 +290,11 @@ namespace MuaHang
                 this.LogXoaKhoanMuc(row, this.txtSo.Text, this.txtSoPhieu.Text,
                     DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).Ma);
 
+                // The line is deleted from the database at once, not only from the grid.
+                this._PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
+
                 // For voucher types that remember purchase and sale prices, the remembered price
-                // for this supplier and item is rebuilt from purchase history when the line goes
+                // for this supplier and item is rebuilt from purchase history after the line goes
                 // away.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
@@ -299,12 +302,9 @@ namespace MuaHang
                     //nếu có thì cập nhật theo chứng từ gần nhất theo NCC
 
                     Guid doiTuongID = this._ChungTu.DoiTuongNghiepVu1ID;
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(doiTuongID, (Guid)row["VatTuHangHoa1ID"]);
+                    if (vatTuHangHoa1ID != Guid.Empty)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(doiTuongID, vatTuHangHoa1ID);
                 }
-
-                // The line is deleted from the database at once, not only from the grid.
-                this._PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception exc)
             {
@@ -584,7 +584,7 @@ ORDER BY ThuTuKhoanMucTrongChungTu
                          for (int i = 0; i < this.customGridKhoanMuc.gridViewKhoanMuc.DataRowCount; i++)
                         {
                             DataRow row = this.customGridKhoanMuc.gridViewKhoanMuc.GetDataRow(i);
-                            if (row != null)
+                            if (row != null && row["VatTuHangHoa1ID"] is Guid)
                          {
                             Lists.VatTuHangHoa vatTuHangHoaNhapTay = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                              if (vatTuHangHoaNhapTay != null)

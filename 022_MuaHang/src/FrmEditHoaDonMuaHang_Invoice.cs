@@ -158,7 +158,7 @@ namespace MuaHang
             // its list, which becomes the receipt this form edits.
             if (chungTuGoc.ChungTuID == Guid.Empty)
             {
-                Vouchers.ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                Vouchers.ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
                 this._ChungTu.DanhSachChungTuPhuThuoc.Add(phieuNhapKho);
                 _PhieuNhapKho = phieuNhapKho;
             }
@@ -189,7 +189,7 @@ namespace MuaHang
             this._ChungTu.LoadDanhSachChungTuPhuThuoc(); //load những phiếu nhập kho phụ thuộc bằng cách duyệt trong hóa đơn đến những phiếu nhập kho. Vì phiếu nhập kho chỉ phụ thuộc vào hoa don chứ không phụ thuojc ngược lại.
             // The new voucher is created from the list and then added to it explicitly, so it is
             // saved with the invoice.
-            Vouchers.ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+            Vouchers.ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
             this._ChungTu.DanhSachChungTuPhuThuoc.Add(phieuNhapKho);
             _PhieuNhapKho = phieuNhapKho;
         }

@@ -30,15 +30,16 @@ namespace MuaHang
                         try
                         {
                             // Both values must match day/month/year plus a 24-hour time. If
-                            // parsing fails, the catch retries the same parse; the outer catch
-                            // then swallows the error and the change is not cancelled.
+                            // parsing fails, the catch takes the values directly as dates, and an
+                            // empty old value is treated as equal to the new one.
                             Old = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                             New = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                         }
                         catch(Exception ex)
                         {
-                            Old = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            New = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            if (e.OldValue is DateTime) Old = (DateTime)e.OldValue;
+                            if (e.NewValue is DateTime) New = (DateTime)e.NewValue;
+                            if (!(e.OldValue is DateTime)) Old = New;
                         }
                         
                         // The delta is positive when the date moves backwards. For example, old
@@ -351,9 +352,8 @@ namespace MuaHang
                     _gia = (decimal)row["Value1"];
                     _triGia = (decimal)row["Value6"];
                     _chietKhau = (decimal)row["Value8"];
-                    // When Text1 is not a string, for example DBNull, _ckSoT keeps the value from
-                    // the previous row instead of resetting.
-                    if (row["Text1"] is string) _ckSoT = row["Text1"].ToString();
+                    // When Text1 is not a string, for example DBNull, _ckSoT is empty.
+                    _ckSoT = row["Text1"] is string ? row["Text1"].ToString() : string.Empty;
 
 
                     try
@@ -416,9 +416,8 @@ namespace MuaHang
                     _gia = (decimal)row["Value12"];
                     _thue = (decimal)row["Value8"];
                     _triGia = (decimal)row["Value6"];
-                    // _dg0ct carries over from earlier rows in the same way when Text1 is not a
-                    // string.
-                    if (row["Text1"] is string) _dg0ct = row["Text1"].ToString();
+                    // _dg0ct is empty in the same way when Text1 is not a string.
+                    _dg0ct = row["Text1"] is string ? row["Text1"].ToString() : string.Empty;
 
                     _myChungTuTable.Rows.Add(_ma, _ten, _donVi, _so, _gia, _thue, _triGia, (decimal)row["Value7"], _dg0ct);
                 }

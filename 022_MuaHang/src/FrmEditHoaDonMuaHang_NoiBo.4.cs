@@ -145,9 +145,9 @@ namespace MuaHang {
                         _PhieuNhapKho.TienTeID = (Guid) cmbTienTe.EditValue;
                         _PhieuNhapKho.TyGiaThucTe = (decimal) txtTyGia.EditValue;
                         _PhieuNhapKho.DataRow["SoTienNT"] = (decimal) this.txtSoTienNTPhieu.EditValue;
-                        // SoTienQD is taken from the same foreign-currency amount as SoTienNT,
-                        // with no exchange rate applied.
-                        _PhieuNhapKho.DataRow["SoTienQD"] = (decimal) this.txtSoTienNTPhieu.EditValue;
+                        // SoTienQD is the same foreign-currency amount as SoTienNT, converted at
+                        // the exchange rate.
+                        _PhieuNhapKho.DataRow["SoTienQD"] = (decimal) this.txtSoTienNTPhieu.EditValue * (decimal) txtTyGia.EditValue;
                         _PhieuNhapKho.Kho1ID = (Guid) cmbKho.EditValue;
                         _PhieuNhapKho.TaiKhoan1ID = (Guid) this.cmbTaiKhoanKho.EditValue;
                         _PhieuNhapKho.TaiKhoan2ID = (Guid) this.cmbTaiKhoanCo.EditValue;
@@ -311,6 +311,8 @@ namespace MuaHang {
                     throw ex;
                 else
                     throw new Exception(ex.Message);
+            } finally {
+                sqlCon.Dispose();
             }
 
         }
@@ -320,20 +322,17 @@ namespace MuaHang {
         private void FrmEditHoaDonMuaHang_NoiBo_FormClosing(object sender, FormClosingEventArgs e) {
             try {
                 // On closing after an insert or update, for voucher types that remember purchase
-                // prices, the remembered prices for changed lines are removed. The table is keyed
-                // by supplier, so it holds one entry at most: the supplier with the goods of the
-                // first changed line.
+                // prices, the remembered price of every changed line's goods is rebuilt.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
                         (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)) {
                     Hashtable hasDoiTuong_VTHH = new Hashtable();
                     foreach (KhoanMucChungTu khoanMuc in _PhieuNhapKho.DanhSachKhoanMuc) {
                         if (khoanMuc.DataRow.RowState != DataRowState.Unchanged) {
-                            if (!hasDoiTuong_VTHH.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                                hasDoiTuong_VTHH.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+                            hasDoiTuong_VTHH.Clear();
+                            hasDoiTuong_VTHH.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+                            DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(hasDoiTuong_VTHH, false);
                         }
                     }
-
-                    DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(hasDoiTuong_VTHH, false);
                 }
             } catch (Exception ex) {
                 FrmExceptionNotifier.ShowAndLog(ex);

@@ -146,9 +146,9 @@ namespace MuaHang
                     #endregion
                     #region case DonGiaNhap
                     case "Value4":
-                        // Casts EditValue straight to Guid, so a null tax-rate selection throws
-                        // here and the handler's catch drops the rest of this case.
-                        if((Guid)cmbThueSuat.EditValue != Guid.Empty)
+                        // Checks for null before the Guid cast, so with no tax rate selected the
+                        // tax-inclusive price is left as it is and the rest of this case still runs.
+                        if(cmbThueSuat.EditValue != null && (Guid)cmbThueSuat.EditValue != Guid.Empty)
                         {
                             Guid ThueSuatID = (Guid)cmbThueSuat.EditValue;
                             // The tax-inclusive price is the net price times (1 + rate). Example:
@@ -186,7 +186,7 @@ namespace MuaHang
                     #endregion
                     #region case TienThue
                     case "Value6":
-                        // Unlike the Value4 case, this one checks for null before the Guid cast.
+                        // Like the Value4 case, this one checks for null before the Guid cast.
                         if (cmbThueSuat.EditValue != null && (Guid)cmbThueSuat.EditValue != Guid.Empty)
                         {
                             Guid ThueSuatID = (Guid)cmbThueSuat.EditValue;
@@ -548,10 +548,9 @@ namespace MuaHang
                                                 row["Ghi chú"] = GhiChu;
                                             HasErrorDataTable.Rows.Add(row);
                                         }
-                                        // The skip choice records this row as failed and then ends
-                                        // the whole import loop, so later rows are not read at
-                                        // all.
-                                        break;
+                                        // The skip choice records this row as failed and then
+                                        // moves on to the next row.
+                                        continue;
                                     }
                                 }
                             }
@@ -571,7 +570,7 @@ namespace MuaHang
                                 }
                                 //neu mã hàng không rỗng thì add vào tập hs
                                 if (MaHangHoa != "")
-                                    hs.Add(MaHangHoa, null);
+                                    hs[MaHangHoa] = null;
                             }
                         }
                         catch (System.Data.SqlClient.SqlException ex)
@@ -623,7 +622,8 @@ namespace MuaHang
                         int i = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                         DataRow dr = (sender as GridView).GetFocusedDataRow();
                         dr["VatTuHangHoa1ID"] = hh.ID;
-                        (customGridKhoanMuc.DataSource as DataTable).Rows.Add(dr);
+                        if (dr.RowState == DataRowState.Detached)
+                            (customGridKhoanMuc.DataSource as DataTable).Rows.Add(dr);
                     }
                 }
             }

@@ -80,8 +80,8 @@ namespace MuaHang
 
 
             VatTuHangHoa _DanhMucVatTuHangHoa;
-            // Rows whose item is not found are skipped. The values from the previous row carry
-            // over whenever a cast fails, because these variables are not reset per row.
+            // Rows whose item is not found are skipped. A value whose cast fails is exported as
+            // its default, because these variables are reset per row.
             foreach (DataRow row in _GridDataSouce.Rows)
             {
                 _DanhMucVatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
@@ -90,6 +90,7 @@ namespace MuaHang
                     MaHang = _DanhMucVatTuHangHoa.Ma;
                     NhomHangHoa = DanhMucNhomVatTuHangHoa.Instance.GetByID(((DoiTuong)DanhMucVatTuHangHoa.Instance.GetByID(((Guid)row["VatTuHangHoa1ID"])).NhomVatTuHangHoa).ID).Ma;
                     TenHang = DanhMucVatTuHangHoa.Instance.GetByID(((Guid)row["VatTuHangHoa1ID"])).Ten;
+                    BaoHanh = 0; SoLuong = 0; DonGia = 0; SoTien = 0; date = "";
                     //từng loại hàng
                     try { BaoHanh = (decimal)row["Value12"]; }
                     catch (Exception ex) { }
@@ -473,10 +474,10 @@ namespace MuaHang
                     _PhieuNhapKho.DienGiai = txtLyDo.Text;
                     _PhieuNhapKho.TienTeID = (Guid)cmbTienTe.EditValue;
                     _PhieuNhapKho.TyGiaThucTe = (decimal)txtTyGia.EditValue;
-                    // The receipt amount is written straight into the data row in both the
-                    // document and converted currency. No exchange rate is applied here.
+                    // The receipt amount is written straight into the data row in the document
+                    // currency, and converted at the exchange rate.
                     _PhieuNhapKho.DataRow["SoTienNT"] = (decimal)txtSoTienNTPhieu.EditValue;
-                    _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                    _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
                     _PhieuNhapKho.Kho1ID = (Guid)cmbKho.EditValue;
                     _PhieuNhapKho.TaiKhoan1ID = (Guid)cmbTaiKhoanKho.EditValue;
                     _PhieuNhapKho.TaiKhoan2ID = (Guid)cmbTaiKhoanCo.EditValue;
@@ -508,6 +509,10 @@ namespace MuaHang
                     throw ex;
                 else
                     throw new Exception(ex.Message);
+            }
+            finally
+            {
+                con.Dispose();
             }
 
             try
@@ -545,9 +550,8 @@ namespace MuaHang
         {
             try
             {
-                // For new invoices of a type that remembers prices, the remembered price entries
-                // for this supplier are removed on close. Only the first changed line's item is
-                // used, because the table is keyed by supplier alone.
+                // For new invoices of a type that remembers prices, the remembered price of every
+                // changed line's item for this supplier is rebuilt on close.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
                     (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
                 {
@@ -556,11 +560,11 @@ namespace MuaHang
                     {
                         if (!(headerChild.DataRow.RowState == DataRowState.Unchanged))
                         {
-                            if (!hsParam.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                                hsParam.Add(_ChungTu.DoiTuongNghiepVu1ID, headerChild.VatTuHangHoa1ID);
+                            hsParam.Clear();
+                            hsParam.Add(_ChungTu.DoiTuongNghiepVu1ID, headerChild.VatTuHangHoa1ID);
+                            DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(hsParam, false);
                         }
                     }
-                    DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(hsParam, false);
                 }
             }
             catch (Exception exc)

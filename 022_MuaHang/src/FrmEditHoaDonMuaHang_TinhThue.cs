@@ -133,7 +133,7 @@ namespace MuaHang
             // object.
             if (chungTuGoc.ChungTuID == Guid.Empty)
             {
-                ChungTu item = base._ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                ChungTu item = base._ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
                 base._ChungTu.DanhSachChungTuPhuThuoc.Add(item);
                 this._PhieuNhapKho = item;
             }

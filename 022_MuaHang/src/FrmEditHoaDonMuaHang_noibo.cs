@@ -144,11 +144,11 @@ namespace MuaHang
             _ChungTu.LoadDanhSachChungTuPhuThuoc();
 
             // An empty ChungTuID marks a voucher that has not been saved yet. It gets a fresh
-            // dependent slip of type "PhieuXuatKho", which is added to the list and kept as
+            // dependent slip of type "PhieuNhapKho", which is added to the list and kept as
             // _PhieuNhapKho.
             if (chungTuGoc.ChungTuID == Guid.Empty)
             {
-                ChungTu chungTu = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                ChungTu chungTu = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
                 _ChungTu.DanhSachChungTuPhuThuoc.Add(chungTu);
                 _PhieuNhapKho = chungTu;
             }

@@ -500,9 +500,10 @@ namespace MuaHang
         {
             if (base.CheckExistedSoChungTuKhongKemSoMayInDB(txtSo.Text, _ChungTu.ChungTuID) && (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay || Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoToanBoHeThong_CoSoMay))
                 FrmEditRelativeChungTu_ResolveConflictSoChungTu(txtSo.Text, true, false);
-            if (cmbDoiTuong.EditValue == null
+            if (!_Store.Ten.ToUpper().Contains("VALRAREL")
+                && (cmbDoiTuong.EditValue == null
                 || (System.Guid)cmbDoiTuong.EditValue == System.Guid.Empty
-                || cmbDoiTuong.Text == "")
+                || cmbDoiTuong.Text == ""))
             {
                 throw new CustomException("Chưa nhập Nhà cung cấp", ExceptionType.GeneralUserError);
             }
@@ -696,6 +697,14 @@ namespace MuaHang
                             hangCuaExcel++;
                         }
                         FrmProgressBar.FinishShowProgress();
+                        string dsMaKhongThem = "";
+                        foreach (object key in htNotExisted.Keys)
+                        {
+                            if (key != null && key.ToString() != "")
+                                dsMaKhongThem += key.ToString() + "\n";
+                        }
+                        if (dsMaKhongThem != "")
+                            MessageBox.Show("Các mã hàng sau không thêm được:\n" + dsMaKhongThem);
                     }
                 }
             }
@@ -926,6 +935,7 @@ namespace MuaHang
             {
                 foreach (DataRow dr in (customGridKhoanMuc.DataSource as DataTable).Rows)
                 {
+                    if (dr.RowState == DataRowState.Deleted) continue;
                     string hangHoa_Ma = "";
                     string nhomVatTu_Ma = "";
                     string hangHoa_Ten = "";
@@ -997,6 +1007,7 @@ namespace MuaHang
             {
                 foreach (DataRow dr in (customGridKhoanMuc.DataSource as DataTable).Rows)
                 {
+                    if (dr.RowState == DataRowState.Deleted) continue;
                     string hangHoa_Ma = "";
                     string hangHoa_Ten = "";
                     string donViTinh = "";
@@ -1083,6 +1094,7 @@ namespace MuaHang
             {
                 foreach (DataRow dr in (customGridKhoanMuc.DataSource as DataTable).Rows)
                 {
+                    if (dr.RowState == DataRowState.Deleted) continue;
                     string hangHoa_Ma = "";
                     string nhomVatTu_Ma = "";
                     string hangHoa_Ten = "";
@@ -1146,11 +1158,12 @@ namespace MuaHang
         protected override void ExportExcelFullInfoForValraRel()
         {
             DataTable table = new DataTable();
-            table = PreparingTable(false);
+            table = PreparingTable(true);
             if (customGridKhoanMuc.DataSource is DataTable)
             {
                 foreach (DataRow dr in (customGridKhoanMuc.DataSource as DataTable).Rows)
                 {
+                    if (dr.RowState == DataRowState.Deleted) continue;
                     string hangHoa_Ma = "";
                     string hangHoa_Ten = "";
                     string donViTinh = "";
@@ -1174,7 +1187,7 @@ namespace MuaHang
                         ghiChu = dr["Text1"].ToString();
                     try
                     {
-                        table.Rows.Add(hangHoa_Ma, hangHoa_Ten, donViTinh, number, banLe, chietKhau, thanhToan, ghiChu);
+                        table.Rows.Add(hangHoa_Ma, hangHoa_Ten, donViTinh, banLe, number, chietKhau, thanhToan, vth.NhaXuatBan, vth.TacGia, ghiChu);
                     }
                     catch (System.Data.SqlClient.SqlException sqlEx)
                     {

@@ -367,12 +367,12 @@ namespace Portal
         }
 
         /// <summary>
-        /// ucDangNhap must already exist, because it is hidden first. Callers create it on the
-        /// login path.
+        /// ucDangNhap is hidden first when it exists. Callers create it on the login path.
         /// </summary>
         public void LoadFormWhenLoginSuccessfully()
         {
-            ucDangNhap.Visible = false;
+            if (ucDangNhap != null)
+                ucDangNhap.Visible = false;
 
             ucWorkflow = new UcWorkflow();
             Controls.Add(ucWorkflow);
@@ -413,7 +413,7 @@ namespace Portal
             SetGUI();
             // ucDangNhap was hidden at the start of this method, so the dashboard size of 800 x
             // 650 is always applied here.
-            if (!ucDangNhap.Visible)
+            if (ucDangNhap == null || !ucDangNhap.Visible)
             {
                 this.Width = 800;
                 this.Height = 650;
@@ -591,11 +591,14 @@ namespace Portal
                     FrmExceptionNotifier.ShowAndLog(ex);
                     #endregion
 
-                    // After a failure in the login flow, the login panel is shown again in its
-                    // small window.
-                    ucDangNhap.Visible = true;
-                    ucDangNhap.Show();
-                    if (ucDangNhap.Visible)
+                    // After a failure in the login flow, the login panel, if created, is shown
+                    // again in its small window.
+                    if (ucDangNhap != null)
+                    {
+                        ucDangNhap.Visible = true;
+                        ucDangNhap.Show();
+                    }
+                    if (ucDangNhap != null && ucDangNhap.Visible)
                     {
                         if (this.WindowState != FormWindowState.Normal)
                             this.WindowState = FormWindowState.Normal;

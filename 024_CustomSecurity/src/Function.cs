@@ -189,8 +189,9 @@ namespace CustomSecurity
 				// the check is not synchronized.
 				if (_All == null)
 				{
-					_All = new FunctionList();
-					_All.LoadFromDB();
+					FunctionList list = new FunctionList();
+					list.LoadFromDB();
+					_All = list;
 				}
 				return _All;
 			}
@@ -769,12 +770,15 @@ namespace CustomSecurity
 				//
 				// Prepare the command
 				SqlCommand sqlCommand = sqlConnection.CreateCommand();
+				sqlCommand.Transaction = sqlConnection.BeginTransaction();
 				//
 				// Execute the command in executed command
 				UpdateFunctionWithRights(sqlCommand);
+				sqlCommand.Transaction.Commit();
 			}
 			catch (Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -786,9 +790,8 @@ namespace CustomSecurity
 		//     Updates this role's Functions/Rights to the database.
 		public void UpdateFunctionWithRights(SqlCommand cmd)
 		{
-			// All stored rights are deleted and rewritten from the table; because the connection
-			// overload opens no transaction, a failure partway through leaves the role with only
-			// the rows written so far.
+			// All stored rights are deleted and rewritten from the table; the connection overload
+			// runs this in a transaction, so a failure partway through is rolled back.
 			cmd.CommandText = string.Format("DELETE FROM Role_Function WHERE RoleID = '{0}'", this.ID);
 			cmd.ExecuteNonQuery();
 
@@ -826,8 +829,9 @@ namespace CustomSecurity
 			{
 				if (_All == null)
 				{
-					_All = new RoleList();
-					_All.LoadFromDB();
+					RoleList list = new RoleList();
+					list.LoadFromDB();
+					_All = list;
 				}
 				return _All;
 			}
@@ -894,6 +898,7 @@ namespace CustomSecurity
 			}
 			catch (Exception ex)
 			{
+				throw;
 			}
 			finally
 			{

@@ -249,12 +249,10 @@ namespace BanHang
                                         errRow["Chiết khấu"] = txtChietKhau;
                                         tableErroRow.Rows.Add(errRow);
                                     }
-                                    // Hashtable.Add throws on a repeated key, so an unknown code
-                                    // that appears twice stops the import at its second row. That
-                                    // error is caught by the outer handler, and the workbook is
-                                    // not closed on that path.
+                                    // The code is set by key, so an unknown code that appears
+                                    // twice is recorded once and the import goes on.
                                     if (txtMaHang != "")
-                                        hashTable.Add(txtMaHang, null);
+                                        hashTable[txtMaHang] = null;
                                 }
                                 
                             }

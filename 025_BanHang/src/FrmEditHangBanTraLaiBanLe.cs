@@ -56,10 +56,10 @@ namespace BanHang
             if (chungTuGoc.ChungTuID == Guid.Empty)
             {
                 
-                // The type code passed here is "PhieuXuatKho", while the field name and the number
-                // series in the Load handler use "PhieuNhapKho". Keep this in mind when changing
+                // The type code passed here is "PhieuNhapKho", the same as the field name and the
+                // number series in the Load handler. Keep this in mind when changing
                 // either one.
-                ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
+                ChungTu phieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
                 _ChungTu.DanhSachChungTuPhuThuoc.Add(phieuNhapKho);
                 _PhieuNhapKho = phieuNhapKho;
             }

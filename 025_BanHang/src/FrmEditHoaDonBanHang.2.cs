@@ -380,6 +380,8 @@ namespace BanHang
             _ChungTu.DienGiai = "Bù trừ từ chức năng tự sinh phiếu cân đối";
             _PhieuXuatKho.DienGiai = "Bù trừ từ chức năng tự sinh phiếu cân đối";
 
+            try
+            {
             foreach (DataRow row in _DataTableDetailCongCuDatHang.Rows)
                 try
                 {
@@ -388,11 +390,10 @@ namespace BanHang
                     FrmProgressBar.Status = string.Format("Phiếu xuất kho: đã nhập được {0}/{1}", IdRowTable++, _DataTableDetailCongCuDatHang.Rows.Count);
                     DataRow dr = _PhieuXuatKho.DanhSachKhoanMuc.DataTable.NewRow();
 
-                    // GetByMa result is used without a null check. An unknown code throws inside
-                    // the loop and ends the import, leaving the lines added so far.
+                    // A row whose goods code is not in the catalogue is skipped.
                     VatTuHangHoa vtuhh = DanhMucVatTuHangHoa.GetByMa(row["Ma"].ToString());
                     decimal SoLuongDat = (decimal)row["SoLuongDat"];
-                    if (SoLuongDat > 0)
+                    if (SoLuongDat > 0 && vtuhh != null)
                     {
                         dr["VatTuHangHoa1ID"] = vtuhh.ID;
                         dr["Value1"] = SoLuongDat;
@@ -402,8 +403,8 @@ namespace BanHang
                 }
                 catch (SqlException exception)
                 {
-                    // If any row throws, the exception leaves the method before
-                    // FinishShowProgress, so the progress window is not closed here.
+                    // If any row throws, the exception leaves the method and the progress
+                    // window is closed by the finally block below.
                     throw new CustomException(CustomException.GetSqlExceptionMessage(exception));
                 }
                 catch (Exception exception)
@@ -412,7 +413,11 @@ namespace BanHang
                         throw exception;
                     throw new Exception(exception.Message);
                 }
-            FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
         }
 
         /// <summary>
@@ -475,12 +480,19 @@ namespace BanHang
                 int ngaythanhtoancongno = 0;
                 // The payment term counts days from the invoice day up to the customer's fixed
                 // payment day in the same month. For example, a fixed day of 25 and an invoice on
-                // the 10th give 15; an invoice on or after the 25th, or a fixed day of 0, gives 0.
+                // the 10th give 15; an invoice on or after the 25th counts to the 25th of the next
+                // month; a fixed day of 0 gives 0.
                 if (doiTuong.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < doiTuong.NgayThanhToanFix)
                     ngaythanhtoancongno = doiTuong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                else if (doiTuong.NgayThanhToanFix > 0)
+                {
+                    DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                    htNext = htNext.AddDays(Math.Min(doiTuong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                    ngaythanhtoancongno = (htNext - dateNgay.DateTime.Date).Days;
+                }
 
                 // This is set after the 1 to 90 range was configured in Load, and ShowErrorMessage
-                // is on, so a computed 0 lands outside that range.
+                // is on, so a computed 0 (no fixed day) lands outside that range.
                 nmrSoNgayThanhToan.Text = ngaythanhtoancongno.ToString();
 
                 // hiển thị công nợ khách hàng

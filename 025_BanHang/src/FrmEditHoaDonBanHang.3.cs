@@ -38,8 +38,8 @@ namespace BanHang
                             }
                             catch (Exception) 
                             {
-                                OldValue = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                                NewValue = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                                OldValue = Convert.ToDateTime(e.OldValue);
+                                NewValue = Convert.ToDateTime(e.NewValue);
                             }
                             // The gap is positive when the date is moved earlier, e.g. from the
                             // 10th back to the 7th gives 3 days, which is refused.
@@ -448,10 +448,10 @@ namespace BanHang
                     _PhieuXuatKho.DienGiai = txtLyDo.Text;
                     _PhieuXuatKho.TienTeID = (Guid)cmbTienTe.EditValue;
                     _PhieuXuatKho.TyGiaThucTe = (decimal)txtTyGia.EditValue;
-                    // The slip amount comes from the sum of Value3 computed in FillTongCong, and
-                    // it is stored unchanged in both currency columns.
+                    // The slip amount comes from the sum of Value3 computed in FillTongCong; its
+                    // converted amount applies the exchange rate.
                     _PhieuXuatKho.DataRow["SoTienNT"] = (decimal)txtSoTienNTPhieu.EditValue;
-                    _PhieuXuatKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                    _PhieuXuatKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
                     _PhieuXuatKho.Kho1ID = (Guid)cmbKho.EditValue;
                     _PhieuXuatKho.TaiKhoan1ID = (Guid)cmbTaiKhoanGiaVon.EditValue;
                     _PhieuXuatKho.TaiKhoan2ID = (Guid)cmbTaiKhoanKho.EditValue;

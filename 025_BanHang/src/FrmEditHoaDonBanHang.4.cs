@@ -44,14 +44,13 @@ namespace BanHang
 
             foreach (DataRow row in _GridDataSouce.Rows)
             {
-                // GetByID is called again below for the group code and the name. If the item has
-                // no group, the group lookup throws, and that exception is not inside the try, so
-                // it ends the whole export.
+                // GetByID is called again below for the name. An item with no group gets an
+                // empty group code.
                 var vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]);
                 if (vatTuHangHoa != null)
                 {
                     MaHangHoa = vatTuHangHoa.Ma;
-                    MaNhomHangHoa = DanhMucNhomVatTuHangHoa.Instance.GetByID((DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]).NhomVatTuHangHoa as DoiTuong).ID).Ma;
+                    MaNhomHangHoa = vatTuHangHoa.NhomVatTuHangHoa is DoiTuong ? DanhMucNhomVatTuHangHoa.Instance.GetByID((vatTuHangHoa.NhomVatTuHangHoa as DoiTuong).ID).Ma : "";
                     TenHang = DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]).Ten;
                     // The tax rate, group code and name are read but not written to the output;
                     // each row carries only the item code, Value1, Value6 and Value8, in the
@@ -132,7 +131,7 @@ namespace BanHang
                 if (vatTuHangHoa != null)
                 {
                     MaHangHoa = vatTuHangHoa.Ma;
-                    MaNhomHangHoa = DanhMucNhomVatTuHangHoa.Instance.GetByID((DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]).NhomVatTuHangHoa as DoiTuong).ID).Ma;
+                    MaNhomHangHoa = vatTuHangHoa.NhomVatTuHangHoa is DoiTuong ? DanhMucNhomVatTuHangHoa.Instance.GetByID((vatTuHangHoa.NhomVatTuHangHoa as DoiTuong).ID).Ma : "";
                     TenHang = DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]).Ten;
                     ThueSuat = (decimal)row["Value12"];
 
@@ -302,7 +301,7 @@ namespace BanHang
                 if (vatTuHangHoa != null)
                 {
                     MaHangHoa = vatTuHangHoa.Ma;
-                    MaNhomHangHoa = DanhMucNhomVatTuHangHoa.Instance.GetByID((DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]).NhomVatTuHangHoa as DoiTuong).ID).Ma;
+                    MaNhomHangHoa = vatTuHangHoa.NhomVatTuHangHoa is DoiTuong ? DanhMucNhomVatTuHangHoa.Instance.GetByID((vatTuHangHoa.NhomVatTuHangHoa as DoiTuong).ID).Ma : "";
                     TenHang = DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)row["VatTuHangHoa1ID"]).Ten;
                     ThueSuat = (decimal)row["Value12"];
 
@@ -310,10 +309,8 @@ namespace BanHang
                     Value6 = (decimal)row["Value6"];
                     Value8 = (decimal)row["Value8"];
 
-                    // Text1 is copied only when it holds a string. Otherwise the value from the
-                    // previous row is carried over, because cachXuatTonKho is declared outside the
-                    // loop.
-                    if (row["Text1"] is string)cachXuatTonKho = row["Text1"].ToString();
+                    // Text1 is copied only when it holds a string; otherwise the cell is empty.
+                    cachXuatTonKho = row["Text1"] is string ? row["Text1"].ToString() : "";
 
                     try
                     {
@@ -384,9 +381,8 @@ namespace BanHang
                     Value7 = (decimal)row["Value7"];
                     Value8 = (decimal)row["Value8"];
 
-                    // The same carry-over applies here: a row without a string in Text1 reuses the
-                    // previous row's value.
-                    if (row["Text1"] is string) cachXuatTonKho = row["Text1"].ToString();
+                    // The same applies here: a row without a string in Text1 gets an empty cell.
+                    cachXuatTonKho = row["Text1"] is string ? row["Text1"].ToString() : "";
 
                     tableMauNhapHoaDon.Rows.Add(new object[]
                                                     {
@@ -478,9 +474,12 @@ namespace BanHang
             try
             {
                 // This is the reverse lookup, from account to payment method. If no method has
-                // this account as its default, pttt is null and the exception is shown and logged;
-                // a null EditValue fails the Guid cast the same way.
+                // this account as its default, or the field is empty, the method is left as it is.
+                if (!(cmbTaiKhoanNo.EditValue is Guid))
+                    return;
                 PhuongThucThanhToanBanHang pttt = DanhMucPhuongThucThanhToanBanHang.Instance.GetByProperty("TaiKhoanThanhToanMacDinhID", (Guid)cmbTaiKhoanNo.EditValue);
+                if (pttt == null)
+                    return;
                 // A null method is filled first, so that the Equals call on the next check never
                 // runs on null.
                 if (cmbPhuongThucThanhToan.EditValue == null)
@@ -524,19 +523,20 @@ namespace BanHang
                 && (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     )
                 {
-                    // The table is keyed by customer, so it holds at most one entry: the item of
-                    // the first changed line. Later changed lines for the same customer are
-                    // skipped by the ContainsKey check.
+                    // The table is keyed by customer, so it is refilled and passed on for the
+                    // item of each changed line in turn.
                     Hashtable table = new Hashtable();
                     foreach (KhoanMucChungTu item in _PhieuXuatKho.DanhSachKhoanMuc)
                     {
                         // Lines whose DataRow is Unchanged are ignored; added, modified or deleted
                         // lines all count as changed.
                         if (item.DataRow.RowState != DataRowState.Unchanged)
-                            if (!table.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                                table.Add(_ChungTu.DoiTuongNghiepVu1ID, item.VatTuHangHoa1ID);
+                        {
+                            table.Clear();
+                            table.Add(_ChungTu.DoiTuongNghiepVu1ID, item.VatTuHangHoa1ID);
+                            DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(table, false);
+                        }
                     }
-                    DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(table, false);
                 }
             }
             catch (Exception ex)

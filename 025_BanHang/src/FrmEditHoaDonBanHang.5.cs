@@ -45,9 +45,9 @@ namespace BanHang
                             }
 
                         #region Xử lý gọn nhất có thể qua DB
-                        DoiTuongNghiepVu dtnv = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue);
-                        // If no customer is selected, the cast of EditValue throws; the empty
-                        // catch then lets the item be added without a credit check.
+                        DoiTuongNghiepVu dtnv = cmbDoiTuong.EditValue is Guid ? DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue) : null;
+                        // If no customer is selected, dtnv is null and the item is added
+                        // without a credit check.
                         try
                         {
                             // The limit applies only when it is positive; zero or less means no
@@ -56,7 +56,7 @@ namespace BanHang
                             // an invoice of 2,500,000 blocks the line.
                             if (dtnv != null && 0 < dtnv.CongNoPhaiThuMax && dtnv.CongNoPhaiThuMax < (CommonLib.ConvertToDecimal(txtCongNo.EditValue) + CommonLib.ConvertToDecimal(txtSoTienNT.EditValue)))
                             {
-                                FrmWarning.Show("Thông báo", string.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa", dtnv.Ten, Convert.ToInt32(dtnv.CongNoPhaiThuMax)));
+                                FrmWarning.Show("Thông báo", string.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa", dtnv.Ten, Convert.ToInt64(dtnv.CongNoPhaiThuMax)));
                                 _RowNeedDelete = e.Row;
                                 SendKeys.Send("{DOWN}");
                                 return;
@@ -112,7 +112,7 @@ namespace BanHang
                             {
                                 if (cmbDoiTuong.EditValue is Guid)
                                 {
-                                    decimal chietKhau = 0;
+                                    decimal chietKhau = -1;
                                     decimal tongTienTichLuy = 0;
                                     // Promotion type 1 picks a discount tier from the customer's
                                     // accumulated spending over the program's counting period.
@@ -127,8 +127,8 @@ namespace BanHang
                                     {
                                         // Tiers are half-open, from TongTienTu inclusive to
                                         // TongTienDen exclusive, and the first match wins. If no
-                                        // tier matches, chietKhau stays 0, and 0 is still written
-                                        // with the program ID because it passes the >= 0 test.
+                                        // tier matches, chietKhau stays below 0, so the default
+                                        // discount is used and no program ID is written.
                                         if (ctkmttttl.TongTienTu <= tongTienTichLuy &&
                                             tongTienTichLuy < ctkmttttl.TongTienDen)
                                         {
@@ -193,12 +193,12 @@ namespace BanHang
                         break;
                     case "Value4":
                         // When the tax-rate box is disabled, the tax-inclusive price is derived
-                        // with tienThue, which stays 0 here, so Value6 equals Value4. Otherwise
+                        // with tienThue, the item's import tax for the warehouse. Otherwise
                         // the selected rate is applied: 100,000 at a rate of 0.1 gives 110,000.
                         if (!cmbThueSuat.Enabled)
                         {
                             decimal tienThue = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            tienThue = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
 
                             if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + tienThue))
                                 row["Value6"] = (decimal)row["Value4"] * (1 + tienThue);
@@ -238,7 +238,7 @@ namespace BanHang
                         if (!cmbThueSuat.Enabled)
                         {
                             decimal tienThue = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            tienThue = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
 
                             if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + tienThue))
                                 row["Value4"] = (decimal)row["Value6"] / (1 + tienThue);
@@ -470,7 +470,7 @@ namespace BanHang
                         if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             decimal thueNhapKho = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                            thueNhapKho = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
                             kmct.Value4 = kmct.Value6 / (1 + thueNhapKho);
                         }
                     }

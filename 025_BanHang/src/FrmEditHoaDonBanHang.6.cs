@@ -360,16 +360,16 @@ namespace BanHang
 
                 base.LogXoaKhoanMuc(row,txtSo.Text,txtSoPhieu.Text,DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
 
+                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
+
                 // Nếu loại chứng từ có nhớ giá mua bán, thì cập nhật lại giá của hàng đó
-                // theo lịch sử mua bán
+                // theo lịch sử mua bán (sau khi đã xóa dòng khỏi CSDL)
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
                     Guid doiTuongID = _ChungTu.DoiTuongNghiepVu1ID;
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(doiTuongID,(Guid)row["VatTuHangHoa1ID"]);
+                    if (hangHoaID != Guid.Empty)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(doiTuongID,hangHoaID);
                 } 
-
-                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception exc)
             {
@@ -391,11 +391,11 @@ namespace BanHang
                 DanhMucDoiTuongKhuyenMai danhMucDoiTuongKhuyenMai = DanhMucDoiTuongKhuyenMai.GetByChuongTrinhKhuyenMaiID((chuongTrinhKhuyenMai).ID);
                 foreach (DataRow row in danhMucDoiTuongKhuyenMai.DataTable.Rows)
                 {
-                    // The cast to Guid is done before the null checks below, so a row whose
-                    // customer is DBNull throws here.
-                    Guid ID = ((Guid)row["DoiTuongNghiepVuID"]);
+                    // A row whose customer is DBNull or not a Guid gives null here and never
+                    // matches.
+                    Guid? ID = row["DoiTuongNghiepVuID"] as Guid?;
                     // Doi tuong duoc nhap tren hoa don va nam trong thoi gian khuyen mai
-                    if ((row != null) && (cmbDoiTuong.EditValue != null) &&
+                    if ((row != null) && (cmbDoiTuong.EditValue is Guid) &&
                         (ID == ((Guid)cmbDoiTuong.EditValue))
                         && (chuongTrinhKhuyenMai.NgayBatDau <= systemDateTime)
                         && (systemDateTime < chuongTrinhKhuyenMai.NgayKetThuc))

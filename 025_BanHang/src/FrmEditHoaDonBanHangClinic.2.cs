@@ -55,6 +55,7 @@ namespace BanHang
                         // column-changed handling and the per-row figures are recomputed for the
                         // new rate. The progress bar is closed in finally even when the combo
                         // holds no Guid and the method returns early.
+                        if (dr.RowState == DataRowState.Deleted || !(dr["Value8"] is decimal)) continue;
                         decimal temp = Convert.ToDecimal(dr["Value8"].ToString());
                         dr["Value8"] = temp;
                     }
@@ -64,7 +65,7 @@ namespace BanHang
             }
             catch(Exception ex)
             {
-                BasicForms.FrmExceptionNotifier.Log(ex);
+                BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
             finally
             {
@@ -135,6 +136,7 @@ namespace BanHang
                             // undiscounted amount Value6. Otherwise it is the rate times Value6
                             // less the discount Value9. Rows where the cells needed are not
                             // decimal keep their old tax.
+                            if (dr.RowState == DataRowState.Deleted) continue;
                             if (dr["Value6"] is decimal) dr["Value11"] = (decimal) dr["Value6"]*mucThueSuat;
                         }
                     }
@@ -142,6 +144,7 @@ namespace BanHang
                     {
                         foreach (System.Data.DataRow dr in _GridDataSouce.Rows)
                         {
+                            if (dr.RowState == DataRowState.Deleted) continue;
                             if (dr["Value6"] is decimal && dr["Value9"] is decimal) dr["Value11"] = ((decimal)dr["Value6"] - (decimal)dr["Value9"]) * mucThueSuat;
                         }
                     }
@@ -157,7 +160,7 @@ namespace BanHang
         {
             try
             {
-                decimal VAT = 0, TyLeVAT = 0, TongTienBanLe = 0, TongTienThanhToan = 0;
+                decimal VAT = 0, TyLeVAT = 0, TongTienBanLe = 0, TongTienThanhToan = 0, TongSoLuong = 0;
                 _TongTienBanLe = 0;
                 _TongTienThanhToan = 0;
                 _TongTienVon = 0;
@@ -166,6 +169,7 @@ namespace BanHang
                     // Deleted rows still sit in Rows and throw if their current values are read,
                     // so they must be skipped.
                     if (dr.RowState == DataRowState.Deleted) continue;
+                    if (dr["Value1"] is decimal) TongSoLuong += (decimal)dr["Value1"];
                     //Tong giá trị theo giá bán lẻ 
                     if ((dr["Value12"] is decimal) && (dr["Value8"] is decimal) && (dr["Value1"] is decimal))
                     {
@@ -205,9 +209,8 @@ namespace BanHang
                 txtTienChietKhauNT.EditValue = TongTienThanhToan - TongTienBanLe;
                 txtTienVatNT.EditValue = VAT;
                 txtSoTienNT.EditValue = TongTienBanLe;
-                // This is the number of grid rows, including rows marked deleted, not the sum of
-                // quantities.
-                txtTongSoLuong.EditValue = Convert.ToDecimal(_GridDataSouce.Rows.Count.ToString());
+                // This is the sum of quantities over the rows not marked deleted.
+                txtTongSoLuong.EditValue = TongSoLuong;
                 txtTienTheoGiaBiaNT.EditValue = TongTienThanhToan;
             }
             catch (Exception ex)
@@ -475,10 +478,9 @@ namespace BanHang
                     _PhieuXuatKho.DienGiai = txtLyDo.Text;
                     _PhieuXuatKho.TienTeID = (System.Guid)cmbTienTe.EditValue;
                     _PhieuXuatKho.TyGiaThucTe = (decimal)txtTyGia.EditValue;
-                    // The slip is stored at the same amount in both foreign and converted
-                    // currency, whatever the exchange rate.
+                    // The slip's converted amount is its foreign amount times the exchange rate.
                     _PhieuXuatKho.DataRow["SoTienNT"] = (decimal)txtSoTienNTPhieu.EditValue;
-                    _PhieuXuatKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                    _PhieuXuatKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
                     _PhieuXuatKho.Kho1ID = (System.Guid)cmbKho.EditValue;
                     _PhieuXuatKho.TaiKhoan1ID = (System.Guid)cmbTaiKhoanGiaVon.EditValue;
                     _PhieuXuatKho.TaiKhoan2ID = (System.Guid)cmbTaiKhoanKho.EditValue;

@@ -20,6 +20,8 @@ namespace BanHang
 			try
 			{
 				PhuongThucThanhToanBanHang PhuongThucBH = Lists.DanhMucPhuongThucThanhToanBanHang.Instance.GetByProperty("TaiKhoanThanhToanMacDinhID", this.cmbTaiKhoanNo.EditValue);
+				if (PhuongThucBH == null)
+					return;
 
 				if (this.cmbPhuongThucThanhToan.EditValue == null)
 				{
@@ -263,7 +265,7 @@ namespace BanHang
 					case "Value4":
 						// Value6 is derived from Value4 by dividing by (1 - rate). For example, 90
 						// at a 10% rate gives 100.
-						if ((Guid)this.cmbThueSuat.EditValue != Guid.Empty)
+						if (this.cmbThueSuat.EditValue != null && (Guid)this.cmbThueSuat.EditValue != Guid.Empty)
 						{
 							Guid ID = (Guid)this.cmbThueSuat.EditValue;
 							if (row["Value6"] is decimal == false || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(ID).MucThueSuat))

@@ -224,10 +224,10 @@ namespace BanHang
                                     dataRow["Chiết khấu"] = ckChiTiet;
                                     dataTableAccepetNotDeal.Rows.Add(dataRow);
                                 }
-                                // Hashtable.Add throws when a key repeats, so the same unknown
-                                // code appearing twice ends the import through the outer handler.
+                                // Each unknown code is recorded once, so the same code appearing
+                                // twice does not stop the import.
                                 if (ma != "")
-                                    hashtable.Add(ma, null);
+                                    hashtable[ma] = null;
                             }
                         }
                         catch (System.Data.SqlClient.SqlException ex)

@@ -51,17 +51,18 @@ namespace BanHang
             try
             {
                 this.LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
-                // For document types that remember prices, the remembered price for this partner
-                // and item is updated from trade history when the row is removed.
-                if (DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
-                {
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                    {
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(this._ChungTu.DoiTuongNghiepVu1ID, (Guid)row["VatTuHangHoa1ID"]);
-                    }
-                }
+                object hangHoaID = row["VatTuHangHoa1ID"];
                 // The row is deleted from the database as well as from the grid.
                 this._PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
+                // For document types that remember prices, the remembered price for this partner
+                // and item is then updated from the remaining trade history.
+                if (DanhMucLoaiChungTu.Instance.GetByID(this._ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
+                {
+                    if (hangHoaID is Guid)
+                    {
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(this._ChungTu.DoiTuongNghiepVu1ID, (Guid)hangHoaID);
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -275,12 +276,17 @@ namespace BanHang
                     {
                         cmbDichVu._EditValueChangingCancel = false;
                         // Each pass deletes row 0 and relies on the delete removing that row from
-                        // _GridDataSouce; if a delete leaves the row in place, this loop never
-                        // ends.
+                        // _GridDataSouce; if a delete leaves the row in place, the loop stops and
+                        // the service change is cancelled.
                         while (_GridDataSouce.Rows.Count > 0)
                         {
                             DataRow row = this._GridDataSouce.Rows[0];
                             this.customGridKhoanMuc_XoaKhoanMuc(null, row);
+                            if (this._GridDataSouce.Rows.Count > 0 && this._GridDataSouce.Rows[0] == row)
+                            {
+                                cmbDichVu._EditValueChangingCancel = true;
+                                break;
+                            }
                         }
                     }
                     else

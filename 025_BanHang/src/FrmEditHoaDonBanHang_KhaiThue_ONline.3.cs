@@ -40,6 +40,12 @@ namespace BanHang
                 int ngaythanhtoan = 0;
                 if (doituong.NgayThanhToanFix > 0)
                     if (dateNgay.DateTime.Day < doituong.NgayThanhToanFix) ngaythanhtoan = doituong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                    else
+                    {
+                        DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                        htNext = htNext.AddDays(Math.Min(doituong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                        ngaythanhtoan = (htNext - dateNgay.DateTime.Date).Days;
+                    }
                 this.nmrSoNgayThanhToan.Text = ngaythanhtoan.ToString();
                 SoDuTheoDoiTuong duNoPhaiThu = SoDuTheoDoiTuong.CalculateFromDB(dateNgay.DateTime, DanhMucTaiKhoan.Instance.GetBySoHieu("131").ID, doituong.ID);
                 SoDuTheoDoiTuong duCoPhaiTra = SoDuTheoDoiTuong.CalculateFromDB(dateNgay.DateTime, DanhMucTaiKhoan.Instance.GetBySoHieu("331").ID, doituong.ID);
@@ -221,6 +227,7 @@ namespace BanHang
 
                             // When tax comes before the discount, the tax base is the whole amount
                             // in Value4. For example, 1,000,000 at a rate of 0.1 gives 100,000.
+                            if (row.RowState == DataRowState.Deleted) continue;
                             if (row["Value4"] is decimal)
                                 row["Value11"] = ((decimal)row["Value4"])*thuesuat;
 
@@ -234,6 +241,7 @@ namespace BanHang
                             // When tax comes after the discount, Value9 is subtracted first. For
                             // example, (1,000,000 - 200,000) at 0.1 gives 80,000. Rows whose cells
                             // are not decimal keep their old tax.
+                            if (row.RowState == DataRowState.Deleted) continue;
                             if (row["Value4"] is decimal && row["Value9"] is decimal)
                                 row["Value11"] = ((decimal)row["Value4"] - (decimal)row["Value9"]) * thuesuat;
                         }
@@ -269,8 +277,8 @@ namespace BanHang
                 txtTienChietKhauNT.EditValue = tienBanLe - tongTienNguyenTe;
                 txtTienVatNT.EditValue = tongTienVAT;
                 txtSoTienNT.EditValue = tongTienNguyenTe;
-                // The quantity field shows the number of grid rows, not the sum of quantities.
-                txtTongSoLuong.EditValue = CommonLib.ConvertToDecimal(_GridDataSouce.Rows.Count.ToString());
+                // The quantity field shows the sum of quantities over the lines left in the grid.
+                txtTongSoLuong.EditValue = SoTienVon;
                 txtTienTheoGiaBiaNT.EditValue = tienBanLe;
                 TinhToanSoNoMoi();
             }

@@ -92,21 +92,21 @@ namespace BanHang
         string itemLine = txtDiaChi.EditValue.ToString() + " |;| " + txtSTK.EditValue.ToString() + " |;| " + txtNganHang.EditValue.ToString() + " |;| " + txtEmail.EditValue.ToString() + " |;| " + cmbKyHieuHoaDonInvoice.EditValue.ToString() + " |;| TM/CK |;| " + txtCCCD.EditValue.ToString();
         _ChungTu.ThongTinHoaDon = itemLine;
         #region Dòng phiếu xuất kho
-        // A failed cast of an optional money box is swallowed. The matching ChungTu value then
-        // keeps its earlier content.
+        // An empty optional money box is converted rather than cast, so the matching ChungTu value
+        // follows what the user entered.
         try
         {
-          _ChungTu.Value9 = (decimal)txtTienTraTruoc.EditValue;
+          _ChungTu.Value9 = CommonLib.ConvertToDecimal(txtTienTraTruoc.EditValue);
         }
         catch (Exception ex) { }
         try
         {
-          _ChungTu.Value10 = (decimal)txtSoNoCu.EditValue;
+          _ChungTu.Value10 = CommonLib.ConvertToDecimal(txtSoNoCu.EditValue);
         }
         catch (Exception ex) { }
         try
         {
-          _ChungTu.Value12 = (decimal)txtSoNoMoi.EditValue;
+          _ChungTu.Value12 = CommonLib.ConvertToDecimal(txtSoNoMoi.EditValue);
         }
         catch (Exception ex) { }
         // The linked stock-issue note is filled only when the grid has at least one line. With no
@@ -356,9 +356,11 @@ namespace BanHang
     {
       try
       {
-        // This throws when no payment method uses the chosen account. The error is shown and
-        // logged, and the payment method is left unchanged.
+        // When the account is cleared or no payment method uses it, the payment method is left
+        // unchanged.
+        if (!(cmbTaiKhoanNo.EditValue is Guid)) return;
         PhuongThucThanhToanBanHang ptttBanHang = DanhMucPhuongThucThanhToanBanHang.Instance.GetByProperty("TaiKhoanThanhToanMacDinhID", (Guid)cmbTaiKhoanNo.EditValue);
+        if (ptttBanHang == null) return;
 
         // The two handlers update each other. The equality check below stops them from switching
         // back and forth when the values already agree.
@@ -398,13 +400,13 @@ namespace BanHang
           {
             if (khoanMuc.DataRow.RowState != DataRowState.Unchanged)
             {
-              // The table is keyed by partner, so only the first changed line's item is passed for
-              // deletion.
-              if (!table.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                table.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+              // The table is keyed by partner, so it is refilled and passed for deletion for the
+              // item of each changed line in turn.
+              table.Clear();
+              table.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+              DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(table, false);
             }
           }
-          DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(table, false);
         }
       }
       catch (Exception ex)
@@ -569,6 +571,10 @@ namespace BanHang
       }
       catch (Exception ex)
       { }
+      finally
+      {
+        sqlConnectionLocal.Close();
+      }
     }
   }
 }

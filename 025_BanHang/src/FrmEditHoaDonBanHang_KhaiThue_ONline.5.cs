@@ -45,7 +45,7 @@ namespace BanHang
                                 return;
                             }
 
-                            DoiTuongNghiepVu khachHang = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue);
+                            DoiTuongNghiepVu khachHang = cmbDoiTuong.EditValue is Guid ? DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue) : null;
                             try
                             {
                                 // A limit of zero or less means no limit. For example, with a
@@ -54,7 +54,7 @@ namespace BanHang
                                 // the check are ignored and the line is allowed.
                                 if (khachHang != null && 0 < khachHang.CongNoPhaiThuMax && khachHang.CongNoPhaiThuMax < CommonLib.ConvertToDecimal(txtCongNo.EditValue) + CommonLib.ConvertToDecimal(txtSoTienNT.EditValue))
                                 {
-                                    FrmWarning.Show("Thông báo", string.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa", khachHang.Ten, Convert.ToInt32(khachHang.CongNoPhaiThuMax)));
+                                    FrmWarning.Show("Thông báo", string.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa", khachHang.Ten, Convert.ToInt64(khachHang.CongNoPhaiThuMax)));
                                     _RowNeedDelete = e.Row;
                                     SendKeys.Send("{DOWN}");
                                     return;

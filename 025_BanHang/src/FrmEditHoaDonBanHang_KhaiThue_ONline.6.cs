@@ -265,11 +265,10 @@ namespace BanHang
                                         drow["Số lượng"] = SoLuong;
                                         table.Rows.Add(drow);
                                     }
-                                    // Hashtable.Add throws on a key already present. An unknown
-                                    // code that appears twice therefore raises on the second row,
-                                    // and the outer catch aborts the whole import.
+                                    // Setting by key keeps a single entry per code, so an unknown
+                                    // code that appears twice is recorded once.
                                     if (Mã != "")
-                                        table1.Add(Mã, null);
+                                        table1[Mã] = null;
                                 }
                             }
                             catch (SqlException ex)
@@ -359,16 +358,16 @@ namespace BanHang
             try
             {
                 LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
+                object hangHoaID = row["VatTuHangHoa1ID"];
+                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
                 // The remembered buy/sell price for this customer and product is recomputed from
-                // history before the line is deleted from the database. This only happens when the
+                // history after the line is deleted from the database. This only happens when the
                 // voucher type has that option enabled.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(_ChungTu.DoiTuongNghiepVu1ID, (Guid)row["VatTuHangHoa1ID"]);
+                    if (hangHoaID is Guid)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(_ChungTu.DoiTuongNghiepVu1ID, (Guid)hangHoaID);
                 }
-
-                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception exc)
             {
@@ -732,11 +731,11 @@ ORDER BY A.Ngay DESC";
                     txtEmail.EditValue = strHoaDons[index++];
                     if (changeKyHieu)
                     {
-                        // The series and the field after it are consumed only when changeKyHieu is
-                        // set. Otherwise the ID card number is read from index 4, not index 6.
-                        cmbKyHieuHoaDonInvoice.EditValue = strHoaDons[index++];
-                        index++;
+                        // The series is applied only when changeKyHieu is set. The series and the
+                        // field after it are skipped either way, so the ID card is read from index 6.
+                        cmbKyHieuHoaDonInvoice.EditValue = strHoaDons[index];
                     }
+                    index += 2;
                     try {
                         // An older record with no ID card part makes this throw. The field is then
                         // left unchanged instead of cleared.

@@ -11,7 +11,7 @@ namespace BanHang
     public partial class FrmEditHoaDonBanHang_NoiBo : BasicForms.FrmEditChungTu
     {
         /// <summary>
-        /// Any failure here, such as a value that does not match the format, is swallowed. The date
+        /// Any failure here, such as a value that cannot be read as a date, is swallowed. The date
         /// change then goes through without the limits.
         /// </summary>
         private void dateNgay_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
@@ -40,8 +40,8 @@ namespace BanHang
                         }
                         catch (Exception)
                         {
-                            oldDate = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            newDate = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            newDate = Convert.ToDateTime(e.NewValue);
+                            oldDate = e.OldValue == null ? newDate : Convert.ToDateTime(e.OldValue);
                         }
 
                         // This is positive when the date moves backwards. For example, changing
@@ -498,7 +498,7 @@ namespace BanHang
                     _PhieuXuatKho.TienTeID = (Guid)cmbTienTe.EditValue;
                     _PhieuXuatKho.TyGiaThucTe = (decimal)txtTyGia.EditValue;
                     _PhieuXuatKho.DataRow["SoTienNT"] = (decimal)txtSoTienNTPhieu.EditValue;
-                    _PhieuXuatKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                    _PhieuXuatKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
                     _PhieuXuatKho.Kho1ID = (Guid)cmbKho.EditValue;
                     _PhieuXuatKho.TaiKhoan1ID = (Guid)cmbTaiKhoanGiaVon.EditValue;
                     _PhieuXuatKho.TaiKhoan2ID = (Guid)cmbTaiKhoanKho.EditValue;

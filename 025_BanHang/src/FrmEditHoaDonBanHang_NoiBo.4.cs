@@ -67,7 +67,7 @@ namespace BanHang
                         {
                             if (CheckNeedInfoForNhoGia() || !Lists.DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                             {
-                                DoiTuongNghiepVu dt = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue);
+                                DoiTuongNghiepVu dt = cmbDoiTuong.EditValue is Guid ? Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue) : null;
                                 #region lay gia tu danh muc hang hoa
                                 try
                                 {
@@ -77,7 +77,7 @@ namespace BanHang
                                     // limit.
                                     if (dt != null && dt.CongNoPhaiThuMax > 0 && dt.CongNoPhaiThuMax < CommonLib.ConvertToDecimal(txtCongNo.EditValue) + CommonLib.ConvertToDecimal(txtSoTienNT.EditValue))
                                     {
-                                        BasicForms.FrmWarning.Show("Thông báo", String.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa", dt.Ten, Convert.ToInt32(dt.CongNoPhaiThuMax)));
+                                        BasicForms.FrmWarning.Show("Thông báo", String.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa", dt.Ten, Convert.ToInt64(dt.CongNoPhaiThuMax)));
                                         // The row is flagged for removal, and the Down key moves
                                         // the grid off it so that it can be deleted.
                                         _RowNeedDelete = e.Row;
@@ -125,10 +125,10 @@ namespace BanHang
                                         // Promotion type 1 takes the rate from the first tier
                                         // whose range [TongTienTu, TongTienDen) contains the
                                         // customer's accumulated purchases within the promotion's
-                                        // counting window. If no tier matches, the rate stays 0.
+                                        // counting window; with no matching tier the default applies.
                                         if (cmbDoiTuong.EditValue is Guid)
                                         {
-                                            decimal ckmtt = 0;
+                                            decimal ckmtt = -1;
                                             decimal tongdn_dh = 0;
                                             tongdn_dh = DanhMucChiTietKhuyenMaiTheoTongTienTichLuy.Instance.CalculateTongTienTichLuyTheoKhachHang(_ChungTu.DoiTuongNghiepVu1ID, _ActiveChuongTrinhKhuyenMai.NgayBatDauTinhTongTien, _ActiveChuongTrinhKhuyenMai.NgayKetThucTinhTongTien);
                                             foreach (ChiTietKhuyenMaiTheoTongTienTichLuy ctkmtttl in DanhMucChiTietKhuyenMaiTheoTongTienTichLuy.Filter(String.Format("ChuongTrinhKhuyenMaiID = '{0}'", _ActiveChuongTrinhKhuyenMai.ID)))
@@ -211,7 +211,7 @@ namespace BanHang
                         if (!cmbThueSuat.Enabled)
                         {
                             decimal thuesuat = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            thuesuat = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (row["Value6"] is decimal)
                             {
                                 // Value6 = Value4 × (1 + rate), e.g. 100 000 at a rate of 0.1
@@ -224,7 +224,7 @@ namespace BanHang
                         }
                         else
                         {
-                            if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
+                            if (cmbThueSuat.EditValue != null && (Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 Guid thueSuatId = (Guid)cmbThueSuat.EditValue;
                                 // The rate comes from the tax entry selected in cmbThueSuat. The
@@ -234,6 +234,10 @@ namespace BanHang
                                 {
                                     row["Value6"] = (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat);
                                 }
+                            }
+                            else if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"])
+                            {
+                                row["Value6"] = (decimal)row["Value4"];
                             }
                         }
                         if (row["Value1"] is decimal && row["Value4"] is decimal)
@@ -259,7 +263,7 @@ namespace BanHang
                         if (!cmbThueSuat.Enabled)
                         {
                             decimal thuesuat = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            thuesuat = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (row["Value4"] is decimal)
                             {
                                 // This is the reverse of Value4: Value4 = Value6 / (1 + rate),
@@ -479,7 +483,7 @@ namespace BanHang
                         if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             decimal thuesuat = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                            thuesuat = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
                             khoanMuc.Value4 = khoanMuc.Value6 / (1 + thuesuat);
                         }
 

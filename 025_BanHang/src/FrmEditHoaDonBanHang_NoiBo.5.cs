@@ -380,18 +380,19 @@ namespace BanHang
                 // Logged before the delete, while the row's values can still be read.
                 base.LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
                 #endregion
+                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
                 #region cập nhật lại giá bỏ trắng
                 // For voucher types that remember prices, the customer's remembered price for this
-                // goods is rebuilt from purchase and sale history instead of being left blank.
+                // goods is rebuilt from the remaining purchase and sale history instead of being
+                // left blank.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
                     //cập nhật lại dữ liệu dùng lịch sử mua bán, không bỏ trắng
                     Guid khachHangID = _ChungTu.DoiTuongNghiepVu1ID;
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(khachHangID, (Guid)row["VatTuHangHoa1ID"]);
+                    if (hangHoaID != Guid.Empty)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(khachHangID, hangHoaID);
                 }
                 #endregion
-                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception ex)
             {
@@ -416,10 +417,10 @@ namespace BanHang
                 DanhMucDoiTuongKhuyenMai doituong = DanhMucDoiTuongKhuyenMai.GetByChuongTrinhKhuyenMaiID(ctkm.ID);
                 foreach (DataRow row in doituong.DataTable.Rows)
                 {
-                    Guid khachhangID = (Guid)row["DoiTuongNghiepVuID"];
+                    Guid? khachhangID = row["DoiTuongNghiepVuID"] as Guid?;
                     // A program is active when the customer is in its customer list and start <=
                     // now < end. The end time itself is excluded.
-                    if (row != null && cmbDoiTuong.EditValue != null && khachhangID == (Guid)cmbDoiTuong.EditValue && ctkm.NgayBatDau <= sysDate && sysDate < ctkm.NgayKetThuc)
+                    if (row != null && cmbDoiTuong.EditValue is Guid && khachhangID == (Guid)cmbDoiTuong.EditValue && ctkm.NgayBatDau <= sysDate && sysDate < ctkm.NgayKetThuc)
                     {
                         _ActiveChuongTrinhKhuyenMai = ctkm;
                         foundKH = true;

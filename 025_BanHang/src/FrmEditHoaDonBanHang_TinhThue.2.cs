@@ -391,6 +391,8 @@ namespace BanHang
         {
             int d = 0;
             BasicForms.FrmProgressBar.StartShowProgress();
+            try
+            {
             // With only one warehouse there is nothing to choose, so it is picked automatically.
             if (DanhMucKho.Instance.Count == 1)
                 cmbKho.EditValue = Lists.DanhMucKho.Instance[0].ID;
@@ -412,10 +414,10 @@ namespace BanHang
                     // The cast needs SoLuongDat to be boxed as a decimal. A DBNull value or any
                     // other numeric type throws an error, and the whole load stops.
                     decimal soluong = (decimal)r["SoLuongDat"];
-                    if (soluong > 0) 
+                    if (soluong > 0 && mathang != null) 
                     {
-                        // An unknown Ma gives a null item here, and only quantities above 0 reach
-                        // this line.
+                        // A row whose Ma is not in the catalogue is skipped, and only quantities
+                        // above 0 reach this line.
                         row["VatTuHangHoa1ID"] = mathang.ID;                        
                         row["Value1"] = soluong;
                         row["Value8"]= 100;                                 
@@ -433,7 +435,11 @@ namespace BanHang
                     else throw new Exception(ex.Message);
                 }
             }  
-            BasicForms.FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                BasicForms.FrmProgressBar.FinishShowProgress();
+            }
         }
 
         /// <summary>
@@ -496,9 +502,15 @@ namespace BanHang
                 int soNgay = 0;
                 // The days run up to the customer's fixed day in the current month. For example, a
                 // fixed day of 25 and a voucher date on the 10th give 15 days; a voucher date on
-                // or after the 25th gives 0.
+                // or after the 25th counts to the 25th of the next month.
                 if (dtnv.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < dtnv.NgayThanhToanFix)
                     soNgay = dtnv.NgayThanhToanFix - dateNgay.DateTime.Day;
+                else if (dtnv.NgayThanhToanFix > 0)
+                {
+                    DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                    htNext = htNext.AddDays(Math.Min(dtnv.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                    soNgay = (htNext - dateNgay.DateTime.Date).Days;
+                }
                 nmrSoNgayThanhToan.Text = soNgay.ToString();  
                 #endregion
 

@@ -53,7 +53,9 @@ namespace BanHang
                             return;
                         }
 
-                        var doituongnghiepvu = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid) cmbDoiTuong.EditValue);
+                        var doituongnghiepvu = cmbDoiTuong.EditValue is Guid
+                                                   ? DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid) cmbDoiTuong.EditValue)
+                                                   : null;
                         // kiem tra doi tuong co vuot qua cong no phải thu toi đa hay không? Nếu vượt quá thì dừng nhập hàng
                         try
                         {
@@ -70,7 +72,7 @@ namespace BanHang
                                                 string.Format(
                                                     "Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa",
                                                     doituongnghiepvu.Ten,
-                                                    Convert.ToInt32(
+                                                    Convert.ToInt64(
                                                         doituongnghiepvu.CongNoPhaiThuMax)));
                                 _RowNeedDelete = e.Row;
                                 SendKeys.Send("{DOWN}");
@@ -132,7 +134,7 @@ namespace BanHang
                             {
                                 if (this.cmbDoiTuong.EditValue is Guid)
                                 {
-                                    decimal chietKhauKhuyenMai = 0;
+                                    decimal chietKhauKhuyenMai = -1;
                                     decimal tongTienTichLuy = 0;
 
                                     // Tính Tổng Tiền Tích Lũy
@@ -153,8 +155,8 @@ namespace BanHang
                                         // Tiers are half-open ranges [TongTienTu, TongTienDen), so
                                         // a total equal to an upper bound falls into the next
                                         // tier. The first matching tier wins. With no match, the
-                                        // discount stays 0, and the line is still tagged with the
-                                        // program.
+                                        // discount stays below 0, so the default discount is used
+                                        // and the line is not tagged with the program.
                                         if (ctkm.TongTienTu <= tongTienTichLuy && tongTienTichLuy < ctkm.TongTienDen)
                                         {
                                             if (ctkm != null)
@@ -517,8 +519,9 @@ namespace BanHang
                         if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                         {
                             decimal phantramnhapkhau = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanmuc.VatTuHangHoa1ID,
-                                                                    (Guid) cmbKho.EditValue);
+                            phantramnhapkhau = CommonLib.ConvertToDecimal(
+                                VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanmuc.VatTuHangHoa1ID,
+                                                                    (Guid) cmbKho.EditValue));
                             khoanmuc.Value4 = khoanmuc.Value6 / (1 + phantramnhapkhau);
                         }
                     }

@@ -76,26 +76,26 @@ namespace BanHang
                 Guid value1 = Guid.Empty, value7 = Guid.Empty;
                 if (row["VatTuHangHoa1ID"] is Guid) value1 = (Guid)row["VatTuHangHoa1ID"];
                 if (cmbKho.EditValue != null && cmbKho.EditValue is Guid && (Guid)cmbKho.EditValue != Guid.Empty) value7 = (Guid)cmbKho.EditValue;
-                // The deleted line is logged and the remembered prices updated before the row is
-                // removed from the database.
+                // The deleted line is logged before the row is removed from the database; the
+                // remembered prices are then rebuilt from the remaining history.
                 this.LogXoaKhoanMuc(row,
                     txtSo.Text,
                     txtSoPhieu.Text,
                     DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
+                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
 
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
                     Guid khachhangID = this._ChungTu.DoiTuongNghiepVu1ID;
                     Guid vthhid = Guid.Empty;
-                    if (row["VatTuHangHoa1ID"] is Guid)
+                    if (value1 != Guid.Empty)
                     {
-                        vthhid = (Guid)row["VatTuHangHoa1ID"];
+                        vthhid = value1;
                         // Remembered buy and sell prices for this customer and item are rebuilt
                         // from history only for voucher types that keep them.
                         DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(khachhangID, vthhid);
                     }
                 }
-                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
             }
             catch (Exception ex)
             {
@@ -117,8 +117,8 @@ namespace BanHang
                 {
                     // A program counts as active for the chosen customer only if now falls in its
                     // window: the start is inclusive and the end exclusive.
-                    Guid dtid = (Guid)r["DoiTuongNghiepVuID"];
-                    if (r != null && cmbDoiTuong.EditValue != null && dtid == (Guid)cmbDoiTuong.EditValue && ctkm.NgayBatDau <= now && now < ctkm.NgayKetThuc)
+                    Guid? dtid = r["DoiTuongNghiepVuID"] as Guid?;
+                    if (r != null && cmbDoiTuong.EditValue is Guid && dtid == (Guid)cmbDoiTuong.EditValue && ctkm.NgayBatDau <= now && now < ctkm.NgayKetThuc)
                     {
                         _ActiveChuongTrinhKhuyenMai = ctkm;
                         found = true;
@@ -450,7 +450,7 @@ ORDER BY A.Ngay DESC";
             {
                 foreach (DataRow row in _PhieuXuatKho.DanhSachKhoanMuc.DataTable.Rows)
                 {
-                    VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
+                    VatTuHangHoa vt = row["VatTuHangHoa1ID"] is Guid ? DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]) : null;
                     if (vt != null)
                     {
                         row["Value12"] = vt.GiaBia;

@@ -295,7 +295,9 @@ namespace BanHang
         {
             try
             {
+                if (!(cmbTaiKhoanNo.EditValue is Guid)) return;
                 var phuongThucMacDinh= DanhMucPhuongThucThanhToanBanHang.Instance.GetByProperty("TaiKhoanThanhToanMacDinhID", (Guid)cmbTaiKhoanNo.EditValue);
+                if (phuongThucMacDinh == null) return;
                 if (cmbPhuongThucThanhToan.EditValue == null) cmbPhuongThucThanhToan.EditValue = phuongThucMacDinh.ID;
                 else if (!cmbPhuongThucThanhToan.EditValue.Equals(phuongThucMacDinh.ID)) cmbPhuongThucThanhToan.EditValue = phuongThucMacDinh.ID;
             }
@@ -326,10 +328,11 @@ namespace BanHang
                     {
                         if (khoanMuc.DataRow.RowState != DataRowState.Unchanged)
                         {
-                            if (!table.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID)) table.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+                            table.Clear();
+                            table.Add(_ChungTu.DoiTuongNghiepVu1ID, khoanMuc.VatTuHangHoa1ID);
+                            DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(table, false);
                         }
                     }
-                    DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(table, false);
                 }
             }
             catch (Exception exc)

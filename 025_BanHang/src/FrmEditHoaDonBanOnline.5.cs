@@ -51,9 +51,8 @@ namespace BanHang
                                     return;
                                 }
                             }
-                            // This cast throws when no customer is chosen; it sits outside the
-                            // inner try, so the outer catch ends the whole recalculation.
-                            DoiTuongNghiepVu doiTuong = DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue);
+                            // Without a chosen customer there is no debt limit to check.
+                            DoiTuongNghiepVu doiTuong = cmbDoiTuong.EditValue is Guid ? DanhMucDoiTuongNghiepVu.Instance.GetByID((Guid)cmbDoiTuong.EditValue) : null;
                             try
                             {
                                 if (doiTuong != null)
@@ -64,7 +63,7 @@ namespace BanHang
                                     // item.
                                     if (doiTuong.CongNoPhaiThuMax > 0 && doiTuong.CongNoPhaiThuMax < CommonLib.ConvertToDecimal(txtCongNo.EditValue) + CommonLib.ConvertToDecimal(txtSoTienNT.EditValue))
                                     {
-                                        FrmWarning.Show("Thông báo", string.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa",doiTuong.Ten, Convert.ToInt32(doiTuong.CongNoPhaiThuMax)));
+                                        FrmWarning.Show("Thông báo", string.Format("Công nợ phải thu của '{0}' tối đa là {1}. Hóa đơn này không thể tiếp tục nhập thêm hàng hóa nữa",doiTuong.Ten, Convert.ToInt64(doiTuong.CongNoPhaiThuMax)));
                                         _RowNeedDelete = e.Row;
                                         SendKeys.Send("{DOWN}");
                                         return;
@@ -115,7 +114,7 @@ namespace BanHang
                                     if (cmbDoiTuong.EditValue is Guid)
                                     {
                                         // Tính giá trị mua hàng tích lũy từ hóa đơn cũ và hóa đơn mới
-                                        decimal chietKhauTongTien = 0;
+                                        decimal chietKhauTongTien = -1;
                                         decimal tongTienHienTai = 0;
                                         // Purchases are summed over the promotion's own counting
                                         // period, not the invoice date, to find the customer's
@@ -135,8 +134,8 @@ namespace BanHang
                                             }
                                         }
 
-                                        // chietKhauTongTien starts at 0, so when no tier matches
-                                        // the discount becomes 0 and the promotion is still
+                                        // chietKhauTongTien starts below 0, so when no tier matches
+                                        // the default discount is used and no promotion is
                                         // recorded on the row.
                                         if (chietKhauTongTien >= 0)
                                         {
@@ -198,10 +197,10 @@ namespace BanHang
                     case "Value4":
                         if (!cmbThueSuat.Enabled)
                         {
-                            // giaTriCC stays 0, so when the tax rate box is disabled the price
-                            // with tax equals the price before tax.
+                            // When the tax rate box is disabled, the item's own tax for the
+                            // warehouse is applied to the price before tax.
                             decimal giaTriCC = (decimal)0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            giaTriCC = (decimal)VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(r["Value6"] is decimal) || (decimal)r["Value6"] != (decimal)r["Value4"] * (1 + giaTriCC))
                             {
                                 r["Value6"] = (decimal)r["Value4"] * (1 + giaTriCC);
@@ -242,7 +241,7 @@ namespace BanHang
                         if (!cmbThueSuat.Enabled)
                         {
                             decimal giaTriCC = (decimal)0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            giaTriCC = (decimal)VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(r["Value4"] is decimal) || (decimal)r["Value4"] != (decimal)r["Value6"] / (1 + giaTriCC))
                             {
                                 r["Value4"] = (decimal)r["Value6"] / (1 + giaTriCC);
@@ -474,9 +473,9 @@ namespace BanHang
                             if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                             {
                                 decimal giaTriCC = (decimal)0;
-                                VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
-                                // With giaTriCC at 0 the price before tax is set equal to the
-                                // price with tax.
+                                giaTriCC = (decimal)VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                                // The price before tax is derived from the price with tax
+                                // using the item's tax.
                                 khoanMuc.Value4 = khoanMuc.Value6 / (1 + giaTriCC);
                             }
                         }

@@ -387,18 +387,18 @@ namespace BanHang
                 // the database.
                 base.LogXoaKhoanMuc(row, this.txtSo.Text, this.txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
                 #region Code mới phục vụ tác vụ xóa khoản mục
+                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
                 #region Nhớ lại giá
                 // When the voucher type remembers prices, the remembered price for this customer
-                // and item is recalculated from purchase history before the row is deleted.
+                // and item is recalculated from purchase history after the row is deleted.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
                     System.Guid dt1ID = _ChungTu.DoiTuongNghiepVu1ID;
-                    if (row["VatTuHangHoa1ID"] is System.Guid)
+                    if (vtId != System.Guid.Empty)
                         DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(
-                            dt1ID, (System.Guid)row["VatTuHangHoa1ID"]);
+                            dt1ID, vtId);
                 }
                 #endregion
-                _PhieuXuatKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
                 #endregion
             }
             catch (System.Exception ex)
@@ -424,10 +424,9 @@ namespace BanHang
                 KhuyenMai.DanhMucDoiTuongKhuyenMai dmDtKhuyenMai = KhuyenMai.DanhMucDoiTuongKhuyenMai.GetByChuongTrinhKhuyenMaiID(ctkm.ID);
                 foreach (DataRow objDTKKhuyenMai in dmDtKhuyenMai.DataTable.Rows)
                 {
-                    // The customer id column is cast before the null check below, so a DBNull id
-                    // in a promotion row throws here.
-                    Guid doiTuongID = (Guid) objDTKKhuyenMai["DoiTuongNghiepVuID"];
-                    if (objDTKKhuyenMai != null && this.cmbDoiTuong.EditValue != null
+                    // A DBNull customer id in a promotion row gives null here and never matches.
+                    Guid? doiTuongID = objDTKKhuyenMai["DoiTuongNghiepVuID"] as Guid?;
+                    if (objDTKKhuyenMai != null && this.cmbDoiTuong.EditValue is Guid
                         && doiTuongID == (Guid) this.cmbDoiTuong.EditValue
                         && ctkm.NgayBatDau <= dt && dt < ctkm.NgayKetThuc)
                     {

@@ -277,7 +277,7 @@ BEGIN
 END 
 CLOSE Cursor_ 
 DEALLOCATE Cursor_ 
-", CommonLib.DateTimeRealDayForSQLToString(tdKhoaSoGanNhat.ThoiDiem), CommonLib.DateTimeRealDayForSQLToString(CommonLib.GetSystemDateTime()));
+", CommonLib.DateTimeRealDayForSQLToString(tdKhoaSoGanNhat != null ? tdKhoaSoGanNhat.ThoiDiem : CommonLib.GetSystemDateTime()), CommonLib.DateTimeRealDayForSQLToString(CommonLib.GetSystemDateTime()));
 
                 // This runs before UpdateHoaDonLechTien, so the recomputed voucher totals use the
                 // repriced Value7.

@@ -446,7 +446,8 @@ namespace Portal
 
             // The login control is hidden before the ribbon is enabled, so the two are never
             // usable at the same time.
-            ucDangNhap.Visible = false;
+            if (ucDangNhap != null)
+                ucDangNhap.Visible = false;
             this.ribbonControlMain.Enabled = true;
             foreach (RibbonPage item in this.ribbonControlMain.Pages)
             {
@@ -488,7 +489,7 @@ namespace Portal
 
             // The window is maximized only when the login control is hidden at this point, after
             // SetGUI.
-            if (!ucDangNhap.Visible)
+            if (ucDangNhap == null || !ucDangNhap.Visible)
             {
                 WindowState = FormWindowState.Maximized;
               
@@ -507,8 +508,8 @@ namespace Portal
             {
                 Config.NamTaiChinh = CommonLib.GetSystemDateTime().Year;
             }
-            // The progress form opened here is closed only on the warning path below, before the
-            // modal dialog appears.
+            // The progress form opened here is closed before the modal warning dialog appears, and
+            // in every case once the warning check ends.
             FrmProgressBar.StartShowProgress();
             try
             {
@@ -559,6 +560,10 @@ namespace Portal
             }
             catch (Exception ex1)
             {
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
             }
         }
         #endregion FormMethod

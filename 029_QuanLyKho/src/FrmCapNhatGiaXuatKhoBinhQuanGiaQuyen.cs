@@ -60,6 +60,7 @@ namespace QuanLyKho
         private CheckBox chkShowInGrid;
         private System.Windows.Forms.Label labelNote;
         private DateTime start = new DateTime();
+        private bool _fillDataFailed = false;
         public FrmCapNhatGiaXuatKhoBinhQuanGiaQuyen()
         {
             InitializeComponent();
@@ -747,6 +748,7 @@ namespace QuanLyKho
             }
             catch (Exception ex)
             {
+                _fillDataFailed = true;
                 BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
             finally
@@ -1024,7 +1026,7 @@ namespace QuanLyKho
                         if (((row["NhapKho"] is bool) && ((bool)row["NhapKho"]) == false) && (row.RowState == DataRowState.Modified))
                         {
                             FrmProgressBar.Status = string.Format("(1/2) Đang cập nhật giá vốn khoản mục {0}/{1}", ++i, _DtBinhQuanGiaQuyen.Rows.Count);
-                            if (!checkedGDs.ContainsKey((Guid)row["ChungTuID"]))
+                            if (row["ChungTuID"] is Guid && !checkedGDs.ContainsKey((Guid)row["ChungTuID"]))
                             {
                                 checkedGDs.Add((Guid)row["ChungTuID"], null);
                                 dktk.DieuKienKhac += string.Format("ChungTuID = '{0}' OR ", (Guid)row["ChungTuID"]);
@@ -1035,6 +1037,7 @@ namespace QuanLyKho
                     catch (Exception ex)
                     {
                         MessageBoxEx.Show(string.Format("Lỗi khi update chứng từ: {0}", ex.Message), 5000);
+                        throw;
                     }
                 }
                 #endregion
@@ -1064,6 +1067,7 @@ namespace QuanLyKho
                             catch (Exception ex)
                             {
                                 MessageBoxEx.Show(string.Format("Lỗi khi định khoản PXK: {0} \n{1}", chungTu.So, ex.Message), 5000);
+                                throw;
                             }
                             dktk.DieuKienKhac += string.Format("ChungTuID = '{0}' OR ", chungTu.ChungTuGocID);
                         }
@@ -1072,6 +1076,7 @@ namespace QuanLyKho
                 catch (Exception ex)
                 {
                     MessageBoxEx.Show(string.Format("Lỗi khi xử lý biến cho định khoản: {0}", ex.Message), 5000);
+                    throw;
                 }
                 #endregion
                 //Chấp nhận tất cả sửa đổi
@@ -1115,10 +1120,14 @@ namespace QuanLyKho
             try
             {
                 start = DateTime.Now;
+                _fillDataFailed = false;
                 FillData();
+                if (_fillDataFailed) return;
                 btnEdit_Click(null, null);
                 btnAutoCalculate_Click(null, null);
                 btnSave_Click(null, null);
+                // A failed save leaves the new prices Modified; no success is reported then.
+                if (_DtBinhQuanGiaQuyen.GetChanges(DataRowState.Modified) != null) return;
                 TimeSpan simpleXY = DateTime.Now - start;
                 string ketqua = String.Format("Đã tính lại giá vốn xong!\n Tổng thời gian hết: {0} phút", Math.Round(simpleXY.TotalMinutes, 1));
                 MessageBox.Show(ketqua);

@@ -555,6 +555,7 @@ namespace QuanLyKho
         
         #region Khai bao bien
         private System.DateTime start = new DateTime();
+        private bool _fillDataFailed = false;
         #endregion
 
         #region Khoi tao
@@ -881,6 +882,7 @@ ORDER BY KhoID, VatTuHangHoaID";
             }
             catch (System.Exception ex)
             {
+                _fillDataFailed = true;
                 BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
             finally
@@ -1144,7 +1146,7 @@ ORDER BY KhoID, VatTuHangHoaID";
                         BasicForms.FrmProgressBar.Status = string.Format("(1/2) Đang cập nhật giá vốn khoản mục {0}/{1}", ++count, _DtFIFO.Rows.Count);
                         // Several lines can belong to one voucher. The hashtable keeps each
                         // voucher ID in the filter only once.
-                        if (!h.ContainsKey((System.Guid)Row["ChungTuID"]))
+                        if (Row["ChungTuID"] is System.Guid && !h.ContainsKey((System.Guid)Row["ChungTuID"]))
                         {
                             h.Add((System.Guid)Row["ChungTuID"], null);
                             Dk.DieuKienKhac += string.Format("ChungTuID = '{0}' OR ", (System.Guid)Row["ChungTuID"]);
@@ -1194,7 +1196,8 @@ ORDER BY KhoID, VatTuHangHoaID";
             catch (System.Exception ex)
             {
                 // The error is answered with a rollback and a message and is not rethrown. A
-                // caller such as btnRefresh_Click carries on afterwards.
+                // caller such as btnRefresh_Click checks afterwards for rows still Modified.
+                BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
                 try
                 {
                     transaction.Rollback();
@@ -1227,12 +1230,16 @@ ORDER BY KhoID, VatTuHangHoaID";
             try
             {
                 start = System.DateTime.Now;
+                _fillDataFailed = false;
                 FillData();
+                if (_fillDataFailed) return;
                 // Edit mode is entered first so that the buttons and the grid match the Adding
                 // state while the calculation and the save run.
                 btnEditFIFO_Click(null, null);
                 btnAutoCalculateFIFO_Click(null, null);
                 btnSaveFIFO_Click(null, null);
+                if (_DtFIFO.GetChanges(System.Data.DataRowState.Modified) != null)
+                    return;
                 System.TimeSpan Time = System.DateTime.Now - start;
                 string message = string.Format("Đã tính lại giá vốn xong!\n Tổng thời gian hết: {0} phút", System.Math.Round(Time.TotalMinutes, 1));
                 System.Windows.Forms.MessageBox.Show(message);

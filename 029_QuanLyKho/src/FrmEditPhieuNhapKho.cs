@@ -574,17 +574,15 @@ namespace QuanLyKho
                        DateTime datecu = new DateTime();
                        try
                        {
-                           // The old and new values are parsed as month-first strings first. If
-                           // that fails they are parsed day-first, so either culture's text form
-                           // is accepted. A failure in the second parse is swallowed by the outer
-                           // catch, and the change is then allowed.
-                           datecu = DateTime.ParseExact(e.OldValue.ToString(), "MM/dd/yyyy HH:mm:ss", null);
-                           datemoi = DateTime.ParseExact(e.NewValue.ToString(), "MM/dd/yyyy HH:mm:ss", null);
+                           // The old and new values are taken as dates directly. If one is empty
+                           // they are converted, an empty value giving the earliest date.
+                           datecu = (DateTime)e.OldValue;
+                           datemoi = (DateTime)e.NewValue;
                        }
                        catch (System.Exception)
                        {
-                           datecu = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                           datemoi = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                           datecu = Convert.ToDateTime(e.OldValue);
+                           datemoi = Convert.ToDateTime(e.NewValue);
                        }
 
                        // Old minus new is positive when the date moves backwards. Example: moving
@@ -761,9 +759,14 @@ namespace QuanLyKho
                    // The IS NOT NULL filters make the sums skip lines that are not yet priced.
                    // Value3, Value4 and Value13 feed the original-currency total, the converted
                    // total and the retail total.
-                   ThanhTienMot = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value3)", "Value3 IS NOT NULL"));
-                   ThanhTienHai = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value4)", "Value4 IS NOT NULL"));
-                   _TongTienBanLe = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                   // Compute gives DBNull when no row is summed (all lines deleted, or none
+                   // priced yet); that counts as zero.
+                   object sum3 = _GridDataSouce.Compute("SUM(Value3)", "Value3 IS NOT NULL");
+                   ThanhTienMot = sum3 == DBNull.Value ? 0 : Convert.ToDecimal(sum3);
+                   object sum4 = _GridDataSouce.Compute("SUM(Value4)", "Value4 IS NOT NULL");
+                   ThanhTienHai = sum4 == DBNull.Value ? 0 : Convert.ToDecimal(sum4);
+                   object sum13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                   _TongTienBanLe = sum13 == DBNull.Value ? 0 : Convert.ToDecimal(sum13);
                }
                txtSoTienNT.EditValue = ThanhTienMot;
                txtSoTienQD.EditValue = ThanhTienHai;
@@ -1328,12 +1331,14 @@ namespace QuanLyKho
 
                        // Discount is shown as the price as a percent of the list price, rounded to
                        // a whole number. Example: price 80 and list price 100 give 80.
-                       chietKhau = Math.Round(donGia / donGiaChuaVat * 100,0);
+                       if (donGiaChuaVat != 0)
+                           chietKhau = Math.Round(donGia / donGiaChuaVat * 100,0);
 
-                       // ghiChu keeps its last value, so a line without a Text1 string repeats the
-                       // previous line's note.
+                       // A line without a Text1 string gets an empty note.
                        if (row["Text1"] is String)
                            ghiChu = row["Text1"].ToString();
+                       else
+                           ghiChu = "";
                        tblKhoanMuc.Rows.Add(maHangHoa, tenHangHoa, donVi, soLuong, donGiaChuaVat,chietKhau, donGia, thanhTien, ghiChu);
 
                    }

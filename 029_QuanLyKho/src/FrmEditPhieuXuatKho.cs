@@ -475,15 +475,15 @@ namespace QuanLyKho
                         DateTime dtNew = DateTime.MinValue;
                         try
                         {
-                            // Dates are parsed month-first and, if that fails, day-first, so the
-                            // check works under either regional date format.
-                            dtOld = DateTime.ParseExact(e.OldValue.ToString(), "MM/dd/yyyy HH:mm:ss",null);
-                            dtNew = DateTime.ParseExact(e.NewValue.ToString(), "MM/dd/yyyy HH:mm:ss", null);
+                            // Dates are taken from the edit values directly and, if one is empty,
+                            // converted (an empty value gives the earliest date).
+                            dtOld = (DateTime)e.OldValue;
+                            dtNew = (DateTime)e.NewValue;
                         }
                         catch (Exception)
                         {
-                            dtOld = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            dtNew = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            dtOld = Convert.ToDateTime(e.OldValue);
+                            dtNew = Convert.ToDateTime(e.NewValue);
                         }
 
                         TimeSpan tsDiff = dtOld - dtNew;
@@ -664,8 +664,10 @@ namespace QuanLyKho
             // returns DBNull, which Convert would reject.
             if (_GridDataSouce.Rows.Count>0)
             {
-                tongTienNT = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value3)", "Value3 IS NOT NULL"));
-                tongQuyDoi = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value4)", "Value4 IS NOT NULL"));
+                object sumNT = _GridDataSouce.Compute("SUM(Value3)", "Value3 IS NOT NULL");
+                tongTienNT = sumNT == DBNull.Value ? 0 : Convert.ToDecimal(sumNT);
+                object sumQD = _GridDataSouce.Compute("SUM(Value4)", "Value4 IS NOT NULL");
+                tongQuyDoi = sumQD == DBNull.Value ? 0 : Convert.ToDecimal(sumQD);
 
                 try
                 {
@@ -1202,10 +1204,13 @@ namespace QuanLyKho
                         thanhTienVon = (decimal)row["Value3"];
                         
                         // The percentage is unit cost over list price, rounded to a whole number,
-                        // e.g. 7,500 / 10,000 × 100 = 75; a zero list price makes this throw.
-                        phanTram = Math.Round(giaVon / gia * 100,0);
+                        // e.g. 7,500 / 10,000 × 100 = 75; a zero list price leaves it at 0.
+                        if (gia != 0)
+                            phanTram = Math.Round(giaVon / gia * 100,0);
                         if (row["Text1"] is string)
                             ghiChu = row["Text1"].ToString();
+                        else
+                            ghiChu = "";
 
                         dtDataGrid.Rows.Add(
                             maHangHoa,

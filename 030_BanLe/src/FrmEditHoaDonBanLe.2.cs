@@ -107,15 +107,21 @@ namespace BanLe
                     ChungTu chungTu = _ChungTu.DanhSachChungTuPhuThuoc[0];
                     ThoiDiemKhoaSo thoiDiemChotSoGanNhat = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(dateNgay.DateTime);
 
+                    Dictionary<Guid, decimal> tongSoLuongTheoHang = new Dictionary<Guid, decimal>();
                     foreach (KhoanMucChungTu khoanMuc in chungTu.DanhSachKhoanMuc)
                     {
+                        decimal soLuongCanXuat = Convert.ToDecimal(khoanMuc.Value1);
+                        if (tongSoLuongTheoHang.ContainsKey(khoanMuc.VatTuHangHoa1ID))
+                            soLuongCanXuat += tongSoLuongTheoHang[khoanMuc.VatTuHangHoa1ID];
+                        tongSoLuongTheoHang[khoanMuc.VatTuHangHoa1ID] = soLuongCanXuat;
                         // Stock is counted up to one second before the invoice time, so the
                         // invoice's own moment is left out of the balance.
                         TonKho tonKho = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(
                                 cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, khoanMuc.VatTuHangHoa1ID);
-                        // A line fails when the warehouse holds less than its quantity (Value1).
-                        // The first short item stops the loop and names that item.
-                        if (tonKho.SoLuong < khoanMuc.Value1)
+                        // A line fails when the warehouse holds less than the total quantity
+                        // (Value1) of that item so far. The first short item stops the loop and
+                        // names that item.
+                        if (tonKho.SoLuong < soLuongCanXuat)
                             throw new CustomException(String.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(khoanMuc.VatTuHangHoa1ID).Ten), ExceptionType.GeneralUserError);
                     }
                 }
@@ -259,6 +265,7 @@ namespace BanLe
                 if (cancel == false)
                 {
                     e.Cancel = true;
+                    return;
                 }
                     
                 if (_ChungTu.ChungTuID != Guid.Empty)
@@ -272,7 +279,11 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            this.Save();
+                            if (!this.Save())
+                            {
+                                e.Cancel = true;
+                                return;
+                            }
                         }
                     }
                 }
@@ -620,7 +631,7 @@ namespace BanLe
                             {
                                 Guid thueSuatID = (Guid)this.cmbThueSuat.EditValue;
                                 if (!(row["Value6"] is Decimal) ||
-                                    (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat))
+                                    (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat))
                                 {
                                     // The gross price is set to the net price times (1 +
                                     // MucThueSuat) of the chosen rate.
@@ -655,7 +666,7 @@ namespace BanLe
                                 ThueSuat thueSuat = DanhMucThueSuat.Instance.GetByID(thueSuatID);
                                 if (thueSuat != null)
                                 if (!(row["Value4"] is Decimal) ||
-                                    (decimal)row["Value4"] != (decimal)row["Value6"] - (decimal)row["Value6"] * DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat)
+                                    (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat))
                                     row["Value4"] = (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat);
                             }
                             else

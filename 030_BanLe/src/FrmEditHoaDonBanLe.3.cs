@@ -889,12 +889,13 @@ namespace BanLe
                     if (ex is GeneralLibs.CustomException) throw ex;
                     throw new Exception(ex.Message);
                 }
-                // On an error this line is skipped and the message is shown through
-                // FrmExceptionNotifier instead.
+                // On an error this line is skipped; the catch below closes the progress bar and
+                // shows the message through FrmExceptionNotifier.
                 FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

@@ -255,7 +255,7 @@ namespace BanLe
                 {
                     if (vatTuHangHoa != null)
                     {
-                        noidungSua = string.Format("Khoản mục HĐBL mà chưa lưu: {0}, Giá bán lẻ: {1} đ,SL: {2}, trong chứng từ {3}", vatTuHangHoa.Ma, vatTuHangHoa.GiaBia, Convert.ToInt32(row["Value1"]), txtSo.Text);
+                        noidungSua = string.Format("Khoản mục HĐBL mà chưa lưu: {0}, Giá bán lẻ: {1} đ,SL: {2}, trong chứng từ {3}", vatTuHangHoa.Ma, vatTuHangHoa.GiaBia, row["Value1"] is DBNull ? 0 : Convert.ToInt32(row["Value1"]), txtSo.Text);
                     }
                     else
                     {
@@ -389,6 +389,7 @@ namespace BanLe
             }
             bool existedError = false;
             DataTable table = this.PreparingTable();
+            Microsoft.Office.Interop.Excel.ApplicationClass app = null;
 
             try
             {
@@ -399,7 +400,7 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
                     string fileName = openFileDialog.FileName;
                     //Đọc file excel
-                    var app = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                    app = new Microsoft.Office.Interop.Excel.ApplicationClass();
                     Microsoft.Office.Interop.Excel.Workbook wb = app.Workbooks.Open(fileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.ActiveSheet;
                     Microsoft.Office.Interop.Excel.Range rng = ws.UsedRange;
@@ -618,6 +619,8 @@ namespace BanLe
             finally
             {
                 FrmProgressBar.FinishShowProgress();
+                // Excel is quit on every path, which also closes the workbook after an error.
+                if (app != null) app.Quit();
             }
         }
         #endregion

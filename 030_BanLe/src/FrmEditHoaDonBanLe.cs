@@ -483,6 +483,7 @@ namespace BanLe
 
         private void ReadFromExcel()
         {
+            ApplicationClass xlApp = null;
             try
             {
                 OpenFileDialog dialog = new OpenFileDialog();
@@ -491,7 +492,7 @@ namespace BanLe
                 {
                     FrmProgressBar.StartShowProgress();
                     string fileName = dialog.FileName;
-                    ApplicationClass xlApp = new ApplicationClass();
+                    xlApp = new ApplicationClass();
                     Workbooks workbooks = xlApp.Workbooks;
 
                     Workbook workbook = workbooks.Open(fileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t",
@@ -583,7 +584,7 @@ namespace BanLe
                                 else
                                 {
                                     // Unknown codes, including empty ones, are collected only once
-                                    // each in this table. Nothing later in this method reads it.
+                                    // each in this table. The non-empty ones are listed after the loop.
                                     if (!notFoundMaHhInDb.ContainsKey(maHang))
                                         notFoundMaHhInDb.Add(maHang, null);
                                 }
@@ -599,6 +600,9 @@ namespace BanLe
                             }
 
                         }
+                        var maKhongTimThay = notFoundMaHhInDb.Keys.Cast<string>().Where(m => m != "").ToList();
+                        if (maKhongTimThay.Count > 0)
+                            MessageBox.Show(string.Format("Không tìm thấy mã hàng: {0}", string.Join(", ", maKhongTimThay)));
                         #endregion
                     }
                     // The workbook is closed without saving. It is only closed when the dialog is
@@ -618,9 +622,10 @@ namespace BanLe
             finally
             {
                 // Totals are worked out again even after a failure, so the rows added before the
-                // error are counted.
+                // error are counted. Excel is quit on every path, which also closes the workbook.
                 FillTongCong();
                 FrmProgressBar.FinishShowProgress();
+                if (xlApp != null) xlApp.Quit();
             }
         }
         private void Edit()
@@ -636,11 +641,9 @@ namespace BanLe
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin")
                         && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // The date is written out as "dd/MM/yyyy" and parsed back with the current
-                        // culture. If the culture reads dates month first, day and month can swap,
-                        // or the parse can throw.
-                        DateTime ngayBaoCao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime now = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are compared, without going through text.
+                        DateTime ngayBaoCao = _ChungTu.Ngay.Date;
+                        DateTime now = DateTime.Now.Date;
                         // Both dates are cut to midnight, so the limit counts whole calendar days.
                         // Example: with a limit of 3 days, an invoice dated the 10th can still be
                         // reopened on the 13th, because the 10th plus 3 equals the 13th and is not
@@ -654,8 +657,8 @@ namespace BanLe
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin")
                         && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime ngayBaoCao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime now = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime ngayBaoCao = _ChungTu.Ngay.Date;
+                        DateTime now = DateTime.Now.Date;
                         // With a limit of zero the test is "<=", so an invoice dated today already
                         // fails. Only SupAdmin and Admin users can reopen any invoice. A negative
                         // limit matches neither branch, so no day check runs.

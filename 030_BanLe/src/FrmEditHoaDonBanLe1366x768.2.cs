@@ -332,8 +332,8 @@ namespace BanLe
                                     }
                                     else
                                     {
-                                        // Unmatched codes are only collected once each; the set is
-                                        // not used further within this method.
+                                        // Unmatched codes are only collected once each and are
+                                        // reported after the last row.
                                         if (!hashtable.ContainsKey(maMatHang))
                                             hashtable.Add(maMatHang, null);
                                     }
@@ -351,6 +351,12 @@ namespace BanLe
                                     throw new Exception(ex.Message);
                             }
                         }
+                        string _maKhongCo = "";
+                        foreach (object key in hashtable.Keys)
+                            if (Convert.ToString(key) != "")
+                                _maKhongCo += (_maKhongCo == "" ? "" : ", ") + Convert.ToString(key);
+                        if (_maKhongCo != "")
+                            MessageBox.Show(String.Format("Không tìm thấy mã thuốc: {0}", _maKhongCo));
                     }
                     // Opened read-only and closed without saving; Quit ends the Excel process
                     // started for the import. If an exception is thrown earlier these calls are
@@ -405,7 +411,7 @@ namespace BanLe
                         else
                             _Day = new DateTime(_curentDayTime.Year, _curentDayTime.Month, _curentDayTime.Day, 0, 0, 0);
 
-                        if (_compareDay <= _Day)
+                        if (_compareDay < _Day)
                         {
                             // The config value passed to Format has no placeholder in the message,
                             // so it does not appear in the text.
@@ -421,10 +427,9 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            // Round-tripping through a dd/MM/yyyy string drops the time part; the
-                            // parse depends on the current culture accepting that order.
-                            DateTime a = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime b = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            // Only the date parts are compared, without going through text.
+                            DateTime a = _ChungTu.Ngay.Date;
+                            DateTime b = DateTime.Now.Date;
                             if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < b)
                                 throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
@@ -434,8 +439,8 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime a = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime b = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime a = _ChungTu.Ngay.Date;
+                            DateTime b = DateTime.Now.Date;
                             if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= b)
                                 throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }

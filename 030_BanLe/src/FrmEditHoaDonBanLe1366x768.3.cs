@@ -562,9 +562,9 @@ namespace BanLe
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.InvalidInputInfo);
                 }
 
-                // A patient aged 3 or under must have a guardian. Convert.ToInt32 throws if the
-                // age text is not a whole number.
-                if (Convert.ToInt32(nmrTuoi.Text) <= 3 && txtNguoiGiamHo.Text == "")
+                // A patient under 72 months (under 6 years) must have a guardian. Convert.ToInt32
+                // throws if the age text is not a whole number.
+                if (Convert.ToInt32(nmrTuoi.Text) < 6 && txtNguoiGiamHo.Text == "")
                 {
                     txtNguoiGiamHo.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.InvalidInputInfo);
@@ -626,7 +626,15 @@ namespace BanLe
                         TonKho _ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd,
                             dateNgay.DateTime.AddSeconds(-1), (Guid)this.cmbKho.EditValue, kmct.VatTuHangHoa1ID);
 
-                        if (_ton.SoLuong < kmct.Value1)
+                        // All lines of the same product are summed before comparing with stock.
+                        decimal _tongXuat = 0;
+                        foreach (KhoanMucChungTu kmct2 in _ctxk.DanhSachKhoanMuc)
+                        {
+                            if (kmct2.VatTuHangHoa1ID == kmct.VatTuHangHoa1ID)
+                                _tongXuat += kmct2.Value1;
+                        }
+
+                        if (_ton.SoLuong < _tongXuat)
                         {
                             // The progress bar is closed before throwing so it does not stay open.
                             FrmProgressBar.FinishShowProgress();

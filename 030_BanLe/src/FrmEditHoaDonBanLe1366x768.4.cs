@@ -39,7 +39,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) e.Cancel = true;
                         }
                     }
                 }
@@ -212,11 +212,9 @@ namespace BanLe
 
                             }
                             // A new line defaults to quantity 1, and that assignment runs the
-                            // Value1 case. An existing quantity only needs the unit cost
-                            // refreshed.
+                            // Value1 case. The unit cost is then refreshed for every line.
                             if (!(row["Value1"] is Decimal)) row["Value1"] = 1;
-                            else
-                                TinhGiaVonLaiTungDong(row);
+                            TinhGiaVonLaiTungDong(row);
 
                             VatTuHangHoa vthh = Lists.DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                             DoiTuongNghiepVu doiTuong = null;
@@ -535,7 +533,7 @@ namespace BanLe
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 Guid thueSuat = (Guid)cmbThueSuat.EditValue;
-                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(thueSuat).MucThueSuat))
+                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuat).MucThueSuat))
                                 {
                                     row["Value6"] = (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuat).MucThueSuat);
                                 }
@@ -566,7 +564,7 @@ namespace BanLe
                                 Guid thueSuat = (Guid)cmbThueSuat.EditValue;
                                 ThueSuat ts = DanhMucThueSuat.Instance.GetByID(thueSuat);
                                 if (ts != null)
-                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] - (decimal)row["Value6"] * DanhMucThueSuat.Instance.GetByID(thueSuat).MucThueSuat)
+                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuat).MucThueSuat))
                                     {
                                         row["Value4"] = (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuat).MucThueSuat);
                                     }

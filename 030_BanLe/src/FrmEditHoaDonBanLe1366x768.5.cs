@@ -423,11 +423,12 @@ namespace BanLe
                     else
                         throw new Exception(exce.Message);
                 }
-                // The progress bar is closed only on success.
+                // The progress bar is closed here on success and in the handler below on failure.
                 FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

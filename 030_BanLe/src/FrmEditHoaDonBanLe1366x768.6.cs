@@ -180,7 +180,7 @@ namespace BanLe
                                         {
                                             drChiTiet[0]["Value1"] = soLuong;
                                             drChiTiet[0]["CachDung"] = cachDung;
-                                            return;
+                                            continue;
                                         }
 
                                         KhoanMucChungTu khoanMucChungTu = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.CreateNew();

@@ -364,7 +364,7 @@ namespace BanLe
                     string sSoMay = "";
                     // If the invoice number starts with a machine number, its first two characters
                     // identify the machine that issued it. Otherwise the current machine is used,
-                    // and GetSoMay is called without a null check on the machine lookup.
+                    // and GetSoMay is called only when the machine lookup finds a match.
                     if (CommonLib.StartWithSoMay(_ChungTu.So))
                     {
                         sSoMay = _ChungTu.So.Substring(0, 2);
@@ -372,7 +372,7 @@ namespace BanLe
                     else
                     {
                         MayTinh myMayTinh = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        sSoMay = myMayTinh.GetSoMay();
+                        if (myMayTinh != null) sSoMay = myMayTinh.GetSoMay();
                     }
                     MayTinh maytinh = DanhMucMayTinh.Instance.GetByOrderNumber(sSoMay);
                     if (maytinh != null) lblTenMay.Text = maytinh.Ten;

@@ -247,7 +247,7 @@ namespace BanLe
                     else
                     {
                         MayTinh mayNay = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        soMay = mayNay.GetSoMay();
+                        if (mayNay != null) soMay = mayNay.GetSoMay();
                     }
 
                     MayTinh may2 = DanhMucMayTinh.Instance.GetByOrderNumber(soMay);
@@ -537,10 +537,9 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") == false && CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin") == false)
                     {
-                        // Formatting to dd/MM/yyyy and parsing back strips the time part. The
-                        // parse depends on the current culture reading day before month.
-                        DateTime ngayHoaDon = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime ngayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are compared, without going through text.
+                        DateTime ngayHoaDon = _ChungTu.Ngay.Date;
+                        DateTime ngayHienTai = DateTime.Now.Date;
                         // This applies only to users other than SupAdmin and those without an
                         // Admin role. With 3 days and an invoice dated the 10th, editing is
                         // allowed through the 13th and refused from the 14th.
@@ -552,8 +551,8 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") == false && CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin") == false)
                     {
-                        DateTime ngayHoaDon = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime ngayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime ngayHoaDon = _ChungTu.Ngay.Date;
+                        DateTime ngayHienTai = DateTime.Now.Date;
                         // With 0 days, the invoice date is equal to or before today for any
                         // invoice not dated in the future. So non-admin users cannot edit at all.
                         // A negative setting skips both checks.
@@ -962,10 +961,13 @@ namespace BanLe
                     {
 
                         // Stock is measured up to one second before the invoice time, so stock up
-                        // to and including the invoice instant is not counted. The comparison is
-                        // made for each line against its full quantity (Value1).
+                        // to and including the invoice instant is not counted. The quantities
+                        // (Value1) of all lines of the same item are added up and compared.
                         TonKho ton = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, km.VatTuHangHoa1ID);
-                        if (ton.SoLuong < km.Value1 )
+                        decimal tongXuat = 0;
+                        foreach (KhoanMucChungTu km2 in chungTuPhuThuoc.DanhSachKhoanMuc)
+                            if (km2.VatTuHangHoa1ID == km.VatTuHangHoa1ID) tongXuat += km2.Value1;
+                        if (ton.SoLuong < tongXuat)
                             throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(km.VatTuHangHoa1ID).Ten), ExceptionType.XuatHangAm);
                     }
                     return true;
@@ -1050,7 +1052,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (Save() == false) e.Cancel = true;
 
                         }
                     }
@@ -1176,11 +1178,11 @@ namespace BanLe
 
                             vatTuTemp = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                             // Picking an item resets the discount to 0 and takes the catalogue
-                            // list price as the sale price. It also overwrites Value2, including
-                            // any cost just calculated.
+                            // list price as the sale price. Value2 takes the list price only
+                            // when no cost has been calculated.
                             row["Value8"] = 0;
                             row["Value12"] = vatTuTemp.GiaBia;
-                            row["Value2"] = vatTuTemp.GiaBia;
+                            if ((row["Value2"] is decimal) == false) row["Value2"] = vatTuTemp.GiaBia;
                             
                         }
                         break;

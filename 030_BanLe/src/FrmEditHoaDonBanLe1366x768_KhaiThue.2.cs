@@ -143,6 +143,7 @@ namespace BanLe
 
         private void ReadFromExcel()
         {
+            Microsoft.Office.Interop.Excel.ApplicationClass excelIns = null;
             try
             {
                 System.Windows.Forms.OpenFileDialog dlg = new OpenFileDialog();
@@ -151,7 +152,7 @@ namespace BanLe
                 {
                     FrmProgressBar.StartShowProgress();
                     string file = dlg.FileName;
-                    Microsoft.Office.Interop.Excel.ApplicationClass excelIns = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                    excelIns = new Microsoft.Office.Interop.Excel.ApplicationClass();
                     Microsoft.Office.Interop.Excel.Workbook wb = excelIns.Workbooks.Open(file, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.ActiveSheet;
 
@@ -198,8 +199,8 @@ namespace BanLe
                                     continue;
                                 }
                                 // Only codes found in the product list become item rows. Unknown
-                                // codes, and empty codes, are collected once each in ht, which is
-                                // not read afterwards within this method.
+                                // codes, and empty codes, are collected once each in ht; the
+                                // non-empty ones are reported after the last row.
                                 if (ma != "" && data != null)
                                 {
                                     DataRow dr = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.NewRow();
@@ -228,6 +229,12 @@ namespace BanLe
                                     throw new System.Exception(ex1.Message);
                             }
                         }
+                        string maKhongCo = "";
+                        foreach (object key in ht.Keys)
+                            if (Convert.ToString(key) != "")
+                                maKhongCo += (maKhongCo == "" ? "" : ", ") + Convert.ToString(key);
+                        if (maKhongCo != "")
+                            MessageBox.Show(String.Format("Không tìm thấy mã thuốc: {0}", maKhongCo));
                     }
                     // The workbook was opened read-only and is closed without saving. This runs
                     // only when the sheet opened without error.
@@ -248,9 +255,11 @@ namespace BanLe
             finally
             {
                 // Totals are recomputed even when the import fails part way, so the rows added
-                // before the failure are reflected in the totals.
+                // before the failure are reflected in the totals. Excel is quit on every path,
+                // which also closes the workbook.
                 FillTongCong();
                 FrmProgressBar.FinishShowProgress();
+                if (excelIns != null) excelIns.Quit();
             }
         }
         private void Edit()
@@ -275,10 +284,10 @@ namespace BanLe
                         // Both sides are compared as full timestamps: the cut-off is midnight
                         // today, or 22:00 today once the clock has passed 22:00. Example: at 21:30
                         // an invoice dated today at 00:00 equals the midnight cut-off and is
-                        // refused, while after 22:00 every invoice up to 22:00 today is refused.
+                        // accepted, while after 22:00 every invoice before 22:00 today is refused.
                         // The message has no placeholder, so the argument passed to Format is not
                         // shown.
-                        if (ngayhd <= ngayPhepSua)
+                        if (ngayhd < ngayPhepSua)
                             throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                     }
                 }
@@ -290,12 +299,11 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime dateOfHD = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime dateOfNow = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
-                            // Dates are cut to the day by a round trip through "dd/MM/yyyy" text,
-                            // so the time of day is ignored. Example: with a limit of 2 days, an
-                            // invoice from the 10th can be edited through the 12th and is refused
-                            // from the 13th on.
+                            DateTime dateOfHD = _ChungTu.Ngay.Date;
+                            DateTime dateOfNow = DateTime.Now.Date;
+                            // Only the date parts are compared, so the time of day is ignored.
+                            // Example: with a limit of 2 days, an invoice from the 10th can be
+                            // edited through the 12th and is refused from the 13th on.
                             if (dateOfHD.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dateOfNow)
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
@@ -304,8 +312,8 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime dateOfHD = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime dateOfNow = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime dateOfHD = _ChungTu.Ngay.Date;
+                            DateTime dateOfNow = DateTime.Now.Date;
                             // With a zero-day limit the comparison is <=, so only an invoice dated
                             // later than today passes; any invoice dated today or earlier is
                             // refused for non-admin users.

@@ -121,11 +121,11 @@ namespace BanLe
                     // The invoice details are stored in one string joined by " |;| " in a fixed
                     // order: address, account number, bank, email, invoice symbol, payment method.
                     // Anything that reads this field splits on the same separator and depends on
-                    // that order. A null value in any of these editors throws here.
-                    _ChungTu.ThongTinHoaDon = txtDiaChi.EditValue.ToString() + " |;| " + txtSTK.EditValue.ToString() + " |;| " + txtNganHang.EditValue.ToString() + " |;| " + txtEmail.EditValue.ToString() + " |;| " + cmbKyHieuHoaDonInvoice.EditValue.ToString() + " |;| " + cmbPTTT.EditValue.ToString();
+                    // that order. Empty optional editors are stored as empty text.
+                    _ChungTu.ThongTinHoaDon = CommonLib.ConvertToString(txtDiaChi.EditValue) + " |;| " + CommonLib.ConvertToString(txtSTK.EditValue) + " |;| " + CommonLib.ConvertToString(txtNganHang.EditValue) + " |;| " + CommonLib.ConvertToString(txtEmail.EditValue) + " |;| " + cmbKyHieuHoaDonInvoice.EditValue.ToString() + " |;| " + cmbPTTT.EditValue.ToString();
 
-                    _ChungTu.Text1 = txtCty.EditValue.ToString();
-                    _ChungTu.Text2 = txtMST.EditValue.ToString();
+                    _ChungTu.Text1 = CommonLib.ConvertToString(txtCty.EditValue);
+                    _ChungTu.Text2 = CommonLib.ConvertToString(txtMST.EditValue);
 
                     _ChungTu.TrueFalse1 = chkGiamDoanhThuTheoNQ.Checked;
                     _ChungTu.SoTienTruTichLuy = CommonLib.ConvertToDecimal(txtTienGiam.EditValue);
@@ -552,11 +552,13 @@ namespace BanLe
                         foreach (KhoanMucChungTu kmct in pxk.DanhSachKhoanMuc)
                         {
                             // Stock is computed up to one second before the invoice time, so this
-                            // invoice's own issue is not counted. Each line is checked separately,
-                            // so the same item on two lines is compared against the full stock
-                            // each time.
+                            // invoice's own issue is not counted. The quantities of all lines
+                            // with the same item are added up and compared against the stock.
                             TonKho tk = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, kmct.VatTuHangHoa1ID);
-                            if (tk.SoLuong < kmct.Value1)
+                            decimal tongSoLuongXuat = 0;
+                            foreach (KhoanMucChungTu km in pxk.DanhSachKhoanMuc)
+                                if (km.VatTuHangHoa1ID == kmct.VatTuHangHoa1ID) tongSoLuongXuat += km.Value1;
+                            if (tk.SoLuong < tongSoLuongXuat)
                             {
                                 FrmProgressBar.FinishShowProgress();
                                 throw new CustomException(string.Format("Không đủ thuốc {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(kmct.VatTuHangHoa1ID).Ten), ExceptionType.XuatHangAm);
@@ -672,7 +674,8 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save())
+                                e.Cancel = true;
                         }
                     }
                 }

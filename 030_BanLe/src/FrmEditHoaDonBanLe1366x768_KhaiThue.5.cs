@@ -721,15 +721,15 @@ namespace BanLe
                                             if (vatTu != null && _ChungTu != null)
                                             {
                                                 // Only the first matching row is updated, and the
-                                                // method then returns, so any later prescription
-                                                // rows are not imported.
+                                                // loop then moves on to the next prescription
+                                                // row.
                                                 DataRow[] dToRemove = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.Select("VatTuHangHoa1ID = '" + vatTu.ID.ToString() + "'");
 
                                                 if (dToRemove.Length > 0)
                                                 {
                                                     dToRemove[0]["Value1"] = soluong;
                                                     dToRemove[0]["CachDung"] = cachdung;
-                                                    return;
+                                                    continue;
                                                 }
 
                                                 KhoanMucChungTu n0 = this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.CreateNew(); ;

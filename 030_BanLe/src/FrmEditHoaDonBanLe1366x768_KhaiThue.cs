@@ -443,8 +443,8 @@ namespace BanLe
                     string soMay = "";
                     // When the invoice number starts with a machine number, its first two
                     // characters name the machine that made it; otherwise the current machine is
-                    // used. Example: a number beginning with 03 shows machine 03. The fallback
-                    // assumes the current hardware ID is registered.
+                    // used. Example: a number beginning with 03 shows machine 03. If the current
+                    // hardware ID is not registered, the machine number is left empty.
                     if (CommonLib.StartWithSoMay(_ChungTu.So))
                     {
                         soMay = _ChungTu.So.Substring(0, 2);
@@ -452,7 +452,7 @@ namespace BanLe
                     else
                     {
                         MayTinh mayRieng = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        soMay = mayRieng.GetSoMay();
+                        if (mayRieng != null) soMay = mayRieng.GetSoMay();
                     }
                     MayTinh mayTinh = DanhMucMayTinh.Instance.GetByOrderNumber(soMay);
                     if (mayTinh != null) lblTenMay.Text = mayTinh.Ten;

@@ -18,6 +18,8 @@ namespace BanLe
     {
         void ReadFromExcel()
         {
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
+            Workbook wb = null;
             try
             {
                 OpenFileDialog OpenFileDialog1 = new OpenFileDialog();
@@ -27,9 +29,9 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
                     string filePath = OpenFileDialog1.FileName;
 
-                    var excelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                    excelApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
 
-                    Workbook wb = excelApp.Workbooks.Open(filePath, 0, true, 5, "", "", true,
+                    wb = excelApp.Workbooks.Open(filePath, 0, true, 5, "", "", true,
                     Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Worksheet ws = (Worksheet)wb.ActiveSheet;
 
@@ -91,8 +93,8 @@ namespace BanLe
                                     continue;
                                 }
                                 // Only codes found in the goods list produce a line; unknown codes
-                                // and blank rows fall through and are collected once each in hs,
-                                // which is not read further here.
+                                // and blank rows fall through and are collected once each in hs;
+                                // the non-empty ones are reported after the last row.
                                 if (ma != "" && VTHH != null)
                                 {
                                     // Lines go into the first dependent voucher's item table,
@@ -125,11 +127,18 @@ namespace BanLe
 
                             }
                         }
+                        string maKhongCo = "";
+                        foreach (object key in hs.Keys)
+                            if (Convert.ToString(key) != "")
+                                maKhongCo += (maKhongCo == "" ? "" : ", ") + Convert.ToString(key);
+                        if (maKhongCo != "")
+                            MessageBox.Show(String.Format("Không tìm thấy mã thuốc: {0}", maKhongCo));
                     }
 
                     // The workbook is closed without saving; it was opened read-only. The Excel
-                    // application object itself is not quit here.
+                    // application object is quit in the finally block.
                     wb.Close(false, filePath, true);
+                    wb = null;
 
                 }
             }
@@ -144,6 +153,13 @@ namespace BanLe
             }
             finally
             {
+                if (wb != null) { try { wb.Close(false, Type.Missing, Type.Missing); } catch (Exception) { } }
+                if (excelApp != null)
+                {
+                    try { excelApp.Quit(); } catch (Exception) { }
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                }
                 // Totals are recomputed even when the dialog is cancelled or the import fails, so
                 // the summary always matches whatever rows were added before the error.
                 FillTongCong();
@@ -175,7 +191,7 @@ namespace BanLe
                         DateTime ngaysosanh = DateTime.MinValue;
                         if (currentdate.Hour >= gio) ngaysosanh = new DateTime(currentdate.Year, currentdate.Month, currentdate.Day, gio, 0, 0);
                         else ngaysosanh = new DateTime(currentdate.Year, currentdate.Month, currentdate.Day, 0, 0, 0);
-                        if (ngayhd <= ngaysosanh)
+                        if (ngayhd < ngaysosanh)
                             throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                     }
                 }
@@ -187,11 +203,9 @@ namespace BanLe
                     {
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            // Round-tripping through a dd/MM/yyyy string strips the time; it
-                            // relies on the current culture parsing that pattern back, otherwise
-                            // Convert.ToDateTime may throw or swap day and month.
-                            DateTime ngayhd = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime currentdate = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            // Only the date parts are compared, without going through text.
+                            DateTime ngayhd = _ChungTu.Ngay.Date;
+                            DateTime currentdate = DateTime.Now.Date;
                             if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < currentdate)
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
@@ -200,8 +214,8 @@ namespace BanLe
                     {
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime ngayhd = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime currentdate = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime ngayhd = _ChungTu.Ngay.Date;
+                            DateTime currentdate = DateTime.Now.Date;
                             if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= currentdate)
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }

@@ -60,8 +60,8 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
         private DevExpress.XtraReports.UI.XRLabel TuNgay1;
         private DevExpress.XtraReports.UI.XRLabel DenNgay1;
         /// <summary>
-        /// Its summary runs per page, so row numbers restart at 1 on every page rather than
-        /// counting across the whole quotation.
+        /// Its summary runs over the whole report, so row numbers keep counting across pages
+        /// instead of restarting at 1.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLabel RecordNumber1;
         private DevExpress.XtraReports.UI.XRLine Line7;
@@ -652,7 +652,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
             // 
             // RecordNumber1
             // 
-            e.Running = DevExpress.XtraReports.UI.SummaryRunning.Page;
+            e.Running = DevExpress.XtraReports.UI.SummaryRunning.Report;
             RecordNumber1.Summary = e;
             RecordNumber1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "sumRecordNumber()") });
             RecordNumber1.Font = new System.Drawing.Font("Arial", 9F);

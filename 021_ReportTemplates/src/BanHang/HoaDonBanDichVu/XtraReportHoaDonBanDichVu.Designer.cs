@@ -194,7 +194,7 @@ namespace ReportTemplates.BanHang.HoaDonBanDichVu
             // 
             this.PageHeader.Controls.AddRange(new XRControl[] { this.Box3_MoTrang });
             this.PageHeader.HeightF = 3f;
-            this.PageHeader.PrintOn = PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = PrintOnPages.NotWithReportHeader;
             this.PageHeader.Name = "PageHeader";
             // 
             // Detail
@@ -655,7 +655,7 @@ namespace ReportTemplates.BanHang.HoaDonBanDichVu
             // 
             // RecordNumber1
             // 
-            recordNumberSummary.Running = SummaryRunning.Page;
+            recordNumberSummary.Running = SummaryRunning.Report;
             this.RecordNumber1.LocationFloat = new PointFloat(8.33f, 8.33f);
             this.RecordNumber1.Name = "RecordNumber1";
             this.RecordNumber1.SizeF = new SizeF(33.33f, 16.67f);

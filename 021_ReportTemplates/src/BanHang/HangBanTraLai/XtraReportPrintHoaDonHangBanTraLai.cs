@@ -326,7 +326,7 @@ namespace ReportTemplates.BanHang.HangBanTraLai
             this.Box1_MoTrang});
             this.PageHeader.HeightF = 3F;
             this.PageHeader.Name = "PageHeader";
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             // 
             // Detail
             // 

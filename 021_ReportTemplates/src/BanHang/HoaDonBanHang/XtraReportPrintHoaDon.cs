@@ -57,7 +57,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
 		private DevExpress.XtraReports.UI.XRLine Box1_Duoi;
 		/// <summary>
 		/// Box1_DongTrang in PageFooter and Box1_MoTrang in PageHeader close and reopen the frame
-		/// at each page break. PageHeader is skipped on the page that holds the report footer.
+		/// at each page break. PageHeader is skipped on the page that holds the report header.
 		/// </summary>
 		private DevExpress.XtraReports.UI.XRLine Box1_DongTrang;
 		private DevExpress.XtraReports.UI.XRLine Box1_MoTrang;
@@ -321,7 +321,7 @@ namespace ReportTemplates.BanHang.HoaDonBanHang
             this.Line2});
             this.PageHeader.HeightF = 3F;
             this.PageHeader.Name = "PageHeader";
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             // 
             // Detail
             // 

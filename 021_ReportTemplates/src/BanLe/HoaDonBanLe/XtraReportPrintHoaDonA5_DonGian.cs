@@ -204,7 +204,7 @@ namespace ReportTemplates.BanLe.HoaDonBanLe
             // 
             PageHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] { Box1_MoTrang });
             PageHeader.HeightF = 3F;
-            PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             PageHeader.Name = "PageHeader";
             // 
             // Detail

@@ -215,7 +215,7 @@ namespace ReportTemplates.BanLe.HoaDonBanLe
             this.PageHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
             this.Box1_MoTrang});
             this.PageHeader.HeightF = 3F;
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             this.PageHeader.Name = "PageHeader";
             // 
             // Detail

@@ -33,7 +33,7 @@ namespace ReportTemplates.Khac.BaoCaoKetQuaHoatDongVelletixDoanh
         private XRLine Box3_Duoi;
         /// <summary>
         /// Box3_DongTrang and Box3_MoTrang close and reopen the box on each page break. The page
-        /// header skips the page that carries the report footer.
+        /// header skips the page that carries the report header, where Box3_Tren opens the box.
         /// </summary>
         private XRLine Box3_DongTrang;
         private XRLine Box3_MoTrang;
@@ -215,7 +215,7 @@ namespace ReportTemplates.Khac.BaoCaoKetQuaHoatDongVelletixDoanh
             this.Box3_MoTrang});
             this.PageHeader.HeightF = 3F;
             this.PageHeader.Name = "PageHeader";
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             // 
             // Detail
             // 

@@ -61,7 +61,7 @@ namespace ReportTemplates.MuaHang.HoaDonMuaHang
         private DevExpress.XtraReports.UI.XRLine Box3_DongTrang;
         /// <summary>
         /// Sits in the page header to reopen the box on following pages; the page header is not
-        /// printed on the report footer's page.
+        /// printed on the report header's page, where Box3_Tren opens the box.
         /// </summary>
         private DevExpress.XtraReports.UI.XRLine Box3_MoTrang;
         private DevExpress.XtraReports.UI.XRLabel Text16;
@@ -280,7 +280,7 @@ namespace ReportTemplates.MuaHang.HoaDonMuaHang
             this.PageHeader.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
             this.Box3_MoTrang});
             this.PageHeader.HeightF = 3F;
-            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportFooter;
+            this.PageHeader.PrintOn = DevExpress.XtraReports.UI.PrintOnPages.NotWithReportHeader;
             this.PageHeader.Name = "PageHeader";
             // 
             // Detail

@@ -166,6 +166,12 @@ namespace Portal.PhanHe
 
         private void btnLoginLogout_Click(object sender, EventArgs e)
         {
+            if (CustomSecurity.User.CurUser != null)
+            {
+                CustomSecurity.User.CurUser = null;
+                this.SetGUI();
+                return;
+            }
             this.Login();
             if (FrmProgressBarDev.ShowProgressBar)
                 FrmProgressBarDev.FinishShowProgress();

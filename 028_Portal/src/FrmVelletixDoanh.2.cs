@@ -141,9 +141,12 @@ namespace Portal
                 {
                     FrmExceptionNotifier.ShowAndLog(ex);
 
-                    ucDangNhap.Visible = true;
-                    ucDangNhap.Show();
-                    if (ucDangNhap.Visible)
+                    if (ucDangNhap != null)
+                    {
+                        ucDangNhap.Visible = true;
+                        ucDangNhap.Show();
+                    }
+                    if (ucDangNhap != null && ucDangNhap.Visible)
                     {
                         if (!WindowState.Equals(FormWindowState.Normal))
                             WindowState = FormWindowState.Normal;
@@ -264,6 +267,7 @@ namespace Portal
       {
         if (ex is GeneralLibs.CustomException) throw ex;
         MessageBox.Show(ex.Message);
+        return;
       }
 
       try

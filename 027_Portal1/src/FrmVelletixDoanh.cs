@@ -141,12 +141,13 @@ namespace Portal1
         int _CountDownload = 0;
 
         /// <summary>
-        /// Runs once a user is logged in. It hides the login panel, docks a new workflow control
-        /// over the form, adds the skin menu and fills the status bar.
+        /// Runs once a user is logged in. It hides the login panel if it was created, docks a new
+        /// workflow control over the form, adds the skin menu and fills the status bar.
         /// </summary>
         public void LoadFormWhenLoginSuccessfully()
         {
-            this.ucDangNhap.Visible = false;
+            if (this.ucDangNhap != null)
+                this.ucDangNhap.Visible = false;
             ucWorkflow = new UcWorkflow();
             Controls.Add(ucWorkflow);
             ucWorkflow.CallFunction += new UcWorkflow.CallFunctionHandler(ucWorkflow_CallFunction);
@@ -188,7 +189,7 @@ namespace Portal1
                 ucWorkflow.Show();
             }
             SetGUI();
-            if (!this.ucDangNhap.Visible)
+            if (this.ucDangNhap == null || !this.ucDangNhap.Visible)
             {
                 // The window leaves the 352x600 login size for the screen's working area first:
                 // without a window manager (Mono under Xvfb) Maximized alone does not resize it.
@@ -524,9 +525,12 @@ Lists.DanhMucKho.Instance.KhoByCurrentUser().ID;
                     // Any failure while setting up login falls back to showing the login panel at
                     // login size.
                     BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
-                    this.ucDangNhap.Visible = true;
-                    this.ucDangNhap.Show();
-                    if (this.ucDangNhap.Visible)
+                    if (this.ucDangNhap != null)
+                    {
+                        this.ucDangNhap.Visible = true;
+                        this.ucDangNhap.Show();
+                    }
+                    if (this.ucDangNhap != null && this.ucDangNhap.Visible)
                     {
                         if (this.WindowState != FormWindowState.Normal)
                             WindowState = FormWindowState.Normal;

@@ -449,7 +449,8 @@ namespace Portal
             Lists.Store store = Lists.DanhMucStore.Instance.GetByStoreID(GeneralLibs.Config.StoreID);
                            
 
-            ucDangNhap.Visible = false;
+            if (ucDangNhap != null)
+                ucDangNhap.Visible = false;
             // A new work panel is created and added on each call. The login panel is only hidden,
             // not removed.
             ucWorkflow = new UcWorkflow();
@@ -518,7 +519,7 @@ namespace Portal
 
             // ucDangNhap is hidden at the start of this method, so the window is maximized unless
             // SetGUI makes the login panel visible again.
-            if (this.ucDangNhap.Visible == false)
+            if (this.ucDangNhap == null || this.ucDangNhap.Visible == false)
             {
                 this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             }

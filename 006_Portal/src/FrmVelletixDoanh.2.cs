@@ -302,9 +302,12 @@ namespace Portal
                 catch (Exception ex)
                 {
                     BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
-                    ucDangNhap.Visible = true;
-                    ucDangNhap.Show();
-                    if (ucDangNhap.Visible)
+                    if (ucDangNhap != null)
+                    {
+                        ucDangNhap.Visible = true;
+                        ucDangNhap.Show();
+                    }
+                    if (ucDangNhap != null && ucDangNhap.Visible)
                     {
                         if (WindowState != FormWindowState.Normal)
                             WindowState = FormWindowState.Normal;

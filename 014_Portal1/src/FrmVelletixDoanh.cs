@@ -396,7 +396,8 @@ namespace Portal1
         {
             // The login panel is only hidden, not removed. Its Visible state is checked again
             // further down.
-            ucDangNhap.Visible = false;
+            if (ucDangNhap != null)
+                ucDangNhap.Visible = false;
 
             ucWorkflow = new UcWorkflow();
             this.Controls.Add(ucWorkflow);
@@ -439,7 +440,7 @@ namespace Portal1
             SetGUI();
             // The window is maximized when the login panel is hidden after SetGUI, otherwise it is
             // restored to normal size.
-            if (!ucDangNhap.Visible)
+            if (ucDangNhap == null || !ucDangNhap.Visible)
             {
                 this.WindowState = FormWindowState.Maximized;
             }

@@ -174,9 +174,12 @@ namespace Portal1
                 catch (Exception ex)
                 {
                     BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
-                    ucDangNhap.Visible = true;
-                    ucDangNhap.Show();
-                    if (ucDangNhap.Visible)
+                    if (ucDangNhap != null)
+                    {
+                        ucDangNhap.Visible = true;
+                        ucDangNhap.Show();
+                    }
+                    if (ucDangNhap != null && ucDangNhap.Visible)
                     {
                         if (this.WindowState != FormWindowState.Normal)
                             this.WindowState = FormWindowState.Normal;

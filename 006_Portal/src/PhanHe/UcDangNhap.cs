@@ -161,6 +161,12 @@ namespace Portal1.PhanHe
 
 		private void btnLoginLogout_Click(object sender, System.EventArgs e)
 		{
+			if (User.CurUser != null)
+			{
+				User.CurUser = null;
+				SetGUI();
+				return;
+			}
 			Login();
 			if (BasicForms.FrmProgressBar.ShowProgressBar)
 				BasicForms.FrmProgressBar.FinishShowProgress();

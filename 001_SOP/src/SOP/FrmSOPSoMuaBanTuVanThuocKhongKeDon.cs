@@ -612,7 +612,7 @@ namespace SOP {
             this.cmbMaHang.Appearance.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
             this.cmbMaHang.Appearance.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
             this.cmbMaHang.Appearance.Font = new System.Drawing.Font("Tahoma", 10F);
-            this.cmbMaHang.Appearance.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.cmbMaHang.Appearance.ForeColor = System.Drawing.SystemColors.WindowText;
             this.cmbMaHang.Appearance.Options.UseBackColor = true;
             this.cmbMaHang.Appearance.Options.UseBorderColor = true;
             this.cmbMaHang.Appearance.Options.UseFont = true;

@@ -788,7 +788,7 @@ namespace QuanLyKho
             this.cmbMaHang.Appearance.BackColor2 = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
             this.cmbMaHang.Appearance.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
             this.cmbMaHang.Appearance.Font = new System.Drawing.Font("Tahoma", 10F);
-            this.cmbMaHang.Appearance.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.cmbMaHang.Appearance.ForeColor = System.Drawing.SystemColors.WindowText;
             this.cmbMaHang.Appearance.Options.UseBackColor = true;
             this.cmbMaHang.Appearance.Options.UseBorderColor = true;
             this.cmbMaHang.Appearance.Options.UseFont = true;
@@ -1473,17 +1473,17 @@ namespace QuanLyKho
                     {
                         DateTime ngayCu = default(DateTime);
                         DateTime ngayMoi = default(DateTime);
-                        // The old and new values are tried as month-first first and day-first
-                        // second, because their string form depends on the culture.
+                        // The old and new values are taken as dates directly and, if one is
+                        // empty, converted (an empty value gives the earliest date).
                         try
                         {
-                            ngayCu = DateTime.ParseExact(e.OldValue.ToString(), "MM/dd/yyyy HH:mm:ss", null);
-                            ngayMoi = DateTime.ParseExact(e.NewValue.ToString(), "MM/dd/yyyy HH:mm:ss", null);
+                            ngayCu = (DateTime)e.OldValue;
+                            ngayMoi = (DateTime)e.NewValue;
                         }
                         catch (Exception)
                         {
-                            ngayCu = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            ngayMoi = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            ngayCu = Convert.ToDateTime(e.OldValue);
+                            ngayMoi = Convert.ToDateTime(e.NewValue);
                         }
 
                         // Example: old date the 10th, new date the 7th gives 3 days back, which is
@@ -1648,10 +1648,10 @@ namespace QuanLyKho
                         DataRow newRow = _ChungTu.DanhSachKhoanMuc.DataTable.NewRow();
                         Lists.VatTuHangHoa hang = Lists.DanhMucVatTuHangHoa.Instance.GetByID(GeneralLibs.CommonLib.ConvertToGuid(dr["VatTuHangHoa1ID"]));
                         decimal soLuong = (decimal)dr["SoLuongChuyenKho"];
-                        // Rows with zero or negative quantity are skipped. An unknown item or a
+                        // Rows with zero or negative quantity or an unknown item are skipped. A
                         // non-decimal quantity stops the whole load, and rows added before that
                         // are kept.
-                        if (soLuong > 0)
+                        if (soLuong > 0 && hang != null)
                         {
                             newRow["VatTuHangHoa1ID"] = hang.ID;
                             newRow["Value1"] = soLuong;
@@ -1670,7 +1670,7 @@ namespace QuanLyKho
                         DataRow newRow = _ChungTu.DanhSachKhoanMuc.DataTable.NewRow();
                         Lists.VatTuHangHoa hang = Lists.DanhMucVatTuHangHoa.GetByMa(dr["Ma"].ToString());
                         decimal soLuong = (decimal)dr["SoLuongDat"];
-                        if (soLuong > 0)
+                        if (soLuong > 0 && hang != null)
                         {
                             newRow["VatTuHangHoa1ID"] = hang.ID;
                             newRow["Value1"] = soLuong;
@@ -2574,6 +2574,8 @@ namespace QuanLyKho
                         decimal thanhTien = (decimal)dr["Value3"];
                         if (dr["Text1"] is string)
                             ghiChu = dr["Text1"].ToString();
+                        else
+                            ghiChu = "";
                         dtKhoanMuc.Rows.Add(new object[] { maHang, tenHang, donViTinh, soLuong, giaBia, 0m, giaVon, thanhTien, ghiChu });
                     }
                     catch (Exception ex)

@@ -52,10 +52,11 @@ namespace MuaHang
                 _ChungTu.ThueSuat1ID = (Guid)cmbThueSuat.EditValue;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 // Each row's Value8 is written back with its own value, so every row raises its
-                // column-change events. If any value cannot be parsed, the remaining rows are
-                // skipped and the error is only logged.
+                // column-change events. Deleted rows and empty cells are skipped.
                 foreach (DataRow row in _GridDataSouce.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted || row["Value8"] == DBNull.Value)
+                        continue;
                     decimal value8 = Convert.ToDecimal(row["Value8"].ToString());
                     row["Value8"] = value8;
                 }
@@ -104,16 +105,17 @@ namespace MuaHang
                             DateTime dtNew = default(DateTime);
                             try
                             {
-                                // Both values must match this exact pattern, parsed with the
-                                // current culture. Any exception in this handler is swallowed, so
-                                // a value that fails to parse leaves the change allowed.
+                                // Both values are parsed in this exact pattern. If parsing fails,
+                                // the catch takes the values directly as dates, and an empty old
+                                // value is treated as equal to the new one.
                                 dtOld = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                                 dtNew = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                             }
                             catch (Exception)
                             {
-                                dtOld = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                                dtNew = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                                if (e.OldValue is DateTime) dtOld = (DateTime)e.OldValue;
+                                if (e.NewValue is DateTime) dtNew = (DateTime)e.NewValue;
+                                if (!(e.OldValue is DateTime)) dtOld = dtNew;
                             }
 
                             // Moving the date back by more than 2 days is cancelled. For example,
@@ -526,10 +528,8 @@ namespace MuaHang
                     Value1 = (decimal)row["Value1"];
                     Value5 = (decimal)row["Value6"];
                     Value9 = (decimal)row["Value8"];
-                    // So is not reset per row, so a row whose Text1 is not a string repeats the
-                    // previous row's value.
-                    if (row["Text1"] is string)
-                        So = row["Text1"].ToString();
+                    // A row whose Text1 is not a string exports an empty value.
+                    So = row["Text1"] is string ? row["Text1"].ToString() : "";
 
                     try
                     {
@@ -589,9 +589,8 @@ namespace MuaHang
                     dvat = (decimal)row["Value8"];
                     dongiavat = (decimal)row["Value6"];
                     thanhtienvat = (decimal)row["Value7"];
-                    // As above, so carries over from the previous row when Text1 is not a string.
-                    if (row["Text1"] is string)
-                        so = row["Text1"].ToString();
+                    // As above, so is empty when Text1 is not a string.
+                    so = row["Text1"] is string ? row["Text1"].ToString() : "";
                     data.Rows.Add(
                         new object[] { ma, ten, donvitinh, soluong, dongiankbvat, dvat, dongiavat, thanhtienvat, so }
                     );

@@ -50,8 +50,8 @@ namespace MuaHang
                     TyLeCKMH = (decimal)dataRow["Value6"];
                     GiaTriThue = (decimal)dataRow["Value7"];
                     // The description is kept only when it is a string. A null or DBNull cell
-                    // keeps the previous row's description.
-                    if (dataRow["Text1"] is string) MoTa = dataRow["Text1"].ToString();
+                    // gives an empty description.
+                    MoTa = dataRow["Text1"] is string ? dataRow["Text1"].ToString() : "";
                     table.Rows.Add(MaVTHH, TenVTHH, DVT, SoLuong, ThanhTien, GiaNhapChuaThue,
                                    TyLeCKMH, GiaTriThue, MoTa);
                 }
@@ -414,10 +414,10 @@ namespace MuaHang
                         _PhieuNhapKho.DienGiai = txtLyDo.Text;
                         _PhieuNhapKho.TienTeID = (Guid)cmbTienTe.EditValue;
                         _PhieuNhapKho.TyGiaThucTe = (decimal)this.txtTyGia.EditValue;
-                        // The note's original-currency amount and its converted amount are both
-                        // set to the net amount, without applying the exchange rate.
+                        // The note's original-currency amount is the net amount; its converted
+                        // amount applies the exchange rate.
                         _PhieuNhapKho.DataRow["SoTienNT"] = (decimal)this.txtSoTienNTPhieu.EditValue;
-                        _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)this.txtSoTienNTPhieu.EditValue;
+                        _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)this.txtSoTienNTPhieu.EditValue * (decimal)this.txtTyGia.EditValue;
                         _PhieuNhapKho.Kho1ID = (Guid)cmbKho.EditValue;
                         _PhieuNhapKho.TaiKhoan1ID = (Guid)cmbTaiKhoanKho.EditValue;
                         _PhieuNhapKho.TaiKhoan2ID = (Guid)cmbTaiKhoanCo.EditValue;
@@ -613,6 +613,10 @@ namespace MuaHang
                 if (ex is CustomException) throw ex;
                 else throw new Exception(ex.Message);
             }
+            finally
+            {
+                connection.Close();
+            }
         }
 
         /// <summary>
@@ -632,14 +636,12 @@ namespace MuaHang
 
                         if (kmct.DataRow.RowState != DataRowState.Unchanged)
                         {
-                            // The table is keyed by supplier, so at most one entry is added: the
-                            // first changed line's item. Later changed lines are not added.
-                            if (!htCheck.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                                htCheck.Add(_ChungTu.DoiTuongNghiepVu1ID, kmct.VatTuHangHoa1ID);
+                            htCheck.Clear();
+                            htCheck.Add(_ChungTu.DoiTuongNghiepVu1ID, kmct.VatTuHangHoa1ID);
+                            DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(htCheck, false);
                         }
 
                     }
-                    DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(htCheck, false);
                 }
             }
             catch (Exception ex)

@@ -602,10 +602,9 @@ namespace MuaHang
                                                 newRowError["Ghi chú"] = sGhiChu;
                                             errorDataTable.Rows.Add(newRowError);
                                         }
-                                        // Choosing ignore records this row as rejected and leaves
-                                        // the loop, so no later rows of the file are imported.
-                                        // Totals are still refilled below.
-                                        break;
+                                        // Choosing ignore records this row as rejected and moves
+                                        // on to the next row of the file.
+                                        continue;
                                     }
                                 }
                             }
@@ -623,10 +622,8 @@ namespace MuaHang
                                         newRowError["Ghi chú"] = sGhiChu;
                                     errorDataTable.Rows.Add(newRowError);
                                 }
-                                // Hashtable.Add throws on a repeated key, so the same unknown code
-                                // appearing twice raises an exception. The outer handler rethrows
-                                // it and the import stops there.
-                                if (sMa != "") htblCurDSMH.Add(sMa, null);
+                                // The same unknown code appearing twice keeps a single entry.
+                                if (sMa != "") htblCurDSMH[sMa] = null;
                             }
                         }
                         catch (System.Data.SqlClient.SqlException sqlEx)
@@ -681,7 +678,8 @@ namespace MuaHang
                         var addedDoiTuong = (VatTuHangHoa)frmAdd.DoiTuong;
                         var currentDataRow = (sender as DevExpress.XtraGrid.Views.Grid.GridView).GetFocusedDataRow();
                         currentDataRow["VatTuHangHoa1ID"] = addedDoiTuong.ID;
-                        (this.customGridKhoanMuc.DataSource as DataTable).Rows.Add(currentDataRow);
+                        if (currentDataRow.RowState == DataRowState.Detached)
+                            (this.customGridKhoanMuc.DataSource as DataTable).Rows.Add(currentDataRow);
                     }
                 }
             }

@@ -470,10 +470,16 @@ namespace MuaHang
                 //nmrSoNgayThanhToan
                 int canSoLaNgayThanhToan = 0;
                 // The supplier's fixed payment day gives the default term. Example: document on
-                // day 10 and fixed day 25 give 15 days. On or after the fixed day, or with no
-                // fixed day, the term is 0.
+                // day 10 and fixed day 25 give 15 days. On or after the fixed day, the term counts
+                // to that day in the next month; with no fixed day, the term is 0.
                 if (myDoiTuong.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < myDoiTuong.NgayThanhToanFix)
                     canSoLaNgayThanhToan = myDoiTuong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                else if (myDoiTuong.NgayThanhToanFix > 0)
+                {
+                    DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                    htNext = htNext.AddDays(Math.Min(myDoiTuong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                    canSoLaNgayThanhToan = (htNext - dateNgay.DateTime.Date).Days;
+                }
                 nmrSoNgayThanhToan.Text = canSoLaNgayThanhToan.ToString();
 
                 // The open balance is the credit balance on account "331" for this supplier as of
@@ -534,8 +540,11 @@ namespace MuaHang
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 // Each row's Value8 is written back with the same value. This raises the table's
                 // change events, so the grid's handlers recompute each line under the new rate.
+                // Deleted rows and empty cells are skipped.
                 foreach (DataRow row in _GridDataSouce.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted || row["Value8"] == DBNull.Value)
+                        continue;
                     decimal giaNhapThueGTGT = Convert.ToDecimal(row["Value8"].ToString());
                     row["Value8"] = giaNhapThueGTGT;
                 }

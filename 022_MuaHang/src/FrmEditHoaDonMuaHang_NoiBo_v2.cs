@@ -276,17 +276,17 @@ namespace MuaHang
 
 
 
-                // For voucher types that remember purchase and sale prices, the remembered price
-                // for this supplier and item is recalculated from the remaining history. This
-                // happens before the line itself is deleted from the database.
-                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
-                {
-                    if (_ChungTu.DoiTuongNghiepVu1ID != null && row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(_ChungTu.DoiTuongNghiepVu1ID, (Guid)row["VatTuHangHoa1ID"]);
-                }
-
                 // The line is deleted from the database right away, not when the voucher is saved.
                 _PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
+
+                // For voucher types that remember purchase and sale prices, the remembered price
+                // for this supplier and item is recalculated from the remaining history. This
+                // happens after the line itself is deleted from the database.
+                if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
+                {
+                    if (_ChungTu.DoiTuongNghiepVu1ID != null && vatTuHangHoa != Guid.Empty)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(_ChungTu.DoiTuongNghiepVu1ID, vatTuHangHoa);
+                }
 
             }
             catch (Exception ex)
@@ -481,7 +481,7 @@ namespace MuaHang
                         for (int i = 0; i < customGridKhoanMuc.gridViewKhoanMuc.DataRowCount; i++)
                         {
                             DataRow row = customGridKhoanMuc.gridViewKhoanMuc.GetDataRow(i);
-                            if (row == null) continue;
+                            if (row == null || !(row["VatTuHangHoa1ID"] is Guid)) continue;
                             VatTuHangHoa v = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                             if (v == null)
                                 continue;

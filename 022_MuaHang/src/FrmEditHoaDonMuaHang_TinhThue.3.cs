@@ -571,12 +571,12 @@ namespace MuaHang
                             if (frmEditVTHH.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
                                 VatTuHangHoa _vthh = (VatTuHangHoa)frmEditVTHH.DoiTuong;
-                                // If the row is already in the table, Rows.Add throws an
-                                // ArgumentException, which is logged.
+                                // The row is added only when it is not already in the table.
                                 int index = (customGridKhoanMuc.DataSource as System.Data.DataTable).Rows.Count;
                                 System.Data.DataRow row = (sender as DevExpress.XtraGrid.Views.Grid.GridView).GetFocusedDataRow();
                                 row["VatTuHangHoa1ID"] = _vthh.ID;
-                                (customGridKhoanMuc.DataSource as System.Data.DataTable).Rows.Add(row);
+                                if (row.RowState == System.Data.DataRowState.Detached)
+                                    (customGridKhoanMuc.DataSource as System.Data.DataTable).Rows.Add(row);
                             }
                         }
                         else

@@ -41,16 +41,17 @@ namespace MuaHang
             try
             {
                 LogXoaKhoanMuc(row, txtSo.Text, txtSoPhieu.Text, DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).Ma);
-                // Remembered purchase prices are refreshed from history before the line is removed
+                object vatTuHangHoa1ID = row["VatTuHangHoa1ID"];
+                _PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
+                // Remembered purchase prices are refreshed from history after the line is removed
                 // from the database, and only for voucher types that remember prices.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat)
                 {
                     Guid doiTuongID = _ChungTu.DoiTuongNghiepVu1ID;
                     // The price refresh is skipped when the line has no goods ID.
-                    if (row["VatTuHangHoa1ID"] is Guid)
-                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(doiTuongID, (Guid)row["VatTuHangHoa1ID"]);
+                    if (vatTuHangHoa1ID is Guid)
+                        DanhMucNhoGiaMuaBanNhapXuat.Instance.AutoUpdateTheoLichSuMuaBan(doiTuongID, (Guid)vatTuHangHoa1ID);
                 }
-                _PhieuNhapKho.DanhSachKhoanMuc.DeleteSingleKhoanMucFromDB(row);
 
             }
             catch (Exception ex)

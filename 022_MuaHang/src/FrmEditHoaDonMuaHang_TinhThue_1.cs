@@ -481,10 +481,16 @@ namespace MuaHang
 
                     int nTTfix = 0;
                     // Days left until the supplier's fixed payment day of the month. Example:
-                    // fixed day 25 on an invoice dated the 10th gives 15. A fixed day of 0, or a
-                    // date already on or past it, gives 0.
+                    // fixed day 25 on an invoice dated the 10th gives 15. A date already on or
+                    // past it counts to that day in the next month; a fixed day of 0 gives 0.
                     if (dt.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < dt.NgayThanhToanFix)
                         nTTfix = dt.NgayThanhToanFix - dateNgay.DateTime.Day;
+                    else if (dt.NgayThanhToanFix > 0)
+                    {
+                        DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                        htNext = htNext.AddDays(Math.Min(dt.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                        nTTfix = (htNext - dateNgay.DateTime.Date).Days;
+                    }
                     nmrSoNgayThanhToan.Text = nTTfix.ToString();
                     Lists.SoDuTheoDoiTuong soduNo = Lists.SoDuTheoDoiTuong.CalculateFromDB(dateNgay.DateTime, DanhMucTaiKhoan.Instance.GetBySoHieu("131").ID, dt.ID);
                     Lists.SoDuTheoDoiTuong soduCo = Lists.SoDuTheoDoiTuong.CalculateFromDB(dateNgay.DateTime, DanhMucTaiKhoan.Instance.GetBySoHieu("331").ID, dt.ID);

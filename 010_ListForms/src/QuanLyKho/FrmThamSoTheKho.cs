@@ -82,13 +82,13 @@ namespace ListForms.QuanLyKho
         {
             Lists.Kho kho = null;
             Lists.VatTuHangHoa vthh = null;
-            // EditValue is cast to Guid whenever the text is non-empty, even when EditValue is not
-            // a Guid; such a cast throws, and the exception reaches the caller's handler.
-            if (cmbKho.EditValue is Guid || cmbKho.Text != "")
+            // Only a chosen entry (a Guid) is looked up; typed text that matches no entry leaves
+            // the variable null, and the prompts below ask for it.
+            if (cmbKho.EditValue is Guid)
             {
                 kho = DanhMucKho.Instance.GetByID((Guid)cmbKho.EditValue);
             }
-            if (cmbVatTuHangHoa.EditValue is Guid || cmbVatTuHangHoa.Text != "")
+            if (cmbVatTuHangHoa.EditValue is Guid)
             {
                 vthh = DanhMucVatTuHangHoa.Instance.GetByID((Guid)cmbVatTuHangHoa.EditValue);
             }
@@ -96,6 +96,12 @@ namespace ListForms.QuanLyKho
             if (vthh == null)
             {
                 MessageBox.Show("Chưa chọn hàng hóa");
+                return;
+            }
+
+            if (kho == null)
+            {
+                MessageBox.Show("Chưa chọn kho");
                 return;
             }
 
@@ -131,9 +137,7 @@ namespace ListForms.QuanLyKho
 
                 command.CommandText = "Select_KhoanMucTheKho";
                 command.CommandType = CommandType.StoredProcedure;
-                // kho is still null when no warehouse was chosen, because only vthh is checked
-                // above. kho.ID then throws NullReferenceException, which the catch below shows
-                // and logs.
+                // kho and vthh are both checked above, so neither is null here.
                 command.Parameters.AddWithValue("@KhoID", kho.ID);
                 command.Parameters.AddWithValue("@VatTuHangHoaID", vthh.ID);
                 command.Parameters.AddWithValue("@NgayBatDau", _KyBaoCao.ThoiDiemDau);
@@ -244,11 +248,11 @@ namespace ListForms.QuanLyKho
         {
             Lists.Kho kho = null;
             Lists.VatTuHangHoa vthh = null;
-            if (cmbKho.EditValue is Guid || cmbKho.Text != "")
+            if (cmbKho.EditValue is Guid)
             {
                 kho = DanhMucKho.Instance.GetByID((Guid)cmbKho.EditValue);
             }
-            if (cmbVatTuHangHoa.EditValue is Guid || cmbVatTuHangHoa.Text != "")
+            if (cmbVatTuHangHoa.EditValue is Guid)
             {
                 vthh = DanhMucVatTuHangHoa.Instance.GetByID((Guid)cmbVatTuHangHoa.EditValue);
             }
@@ -256,6 +260,12 @@ namespace ListForms.QuanLyKho
             if (vthh == null)
             {
                 MessageBox.Show("Chưa chọn hàng hóa");
+                return;
+            }
+
+            if (kho == null)
+            {
+                MessageBox.Show("Chưa chọn kho");
                 return;
             }
 

@@ -273,7 +273,7 @@ namespace ReportGenerators
             }          
 
             VatTuHangHoa vattu = null;
-            if ((cmbVatTuHangHoa.EditValue is Guid) || (cmbVatTuHangHoa.Text != ""))
+            if (cmbVatTuHangHoa.EditValue is Guid)
             {
                 vattu = DanhMucVatTuHangHoa.Instance.GetByID((System.Guid)cmbVatTuHangHoa.EditValue);
             }

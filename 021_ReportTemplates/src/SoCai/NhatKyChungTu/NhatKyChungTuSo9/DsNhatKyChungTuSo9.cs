@@ -52,6 +52,7 @@ namespace ReportTemplates.SoCai.NhatKyChungTu.NhatKyChungTuSo9
                        "Co212No217",
                        "Co213No214",
                        "Co213No811",
+                       "Co217No211",
                        "Co217No213",
                        "Co217No214",
                        "CongCo211:Decimal",

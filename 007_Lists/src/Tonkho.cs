@@ -531,7 +531,7 @@ WHERE  @ThoiDiemDau <=  A.Ngay AND A.Ngay <= @ThoiDiemCuoi",
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE KhoID = '{0}' AND VatTuHangHoaID = '{1}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi"
                     ,khoID ,vatTuHangHoaID );
@@ -568,7 +568,7 @@ WHERE KhoID = '{0}' AND VatTuHangHoaID = '{1}' AND @ThoiDiemDau <=  Ngay AND Nga
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE KhoID = '{0}' AND VatTuHangHoaID = '{1}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi"
                     , khoID, vatTuHangHoaID);
@@ -607,7 +607,7 @@ WHERE KhoID = '{0}' AND VatTuHangHoaID = '{1}' AND @ThoiDiemDau <=  Ngay AND Nga
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiem);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiem.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi"
                     , vatTuHangHoaID);
@@ -646,7 +646,7 @@ WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiem);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiem.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi"
                     , vatTuHangHoaID);
@@ -685,7 +685,7 @@ WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiem);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiem.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE VatTuHangHoaID = '{0}' AND KhoID = '{1}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi"
                     , vatTuHangHoaID,khoID);
@@ -724,7 +724,7 @@ WHERE VatTuHangHoaID = '{0}' AND KhoID = '{1}' AND @ThoiDiemDau <=  Ngay AND Nga
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiem);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiem.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE VatTuHangHoaID = '{0}' AND KhoID = '{1}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi"
                     , vatTuHangHoaID,khoID);
@@ -763,7 +763,7 @@ WHERE VatTuHangHoaID = '{0}' AND KhoID = '{1}' AND @ThoiDiemDau <=  Ngay AND Nga
                 objTon.ThanhTien = 0;
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiem.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE VatTuHangHoaID = '{0}' AND LoaiChungTuGocID = '{1}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     , vatTuHangHoaID,DanhMucLoaiChungTu.Instance.GetByMa("HoaDonMuaHang").ID);
@@ -801,7 +801,7 @@ WHERE VatTuHangHoaID = '{0}' AND LoaiChungTuGocID = '{1}' AND @ThoiDiemDau <  Ng
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE VatTuHangHoaID = '{0}' AND LoaiChungTuGocID IN('{1}', '{2}') AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     , vatTuHangHoaID, DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanHang").ID,DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe").ID);
@@ -888,7 +888,7 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL";
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemCuoi);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiemCuoi.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi 
 AND DoiTuongNghiepVu1ID = '{1}' "
@@ -974,7 +974,7 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL"
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemCuoi);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiemCuoi.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi 
 AND DoiTuongNghiepVu1ID = '{1}' 
@@ -1061,7 +1061,7 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL";
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemCuoi);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiemCuoi.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <=  Ngay AND Ngay <= @ThoiDiemCuoi 
 AND DoiTuongNghiepVu1ID = '{1}' "
@@ -1191,7 +1191,7 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value5) IS NOT NULL";
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi AND 
 LoaiChungTuGocID IN (SELECT ID 
@@ -1233,7 +1233,7 @@ WHERE  Ma = 'HoaDonBanLe' or  Ma = 'HoaDonBanHang' OR Ma = 'HangBanGiamGia')"
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemCuoi);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiemCuoi.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi AND 
 LoaiChungTuGocID IN (SELECT ID 
@@ -1275,7 +1275,7 @@ WHERE  Ma = 'HoaDonBanLe' or  Ma = 'HoaDonBanHang' OR Ma = 'HangBanGiamGia')"
                 ThoiDiemKhoaSo objThoiDiemKhoaSo = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiemCuoi);
                 if (objThoiDiemKhoaSo == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiemCuoi.ToString());
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE  KhoID = '{0}' AND VatTuHangHoaID = '{1}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi AND 
 LoaiChungTuGocID IN (SELECT ID 
@@ -1668,7 +1668,7 @@ HAVING SUM(C.Value1) IS NOT NULL AND SUM(C.Value3) IS NOT NULL"
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKhoKhongTinhNoiBo 
 WHERE  VatTuHangHoaID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     , vatTuHangHoaID);
@@ -1705,7 +1705,7 @@ WHERE  VatTuHangHoaID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKhoKhongTinhNoiBo 
 WHERE VatTuHangHoaID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     , vatTuHangHoaID);
@@ -1840,7 +1840,7 @@ WHERE VatTuHangHoaID = @VatTuHangHoaID AND @ThoiDiemKhoaSoGanNhat <= Ngay AND Ng
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyNhapKho 
 WHERE  DoiTuongNghiepVu1ID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     , doiTuongNghiepVuID);
@@ -1878,7 +1878,7 @@ WHERE  DoiTuongNghiepVu1ID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiem
                 objTon.SoLuong = 0;
                 objTon.ThanhTien = 0;
                 cmd.CommandText = string.Format(
-                    @"SELECT CAST(SUM(SoLuong) AS decimal) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal) AS TongGiaTri 
+                    @"SELECT CAST(SUM(SoLuong) AS decimal(38,10)) TongSoLuong, CAST(SUM(ThanhTienQD) AS decimal(38,10)) AS TongGiaTri 
 FROM NhatKyXuatKho 
 WHERE  DoiTuongNghiepVu1ID = '{0}' AND @ThoiDiemDau <  Ngay AND Ngay < @ThoiDiemCuoi"
                     , doiTuongNghiepVuID);

@@ -316,6 +316,7 @@ namespace ReportGenerators.QuanLyKho
             this.cmbVatTuHangHoa.SortColumn = "";
             this.cmbVatTuHangHoa.TabIndex = 12;
             this.cmbVatTuHangHoa.ValueColumn = null;
+            this.cmbVatTuHangHoa.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cmbVatTuHangHoa_KeyUp);
             // 
             // label5
             // 

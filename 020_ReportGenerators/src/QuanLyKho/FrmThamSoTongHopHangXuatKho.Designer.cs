@@ -138,6 +138,7 @@ namespace ReportGenerators.QuanLyKho
             this.cmbKho.SortColumn = "";
             this.cmbKho.TabIndex = 4;
             this.cmbKho.ValueColumn = null;
+            this.cmbKho.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cmbKho_KeyUp);
             // 
             // FrmThamSoTongHopHangXuatKho
             // 

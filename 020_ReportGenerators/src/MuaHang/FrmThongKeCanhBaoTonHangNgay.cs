@@ -656,6 +656,7 @@ WHERE SoLuong <> 0
             this.cmbKho.SortColumn = "";
             this.cmbKho.TabIndex = 11;
             this.cmbKho.ValueColumn = null;
+            this.cmbKho.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cmbKho_KeyUp);
             // 
             // btnPreview
             // 

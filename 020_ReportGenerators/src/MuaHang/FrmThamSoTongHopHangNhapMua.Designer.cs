@@ -120,6 +120,7 @@ namespace ReportGenerators.MuaHang
             this.cmbDoiTuong.SortColumn = "";
             this.cmbDoiTuong.TabIndex = 4;
             this.cmbDoiTuong.ValueColumn = null;
+            this.cmbDoiTuong.KeyUp += new System.Windows.Forms.KeyEventHandler(this.cmbDoiTuong_KeyUp);
             // 
             // FrmThamSoTongHopHangNhapMua
             // 

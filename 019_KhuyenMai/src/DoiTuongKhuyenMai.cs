@@ -192,12 +192,6 @@ namespace KhuyenMai
                     throw ex;
                 else throw new System.Exception(ex.Message);
             }
-            finally
-            {
-                // The finally block closes the caller's connection even on success, so a caller
-                // sharing this command across several steps must reopen it afterwards.
-                cmd.Connection.Close();
-            }
         }
 
 
@@ -272,7 +266,7 @@ namespace KhuyenMai
             {
                 get
                 {
-                    return new DoiTuongNghiepVu(_Dstk.DataView[_Position].Row);
+                    return new DoiTuongKhuyenMai(_Dstk.DataView[_Position].Row);
                 }
             }
         }

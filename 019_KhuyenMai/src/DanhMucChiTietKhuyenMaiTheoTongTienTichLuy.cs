@@ -338,10 +338,9 @@ namespace KhuyenMai
                 "WHERE DoiTuongNghiepVu1ID = @DoiTuongNghiepVuID AND @NgayBatDauTinh <= Ngay AND Ngay <= @NgayKetThucTinh";
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("@DoiTuongNghiepVuID", doiTuongNghiepVuID);
-            // Add(string, object) binds the value as it is; a null start or end date goes in as a
-            // null value.
-            cmd.Parameters.Add("@NgayBatDauTinh", ngayBatDauTinh);
-            cmd.Parameters.Add("@NgayKetThucTinh", ngayKetThucTinh);
+            // A null start or end date is bound as a database null value.
+            cmd.Parameters.AddWithValue("@NgayBatDauTinh", (object)ngayBatDauTinh ?? DBNull.Value);
+            cmd.Parameters.AddWithValue("@NgayKetThucTinh", (object)ngayKetThucTinh ?? DBNull.Value);
             // The reader is not closed here, so the command's connection cannot run another
             // command until the caller closes the connection.
             SqlDataReader reader = cmd.ExecuteReader();
@@ -349,19 +348,21 @@ namespace KhuyenMai
             {
                 if (reader.Read())
                 {
-                    // When the SUM is NULL, Convert.ToDecimal throws on DBNull, the catch below
-                    // shows a warning, and the ref value keeps what the caller passed in (0 from
+                    // When the SUM is NULL, the ref value keeps what the caller passed in (0 from
                     // the wrapper).
-                    sumTongTienTichLuy = Convert.ToDecimal(reader["TongTien"]);
+                    if (reader["TongTien"] != DBNull.Value)
+                        sumTongTienTichLuy = Convert.ToDecimal(reader["TongTien"]);
                 }
             }
             catch (Exception)
             {
-                // Errors are shown to the user instead of being thrown, so callers cannot tell a
-                // failed total from a zero total.
+                // Errors are shown to the user and then thrown, so callers can tell a failed
+                // total from a zero total.
+                DoiTuongNghiepVu khachHang = DanhMucDoiTuongNghiepVu.Instance.GetByID(doiTuongNghiepVuID);
                 FrmWarning.Show("Sự cố", string.Format(
                     "Không tính được tổng tiền của khách hàng '{0}' trong khoảng thời gian {1} đến {2}",
-                    DanhMucDoiTuongNghiepVu.Instance.GetByID(doiTuongNghiepVuID).Ten, ngayBatDauTinh, ngayKetThucTinh));
+                    khachHang != null ? khachHang.Ten : doiTuongNghiepVuID.ToString(), ngayBatDauTinh, ngayKetThucTinh));
+                throw;
             }
         }
         #endregion

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using GeneralLibs;
 using Lists;
 
@@ -197,7 +198,7 @@ namespace KhuyenMai
                 string filter;
                 // Matches bounds by exact equality. tyLeTu 10 and tyLeDen 20 give "TyLeTu = 10 AND
                 // TyLeDen = 20", so a tier stored as 10 to 25 is not found.
-                filter = string.Format("ChuongTrinhKhuyenMaiID = '{0}' AND TyLeTu = {1} AND TyLeDen = {2}", chuongTrinhKhuyenMaiID, tyLeTu, tyLeDen);
+                filter = string.Format(CultureInfo.InvariantCulture, "ChuongTrinhKhuyenMaiID = '{0}' AND TyLeTu = {1} AND TyLeDen = {2}", chuongTrinhKhuyenMaiID, tyLeTu, tyLeDen);
 
                 DataRow[] drs = base.GetDataRows(filter);
                 if (drs.Length > 0)

@@ -165,7 +165,7 @@ namespace GeneralLibs
 					{
 						// xử lý null để update cho phù hợp
 						if (rowView["TenHienThi"] is System.DBNull)
-							rowView["TenHienThi"] = (string)rowView["Ten"];
+							rowView["TenHienThi"] = rowView["Column Name"];
 						if (rowView["DoRong"] is System.DBNull)
 							rowView["DoRong"] = 100;
 						if (rowView["DinhDang"] is System.DBNull)

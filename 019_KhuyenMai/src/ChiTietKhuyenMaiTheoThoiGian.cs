@@ -183,8 +183,8 @@ namespace KhuyenMai
         }
 
         /// <summary>
-        /// Closes the caller's connection in finally, so the command cannot be reused for later
-        /// work on that connection.
+        /// Runs on the caller's command and leaves its connection open, so it can be followed by
+        /// more commands on that connection or used inside the caller's transaction.
         /// </summary>
         public override void DeleteFromDB(SqlCommand cmd)
         {
@@ -208,10 +208,6 @@ namespace KhuyenMai
                     throw ex;
                 else
                     throw new Exception(ex.Message);
-            }
-            finally
-            {
-                cmd.Connection.Close();
             }
         }
         #endregion

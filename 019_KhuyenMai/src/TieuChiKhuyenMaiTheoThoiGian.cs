@@ -211,12 +211,6 @@ namespace KhuyenMai
                     throw new Exception(ex.Message);
                 }
             }
-            finally
-            {
-                // Closes the caller's connection whether or not the delete worked, so it must be
-                // reopened before further use.
-                cmd.Connection.Close();
-            }
         }
 
         #endregion

@@ -472,9 +472,9 @@ namespace KhuyenMai
                             if (!(bool) r["ThamGiaKhuyenMai"])
                             {
                                 DoiTuongKhuyenMai dt = doiTuongKhuyenMai;
-                                // DeleteFromDB is called without cmd here, unlike the inserts and
-                                // updates that go through cmd.
-                                dt.DeleteFromDB();
+                                // DeleteFromDB goes through cmd, like the inserts and updates, so
+                                // it is part of the transaction.
+                                dt.DeleteFromDB(cmd);
                             }
                         }
                     }
@@ -518,7 +518,7 @@ namespace KhuyenMai
                             if ((decimal) r["ChietKhauKhuyenMai"] == 0
                                 && (decimal) r["GiaBanKhuyenMai"] == 0)
                             {
-                                pt.DeleteFromDB();
+                                pt.DeleteFromDB(cmd);
                             }
                             else
                             {
@@ -929,7 +929,6 @@ namespace KhuyenMai
                 }
         
                 dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.AcceptChanges();
-                dsKhuyenMai.DoiTuongKhuyenMai.AcceptChanges();
                 dsKhuyenMai.ChuongTrinhKhuyenMai.AcceptChanges();
                 gridControlHangHoaKhuyenMai.DataSource = dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian;
 
@@ -1013,7 +1012,6 @@ namespace KhuyenMai
                 }
         
                 dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian.AcceptChanges();
-                dsKhuyenMai.DoiTuongKhuyenMai.AcceptChanges();
                 dsKhuyenMai.ChuongTrinhKhuyenMai.AcceptChanges();
                 gridControlHangHoaKhuyenMai.DataSource = dsKhuyenMai.ChiTietKhuyenMaiTheoThoiGian;
                

@@ -253,6 +253,7 @@ strDoiTuong, strNhanVien, strDonVi, strLct, strChungTu);
                 {
                     _DanhSachChungTu.LoadAllFromDB();
                 }
+                listChungTuID.Clear();
                 foreach (int rowHandle in gridView.GetSelectedRows())
                 {
                     // Negative handles belong to non-data rows such as the auto-filter row, and

@@ -34,8 +34,9 @@ namespace BanHang
 
         /// <summary>
         /// Re-assigning Value8 to its own decimal value marks each row changed, so the grid's
-        /// row-level recalculation can run before the totals are rebuilt. A non-numeric Value8
-        /// throws, and the exception is only logged.
+        /// row-level recalculation can run before the totals are rebuilt. Deleted rows and empty
+        /// Value8 cells are skipped; any other non-numeric Value8 throws, and the exception is
+        /// only logged.
         /// </summary>
         private void cmbThueSuat_EditValueChanged(object sender, EventArgs e)
         {
@@ -48,6 +49,9 @@ namespace BanHang
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 foreach (DataRow r in _GridDataSouce.Rows)
                 {
+                    // Deleted rows and empty cells are skipped.
+                    if (r.RowState == DataRowState.Deleted || r["Value8"] == DBNull.Value)
+                        continue;
                     decimal ThanhTien = Convert.ToDecimal(r["Value8"].ToString());
                     r["Value8"] = ThanhTien;
                 }
@@ -115,16 +119,15 @@ namespace BanHang
                     DateTime newTime = new DateTime();
                     try
                     {
-                        // Both values must render as "dd/MM/yyyy HH:mm:ss" under the current
-                        // culture. Otherwise ParseExact throws, and the outer catch swallows it,
-                        // so the change goes through unchecked.
+                        // Values that don't render as "dd/MM/yyyy HH:mm:ss" under the current
+                        // culture are read as dates directly below.
                         oldTime = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                         newTime = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                     }
                     catch (Exception ex)
                     {
-                        oldTime = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                        newTime = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                        oldTime = Convert.ToDateTime(e.OldValue);
+                        newTime = Convert.ToDateTime(e.NewValue);
                     }
                     // The difference is old minus new, so only moving the date back is limited.
                     // For example, old 10/05 10:00 and new 07/05 09:00 gives 3.04 days, so the
@@ -497,10 +500,8 @@ namespace BanHang
                     sl = (decimal)r["Value6"];
                   
                     dg = (decimal)r["Value8"];
-                    // tenvt is not reset for each row. A row with a non-string Text1 repeats the
-                    // previous row's name.
-                    if (r["Text1"] is string)
-                        tenvt = r["Text1"].ToString();
+                    // A row with a non-string Text1 gets an empty name.
+                    tenvt = r["Text1"] is string ? r["Text1"].ToString() : "";
                     try
                     {
                         excelDataTable.Rows.Add(ma, qd, sl, dg, tenvt);
@@ -558,9 +559,8 @@ namespace BanHang
                     dg = (decimal)r["Value8"];
                     sl = (decimal)r["Value6"];
                     tt = (decimal)r["Value7"];
-                    // Same carry-over of tenvt from the previous row as in ExportExcelForValraRel.
-                    if (r["Text1"] is string)
-                        tenvt = r["Text1"].ToString();
+                    // As in ExportExcelForValraRel, a non-string Text1 gives an empty name.
+                    tenvt = r["Text1"] is string ? r["Text1"].ToString() : "";
                     excelDataTable.Rows.Add(ma, ten, dvt, qd, hangTang, dg, sl, tt, tenvt);
                 }
                 catch (Exception ex)

@@ -34,16 +34,15 @@ namespace BanHang
                             DateTime NewDate = new DateTime();
                             try
                             {
-                                // Both values must parse as day/month/year with a 24-hour time. If
-                                // they don't, the exception reaches the outer empty catch and the
-                                // edit goes through with none of these checks.
+                                // Values that don't parse as day/month/year with a 24-hour time
+                                // are read as dates directly below.
                                 OldDate = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                                 NewDate = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                             }
                             catch (Exception)
                             {
-                                OldDate = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                                NewDate = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                                OldDate = Convert.ToDateTime(e.OldValue);
+                                NewDate = Convert.ToDateTime(e.NewValue);
                             }
                             // ts is old minus new, so it is positive only when the date moves
                             // backwards. Example: old date the 10th, new date the 7th gives 3

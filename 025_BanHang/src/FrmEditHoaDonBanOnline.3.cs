@@ -33,11 +33,9 @@ namespace BanHang
 				{
 					if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
 					{
-						// Both values are parsed with a fixed "dd/MM/yyyy HH:mm:ss" pattern; any
-						// other text form throws, the empty catch swallows it, and the change is
-						// let through unchecked.
-						DateTime ngayCu = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-						DateTime ngayMoi = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+						// Both values are read as dates, whatever the culture's text form.
+						DateTime ngayCu = Convert.ToDateTime(e.OldValue);
+						DateTime ngayMoi = Convert.ToDateTime(e.NewValue);
 						TimeSpan khoangCach = ngayCu - ngayMoi;
 						// Moving the date back by more than 2 days from the old value is refused;
 						// moving it forward is not limited here.

@@ -368,6 +368,8 @@ namespace BanHang
                 cmbKho.EditValue = DanhMucKho.Instance[0].ID;
             _ChungTu.DienGiai = "Bù trừ từ chức năng tự sinh phiếu cân đối";
             _PhieuXuatKho.DienGiai = "Bù trừ từ chức năng tự sinh phiếu cân đối";
+            try
+            {
             foreach (DataRow row in _DataTableDetailCongCuDatHang.Rows)
             {
                 try
@@ -377,7 +379,7 @@ namespace BanHang
                     VatTuHangHoa vthh = DanhMucVatTuHangHoa.GetByMa((row["Ma"]).ToString());
 
                     decimal soLuongDat = (decimal)row["SoLuongDat"];
-                    if (soLuongDat > 0)
+                    if (soLuongDat > 0 && vthh != null)
                     {
                         drPSK["VatTuHangHoa1ID"] = ((DoiTuong)vthh).ID;
                         drPSK["Value1"] = soLuongDat;
@@ -397,7 +399,11 @@ namespace BanHang
                         throw new Exception(ex.Message);
                 }
             }
-            FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
         }
         private void FrmEditRelativeChungTu_ResolveConflictSoChungTu(string soChungTu, bool isChungTuGoc, bool showQuestion)
         {
@@ -451,6 +457,12 @@ namespace BanHang
                 int soNgayThanhToan = 0;
                 if (doiTuong.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < doiTuong.NgayThanhToanFix)
                     soNgayThanhToan = doiTuong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                else if (doiTuong.NgayThanhToanFix > 0)
+                {
+                    DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                    htNext = htNext.AddDays(Math.Min(doiTuong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                    soNgayThanhToan = (htNext - dateNgay.DateTime.Date).Days;
+                }
 
                 nmrSoNgayThanhToan.Text = soNgayThanhToan.ToString();
 

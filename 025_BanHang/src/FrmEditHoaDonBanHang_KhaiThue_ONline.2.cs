@@ -485,6 +485,8 @@ namespace BanHang
             if (Lists.DanhMucKho.Instance.Count == 1) this.cmbKho.EditValue = Lists.DanhMucKho.Instance[0].ID;
             this._ChungTu.TenAnh = "Bù trừ";
             this._PhieuXuatKho.TenAnh = "Bù trừ";
+            try
+            {
             foreach (DataRow row in this._DataTableDetailCongCuDatHang.Rows)
             {
                 try
@@ -495,11 +497,11 @@ namespace BanHang
                     DataRow newRow = this._PhieuXuatKho.DanhSachKhoanMuc.DataTable.NewRow();
                     
                     Lists.VatTuHangHoa vt = Lists.DanhMucVatTuHangHoa.GetByMa(row["Ma"].ToString());
-                    // This cast needs SoLuongDat to hold a decimal. Any other type, or an unknown
-                    // item code making vt null, throws. The exception is rethrown and leaves the
-                    // loop before FinishShowProgress.
+                    // This cast needs SoLuongDat to hold a decimal; any other type throws, and the
+                    // progress window is closed by the finally block. An unknown item code is
+                    // skipped.
                     decimal soLuong = (decimal)row["SoLuongDat"];
-                    if (soLuong > 0)
+                    if (soLuong > 0 && vt != null)
                     {
                         newRow["VatTuHangHoa1ID"] = vt.ID;
                         newRow["Value1"] = soLuong;
@@ -519,7 +521,11 @@ namespace BanHang
                     throw new Exception(e.Message);
                 }
             }
-            FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
         }
 
         /// <summary>

@@ -384,7 +384,9 @@ namespace BanHang
             _ChungTu.DienGiai = "Bù trừ từ chức năng tự sinh phiếu cân đối";
             _PhieuXuatKho.DienGiai = "Bù trừ từ chức năng tự sinh phiếu cân đối";
             // Any row that fails stops the whole import, so rows before it stay added. The
-            // progress bar is not closed on that path.
+            // progress bar is closed by the finally block. A row with an unknown code is skipped.
+            try
+            {
             foreach (DataRow sourceRow in _DataTableDetailCongCuDatHang.Rows)
             {
                 try
@@ -397,7 +399,7 @@ namespace BanHang
                     // SoLuongDat must be a boxed decimal, or this cast throws. Rows with a
                     // quantity of zero or less are skipped.
                     decimal Soluong = (decimal)sourceRow["SoLuongDat"];
-                    if (Soluong > 0)
+                    if (Soluong > 0 && vatTuHangHoa != null)
                     {
                         dataRow["VatTuHangHoa1ID"] = vatTuHangHoa.ID;
                         dataRow["Value1"] = Soluong; //sl
@@ -416,7 +418,11 @@ namespace BanHang
                     throw new System.Exception(ex.Message);
                 }
             }
-            FrmProgressBar.FinishShowProgress();
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
+            }
         }
 
         /// <summary>
@@ -485,12 +491,18 @@ namespace BanHang
 
                 //Kiểm tra tiêu chí Số ngày khách hàng cần thanh toán để gán mặc định
                 int numberInDay = 0;
-                // Fills in the days remaining until the customer's fixed payment day of the month,
-                // only when that day is still ahead. For example, fixed day 25 and document date
-                // the 10th gives 15. On or after the 25th, or with no fixed day, the result is 0,
+                // Fills in the days remaining until the customer's fixed payment day of the month.
+                // For example, fixed day 25 and document date the 10th gives 15; on or after the
+                // 25th it counts to the 25th of the next month. With no fixed day the result is 0,
                 // which is below the control's minimum of 1 that is set in Load.
                 if (doiTuong.NgayThanhToanFix > 0 && dateNgay.DateTime.Day < doiTuong.NgayThanhToanFix)
                     numberInDay = doiTuong.NgayThanhToanFix - dateNgay.DateTime.Day;
+                else if (doiTuong.NgayThanhToanFix > 0)
+                {
+                    DateTime htNext = new DateTime(dateNgay.DateTime.Year, dateNgay.DateTime.Month, 1).AddMonths(1);
+                    htNext = htNext.AddDays(Math.Min(doiTuong.NgayThanhToanFix, DateTime.DaysInMonth(htNext.Year, htNext.Month)) - 1);
+                    numberInDay = (htNext - dateNgay.DateTime.Date).Days;
+                }
                 nmrSoNgayThanhToan.Text = numberInDay.ToString();
 
                 // Debt is the debit balance on account 131 for this customer as of the document

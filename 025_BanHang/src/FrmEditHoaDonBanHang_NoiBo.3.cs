@@ -160,9 +160,8 @@ namespace BanHang
                     soluong = (decimal)drHangHoaCTBH["Value6"];
                     thuetsgt = (decimal)drHangHoaCTBH["Value8"];
 
-                    // Phan is not reset for each line, so a line whose Text1 is not a string
-                    // repeats the previous line's Phan.
-                    if (drHangHoaCTBH["Text1"] is string) Phan = drHangHoaCTBH["Text1"].ToString();
+                    // A line whose Text1 is not a string gets an empty Phan.
+                    Phan = drHangHoaCTBH["Text1"] is string ? drHangHoaCTBH["Text1"].ToString() : "";
 
                     try
                     {
@@ -218,9 +217,8 @@ namespace BanHang
                     sl_hd = (decimal)drHangHoaCTBH["Value6"];
                     tt = (decimal)drHangHoaCTBH["Value7"];
 
-                    // As in the short layout, Phan carries over from the previous line when Text1
-                    // is not a string.
-                    if (drHangHoaCTBH["Text1"] is string) Phan = drHangHoaCTBH["Text1"].ToString();
+                    // As in the short layout, Phan is empty when Text1 is not a string.
+                    Phan = drHangHoaCTBH["Text1"] is string ? drHangHoaCTBH["Text1"].ToString() : "";
 
                     tblExport.Rows.Add(new object[] { ma, ten, dvt, sl, gia, gia_hd, sl_hd, tt, Phan });
                 }
@@ -267,10 +265,11 @@ namespace BanHang
         {
             try
             {
-                // Throws when EditValue is null or not a Guid, or when no payment method uses this
-                // account; the catch only reports the error, so the payment method combo is left
-                // as it was.
+                // When EditValue is not a Guid, or no payment method uses this account, the
+                // payment method combo is left as it was.
+                if (!(cmbTaiKhoanNo.EditValue is Guid)) return;
                 PhuongThucThanhToanBanHang phuongThucMacDinh = Lists.DanhMucPhuongThucThanhToanBanHang.Instance.GetByProperty("TaiKhoanThanhToanMacDinhID", (Guid)cmbTaiKhoanNo.EditValue);
+                if (phuongThucMacDinh == null) return;
                 if (cmbPhuongThucThanhToan.EditValue == null)
                     cmbPhuongThucThanhToan.EditValue = phuongThucMacDinh.ID;
                 // Re-assigning only on a mismatch keeps the two EditValueChanged handlers from
@@ -312,14 +311,12 @@ namespace BanHang
                         if (kmct.DataRow.RowState != System.Data.DataRowState.Unchanged)
                         {
                             // The key is always the voucher's one business partner, so the table
-                            // holds at most one entry: the first changed line's item. Later
-                            // changed lines add nothing to it.
-                            if (!hasRows.ContainsKey(_ChungTu.DoiTuongNghiepVu1ID))
-                                hasRows.Add(_ChungTu.DoiTuongNghiepVu1ID, kmct.VatTuHangHoa1ID);
+                            // is refilled and passed on for each changed line's item in turn.
+                            hasRows.Clear();
+                            hasRows.Add(_ChungTu.DoiTuongNghiepVu1ID, kmct.VatTuHangHoa1ID);
+                            Lists.DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(hasRows, false);
                         }
                     }
-                    // An empty table is still passed when no line changed.
-                    Lists.DanhMucNhoGiaMuaBanNhapXuat.Instance.DeleteFromDB(hasRows, false);
                 }
             }
             catch (Exception ex)

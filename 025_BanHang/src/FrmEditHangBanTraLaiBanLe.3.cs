@@ -63,7 +63,7 @@ namespace BanHang
                 _ChungTu.Value13 = (decimal)txtTienTheoGiaBiaNT.EditValue;
                 _ChungTu.Value11 = (decimal)txtTongSoLuong.EditValue;
                 _ChungTu.DataRow["SoTienNT"] = (decimal)txtSoTienNT.EditValue;
-                _ChungTu.DataRow["SoTienQD"] = (decimal)txtSoTienNT.EditValue;
+                _ChungTu.DataRow["SoTienQD"] = (decimal)txtSoTienNT.EditValue * (decimal)txtTyGia.EditValue;
                 _ChungTu.PhuongThucThanhToanMuaBanHangID = (Guid)cmbPhuongThucThanhToan.EditValue;
 
                 _ChungTu.DanhSachKhoanMuc.Clear();
@@ -136,7 +136,7 @@ namespace BanHang
 
                     try
                     {
-                        _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                        _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
                     }
                     catch (Exception) { }
 

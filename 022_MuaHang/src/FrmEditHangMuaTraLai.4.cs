@@ -144,7 +144,7 @@ namespace MuaHang {
                 _ChungTu.Value11 = (decimal)txtTongSoLuong.EditValue;
                 _ChungTu.Value13 = (decimal)txtTienTheoGiaBiaNT.EditValue;
                 _ChungTu.SoTienNT = (decimal)txtSoTienNT.EditValue;
-                _ChungTu.SoTienQD = (decimal)txtSoTienNT.EditValue;
+                _ChungTu.SoTienQD = (decimal)txtSoTienNT.EditValue * (decimal)txtTyGia.EditValue;
                 _ChungTu.PhuongThucThanhToanMuaBanHangID = (Guid)cmbPhuongThucThanhToan.EditValue;
 
                 //tao phieu xuat kho
@@ -191,7 +191,7 @@ namespace MuaHang {
                     _PhieuXuatKho.TienTeID = (Guid)cmbTienTe.EditValue;
                     _PhieuXuatKho.TyGiaThucTe = (decimal)txtTyGia.EditValue;
                     _PhieuXuatKho.SoTienNT = (decimal)txtSoTienNTPhieu.EditValue;
-                    _PhieuXuatKho.SoTienQD = (decimal)txtSoTienNTPhieu.EditValue;
+                    _PhieuXuatKho.SoTienQD = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
 
                     // Compute returns DBNull when no row matches. The type test then leaves the
                     // previous Value7 (and Value5 below) in place.
@@ -407,11 +407,9 @@ namespace MuaHang {
                         break;
                     case "Value4":
                         if (!cmbThueSuat.Enabled) {
-                            // thueSuat stays 0 here because the result of
-                            // CalculateThueNhapKhoByHangHoa is discarded. With the rate field
-                            // disabled, Value6 therefore always equals Value4.
-                            decimal thueSuat = 0;
-                            Lists.VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            // With the rate field disabled, the rate of the item's latest
+                            // purchase into this store is used.
+                            decimal thueSuat = Lists.VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + thueSuat))
                                 row["Value6"] = (decimal)row["Value4"] * (1 + thueSuat);
                         } else {
@@ -432,10 +430,7 @@ namespace MuaHang {
                     //TINH LAI NEU VAU SUA GIA Nhap
                     case "Value6":
                         if (!cmbThueSuat.Enabled) {
-                            // thueSuat stays 0 here as well, so Value4 is set equal to Value6 when
-                            // the rate field is disabled.
-                            decimal thueSuat = 0;
-                            Lists.VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            decimal thueSuat = Lists.VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + thueSuat))
                                 row["Value4"] = (decimal)row["Value6"] / (1 + thueSuat);
                         } else {

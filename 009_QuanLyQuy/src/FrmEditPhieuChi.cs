@@ -547,8 +547,8 @@ namespace QuanLyQuy
                         }
                         catch (Exception)
                         {
-                            dtOldValue = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            dtNewValue = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            dtOldValue = Convert.ToDateTime(e.OldValue);
+                            dtNewValue = Convert.ToDateTime(e.NewValue);
                         }
                         
                         // The difference is old date minus new date. For example, moving from the

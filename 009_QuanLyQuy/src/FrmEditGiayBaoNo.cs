@@ -509,15 +509,15 @@ namespace QuanLyQuy
                         DateTime newDate = new DateTime();
                         try
                         {
-                            // Both values are parsed as "dd/MM/yyyy HH:mm:ss" text. Any parse
-                            // failure ends up in the empty outer catch, which allows the change.
+                            // Both values are parsed as "dd/MM/yyyy HH:mm:ss" text; if that fails
+                            // they are taken directly as dates.
                             oldDate = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                             newDate = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
                         }
                         catch (Exception)
                         {
-                            oldDate = DateTime.ParseExact(e.OldValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
-                            newDate = DateTime.ParseExact(e.NewValue.ToString(), "dd/MM/yyyy HH:mm:ss", null);
+                            oldDate = Convert.ToDateTime(e.OldValue);
+                            newDate = Convert.ToDateTime(e.NewValue);
                         }
 
                         TimeSpan oldDateThanNewDate2 = oldDate - newDate;

@@ -326,7 +326,7 @@ namespace BanLe
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 Guid thueSuatID1 = (Guid)cmbThueSuat.EditValue;
-                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(thueSuatID1).MucThueSuat))
+                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID1).MucThueSuat))
                                 {
                                     row["Value6"] = (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID1).MucThueSuat);
                                 }
@@ -356,7 +356,7 @@ namespace BanLe
                                 Guid thueSuatID1 = (Guid)cmbThueSuat.EditValue;
                                 ThueSuat objThueSuat = DanhMucThueSuat.Instance.GetByID(thueSuatID1);
                                 if (objThueSuat != null)
-                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] - (decimal)row["Value6"] * DanhMucThueSuat.Instance.GetByID(thueSuatID1).MucThueSuat)
+                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID1).MucThueSuat))
                                     {
                                         row["Value4"] = (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID1).MucThueSuat);
                                     }

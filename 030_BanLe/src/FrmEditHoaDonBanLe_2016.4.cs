@@ -201,10 +201,10 @@ namespace BanLe
                                 row["Value8"] = vatTuHangHoaDetail.ChietKhauBanLe;
                             }
                             // Value12 and Value2 are set last. Writing Value12 recomputes Value6
-                            // from the list price and the discount set above. Value2 then
-                            // overwrites any cost that was derived earlier with the list price.
+                            // from the list price and the discount set above. Value2 takes the
+                            // list price only when no cost has been derived earlier.
                             row["Value12"] = vatTuHangHoaDetail.GiaBia;
-                            row["Value2"] = vatTuHangHoaDetail.GiaBia;
+                            if ((row["Value2"] is decimal) == false) row["Value2"] = vatTuHangHoaDetail.GiaBia;
                         }
                         break;
                     case "Value1":
@@ -316,7 +316,7 @@ namespace BanLe
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 if (!(row["Value6"] is decimal)
-                                    || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - thueNhapKho))
+                                    || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + thueNhapKho))
                                 {
                                     // Writing Value6 raises the "Value6" case, which derives
                                     // Value4 again as Value6 / (1 + rate).
@@ -330,7 +330,7 @@ namespace BanLe
                             {
                                 Guid thueSuatID = (Guid)cmbThueSuat.EditValue;
                                 if (!(row["Value6"] is decimal)
-                                    || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat))
+                                    || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat))
                                 {
                                     row["Value6"] = (decimal)row["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat);
                                 }
@@ -348,7 +348,7 @@ namespace BanLe
                             thueNhapKho = 0;
                             VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(row["Value4"] is decimal)
-                                || (decimal)row["Value4"] != (decimal)row["Value6"] - (decimal)row["Value6"] * thueNhapKho)
+                                || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + thueNhapKho))
                             {
                                 // Derives the price before tax from the price after tax. With the
                                 // rate at 0 here, Value4 simply equals Value6.
@@ -365,7 +365,7 @@ namespace BanLe
                                 // leaves Value4 unchanged. For example, Value6 = 110 at 10% gives
                                 // Value4 = 100.
                                 if (thueSuat != null && (!(row["Value4"] is decimal)
-                                    || (decimal)row["Value4"] != (decimal)row["Value6"] - (decimal)row["Value6"] * DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat))
+                                    || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat)))
                                 {
                                     row["Value4"] = (decimal)row["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(thueSuatID).MucThueSuat);
                                 }

@@ -407,7 +407,8 @@ namespace BanLe
                             // Value6 from Value8 and Value13 from the quantity. For that reason
                             // the discount in Value8 must already be set before this line.
                             dr["Value12"] = vatTuHangHoa.GiaBia;
-                            dr["Value2"] = vatTuHangHoa.GiaBia;
+                            // The list price stands in for the cost only when none was derived.
+                            if ((dr["Value2"] is decimal) == false) dr["Value2"] = vatTuHangHoa.GiaBia;
                         }
                         #endregion
                         break;
@@ -516,10 +517,9 @@ namespace BanLe
                             VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)dr["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
-                                // The check divides by (1 − rate) while the assignment multiplies
-                                // by (1 + rate). With a nonzero rate these disagree, so Value6 is
-                                // rewritten on every pass.
-                                if (!(dr["Value6"] is decimal) || (decimal)dr["Value6"] != (decimal)dr["Value4"] / (1 - thueSuat))
+                                // The check multiplies by (1 + rate) as the assignment does, so
+                                // Value6 is rewritten only when it differs.
+                                if (!(dr["Value6"] is decimal) || (decimal)dr["Value6"] != (decimal)dr["Value4"] * (1 + thueSuat))
                                 {
                                     dr["Value6"] = (decimal)dr["Value4"] * (1 + thueSuat);
                                 }
@@ -533,7 +533,7 @@ namespace BanLe
                                 Guid tstID = (Guid)cmbThueSuat.EditValue;
                                 // The rate is read from the tax combo. Example: Value4 100,000 at
                                 // rate 0.1 gives Value6 110,000.
-                                if (!(dr["Value6"] is decimal) || ((decimal)dr["Value6"] != (decimal)dr["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(tstID).MucThueSuat)))
+                                if (!(dr["Value6"] is decimal) || ((decimal)dr["Value6"] != (decimal)dr["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(tstID).MucThueSuat)))
                                 {
                                     dr["Value6"] = (decimal)dr["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(tstID).MucThueSuat);
                                 }
@@ -554,7 +554,7 @@ namespace BanLe
                         {
                             VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)dr["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
 
-                            if (!(dr["Value4"] is decimal) || (decimal)dr["Value4"] != (decimal)dr["Value6"] - (decimal)dr["Value6"] * TrieuKhau)
+                            if (!(dr["Value4"] is decimal) || (decimal)dr["Value4"] != (decimal)dr["Value6"] / (1 + TrieuKhau))
                             {
                                 dr["Value4"] = (decimal)dr["Value6"] / (1 + TrieuKhau);
                             }
@@ -567,12 +567,11 @@ namespace BanLe
                                 Guid tstID = (Guid)cmbThueSuat.EditValue;
                                 ThueSuat ts = DanhMucThueSuat.Instance.GetByID(tstID);
                                 if (ts != null)
-                                    if (!(dr["Value4"] is decimal) || ((decimal)dr["Value4"] != (decimal)dr["Value6"] - (decimal)dr["Value6"] * DanhMucThueSuat.Instance.GetByID(tstID).MucThueSuat))
+                                    if (!(dr["Value4"] is decimal) || ((decimal)dr["Value4"] != (decimal)dr["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(tstID).MucThueSuat)))
                                     {
                                         // Pre-tax price is Value6 / (1 + rate). Example: 110,000 /
-                                        // 1.1 = 100,000. The check above compares against Value6 −
-                                        // Value6 × rate, which is 99,000, so the write happens
-                                        // every time.
+                                        // 1.1 = 100,000. The check above compares against the same
+                                        // value, so the write happens only when it differs.
                                         dr["Value4"] = (decimal)dr["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(tstID).MucThueSuat);
                                     }
                             }

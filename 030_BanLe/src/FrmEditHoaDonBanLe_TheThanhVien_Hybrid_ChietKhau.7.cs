@@ -307,10 +307,9 @@ namespace BanLe
                         else if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                         {
                             Guid ThueSuatID = (Guid)cmbThueSuat.EditValue;
-                            // The guard compares against division by (1 - rate) while the write
-                            // multiplies by (1 + rate), so for a non-zero rate the guard rarely
-                            // matches and the write usually runs.
-                            if (!(r["Value6"] is decimal) || (decimal)r["Value6"] != (decimal)r["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat))
+                            // The guard compares against the same multiplication by (1 + rate) as
+                            // the write, so the write runs only when the value differs.
+                            if (!(r["Value6"] is decimal) || (decimal)r["Value6"] != (decimal)r["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat))
                             {
                                 r["Value6"] = (decimal)r["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat);
                             }
@@ -336,7 +335,7 @@ namespace BanLe
                             Guid ThueSuatID = (Guid)cmbThueSuat.EditValue;
                             ThueSuat thSuat = DanhMucThueSuat.Instance.GetByID(ThueSuatID);
                             if (thSuat != null)
-                                if (!(r["Value4"] is decimal) || (decimal)r["Value4"] != (decimal)r["Value6"] - (decimal)r["Value6"] * DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat)
+                                if (!(r["Value4"] is decimal) || (decimal)r["Value4"] != (decimal)r["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat))
                                 {
                                     r["Value4"] = (decimal)r["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat);
                                 }

@@ -264,10 +264,9 @@ namespace BanLe
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 Guid thueSuatId = (Guid)cmbThueSuat.EditValue;
-                                // The equality test uses Value4 / (1 - rate) while the write uses
-                                // Value4 × (1 + rate), so the test almost never matches and the
-                                // write runs on each change.
-                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat))
+                                // The equality test uses the same Value4 × (1 + rate) as the write,
+                                // so the write runs only when the value differs.
+                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat))
                                 {
                                     row["Value6"] = (decimal)row["Value4"] * (1 + Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat);
                                 }
@@ -299,7 +298,7 @@ namespace BanLe
                                 Lists.ThueSuat thueSuat = Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId);
                                 if (thueSuat != null)
                                 {
-                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] - (decimal)row["Value6"] * Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat)
+                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat))
                                     {
                                         row["Value4"] = (decimal)row["Value6"] / (1 + Lists.DanhMucThueSuat.Instance.GetByID(thueSuatId).MucThueSuat);
                                     }

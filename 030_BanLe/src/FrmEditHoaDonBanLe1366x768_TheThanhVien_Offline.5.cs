@@ -705,11 +705,9 @@ namespace BanLe
 
                                 if (r["Value6"] is decimal)
                                 {
-                                    // The comparison divides by (1 − rate) while the assignment
-                                    // multiplies by (1 + rate). The two seldom agree, so Value6 is
-                                    // nearly always rewritten. The rewrite still settles, because
-                                    // the Value6 handler only writes Value4 when it differs.
-                                    if ((decimal)r["Value6"] != (decimal)r["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue).MucThueSuat))
+                                    // The comparison and the assignment both multiply by (1 +
+                                    // rate), so Value6 is rewritten only when it differs.
+                                    if ((decimal)r["Value6"] != (decimal)r["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue).MucThueSuat))
                                     {
                                         r["Value6"] = (decimal)r["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue).MucThueSuat);
                                     }
@@ -752,7 +750,7 @@ namespace BanLe
                                     {
                                         // With no rate selected, the price with tax equals the
                                         // price without it.
-                                        if ((decimal)r["Value4"] != (decimal)r["Value6"] - ((decimal)r["Value6"] * DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue).MucThueSuat))
+                                        if ((decimal)r["Value4"] != (decimal)r["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue).MucThueSuat))
                                         {
                                             r["Value4"] = (decimal)r["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID((Guid)cmbThueSuat.EditValue).MucThueSuat);
                                         }

@@ -435,9 +435,9 @@ namespace BanLe
                     nmrTuoi.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.LackOfInputInfo);
                 }
-                // The age is checked in years, so a patient aged 3 or younger must have a guardian
-                // entered. A non-numeric age throws at this point.
-                if (Convert.ToInt32(nmrTuoi.Text) <= 3 &&  txtNguoiGiamHo.Text == "")
+                // The age is checked in years, so a patient under 6 (under 72 months) must have a
+                // guardian entered. A non-numeric age throws at this point.
+                if (Convert.ToInt32(nmrTuoi.Text) < 6 &&  txtNguoiGiamHo.Text == "")
                 {
                     txtNguoiGiamHo.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.LackOfInputInfo);
@@ -601,7 +601,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) e.Cancel = true;
                         }
                     }
                 }

@@ -571,9 +571,9 @@ namespace BanLe
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Hãy nhập tuổi bệnh nhân", ExceptionType.GeneralUserError);
                 }
 
-                // A patient aged 3 or under must have a guardian. Age text that is not numeric
-                // makes Convert.ToInt32 throw here.
-                if (Convert.ToInt32(this.nmrTuoi.Text) <= 3 && this.txtNguoiGiamHo.Text == "")
+                // A patient under 6 (under 72 months) must have a guardian. Age text that is not
+                // numeric makes Convert.ToInt32 throw here.
+                if (Convert.ToInt32(this.nmrTuoi.Text) < 6 && this.txtNguoiGiamHo.Text == "")
                 {
                     this.txtNguoiGiamHo.Focus();
                     throw new CustomException("Bạn đang chọn nhập thuốc cần kê đơn (ETC). Bệnh nhân dưới 72 tháng tuổi cần nhập thông tin người giám hộ", ExceptionType.GeneralUserError);
@@ -759,7 +759,7 @@ namespace BanLe
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo",
                             MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            this.Save();
+                            if (!this.Save()) e.Cancel = true;
                         }
                     }
                 }

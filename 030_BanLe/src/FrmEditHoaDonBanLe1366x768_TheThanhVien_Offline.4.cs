@@ -625,9 +625,9 @@ namespace BanLe
                                               ExceptionType.LackOfInputInfo);
                 }
 
-                // An age of 3 or under requires a guardian. Convert.ToInt32 throws on non-numeric
-                // text.
-                if (Convert.ToInt32(nmrTuoi.Text) <= 3 && txtNguoiGiamHo.Text == "")
+                // An age under 6 (under 72 months) requires a guardian. Convert.ToInt32 throws on
+                // non-numeric text.
+                if (Convert.ToInt32(nmrTuoi.Text) < 6 && txtNguoiGiamHo.Text == "")
                 {
                     txtNguoiGiamHo.Focus();
                     throw new CustomException(

@@ -327,8 +327,8 @@ namespace BanLe
 
                     string soMay = "";
                     // When the number starts with a machine prefix, its first two characters
-                    // identify the machine; otherwise the current hardware's machine is used. That
-                    // lookup assumes this machine is registered.
+                    // identify the machine; otherwise the current hardware's machine is used, if
+                    // this machine is registered.
                     if (CommonLib.StartWithSoMay(_ChungTu.So))
                     {
                         soMay = _ChungTu.So.Substring(0, 2);
@@ -336,7 +336,7 @@ namespace BanLe
                     else
                     {
                         Lists.MayTinh mayTinh = Lists.DanhMucMayTinh.Instance.GetByHardwareID(GeneralLibs.LocalSettings.HeThong.HardwareID);
-                        soMay = mayTinh.GetSoMay();
+                        if (mayTinh != null) soMay = mayTinh.GetSoMay();
                     }
 
                     Lists.MayTinh maytinh1 = Lists.DanhMucMayTinh.Instance.GetByOrderNumber(soMay);

@@ -575,7 +575,7 @@ namespace BanLe
                                         {
                                             lstRow[0]["Value1"] = soLuong;
                                             lstRow[0]["CachDung"] = cachDung;
-                                            return;
+                                            continue;
                                         }
 
                                         KhoanMucChungTu kmct = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.CreateNew();

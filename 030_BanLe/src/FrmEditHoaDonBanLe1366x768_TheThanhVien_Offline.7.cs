@@ -237,15 +237,14 @@ namespace BanLe
                                         if (vattu != null && _ChungTu != null)
                                         {
                                             // An item that is already on the invoice gets its
-                                            // quantity and usage overwritten. The return then ends
-                                            // the whole handler, so later slip lines are not
-                                            // added.
+                                            // quantity and usage overwritten, and the loop moves on
+                                            // to the next slip line.
                                             DataRow[] drs = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.Select("VatTuHangHoa1ID = '" + vattu.ID.ToString() + "'");
                                             if (drs.Length > 0)
                                             {
                                                 drs[0]["Value1"] = SoLuong;
                                                 drs[0]["CachDung"] = SuDung;
-                                                return;
+                                                continue;
                                             }
                                             else
                                             {

@@ -465,9 +465,7 @@ namespace BanLe
                     else
                     {
                         Lists.MayTinh mtby = Lists.DanhMucMayTinh.Instance.GetByHardwareID(GeneralLibs.LocalSettings.HeThong.HardwareID);
-                        // Throws if this machine's hardware ID is not registered; the outer catch
-                        // then stops the load partway.
-                        soMay = mtby.GetSoMay();
+                        if (mtby != null) soMay = mtby.GetSoMay();
                     }
                     Lists.MayTinh mt = Lists.DanhMucMayTinh.Instance.GetByOrderNumber(soMay);
                     if (mt != null) lblTenMay.Text = mt.Ten;

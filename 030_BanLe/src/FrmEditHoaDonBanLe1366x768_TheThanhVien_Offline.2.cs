@@ -366,9 +366,7 @@ namespace BanLe
                     else
                     {
                         MayTinh mayHienTai = Lists.DanhMucMayTinh.Instance.GetByHardwareID(GeneralLibs.LocalSettings.HeThong.HardwareID);
-                        // The current machine must be registered, or mayHienTai is null and this
-                        // throws.
-                        mayban = mayHienTai.GetSoMay();
+                        if (mayHienTai != null) mayban = mayHienTai.GetSoMay();
                     }
 
                     MayTinh mayTinh = DanhMucMayTinh.Instance.GetByOrderNumber(mayban);

@@ -356,7 +356,7 @@ namespace BanLe
 						mayString = _ChungTu.So.Substring(0, 2);
 					} else {
 						MayTinh mayTinh2 = Lists.DanhMucMayTinh.Instance.GetByHardwareID(GeneralLibs.LocalSettings.HeThong.HardwareID);
-						mayString = mayTinh2.GetSoMay();
+						if (mayTinh2 != null) mayString = mayTinh2.GetSoMay();
 					}
 					MayTinh mayTinh = Lists.DanhMucMayTinh.Instance.GetByOrderNumber(mayString);
 					if (mayTinh != null)

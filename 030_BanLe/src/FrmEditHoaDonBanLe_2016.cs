@@ -366,9 +366,9 @@ namespace BanLe
                         MayTinh mt = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
 
                         
-                        // If this machine's hardware ID is not registered, mt is null and this
-                        // line throws.
-                        SoMay = mt.GetSoMay();
+                        // If this machine's hardware ID is not registered, the machine number
+                        // is left empty.
+                        if (mt != null) SoMay = mt.GetSoMay();
                     }
 
                     myTinh = DanhMucMayTinh.Instance.GetByOrderNumber(SoMay);

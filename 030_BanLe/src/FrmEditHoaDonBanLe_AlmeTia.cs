@@ -430,9 +430,9 @@ namespace BanLe
                     else
                     {
                         Lists.MayTinh mayBanHang = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        // GetByHardwareID can return null for an unregistered machine; here the
-                        // result is used without a check.
-                        sMay = mayBanHang.GetSoMay();
+                        // GetByHardwareID can return null for an unregistered machine; the
+                        // machine number is then left empty.
+                        if (mayBanHang != null) sMay = mayBanHang.GetSoMay();
                     }
                     Lists.MayTinh maytinh = DanhMucMayTinh.Instance.GetByOrderNumber(sMay);
                     if (maytinh != null)

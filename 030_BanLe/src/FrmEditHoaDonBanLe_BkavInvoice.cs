@@ -567,10 +567,8 @@ namespace BanLe
                         else
                         {
                             MayTinh mayTinh2 = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                            // GetSoMay is called without a null check, so this computer must be
-                            // registered in DanhMucMayTinh when it opens a voucher whose number
-                            // has no machine prefix.
-                            soMayPOS = mayTinh2.GetSoMay();
+                            // An unregistered computer leaves the machine number empty.
+                            if (mayTinh2 != null) soMayPOS = mayTinh2.GetSoMay();
                         }
 
                         // The machine is looked up by its order number, so the label shows the

@@ -270,9 +270,7 @@ timerKhuyenMai.Interval = 1000;
                     else
                     {
                         MayTinh mayTinh = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        // This assumes the current hardware ID is registered. GetByHardwareID
-                        // returning null would throw here and end the load in the outer catch.
-                        soMay = mayTinh.GetSoMay();
+                        if (mayTinh != null) soMay = mayTinh.GetSoMay();
                     }
 
                     cmbDoiTuong.EditValue = _ChungTu.DoiTuongNghiepVu1ID;

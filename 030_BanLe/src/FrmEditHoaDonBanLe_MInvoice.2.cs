@@ -560,7 +560,7 @@ namespace BanLe
                         else
                         {
                             Lists.MayTinh data = Lists.DanhMucMayTinh.Instance.GetByHardwareID(GeneralLibs.LocalSettings.HeThong.HardwareID);
-                            MaMay = data.GetSoMay();
+                            if (data != null) MaMay = data.GetSoMay();
                         }
                         Lists.MayTinh machine = Lists.DanhMucMayTinh.Instance.GetByOrderNumber(MaMay);
                         if (machine != null) this.lblTenMay.Text = machine.Ten;

@@ -411,7 +411,7 @@ namespace BanLe
                     else
                     {
                         MayTinh mayTinh = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        maMay = mayTinh.GetSoMay();
+                        if (mayTinh != null) maMay = mayTinh.GetSoMay();
                     }
 
                     #region Thiet lap cac control

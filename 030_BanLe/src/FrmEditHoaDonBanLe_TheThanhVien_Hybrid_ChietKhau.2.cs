@@ -297,7 +297,7 @@ namespace BanLe
                         else
                         {
                             MayTinh maytinh = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                            MaMayInHoaDon = maytinh.GetSoMay();
+                            if (maytinh != null) MaMayInHoaDon = maytinh.GetSoMay();
                         }
 
 

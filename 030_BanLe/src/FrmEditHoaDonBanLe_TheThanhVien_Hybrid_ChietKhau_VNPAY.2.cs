@@ -263,7 +263,7 @@ namespace BanLe
                     else
                     {
                         MayTinh mayTinh = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        v00 = mayTinh.GetSoMay();
+                        if (mayTinh != null) v00 = mayTinh.GetSoMay();
                     }
                     txtDienGiai.Text = _ChungTu.DienGiai;
                     cmbDoiTuong.EditValue = _ChungTu.DoiTuongNghiepVu1ID;

@@ -449,7 +449,7 @@ namespace BanLe
                     else
                     {
                         MayTinh mayTinh = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        soMay = mayTinh.GetSoMay();
+                        if (mayTinh != null) soMay = mayTinh.GetSoMay();
                     }
 
                     txtDienGiai.Text = this._ChungTu.DienGiai;

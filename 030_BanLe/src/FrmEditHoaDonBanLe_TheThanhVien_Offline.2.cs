@@ -305,7 +305,7 @@ namespace BanLe
                     else
                     {
                         MayTinh _Mt = DanhMucMayTinh.Instance.GetByHardwareID(LocalSettings.HeThong.HardwareID);
-                        _SoMay = _Mt.GetSoMay();
+                        if (_Mt != null) _SoMay = _Mt.GetSoMay();
                     }
 
                     txtDienGiai.Text = _ChungTu.DienGiai;

@@ -547,10 +547,13 @@ namespace BanLe
                 foreach (KhoanMucChungTu k in dataRow.DanhSachKhoanMuc)
                 {
                     // Stock is taken as of one second before the invoice date and time, counted
-                    // from the latest closing point for this warehouse. A line whose quantity
-                    // exceeds that stock throws an Error-type exception.
+                    // from the latest closing point for this warehouse. When the quantities of all
+                    // lines of the item exceed that stock, an Error-type exception is thrown.
                     TonKho tonKho = TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(cmd, this.dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, k.VatTuHangHoa1ID);
-                    if (tonKho.SoLuong < k.Value1)
+                    decimal tongXuat = 0;
+                    foreach (KhoanMucChungTu k2 in dataRow.DanhSachKhoanMuc)
+                        if (k2.VatTuHangHoa1ID == k.VatTuHangHoa1ID) tongXuat += k2.Value1;
+                    if (tonKho.SoLuong < tongXuat)
                         throw new CustomException(string.Format("Không đủ hàng {0} để xuất", DanhMucVatTuHangHoa.Instance.GetByID(k.VatTuHangHoa1ID).Ten), GeneralLibs.ExceptionType.GeneralUserError);
                 }
             }
@@ -700,6 +703,7 @@ namespace BanLe
                 if (!cho_phep_close)
                 {
                     e.Cancel = true;
+                    return;
                 }
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
@@ -711,7 +715,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) { e.Cancel = true; return; }
                         }
                     }
                 }
@@ -719,8 +723,7 @@ namespace BanLe
                 DataTable tb = customGridKhoanMuc.DataSource as DataTable;
 
                 // When the configuration enables it, an unposted invoice with lines is written to
-                // the usage log with its number, total and item names. This happens even if the
-                // close was cancelled above.
+                // the usage log with its number, total and item names.
                 if (GeneralLibs.Config.KiemTraHoaDonBanLeKhongLuu == GeneralLibs.KiemTraHoaDonBanLeKhongLuu.DuocPhep && !_ChungTu.GhiSo && countSanPham > 0)
                 {
                     string tenhangs = "";

@@ -272,7 +272,7 @@ namespace BanLe
                         {
                             d = new DateTime(systemDateTime.Year, systemDateTime.Month, systemDateTime.Day, 0, 0, 0);
                         }
-                        if (dateTime <= d)
+                        if (dateTime < d)
                         {
                             // The format string has no placeholder, so the extra argument is
                             // ignored.
@@ -284,11 +284,9 @@ namespace BanLe
                 {
                     if (((User.CurUser.UserName != "SupAdmin") && !User.CurUser.RoleList.ContainsKey("Admin")) && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Both dates are round-tripped through "dd/MM/yyyy" text to drop the time
-                        // part. This relies on Convert.ToDateTime parsing that text with the
-                        // current culture as day/month.
-                        DateTime time = Convert.ToDateTime(this._ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime time3 = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are compared, without going through text.
+                        DateTime time = this._ChungTu.Ngay.Date;
+                        DateTime time3 = DateTime.Now.Date;
                         // With N days allowed, an invoice dated the 1st is editable through the
                         // (1+N)th and locked from the next day on. Using strict less-than keeps
                         // the last allowed day open.
@@ -302,8 +300,8 @@ namespace BanLe
                 {
                     if (((User.CurUser.UserName != "SupAdmin") && !User.CurUser.RoleList.ContainsKey("Admin")) && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime time4 = Convert.ToDateTime(this._ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime time5 = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime time4 = this._ChungTu.Ngay.Date;
+                        DateTime time5 = DateTime.Now.Date;
                         // With zero days allowed, the comparison is less-than-or-equal, so even an
                         // invoice dated today is locked for non-admins.
                         if (time4.AddDays((double)Config.SoNgayDuocPhepSuaHoaDon) <= time5)

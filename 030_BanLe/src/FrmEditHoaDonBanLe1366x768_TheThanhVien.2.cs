@@ -390,11 +390,11 @@ namespace BanLe
                             sysTime_NgayDem = new DateTime(sysTime.Year, sysTime.Month, sysTime.Day, gioSua, 0, 0);
                         else
                             sysTime_NgayDem = new DateTime(sysTime.Year, sysTime.Month, sysTime.Day, 0, 0, 0);
-                        // Editing is refused for any invoice dated at or before the cutoff. Before
+                        // Editing is refused for any invoice dated before the cutoff. Before
                         // 22:00 the cutoff is today's midnight, so only invoices dated today stay
                         // editable. From 22:00 the cutoff is 22:00 today, and today's invoice,
                         // whose date is at midnight, falls before it, so nothing is editable.
-                        if (pNgayLam <= sysTime_NgayDem)
+                        if (pNgayLam < sysTime_NgayDem)
                             throw new CustomException(string.Format("Sau 22h, các hóa đơn sẽ không sửa được. Liên hệ với quản lý để biết thêm thông tin.", Config.NgayKhoaSuaHĐThangTruoc), ExceptionType.GeneralUserError);
                     }
 
@@ -407,11 +407,9 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && (!User.CurUser.RoleList.ContainsKey("Admin")) && (!User.CurUser.RoleList.ContainsValue("Admin")))
                         {
-                            // The date is formatted and parsed back to drop the time of day. The
-                            // parse uses the current culture, so both sides must go through the
-                            // same round trip to stay comparable.
-                            DateTime pNgayLam = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime sysTime = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            // Only the date parts are compared, without going through text.
+                            DateTime pNgayLam = _ChungTu.Ngay.Date;
+                            DateTime sysTime = DateTime.Now.Date;
                             // With a positive limit of N days, an invoice stays editable up to and
                             // including N days after its date. With N = 3, an invoice dated the
                             // 10th can still be edited on the 13th and is refused from the 14th.
@@ -424,8 +422,8 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && (!User.CurUser.RoleList.ContainsKey("Admin")) && (!User.CurUser.RoleList.ContainsValue("Admin")))
                         {
-                            DateTime pNgayLam = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime sysTime = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime pNgayLam = _ChungTu.Ngay.Date;
+                            DateTime sysTime = DateTime.Now.Date;
                             // With a limit of zero the comparison is "<=" rather than "<", so even
                             // an invoice dated today counts as expired. Admin and SupAdmin users
                             // skip this check.

@@ -841,9 +841,8 @@ AS
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // The date goes through a string round trip that drops the time part. This
-                        // depends on the current culture parsing dd/MM/yyyy correctly.
-                        DateTime d = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
+                        // Only the date part is kept, without going through text.
+                        DateTime d = _ChungTu.Ngay.Date;
 
                         int month = 0;
                         int year = DateTime.Now.Year;
@@ -896,8 +895,8 @@ AS
                     {
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime ngayhientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime ngaytao = _ChungTu.Ngay.Date;
+                            DateTime ngayhientai = DateTime.Now.Date;
                             if (ngaytao.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < ngayhientai)
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn hàng hóa là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
@@ -910,8 +909,8 @@ AS
                     {
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime ngayhientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime ngaytao = _ChungTu.Ngay.Date;
+                            DateTime ngayhientai = DateTime.Now.Date;
                             if (ngaytao.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= ngayhientai)
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn hàng hóa là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
@@ -931,8 +930,8 @@ AS
                         int songaypsuac = Config.SoNgayDuocPhepSuaChungTuKeToan;
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime ngayhientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime ngaytao = _ChungTu.Ngay.Date;
+                            DateTime ngayhientai = DateTime.Now.Date;
                             if (ngaytao.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaChungTuKeToan) <= ngayhientai)
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại chứng từ kế toán là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
@@ -944,8 +943,8 @@ AS
                     else if (GeneralLibs.Config.SoNgayDuocPhepSuaChungTuKeToan == 0)
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime ngayhientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime ngaytao = _ChungTu.Ngay.Date;
+                            DateTime ngayhientai = DateTime.Now.Date;
                             if (ngaytao.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaChungTuKeToan) <= ngayhientai)
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại chứng từ kế toán là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
@@ -1098,7 +1097,7 @@ AS
                     if (d.Day - Config.NgayKhoaSuaHĐThangTruoc > 0)
                     {
                         DateTime? mocchanngay = null;
-                        DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
+                        DateTime ngaytao = _ChungTu.Ngay.Date;
 
                         // In January the previous month is December of last year.
                         if (d.Month == 1)
@@ -1127,8 +1126,8 @@ AS
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime ngayhientai = Convert.ToDateTime(d.ToString("dd/MM/yyyy"));
+                        DateTime ngaytao = _ChungTu.Ngay.Date;
+                        DateTime ngayhientai = d.Date;
                         if (ngaytao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayhientai)
                         {
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
@@ -1142,8 +1141,8 @@ AS
             {
                 if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                 {
-                    DateTime ngaytao = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                    DateTime ngayhientai = Convert.ToDateTime(d.ToString("dd/MM/yyyy"));
+                    DateTime ngaytao = _ChungTu.Ngay.Date;
+                    DateTime ngayhientai = d.Date;
                     if (ngaytao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayhientai)
                     {
                         throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."

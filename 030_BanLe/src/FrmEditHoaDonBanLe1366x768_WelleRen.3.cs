@@ -226,10 +226,10 @@ namespace BanLe
                                 && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin")
                                 && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                             {
-                                // Formatting the date to text and parsing it back strips the time
-                                // part, so both sides of the comparison are whole days.
-                                DateTime ngayLapChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                                DateTime hientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                                // Only the date parts are compared, so both sides of the comparison are
+                                // whole days.
+                                DateTime ngayLapChungTu = _ChungTu.Ngay.Date;
+                                DateTime hientai = DateTime.Now.Date;
                                 if (ngayLapChungTu.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < hientai)
                                     throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                             }
@@ -240,8 +240,8 @@ namespace BanLe
                                && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin")
                                && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                             {
-                                DateTime ngayLapChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                                DateTime hientai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                                DateTime ngayLapChungTu = _ChungTu.Ngay.Date;
+                                DateTime hientai = DateTime.Now.Date;
                                 if (ngayLapChungTu.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= hientai)
                                     throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                             }

@@ -299,12 +299,9 @@ namespace BanLe
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") &&
                         !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Formatting the date as dd/MM/yyyy and parsing it back depends on the
-                        // current culture reading that same day-first pattern. Under a culture
-                        // that reads month first, days above 12 fail to parse or give a different
-                        // date.
-                        DateTime datecheck = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime datetoday = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are compared, without going through text.
+                        DateTime datecheck = _ChungTu.Ngay.Date;
+                        DateTime datetoday = DateTime.Now.Date;
                         // With a positive period the invoice can still be edited on the last
                         // allowed day. For example, an invoice dated the 1st with a 3-day period
                         // can be edited through the 4th and is blocked from the 5th.
@@ -322,8 +319,8 @@ namespace BanLe
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") &&
                         !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime datecheck = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime datetoday = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime datecheck = _ChungTu.Ngay.Date;
+                        DateTime datetoday = DateTime.Now.Date;
                         // When the period is zero, the check uses <= so an invoice is blocked even
                         // on its own date. A negative period matches neither branch, so it skips
                         // the date check for everyone.

@@ -147,11 +147,9 @@ namespace BanLe
                     // exempt from the edit window.
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Formatting to dd/MM/yyyy and parsing back drops the time of day, so
-                        // whole calendar days are compared. The round trip depends on the current
-                        // culture reading that format.
-                        DateTime _tmp = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime d2 = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are kept, so whole calendar days are compared.
+                        DateTime _tmp = _ChungTu.Ngay.Date;
+                        DateTime d2 = DateTime.Now.Date;
                         // With a window of 3 days, a voucher dated the 10th can still be edited on
                         // the 13th and is refused from the 14th.
                         if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
@@ -161,8 +159,8 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime _tmp = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime d2 = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime _tmp = _ChungTu.Ngay.Date;
+                        DateTime d2 = DateTime.Now.Date;
                         // Here the window is 0 days, and the comparison is <=, so editing is
                         // refused when the voucher date equals today or is earlier.
                         if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);

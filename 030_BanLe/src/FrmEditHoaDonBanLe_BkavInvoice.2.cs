@@ -613,10 +613,9 @@ namespace BanLe
                 {
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Both dates go through the same "dd/MM/yyyy" text round trip, which drops
-                        // the time of day. The comparison is then between whole days.
-                        DateTime ngayCT = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime ngayBH = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are kept, so the comparison is between whole days.
+                        DateTime ngayCT = _ChungTu.Ngay.Date;
+                        DateTime ngayBH = DateTime.Now.Date;
                         if (ngayCT.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayBH)
                             throw new CustomException(
                                 string.Format(
@@ -628,8 +627,8 @@ namespace BanLe
                 {
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime ngayCT = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime ngayBH = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime ngayCT = _ChungTu.Ngay.Date;
+                        DateTime ngayBH = DateTime.Now.Date;
                         if (ngayCT.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayBH)
                             throw new CustomException(
                                 string.Format(

@@ -575,11 +575,9 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Both dates go through a dd/MM/yyyy string to drop the time of day.
-                        // Convert.ToDateTime parses with the current culture, so this round trip
-                        // relies on that culture reading day first.
-                        DateTime theN = Convert.ToDateTime(this._ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));//Chứng Từ
-                        DateTime thisDay = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));//Ngày Hiện Zãy
+                        // Only the date parts are compared, without going through text.
+                        DateTime theN = this._ChungTu.Ngay.Date;//Chứng Từ
+                        DateTime thisDay = DateTime.Now.Date;//Ngày Hiện Zãy
 
                         // With a limit N > 0, editing is blocked once the document date plus N is
                         // earlier than today. Example with N = 3: an invoice dated the 1st can be
@@ -592,8 +590,8 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime theN = Convert.ToDateTime(this._ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));//Chứng Từ
-                        DateTime thisDay = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));//Ngày Hiện Zãy
+                        DateTime theN = this._ChungTu.Ngay.Date;//Chứng Từ
+                        DateTime thisDay = DateTime.Now.Date;//Ngày Hiện Zãy
 
                         // With a limit of 0 the comparison is <=, so a document dated today is
                         // already blocked. Only documents dated after today pass.

@@ -345,10 +345,10 @@ namespace BanLe
                 {
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // The round trip through a date string drops the time of day, so the limit
-                        // counts whole calendar days.
-                        DateTime sNgay = System.Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime sNgayhientai = System.Convert.ToDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are compared, so the limit counts whole calendar
+                        // days.
+                        DateTime sNgay = _ChungTu.Ngay.Date;
+                        DateTime sNgayhientai = System.DateTime.Now.Date;
                         if (sNgay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < sNgayhientai)
                             throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
@@ -357,8 +357,8 @@ namespace BanLe
                 {
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime sNgay = System.Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime sNgayhientai = System.Convert.ToDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime sNgay = _ChungTu.Ngay.Date;
+                        DateTime sNgayhientai = System.DateTime.Now.Date;
                         if (sNgay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= sNgayhientai)
                             throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }

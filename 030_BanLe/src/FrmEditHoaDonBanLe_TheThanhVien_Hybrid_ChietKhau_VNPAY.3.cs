@@ -423,11 +423,9 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Both dates are formatted to dd/MM/yyyy and parsed back, which drops the
-                        // time so whole days are compared. The parse depends on the current
-                        // culture reading that format.
-                        Ngay = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        NgayNow = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        // Only the date parts are kept, so whole days are compared.
+                        Ngay = _ChungTu.Ngay.Date;
+                        NgayNow = DateTime.Now.Date;
                         // With a limit greater than 0, editing is allowed up to and including the
                         // last day. For example, an invoice dated on the 1st with a limit of 3 can
                         // still be edited on the 4th but not on the 5th.
@@ -442,8 +440,8 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        Ngay = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        NgayNow = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        Ngay = _ChungTu.Ngay.Date;
+                        NgayNow = DateTime.Now.Date;
                         // With a limit of 0 the test is <=, so any invoice dated today or earlier
                         // is blocked, and only invoices dated in the future can be edited. A
                         // negative limit skips the date check entirely.

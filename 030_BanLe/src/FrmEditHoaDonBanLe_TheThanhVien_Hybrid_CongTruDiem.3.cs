@@ -605,13 +605,12 @@ namespace BanLe
                         !User.CurUser.RoleList.ContainsKey("Admin") &&
                         !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Both dates go through a "dd/MM/yyyy" string and back so that only the
-                        // calendar day is compared and the time of day is dropped. Example: with a
+                        // Only the calendar days are compared; the time of day is dropped. Example: with a
                         // limit of 3 days, an invoice dated the 1st gives 1st + 3 = 4th. On the
                         // 4th that is not earlier than today, so editing is allowed. On the 5th it
                         // is earlier, so editing is refused.
-                        DateTime temp1 = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime temp2 = Convert.ToDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime temp1 = _ChungTu.Ngay.Date;
+                        DateTime temp2 = System.DateTime.Now.Date;
                         if (temp1.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < temp2)
                             throw
                                 new CustomException(
@@ -629,8 +628,8 @@ namespace BanLe
                             !User.CurUser.RoleList.ContainsKey("Admin") &&
                             !User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            DateTime temp1 = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                            DateTime temp2 = Convert.ToDateTime(System.DateTime.Now.ToString("dd/MM/yyyy"));
+                            DateTime temp1 = _ChungTu.Ngay.Date;
+                            DateTime temp2 = System.DateTime.Now.Date;
                             // With a limit of zero the test is "<=", so the invoice date plus 0 is
                             // refused on the same day and on any later day. A zero setting
                             // therefore blocks every edit by a user who is not an admin, unless

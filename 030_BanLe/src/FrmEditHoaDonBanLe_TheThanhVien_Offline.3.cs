@@ -372,8 +372,8 @@ namespace BanLe
                     {
                         // Both dates are cut to the calendar day, so the time of day does not
                         // affect the limit.
-                        DateTime dtNgayChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime dtNgayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime dtNgayChungTu = _ChungTu.Ngay.Date;
+                        DateTime dtNgayHienTai = DateTime.Now.Date;
                         if (dtNgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dtNgayHienTai)
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
@@ -385,8 +385,8 @@ namespace BanLe
                     // is no limit.
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        DateTime dtNgayChungTu = Convert.ToDateTime(_ChungTu.Ngay.Date.ToString("dd/MM/yyyy"));
-                        DateTime dtNgayHienTai = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
+                        DateTime dtNgayChungTu = _ChungTu.Ngay.Date;
+                        DateTime dtNgayHienTai = DateTime.Now.Date;
                         if (dtNgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dtNgayHienTai)
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }

@@ -732,9 +732,8 @@ namespace BanLe
                 }
                 if (!verified)
                 {
-                    // Cancelling the close does not stop the save prompt or the logging below,
-                    // which still run in this call.
                     e.Cancel = true;
+                    return;
                 }
                 // The save prompt appears only for a receipt with an ID and lines that is not
                 // cancelled, saved or still being added. Order and stock-count documents are
@@ -748,7 +747,7 @@ namespace BanLe
                     && rowCount > 0
                     && MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    Save();
+                    if (!Save()) { e.Cancel = true; return; }
                 }
                 DataTable data = customGridKhoanMuc.DataSource as DataTable;
                 // GhiSo is set true in Save, so only receipts never posted are logged. Each item

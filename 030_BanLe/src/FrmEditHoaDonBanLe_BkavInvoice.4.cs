@@ -337,15 +337,14 @@ namespace BanLe
                         mofrm = true;
                     }
                 }
-                // Cancelling here does not stop the steps below. The save prompt and the log entry
-                // still run even when the close is refused.
-                if (!mofrm) { e.Cancel = true; }
+                // A refused close ends the handler here, before the save prompt and the log entry.
+                if (!mofrm) { e.Cancel = true; return; }
                 if (_ChungTu.ChungTuID != Guid.Empty && _EditState != EditState.Saved && _EditState != EditState.Saved && _EditState != EditState.Modifying
                     && sLoaiChungTu != "PhieuDatHang" && sLoaiChungTu != "PhieuKiemKe" && socount > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        Save();                       
+                        if (!Save()) { e.Cancel = true; return; }
                     }
                 }
                 DataTable dt = customGridKhoanMuc.DataSource as DataTable;

@@ -338,6 +338,7 @@ namespace BanLe
                 if (!option)
                 {
                     e.Cancel = true;
+                    return;
                 }
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
@@ -346,7 +347,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) { e.Cancel = true; return; }
                         }
                     }
                 }

@@ -359,9 +359,9 @@ namespace BanLe
 
                 if (chheck_Pass == false)
                 {
-                    // Cancelling does not return here; the posting prompt below still runs. The
-                    // unsaved-invoice log is skipped because chheck_Pass is false.
+                    // A refused close ends the handler here, before the posting prompt.
                     e.Cancel = true;
+                    return;
                 }
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
@@ -371,11 +371,10 @@ namespace BanLe
                         ChungTu_Ma != "PhieuDatHang" && ChungTu_Ma != "PhieuKiemKe" &&
                         rowCount > 0)
                     {
-                        // Answering yes saves in place; the close then goes ahead unless it was
-                        // cancelled above.
+                        // Answering yes saves in place; a failed save cancels the close.
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) { e.Cancel = true; return; }
                         }
                     }
                 }

@@ -59,9 +59,8 @@ namespace BanLe
 
                 if (!AllowClose)
                 {
-                    // Cancelling does not end the handler: the save prompt and the log entry below
-                    // still run.
                     e.Cancel = true;
+                    return;
                 }
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
@@ -77,7 +76,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) { e.Cancel = true; return; }
                         }
                     }
                 }

@@ -334,8 +334,8 @@ namespace BanLe
 				bool okToCloseForm = true;
 				// Leaving an open invoice that still has lines may need an admin role, the
 				// SupAdmin user, or a password check, depending on configuration. When the dialog
-				// is refused, e.Cancel is set, but the posting prompt and the discard log below
-				// still run.
+				// is refused, e.Cancel is set and the handler ends before the posting prompt and
+				// the discard log.
 				if ((_EditState == EditState.Modifying || _EditState == EditState.CreatingNew) && itemCount > 0
 					)
 				{
@@ -363,6 +363,7 @@ namespace BanLe
 				if (!okToCloseForm)
 				{
 					e.Cancel = true;
+					return;
 				}
 
 				// An invoice that was quick-saved and then closed has no ID until it is reloaded,
@@ -376,7 +377,7 @@ namespace BanLe
 					{
 						if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
 						{
-							Save();
+							if (!Save()) { e.Cancel = true; return; }
 						}
 					}
 				}

@@ -716,9 +716,8 @@ namespace BanLe
 
                 if (!duocDongForm)
                 {
-                    // Cancelling the close does not stop the save prompt and logging below from
-                    // running.
                     e.Cancel = true;
+                    return;
                 }
 
                 //kiểm tra chứng từ để lưu chứng từ trước khi đóng nếu chứng từ sửa lỗi
@@ -733,7 +732,7 @@ namespace BanLe
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            Save();
+                            if (!Save()) { e.Cancel = true; return; }
                         }
                     }
                 }

@@ -128,11 +128,10 @@ namespace BanLe
                         }
                         #endregion
 
-                        // A row that already has a quantity gets its cost recalculated. A new row
-                        // defaults to quantity 1, which fires the Value1 case and runs the stock
-                        // and price logic.
-                        if (row["Value1"] is decimal) TinhGiaVonLaiTungDong(row);
-                        else row["Value1"] = 1;
+                        // A new row defaults to quantity 1, which fires the Value1 case and runs
+                        // the stock and price logic. The cost is then recalculated for every row.
+                        if (!(row["Value1"] is decimal)) row["Value1"] = 1;
+                        TinhGiaVonLaiTungDong(row);
 
 
                         VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);

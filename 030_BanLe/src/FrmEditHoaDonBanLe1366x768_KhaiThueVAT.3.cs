@@ -124,12 +124,11 @@ namespace BanLe
                             }
 
                             // A new line gets quantity 1. Setting it re-enters this handler
-                            // through the "Value1" case, which recomputes the line amounts. An
-                            // existing quantity instead triggers a cost price refresh for the new
-                            // item.
+                            // through the "Value1" case, which recomputes the line amounts. The
+                            // cost price is then refreshed for the item on every line.
                             if (!(row["Value1"] is Decimal))
                                 row["Value1"] = 1;
-                            else  TinhGiaVonLaiTungDong(row);
+                            TinhGiaVonLaiTungDong(row);
 
                             VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"]);
                             DoiTuongNghiepVu doiTuong = null;

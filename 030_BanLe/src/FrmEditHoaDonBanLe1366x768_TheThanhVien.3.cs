@@ -45,12 +45,11 @@ namespace BanLe
 
                 // Cash plus redeemed points is compared with the total after rounding both sides
                 // to whole units.
-                if ((Math.Round(tienKhachDua + diemDaDung, 0) >= Math.Round(tongCong, 0)))
+                if ((Math.Round(tienKhachDua + diemDaDung * Config.SoTienDuoc1Diem, 0) >= Math.Round(tongCong, 0)))
                 {
-                    // Both checks must pass, so the method returns true only when the cash alone,
-                    // unrounded, also reaches the total.
-                    if ((decimal)txtSoTienKhachDua.EditValue >= (decimal)txtTongSoTien.EditValue) return true;
-                    else return false;
+                    // The method returns true when cash plus points covers the total,
+                    // even if the cash alone does not.
+                    return true;
                 }
                 else
                 {
@@ -364,7 +363,7 @@ namespace BanLe
                     {
                         // A number-conflict warning bumps whichever number the message names, the
                         // invoice's or the stock voucher's, by one and calls Save again. This call
-                        // still returns false whatever the retry's outcome.
+                        // returns whatever the retry returns.
                         if (ex is CustomException
                             && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                         {
@@ -376,7 +375,7 @@ namespace BanLe
                                 if (_ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
                                     ct.So = CommonLib.TangSoChungTuTuDong(ct.So, 1);
                             }
-                            Save();
+                            return Save();
                         }
                         else
                             FrmExceptionNotifier.ShowAndLog(ex);
@@ -511,7 +510,8 @@ namespace BanLe
                     }
                     catch (Exception ex)
                     {
-                        tongGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                        tongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     try
                     {

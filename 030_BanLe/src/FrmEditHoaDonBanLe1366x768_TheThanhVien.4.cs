@@ -545,7 +545,7 @@ namespace BanLe
                             // A list price of zero is skipped, which avoids a division by zero.
                             if (val12 != 0)
                             {
-                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / val12)
+                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / val12)
                                 {
                                     // The discount percent is worked back from the real price. For
                                     // example, a price of 80 against a list price of 100 gives 20.
@@ -644,20 +644,21 @@ namespace BanLe
         {
             try
             {
+                decimal thanhtien = CommonLib.ConvertToDecimal(txtDiemTruThuong.EditValue) * Config.SoTienDuoc1Diem;
                 if (txtSoTienKhachDua.EditValue is decimal && txtTongSoTien.EditValue is decimal)
-                    if ((decimal)txtSoTienKhachDua.EditValue >= (decimal)txtTongSoTien.EditValue)
+                    if ((decimal)txtSoTienKhachDua.EditValue + thanhtien >= (decimal)txtTongSoTien.EditValue)
                     {
                         lblTienThua.Text = "Tiền thừa";
-                        // Change due is the cash given minus the total. For example, 500000 -
-                        // 430000 = 70000.
-                        txtSoTienTraLai.EditValue = (decimal)txtSoTienKhachDua.EditValue - (decimal)txtTongSoTien.EditValue;
+                        // Change due is the cash given plus redeemed points minus the total. For
+                        // example, 500000 - 430000 = 70000.
+                        txtSoTienTraLai.EditValue = (decimal)txtSoTienKhachDua.EditValue + thanhtien - (decimal)txtTongSoTien.EditValue;
                     }
                     else
                     {
                         lblTienThua.Text = "Tiền thiếu ";
                         // When the cash is short, the same box shows the amount still owed, and
                         // the label changes to match.
-                        txtSoTienTraLai.EditValue = (decimal)txtTongSoTien.EditValue - (decimal)txtSoTienKhachDua.EditValue;
+                        txtSoTienTraLai.EditValue = (decimal)txtTongSoTien.EditValue - ((decimal)txtSoTienKhachDua.EditValue + thanhtien);
                     }
             }
             catch (Exception ex)

@@ -430,12 +430,15 @@ ORDER BY Ngay
                         throw new Exception(ex.Message);
                     }
                 }                
-                // On an error the progress bar is not closed here, since this line is skipped.
-                FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
+            }
+            finally
+            {
+                // The progress bar is closed here, also after an error.
+                FrmProgressBar.FinishShowProgress();
             }
 
         }

@@ -160,6 +160,8 @@ namespace BanLe
             lblDiemDaCo.Text = "";
             lblDiemCuaHoaDonNay.Text = "";
             chkTangQua.Checked = chkTangQua.Visible = false;
+            chkTruDiem.Checked = chkTruDiem.Visible = false;
+            txtDiemTruThuong.EditValue = 0m;
         }
         private bool CheckNamNhuan(int year)
         {
@@ -191,8 +193,8 @@ namespace BanLe
                 if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.ContainsKey("Admin") || User.CurUser.UserName.ToUpper().Contains("QUANLY"))
                     return;
                 DateTime dtNow = DateTime.Now;
-                // Only the date part of DateTime1 is kept here, so the elapsed time is measured
-                // from midnight of that day.
+                // DateTime1.Date is the full date and time the NullableDate holds, so the elapsed
+                // time is measured from that moment.
                 DateTime dtNgayKhoa = CommonLib.ConvertToDateTime(_ChungTu.DateTime1.Date);
                 //Auto Save sau 5 phút
                 if (_EditState == EditState.Modifying && dtNgayKhoa != DateTime.MinValue && !btnEdit.Enabled)

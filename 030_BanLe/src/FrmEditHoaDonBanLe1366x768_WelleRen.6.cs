@@ -293,12 +293,13 @@ namespace BanLe
                     else
                         throw new Exception(Ex.Message);
                 }
-                // The progress bar is closed only on success; when the inner block rethrows, the
-                // outer handler reports the error without closing it.
+                // The progress bar is closed here on success; when the inner block rethrows, the
+                // outer handler closes it and reports the error.
                 FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }
@@ -809,12 +810,11 @@ namespace BanLe
                                         {
                                             rows[0]["Value1"] = so_luong;
                                             rows[0]["CachDung"] = cachdung;
-                                            // This return leaves the whole handler at the first
-                                            // drug already on the invoice, so later prescription
-                                            // lines are not read and the focus calls below are
-                                            // skipped; the quantity is overwritten with the
-                                            // prescribed amount, not added to.
-                                            return;
+                                            // A drug already on the invoice is updated in place and
+                                            // the loop moves on to the next prescription line; the
+                                            // quantity is overwritten with the prescribed amount,
+                                            // not added to.
+                                            continue;
                                         }
 
                                         KhoanMucChungTu khoanMuc = _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.CreateNew();

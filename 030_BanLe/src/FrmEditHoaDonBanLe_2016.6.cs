@@ -39,6 +39,8 @@ namespace BanLe
             }
             bool vantohop = false;
             System.Data.DataTable dt = PreparingTable();
+            ApplicationClass app = null;
+            Workbook workbook = null;
             try
             {
                 OpenFileDialog opf = new OpenFileDialog();
@@ -48,8 +50,8 @@ namespace BanLe
                     
                         FrmProgressBar.StartShowProgress();
                         string path = opf.FileName;
-                        ApplicationClass app = new ApplicationClass();
-                        Workbook workbook = app.Workbooks.Open(path, 0, true, 5, "",
+                        app = new ApplicationClass();
+                        workbook = app.Workbooks.Open(path, 0, true, 5, "",
                             "", true, XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
 
                         Worksheet ws = (Worksheet)workbook.ActiveSheet;
@@ -263,6 +265,7 @@ namespace BanLe
                         // Closes without saving. The workbook was opened read-only, so the source
                         // file is never changed.
                         workbook.Close(false, path, true);
+                        workbook = null;
                         // Totals are recalculated only once, after all rows have been applied.
                         FillTongCong();
                         // The progress bar is closed before the export question so the dialog is
@@ -284,6 +287,14 @@ namespace BanLe
             finally
             {
                 FrmProgressBar.FinishShowProgress();
+                try
+                {
+                    if (workbook != null)
+                        workbook.Close(false, Type.Missing, Type.Missing);
+                }
+                catch (Exception) { }
+                if (app != null)
+                    app.Quit();
             }
         }
         private delegate void dlReloadDanhMuc();

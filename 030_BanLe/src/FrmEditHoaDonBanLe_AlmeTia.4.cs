@@ -203,10 +203,11 @@ namespace BanLe
 
 
                             // Value12 is set before Value2, and its handler derives Value6 from
-                            // the discount Value8 set above. Value2 gets the cover price here and
-                            // cost price only when the quantity changes.
+                            // the discount Value8 set above. Value2 gets the cover price here only
+                            // when no cost price was computed for it above.
                             row["Value12"] = vatTu.GiaBia;
-                            row["Value2"] =  vatTu.GiaBia;
+                            if (!(row["Value2"] is decimal))
+                                row["Value2"] =  vatTu.GiaBia;
                             row["Value9"] = vatTu.ChietKhauChoBacSi;
 
 
@@ -757,12 +758,13 @@ namespace BanLe
                     else
                         throw new Exception(ex.Message);
                 }
-                // An exception skips this call, so the progress window is closed only on success.
+                // An exception skips this call, so the catch below closes the progress window too.
                 FrmProgressBar.FinishShowProgress();
 
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

@@ -600,14 +600,20 @@ namespace BanLe
                             }
 
                             else if (ex.Message.Contains(ctPhieuXuatKho.So))
+                            {
                                 if (_ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
                                 {
                                     ctPhieuXuatKho.So = CommonLib.GetSoChungTuMacDinhByYearMonthDayHourMinuteSecond(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID, "XKBL", "ChungTu", "So");
                                 }
-                            // The retry's result is discarded and false is returned. Callers such
-                            // as SaveAndPrint therefore do not print after a save that only
-                            // succeeded on retry.
-                            Save();
+                            }
+                            else
+                            {
+                                FrmExceptionNotifier.ShowAndLog(ex);
+                                return false;
+                            }
+                            // The retry's result is returned, so callers such as SaveAndPrint
+                            // print after a save that succeeded on retry.
+                            return Save();
                         }
                         else
                             FrmExceptionNotifier.ShowAndLog(ex);

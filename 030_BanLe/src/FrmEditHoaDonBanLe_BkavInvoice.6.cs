@@ -414,10 +414,10 @@ namespace BanLe
                                         dtNotImport.Rows.Add(row2);
                                     }
 
-                                    // Hashtable.Add throws on a duplicate key, so the same unknown
-                                    // code appearing twice in the file ends the import at the
+                                    // Each unknown code is kept once, so the same unknown code
+                                    // appearing twice in the file does not end the import at the
                                     // second occurrence.
-                                    if (Ma != "") hashMa.Add(Ma, null);
+                                    if (Ma != "") hashMa[Ma] = null;
                                 }
                             }
                             catch (SqlException ex)

@@ -139,10 +139,10 @@ namespace BanLe
         {
             try
             {
-                // Screen.AllScreens[0] is treated as primary; with one monitor the fallback is
+                // Screen.PrimaryScreen is treated as primary; with one monitor the fallback is
                 // that same screen, so the form still opens, centred there.
-                Screen primaryDisplay = Screen.AllScreens.ElementAtOrDefault(0);
-                var secondaryDisplay = Screen.AllScreens.FirstOrDefault(s => s != primaryDisplay) ?? primaryDisplay;
+                Screen primaryDisplay = Screen.PrimaryScreen;
+                var secondaryDisplay = Screen.AllScreens.FirstOrDefault(s => !s.Primary) ?? primaryDisplay;
 
                 // Centres on the chosen screen using its full Bounds size but its WorkingArea
                 // origin. Example: a 1920 wide screen at Left 1920 and a 784 wide form gives 1920

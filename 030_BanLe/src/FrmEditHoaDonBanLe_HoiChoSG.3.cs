@@ -23,7 +23,7 @@ namespace BanLe
     {
         /// <summary>
         /// Writes one row per invoice line into the "MauNhapHoaDon" template table. The value order
-        /// must match that table's column order: item code, quantity (Value1), unit price (Value6),
+        /// must match that table's column order: item code, quantity (Value1), unit price (Value4),
         /// price after discount (Value8).
         /// </summary>
         protected void ExportExcel()
@@ -75,7 +75,7 @@ namespace BanLe
                     vTenSanPham = DanhMucVatTuHangHoa.Instance.GetByID((Guid)r["VatTuHangHoa1ID"]).Ten;
                     vGiaNhapGoc = (decimal)r["Value12"];
                     vSoLuong = (decimal)r["Value1"];
-                    vDonGia = (decimal)r["Value6"];
+                    vDonGia = (decimal)r["Value4"];
                     vDonGiaSauCK = (decimal)r["Value8"];
 
                     try
@@ -238,7 +238,10 @@ namespace BanLe
                     // The workbook is opened read-only, so the source file is never changed by the
                     // import.
                     ApplicationClass app = new ApplicationClass();
-                    Workbook wb = app.Workbooks.Open(filepath, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    Workbook wb = null;
+                    try
+                    {
+                    wb = app.Workbooks.Open(filepath, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Worksheet sheet = (Worksheet)wb.ActiveSheet;
                     Range currentRange = sheet.UsedRange;
                     
@@ -358,7 +361,12 @@ namespace BanLe
                         }
                     }
 
-                    wb.Close(false, filepath, true);
+                    }
+                    finally
+                    {
+                        if (wb != null) wb.Close(false, filepath, true);
+                        app.Quit();
+                    }
 
                 }
             }

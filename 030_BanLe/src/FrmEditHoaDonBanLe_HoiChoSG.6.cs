@@ -193,9 +193,9 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa vt = (VatTuHangHoa)frm.DoiTuong;
-                                            // Putting the new item's ID in the code box passes the
+                                            // Putting the new item's ID in the item combo passes the
                                             // freshly created item back into the entry flow.
-                                            this.txtMaHang.EditValue = vt.ID;
+                                            this.cmbMaHang.EditValue = vt.ID;
                                         }
                                         else
                                         {
@@ -447,6 +447,7 @@ namespace BanLe
             }
             catch (Exception exc)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(exc);
             }
         }

@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BasicForms;
 using DevExpress.XtraEditors;
@@ -184,6 +185,7 @@ namespace BanLe
             #endregion
             bool readSuccess = false;
             DataTable table = PreparingTable();
+            Excel.ApplicationClass exlApp = null;
 
             try
             {
@@ -196,7 +198,7 @@ namespace BanLe
 
                     //Read file excel
                     string fileString = openDiaLog.FileName;
-                    var exlApp = new Excel.ApplicationClass();
+                    exlApp = new Excel.ApplicationClass();
 
                     Excel.Workbook excelWorkbook =
                         exlApp.Workbooks.Open(fileString, 0, true, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t",
@@ -463,6 +465,11 @@ namespace BanLe
                 // FinishShowProgress is also called inside the try; the finally call ensures the
                 // bar closes even when reading throws.
                 FrmProgressBar.FinishShowProgress();
+                if (exlApp != null)
+                {
+                    exlApp.Quit();
+                    if (Marshal.IsComObject(exlApp)) Marshal.ReleaseComObject(exlApp);
+                }
             }
         }
         #endregion
@@ -862,7 +869,10 @@ namespace BanLe
         {
             // The first character starts the typing timer used by CheckNhapPassTuMayQuetMaVach.
             if (txtTheThanhVienPassword.Text.Length == 1)
+            {
                 _TimeStart = DateTime.Now;
+                _Finished = false;
+            }
 
             //Last character
             if (txtTheThanhVienPassword.Text.Length == 13)

@@ -612,8 +612,10 @@ namespace BanLe
                             // number appears in the message gets a new one. Stores whose name
                             // contains "MINH" or "NINHBINH" increment the current number by one;
                             // all others take a number built from the current date and time.
+                            bool doiSo = false;
                             if (ex.Message.Contains(this.txtSo.Text))
                             {
+                                string soCu = this.txtSo.Text;
                                 if (_TenStoreUpper.Contains("MINH") || _TenStoreUpper.Contains("NINHBINH"))
                                 {
                                     this.txtSo.Text = CommonLib.TangSoChungTuTuDong(this.txtSo.Text, 1);
@@ -625,9 +627,11 @@ namespace BanLe
                                             "BL",
                                             "ChungTu", "So");
                                 }
+                                doiSo = this.txtSo.Text != soCu;
                             }
                             else if (ex.Message.Contains(hoaDonBL.So))
                             {
+                                string soCu = hoaDonBL.So;
                                 if (_ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
                                 {
                                     hoaDonBL.So = CommonLib.GetSoChungTuMacDinhByYearMonthDayHourMinuteSecond(
@@ -635,14 +639,15 @@ namespace BanLe
                                             "XKBL",
                                             "ChungTu", "So");
                                 }
+                                doiSo = hoaDonBL.So != soCu;
                             }
 
 
                             // On a duplicate-number database check error the number is regenerated
-                            // and Save runs again recursively. Its result is ignored and this call
-                            // still returns false, so callers such as SaveAndPrint never print
-                            // after a renumbered save, even when the retry stores the invoice.
-                            Save();
+                            // and, when it changed, Save runs again recursively and its result is
+                            // returned, so callers such as SaveAndPrint print after a renumbered save.
+                            if (doiSo) return Save();
+                            else FrmExceptionNotifier.ShowAndLog(ex);
                         }
                         else FrmExceptionNotifier.ShowAndLog(ex);
 

@@ -494,7 +494,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa vtFrm = (VatTuHangHoa)frm.DoiTuong;
-                                            txtMaHang.EditValue = vtFrm.ID;
+                                            cmbMaHang.EditValue = vtFrm.ID;
                                         }
                                         else
                                         {
@@ -588,10 +588,9 @@ namespace BanLe
         {
             try
             {
-                // The check reads the Minutes component of the elapsed TimeSpan, so it sees 0 to
-                // 59. Example: 4 minutes 10 seconds gives 4 and the reload runs; 1 hour 2 minutes
-                // gives 2 and it does not.
-                if ((DateTime.Now - _TimeReloadLatest).Minutes >= 3)
+                // The check reads the whole elapsed time in minutes. Example: after 4 minutes 10
+                // seconds or 1 hour 2 minutes the reload runs; after 2 minutes it does not.
+                if ((DateTime.Now - _TimeReloadLatest).TotalMinutes >= 3)
                 {
                     if (LocalSettings.UserNameInvoice != "")
                         DanhMucVatTuHangHoa.ThreadReloadDanhMucInvoice(this);
@@ -682,13 +681,14 @@ namespace BanLe
                     else throw new Exception(ex.Message);
                 }
 
-                // The progress bar is closed only on success. On error the outer catch reports the
-                // exception without closing it.
+                // The progress bar is closed here on success. On error the outer catch closes it
+                // and then reports the exception.
                 FrmProgressBar.FinishShowProgress();
 
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

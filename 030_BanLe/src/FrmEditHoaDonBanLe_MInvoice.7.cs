@@ -295,7 +295,6 @@ namespace BanLe
                             string thueSuat = "";
                             decimal soLuong = new decimal(0);
                             decimal giaBan = new decimal(0);
-                            decimal chietkhau = new decimal(0);
                             string ghiChu = "";
 
                             decimal chietKhau = 0;
@@ -408,10 +407,7 @@ namespace BanLe
                                         rowsSame[0]["VatTuHangHoa1ID"] = vatTuH.ID;
                                         rowsSame[0]["Value12"] = vatTuH.GiaBia;
                                         rowsSame[0]["Value1"] = soLuong;
-                                        // chietkhau is declared separately from chietKhau, which
-                                        // the file's discount is parsed into, so this writes the
-                                        // value of chietkhau, not the parsed one.
-                                        rowsSame[0]["Value8"] = chietkhau;
+                                        rowsSame[0]["Value8"] = chietKhau;
 
                                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
                                             rowsSame[0]["Text1"] = ghiChu;
@@ -424,7 +420,7 @@ namespace BanLe
                                             rowsSame[0]["Value1"] = (decimal)rowsSame[0]["Value1"] + soLuong;
                                         else
                                             rowsSame[0]["Value1"] = soLuong;
-                                        rowsSame[0]["Value8"] = chietkhau;
+                                        rowsSame[0]["Value8"] = chietKhau;
 
                                         if (_Store.Ten.ToUpper().Contains("VALRAREL"))
                                             rowsSame[0]["Text1"] = ghiChu;
@@ -441,7 +437,7 @@ namespace BanLe
                                             row["Mã"] = ma;
                                             row["Số lượng"] = soLuong;
                                             row["Giá bán"] = giaBan;
-                                            row["Chiết khấu"] = chietkhau;
+                                            row["Chiết khấu"] = chietKhau;
                                             if (_Store.Ten.ToUpper().Contains("VALRAREL"))
                                                 row["Ghi chú"] = ghiChu;
                                             dtMatXichKd.Rows.Add(row);
@@ -458,7 +454,7 @@ namespace BanLe
                                     row["Mã"] = ma;
                                     row["Số lượng"] = soLuong;
                                     row["Giá bán"] = giaBan;
-                                    row["Chiết khấu"] = chietkhau;
+                                    row["Chiết khấu"] = chietKhau;
                                     if (_Store.Ten.ToUpper().Contains("VALRAREL"))
                                         row["Ghi chú"] = ghiChu;
                                     dtMatXichKd.Rows.Add(row);

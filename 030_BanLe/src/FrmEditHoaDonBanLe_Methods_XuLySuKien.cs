@@ -575,8 +575,8 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                 {
                     // Only SDK exceptions whose message contains a document number are treated as
                     // number clashes. The matching number is regenerated, and Save runs again
-                    // recursively. This call still returns false even when the retry saves, so
-                    // callers such as SaveAndPrint will not print after a retry.
+                    // recursively, and the retry's result is returned. Other SDK exceptions are
+                    // shown and the call returns false.
                     if (ex is CustomException && ((CustomException)ex).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
 
@@ -605,7 +605,12 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                                DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID, "XKBL", "ChungTu", "So");
                             }
                         }
-                        Save();
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(ex);
+                            return false;
+                        }
+                        return Save();
                     }
                     else
                     {
@@ -762,17 +767,18 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
                     {
                         tc = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value7)", "Value7 IS NOT NULL"));
                     }
+                    object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
                     try
                     {
                         if (!_TenStoreUpper.Contains("NINHBINH"))
                             sumGiaBia = _GridDataSouce.AsEnumerable().Sum(r => r.Field<decimal>("Value1") * r.Field<decimal>("Value12"));
                         else
-                            sumGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                            sumGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                       
                     }
                     catch (Exception exx)
                     {
-                        sumGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        sumGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     sum5 = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
                     sum6 = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));

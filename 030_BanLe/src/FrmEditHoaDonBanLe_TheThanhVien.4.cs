@@ -136,6 +136,7 @@ namespace BanLe
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(this.DataTable_ColumnChanged);
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowChanged += new System.Data.DataRowChangeEventHandler(this.DataTable_RowChanged);
                 _ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.RowDeleted += new System.Data.DataRowChangeEventHandler(this.DataTable_RowDeleted);
+                customGridKhoanMuc.gridViewKhoanMuc.FocusedColumnChanged -= new DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventHandler(gridViewKhoanMuc_FocusedColumnChanged);
                 customGridKhoanMuc.gridViewKhoanMuc.FocusedColumnChanged += new DevExpress.XtraGrid.Views.Base.FocusedColumnChangedEventHandler(gridViewKhoanMuc_FocusedColumnChanged);
 
                 cmbMaHang.EditValue = null;
@@ -601,11 +602,15 @@ namespace BanLe
 
                         if (ex.Message.Contains(txtSo.Text))
                             txtSo.Text = GeneralLibs.CommonLib.GetSoChungTuMacDinhByYearMonthDayHourMinuteSecond(Lists.DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe").ID, "BL", "ChungTu", "So");
-                        else if (ex.Message.Contains(chungTu.So))
-                            if (_ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
-                                chungTu.So = GeneralLibs.CommonLib.TangSoChungTuTuDong(chungTu.So, 1);
+                        else if (ex.Message.Contains(chungTu.So) && _ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
+                            chungTu.So = GeneralLibs.CommonLib.TangSoChungTuTuDong(chungTu.So, 1);
+                        else
+                        {
+                            BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
+                            return false;
+                        }
                         //Kiem tra lan nua tranh trung so chung tu luc luu
-                        Save();
+                        return Save();
                     }
                     else
                         BasicForms.FrmExceptionNotifier.ShowAndLog(ex);

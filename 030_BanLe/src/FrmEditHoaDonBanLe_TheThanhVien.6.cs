@@ -330,7 +330,7 @@ namespace BanLe
                             if ((Guid)cmbThueSuat.EditValue != System.Guid.Empty)
                             {
                                 Guid thuesuat = (Guid)cmbThueSuat.EditValue;
-                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] / (1 - Lists.DanhMucThueSuat.Instance.GetByID(thuesuat).MucThueSuat))
+                                if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value4"] * (1 + Lists.DanhMucThueSuat.Instance.GetByID(thuesuat).MucThueSuat))
                                 {
                                     row["Value6"] = (decimal)row["Value4"] * (1 + Lists.DanhMucThueSuat.Instance.GetByID(thuesuat).MucThueSuat);
                                 }
@@ -361,7 +361,7 @@ namespace BanLe
                                 Guid thuesuat = (Guid)cmbThueSuat.EditValue;
                                 Lists.ThueSuat thuesuatobj = Lists.DanhMucThueSuat.Instance.GetByID(thuesuat);
                                 if (thuesuatobj != null)
-                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] - ((decimal)row["Value6"] * Lists.DanhMucThueSuat.Instance.GetByID(thuesuat).MucThueSuat))
+                                    if (!(row["Value4"] is decimal) || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + Lists.DanhMucThueSuat.Instance.GetByID(thuesuat).MucThueSuat))
                                     {
                                         row["Value4"] = (decimal)row["Value6"] / (1 + Lists.DanhMucThueSuat.Instance.GetByID(thuesuat).MucThueSuat);
                                     }
@@ -377,7 +377,7 @@ namespace BanLe
                             // Derives the discount % from sale against list price. Example: list
                             // 200,000 and sale 150,000 give 25%. A zero or empty list price
                             // throws, and the catch leaves Value8 unchanged.
-                            if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - ((decimal)row["Value6"] * 100 / (decimal)row["Value12"]))
+                            if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - ((decimal)row["Value6"] * 100 / (decimal)row["Value12"]))
                             {
                                 decimal giabuon = (decimal)row["Value6"];
                                 decimal giavon = (decimal)row["Value12"];
@@ -396,12 +396,12 @@ namespace BanLe
                         }
                         break;
                     case "Value7": // Cột thành tiền bán, tính toán lại cột đơn giá bán
-                        if (!(row["Value7"] == DBNull.Value) && !(row["Value1"] == DBNull.Value))
+                        if (!(row["Value7"] == DBNull.Value) && !(row["Value1"] == DBNull.Value) && (decimal)row["Value1"] != 0)
                         {
                             if (!(row["Value6"] == DBNull.Value))
                             {
                                 // Setting the line total works back to the unit price; a zero
-                                // quantity throws and is logged by the outer catch.
+                                // quantity leaves the unit price as it is.
                                 if ((decimal)e.Row["Value6"] != (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"])
                                     e.Row["Value6"] = (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"];
                             }

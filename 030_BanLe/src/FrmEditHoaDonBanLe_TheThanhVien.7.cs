@@ -177,7 +177,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa _newVatTuHangHoa = (VatTuHangHoa)frm.DoiTuong;
-                                            txtMaHang.EditValue = _newVatTuHangHoa.ID;
+                                            cmbMaHang.EditValue = _newVatTuHangHoa.ID;
                                         }
                                         else
                                         {
@@ -269,10 +269,9 @@ namespace BanLe
         {
             try
             {
-                // TimeSpan.Minutes is only the minutes part, 0 to 59, not the total minutes. After
-                // 1 hour 1 minute it is 1, so no reload happens; after 4 minutes it is 4, so the
-                // list reloads.
-                if ((DateTime.Now - _TimeReloadLatest).Minutes >= 3)
+                // TimeSpan.TotalMinutes counts the whole elapsed time, so after 1 hour 1 minute or
+                // after 4 minutes the list reloads; after 2 minutes no reload happens.
+                if ((DateTime.Now - _TimeReloadLatest).TotalMinutes >= 3)
                 {
                     ReloadDanhMuc();
                 }
@@ -426,12 +425,13 @@ namespace BanLe
                     if (ex is CustomException) throw ex;
                     throw new Exception(ex.Message);
                 }
-                // The progress bar is closed only on success. An exception skips this line and
-                // goes to the outer catch, leaving the bar open.
+                // The progress bar is closed here on success. An exception skips this line and
+                // goes to the outer catch, which closes the bar.
                 FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

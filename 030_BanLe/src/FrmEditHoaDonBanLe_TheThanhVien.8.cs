@@ -134,6 +134,8 @@ namespace BanLe
 
             bool HasDataError = false;
             System.Data.DataTable DataToExportExcel = PreparingTable();
+            Microsoft.Office.Interop.Excel.ApplicationClass app = null;
+            Workbook Workbook = null;
 
             try
             {
@@ -144,8 +146,8 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
 
                     string _fileName = ofdlg.FileName;
-                    Microsoft.Office.Interop.Excel.ApplicationClass app = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                    Workbook Workbook = app.Workbooks.Open(_fileName, 0, true, 5, "", "", true, XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    app = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                    Workbook = app.Workbooks.Open(_fileName, 0, true, 5, "", "", true, XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Worksheet Worksheet = (Worksheet)Workbook.ActiveSheet;
                     Range range = Worksheet.UsedRange;
 
@@ -311,7 +313,7 @@ namespace BanLe
                                         }
 
                                         if (Ma != "")
-                                            DSMaVTHH.Add(Ma, null);
+                                            DSMaVTHH[Ma] = null;
                                     }
                             }
                             catch (System.Data.SqlClient.SqlException ex)
@@ -328,6 +330,7 @@ namespace BanLe
 
                     // The workbook is closed without saving. It was opened read-only.
                     Workbook.Close(false, _fileName, true);
+                    Workbook = null;
 
                     FillTongCong();
 
@@ -344,6 +347,9 @@ namespace BanLe
             catch (Exception ex) { FrmExceptionNotifier.ShowAndLog(ex); }
             finally
             {
+                // Excel is quit on every path, also after an error, so no hidden Excel stays.
+                if (Workbook != null) Workbook.Close(false, Type.Missing, Type.Missing);
+                if (app != null) app.Quit();
                 FrmProgressBar.FinishShowProgress();
             }
         }
@@ -760,7 +766,10 @@ namespace BanLe
             // The first character starts the timer and the thirteenth marks the code complete.
             // Fewer than 13 characters never set the finished flag.
             if (txtTheThanhVienPassword.Text.Length == 1)// Nếu số ký tự số thẻ bằng 1 thì lưu lại thời gian bắt đầu nhập số thẻ, 
+            {
                 _TimeStart = DateTime.Now;
+                _Finished = false;
+            }
             if (txtTheThanhVienPassword.Text.Length == 13)// Nếu đủ số ký tự số thẻ tức là 13 ký tự 
             {
                 _TimeEnd = DateTime.Now;// Lưu lại thời gian kết thúc nhập số thẻ

@@ -148,7 +148,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                                         {
                                             Lists.VatTuHangHoa vtHH = (Lists.VatTuHangHoa)frm.DoiTuong;
-                                            txtMaHang.EditValue = vtHH.ID;
+                                            cmbMaHang.EditValue = vtHH.ID;
                                         }
                                         else
                                         {
@@ -373,13 +373,15 @@ namespace BanLe
                     else
                         throw new Exception(exc.Message);
                 }
-                // The progress bar is closed here only when the loop finished without an
-                // exception.
-                BasicForms.FrmProgressBar.FinishShowProgress();
             }
             catch (Exception exc)
             {
                 BasicForms.FrmExceptionNotifier.ShowAndLog(exc);
+            }
+            finally
+            {
+                // The progress bar is closed on every path.
+                BasicForms.FrmProgressBar.FinishShowProgress();
             }
         }
 

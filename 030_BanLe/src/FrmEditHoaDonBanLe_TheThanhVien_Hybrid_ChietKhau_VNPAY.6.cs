@@ -312,7 +312,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa vt = (VatTuHangHoa)frm.DoiTuong;
-                                            txtMaHang.EditValue = vt.ID;
+                                            cmbMaHang.EditValue = vt.ID;
                                         }
                                         else
                                         {
@@ -568,11 +568,14 @@ namespace BanLe
                         throw ex;
                     throw new Exception(ex.Message);
                 }
-                FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
             }
         }
 

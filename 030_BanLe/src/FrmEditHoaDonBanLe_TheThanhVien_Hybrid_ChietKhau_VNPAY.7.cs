@@ -192,6 +192,8 @@ namespace BanLe
             // column for stores whose name contains VALRAREL, so exRow[4] exists only under that
             // same condition.
             DataTable tableTrackException = PreparingTable();
+            Microsoft.Office.Interop.Excel.ApplicationClass excel = null;
+            Microsoft.Office.Interop.Excel.Workbook wb = null;
 
             try
             {
@@ -201,8 +203,8 @@ namespace BanLe
                 {
                     FrmProgressBar.StartShowProgress();
                     string fileName = openFileDialog.FileName;
-                    Microsoft.Office.Interop.Excel.ApplicationClass excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                    Microsoft.Office.Interop.Excel.Workbook wb = excel.Workbooks.Open(fileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                    wb = excel.Workbooks.Open(fileName, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)wb.ActiveSheet;
                     Microsoft.Office.Interop.Excel.Range range = sheet.UsedRange;
 
@@ -363,9 +365,9 @@ namespace BanLe
                                                 tableTrackException.Rows.Add(exRow);
                                             }
                                             // Hashtable.Add throws on a duplicate key, so an
-                                            // unknown code that appears a second time in the file
-                                            // raises an exception that ends the whole import.
-                                            if (ma != "") hashtable.Add(ma, null);
+                                            // unknown code is added only the first time it
+                                            // appears in the file.
+                                            if (ma != "" && !hashtable.ContainsKey(ma)) hashtable.Add(ma, null);
                                         }
                                         #endregion
                                     
@@ -386,6 +388,7 @@ namespace BanLe
                     // The workbook is opened read-only and closed without saving, so the source
                     // file is never modified.
                     wb.Close(false, fileName, true);
+                    wb = null;
                     FillTongCong();
                     FrmProgressBar.FinishShowProgress();
                     if (hasException)
@@ -403,6 +406,9 @@ namespace BanLe
             }
             finally
             {
+                // Excel is quit on every path, also after an error, so no hidden Excel stays.
+                if (wb != null) wb.Close(false, Type.Missing, Type.Missing);
+                if (excel != null) excel.Quit();
                 FrmProgressBar.FinishShowProgress();            }
         }
 
@@ -602,10 +608,12 @@ namespace BanLe
                 cmd.CommandType = CommandType.Text;
                 ad.SelectCommand = cmd;
                 ad.Fill(dataSource);
+                Guid thanhVienID = CommonLib.ConvertToGuid(cmbTheThanhVien.EditValue);
                 
                 if (dataSource != null && dataSource.Rows.Count > 0)
                 {
                     DataRow row = dataSource.Rows[0];
+                    thanhVienID = CommonLib.ConvertToGuid(row["ID"]);
                     if (row["MaThe"] is string) lblMaThe.Text = "Mã thẻ: " + ((string)row["MaThe"]);
                     if (row["HoTen"] is string) lblHoTen.Text = "Họ tên: " + ((string)row["HoTen"]);
                     if (row["DienThoai"] is string) lblDienThoai.Text = "SĐT: " + ((string)row["DienThoai"]);
@@ -615,10 +623,10 @@ namespace BanLe
                     lblMaThe.Text = "Không tìm thấy thẻ thành viên nào có thông tin như trên";
                 }
 
-                // The tier lookup always uses the combo's value, even when the card was found
-                // through the password box. It covers the last 365 days, and only the first entry
+                // The tier lookup uses the ID of the card found, or the combo's value when no
+                // card is found. It covers the last 365 days, and only the first entry
                 // of the result sets the discount percentage and the tier label.
-                Dictionary<decimal, string> hangThe = TheoDoiDiemLib.GetHangTheDoanhSoText(CommonLib.ConvertToGuid(cmbTheThanhVien.EditValue), DateTime.Now, 365);
+                Dictionary<decimal, string> hangThe = TheoDoiDiemLib.GetHangTheDoanhSoText(thanhVienID, DateTime.Now, 365);
                 _PhanTramCK = CommonLib.ConvertToDecimal(hangThe.First().Key);
                 lblHangThe.Text = CommonLib.ConvertToString(hangThe.First().Value);
             }
@@ -681,7 +689,10 @@ namespace BanLe
             // The timer starts on the first character and stops at the 13th; the scanner's Enter
             // key then triggers the check in KeyUp.
             if (txtTheThanhVienPassword.Text.Length == 1)
+            {
                 _TimeStart = DateTime.Now;
+                _Finished = false;
+            }
 
             if (txtTheThanhVienPassword.Text.Length == 13)
             {

@@ -673,8 +673,8 @@ namespace BanLe
                     // On a duplicate-number error, the number named in the message is replaced and
                     // the save runs again. The invoice gets a time-stamped number, while the stock
                     // issue's number is increased by 1. The retried save runs recursively with no
-                    // attempt limit, and this call still returns false whatever the retry's
-                    // result.
+                    // attempt limit, and this call returns the retry's result. A message naming
+                    // neither number is reported instead.
                     if (ex is CustomException &&
                         (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
@@ -693,8 +693,13 @@ namespace BanLe
                                 chungTuPXK.So = CommonLib.TangSoChungTuTuDong(chungTuPXK.So, 1);                                
                             }
                         }
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(ex);
+                            return false;
+                        }
 
-                        Save();
+                        return Save();
                     }
                     else
                         FrmExceptionNotifier.ShowAndLog(ex);

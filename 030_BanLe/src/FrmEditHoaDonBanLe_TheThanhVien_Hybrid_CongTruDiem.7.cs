@@ -285,9 +285,9 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa newVatTuHangHoa = (VatTuHangHoa)frm.DoiTuong;
-                                            // Setting txtMaHang's EditValue to the new item's ID
-                                            // puts that ID in the code box.
-                                            txtMaHang.EditValue = newVatTuHangHoa.ID;
+                                            // The new item's ID goes to the item combo, as
+                                            // when an item is picked there.
+                                            cmbMaHang.EditValue = newVatTuHangHoa.ID;
                                         }
                                         else
                                         {
@@ -545,6 +545,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

@@ -196,6 +196,8 @@ namespace BanLe
                 }
                 bool THEM_HANG_KHONG_HOP_LE=false;
                 DataTable table = PreparingTable();
+                ApplicationClass excel = null;
+                Workbook book = null;
             try
             {
 
@@ -206,8 +208,8 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
 
                     string fileName = openFileDialog1.FileName;
-                    ApplicationClass excel = new ApplicationClass();
-                    Workbook book = excel.Workbooks.Open(fileName, 0, true, 5, "", "", true, XlPlatform.xlWindows, "\t", false,
+                    excel = new ApplicationClass();
+                    book = excel.Workbooks.Open(fileName, 0, true, 5, "", "", true, XlPlatform.xlWindows, "\t", false,
                         false, 0, true, 1, 0);
                     Worksheet sheet = (Worksheet)book.ActiveSheet;
                     Range range = sheet.UsedRange;
@@ -392,10 +394,9 @@ namespace BanLe
                                     if (_Store.Ten.ToUpper().Contains("VALRAREL")) rowError1["Ghi chú"] = hangHoaVietTay;
                                     table.Rows.Add(rowError1);
                                 }
-                                // Hashtable.Add throws on a repeated key, so a second unknown row
-                                // with the same code raises an exception. That exception is
-                                // rethrown and ends the whole import at that row.
-                                if (ma!="") hashtableMaHang.Add(ma, null);
+                                // The indexer keeps one entry per code, so a second unknown row
+                                // with the same code does not stop the import.
+                                if (ma!="") hashtableMaHang[ma] = null;
 				
 			}
                                 catch (SqlException sqlex)
@@ -412,6 +413,7 @@ namespace BanLe
                     // The workbook was opened read-only and is closed without saving, so the
                     // source file is never changed.
                     book.Close(false, fileName, true);
+                    book = null;
                     FillTongCong();
                     // The progress bar is closed before the export question so it does not cover
                     // the dialog; finally closes it again on every path.
@@ -434,6 +436,15 @@ namespace BanLe
             finally
             {
 
+                try
+                {
+                    if (book != null) book.Close(false, System.Type.Missing, System.Type.Missing);
+                }
+                catch (Exception ex)
+                {
+                    FrmExceptionNotifier.Log(ex);
+                }
+                if (excel != null) excel.Quit();
                 FrmProgressBar.FinishShowProgress();
 
             }
@@ -664,6 +675,11 @@ namespace BanLe
                 else
                 {
                     lblMaThe.Text = "Không tìm thấy thẻ thành viên nào có thông tin như trên";
+                    _DiemTichLuy = 0;
+                    lblDiemDaCo.Text = "";
+                    chkTruDiemTichLuy.Checked = false;
+                    chkTruDiemTichLuy.Text = "";
+                    chkTruDiemTichLuy.Visible = false;
                 }
             }
             catch (Exception ex)
@@ -785,11 +801,13 @@ namespace BanLe
             // so a code of another length never sets _Finished here, and the Enter check then
             // fails.
             if (txtTheThanhVienPassword.Text.Length == 1)
+            {
                 _TimeStart = DateTime.Now;
+                _Finished = false;
+            }
 
-            // _Finished is set to true here and is not reset anywhere in this handler, so after
-            // one full-length entry later entries are judged by whatever _TimeStart and _TimeEnd
-            // hold.
+            // _Finished is set to true here and reset when a new entry starts, so a later entry
+            // is not judged by an earlier entry's times.
             if (txtTheThanhVienPassword.Text.Length == 13)
             {
                 _TimeEnd = DateTime.Now;    

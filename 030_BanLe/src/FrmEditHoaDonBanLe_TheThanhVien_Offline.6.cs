@@ -266,9 +266,8 @@ namespace BanLe
                                         if (frmAdd.ShowDialog() == DialogResult.OK)
                                         {
                                             var newItem = (VatTuHangHoa)frmAdd.DoiTuong;
-                                            // A newly created item's ID is written to txtMaHang,
-                                            // not to the combo.
-                                            txtMaHang.EditValue = newItem.ID;
+                                            // A newly created item's ID is written to the combo.
+                                            cmbMaHang.EditValue = newItem.ID;
                                         }
                                         else
                                         {
@@ -515,6 +514,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

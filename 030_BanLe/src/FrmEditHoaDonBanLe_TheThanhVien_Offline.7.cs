@@ -209,7 +209,7 @@ namespace BanLe
             bool Sai = false;
             DataTable datatable = PreparingTable();
 
-            Microsoft.Office.Interop.Excel.ApplicationClass xls;
+            Microsoft.Office.Interop.Excel.ApplicationClass xls = null;
             Microsoft.Office.Interop.Excel.Workbook workbook;
             Microsoft.Office.Interop.Excel.Worksheet worksheet;
             Microsoft.Office.Interop.Excel.Range range;
@@ -425,9 +425,9 @@ namespace BanLe
                                     }
 
                                     // Codes not found are added to the hashtable; a code that
-                                    // appears twice in the file and is still unknown makes
-                                    // Hashtable.Add throw, which stops the whole import.
-                                    if (ma != "")
+                                    // appears twice in the file and is still unknown is kept
+                                    // only once.
+                                    if (ma != "" && !hashtable.ContainsKey(ma))
                                         hashtable.Add(ma, null);
                                 }
                             }
@@ -468,6 +468,14 @@ namespace BanLe
                 // Also closes the progress bar on the error path; the call above covers the normal
                 // path, so it runs twice then.
                 FrmProgressBar.FinishShowProgress();
+                if (xls != null)
+                {
+                    try { xls.Quit(); }
+                    catch (Exception) { }
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(xls))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(xls);
+                    xls = null;
+                }
             }
         }
 
@@ -637,6 +645,10 @@ namespace BanLe
             lblHoTen.Text = "";
             lblDienThoai.Text = "";
             lblCMND.Text = "";
+            _DiemTichLuy = 0;
+            lblDiemDaCo.Text = "";
+            chkTruDiemTichLuy.Checked = false;
+            chkTruDiemTichLuy.Visible = false;
             string MaThe = "";
             // The card comes either from the combo (its EditValue or typed text) or from the
             // scanned text box, depending on _ShowTheThanhVienCombo.
@@ -705,8 +717,8 @@ namespace BanLe
 
                     if (GeneralLibs.CommonLib.ConvertToString(row["MaThe"]) != "")
                     {
-                        // _DiemTichLuy is not reset here, so a member without a card code shows
-                        // the previous member's reward money.
+                        // _DiemTichLuy was reset above, so a member without a card code shows
+                        // no reward money.
                         _DiemTichLuy = Lists.DanhMucThanhVien.GetSoTienTichLuyConLaiInt(GeneralLibs.CommonLib.ConvertToString(row["MaThe"]));
                     }
                     lblDiemDaCo.Text = "Số tiền thưởng: " + _DiemTichLuy.ToString("### ### ### ###") + " vnđ";
@@ -841,7 +853,10 @@ namespace BanLe
             // The time from the first to the 13th character is measured to tell a barcode scanner
             // from typing by hand; the check uses a 13-character card code.
             if (txtTheThanhVienPassword.Text.Length == 1)
+            {
                 _TimeStart = DateTime.Now;
+                _Finished = false;
+            }
 
             if (txtTheThanhVienPassword.Text.Length == 13)
             {
@@ -887,8 +902,8 @@ namespace BanLe
                 
                 TimeSpan span = timeEnd - timeStart;
                 // TimeSpan.Seconds is only the seconds part, so a gap of one minute and half a
-                // second also passes this check; _Finished is never reset here, so later typing
-                // may reuse an old result.
+                // second also passes this check; _Finished is reset when a new code is started
+                // in the text box.
                 if (span.Seconds >= 1)
                 {
                     lblMaThe.Text = "Không tìm thấy thẻ thành viên nào có thông tin như trên";

@@ -61,11 +61,10 @@ namespace BanLe
         private KhuyenMai.ChuongTrinhKhuyenMai _ActiveChuongTrinhKhuyenMai = null;
         private Boolean _PrintVoucher = false;
         /// <summary>
-        /// Parsing this text depends on the current culture's day-first date format. Under a
-        /// month-first culture Convert.ToDateTime throws while the field initializer runs, before
-        /// the constructor's try block.
+        /// This date is built from its parts, so it does not depend on the current culture's
+        /// date format.
         /// </summary>
-        private DateTime _DateExpiredVoucher = Convert.ToDateTime("25/06/2044 23:00:00");
+        private DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
         /// <summary>
         /// This field initializer runs before either constructor body, outside its try/catch, so a
         /// failure in this lookup propagates out of the constructor.

@@ -201,6 +201,7 @@ namespace BanLe.ThongKeBanHangLe
             {
                 DsThongKeBanLeVB.DetailVELRIDEX.Clear();
                 DataTable gridViewToDataTable = gridControlThongKeBanLe.DataSource as DataTable;
+                if (gridViewToDataTable == null) return;
                 // Clone copies only the schema. The loop then copies the rows in the grid's
                 // current order and filter, skipping group rows.
                 gridViewToDataTable = gridViewToDataTable.Clone();

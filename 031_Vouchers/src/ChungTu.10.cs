@@ -339,21 +339,30 @@ namespace Vouchers
                         ct.LoadKhoanMuc(cmd);
                         if (Lists.DanhMucLoaiChungTu.Instance.GetByID(ct.LoaiChungTuID).Ma == "PhieuNhapKho")
                         {
-                            // Each line of this transfer gets its own ID as KhoanMucChungTuGocID,
-                            // and Value4 is set to Value3; the other assignments keep the values
-                            // they already have.
+                            // Each receipt line whose KhoanMucChungTuGocID points to a line of this
+                            // transfer takes that line's values, with Value4 set to its Value3.
                             foreach (KhoanMucChungTu kmChungTu in DanhSachKhoanMuc)
                             {
-                                kmct = ((KhoanMucChungTu)kmChungTu);
-                                kmct.KhoanMucChungTuGocID = kmct.KhoanMucChungTuID;
-                                kmct.VatTuHangHoa1ID = kmct.VatTuHangHoa1ID;
-                                kmct.Value1 = kmct.Value1;
-                                kmct.Value2 = kmct.Value2;
-                                kmct.Value3 = kmct.Value3;
-                                kmct.Value4 = kmct.Value3;
-                                kmct.Text5 = kmct.Text5;
-                                kmct.ThuTuKhoanMucTrongChungTu = kmct.ThuTuKhoanMucTrongChungTu;
+                                foreach (KhoanMucChungTu kmNhap in ct.DanhSachKhoanMuc)
+                                {
+                                    kmct = kmNhap;
+                                    if (kmct.KhoanMucChungTuGocID != kmChungTu.KhoanMucChungTuID)
+                                        continue;
+                                    kmct.VatTuHangHoa1ID = kmChungTu.VatTuHangHoa1ID;
+                                    kmct.Value1 = kmChungTu.Value1;
+                                    kmct.Value2 = kmChungTu.Value2;
+                                    kmct.Value3 = kmChungTu.Value3;
+                                    kmct.Value4 = kmChungTu.Value3;
+                                    kmct.Text5 = kmChungTu.Text5;
+                                    kmct.ThuTuKhoanMucTrongChungTu = kmChungTu.ThuTuKhoanMucTrongChungTu;
+                                }
                             }
+                            ct.SoTienNT = 0;
+                            foreach (KhoanMucChungTu kmNhap in ct.DanhSachKhoanMuc)
+                            {
+                                ct.SoTienNT += kmNhap.Value3;
+                            }
+                            ct.SoTienQD = ct.SoTienNT * ct.TyGiaThucTe;
                         }
                     }
                     UpdateAndGhiSo(cmd);
@@ -665,7 +674,7 @@ WHERE DoiTuongNghiepVu1ID = '{0}'", doiTuongNghiepVuID);
                     #region Tong so chung tu goc
                     foreach (DataRow dr in dsPhieuThu.Tables["ChiTietPhieuThu"].Rows)
                     {
-                        if ((string)dr["SoHieuChungTuGoc"] == "")
+                        if (dr["SoHieuChungTuGoc"] == DBNull.Value || (string)dr["SoHieuChungTuGoc"] == "")
                         {
                             dr["TongSoChungTuGoc"] = "";
                         }

@@ -562,11 +562,12 @@ ORDER BY A.ThuTuKhoanMucTrongChungTu ASC
 
 			buf.AppendFormat("{0}{1}{2}", "58", "02", "VN");
 
-			// Tag 62 is only written when there is content. Its value is the raw text wrapped
-			// once, with no sub-tag inside.
+			// Tag 62 is only written when there is content. Its value holds the text inside
+			// sub-tag 08 (purpose of transaction).
 			if (!string.IsNullOrEmpty(noiDung))
 			{
-				string additionData = string.Format("{0}{1}{2}", "62", string.Format("{0:00}", noiDung.Length), noiDung);
+				string purpose = "08" + string.Format("{0:00}", noiDung.Length) + noiDung;
+				string additionData = string.Format("{0}{1}{2}", "62", string.Format("{0:00}", purpose.Length), purpose);
 				buf.AppendFormat("{0}", additionData);
 			}
 
@@ -576,9 +577,9 @@ ORDER BY A.ThuTuKhoanMucTrongChungTu ASC
 			buf.AppendFormat("{0}{1}{2}", "63", "04", "");
 
 			CRC16CCITT crcEngine = new CRC16CCITT();
-			// The checksum is computed over the ASCII bytes. Characters outside ASCII are encoded
-			// as '?', so the checksum covers '?' rather than the original character.
-			byte[] rawCRCBytes = Encoding.ASCII.GetBytes(buf.ToString());
+			// The checksum is computed over the UTF-8 bytes, so characters outside ASCII are
+			// covered as they appear in the payload.
+			byte[] rawCRCBytes = Encoding.UTF8.GetBytes(buf.ToString());
 			ushort crc = crcEngine.ComputeChecksum(rawCRCBytes);
 
 			// "X4" gives four uppercase hex digits padded with zeros, which exactly fills the

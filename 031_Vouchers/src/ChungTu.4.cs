@@ -483,9 +483,9 @@ namespace Vouchers
                     ds.Tables["ChiTietPhieuChi"].Rows[0]["SoTienBangChu"] = CommonLib.DocTien((long)(decimal)ds.Tables["ChiTietPhieuChi"].Rows[0]["SoTienNT"], (string)ds.Tables["ChiTietPhieuChi"].Rows[0]["MaTienTe"]);
                     foreach (DataRow dr in ds.Tables["ChiTietPhieuChi"].Rows)
                     {
-                        // A null SoHieuChungTuGoc makes this cast throw, and the outer catch then
-                        // returns false without showing the report.
-                        if ((string)dr["SoHieuChungTuGoc"] == "")
+                        // A null SoHieuChungTuGoc is treated like an empty one, so no count is
+                        // printed for it.
+                        if (dr["SoHieuChungTuGoc"] == DBNull.Value || (string)dr["SoHieuChungTuGoc"] == "")
                         {
                             dr["TongSoChungTuGoc"] = "";
                         }

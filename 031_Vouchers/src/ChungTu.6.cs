@@ -490,8 +490,8 @@ ORDER BY A.ThuTuKhoanMucTrongChungTu ASC
                 da = new SqlDataAdapter(cmd);
                 da.Fill(ds.ThongTinDoanhNghiep);
 
-                // The header and the creating user are looked up by ChungTuGocID, while the
-                // line-item query below filters on ChungTuID.
+                // The header, the creating user and the line-item query below are all keyed on
+                // ChungTuGocID.
                 cmd.CommandText = "Select_ChiTietHoaDonBanHang";
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Clear();
@@ -507,7 +507,7 @@ FROM KhoanMucChungTu A INNER JOIN VatTuHangHoa B On A.VatTuHangHoa1ID = B.ID
 						INNER JOIN ChungTu C On A.ChungTuID = C.ChungTuID	 
 WHERE C.ChungTuGocID = '{0}' 
 ORDER BY A.ThuTuKhoanMucTrongChungTu ASC 
-", this.ChungTuID);
+", this.ChungTuGocID);
                 cmd.CommandText = sql;
                 cmd.CommandType = CommandType.Text;
 

@@ -110,7 +110,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -231,7 +231,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -378,7 +378,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -395,7 +395,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException exrb)
                 {
@@ -462,7 +462,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -479,7 +479,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException exrb)
                 {
@@ -537,7 +537,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -554,7 +554,7 @@ namespace Vouchers
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (transaction != null) transaction.Rollback();
                 }
                 catch (SqlException exrb)
                 {

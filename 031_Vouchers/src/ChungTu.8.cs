@@ -605,7 +605,7 @@ namespace Vouchers
                 if ((this.UserID != User.CurUser.ID))
                 {
                     NhatKySuDung.Insert2DB(cmd, "Ghi", ChungTuID, string.Format("{0} - {1} có UserID từ '{2}' thành '{3}'", DanhMucLoaiChungTu.Instance.GetByID(LoaiChungTuID).Ten, this.So, User.CurUser.ID, this.UserID));
-                    cmd.CommandText = string.Format("UPDATE ChungTu SET UserID = '{0}'  WHERE ChungTuID = '{1}'", User.CurUser.ID, ChungTuGocID);
+                    cmd.CommandText = string.Format("UPDATE ChungTu SET UserID = '{0}'  WHERE ChungTuID = '{1}'", User.CurUser.ID, ChungTuID);
                     cmd.ExecuteNonQuery();
                 }
                 //2] kiểm tra UserID giữa chứng từ gốc với BOC
@@ -626,7 +626,7 @@ namespace Vouchers
                 if (userID != User.CurUser.ID)
                 {
                     NhatKySuDung.Insert2DB(cmd, "Ghi", ChungTuID, string.Format("{0} - {1} có UserID từ '{2}' thành '{3}'", DanhMucLoaiChungTu.Instance.GetByID(LoaiChungTuID).Ten, this.So, this.UserID, userID));
-                    cmd.CommandText = string.Format("UPDATE ChungTu SET UserID = '{0}'  WHERE ChungTuID = '{1}'", User.CurUser.ID, ChungTuGocID);
+                    cmd.CommandText = string.Format("UPDATE ChungTu SET UserID = '{0}'  WHERE ChungTuID = '{1}'", User.CurUser.ID, ChungTuID);
                     cmd.ExecuteNonQuery();
                 }
             }

@@ -35,7 +35,7 @@ namespace Vouchers
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -52,7 +52,7 @@ namespace Vouchers
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -114,11 +114,9 @@ namespace Vouchers
                 //                 >  1 giờ => Ngày tạo = ngày tạo hiện tại              
                 if (TenAnh != "Bù trừ")
                 {
-                    // The span is measured from midnight of the voucher date. Hours is only the
-                    // hour component, not the total hours. For example, 26 hours gives 2, which
-                    // replaces Ngay with now, while 24 hours gives 0, which keeps Ngay.
+                    // The span is measured from the voucher's date and time, in total hours.
                     var TimeSpan = CommonLib.GetSystemDateTime() - Ngay.Date;
-                    if (TimeSpan.Hours > 1)
+                    if (TimeSpan.TotalHours > 1)
                         Ngay = new NullableDate(CommonLib.GetSystemDateTime());
                 }                             
             }
@@ -194,7 +192,7 @@ namespace Vouchers
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -210,7 +208,7 @@ namespace Vouchers
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -312,7 +310,7 @@ namespace Vouchers
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -329,7 +327,7 @@ namespace Vouchers
             {
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -434,11 +432,12 @@ namespace Vouchers
             try
             {
                 conn.Open();
+                trans = conn.BeginTransaction();
                 SqlCommand cmd = conn.CreateCommand();
+                cmd.Transaction = trans;
 
-                // This path runs without a transaction, so each statement commits on its own and a
-                // failure part-way leaves earlier writes in place.
                 UpdateAllRelatedInfo2DB(cmd, thucHienChoChungTuPhuThuocVaLienQuan, needCheckSum);
+                trans.Commit();
             }
             catch (SqlException e)
             {
@@ -567,7 +566,7 @@ namespace Vouchers
                 GhiSo = false;
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                     ChungTuID = oldID;
                 }
                 catch (SqlException ex)
@@ -624,10 +623,11 @@ namespace Vouchers
             try
             {
                 conn.Open();
+                trans = conn.BeginTransaction();
                 SqlCommand cmd = conn.CreateCommand();
-                // This path runs UpdateAndGhiSo without a transaction, so trans stays null and the
-                // rollback branch never runs.
+                cmd.Transaction = trans;
                 UpdateAndGhiSo(cmd);
+                trans.Commit();
 
             }
             catch (SqlException e)
@@ -710,7 +710,7 @@ namespace Vouchers
                 GhiSo = false;
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                     ChungTuID = oldID;
                 }
                 catch (SqlException ex)
@@ -984,7 +984,7 @@ namespace Vouchers
                 GhiSo = false;
                 try
                 {
-                    trans.Rollback();
+                    if (trans != null) trans.Rollback();
                 }
                 catch (SqlException ex)
                 {
@@ -1011,11 +1011,12 @@ namespace Vouchers
             Lists.ButToan.DeleteFromDB(cmd, ChungTuID);
             //Cập nhật trạng thái đã ghi sổ và bỏ bút toán của các chứng từ phụ thuộc
             Update2DB(cmd);
-            // Entries of dependent vouchers are removed as well. Each dependent is saved with its
-            // own GhiSo value, which this method does not change.
+            // Entries of dependent vouchers are removed as well. Each dependent is saved as not
+            // posted.
             foreach (ChungTu chungTu in _DanhSachChungTuPhuThuoc)
             {
                 Lists.ButToan.DeleteFromDB(cmd, chungTu.ChungTuID);
+                chungTu.GhiSo = false;
                 chungTu.Update2DB(cmd);
             }
         }

@@ -84,9 +84,8 @@ namespace Vouchers
             {
                 get
                 {
-                    // The enumerator yields Lists.VatTuHangHoa objects, not KhoanMucChungTu, for
-                    // each row in the DataView.
-                    return new Lists.VatTuHangHoa(_Dstk.DataView[_Position].Row);
+                    // The enumerator yields KhoanMucChungTu objects for each row in the DataView.
+                    return new KhoanMucChungTu(_Dstk.DataView[_Position].Row);
                 }
             }
         }
@@ -94,16 +93,16 @@ namespace Vouchers
 
 
         /// <summary>
-        /// Indexes into DataTable.Rows, not the filtered DataView, and returns null when the index
+        /// Indexes into the DataView, and returns null when the index
         /// is out of range.
         /// </summary>
         public KhoanMucChungTu this[int index]
         {
             get
             {
-                if (0 <= index && index < Count)
+                if (0 <= index && index < this.DataView.Count)
                 {
-                    return new KhoanMucChungTu(this.DataTable.Rows[index]);
+                    return new KhoanMucChungTu(this.DataView[index].Row);
                 }
                 return null;
             }

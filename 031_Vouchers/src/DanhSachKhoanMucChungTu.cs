@@ -257,7 +257,7 @@ namespace Vouchers
                     _DataTable.Rows.Add(khoanMuc.DataRow);
                     _htCacPhanTu.Add(khoanMuc.DataRow, khoanMuc);
 
-                    return false;
+                    return true;
                 }
                 else
                     return false;
@@ -319,6 +319,7 @@ namespace Vouchers
 
                 _DataTable.DefaultView.Sort = "TenVatTuHangHoa ASC";
                 _DataTable = _DataTable.DefaultView.ToTable();
+                _htCacPhanTu.Clear();
                 _DataTable.Columns.Remove(_DataTable.Columns["TenVatTuHangHoa"]);
             }
             catch (SqlException sqlE)

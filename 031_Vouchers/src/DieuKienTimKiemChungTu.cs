@@ -153,9 +153,9 @@ namespace Vouchers
 
                 }
                 if (!_TuNgay.IsNull)
-                    dieuKien += string.Format("{0} < Ngay AND ", _TuNgay.ToString());
+                    dieuKien += string.Format("{0} <= Ngay AND ", _TuNgay.ToString());
                 if (!_DenNgay.IsNull)
-                    dieuKien += string.Format("Ngay < {0} AND ", _DenNgay.ToString());
+                    dieuKien += string.Format("Ngay <= {0} AND ", _DenNgay.ToString());
                 if (_DoiTuongNghiepVu != null)
                     dieuKien += string.Format("DoiTuongNghiepVuID = '{0}' AND ", DoiTuongNghiepVu.ID);
                 if (_MaPhuongThucThanhToanMuaHang != "")

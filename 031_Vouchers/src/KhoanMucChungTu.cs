@@ -212,9 +212,8 @@ namespace Vouchers
         }
         public Guid TaiSanCoDinh1ID
         {
-            // No DBNull check: a null TaiSanCoDinh1ID makes this getter throw InvalidCastException
-            // instead of returning Guid.Empty.
-            get { return (Guid)_DataRow["TaiSanCoDinh1ID"]; }
+            // A null TaiSanCoDinh1ID reads as Guid.Empty, like the other Guid getters.
+            get { if (_DataRow["TaiSanCoDinh1ID"] is Guid) return (Guid)_DataRow["TaiSanCoDinh1ID"]; else return Guid.Empty; }
             set { _DataRow["TaiSanCoDinh1ID"] = value; }
         }
 

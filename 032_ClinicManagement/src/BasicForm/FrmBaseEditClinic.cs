@@ -92,7 +92,7 @@ namespace ClinicManagement.BasicForm
                     this.Edit();
                     return true;
                 case Keys.F6:
-                    this.Save();
+                    btnSave_Click(this, EventArgs.Empty);
                     return true;
                 // Enter acts on the focused save or close button and then still moves focus with a
                 // Tab, so it works as field-to-field navigation on the rest of the form.
@@ -166,7 +166,8 @@ namespace ClinicManagement.BasicForm
             {
                 // Validation runs before the document properties are copied, and DialogResult
                 // becomes OK only after both finish without throwing.
-                CheckFullInfo();
+                if (!CheckFullInfo())
+                    throw new Exception("Thông tin chưa đầy đủ, vui lòng kiểm tra lại.");
                 SetDoiTuongProperties();
 
                 this.DialogResult = DialogResult.OK;
@@ -465,7 +466,7 @@ BEGIN
 	DECLARE @TongTienHD money 
 	DECLARE @TongTienKhoanMuc money 
 	SELECT @TongTienHD = TienThanhToan FROM Clinic_Phieu WHERE ID = @PhieuID 
-	SELECT @TongTienKhoanMuc = SUM(ThanhTien) FROM Clinic_KhoanMucPhieu WHERE PhieuID = @PhieuID 
+	SELECT @TongTienKhoanMuc = ISNULL(SUM(ThanhTien),0) FROM Clinic_KhoanMucPhieu WHERE PhieuID = @PhieuID 
 	UPDATE Clinic_Phieu SET TienThanhToan = @TongTienKhoanMuc WHERE ID = @PhieuID 
 	FETCH NEXT FROM Cursor_1 INTO @PhieuID 
 END 

@@ -95,8 +95,9 @@ namespace ClinicManagement.BasicForm
 
         /// <summary>
         /// F4 and F6 act in every state. Ctrl+S saves only in Add or Copy, but the key is swallowed
-        /// either way. Enter is still passed on after saving or closing, so the focused button's
-        /// normal handling also runs.
+        /// either way. Enter on the save button saves while editing and otherwise clicks it, once,
+        /// and is swallowed; after closing it is still passed on, so the focused button's normal
+        /// handling also runs.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -114,7 +115,14 @@ namespace ClinicManagement.BasicForm
                     return true;
                 case Keys.Enter:
                     if (btnSave.Focused)
-                        this.Save();
+                    {
+                        // While editing, the button's own click does not save, so Enter saves here.
+                        if (_EditState == EditState.Modifying)
+                            this.Save();
+                        else
+                            btnSave.PerformClick();
+                        return true;
+                    }
                     if (btnClose.Focused) this.Close();
                     return base.ProcessCmdKey(ref msg, keyData);
                 default:

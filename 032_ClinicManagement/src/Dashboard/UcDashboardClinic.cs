@@ -25,6 +25,7 @@ namespace ClinicManagement.Dashboard
         private KyBaoCao _Ky = KyBaoCao.HomNay;
         private Guid _PhongBanID = Guid.Empty;
         private bool _DangNap = false;
+        private bool _CanNapLai = false;
         private bool _DaNapDanhMuc = false;
         private int _KieuXemDoanhThu = 0;  // 0 = theo giờ, 1 = theo ngày, 2 = theo thứ
         private DataTable _DtTheoGio;
@@ -89,13 +90,13 @@ namespace ClinicManagement.Dashboard
 
         /// <summary>
         /// Starts a background load for the current period and department. While a load is in
-        /// flight, further calls return at once without queuing another.
+        /// flight, further calls mark one more load to run once it completes.
         /// </summary>
         public void NapDuLieu()
         {
             // The flag is cleared only in HienThi, which runs on every completed load, including
             // failed ones.
-            if (_DangNap) return;
+            if (_DangNap) { _CanNapLai = true; return; }
             // The department list loads once. If it throws, the flag stays false, so the next call
             // tries again.
             NapDanhMucPhongBan();
@@ -275,6 +276,7 @@ GROUP BY D.Ten HAVING SUM(ISNULL(K.ThanhTien,0)) > 0 ORDER BY Tien DESC;
         private void HienThi(DataSet ds, string loi)
         {
             _DangNap = false;
+            if (_CanNapLai) { _CanNapLai = false; NapDuLieu(); return; }
             if (loi != null) { lblCapNhat.Text = "Lỗi tải dữ liệu"; return; }
             // All five result tables are required. If fewer come back, the cards and charts keep
             // their previous values.

@@ -32,6 +32,7 @@ namespace ClinicManagement
         {
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             SqlTransaction tr = null;
+            bool committed = false;
             try
             {
                 
@@ -127,10 +128,11 @@ namespace ClinicManagement
                     }
                 }
 
-                // This delete runs through CommonLib.RunSQLNonQuery, not through cm, so it is
-                // outside the transaction and is not undone by the rollback if a later step fails.
+                // This delete runs on the same connection and transaction as cm, so it is undone
+                // by the rollback if a later step fails.
                 string sql = string.Format("DELETE FROM Clinic_KhoanMucPhieuXyLyQuaSKB WHERE HoSoKhamBenhID = '{0}'", _HoSoKhamBenh.ID);
-                CommonLib.RunSQLNonQuery(sql);
+                SqlCommand cmXoa = new SqlCommand(sql, conn, tr);
+                cmXoa.ExecuteNonQuery();
                 // The list is rebuilt from the grid on every save: each row is reinserted after
                 // the delete above, and no null check guards this grid as the prescription grids
                 // have.
@@ -174,9 +176,10 @@ namespace ClinicManagement
                 }
 
                 // Commit comes before the summary link and the file uploads, so a failure in those
-                // later steps cannot roll back the saved record; the outer catch would call
-                // Rollback on an already committed transaction.
+                // later steps cannot roll back the saved record; the outer catch skips Rollback
+                // once the transaction is committed.
                 tr.Commit();
+                committed = true;
                 SetEditState(EditState.Saved);
                 try
                 {
@@ -249,8 +252,8 @@ namespace ClinicManagement
             catch (Exception e)
             {
                 // tr is null when the connection fails to open or the transaction cannot begin, so
-                // Rollback is only attempted once a transaction exists.
-                if (tr != null)
+                // Rollback is only attempted once a transaction exists and before it is committed.
+                if (tr != null && !committed)
                     tr.Rollback();
                 FrmExceptionNotifier.ShowAndLog(e);
             }

@@ -262,6 +262,7 @@ namespace ClinicManagement
         {
             SqlConnection con = new SqlConnection(LocalSettings.ConnectString);
             SqlTransaction transaction = null;
+            bool isSaved = false;
             try
             {
                 con.Open();
@@ -364,7 +365,9 @@ namespace ClinicManagement
 
                 //Xóa PXL
                 string sql = string.Format($"DELETE FROM Clinic_KhoanMucPhieuXyLyQuaSKB WHERE HoSoKhamBenhID = '{_HoSoKhamBenh.ID}'");
-                CommonLib.RunSQLNonQuery(sql);
+                cmd.Parameters.Clear();
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
 
                 //Lưu các phiếu xử lý cũ
                 foreach (DataRow row in _GridDataSoucePhieuXuLy.Rows)
@@ -410,6 +413,7 @@ namespace ClinicManagement
 
                 // Nothing written through cmd is visible until this commit.
                 transaction.Commit();
+                isSaved = true;
 
                 // The form leaves edit mode only after a successful commit. On failure it stays
                 // editable.
@@ -462,8 +466,9 @@ namespace ClinicManagement
             catch (Exception ex)
             {
                 // The transaction is null if opening the connection or starting the transaction
-                // failed, so there is nothing to roll back.
-                transaction?.Rollback();
+                // failed, and it is already complete once committed, so there is nothing to roll back.
+                if (!isSaved)
+                    transaction?.Rollback();
 
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
@@ -476,9 +481,10 @@ namespace ClinicManagement
             // === Sau khi lưu xong → Tạo LinkView & Update bất đồng bộ
             try
             {
-                // This runs even when the save failed, and any error it raises is ignored. Because
+                // This runs only when the save committed, and any error it raises is ignored. Because
                 // Save is async void, the form is already responsive while the link is built.
-                await SaveAndGenerateLinkViewAsync();
+                if (isSaved)
+                    await SaveAndGenerateLinkViewAsync();
             }
             catch (Exception)
             {

@@ -118,9 +118,8 @@ namespace ClinicManagement
                 data.dia_chi = data_khac.dia_chi = ucBenhNhanInfo1.txtDiaChi.Text;
                 data.hinh_thuc_dieu_tri = data_khac.hinh_thuc_dieu_tri = "2";
                 data.so_dien_thoai_nguoi_kham_benh = data_khac.so_dien_thoai_nguoi_kham_benh = ucBenhNhanInfo1.txtDienTHoai.Text;
-                // The recall date is passed through convertInt, so what is sent depends on how
-                // that converts the date picker's value.
-                data.ngay_tai_kham = data_khac.ngay_tai_kham = GeneralLibs.CommonLib.convertInt(dateNgayHenKhamLai.EditValue);
+                // The recall is sent as the number of days from today to the date chosen in the date picker.
+                data.ngay_tai_kham = data_khac.ngay_tai_kham = dateNgayHenKhamLai.Text != "" ? (dateNgayHenKhamLai.DateTime.Date - System.DateTime.Today).Days : 0;
                 data.ngay_gio_ke_don = data_khac.ngay_gio_ke_don = GeneralLibs.CommonLib.DateTimeRealDayForSQLToString(System.DateTime.Now);
                 data.signature = data_khac.signature = "";
 

@@ -410,7 +410,6 @@ namespace ClinicManagement
             this.lblPathFile4.TabIndex = 10027;
             this.lblPathFile4.TabStop = true;
             this.lblPathFile4.Text = "Chọn đường dẫn file 4";
-            this.lblPathFile4.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblXoaPath4_LinkClicked);
             // 
             // lblPathFile5
             // 

@@ -328,8 +328,8 @@ namespace ClinicManagement
                 bool rs = true;
 
                 rs = ucBenhNhanInfo1.CheckFullinfo();
-                rs = ucPhieuInfo1.CheckFullinfo();
-                rs = ucTongTienThanhToan1.CheckFullinfo();
+                rs &= ucPhieuInfo1.CheckFullinfo();
+                rs &= ucTongTienThanhToan1.CheckFullinfo();
 
                 return rs;
             }

@@ -86,6 +86,7 @@ namespace ClinicManagement
                 }
                 //Không cần cếk, có thể lổi khi mất kết nối với file phiếu thu, đây là chức năng liên quan tới file phiếu thu thì làm gì còn file mà kiểm tra    
                 catch(Exception exx) { 
+                    return;
                 }
 
                 try
@@ -206,16 +207,15 @@ namespace ClinicManagement
 
                         try
                         {
-                            // Patient amount is quantity times price per row; the fallback sums
-                            // GiaBan alone and ignores quantity, so a row with quantity 3 at 100
-                            // counts as 100, not 300.
+                            // Patient amount is quantity times price per row; the fallback converts
+                            // each cell loosely, so a row with quantity 3 at 100 still counts as 300.
                             tienBN = _GridDataSouce.AsEnumerable().Sum(r => r.Field<decimal>("SoLuong") * r.Field<decimal>("GiaBan"));
                         }
                         catch (Exception exx)
                         {
                             try
                             {
-                                tienBN = _GridDataSouce.Compute("SUM(GiaBan)", "GiaBan IS NOT NULL").ConvertToDecimal();
+                                tienBN = _GridDataSouce.AsEnumerable().Where(r => r.RowState != DataRowState.Deleted).Sum(r => r["SoLuong"].ConvertToDecimal() * r["GiaBan"].ConvertToDecimal());
                             }
                             catch (Exception ex) { }
                         }

@@ -574,9 +574,9 @@ namespace ClinicManagement
             ((DevExpress.XtraEditors.BaseEdit)spinDuongHuyet_Val).EditValue = new decimal(new int[4]);
             ((System.Windows.Forms.Control)spinDuongHuyet_Val).Location = new System.Drawing.Point(179, 139);
             ((System.Windows.Forms.Control)spinDuongHuyet_Val).Name = "spinDuongHuyet_Val";
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinDuongHuyet_Val.Properties).DisplayFormat.FormatString = "### ### ### ###";
+            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinDuongHuyet_Val.Properties).DisplayFormat.FormatString = "0.##";
             ((DevExpress.XtraEditors.Repository.RepositoryItem)spinDuongHuyet_Val.Properties).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinDuongHuyet_Val.Properties).EditFormat.FormatString = "### ### ### ###";
+            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinDuongHuyet_Val.Properties).EditFormat.FormatString = "0.##";
             ((DevExpress.XtraEditors.Repository.RepositoryItem)spinDuongHuyet_Val.Properties).EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             ((DevExpress.Data.Mask.Internal.MaskSettings<DevExpress.XtraEditors.Mask.MaskType>)((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)spinDuongHuyet_Val.Properties).MaskSettings).Set("mask", "");
             ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)spinDuongHuyet_Val.Properties).UseMaskAsDisplayFormat = true;
@@ -597,9 +597,9 @@ namespace ClinicManagement
             ((DevExpress.XtraEditors.BaseEdit)spinNhietDo_Val).EditValue = new decimal(new int[4]);
             ((System.Windows.Forms.Control)spinNhietDo_Val).Location = new System.Drawing.Point(179, 82);
             ((System.Windows.Forms.Control)spinNhietDo_Val).Name = "spinNhietDo_Val";
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinNhietDo_Val.Properties).DisplayFormat.FormatString = "### ### ### ###";
+            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinNhietDo_Val.Properties).DisplayFormat.FormatString = "0.##";
             ((DevExpress.XtraEditors.Repository.RepositoryItem)spinNhietDo_Val.Properties).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinNhietDo_Val.Properties).EditFormat.FormatString = "### ### ### ###";
+            ((DevExpress.XtraEditors.Repository.RepositoryItem)spinNhietDo_Val.Properties).EditFormat.FormatString = "0.##";
             ((DevExpress.XtraEditors.Repository.RepositoryItem)spinNhietDo_Val.Properties).EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             ((DevExpress.Data.Mask.Internal.MaskSettings<DevExpress.XtraEditors.Mask.MaskType>)((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)spinNhietDo_Val.Properties).MaskSettings).Set("mask", "");
             ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)spinNhietDo_Val.Properties).UseMaskAsDisplayFormat = true;

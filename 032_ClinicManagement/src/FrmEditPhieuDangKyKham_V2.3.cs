@@ -191,7 +191,7 @@ namespace ClinicManagement
                 ucPhieuInfo1._PhieuClinic_2.CheDoAnUong = txtCheDoAnUong.Text.Trim();
                 ucPhieuInfo1._PhieuClinic_2.VanDongTheDuc = txtVanDongTheDuc.Text.Trim();
                 ucPhieuInfo1._PhieuClinic_2.GiacNgu = txtGiacNgu.Text.Trim();
-                ucPhieuInfo1._PhieuClinic_2.CangThangStress = cboCangThang.EditValue.ToString();
+                ucPhieuInfo1._PhieuClinic_2.CangThangStress = Convert.ToString(cboCangThang.EditValue);
                 ucPhieuInfo1._PhieuClinic_2.SinhLyNu = txtSinhLyNu.Text.Trim();
                 ucPhieuInfo1._PhieuClinic_2.MoiTruongLamViec = txtMoiTruongLamViec.Text.Trim();
                 ucPhieuInfo1._PhieuClinic_2.TienSuGiaDinh = txtTienSuGiaDinh.Text.Trim();
@@ -355,6 +355,7 @@ namespace ClinicManagement
                 if (sqlTran != null)
                     sqlTran.Rollback();
                 FrmExceptionNotifier.ShowAndLog(ex);
+                return;
             }
             finally
             {

@@ -345,10 +345,10 @@ namespace ClinicManagement
                                     this.cmbDichVu.popupList.Properties.ReadOnly = true;
                                     this.ucTongTienThanhToan1.txtPhanTramCK.Properties.ReadOnly = true;
                                     this.ucTongTienThanhToan1.txtTienChietKhau.Properties.ReadOnly = true;
-                                    // The second argument is false here, while the Insert and
-                                    // Update paths above pass true. The flag is passed straight
+                                    // The second argument is true here, as in the Insert and
+                                    // Update paths above. The flag is passed straight
                                     // through to SetReadOnlyThanhTien without any local check.
-                                    this.SetReadOnlyThanhTien(this.ucTongTienThanhToan1.txtTienThanhToan, false);
+                                    this.SetReadOnlyThanhTien(this.ucTongTienThanhToan1.txtTienThanhToan, true);
                                     this.ucTongTienThanhToan1.txtTienKhachDua.Properties.ReadOnly = true;
                                     this.ucPhieuInfo1.txtMa.Properties.ReadOnly = true;
                                 }
@@ -417,7 +417,6 @@ namespace ClinicManagement
                             }
                             else
                             {
-                                this.btnSinhPhieuThu.Enabled = true;
                                 this.btnPrint.Enabled = false;
                             }
                             this.ucTongTienThanhToan1.txtTienGiaLe.Properties.ReadOnly = true;

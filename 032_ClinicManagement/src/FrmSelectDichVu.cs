@@ -377,7 +377,7 @@ namespace ClinicManagement
                 }
                 else
                 {
-                    string filter = string.Format("NhomDichVuID = '{0}'", value);
+                    string filter = string.Format("NhomDichVuID = '{0}'", CommonLib.ConvertToGuid(row["ID"]));
                     gridViewDsDoiTuong.ActiveFilterString = filter;
                 }
             }

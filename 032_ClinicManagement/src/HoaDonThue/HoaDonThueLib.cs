@@ -556,10 +556,12 @@ FROM Clinic_BenhNhan B LEFT JOIN Clinic_CoQuan CQ ON CQ.ID = B.CoQuanID WHERE B.
                     CapNhatKetQua(hoadon, TrangThaiThanhCong, "", kq.data, traVe);
                     return "";
                 }
-                // Only a readable rejection releases the reservation, so the same services can be
-                // picked up again. Unclear outcomes keep their rows for a later resend.
-                BoHoaDon(hoadon);
-                return "Thông báo từ phần mềm thuế: " + kq.message;
+                // A readable rejection also keeps the reservation, since a reply about a repeated
+                // key means the invoice may already exist on the tax side. The rows are released
+                // from the Đã đẩy tab after checking.
+                string tb = "Thông báo từ phần mềm thuế: " + kq.message;
+                CapNhatKetQua(hoadon, TrangThaiChuaRo, tb, null, traVe);
+                return tb;
             }
             catch (Exception ex)
             {

@@ -70,7 +70,7 @@ namespace ClinicManagement
                     return "Sửa chuỗi lặp";
 
                 case SchedulerStringId.Menu_DeleteThisOccurrence:
-                    return "Khôi phục lượt";
+                    return "Xóa lượt này";
 
                 // các phím tắt mũi tên di chuyển trục thời gian ở giao diện chính
 

@@ -229,9 +229,10 @@ namespace BanLe
                         break;
                     case "Value7":
                         {
-                            // Value7 / Value1 is divided without a zero check. The line discount
+                            // Value7 / Value1 is divided only when the quantity is not zero. The line discount
                             // Value9 is Value7 × Value11 / 100: for example, 500 × 5 / 100 = 25.
-                            if (!(row["Value6"] is Decimal) || (Decimal)row["Value6"] != (Decimal)row["Value7"] / (Decimal)row["Value1"])
+                            if (row["Value1"] is Decimal && (Decimal)row["Value1"] != 0 &&
+                                (!(row["Value6"] is Decimal) || (Decimal)row["Value6"] != (Decimal)row["Value7"] / (Decimal)row["Value1"]))
                             {
                                 row["Value6"] = (Decimal)row["Value7"] / (Decimal)row["Value1"];
                             }
@@ -806,6 +807,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
         }

@@ -38,7 +38,10 @@ namespace BanLe
                         FrmProgressBar.StartShowProgress();
                         String name = open.FileName;
                         Microsoft.Office.Interop.Excel.ApplicationClass appEx = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                        Microsoft.Office.Interop.Excel.Workbook WB = appEx.Workbooks.Open(name, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                        Microsoft.Office.Interop.Excel.Workbook WB = null;
+                        try
+                        {
+                        WB = appEx.Workbooks.Open(name, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                         Microsoft.Office.Interop.Excel.Worksheet sheet = (Microsoft.Office.Interop.Excel.Worksheet)WB.ActiveSheet;
                         Microsoft.Office.Interop.Excel.Range range = sheet.UsedRange;
                         // Sheets with fewer than 4 used columns import nothing, but the workbook
@@ -150,10 +153,22 @@ namespace BanLe
                                     throw new Exception(ex.Message);
                                 }
                             }
-                        }
 
+                            string dsMaKhongCo = "";
+                            foreach (object key in mavattu.Keys)
+                                if (key.ToString() != "")
+                                    dsMaKhongCo += key + "; ";
+                            if (dsMaKhongCo != "")
+                                MessageBox.Show(string.Format("Các mã thuốc sau không có trong danh mục: {0}", dsMaKhongCo));
+                        }
+                        }
+                        finally
+                        {
                         // The workbook is closed without saving, because it was opened read-only.
-                        WB.Close(false, name, true);
+                        if (WB != null)
+                            WB.Close(false, name, true);
+                        appEx.Quit();
+                        }
                     }
                 }
                 catch (SqlException ex)

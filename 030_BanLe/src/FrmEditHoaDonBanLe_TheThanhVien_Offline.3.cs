@@ -54,7 +54,7 @@ namespace BanLe
                         ten = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]).Ten;
                         gia_ban_ra = (decimal)dr["Value12"];
                         so_luong = (decimal)dr["Value1"];
-                        don_gia =(decimal)dr["Value6"];
+                        don_gia =(decimal)dr["Value4"];
                         gia_ban_ra_tf = (decimal)dr["Value8"];
                         try
                         {
@@ -220,8 +220,11 @@ namespace BanLe
                         #region Đoc file excel
 
                         Microsoft.Office.Interop.Excel.ApplicationClass exApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
+                        Microsoft.Office.Interop.Excel.Workbook exBook = null;
+                        try
+                        {
                         // Opens the workbook read-only, so the source file is never changed.
-                        Microsoft.Office.Interop.Excel.Workbook exBook = exApp.Workbooks.Open(filename,
+                        exBook = exApp.Workbooks.Open(filename,
                             0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
 
                         Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)exBook.ActiveSheet;
@@ -324,9 +327,15 @@ namespace BanLe
                             #region Đóng file excel
 
                         }
-                        // Closes without saving. If an exception is thrown before this point, the
-                        // workbook is not closed here.
-                        exBook.Close(false, filename, true);
+                        }
+                        finally
+                        {
+                            // Closes without saving, also when reading fails, and quits Excel.
+                            if (exBook != null) exBook.Close(false, filename, true);
+                            exApp.Quit();
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(exApp))
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(exApp);
+                        }
 
                         #endregion
 
@@ -526,7 +535,7 @@ namespace BanLe
                     if (kho != null)
                         CT.So = GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID, kho.Ma + "PXBL", 7, true);
                     else
-                        CT.So = GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID, kho.Ma + "PNBL", 7, true);
+                        CT.So = GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho").ID, "PNBL", 7, true);
                 else
                     if (kho != null)
                         CT.So = GenerateSoChungTuFromConfigInCauHinhKhac(DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho").ID, kho.Ma + "/XL/", 7, true);

@@ -428,8 +428,11 @@ namespace BanLe
                         string filePath = ofd.FileName;
                         Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
 
+                        Microsoft.Office.Interop.Excel.Workbook openedWorkBook = null;
+                        try
+                        {
                         // The workbook is opened read-only. Closing it below discards any changes.
-                        Microsoft.Office.Interop.Excel.Workbook openedWorkBook = excelApp.Workbooks.Open(filePath, 0, true, 5,
+                        openedWorkBook = excelApp.Workbooks.Open(filePath, 0, true, 5,
                                 "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                         Microsoft.Office.Interop.Excel.Worksheet activeWorkSheet = (Microsoft.Office.Interop.Excel.Worksheet)openedWorkBook.ActiveSheet;
 
@@ -505,8 +508,20 @@ namespace BanLe
 
                             }
 
+                            string dsMaKhongCo = "";
+                            foreach (object key in hashtable.Keys)
+                                if (key.ToString() != "")
+                                    dsMaKhongCo += key + "; ";
+                            if (dsMaKhongCo != "")
+                                MessageBox.Show(string.Format("Các mã thuốc sau không có trong danh mục: {0}", dsMaKhongCo));
                         }
-                        openedWorkBook.Close(false, filePath, true);
+                        }
+                        finally
+                        {
+                        if (openedWorkBook != null)
+                            openedWorkBook.Close(false, filePath, true);
+                        excelApp.Quit();
+                        }
                     }
                 }
 
@@ -895,7 +910,8 @@ namespace BanLe
                 if (_GridDataSouce.Rows.Count > 0)
                 {
                     tongTienBanChuaVAT = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value7)", "Value7 IS NOT NULL"));
-                    tongTienVAT = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                    object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                    tongTienVAT = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     tongTienChietKhau = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
                 }
             }
@@ -1558,7 +1574,7 @@ namespace BanLe
 
                 FrmProgressBar.FinishShowProgress();
             }
-            catch (Exception exc) { FrmExceptionNotifier.ShowAndLog(exc); }
+            catch (Exception exc) { FrmProgressBar.FinishShowProgress(); FrmExceptionNotifier.ShowAndLog(exc); }
         }
 
         public string GenerateSoChungTuFromConfigInCauHinhKhac(Guid loaiChungTuID, bool tangTheoTungSoMay_ChiDungKhiChonFixTrongCode)

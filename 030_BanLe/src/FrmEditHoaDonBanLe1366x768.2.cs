@@ -257,7 +257,10 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
                     string file = ofd.FileName;
                     ApplicationClass excel = new ApplicationClass();
-                    Workbook excelBook = excel.Workbooks.Open(file, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    Workbook excelBook = null;
+                    try
+                    {
+                    excelBook = excel.Workbooks.Open(file, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Worksheet _excelSheet1 = (Worksheet)excelBook.ActiveSheet;
                     Range _excelRange1 = _excelSheet1.UsedRange;
                     if (_excelRange1.Columns.Count >= 4)
@@ -358,11 +361,15 @@ namespace BanLe
                         if (_maKhongCo != "")
                             MessageBox.Show(String.Format("Không tìm thấy mã thuốc: {0}", _maKhongCo));
                     }
+                    }
+                    finally
+                    {
                     // Opened read-only and closed without saving; Quit ends the Excel process
-                    // started for the import. If an exception is thrown earlier these calls are
-                    // skipped.
-                    excelBook.Close(false, file, true);
+                    // started for the import, also when reading fails.
+                    if (excelBook != null)
+                        excelBook.Close(false, file, true);
                     excel.Quit();
+                    }
                 }
             }
             catch (SqlException sqlEx)

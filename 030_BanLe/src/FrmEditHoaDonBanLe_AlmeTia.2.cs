@@ -34,7 +34,10 @@ namespace BanLe
 
                     string file = dialog.FileName;
                     _Excel.Application excelApp = new _Excel.Application();
-                    _Excel.Workbook workbook = excelApp.Workbooks.Open(file, 0, true, 5, "", "", true, _Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    _Excel.Workbook workbook = null;
+                    try
+                    {
+                    workbook = excelApp.Workbooks.Open(file, 0, true, 5, "", "", true, _Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     _Excel.Worksheet currentSheet = (_Excel.Worksheet)workbook.ActiveSheet;
                     _Excel.Range xlRange = currentSheet.UsedRange;
                     if (xlRange.Columns.Count >= 4)
@@ -105,10 +108,23 @@ namespace BanLe
                                 else throw new Exception(ex.Message);
                             }
                         }
+
+                        string dsMaKhongCo = "";
+                        foreach (object key in lstNonAndSuppliers.Keys)
+                            if (key.ToString() != "")
+                                dsMaKhongCo += key + "; ";
+                        if (dsMaKhongCo != "")
+                            MessageBox.Show(string.Format("Các mã thuốc sau không có trong danh mục: {0}", dsMaKhongCo));
                     }
-                    // The workbook is closed without saving. This runs only when the file dialog
-                    // was confirmed.
-                    workbook.Close(false, file, true);
+                    }
+                    finally
+                    {
+                    // The workbook is closed without saving, and Excel quit, also when reading
+                    // fails. This runs only when the file dialog was confirmed.
+                    if (workbook != null)
+                        workbook.Close(false, file, true);
+                    excelApp.Quit();
+                    }
                 }
             }
             catch (SqlException ex)

@@ -584,7 +584,7 @@ namespace BanLe
                             if (!DanhMucStore.CurrentStoreNameUpper().Contains("NINHBINH"))
                             {
                                 //Cập nhật lại chiết khấu
-                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - ((decimal)row["Value6"] * 100) / (decimal)row["Value12"])
+                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - ((decimal)row["Value6"] * 100) / (decimal)row["Value12"])
                                 {
                                     decimal value1 = (decimal)row["Value6"];
                                     decimal value2 = (decimal)row["Value12"];
@@ -606,7 +606,7 @@ namespace BanLe
                     // quantity, e.g. 45000 / 3 = 15000.
                     case "Value7":        //Thành tiền theo giá bán lẻ
                         if (row["Value7"] == DBNull.Value) break;
-                        if (e.Row["Value1"] != DBNull.Value)
+                        if (e.Row["Value1"] != DBNull.Value && (decimal)e.Row["Value1"] != 0)
                         {
                             if (e.Row["Value6"] != DBNull.Value)
                             {

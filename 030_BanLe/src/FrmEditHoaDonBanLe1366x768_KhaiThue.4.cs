@@ -345,7 +345,7 @@ namespace BanLe
                                 // 100 / Value12. For example, Value6 = 80 and Value12 = 100 give
                                 // Value8 = 20. If Value12 is zero, the division throws and the
                                 // empty catch below leaves Value8 unchanged.
-                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100
+                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100
                                  / (decimal)row["Value12"])
                                 {
                                     var iValue6 = (decimal)row["Value6"];
@@ -370,8 +370,8 @@ namespace BanLe
 
                     case "Value7":
                         // Typing a line total back-derives the unit price Value6 as Value7 /
-                        // Value1. A zero quantity throws here and is reported by the outer catch.
-                        if (row["Value7"] != DBNull.Value && row["Value1"] != DBNull.Value)
+                        // Value1, only when the quantity is not zero.
+                        if (row["Value7"] != DBNull.Value && row["Value1"] != DBNull.Value && (decimal)row["Value1"] != 0)
                         {
 
                             if ((row["Value6"] != DBNull.Value))

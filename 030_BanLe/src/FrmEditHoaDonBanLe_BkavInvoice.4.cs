@@ -55,7 +55,8 @@ namespace BanLe
                     }
                     catch (Exception exxx)
                     {
-                        tonggiabia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                        tonggiabia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
 
                     try
@@ -634,12 +635,12 @@ namespace BanLe
                         }
                         break;
                     case "Value7"://thanh tien
-                        if (r["Value7"] != DBNull.Value) // Thanh Tien
+                        if (r["Value7"] != DBNull.Value && r["Value1"] is decimal && (decimal)r["Value1"] != 0) // Thanh Tien
                         {
                             if (r["Value6"] != DBNull.Value)
                             {
-                                // Unit sale price is derived back from the line amount. A zero or
-                                // empty quantity throws, and the outer catch reports it.
+                                // Unit sale price is derived back from the line amount, only for
+                                // a quantity that is not zero.
                                 if ((decimal)e.Row["Value6"] != (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"]) e.Row["Value6"] = (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"];
                             }
                             else

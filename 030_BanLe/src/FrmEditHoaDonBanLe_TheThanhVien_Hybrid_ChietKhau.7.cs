@@ -375,13 +375,13 @@ namespace BanLe
                         }
                         break;
                     case "Value7":
-                        if (r["Value7"] != DBNull.Value && r["Value1"] != DBNull.Value)
+                        if (r["Value7"] != DBNull.Value && r["Value1"] != DBNull.Value && (decimal)r["Value1"] != 0)
                         {
                             if (r["Value6"] == DBNull.Value)
                             {
                                 // The unit price is derived from the line amount: an amount of 500
-                                // for a quantity of 4 gives 125. A quantity of 0 throws, and the
-                                // catch reports it.
+                                // for a quantity of 4 gives 125. A quantity of 0 leaves it as it
+                                // is.
                                 e.Row["Value6"] = (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"];
                             }
                             else

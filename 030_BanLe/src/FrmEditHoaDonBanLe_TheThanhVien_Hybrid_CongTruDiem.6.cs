@@ -321,7 +321,7 @@ namespace BanLe
                             // e.g. 100 - 90 × 100 / 120 = 25.
                             if (!Lists.DanhMucStore.CurrentStoreNameUpper().Contains("NINHBINH"))
                             {
-                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"])
+                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"])
                                 {
                                     row["Value8"] = 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"];
                                 }
@@ -341,13 +341,12 @@ namespace BanLe
                         break;
 
                     case "Value7":
-                        if (row["Value7"] != DBNull.Value && row["Value1"] != DBNull.Value)
+                        if (row["Value7"] != DBNull.Value && row["Value1"] != DBNull.Value && (decimal)row["Value1"] != 0)
                         {
                             if (row["Value6"] != DBNull.Value)
                             {
                                 // Back-computes the sale price from the line amount, e.g. 90000 /
-                                // 3 = 30000; a zero quantity throws and is reported by the outer
-                                // handler.
+                                // 3 = 30000; a zero quantity leaves the sale price as it is.
                                 if ((decimal)e.Row["Value6"] != (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"])
                                 {
                                     e.Row["Value6"] = (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"];

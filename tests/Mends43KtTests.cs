@@ -1,0 +1,103 @@
+// Jobs of retail counters that issue 43 mends: at the VAT counter (BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT) a
+// line's quantity set to zero is taken without an error; at the member-card counter
+// (BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline) lines read from a spreadsheet ("Đọc từ Excel") after an unknown
+// code that appears twice are still imported, and the import ends without an error.
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GeneralLibs;
+using Lists;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Tests
+{
+    public class Mends43KtTests
+    {
+        [Fact]
+        public void VatCounterTakesALineQuantitySetToZero()
+        {
+            Program.LogInAsAdministrator();
+            string ma = "KT43" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.NewGoods(ma, "Siro ho trẻ em", 50000m, "ChietKhauBanLe", 0m);
+            Guid ncc = Db.NewSupplier("N" + ma, "Dược phẩm Hậu Giang");
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            // the counter sells what is in stock: 10 bought first
+            Ui.TypePurchaseInvoice(ncc, ma + "-HDM", ma + "-PNK", new[] { ma, "", "", "10", "", "30000" });
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            var f = new BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT();
+            try
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, ma)));
+                Ui.Settle(f, 12, 100);
+                DataRow line = ((DataTable)Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").DataSource).Select("VatTuHangHoa1ID IS NOT NULL").Single();
+                Assert.Equal(50000m, Convert.ToDecimal(line["Value7"]));
+
+                Assert.Empty(Ui.Answer(() => line["Value1"] = 0m));
+                Assert.Equal(0m, Convert.ToDecimal(line["Value7"]));
+                Assert.Equal(50000m, Convert.ToDecimal(line["Value6"]));
+            }
+            finally
+            {
+                Ui.Answer(f.Close, DialogResult.No);
+                LocalSettings.HeThong.KhoID = khoCu;
+            }
+        }
+
+        [Fact]
+        public void MemberCounterImportGoesOnAfterARepeatedUnknownCode()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Guid a = Db.NewGoods("KA" + k, "Khăn giấy ướt", 20000m, "ChietKhauBanLe", 0m), b = Db.NewGoods("KB" + k, "Nước rửa tay", 35000m, "ChietKhauBanLe", 0m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            // STT, code, quantity, price, discount: a known item, an unknown code twice, another known item
+            string sheet = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            string[][] cells =
+            {
+                new[] { "STT", "Mã", "Số lượng", "Giá bán", "Chiết khấu" },
+                new[] { "1", "KA" + k, "2", "20000", "0" },
+                new[] { "2", "KX" + k, "1", "1000", "0" },
+                new[] { "3", "KX" + k, "1", "1000", "0" },
+                new[] { "4", "KB" + k, "3", "35000", "0" },
+            };
+            var book = new HSSFWorkbook();
+            ISheet rows = book.CreateSheet("Hang");
+            for (int r = 0; r < cells.Length; r++)
+            {
+                IRow row = rows.CreateRow(r);
+                for (int c = 0; c < cells[r].Length; c++) row.CreateCell(c).SetCellValue(cells[r][c]);
+            }
+            using (var s = File.Create(sheet)) book.Write(s);
+
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            var f = new BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline();
+            try
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = Db.WalkInCustomer();
+                Ui.Settle(f);
+                // the file to read; "export the rows not imported?" no
+                var told = Ui.Answer(Ui.Find<DevExpress.XtraEditors.SimpleButton>(f, "btnCreateHangHoaAndReadFromExcelFile").PerformClick, sheet, DialogResult.No);
+                Ui.Settle(f);
+                Assert.Equal(new[] { "Bạn có muốn đưa ra excel những hàng không nhập thành công?" }, told);
+                DataRow[] lines = ((DataTable)Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").DataSource).Select("VatTuHangHoa1ID IS NOT NULL");
+                Assert.Equal(2m, lines.Single(r => (Guid)r["VatTuHangHoa1ID"] == a)["Value1"]);
+                Assert.Equal(3m, lines.Single(r => (Guid)r["VatTuHangHoa1ID"] == b)["Value1"]);
+            }
+            finally
+            {
+                Ui.Answer(f.Close, DialogResult.No);
+                LocalSettings.HeThong.KhoID = khoCu;
+            }
+        }
+    }
+}

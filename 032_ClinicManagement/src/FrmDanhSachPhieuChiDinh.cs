@@ -36,8 +36,8 @@ namespace ClinicManagement
             // in the non-modal edit forms show up here without a manual refresh.
             DanhMucPhieu.Instance.Change += Instance_Change;
 
-            // _LoaiPhieu can stay null after this dialog closes; LoadData, CreateNew and Edit then
-            // receive that null.
+            // _LoaiPhieu is fetched again after this dialog closes, so a type code set there is
+            // picked up by LoadData, CreateNew and Edit.
             _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa(maLoaiPhieu);
             //Nếu chưa có phân loại phiếu thì nhắc trước rồi vào phân loại phiếu
             if (_LoaiPhieu == null)
@@ -45,6 +45,7 @@ namespace ClinicManagement
                 MessageBox.Show($"Mã loại phiếu chỉ định chưa đúng.Phải để mã là {maLoaiPhieu} để phần mềm có thể hoạt động được");
                 FrmDanhMucLoaiPhieuClinic dlg = new FrmDanhMucLoaiPhieuClinic();
                 dlg.ShowDialog();
+                _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa(maLoaiPhieu);
             }
         }
 
@@ -453,7 +454,6 @@ WHERE A.LoaiPhieuID = '{0}' AND {1}
                                         // remains in the database until the next reload.
                                         gridViewDsDoiTuong.DeleteRow(selectedHandle);
                                         gridViewDsDoiTuong.RefreshData();
-                                        gridViewDsDoiTuong.EndUpdate();
                                         sqlTran.Commit();
                                     }
                                     catch (Exception ex)
@@ -463,6 +463,7 @@ WHERE A.LoaiPhieuID = '{0}' AND {1}
                                     }
                                     finally
                                     {
+                                        gridViewDsDoiTuong.EndUpdate();
                                         cnn.Close();
                                     }
                                 }

@@ -38,13 +38,14 @@ namespace ClinicManagement
             DanhMucPhieu.Instance.Change += new DanhMucDoiTuong.ChangeHandler(Instance_Change);
 
             // The screen depends on a record type coded "PĐK"; if none exists, the type list is
-            // opened so one can be created, and _LoaiPhieu stays null for this instance.
+            // opened so one can be created, and _LoaiPhieu is fetched again once it closes.
             _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa("PĐK");
             if (_LoaiPhieu == null)
             {
                 MessageBox.Show("Mã loại phiếu đăng kí khám chưa đúng.Phải để mã là PĐK để phần mềm có thể hoạt động được");
                 ListForms._raldeDor.FrmDanhMucLoaiPhieuClinic f = new ListForms._raldeDor.FrmDanhMucLoaiPhieuClinic();
                 f.ShowDialog();
+                _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa("PĐK");
             }
 
 
@@ -238,6 +239,7 @@ namespace ClinicManagement
                                                                                                 colPhongBan,
                                                                                                 colThuNgan,
                                                                                                 colTinhTrangBenh,
+                                                                                                colSTTKham,
                                                                                                 colTaiKham,
                                                                                                 colSoTheBHYT,
                                                                                                 colTienThanhToan,
@@ -396,6 +398,7 @@ WHERE A.LoaiPhieuID = '{0}' AND {1}
                                 // log or the delete rolls all of them back.
                                 SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
                                 SqlTransaction tranSaction = null;
+                                bool bDangCapNhatLuoi = false;
                                 try
                                 {
                                     conn.Open();
@@ -413,6 +416,7 @@ WHERE A.LoaiPhieuID = '{0}' AND {1}
                                     try { strGhiChu = frm.GhiChuXoa; } catch (Exception ex3) { }
 
                                     gridViewDsDoiTuong.BeginUpdate();
+                                    bDangCapNhatLuoi = true;
 
                                     // The log entry is written before DeleteFromDB, while the
                                     // registration's fields are still loaded and describe the
@@ -468,6 +472,7 @@ WHERE HoSoKhamBenhID = '{0}'
                                     }
                                     catch (Exception ex)
                                     {
+                                        throw;
                                     }
 
                                     // The grid row is removed by the same handle that was read at
@@ -476,6 +481,7 @@ WHERE HoSoKhamBenhID = '{0}'
                                     gridViewDsDoiTuong.DeleteRow(iRowHandle);
                                     gridViewDsDoiTuong.RefreshData();
                                     gridViewDsDoiTuong.EndUpdate();
+                                    bDangCapNhatLuoi = false;
                                     tranSaction.Commit();
 
                                     // The booking is reopened after Commit, so it runs only once
@@ -492,6 +498,8 @@ WHERE HoSoKhamBenhID = '{0}'
                                 }
                                 finally
                                 {
+                                    if (bDangCapNhatLuoi)
+                                        gridViewDsDoiTuong.EndUpdate();
                                     conn.Close();
                                 }
                             }

@@ -26,14 +26,15 @@ namespace ClinicManagement
             // form opened here show up without a manual refresh.
             DanhMucPhieuCanLamSang.Instance.Change += Instance_Change;
             // Every new or opened slip is tied to this slip type. If the code is not found, the
-            // slip-type list opens so the user can add it, but _LoaiPhieu stays null for the life
-            // of this form.
+            // slip-type list opens so the user can add it, and _LoaiPhieu is fetched again once it
+            // closes.
             _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa(maLoaiPhieu);
             if (_LoaiPhieu == null)
             {
                 MessageBox.Show(string.Format("Mã loại phiếu kết quả chưa đúng.Phải để mã là {0} để phần mềm có thể hoạt động được", maLoaiPhieu));
                 ListForms._raldeDor.FrmDanhMucLoaiPhieuClinic f = new ListForms._raldeDor.FrmDanhMucLoaiPhieuClinic();
                 f.ShowDialog();
+                _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa(maLoaiPhieu);
             }
         }
 
@@ -251,6 +252,7 @@ namespace ClinicManagement
                                 using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))
                                 {
                                     SqlTransaction tran = null;
+                                    bool bDangCapNhatLuoi = false;
                                     try
                                     {
                                         conn.Open();
@@ -280,6 +282,7 @@ namespace ClinicManagement
                                         catch (Exception) { }
 
                                         this.gridViewDsDoiTuong.BeginUpdate();
+                                        bDangCapNhatLuoi = true;
                                         // The audit entry is written before the slip is deleted,
                                         // while the slip's number and date are still at hand.
                                         // TenDichVu is never filled in, so the service part of the
@@ -344,7 +347,7 @@ namespace ClinicManagement
                                             // reads those rows.
                                             CommonLib.RunSQLNonQuery(cmd, strSql);
                                         }
-                                        catch (Exception) { }
+                                        catch (Exception) { throw; }
 
                                         // The grid row is removed before Commit, so it disappears
                                         // even if the commit then fails. The exception then
@@ -352,6 +355,7 @@ namespace ClinicManagement
                                         this.gridViewDsDoiTuong.DeleteRow(id);
                                         gridViewDsDoiTuong.RefreshData();
                                         gridViewDsDoiTuong.EndUpdate();
+                                        bDangCapNhatLuoi = false;
                                         tran.Commit();
 
                                     }
@@ -366,6 +370,8 @@ namespace ClinicManagement
                                     }
                                     finally
                                     {
+                                        if (bDangCapNhatLuoi)
+                                            gridViewDsDoiTuong.EndUpdate();
                                         conn.Close();
                                     }
                                 }

@@ -243,6 +243,9 @@ namespace ClinicManagement
                     // In edit mode the patient details are replaced only after the user confirms.
                     if (MessageBox.Show("Phiếu này đang ở trạng thái sửa.\nBạn có muốn cập nhật lại: họ tên, tuổi, năm sinh, địa chỉ của bệnh nhân theo thông tin BHYT không?", "Thông báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
+                        // Only the birth year is read from the card; a stored date of that year is kept.
+                        if (ucBenhNhanInfo1.dateNgaySinh.DateTime.Year != Convert.ToInt32(NgaySinh))
+                            ucBenhNhanInfo1.dateNgaySinh.DateTime = new DateTime(Convert.ToInt32(NgaySinh), 1, 1);
                         ucBenhNhanInfo1.txtTen.Text = HoTen;
 
                         ucBenhNhanInfo1.cmbGioiTinh.EditValue = GioiTinh;

@@ -35,7 +35,7 @@ namespace BanLe
         private DataRow _DetectedHangTonAm = null;
         private ChuongTrinhKhuyenMai _ActiveChuongTrinhKhuyenMai = null;
         private bool _PrintVoucher = false;
-        private DateTime _DateExpiredVoucher = Convert.ToDateTime("25/06/2044 23:00:00");
+        private DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
         private Store _Store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
         private DateTime _TimeReloadLatest = new DateTime();
         private bool _PreventFillTongCong = false;
@@ -160,6 +160,7 @@ namespace BanLe
             timerKhuyenMai.Interval = 1000;
 
             SqlConnection conj = new SqlConnection(LocalSettings.ConnectString);
+            bool progressStarted = false;
             try
             {
                 txtMaHang.Visible = false;
@@ -251,9 +252,10 @@ namespace BanLe
                 label13.AutoSize = false;
                 label13.TextAlign = ContentAlignment.MiddleRight;
 
-                // The progress bar is closed only on the success path further down; if loading
-                // throws first, it is left to the exception handler's caller.
+                // The progress bar is closed on the success path further down; if loading
+                // throws first, the exception handler closes it.
                 BasicForms.FrmProgressBar.StartShowProgress();
+                progressStarted = true;
 
                 cmbDoiTuong.DataSource = ((DanhMucDoiTuong)DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang()).DataView;
                 cmbDoiTuong.DisplayColumn = "Ten";
@@ -572,6 +574,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                if (progressStarted) BasicForms.FrmProgressBar.FinishShowProgress();
                 BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
             }
             finally

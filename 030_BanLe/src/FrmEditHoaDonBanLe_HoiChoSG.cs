@@ -170,7 +170,7 @@ namespace BanLe
         private ChuongTrinhKhuyenMai _ActiveChuongTrinhKhuyenMai = null;
 
         private bool _PrintVoucher = false;
-        private DateTime _DateExpiredVoucher = Convert.ToDateTime("25/06/2044 23:00:00");
+        private DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
 
         Store _Store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
 

@@ -141,11 +141,10 @@ namespace BanLe
         }
         private bool _PrintVoucher = false;
         /// <summary>
-        /// Convert.ToDateTime parses this with the current culture; the day-first text only parses
-        /// where the culture reads dates day-first, and otherwise it throws while the form is being
-        /// created.
+        /// This date is built from its parts, so it does not depend on the current culture's
+        /// date format.
         /// </summary>
-        private DateTime _DateExpiredVoucher = Convert.ToDateTime("25/06/2044 23:00:00");
+        private DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
 
 
         public delegate void OnVoucherChanged(Vouchers.ChungTu oldVoucher, Vouchers.ChungTu newVoucher);

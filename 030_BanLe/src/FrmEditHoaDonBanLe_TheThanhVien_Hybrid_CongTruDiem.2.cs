@@ -36,10 +36,10 @@ namespace BanLe
         private KhuyenMai.ChuongTrinhKhuyenMai _ActiveChuongTrinhKhuyenMai = null;
         private bool _PrintVoucher = false;
         /// <summary>
-        /// The voucher expiry is parsed from a day-first string, so Convert.ToDateTime depends on
-        /// the current culture reading it as day/month.
+        /// This date is built from its parts, so it does not depend on the current culture's
+        /// date format.
         /// </summary>
-        private DateTime _DateExpiredVoucher = Convert.ToDateTime("25/06/2044 23:00:00");
+        private DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
         private Store _Store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
         private DateTime _TimeReloadLatest = new DateTime();
         private bool _PreventFillTongCong = false;
@@ -604,12 +604,13 @@ namespace BanLe
                 txtTienTruThuong.Properties.ReadOnly = true;
                 FrmProgressBar.FinishShowProgress();
                 // The timer only starts after a load that did not throw. If the load fails, the
-                // progress bar is never finished either.
+                // handler finishes the progress bar.
                 timer.Start();
             }
             catch (System.Exception exc)
             {
                 ee = exc;
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ee);
             }
             finally

@@ -381,13 +381,14 @@ namespace BanLe
                     btnNhanTraLai.Visible = User.CurUser.CheckPrivilege("FrmEditHangBanTraLai", CustomSecurity.Right.ADD);
                 }
                 SetNumberDisplayFormat();
-                // The progress bar is closed only on the success path; an exception jumps to the
-                // notifier and skips this call.
+                // The progress bar is closed here on success; an exception jumps to the
+                // handler, which closes it.
                 FrmProgressBar.FinishShowProgress();
                 timer.Start();
             }
             catch (Exception error)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(error);
             }
             finally

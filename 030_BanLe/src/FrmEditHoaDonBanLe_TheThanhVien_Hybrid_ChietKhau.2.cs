@@ -125,8 +125,8 @@ namespace BanLe
                     label13.Text = "Khách đưa (F6)";
                     label13.AutoSize = false;
                     label13.TextAlign = ContentAlignment.MiddleRight;
-                    // The progress bar is closed only at the end of the try block. If an exception
-                    // is thrown before that point, the FinishShowProgress call is skipped.
+                    // The progress bar is closed at the end of the try block, or by the handler
+                    // when an exception is thrown before that point.
                     FrmProgressBar.StartShowProgress();
 
                     this.cmbDoiTuong.DataSource = DanhMucDoiTuongNghiepVu.GetDanhMucKhachHang().DataView;
@@ -436,6 +436,7 @@ namespace BanLe
                 }
                 catch (Exception ex)
                 {
+                    FrmProgressBar.FinishShowProgress();
                     BasicForms.FrmExceptionNotifier.ShowAndLog(ex);
                 }
             }

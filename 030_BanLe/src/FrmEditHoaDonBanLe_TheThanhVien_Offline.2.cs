@@ -441,6 +441,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                BasicForms.FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
             finally

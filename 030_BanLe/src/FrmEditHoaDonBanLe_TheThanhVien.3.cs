@@ -231,7 +231,7 @@ namespace BanLe
         }
 
         /// <summary>
-        /// Builds the software's own import template: one row per line with code, quantity, Value6
+        /// Builds the software's own import template: one row per line with code, quantity, Value4
         /// and Value8 in that order. Lines whose item is not found in the catalogue are skipped
         /// without notice.
         /// </summary>
@@ -265,7 +265,7 @@ namespace BanLe
                     tenHang = DanhMucVatTuHangHoa.Instance.GetByID((Guid)rowIn["VatTuHangHoa1ID"]).Ten;
                     tyLeChietKhau = (decimal)rowIn["Value12"];
                     soLuongNhapNgoai = (decimal)rowIn["Value1"]; //So luong
-                    chietKhau = (decimal)rowIn["Value6"];
+                    chietKhau = (decimal)rowIn["Value4"];
                     donGiaNgoaiTe = (decimal)rowIn["Value8"];
 
                     try
@@ -420,6 +420,8 @@ namespace BanLe
         /// </summary>
         private void ReadFromExcel()
         {
+            Application oXL = null;
+            Workbook oWB = null;
             try
             {
                 OpenFileDialog _openFileDialog1 = new OpenFileDialog();
@@ -429,8 +431,8 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
                     string szFileName = _openFileDialog1.FileName;
                     // Creat object Excel
-                    Application oXL = new ApplicationClass();
-                    Workbook oWB = oXL.Workbooks.Open(szFileName, 0, true, 5, "", "",
+                    oXL = new ApplicationClass();
+                    oWB = oXL.Workbooks.Open(szFileName, 0, true, 5, "", "",
                         true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
 
                     Worksheet oSheet = (Worksheet)oWB.ActiveSheet;
@@ -538,8 +540,14 @@ namespace BanLe
 
                         }
 
+                        ArrayList _maHangKhongHopLe = new ArrayList();
+                        foreach (object key in _hashtableHangHoaKhongThuocHoaDon.Keys)
+                            if ((string)key != "") _maHangKhongHopLe.Add(key);
+                        if (_maHangKhongHopLe.Count > 0)
+                            MessageBox.Show(string.Format("Các mã hàng sau không có trong danh mục: {0}", string.Join(", ", (string[])_maHangKhongHopLe.ToArray(typeof(string)))));
                     }
                     oWB.Close(false, szFileName, true);
+                    oWB = null;
                 }
             }
             catch (SqlException exp)
@@ -558,6 +566,11 @@ namespace BanLe
                 FillTongCong();
 
                 FrmProgressBar.FinishShowProgress();
+
+                if (oWB != null)
+                    oWB.Close(false, Type.Missing, Type.Missing);
+                if (oXL != null)
+                    oXL.Quit();
             }
         }
 

@@ -43,7 +43,7 @@ namespace BanLe
                     Ten = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]).Ten;
                     GiaBia = (decimal)dr["Value12"];
                     Soluong = (decimal)dr["Value1"];
-                    Gia = (decimal)dr["Value6"];
+                    Gia = (decimal)dr["Value4"];
                     ck = (decimal)dr["Value8"];
 
                     try
@@ -217,8 +217,10 @@ namespace BanLe
 
                     //Tach bo du lieu vao worksheet
                     Microsoft.Office.Interop.Excel.ApplicationClass app = new Microsoft.Office.Interop.Excel.ApplicationClass();
-
-                    Microsoft.Office.Interop.Excel._Workbook workbook = app.Workbooks.Open(filename, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    Microsoft.Office.Interop.Excel._Workbook workbook = null;
+                    try
+                    {
+                    workbook = app.Workbooks.Open(filename, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
 
                     Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.ActiveSheet;
 
@@ -311,7 +313,12 @@ namespace BanLe
                             }
                         }
                     }
-                    workbook.Close(false, filename, true);
+                    }
+                    finally
+                    {
+                        if (workbook != null) workbook.Close(false, filename, true);
+                        app.Quit();
+                    }
                 }
             }
             catch (SqlException ex)

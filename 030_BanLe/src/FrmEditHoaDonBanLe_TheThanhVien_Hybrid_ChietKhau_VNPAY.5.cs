@@ -397,10 +397,9 @@ namespace BanLe
                         else if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                         {
                             Guid ThueSuatID = (Guid)cmbThueSuat.EditValue;
-                            // The guard compares against division by (1 - rate) while the write
-                            // multiplies by (1 + rate), so for a non-zero rate the guard rarely
-                            // matches and the write usually runs.
-                            if (!(r["Value6"] is decimal) || (decimal)r["Value6"] != (decimal)r["Value4"] / (1 - DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat))
+                            // The guard compares against the same product the write stores, so
+                            // the write runs only when the sale price differs.
+                            if (!(r["Value6"] is decimal) || (decimal)r["Value6"] != (decimal)r["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat))
                             {
                                 r["Value6"] = (decimal)r["Value4"] * (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat);
                             }
@@ -426,7 +425,7 @@ namespace BanLe
                             Guid ThueSuatID = (Guid)cmbThueSuat.EditValue;
                             ThueSuat thSuat = DanhMucThueSuat.Instance.GetByID(ThueSuatID);
                             if (thSuat != null)
-                                if (!(r["Value4"] is decimal) || (decimal)r["Value4"] != (decimal)r["Value6"] - (decimal)r["Value6"] * DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat)
+                                if (!(r["Value4"] is decimal) || (decimal)r["Value4"] != (decimal)r["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat))
                                 {
                                     r["Value4"] = (decimal)r["Value6"] / (1 + DanhMucThueSuat.Instance.GetByID(ThueSuatID).MucThueSuat);
                                 }
@@ -466,13 +465,13 @@ namespace BanLe
                         }
                         break;
                     case "Value7":
-                        if (r["Value7"] != DBNull.Value && r["Value1"] != DBNull.Value)
+                        if (r["Value7"] != DBNull.Value && r["Value1"] != DBNull.Value && (decimal)r["Value1"] != 0)
                         {
                             if (r["Value6"] == DBNull.Value)
                             {
                                 // The unit price is derived from the line amount: an amount of 500
-                                // for a quantity of 4 gives 125. A quantity of 0 throws, and the
-                                // catch reports it.
+                                // for a quantity of 4 gives 125. A quantity of 0 leaves the unit
+                                // price as it is.
                                 e.Row["Value6"] = (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"];
                             }
                             else

@@ -324,12 +324,12 @@ namespace BanLe
                     ten = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dataRow["VatTuHangHoa1ID"]).Ten;
                     thuocTinhSoLuong2 = (decimal)dataRow["Value12"];
                     soLuong = (decimal)dataRow["Value1"];
-                    giaNhap = (decimal)dataRow["Value6"];
+                    giaNhap = (decimal)dataRow["Value4"];
                     giaBan = (decimal)dataRow["Value8"];
                     try
                     {
                         // The column order here must match the "MauNhapHoaDon" table: code,
-                        // quantity, Value6 and Value8. ReadFromExcel reads code, quantity,
+                        // quantity, Value4 and Value8. ReadFromExcel reads code, quantity,
                         // purchase price and sale price from sheet columns 2 to 5.
                         dtExport.Rows.Add(ma, soLuong, giaNhap, giaBan);
                     }
@@ -449,6 +449,8 @@ namespace BanLe
 
         private void ReadFromExcel()
         {
+            ApplicationClass myExcel = null;
+            Workbook myBook = null;
             try
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -458,9 +460,9 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
 
                     string filePath = openFileDialog.FileName;
-                    ApplicationClass myExcel = new ApplicationClass();
+                    myExcel = new ApplicationClass();
                     // The third argument opens the workbook read-only.
-                    Workbook myBook = myExcel.Workbooks.Open(filePath, 0, true, 5, "", "", true,
+                    myBook = myExcel.Workbooks.Open(filePath, 0, true, 5, "", "", true,
                                                              XlPlatform.xlWindows, "\t", false,
                                                              false, 0, true, 1, 0);
                     Worksheet mySheet = (Worksheet)myBook.ActiveSheet;
@@ -570,6 +572,7 @@ namespace BanLe
                     // The workbook is closed without saving. It is only closed when the user
                     // confirmed the dialog.
                     myBook.Close(false, filePath, true);
+                    myBook = null;
                 }
             }
             catch (SqlException ex)
@@ -588,6 +591,9 @@ namespace BanLe
                 // cancelled or a row failed.
                 FillTongCong();
                 FrmProgressBar.FinishShowProgress();
+                // Excel is quit on every path, also after an error, so no hidden Excel stays.
+                if (myBook != null) myBook.Close(false, Type.Missing, Type.Missing);
+                if (myExcel != null) myExcel.Quit();
             }
         }
 

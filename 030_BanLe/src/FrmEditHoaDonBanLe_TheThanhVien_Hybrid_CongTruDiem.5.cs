@@ -391,7 +391,7 @@ namespace BanLe
 					string ten = "";
 					foreach (DataRow kmrow in dt.Rows)
 					{
-						VatTuHangHoa hang = DanhMucVatTuHangHoa.Instance.GetByID((Guid)kmrow["VatTuHangHoa1ID"]);
+						VatTuHangHoa hang = kmrow["VatTuHangHoa1ID"] is Guid ? DanhMucVatTuHangHoa.Instance.GetByID((Guid)kmrow["VatTuHangHoa1ID"]) : null;
 						if (hang != null)
 						{
 							ten += hang.Ten + " | ";

@@ -393,7 +393,7 @@ namespace BanLe
                     {
                         // The cast requires every row to hold a Guid item id; a blank row throws,
                         // and the outer catch then cancels the close.
-                        _vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)item["VatTuHangHoa1ID"]);
+                        _vatTuHangHoa = item["VatTuHangHoa1ID"] is Guid ? DanhMucVatTuHangHoa.Instance.GetByID((Guid)item["VatTuHangHoa1ID"]) : null;
                         if (_vatTuHangHoa != null)
                         {
                             str_NameItem = str_NameItem + _vatTuHangHoa.Ten +

@@ -257,7 +257,8 @@ namespace BanLe
                 {
                     // On a duplicate number, whichever number the error text names is replaced: a
                     // fresh time-based invoice number, or the issue voucher number advanced by 1.
-                    // The save is then retried, and this call still returns false.
+                    // The save is then retried, and this call returns the retry's result. A message
+                    // naming neither number is reported.
                     if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu chungTuPhuThuoc = _ChungTu.DanhSachChungTuPhuThuoc[0];
@@ -272,10 +273,13 @@ namespace BanLe
                                 chungTuPhuThuoc.So = CommonLib.TangSoChungTuTuDong(chungTuPhuThuoc.So, 1);
                             }
                         }
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(ex);
+                            return false;
+                        }
 
-                        // The retried save's result is not passed on, so callers see false even
-                        // when the retry succeeds.
-                        Save();
+                        return Save();
                     }
                     else
                         FrmExceptionNotifier.ShowAndLog(ex);
@@ -746,7 +750,7 @@ namespace BanLe
                         string strHangHoa = "";
                         foreach (DataRow dr in dt.Rows)
                         {
-                            VatTuHangHoa vtHH = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]);
+                            VatTuHangHoa vtHH = dr["VatTuHangHoa1ID"] is Guid ? DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]) : null;
                             if (vtHH != null)
                             {
                                 strHangHoa = strHangHoa + vtHH.Ten + " | ";

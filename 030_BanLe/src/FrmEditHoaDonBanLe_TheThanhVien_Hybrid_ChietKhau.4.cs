@@ -265,7 +265,7 @@ namespace BanLe
                     // whichever number the message names and calling Save again. If the message
                     // names the invoice number, a date-and-time based number replaces it. If it
                     // names the stock-issue number, that number is incremented by 1. This call
-                    // returns false whatever the retry returns.
+                    // returns the retry's result. A message naming neither number is reported.
                     if (exc is CustomException && (exc as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu ctXuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
@@ -280,9 +280,14 @@ namespace BanLe
                                 ctXuatKho.So = CommonLib.TangSoChungTuTuDong(ctXuatKho.So, 1);
                             }
                         }
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(exc);
+                            return false;
+                        }
                         // The retry starts at the top of Save, which regenerates txtSo from the
                         // configuration again.
-                        Save();
+                        return Save();
                     }
                     else
                         FrmExceptionNotifier.ShowAndLog(exc);

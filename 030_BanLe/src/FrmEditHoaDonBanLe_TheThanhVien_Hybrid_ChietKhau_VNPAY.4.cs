@@ -261,8 +261,8 @@ namespace BanLe
                     // A GIATRIDATO_LOI error is treated as a clash on a document number. If the
                     // message names the invoice number, a fresh time-based "BL" number is made. If
                     // it names the stock-issue number, that number is bumped by one. Save then
-                    // runs again recursively, but this call still returns false whatever the retry
-                    // does.
+                    // runs again recursively, and this call returns the retry's result. A message
+                    // naming neither number is reported.
                     if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu _chungtuXuatKho = this._ChungTu.DanhSachChungTuPhuThuoc[0];
@@ -277,7 +277,12 @@ namespace BanLe
                                 _chungtuXuatKho.So = CommonLib.TangSoChungTuTuDong(_chungtuXuatKho.So, 1);
                             }
                         }
-                        Save();
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(ex);
+                            return false;
+                        }
+                        return Save();
                     }
                     else
                         FrmExceptionNotifier.ShowAndLog(ex);

@@ -457,7 +457,7 @@ namespace BanLe
 										if (f.ShowDialog() == DialogResult.OK)
 										{
 											Lists.VatTuHangHoa returnVTHH = (VatTuHangHoa)f.DoiTuong;
-											txtMaHang.EditValue = returnVTHH.ID;
+											cmbMaHang.EditValue = returnVTHH.ID;
 										}
 										else
 										{
@@ -628,11 +628,12 @@ namespace BanLe
 				}
 
 				// On the success path the progress bar closes here; when an exception is shown,
-				// the progress bar is not closed.
+				// the handler closes it.
 				FrmProgressBar.FinishShowProgress();
 			}
 			catch (Exception ex)
 			{
+				FrmProgressBar.FinishShowProgress();
 				FrmExceptionNotifier.ShowAndLog(ex);
 			}
 		}

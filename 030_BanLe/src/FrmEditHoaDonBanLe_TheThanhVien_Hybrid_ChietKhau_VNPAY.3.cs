@@ -73,7 +73,7 @@ namespace BanLe
                     // reach the export table, so this value does not appear in the file.
                     _Gia = ((decimal)_Row["Value12"])*( 1-((decimal)_Row["Value8"])/100);
                     _SLPTT = (decimal)_Row["Value1"];
-                    _SLPK = (decimal)_Row["Value6"];
+                    _SLPK = (decimal)_Row["Value4"];
                     // The third column of the template is filled from Value8, the same column that
                     // holds the discount percentage used for _Gia above.
                     _SLKM = (decimal)_Row["Value8"];
@@ -246,6 +246,8 @@ namespace BanLe
         /// </summary>
         private void ReadFromExcel()
         {
+            Excel.ApplicationClass _excel = null;
+            Excel.Workbook _book = null;
             try
             {
                 OpenFileDialog _OpenFileDialog = new OpenFileDialog();
@@ -255,10 +257,10 @@ namespace BanLe
                 {
                     FrmProgressBar.StartShowProgress();
                     string _file = _OpenFileDialog.FileName;
-                    Excel.ApplicationClass _excel = new Excel.ApplicationClass();
+                    _excel = new Excel.ApplicationClass();
                     // The workbook is opened read-only (third argument true), and it is closed
                     // further down without saving.
-                    Excel.Workbook _book = _excel.Workbooks.Open(_file, 0, true, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+                    _book = _excel.Workbooks.Open(_file, 0, true, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
 
 
                     Excel.Worksheet _sheet = (Excel.Worksheet)_book.ActiveSheet;
@@ -381,9 +383,10 @@ namespace BanLe
 
 
 
-                    // The workbook is closed only on the success path, and the Excel application
-                    // object is never quit here.
+                    // The workbook is closed here on the success path; after an error, and for the
+                    // Excel application object, finally does it.
                     _book.Close(false, _file, true);
+                    _book = null;
                 }
             }
             catch (SqlException ex)
@@ -403,6 +406,8 @@ namespace BanLe
                 FillTongCong();
 
                 FrmProgressBar.FinishShowProgress();
+                if (_book != null) _book.Close(false, Type.Missing, Type.Missing);
+                if (_excel != null) _excel.Quit();
             }
         }
 

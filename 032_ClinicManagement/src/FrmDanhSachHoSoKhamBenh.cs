@@ -22,14 +22,14 @@ namespace ClinicManagement
             // A change in DanhMucHoSoKhamBenh reloads the whole list.
             DanhMucHoSoKhamBenh.Instance.Change += Instance_Change;
             _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa(maLoaiPhieu);
-            // An unknown voucher code only warns the user and opens the voucher-type list. The
-            // form is still created with _LoaiPhieu null, and that null is passed on to the edit
-            // forms.
+            // An unknown voucher code warns the user and opens the voucher-type list, and
+            // _LoaiPhieu is fetched again once it closes.
             if (_LoaiPhieu == null)
             {
                 MessageBox.Show(string.Format("Mã loại phiếu hồ sơ khám bệnh chưa đúng.Phải để mã là {0} để phần mềm có thể hoạt động được", maLoaiPhieu));
                 ListForms._raldeDor.FrmDanhMucLoaiPhieuClinic frm = new ListForms._raldeDor.FrmDanhMucLoaiPhieuClinic();
                 frm.ShowDialog();
+                _LoaiPhieu = DanhMucLoaiPhieu.Instance.GetByMa(maLoaiPhieu);
             }
         }
 
@@ -360,6 +360,7 @@ WHERE {0}
                                     using (SqlConnection conn = new SqlConnection(LocalSettings.ConnectString))
                                     {
                                         SqlTransaction trans = null;
+                                        bool bDangCapNhatLuoi = false;
                                         try
                                         {
                                             conn.Open();
@@ -401,9 +402,10 @@ WHERE {0}
                                             }
 
                                             // The grid stays frozen from here until EndUpdate
-                                            // below. If a step in between throws, the catch rolls
-                                            // back and rethrows without reaching EndUpdate.
+                                            // below. If a step in between throws, the catch ends
+                                            // the update before it rolls back and rethrows.
                                             gridViewDsDoiTuong.BeginUpdate();
+                                            bDangCapNhatLuoi = true;
                                             // The log entry is written on the same command and
                                             // transaction as the delete. A rollback therefore
                                             // removes the log entry together with the record.
@@ -412,9 +414,9 @@ WHERE {0}
                                             hskb.DeleteFromDB(cmd); 
 
                                             // Source vouchers are reset inside the transaction,
-                                            // but any error in this block is swallowed. In that
-                                            // case the record delete and the log entry still
-                                            // commit while the link rows may be left behind.
+                                            // and any error in this block is passed on, so the
+                                            // record delete and the log entry are rolled back
+                                            // together with it.
                                             try
                                             {
                                                 /// Cập nhật quay lại trạng thái đã xử lý của phiếu nguồn
@@ -467,6 +469,7 @@ WHERE HoSoKhamBenhID = '{0}'
                                             }
                                             catch (Exception)
                                             {
+                                                throw;
                                             }
 
                                             // The grid row is removed before Commit. If the commit
@@ -475,10 +478,13 @@ WHERE HoSoKhamBenhID = '{0}'
                                             gridViewDsDoiTuong.DeleteRow(r);
                                             gridViewDsDoiTuong.RefreshData();
                                             gridViewDsDoiTuong.EndUpdate();
+                                            bDangCapNhatLuoi = false;
                                             trans.Commit();
                                         }
                                         catch (Exception ex)
                                         {
+                                            if (bDangCapNhatLuoi)
+                                                gridViewDsDoiTuong.EndUpdate();
                                             if (trans != null)
                                                 trans.Rollback();
                                             // Rethrowing with "throw ex" sends the error to the

@@ -314,7 +314,7 @@ namespace BanLe
                                 {
                                     // Codes that match no item are collected once each and are not
                                     // added as lines.
-                                    if (!ackTable.ContainsKey(MaThuoc))
+                                    if ((MaThuoc != "") && !ackTable.ContainsKey(MaThuoc))
                                         ackTable.Add(MaThuoc, null);
                                 }
 
@@ -330,6 +330,12 @@ namespace BanLe
                                 else
                                     throw new Exception(ex.Message);
                             }
+                        }
+                        if (ackTable.Count > 0)
+                        {
+                            string[] array = new string[ackTable.Count];
+                            ackTable.Keys.CopyTo(array, 0);
+                            MessageBox.Show(string.Format("Các mã thuốc sau không có trong danh mục: {0}", string.Join(", ", array)));
                         }
                     }
                     wb.Close(false, file, true);
@@ -631,6 +637,8 @@ namespace BanLe
                 {
                     if (Save())
                         Print();
+                    else
+                        return false;
                 }
                 return true;
             }

@@ -308,7 +308,7 @@ namespace BanLe
                 this.customGridKhoanMuc.gridViewKhoanMuc.Appearance.HeaderPanel.Font = new System.Drawing.Font("Arial", _FontSize, System.Drawing.FontStyle.Bold);
                 this.customGridKhoanMuc.gridViewKhoanMuc.Appearance.Row.Font = new System.Drawing.Font("Arial", _FontSize, System.Drawing.FontStyle.Bold);
                 // Every path out of this try must reach FinishShowProgress; if an exception is
-                // thrown first, the catch below does not close the progress display.
+                // thrown first, the catch below closes the progress display.
                 BasicForms.FrmProgressBar.StartShowProgress();
 
                 cmbDoiTuong.DataSource = Lists.DanhMucDoiTuongNghiepVu.Instance.DataView;
@@ -593,6 +593,7 @@ namespace BanLe
             }
             catch (Exception err)
             {
+                BasicForms.FrmProgressBar.FinishShowProgress();
                 BasicForms.FrmExceptionNotifier.ShowAndLog(err);
             }
         }

@@ -201,7 +201,7 @@ namespace BanLe
                                     row["Value12"] = hh.GiaBia;
                                     this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.Rows.Add(row);
                                 }
-                                else if (!hashtable.ContainsKey(str2))
+                                else if ((str2 != "") && !hashtable.ContainsKey(str2))
                                 {
                                     hashtable.Add(str2, null);
                                 }
@@ -218,6 +218,12 @@ namespace BanLe
                                 }
                                 throw new Exception(exception7.Message);
                             }
+                        }
+                        if (hashtable.Count > 0)
+                        {
+                            string[] array = new string[hashtable.Count];
+                            hashtable.Keys.CopyTo(array, 0);
+                            MessageBox.Show(string.Format("Các mã thuốc sau không có trong danh mục: {0}", string.Join(", ", array)));
                         }
                     }
                     // The workbook is opened read-only, and false here closes it without saving.

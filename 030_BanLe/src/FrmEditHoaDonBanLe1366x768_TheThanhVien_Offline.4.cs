@@ -336,8 +336,8 @@ namespace BanLe
             catch (Exception ex)
             {
                 // On a duplicated-number error, whichever number appears in the message is
-                // incremented by 1 and the save is retried recursively. This call still returns
-                // false whatever the retry returns.
+                // incremented by 1 and the save is retried recursively. This call returns whatever
+                // the retry returns.
                 if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                 {
                     ChungTu vChungTu = _ChungTu.DanhSachChungTuPhuThuoc[0];
@@ -350,7 +350,7 @@ namespace BanLe
                             vChungTu.So = CommonLib.TangSoChungTuTuDong(vChungTu.So, 1);
                         }
                     }
-                    Save();
+                    return Save();
                 }
                 else
                     FrmExceptionNotifier.ShowAndLog(ex);
@@ -450,6 +450,7 @@ namespace BanLe
 
                     }
 
+                    object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
                     try
                     {
                         // For one store the list-price total is read straight from Value13. For
@@ -460,11 +461,11 @@ namespace BanLe
                             _GridDataSouce.AsEnumerable()
                                           .Sum(r => r.Field<decimal>("Value1") * r.Field<decimal>("Value12"));
                         else
-                            vTongGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                            vTongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     catch (Exception ex)
                     {
-                        vTongGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        vTongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
 
                     }
 

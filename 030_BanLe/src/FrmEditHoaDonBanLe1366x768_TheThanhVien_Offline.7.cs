@@ -603,14 +603,16 @@ namespace BanLe
             lblHoTen.Text = "";
             lblDienThoai.Text = "";
             lblCMND.Text = "";
+            _DiemTichLuy = 0;
+            lblDiemDaCo.Text = "";
             string cond = "";
             if (_ShowTheThanhVienCombo)
             {
-                if (this.cmbTheThanhVien == null || !(cmbTheThanhVien.EditValue is Guid?) || this.cmbTheThanhVien.Text.Trim() == "") return;
+                if (this.cmbTheThanhVien == null || this.cmbTheThanhVien.Text.Trim() == "") return;
 
-                // An edit value of "0" means a code was typed rather than picked, so the text
+                // An empty edit value or "0" means a code was typed rather than picked, so the text
                 // itself is used as the condition.
-                if (this.cmbTheThanhVien.EditValue.ToString() != "0")
+                if (this.cmbTheThanhVien.EditValue != null && this.cmbTheThanhVien.EditValue.ToString() != "0")
                     cond = this.cmbTheThanhVien.EditValue.ToString();
                 else
                     cond = cmbTheThanhVien.Text.Trim();
@@ -655,7 +657,7 @@ namespace BanLe
                     if (CommonLib.ConvertToString(dr["MaThe"]) != "")
                     {
                         // The reward balance is refreshed only when the card has a code. Otherwise
-                        // the previous value is shown.
+                        // no reward is shown, as it was reset above.
                         _DiemTichLuy = DanhMucThanhVien.GetSoTienTichLuyConLaiInt(CommonLib.ConvertToGuid(dr["ID"]));
                     }
                     // For example, 1234567 shows as "1 234 567". A balance of 0 shows as an empty

@@ -464,6 +464,7 @@ namespace BanLe
             }
             catch (Exception exc)
             {
+                BasicForms.FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(exc);
             }
         }

@@ -570,11 +570,14 @@ namespace BanLe
                     else
                         throw new Exception(ex.Message);
                 }
-                FrmProgressBar.FinishShowProgress();
             }
             catch (Exception ex)
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
+            }
+            finally
+            {
+                FrmProgressBar.FinishShowProgress();
             }
         }
 

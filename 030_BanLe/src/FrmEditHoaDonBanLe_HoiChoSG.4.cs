@@ -140,7 +140,7 @@ namespace BanLe
                             if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 decimal thueSuatNhap = 0;
-                                VatTuHangHoa.CalculateThueNhapKhoByHangHoa(v.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                                thueSuatNhap = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(v.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
                                 v.Value4 = v.Value6 / (thueSuatNhap + 1);
                             }
                         }
@@ -233,7 +233,8 @@ namespace BanLe
                     // An Error-type CustomException is handled as a clash of document numbers. If
                     // the message contains the invoice number, a new time-based number is
                     // generated. If it contains the issue number, that number is increased by 1.
-                    // The save is then run again recursively.
+                    // The save is then run again recursively. If it contains neither, the error is
+                    // shown and logged.
                     if ((exp is CustomException) && (exp as CustomException).ExceptionType == GeneralLibs.ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu dataRow = _ChungTu.DanhSachChungTuPhuThuoc[0];
@@ -245,11 +246,16 @@ namespace BanLe
                             if (_ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
                                 dataRow.So = CommonLib.TangSoChungTuTuDong(dataRow.So, 1);
                         }
-                        this.Save();
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(exp);
+                            return false;
+                        }
+                        return this.Save();
                     }
                     else
                         FrmExceptionNotifier.ShowAndLog(exp);
-                    // This call returns false even when the retried save inside it succeeded.
+                    // Any other failure returns false.
                     return false;
                 }
             }
@@ -395,7 +401,8 @@ namespace BanLe
                     }
                     catch (Exception exca)
                     {
-                        tongGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                        tongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     tongTienVAT = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
                     tongTien = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
@@ -729,6 +736,7 @@ namespace BanLe
                     string tenhangs = "";
                     foreach (DataRow r in tb.Rows)
                     {
+                        if (r.RowState == DataRowState.Deleted || !(r["VatTuHangHoa1ID"] is Guid)) continue;
                         VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID((Guid)r["VatTuHangHoa1ID"]);
                         if (vt != null)
                         {

@@ -512,9 +512,8 @@ namespace BanLe
                         if (cmbThueSuat.Enabled == false)//Thuế suất theo hàng
                         {
                             decimal thueSuat = 0;
-                            // The return value is discarded, so thueSuat stays 0 here. In this
-                            // branch Value6 therefore becomes equal to Value4.
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)dr["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            // The rate in this branch comes from the item and the warehouse.
+                            thueSuat = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)dr["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 // The check multiplies by (1 + rate) as the assignment does, so
@@ -552,7 +551,7 @@ namespace BanLe
                         decimal TrieuKhau = new decimal(0);
                         if (cmbThueSuat.Enabled == false)//Thuế suất theo hàng
                         {
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)dr["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            TrieuKhau = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)dr["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
 
                             if (!(dr["Value4"] is decimal) || (decimal)dr["Value4"] != (decimal)dr["Value6"] / (1 + TrieuKhau))
                             {
@@ -589,7 +588,7 @@ namespace BanLe
                             // − Value6 × 100 / Value12. Example: 90,000 against a list price of
                             // 100,000 gives 10. An empty or zero list price throws, and the empty
                             // catch leaves Value8 unchanged.
-                            if (!(dr["Value12"] is decimal && dr["Value6"] is decimal) || ((decimal)dr["Value8"] != 100 - (decimal)dr["Value6"] * 100 / (decimal)dr["Value12"]))
+                            if (!(dr["Value12"] is decimal && dr["Value6"] is decimal) || !(dr["Value8"] is decimal) || ((decimal)dr["Value8"] != 100 - (decimal)dr["Value6"] * 100 / (decimal)dr["Value12"]))
                             {
                                 decimal sdjs = (decimal)dr["Value6"];
                                 decimal ssd = (decimal)dr["Value12"];
@@ -616,13 +615,12 @@ namespace BanLe
                         #region nhap thanh tien suy ra don gia sau thue
                         if (dr["Value7"] != DBNull.Value)
                         {
-                            if (dr["Value1"] != DBNull.Value)
+                            if (dr["Value1"] != DBNull.Value && (decimal)dr["Value1"] != 0)
                             {
                                 if (e.Row["Value6"] != DBNull.Value)
                                 {
                                     // The sale price is derived as total / quantity. A quantity of
-                                    // 0 throws a DivideByZeroException, which is shown by the
-                                    // outer handler.
+                                    // 0 leaves the sale price as it is.
                                     if ((decimal)e.Row["Value6"] != (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"]) e.Row["Value6"] = (decimal)e.Row["Value7"] / (decimal)e.Row["Value1"];
                                 }
                                 else

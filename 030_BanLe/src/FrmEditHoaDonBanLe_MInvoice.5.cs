@@ -57,7 +57,8 @@ namespace BanLe
                     }
                     catch (Exception ex)
                     {
-                        tongGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                        tongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     try
                     {
@@ -361,6 +362,7 @@ namespace BanLe
                         VatTuHangHoa vth;
                         foreach (DataRow dr in dtTemp.Rows)
                         {
+                            if (dr.RowState == DataRowState.Deleted || !(dr["VatTuHangHoa1ID"] is Guid)) continue;
                             vth = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]);
                             if (vth != null)
                             {
@@ -651,7 +653,7 @@ namespace BanLe
                         {
                             if (!DanhMucStore.CurrentStoreNameUpper().Contains("NINHBINH"))
                             {
-                                if (!(dr["Value12"] is decimal) || !(dr["Value6"] is decimal) || (decimal)dr["Value8"] != 100 - (decimal)dr["Value6"] * 100 / (decimal)dr["Value12"])
+                                if (!(dr["Value12"] is decimal) || !(dr["Value6"] is decimal) || !(dr["Value8"] is decimal) || (decimal)dr["Value8"] != 100 - (decimal)dr["Value6"] * 100 / (decimal)dr["Value12"])
                                 {
                                     dr["Value8"] = 100 - (decimal)dr["Value6"] * 100 / (decimal)dr["Value12"];
                                 }
@@ -669,7 +671,7 @@ namespace BanLe
                     case "Value7":
                         if (dr["Value7"] != DBNull.Value)
                         {
-                            if (dr["Value1"] != DBNull.Value)
+                            if (dr["Value1"] != DBNull.Value && (decimal)dr["Value1"] != 0)
                             {
                                 if (dr["Value6"] != DBNull.Value)
                                 {

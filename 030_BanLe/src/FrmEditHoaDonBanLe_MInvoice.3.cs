@@ -346,11 +346,11 @@ namespace BanLe
                     ten = (DanhMucVatTuHangHoa.Instance.GetByID((Guid)row["VatTuHangHoa1ID"])).Ten;
                     giaBia = (decimal)row["Value12"];
                     v4 = (decimal)row["Value1"];
-                    v5 = (decimal)row["Value6"];
+                    v5 = (decimal)row["Value4"];
                     v8 = (decimal)row["Value8"];
                     try
                     {
-                        // Only code, Value1, Value6 and Value8 are written. v2, ten and giaBia are
+                        // Only code, Value1, Value4 and Value8 are written. v2, ten and giaBia are
                         // read but never exported.
                         tbl.Rows.Add(new object[] {v1, v4, v5, v8 });
                     }
@@ -509,7 +509,10 @@ namespace BanLe
                     FrmProgressBar.StartShowProgress();
                     string fileName = f.FileName;
                     Application app = new Application();
-                    var workBook = app.Workbooks.Open(fileName, 0, true, 5, "", "", true,
+                    Workbook workBook = null;
+                    try
+                    {
+                    workBook = app.Workbooks.Open(fileName, 0, true, 5, "", "", true,
            Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     var workSheet = (Worksheet)workBook.ActiveSheet;
 
@@ -614,7 +617,12 @@ namespace BanLe
                             }
                         }
                     }
-                    workBook.Close(false, fileName, true);
+                    }
+                    finally
+                    {
+                        if (workBook != null) workBook.Close(false, fileName, true);
+                        app.Quit();
+                    }
                 }
             }
             catch (Exception ex)

@@ -86,8 +86,8 @@ namespace BanLe
                 // 1. TienMat thay đổi thì phải fill tổng cộng trước - có thể chưa phát sinh sự kiện GotFocus của TienMat
                 FillTongCong();
 
-                // View and Create return success without writing anything.
-                if (_EditState == EditState.Saved || _EditState == EditState.CreatingNew) return true;
+                // A saved invoice that is only viewed returns success without writing anything.
+                if (_EditState == EditState.Saved) return true;
 
                 // Cần check thu thiếu tiền
                 if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && CheckTienThuaThieu() == false)

@@ -2,7 +2,8 @@
 // opens it for its store) where the customer pays partly with reward points, each point worth
 // Config.SoTienDuoc1Diem: the points count as cash in the underpayment check and in the change shown, and
 // deselecting the member takes the points off the sale again. At the offline member till
-// (FrmEditHoaDonBanLe1366x768_TheThanhVien_Offline) a card code typed into the member box is looked up.
+// (FrmEditHoaDonBanLe1366x768_TheThanhVien_Offline) a card code typed into the member box is looked up. A new sale
+// at the member till is saved.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -56,6 +57,32 @@ namespace Tests
             {
                 Ui.Answer(f.Close, DialogResult.No);
                 Config.SoTienDuoc1Diem = moiDiem;
+            }
+        }
+
+        [Fact]
+        public void NewSaleAtTheMemberTillIsSaved()
+        {
+            Program.LogInAsAdministrator();
+            Db.NewGoods("TV4301", "Trà xanh 43", 50000m, "ChietKhauBanLe", 0m);
+            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            var f = new BanLe.FrmEditHoaDonBanLe1366x768_TheThanhVien();
+            try
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "TV4301")));
+                Ui.Settle(f, 12, 100);
+                Ui.Type(f, "txtSoTienKhachDua", "50000");
+                string so = Ui.Find<Control>(f, "txtSo").Text;
+                Assert.Empty(Ui.Press(f, "btnSave"));
+                Assert.Equal(50000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE So = @So AND LoaiChungTuID = @Loai",
+                    "@So", so, "@Loai", Lists.DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe").ID)));
+            }
+            finally
+            {
+                Ui.Answer(f.Close, DialogResult.No);
             }
         }
 

@@ -243,8 +243,8 @@ namespace BanLe
                                     dataRow1["Value8"] = chieckhau;
                                     // On import, the spreadsheet's freight goes into Value4 and
                                     // the item's GiaBia goes into Value12. The export reads
-                                    // Value12 as its freight column, so the two column mappings
-                                    // differ.
+                                    // Value4 as its freight column, so the two column mappings
+                                    // match.
                                     dataRow1["Value12"] = vthh.GiaBia;
                                     this._ChungTu.DanhSachChungTuPhuThuoc[0].DanhSachKhoanMuc.DataTable.Rows.Add(dataRow1);
                                 }
@@ -265,10 +265,18 @@ namespace BanLe
                                 throw new Exception(err.Message);
                             }
                         }
+                        string dsMaLoi = "";
+                        foreach (DictionaryEntry maLoi in mahangloi)
+                            if ((string)maLoi.Key != "") dsMaLoi += maLoi.Key + "; ";
+                        if (dsMaLoi != "")
+                            MessageBox.Show(string.Format("Các mã hàng sau không có trong danh mục: {0}", dsMaLoi));
                     }
-                    // The workbook is closed only when the used range is read without an
-                    // exception. The Excel application object is never quit or released here.
+                    // The workbook is closed, and the Excel application quit and released, only
+                    // when the used range is read without an exception.
                     wb.Close(false, path, true);
+                    _Excel.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_Excel))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(_Excel);
                 }
             }
             catch (SqlException err1)

@@ -55,8 +55,8 @@ namespace BanLe
                 try
                 {
                     #region
-                    // The codes are looked up from the IDs already on the receipt, before
-                    // cmbDoiTuong is copied into DoiTuongNghiepVu1ID further down.
+                    // The codes are looked up from the IDs already on the receipt. The first one is
+                    // looked up again once cmbDoiTuong is copied into DoiTuongNghiepVu1ID further down.
                     DoiTuongNghiepVu doiTuongNhanVienBanHang =
                         DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
                     DoiTuongNghiepVu doiTuongCuaHangCapTren =
@@ -85,6 +85,11 @@ namespace BanLe
                         _ChungTu.SoKhongKemSoMay = txtSo.Text;
                     _ChungTu.Ngay = new NullableDate(dateNgay.DateTime);
                     _ChungTu.DoiTuongNghiepVu1ID = (Guid)cmbDoiTuong.EditValue;
+                    doiTuongNhanVienBanHang = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    if (doiTuongNhanVienBanHang != null && doiTuongNhanVienBanHang.Ma != null)
+                    {
+                        _ChungTu.MaDoiTuongNghiepVu1 = doiTuongNhanVienBanHang.Ma;
+                    }
                     _ChungTu.TenNguoiThucHien = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID).Ten;
                     _ChungTu.TaiKhoan1ID = (Guid)DanhMucCauHinhTaiKhoanMacDinh.Instance
                         .GetTaiKhoanIDByTinhChat("BanLe_NoTienThuVe");
@@ -147,7 +152,7 @@ namespace BanLe
                             if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX") || DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MINH"))
                             {
                                 decimal thuesuatnhapkho = 0;
-                                VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                                thuesuatnhapkho = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(kmct.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
                                 kmct.Value4 = kmct.Value6 / (1 + thuesuatnhapkho);
                             }
                         }
@@ -263,20 +268,22 @@ namespace BanLe
                 {
                     // A SQL error whose message contains the receipt number raises that number by
                     // 1. If it contains the issue number, the issue number is raised instead. Save
-                    // is then called again either way. Its result is not used and this call
-                    // returns false.
+                    // is then called again and its result is returned. Otherwise the error is
+                    // shown and logged and this call returns false.
                     if (ex is CustomException && (ex as CustomException).ExceptionType == ExceptionType.SoChungTuDaCo)
                     {
                         ChungTu xuatKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                         if (ex.Message.Contains(txtSo.Text))
                         {
                             txtSo.Text = CommonLib.TangSoChungTuTuDong(txtSo.Text, 1);
+                            return Save();
                         }
                         else if (ex.Message.Contains(xuatKho.So) && _ChungTu.DanhSachChungTuPhuThuoc.Count >= 1)
                         {
                             xuatKho.So = CommonLib.TangSoChungTuTuDong(xuatKho.So, 1);
+                            return Save();
                         }
-                        Save();
+                        FrmExceptionNotifier.ShowAndLog(ex);
                     }
                     else
                     {
@@ -760,6 +767,10 @@ namespace BanLe
                     string products = "";
                     foreach (DataRow dr in data.Rows)
                     {
+                        if (dr.RowState == DataRowState.Deleted || !(dr["VatTuHangHoa1ID"] is Guid))
+                        {
+                            continue;
+                        }
                         VatTuHangHoa vt = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]);
                         if (vt != null)
                         {

@@ -310,9 +310,8 @@ namespace BanLe
                         {
                             decimal thueNhapKho;
                             thueNhapKho = 0;
-                            // The returned rate is discarded, so thueNhapKho stays 0 and Value6
-                            // becomes equal to Value4 in this branch.
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            // The rate in this branch comes from the item and the warehouse.
+                            thueNhapKho = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if ((Guid)cmbThueSuat.EditValue != Guid.Empty)
                             {
                                 if (!(row["Value6"] is decimal)
@@ -346,12 +345,12 @@ namespace BanLe
                         {
                             decimal thueNhapKho;
                             thueNhapKho = 0;
-                            VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            thueNhapKho = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)row["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(row["Value4"] is decimal)
                                 || (decimal)row["Value4"] != (decimal)row["Value6"] / (1 + thueNhapKho))
                             {
-                                // Derives the price before tax from the price after tax. With the
-                                // rate at 0 here, Value4 simply equals Value6.
+                                // Derives the price before tax from the price after tax. With a
+                                // rate of 0, Value4 simply equals Value6.
                                 row["Value4"] = (decimal)row["Value6"] / (1 + thueNhapKho);
                             }
                         }

@@ -34,7 +34,7 @@ namespace BanLe
 
         private bool _PrintVoucher = false;
 
-        private DateTime _DateExpiredVoucher = Convert.ToDateTime("25/06/2044 23:00:00");
+        private DateTime _DateExpiredVoucher = new DateTime(2044, 6, 25, 23, 0, 0);
 
         private Store _Store = DanhMucStore.Instance.GetByStoreID(Config.StoreID);
 
@@ -434,6 +434,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }
@@ -731,7 +732,7 @@ namespace BanLe
                     Ten = DanhMucVatTuHangHoa.Instance.GetByID((Guid)r["VatTuHangHoa1ID"]).Ten;
                     SoLuong2 = (decimal)r["Value12"];
                     GiaGoc = (decimal)r["Value1"];
-                    GiaVon = (decimal)r["Value6"];
+                    GiaVon = (decimal)r["Value4"];
                     ChietKhau = (decimal)r["Value8"];
                     try
                     {

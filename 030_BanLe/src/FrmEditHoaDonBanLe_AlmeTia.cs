@@ -272,9 +272,9 @@ namespace BanLe
             if (DesignMode)
                 return;
 
-            // Unchecked before the item grid is configured, so at load the item lookup always uses
-            // the OTC list below. Reloading an existing invoice sets the checkbox later but does
-            // not rebuild this lookup.
+            // Unchecked before the item grid is configured, so at load the item lookup starts with
+            // the OTC list below. Reloading an existing ETC invoice sets the checkbox later, and
+            // chkIsETC_CheckedChanged then rebuilds this lookup with the non-OTC list.
             chkIsETC.Checked = false;
 
             // The promotion timer ticks every 1,000 ms, which is 1 second.
@@ -283,8 +283,8 @@ namespace BanLe
             {
                 txtNguoiGiamHo.Properties.ReadOnly = true;
 
-                // The progress window opened here is closed only on the success path below. An
-                // exception jumps past FinishShowProgress.
+                // The progress window opened here is closed on the success path below, and in the
+                // catch when an exception jumps past FinishShowProgress.
                 FrmProgressBar.StartShowProgress();
                 #region lblTenCuaHang.Text = ...
                 lblTenCuaHang.Text = String.Format("{0}, {1}", LocalSettings.HeThong.TenCuaHang, LocalSettings.HeThong.DiaChi);
@@ -515,6 +515,7 @@ namespace BanLe
             }
             catch (Exception ex)
             {
+                FrmProgressBar.FinishShowProgress();
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
         }
@@ -546,11 +547,10 @@ namespace BanLe
                     FrmProgressBar.Status = String.Format("Phiếu xuất kho: đã nhập được {0}/{1}", i++, _DataTableDetailCongCuDatHang.Rows.Count);
                     //xuat phieu xuat
                     DataRow drKhoanMucPhieuXuatHang = subLastCt.DanhSachKhoanMuc.DataTable.NewRow();
-                    // An unknown code makes vtHangHoa null. The row then fails only when the
-                    // quantity is positive, and the failure ends the whole loop.
+                    // An unknown code makes vtHangHoa null, and such a row is skipped.
                     VatTuHangHoa vtHangHoa = DanhMucVatTuHangHoa.GetByMa(dr["Ma"].ToString());
                     decimal giaVonLai = (decimal)dr["SoLuongDat"];
-                    if (giaVonLai > 0)
+                    if (giaVonLai > 0 && vtHangHoa != null)
                     {
                         drKhoanMucPhieuXuatHang["VatTuHangHoa1ID"] = vtHangHoa.ID;
                         drKhoanMucPhieuXuatHang["Value1"] = giaVonLai;

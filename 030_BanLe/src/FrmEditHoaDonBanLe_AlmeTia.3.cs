@@ -392,7 +392,12 @@ namespace BanLe
                                 ctpt1.So = CommonLib.TangSoChungTuTuDong(ctpt1.So, 1);
                             }
                         }
-                        this.Save();
+                        else
+                        {
+                            FrmExceptionNotifier.ShowAndLog(ex);
+                            return false;
+                        }
+                        return this.Save();
                     }
                     else
                         FrmExceptionNotifier.ShowAndLog(ex);
@@ -474,7 +479,8 @@ namespace BanLe
                     // Value7 is the line amount after discount, Value13 the list price and Value5
                     // the tax. Null cells are excluded from each sum.
                     tongSoTien = Convert.ToDecimal(this._GridDataSouce.Compute("SUM(Value7)", "Value7 IS NOT NULL"));
-                    tongGiaBia = Convert.ToDecimal(this._GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                    object tongValue13 = this._GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                    tongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     tongSoTienThue = Convert.ToDecimal(this._GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
                 }
 

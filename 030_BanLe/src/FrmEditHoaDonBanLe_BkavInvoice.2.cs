@@ -286,7 +286,7 @@ namespace BanLe
                     ten = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dataRow["VatTuHangHoa1ID"]).Ten;
                     iGiaNhap = (decimal)dataRow["Value12"]; //don gia
                     iSoLuong = (decimal)dataRow["Value1"]; //so luong
-                    iThanhTien = (decimal)dataRow["Value6"]; //SoTienNT
+                    iThanhTien = (decimal)dataRow["Value4"]; //don gia chua thue
                     iThueVAT = (decimal)dataRow["Value8"]; //thue VAT
                     try
                     {
@@ -463,6 +463,7 @@ namespace BanLe
         /// </summary>
         private void ReadFromExcel()
         {
+            Excel.ApplicationClass xlApp = null;
             try
             {
                 var openFileDialog1 = new OpenFileDialog();
@@ -471,7 +472,7 @@ namespace BanLe
                 {
                     FrmProgressBar.StartShowProgress();
                     string filePath = openFileDialog1.FileName;
-                    var xlApp = new Excel.ApplicationClass();
+                    xlApp = new Excel.ApplicationClass();
                     // The workbook is opened read-only, so the source file is never changed.
                     Excel.Workbook workBook = xlApp.Workbooks.Open(filePath, 0, true, 5, "", "", true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     var xlSheets = (Excel.Worksheet)workBook.ActiveSheet;
@@ -586,6 +587,12 @@ namespace BanLe
                         }
                     }
                     workBook.Close(false, filePath, true);
+                    string dsMaHangLoi = "";
+                    foreach (DictionaryEntry item in dicMaHangLoi)
+                        if (item.Key.ToString() != "")
+                            dsMaHangLoi += item.Key + "; ";
+                    if (dsMaHangLoi != "")
+                        MessageBox.Show(string.Format("Không tìm thấy mã hàng: {0}", dsMaHangLoi));
                 }
             }
             catch (Exception ex)
@@ -595,9 +602,15 @@ namespace BanLe
             finally
             {
                 // Totals are recomputed after every path, including a cancelled dialog or a failed
-                // read.
+                // read. Excel is then quit, and released where it is a COM object.
                 FillTongCong();
                 FrmProgressBar.FinishShowProgress();
+                if (xlApp != null)
+                {
+                    xlApp.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+                }
             }
         }
         private void Edit()

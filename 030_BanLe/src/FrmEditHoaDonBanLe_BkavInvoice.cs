@@ -623,9 +623,10 @@ namespace BanLe
                         catch (System.Exception ex)
                         {
                             // This fallback sums Value13 over the rows where it is not null.
-                            // Compute returns DBNull when no row qualifies, and Convert.ToDecimal
-                            // turns DBNull into 0, so an empty grid shows a total of 0.
-                            tongGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                            // Compute returns DBNull when no row qualifies, which is taken as 0,
+                            // so an empty grid shows a total of 0.
+                            object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                            tongGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                         }
 
                         // Totals are taken from the stored voucher fields rather than recomputed
@@ -664,6 +665,7 @@ namespace BanLe
                 }
                 catch (Exception ex)
                 {
+                    FrmProgressBar.FinishShowProgress();
                     FrmExceptionNotifier.ShowAndLog(ex);
                 }
             }

@@ -565,9 +565,9 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    // Codes that are not found in the catalogue are rejected; the
-                                    // same code appearing twice in the file throws on the
-                                    // Hashtable insert and aborts the whole import.
+                                    // Codes that are not found in the catalogue are rejected; each
+                                    // is kept once, so the same code appearing twice in the file
+                                    // does not abort the import.
                                     if (Ma != "")
                                     {
                                         existedError = true;
@@ -581,7 +581,7 @@ namespace BanLe
                                     }
 
                                     if (Ma != "")
-                                        referenceHT.Add(Ma, null);
+                                        referenceHT[Ma] = null;
                                 }
                             }
                             catch (SqlException ex)

@@ -88,12 +88,13 @@ namespace BanLe
                         throw new Exception(exp.Message);
                 }
                 #endregion
-                // The progress bar is only closed on success. When an error occurs, the outer
-                // catch shows the error without closing the bar.
+                // The progress bar is closed here on success, and by the outer catch after an
+                // error.
                 FrmProgressBar.FinishShowProgress();
             }
             catch (Exception exp)
             {
+                FrmProgressBar.FinishShowProgress();
                 BasicForms.FrmExceptionNotifier.ShowAndLog(exp);
             }
         }

@@ -406,6 +406,7 @@ namespace BanLe
                     }
                     #endregion
 
+                    object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
                     try
                     {
                         // The list-price total is normally the sum of quantity times Value12. For
@@ -414,11 +415,11 @@ namespace BanLe
                         if (_TenStoreUpper.Contains("QUARATIA") == false)
                             _Tong_ThanhTienChuaThue_GiaBia = _GridDataSouce.AsEnumerable().Sum(r => r.Field<decimal>("Value1") * r.Field<decimal>("Value12"));
                         else
-                            _Tong_ThanhTienChuaThue_GiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                            _Tong_ThanhTienChuaThue_GiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     catch (Exception ex)
                     {
-                        _Tong_ThanhTienChuaThue_GiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        _Tong_ThanhTienChuaThue_GiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
 
 

@@ -356,6 +356,7 @@ namespace BanLe
                     {
                         tongChoPhepUpDateGhiChu = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value7)", "Value7 IS NOT NULL"));
                     }
+                    object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
                     try
                     {
                         // Stores whose name contains NINHBINH always use the summed Value13 column
@@ -364,11 +365,11 @@ namespace BanLe
                         if (!_TenStoreUpper.Contains("NINHBINH"))
                             tongSoTienGiaBia = _GridDataSouce.AsEnumerable().Sum(r => r.Field<decimal>("Value1") * r.Field<decimal>("Value12"));
                         else
-                            tongSoTienGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                            tongSoTienGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     catch (Exception ex2)
                     {
-                        tongSoTienGiaBia = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        tongSoTienGiaBia = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     }
                     tongSoTienAutoThueGTGT = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
                     tongNoiDung = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));

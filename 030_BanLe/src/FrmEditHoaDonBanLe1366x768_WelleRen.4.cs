@@ -336,7 +336,8 @@ namespace BanLe
                     // Compute over an empty table returns DBNull, and Convert.ToDecimal would
                     // throw on that, so the sums run only when rows exist.
                     tongTienHang = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value7)", "Value7 IS NOT NULL"));
-                    tongchietkhau = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                    object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                    tongchietkhau = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                     tongthanhtien = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value5)", "Value5 IS NOT NULL"));
                 }
 

@@ -301,9 +301,9 @@ timerKhuyenMai.Interval = 1000;
                     catch (Exception ex)
                     {//BEGIN TIỆN ÍCH
                         // The fallback sums Value13 instead and skips rows where it is null.
-                        // Convert.ToDecimal needs a non-null result here, so an empty grid would
-                        // throw from inside this catch.
-                        value1 = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"));
+                        // When no row has Value13, Compute returns DBNull, which is taken as 0.
+                        object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL");
+                        value1 = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13);
                         //END TIỆN ÍCH
                     }
                     txtTongGiaBia.EditValue = value1;

@@ -601,7 +601,7 @@ namespace BanLe
                                 sumValue13 = (from r in _GridDataSouce.AsEnumerable()
                                               select (decimal)(r.Field<decimal>("Value1") * r.Field<decimal>("Value12"))).Sum();
                             }
-                            catch (Exception err) { sumValue13 = Convert.ToDecimal(_GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL")); }
+                            catch (Exception err) { object tongValue13 = _GridDataSouce.Compute("SUM(Value13)", "Value13 IS NOT NULL"); sumValue13 = tongValue13 is DBNull ? 0m : Convert.ToDecimal(tongValue13); }
                             // All other totals are taken from the saved header, not recomputed
                             // from the grid, so they show what was saved even if line values
                             // differ.

@@ -703,7 +703,7 @@ namespace BanLe
                 #region Value7 column handler
                 case "Value7":
                     { 
-                        if (row["Value7"] != DBNull.Value && row["Value1"] != DBNull.Value)
+                        if (row["Value7"] != DBNull.Value && row["Value1"] != DBNull.Value && (decimal)row["Value1"] != 0)
                         {
                             if (row["Value6"] != DBNull.Value)
                             {

@@ -168,10 +168,10 @@ namespace BanHang
                         }
                         break;
                     case "Value7":
-                        // This divides by Value1. An empty or zero quantity throws here, and the
-                        // outer catch leaves Value6 and Value9 unchanged. Value9 = Value7 ×
-                        // Value11 / 100. For example, 200,000 at 10 gives 20,000.
-                        if (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value7"] / (decimal)row["Value1"])
+                        // This divides by Value1 only when the quantity is not empty or zero.
+                        // Value9 = Value7 × Value11 / 100. For example, 200,000 at 10 gives 20,000.
+                        if (row["Value1"] is decimal && (decimal)row["Value1"] != 0 &&
+                            (!(row["Value6"] is decimal) || (decimal)row["Value6"] != (decimal)row["Value7"] / (decimal)row["Value1"]))
                             row["Value6"] = (decimal)row["Value7"] / (decimal)row["Value1"];
                         row["Value9"] = (decimal)row["Value7"] * (decimal)row["Value11"] / 100;
                         break;

@@ -117,7 +117,10 @@ namespace BanLe
             // The password box times its own input: the first character records the start, and
             // reaching 13 characters records the end and marks the entry finished.
             if (txtTheThanhVienPassword.Text.Length == 1) 
+            {
                 _TimeStart = DateTime.Now;
+                _Finished = false;
+            }
             if (txtTheThanhVienPassword.Text.Length == 13)
             {
                 _TimeEnd = DateTime.Now;

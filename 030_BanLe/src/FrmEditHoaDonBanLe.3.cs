@@ -634,9 +634,8 @@ namespace BanLe
                                             if (frmEditDanhMuc_RutGonChoBanLe.ShowDialog() == DialogResult.OK)
                                             {
                                                 Lists.VatTuHangHoa objAdd = (Lists.VatTuHangHoa)frmEditDanhMuc_RutGonChoBanLe.DoiTuong;
-                                                // Here the new ID is put in txtMaHang, not
-                                                // cmbMaHang.
-                                                txtMaHang.EditValue = objAdd.ID;
+                                                // Here too the new ID is put in cmbMaHang.
+                                                cmbMaHang.EditValue = objAdd.ID;
                                             }
                                             else
                                             {

@@ -346,13 +346,13 @@ namespace BanLe
                         tenHang = DanhMucVatTuHangHoa.Instance.GetByID((Guid)dr["VatTuHangHoa1ID"]).Ten;
                         dgBia = ((decimal)dr["Value12"]).ToString("n0");
                         tong1 = (Decimal)dr["Value1"];
-                        tong4 = (Decimal)dr["Value6"];
+                        tong4 = (Decimal)dr["Value4"];
                         tong5 = (Decimal)dr["Value8"];
 
                         try
                         {
                             // The import template gets four columns in this order: item code,
-                            // quantity (Value1), Value6 and discount (Value8). Other values worked
+                            // quantity (Value1), Value4 and discount (Value8). Other values worked
                             // out above are not written.
                             schemaTable.Rows.Add(new object[] { maHang, tong1, tong4, tong5 });
                         }

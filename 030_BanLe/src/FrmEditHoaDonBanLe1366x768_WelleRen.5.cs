@@ -399,7 +399,7 @@ namespace BanLe
                         if (giabia != 0)
                         {
                             // Doi phan tram khi nhap gia sau thue
-                            if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / giabia)
+                            if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / giabia)
                             {
                                 row["Value8"] = 100 - (decimal)row["Value6"] * 100 / giabia;
                             }

@@ -375,7 +375,7 @@ namespace BanLe
                             if (!DanhMucStore.CurrentStoreNameUpper().Contains("NINHBINH"))
                             {
 
-                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"])
+                                if (!(row["Value12"] is decimal) || !(row["Value6"] is decimal) || !(row["Value8"] is decimal) || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"])
                                 {
                                     // The discount percent is derived from price against list
                                     // price: 100 minus price times 100 divided by list price. For

@@ -309,7 +309,7 @@ namespace MuaHang
                         decimal number = CommonLib.ConvertToDecimal(r["Value12"]);
                         if (number != 0)
                         {
-                            if (!(r["Value12"] is decimal) || !(r["Value6"] is decimal) || (decimal)r["Value8"] != 100 - (decimal)r["Value6"] * 100 / (decimal)r["Value12"])
+                            if (!(r["Value12"] is decimal) || !(r["Value6"] is decimal) || !(r["Value8"] is decimal) || (decimal)r["Value8"] != 100 - (decimal)r["Value6"] * 100 / (decimal)r["Value12"])
                             {
                                 r["Value8"] = 100 - (decimal)r["Value6"] * 100 / (decimal)r["Value12"];
                             }

@@ -521,7 +521,7 @@ namespace BanHang
                         // Value8 = 100 - Value6*100/Value12. For example, a list price of 200000
                         // and a price of 150000 give 25. A zero list price throws, and the outer
                         // catch swallows the error, leaving Value8 unchanged.
-                        if (!(drData["Value12"] is decimal) || !(drData["Value6"] is decimal) || (decimal)drData["Value8"] != 100 - (decimal)drData["Value6"] *100/ (decimal)drData["Value12"])
+                        if (!(drData["Value12"] is decimal) || !(drData["Value6"] is decimal) || !(drData["Value8"] is decimal) || (decimal)drData["Value8"] != 100 - (decimal)drData["Value6"] *100/ (decimal)drData["Value12"])
                             drData["Value8"] = 100 - (decimal)drData["Value6"] *100/ (decimal)drData["Value12"];
                         break;
                     case "Value7":

@@ -297,7 +297,7 @@ namespace BanHang
 						{
 							row["Value7"] = (decimal)row["Value1"] * (decimal)row["Value6"];
 						}
-						if ((row["Value12"] is decimal && row["Value6"] is decimal) == false || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"])
+						if ((row["Value12"] is decimal && row["Value6"] is decimal) == false || row["Value8"] is decimal == false || (decimal)row["Value8"] != 100 - (decimal)row["Value6"] * 100 / (decimal)row["Value12"])
 						{
 							// The discount percent is recalculated against the list price: a price
 							// of 80 with a list price of 100 gives 20.

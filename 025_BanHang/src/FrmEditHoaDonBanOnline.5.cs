@@ -271,7 +271,7 @@ namespace BanHang
                         // Value8 is derived back from price and list price as a percentage: price
                         // 90,000 over list 100,000 gives 10; a zero list price throws here and the
                         // change is abandoned silently.
-                        if (!(r["Value12"] is decimal) || !(r["Value6"] is decimal) || (decimal)r["Value8"] != 100 - (((decimal)r["Value6"]) * 100) / (decimal)r["Value12"])
+                        if (!(r["Value12"] is decimal) || !(r["Value6"] is decimal) || !(r["Value8"] is decimal) || (decimal)r["Value8"] != 100 - (((decimal)r["Value6"]) * 100) / (decimal)r["Value12"])
                         {
                             // Writing Value8 fires its own case, which recomputes Value6 with
                             // rounding; the inequality checks above stop the two cases from

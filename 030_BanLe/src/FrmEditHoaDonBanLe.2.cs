@@ -461,7 +461,7 @@ namespace BanLe
                                 row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                             }
                             else
-                                row["Value8"] = (vatTu).ChietKhauBanLe;
+                                row["Value8"] = vatTu.ChietKhauBanLe;
                         }
                         else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                         {
@@ -473,7 +473,7 @@ namespace BanLe
                                 row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                             }
                             else
-                                row["Value8"] = (vatTu).ChietKhauBanLe;
+                                row["Value8"] = vatTu.ChietKhauBanLe;
                         }
                         else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
                         {
@@ -517,7 +517,7 @@ namespace BanLe
                         }
                         else
                         {
-                            row["Value8"] = (vatTu).ChietKhauBanLe;
+                            row["Value8"] = vatTu.ChietKhauBanLe;
                         }
                     }
                     else if (loaiKhach != null && loaiKhach.ChietKhauTheVIP > 0)
@@ -526,7 +526,7 @@ namespace BanLe
                     }
                     else
                     {
-                        row["Value8"] = (vatTu).ChietKhauBanLe;
+                        row["Value8"] = vatTu.ChietKhauBanLe;
                     }
                     // Value12 is written last. Its handler then rebuilds Value6 from the chosen
                     // discount and Value13 from the quantity. Example: list price 100000, discount

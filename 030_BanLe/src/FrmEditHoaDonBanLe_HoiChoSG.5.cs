@@ -322,7 +322,7 @@ namespace BanLe
 
                                     }
                                     else
-                                        dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
+                                        dr["Value8"] = vatTuHangHoa.ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -336,7 +336,7 @@ namespace BanLe
 
                                     }
                                     else
-                                        dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
+                                        dr["Value8"] = vatTuHangHoa.ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
                                 {
@@ -390,7 +390,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
+                                    dr["Value8"] = vatTuHangHoa.ChietKhauBanLe;
                                 }
 
                             }
@@ -400,7 +400,7 @@ namespace BanLe
                             }
                             else
                             {
-                                dr["Value8"] = (vatTuHangHoa).ChietKhauBanLe;
+                                dr["Value8"] = vatTuHangHoa.ChietKhauBanLe;
                             }
 
                             // Setting Value12 (list price) runs the Value12 case, which derives

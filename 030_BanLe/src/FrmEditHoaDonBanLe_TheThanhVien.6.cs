@@ -159,7 +159,7 @@ namespace BanLe
                                         row["Value8"] = ctkm.ChietKhauKhuyenMai;
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else row["Value8"] = (vt).ChietKhauBanLe;
+                                    else row["Value8"] = vt.ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -171,7 +171,7 @@ namespace BanLe
                                         row["Value8"] = ctkm.ChietKhauKhuyenMai;
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else row["Value8"] = (vt).ChietKhauBanLe;
+                                    else row["Value8"] = vt.ChietKhauBanLe;
 
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
@@ -215,7 +215,7 @@ namespace BanLe
                                     }
                                     else
                                     {
-                                        row["Value8"] = (vt).ChietKhauBanLe;
+                                        row["Value8"] = vt.ChietKhauBanLe;
                                     }
                             }
                             else
@@ -227,7 +227,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    row["Value8"] = (vt).ChietKhauBanLe;
+                                    row["Value8"] = vt.ChietKhauBanLe;
                                 }
                             }
                             row["Value12"] = vt.GiaBia;

@@ -244,7 +244,7 @@ namespace BanLe
                                         Row["Value8"] = ctKM.ChietKhauKhuyenMai + _PhanTramCK;
                                         Row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else Row["Value8"] = (vt).ChietKhauBanLe;
+                                    else Row["Value8"] = vt.ChietKhauBanLe;
                                 }
 
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGianNhomHang)
@@ -259,7 +259,7 @@ namespace BanLe
                                         Row["Value8"] = ctKM.ChietKhauKhuyenMai + _PhanTramCK;
                                         Row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
-                                    else Row["Value8"] = (vt).ChietKhauBanLe;
+                                    else Row["Value8"] = vt.ChietKhauBanLe;
                                 }
 
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)

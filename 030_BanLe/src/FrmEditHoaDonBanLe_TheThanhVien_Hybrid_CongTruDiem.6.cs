@@ -110,7 +110,7 @@ namespace BanLe
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
                                     else
-                                        row["Value8"] = (hang).ChietKhauBanLe;
+                                        row["Value8"] = hang.ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 2)
                                 {
@@ -121,7 +121,7 @@ namespace BanLe
                                         row["ChuongTrinhKhuyenMaiID"] = _ActiveChuongTrinhKhuyenMai.ID;
                                     }
                                     else
-                                        row["Value8"] = (hang).ChietKhauBanLe;
+                                        row["Value8"] = hang.ChietKhauBanLe;
                                 }
                                 else if (_ActiveChuongTrinhKhuyenMai != null && _ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == 1)
                                 {
@@ -165,12 +165,12 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    row["Value8"] = (hang).ChietKhauBanLe;
+                                    row["Value8"] = hang.ChietKhauBanLe;
                                 }
                             }
                             else
                             {
-                                row["Value8"] = (hang).ChietKhauBanLe;
+                                row["Value8"] = hang.ChietKhauBanLe;
                             }
                             // Value12 holds the list price from which the discount percent in
                             // Value8 and the sale price in Value6 are derived.

@@ -157,7 +157,7 @@ namespace BanLe
                                     row["Value8"] = citkmtg.ChietKhauKhuyenMai;
                                     row["ChuongTrinhKhuyenMaiID"] = ((DoiTuong)this._ActiveChuongTrinhKhuyenMai).ID;
                                 }
-                                else row["Value8"] = (vt).ChietKhauBanLe;
+                                else row["Value8"] = vt.ChietKhauBanLe;
                             }
                             else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoThoiGianNhomHang)
                             {
@@ -169,7 +169,7 @@ namespace BanLe
                                     row["Value8"] = citkmtg.ChietKhauKhuyenMai;
                                     row["ChuongTrinhKhuyenMaiID"] = ((DoiTuong)this._ActiveChuongTrinhKhuyenMai).ID;
                                 }
-                                else row["Value8"] = (vt).ChietKhauBanLe;
+                                else row["Value8"] = vt.ChietKhauBanLe;
                             }
                             else if (this._ActiveChuongTrinhKhuyenMai != null && this._ActiveChuongTrinhKhuyenMai.KieuKhuyenMai == (int)GeneralLibs.KieuKhuyenMai.TheoTongTienTichLuy)
                             {
@@ -209,13 +209,13 @@ namespace BanLe
                             }
                             else
                             {
-                                row["Value8"] = (vt).ChietKhauBanLe;
+                                row["Value8"] = vt.ChietKhauBanLe;
                             }
                         }
                         else
                         {
                             //Lay chiet khau from VatTu
-                            row["Value8"] = (vt).ChietKhauBanLe;
+                            row["Value8"] = vt.ChietKhauBanLe;
                         }
                         //Tinh Gia
                         row["Value12"] = vt.GiaBia;

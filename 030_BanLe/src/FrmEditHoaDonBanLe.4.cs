@@ -323,7 +323,7 @@ namespace BanLe
             try
             {
                 // Tax is not recalculated in view or delete states, or when the tax rate is empty.
-                if (_EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                if (_EditState == EditState.SavedInLedger || _EditState == EditState.Saved)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
@@ -640,7 +640,7 @@ namespace BanLe
 
             // In read-only states the card flag is saved straight to the database without going
             // through Save.
-            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+            if (_EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -199,7 +199,7 @@ namespace BanLe
                     case Keys.F12:
                         // Printing is only offered once the invoice is saved (View or Print
                         // state); in New or Edit the key is swallowed and nothing happens.
-                        if (_EditState == EditState.Saved || _EditState == EditState.Saved)
+                        if (_EditState == EditState.Saved)
                         {
                             Print();
                         }

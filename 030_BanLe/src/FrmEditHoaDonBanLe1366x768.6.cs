@@ -26,7 +26,6 @@ namespace BanLe
             try
             {
                 if (_EditState == EditState.Undefined ||
-                    _EditState == EditState.Undefined ||
                     _EditState == EditState.CreatingNew)
                 {
                     return;

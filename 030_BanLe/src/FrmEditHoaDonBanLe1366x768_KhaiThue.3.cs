@@ -671,7 +671,7 @@ namespace BanLe
                         count = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
                     // The user is asked to save only for unsaved edits of voucher types other than
                     // order and stocktake, and only when the grid has rows.
-                    if (_EditState != EditState.Saved && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && count > 0)
+                    if (_EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && count > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {

@@ -533,7 +533,7 @@ namespace BanLe
 
                 // Only saved invoices that are shown read-only get the background update and the
                 // recomputed totals; new invoices skip both.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved)
+                if (_EditState == EditState.Saved)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     FillTongCong();

@@ -494,7 +494,7 @@ namespace BanLe
                 if (!_Store.Ten.ToUpper().Contains("QUAMEVIA"))
                     return;
 
-                if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
+                if (_EditState == GeneralLibs.EditState.CreatingNew)
                 {
                     int x = 4;
                     string sothutu = "";

@@ -199,7 +199,7 @@ namespace BanLe
                     case Keys.F12:
                         // Printing by F12 is allowed only for saved invoices, which are in the
                         // view or delete state.
-                        if (_EditState == EditState.Saved || _EditState == EditState.Saved)
+                        if (_EditState == EditState.Saved)
                         {
                             Print();
                         }

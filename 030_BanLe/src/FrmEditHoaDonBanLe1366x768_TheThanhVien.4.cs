@@ -209,7 +209,6 @@ namespace BanLe
                     // The prompt is skipped for new-form states and for order and stock-count
                     // voucher types.
                     if (_EditState != EditState.CreatingNew
-                        && _EditState != EditState.CreatingNew
                         && loaichungtu != "PhieuDatHang" && loaichungtu != "PhieuKiemKe" && rowscount > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)

@@ -107,7 +107,7 @@ namespace BanLe
                 // Enter adds a line only while inserting or copying an invoice; other keys and
                 // other edit states do nothing further.
                 if (e.KeyChar == '\r'
-                    && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
+                    && (_EditState == EditState.CreatingNew))
                 {
                     VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(cmbMaHang.Text); // bỏ qua trường mã nội bộ
                     if (vatTuHangHoa != null)
@@ -678,7 +678,7 @@ ORDER BY Ngay
             {
                 // Tax is recalculated only while editing, and only when a valid tax rate is
                 // chosen.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                 if (!(cmbThueSuat.EditValue is Guid) || ((Guid)cmbThueSuat.EditValue) == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 foreach (DataRow row in _GridDataSouce.Rows)

@@ -456,7 +456,7 @@ namespace BanLe
 
                 // Only saved invoices have their totals recalculated. A new invoice was already
                 // handled by Reset.
-                if (this._EditState == GeneralLibs.EditState.Saved || this._EditState == GeneralLibs.EditState.Saved)
+                if (this._EditState == GeneralLibs.EditState.Saved)
                 {
                     GeneralLibs.CommonLib.UpdateHoaDonLechTienThread(this);
                     this.FillTongCong();

@@ -215,7 +215,6 @@ namespace BanLe
                     if (customGridKhoanMuc.DataSource is DataTable) DataTableCount = (customGridKhoanMuc.DataSource as DataTable).Rows.Count;
 
                     if (_EditState != EditState.Saved
-                        && _EditState != EditState.Saved
                         && loaichungtu != "PhieuDatHang"
                         && loaichungtu != "PhieuKiemKe"
                         && DataTableCount > 0)

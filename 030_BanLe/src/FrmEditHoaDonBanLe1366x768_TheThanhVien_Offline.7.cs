@@ -127,7 +127,7 @@ namespace BanLe
             try
             {
                 // Only editable states recompute; Serve, View and None leave the lines alone.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                 var thueSuat = cmbThueSuat.EditValue as Guid?;
                 if (thueSuat == null || thueSuat == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

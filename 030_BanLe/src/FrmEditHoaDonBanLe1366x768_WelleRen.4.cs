@@ -598,7 +598,7 @@ namespace BanLe
                     // The form prompts to save only for unsaved documents that have rows, and
                     // never for order or stock-count documents. A new invoice with no ID closes
                     // without any prompt.
-                    if (_EditState != EditState.Saved && _EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && demSoRow > 0)
+                    if (_EditState != EditState.Saved && maLoaiChungTu != "PhieuDatHang" && maLoaiChungTu != "PhieuKiemKe" && demSoRow > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa Lưu. Bạn có muốn Lưu không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {

@@ -656,7 +656,7 @@ namespace BanLe
                 {
                     // Tax rates are recalculated only while the invoice is editable and a rate is
                     // selected.
-                    if (_EditState == EditState.Saved || _EditState == EditState.Undefined || _EditState == EditState.Undefined) return;
+                    if (_EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                     if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
 
                     FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

@@ -548,8 +548,7 @@ namespace BanLe
             {
                 // Rates are not recalculated in read-only, delete, approve or ghost states, or
                 // when no tax rate is selected.
-                if (_EditState == EditState.Saved
-                    || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined
                     || (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty))
                 {
                     return;

@@ -632,7 +632,7 @@ namespace BanLe
                 if (new Keys[] { Keys.F12 }.Contains(keyData))
                 {
                     // F12 prints only an invoice already saved or opened for review.
-                    if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                    if (_EditState == EditState.Saved)
                     {
                         Print();
                     }

@@ -337,8 +337,7 @@ namespace BanLe
 			try
 			{
 				// Tax is not recalculated while the form is only being viewed or deleted.
-				if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.Saved
-					|| this._EditState == GeneralLibs.EditState.Saved) return;
+				if (this._EditState == GeneralLibs.EditState.Modifying || this._EditState == GeneralLibs.EditState.Saved) return;
 				if (!(this.cmbThueSuat.EditValue is System.Guid) || (System.Guid)this.cmbThueSuat.EditValue == System.Guid.Empty)
 					return;
 				BasicForms.FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

@@ -184,9 +184,7 @@ namespace BanLe
                     // Printing from F12 is limited to the states where the print button is
                     // enabled.
                     case Keys.F12:
-                        if (_EditState == EditState.Saved
-                            || _EditState == EditState.Saved
-                            || _EditState == EditState.Saved)
+                        if (_EditState == EditState.Saved)
                         {
                             Print();
                         }

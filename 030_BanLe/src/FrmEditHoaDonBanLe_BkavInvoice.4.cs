@@ -340,7 +340,7 @@ namespace BanLe
                 }
                 // A refused close ends the handler here, before the save prompt and the log entry.
                 if (!mofrm) { e.Cancel = true; return; }
-                if (_ChungTu.ChungTuID != Guid.Empty && _EditState != EditState.Saved && _EditState != EditState.Saved && _EditState != EditState.Modifying
+                if (_ChungTu.ChungTuID != Guid.Empty && _EditState != EditState.Saved && _EditState != EditState.Modifying
                     && sLoaiChungTu != "PhieuDatHang" && sLoaiChungTu != "PhieuKiemKe" && socount > 0)
                 {
                     if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)

@@ -206,7 +206,7 @@ namespace BanLe
 		{
 			try
 			{
-				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
+				if (_EditState == GeneralLibs.EditState.CreatingNew)
 				{
 					if (!(cmbKho.EditValue is Guid) || ((Guid)cmbKho.EditValue) == Guid.Empty)
 					{
@@ -340,7 +340,7 @@ namespace BanLe
 			{
 				// Lines are added only while creating or copying an invoice; an existing invoice
 				// opened for editing ignores scans.
-				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
+				if (_EditState == GeneralLibs.EditState.CreatingNew)
 				{
 					// A warehouse must be chosen first, because it sets the invoice number and the
 					// stock the lines are taken from.
@@ -566,7 +566,7 @@ namespace BanLe
 		{
 			try
 			{
-				if (_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.CreatingNew)
+				if (_EditState == GeneralLibs.EditState.CreatingNew)
 				{
 					btnReload_Click(null, null);
 				}

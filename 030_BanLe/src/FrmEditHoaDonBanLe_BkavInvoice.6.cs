@@ -469,7 +469,7 @@ namespace BanLe
 
             // In the read-only states the card flag is saved straight to the database without a
             // full save.
-            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+            if (_EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

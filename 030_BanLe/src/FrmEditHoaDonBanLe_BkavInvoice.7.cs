@@ -499,7 +499,7 @@ namespace BanLe
             {
                 // In edit, read, update and view states the bulk rate change is ignored, so
                 // existing lines keep their own tax codes.
-                if (_EditState == EditState.Modifying || _EditState == EditState.Saved || _EditState == EditState.Modifying || _EditState == EditState.Saved)
+                if (_EditState == EditState.Modifying || _EditState == EditState.Saved)
                     return;
                 string selectedValue = CommonLib.ConvertToString(cmbThueSuat.EditValue);
                 if (selectedValue == "")

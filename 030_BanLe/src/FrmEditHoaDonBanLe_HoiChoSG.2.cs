@@ -595,7 +595,7 @@ timerKhuyenMai.Interval = 1000;
                                 return true;
                             case Keys.F12:
                                 // Printing is only possible for a saved voucher.
-                                if (_EditState == EditState.SavedButNotInLedger || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                                if (_EditState == EditState.SavedButNotInLedger || _EditState == EditState.Saved)
                                 {
                                     Print();
                                 }

@@ -717,7 +717,7 @@ namespace BanLe
                 {
                     // Offers to save only for an edited voucher that has lines and is not an order
                     // or a stock count.
-                    if (_EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.Modifying
+                    if (_EditState != GeneralLibs.EditState.Saved && _EditState != GeneralLibs.EditState.Modifying
                         && ma != "PhieuDatHang" && ma != "PhieuKiemKe" && countSanPham > 0) //Trừ loại Chứng từ Đặt hàng và Kiểm kê
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.Yes)

@@ -768,7 +768,7 @@ namespace BanLe
             try
             {
                 // Only a voucher open for entry is recalculated when the tax rate changes.
-                if (this._EditState == EditState.Saved || this._EditState == EditState.Modifying || this._EditState == EditState.Modifying || this._EditState == EditState.Undefined)
+                if (this._EditState == EditState.Saved || this._EditState == EditState.Modifying || this._EditState == EditState.Undefined)
                     return;
 
                 if (this.cmbThueSuat.EditValue is Guid == false || ((Guid)this.cmbThueSuat.EditValue) == Guid.Empty)

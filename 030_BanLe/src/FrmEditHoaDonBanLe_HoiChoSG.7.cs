@@ -478,7 +478,7 @@ namespace BanLe
         {
             // For new invoices, card payment sets the amount tendered to the full total;
             // unchecking resets it to 0.
-            if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+            if (_EditState == EditState.CreatingNew)
             {
                 if (chkThanhToanQuaThe.Checked) txtSoTienKhachDua.EditValue = txtTongSoTien.EditValue;
                 else

@@ -230,7 +230,7 @@ namespace BanLe
                             case Keys.F12:
                                 // Printing from the keyboard is limited to the states where
                                 // btnPrint is enabled.
-                                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                                if (_EditState == EditState.Saved)
                                 {
                                     Print();
                                 }

@@ -344,7 +344,7 @@ namespace BanLe
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_EditState != EditState.Saved && _EditState != EditState.Saved && _EditState != EditState.Saved && loaiChungTuStr != "PhieuDatHang" && loaiChungTuStr != "PhieuKiemKe" && dongNhapVatTuHang > 0)
+                    if (_EditState != EditState.Saved && loaiChungTuStr != "PhieuDatHang" && loaiChungTuStr != "PhieuKiemKe" && dongNhapVatTuHang > 0)
                     {
                         if (MessageBox.Show("Chứng từ này chưa ghi sổ. Bạn có muốn ghi sổ không?", "Cảnh báo", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                         {

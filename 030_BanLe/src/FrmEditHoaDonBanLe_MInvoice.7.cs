@@ -513,7 +513,7 @@ namespace BanLe
             }
             // In Copy, View or Delete the flag is written straight to the stored voucher, because
             // the form is not saved in those states.
-            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+            if (_EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -643,8 +643,6 @@ namespace BanLe
                 // The shared rate is applied only when the voucher is new, so existing, copied,
                 // viewed or deleted vouchers keep their line rates.
                 if (_EditState == EditState.Modifying ||
-                    _EditState == EditState.Saved ||
-                    _EditState == EditState.Saved ||
                     _EditState == EditState.Saved) return;
                 string ThueSuatText = CommonLib.ConvertToString(cmbThueSuat.EditValue);
                 if (ThueSuatText == "") return;

@@ -84,7 +84,7 @@ namespace BanLe
                                 case Keys.F12:
                                     // Reprinting is allowed only in the viewing states. Saving and
                                     // printing in other states goes through F8 or F10.
-                                    if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                                    if (_EditState == EditState.Saved)
                                     {
                                         Print();
                                     }

@@ -366,8 +366,7 @@ namespace BanLe
 
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
-                    if (_EditState != EditState.Saved && _EditState != EditState.CreatingNew && 
-                        _EditState != EditState.Saved &&
+                    if (_EditState != EditState.Saved && _EditState != EditState.CreatingNew &&
                         ChungTu_Ma != "PhieuDatHang" && ChungTu_Ma != "PhieuKiemKe" &&
                         rowCount > 0)
                     {

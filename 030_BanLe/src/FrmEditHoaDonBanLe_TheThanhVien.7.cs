@@ -749,9 +749,7 @@ namespace BanLe
             {
                 // Tax is only recalculated while inserting or updating, not during loading,
                 // selection, deletion or layout refresh.
-                if (this._EditState == EditState.Undefined || this._EditState == EditState.Saved
-                   || this._EditState == EditState.Undefined || this._EditState == EditState.Undefined
-                   ) return;
+                if (this._EditState == EditState.Undefined || this._EditState == EditState.Saved) return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
 

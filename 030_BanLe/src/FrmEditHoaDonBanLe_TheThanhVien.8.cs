@@ -367,7 +367,7 @@ namespace BanLe
 
             // Once the invoice is approved, only the card-payment flag is written straight to the
             // database. Nothing else on the invoice changes.
-            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+            if (_EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -612,7 +612,7 @@ namespace BanLe
                     case Keys.F12:
                         // Reprinting is allowed only from the read-only states. In an editing
                         // state the key is swallowed and nothing happens.
-                        if (_EditState == EditState.Undefined || _EditState == EditState.Saved || _EditState == EditState.Saved) { Print(); } 
+                        if (_EditState == EditState.Undefined || _EditState == EditState.Saved) { Print(); } 
                         return true;
                     case Keys.F10: SaveAndPrintForeignLanguage(); return true;
                     case Keys.F5:

@@ -555,7 +555,7 @@ namespace BanLe
                     case Keys.F12:
                         // Printing is allowed only once saving is disabled, that is in the
                         // non-editing states, so an unsaved invoice is never printed.
-                        if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                        if (_EditState == EditState.Saved)
                         {
                             Print();
                         }

@@ -69,7 +69,6 @@ namespace BanLe
                     // close.
                     if (_EditState != EditState.Saved
                         && _EditState != EditState.CreatingNew
-                        && _EditState != EditState.Saved
                         && LoaiChungTu != "PhieuDatHang"
                         && LoaiChungTu != "PhieuKiemKe"
                         && ChiTieuKyKeCount > 0)

@@ -113,8 +113,8 @@ namespace BanLe
             {
                 // The tax rate is recalculated only while the invoice is editable. Closed, paid
                 // and unknown states return early.
-                if (_EditState == EditState.Undefined || _EditState == EditState.Undefined
-                    || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
+                if (_EditState == EditState.Undefined
+                    || _EditState == EditState.Saved) return;
                 if (!(cmbThueSuat.EditValue is Guid) ||
                     (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
 
@@ -428,7 +428,7 @@ namespace BanLe
 
             // Once the invoice is in a paid or closed state, toggling card payment writes straight
             // to the database instead of changing the amount the customer handed over.
-            if (_EditState == EditState.Saved || _EditState == EditState.Undefined || _EditState == EditState.Undefined)
+            if (_EditState == EditState.Saved || _EditState == EditState.Undefined)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

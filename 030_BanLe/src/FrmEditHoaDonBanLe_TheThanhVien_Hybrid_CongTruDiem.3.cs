@@ -206,7 +206,6 @@ namespace BanLe
                                 // F12 prints only when the invoice is not being edited. In other
                                 // states the key is still consumed.
                                 if (_EditState == GeneralLibs.EditState.Saved ||
-                                    _EditState == GeneralLibs.EditState.Saved ||
                                     _EditState == GeneralLibs.EditState.Undefined)
                                 {
                                     Print();

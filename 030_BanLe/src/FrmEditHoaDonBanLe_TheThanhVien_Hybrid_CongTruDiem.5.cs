@@ -371,7 +371,7 @@ namespace BanLe
 				if (_ChungTu.ChungTuID != Guid.Empty)//Trường hợp lưu nhanh và đóng màn hình sẽ không có ID mà ng dùng fải nhấn f5 để load phiếu từ db nên phải kiểm tra trường hợp này
 				{
 					//nếu hóa đơn chưa ghi sổ và chưa lưu thì hỏi để ghi sổ dùm
-					if (_EditState != EditState.CreatingNew && _EditState != EditState.Saved && _EditState != EditState.Saved
+					if (_EditState != EditState.CreatingNew && _EditState != EditState.Saved
 						&& ma != "PhieuDatHang" && ma != "PhieuKiemKe"
 						&& itemCount > 0)
 					{

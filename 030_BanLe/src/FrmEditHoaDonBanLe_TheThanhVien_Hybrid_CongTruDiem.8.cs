@@ -125,8 +125,7 @@ namespace BanLe
             {
                 // No recalculation in read-only, removed or None states, so a saved voucher's
                 // lines are not changed.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved ||
-                    _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined) return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
@@ -462,7 +461,7 @@ namespace BanLe
             }
             // In read-only states the card-payment flag is written straight to the saved voucher
             // in the database, since there is no later save.
-            if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+            if (_EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

@@ -638,9 +638,7 @@ namespace BanLe
                     case (Keys.F12):
                         // Printing by F12 is allowed only for saved documents, in the view, posted
                         // or print states.
-                        if (_EditState == EditState.Saved
-                            || _EditState == EditState.Saved
-                            || _EditState == EditState.Saved)
+                        if (_EditState == EditState.Saved)
                         {
 
                             this.Print();

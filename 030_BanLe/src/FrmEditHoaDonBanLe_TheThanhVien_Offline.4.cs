@@ -728,7 +728,6 @@ namespace BanLe
                 if (_ChungTu.ChungTuID != Guid.Empty)
                 {
                     if (_EditState != EditState.Undefined
-                        && _EditState != EditState.Undefined
                         && _EditState != EditState.Saved
                         && loaiChungTuMa != "PhieuDatHang"
                         && loaiChungTuMa != "PhieuKiemKe"

@@ -129,7 +129,7 @@ namespace BanLe
             {
                 // Saved, quote or read-only states keep their stored discounts, so a tax change
                 // only recalculates while the invoice is being entered.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined)
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined)
                     return;
 
                 if (!(cmbThueSuat.EditValue is Guid) ||
@@ -495,8 +495,7 @@ namespace BanLe
 
             // For a saved invoice only the card flag is changed, and it is written to the database
             // at once.
-            if (_EditState == EditState.Saved || _EditState == EditState.Saved
-                || _EditState == EditState.Saved)
+            if (_EditState == EditState.Saved)
             {
                 _ChungTu.TrueFalse1 = chkThanhToanQuaThe.Checked;
                 _ChungTu.Update2DB();

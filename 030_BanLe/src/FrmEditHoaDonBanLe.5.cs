@@ -13,7 +13,7 @@ using Vouchers;
 namespace BanLe
 {
     /// <summary>
-    /// Phần còn lại của màn hình bán lẻ: sự kiện, thuộc tính, biến, hàm dựng, Load và bố cục.
+    /// Sự kiện, thuộc tính, biến, hàm dựng, Load và bố cục của màn hình bán lẻ.
     /// </summary>
     public partial class FrmEditHoaDonBanLe
     {

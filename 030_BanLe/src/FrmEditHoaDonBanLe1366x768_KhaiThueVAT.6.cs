@@ -1,5 +1,4 @@
-// Lưu, in, tổng cộng, kiểm tra và xử lý dòng của bản màn hình khai thuế VAT: phần này không còn
-// trong các tệp của bản VAT; dựng lại theo bản màn hình khai thuế (FrmEditHoaDonBanLe1366x768_KhaiThue.3.cs).
+// Lưu, in, tổng cộng, kiểm tra và xử lý dòng của bản màn hình khai thuế VAT.
 using System;
 using System.Collections.Generic;
 using System.Linq;

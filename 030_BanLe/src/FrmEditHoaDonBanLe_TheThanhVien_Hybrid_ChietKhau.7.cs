@@ -1,6 +1,5 @@
 // Xử lý dòng hàng (thay đổi, xóa, giảm số lượng bằng phím tắt, giá vốn, tồn) của bản thẻ thành viên
-// chiết khấu: phần này không còn trong các tệp của bản này; dựng lại theo bản VNPAY cùng họ
-// (FrmEditHoaDonBanLe_TheThanhVien_Hybrid_ChietKhau_VNPAY.5.cs).
+// chiết khấu.
 using System;
 using System.Collections.Generic;
 using System.Data;

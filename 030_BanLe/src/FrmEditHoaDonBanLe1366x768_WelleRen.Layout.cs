@@ -1,5 +1,5 @@
-// Bố cục màn hình (phần designer không còn trong mã nguồn), dựng theo bố cục màn hình bán lẻ
-// cùng họ; các điều khiển mà bố cục chung không có được xếp trong flowBoSung.
+// Bố cục màn hình theo bố cục chung của các màn hình bán lẻ cùng họ; các điều khiển mà bố cục
+// chung không có được xếp trong flowBoSung.
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using CustomControls;

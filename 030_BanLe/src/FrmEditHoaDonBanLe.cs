@@ -641,7 +641,7 @@ namespace BanLe
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin")
                         && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Only the date parts are compared, without going through text.
+                        // Only the date parts are compared.
                         DateTime ngayBaoCao = _ChungTu.Ngay.Date;
                         DateTime now = DateTime.Now.Date;
                         // Both dates are cut to midnight, so the limit counts whole calendar days.

@@ -434,7 +434,7 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            // Only the date parts are compared, without going through text.
+                            // Only the date parts are compared.
                             DateTime a = _ChungTu.Ngay.Date;
                             DateTime b = DateTime.Now.Date;
                             if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < b)

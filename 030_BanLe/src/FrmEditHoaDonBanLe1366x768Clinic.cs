@@ -552,7 +552,7 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") == false && CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin") == false)
                     {
-                        // Only the date parts are compared, without going through text.
+                        // Only the date parts are compared.
                         DateTime ngayHoaDon = _ChungTu.Ngay.Date;
                         DateTime ngayHienTai = DateTime.Now.Date;
                         // This applies only to users other than SupAdmin and those without an

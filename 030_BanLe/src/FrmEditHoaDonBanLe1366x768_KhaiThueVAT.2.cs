@@ -203,7 +203,7 @@ namespace BanLe
                     {
                         if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                         {
-                            // Only the date parts are compared, without going through text.
+                            // Only the date parts are compared.
                             DateTime ngayhd = _ChungTu.Ngay.Date;
                             DateTime currentdate = DateTime.Now.Date;
                             if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < currentdate)

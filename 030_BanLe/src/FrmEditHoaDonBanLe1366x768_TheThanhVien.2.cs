@@ -413,7 +413,7 @@ namespace BanLe
                     {
                         if (User.CurUser.UserName != "SupAdmin" && (!User.CurUser.RoleList.ContainsKey("Admin")) && (!User.CurUser.RoleList.ContainsValue("Admin")))
                         {
-                            // Only the date parts are compared, without going through text.
+                            // Only the date parts are compared.
                             DateTime pNgayLam = _ChungTu.Ngay.Date;
                             DateTime sysTime = DateTime.Now.Date;
                             // With a positive limit of N days, an invoice stays editable up to and

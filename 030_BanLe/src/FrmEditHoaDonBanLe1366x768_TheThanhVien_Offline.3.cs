@@ -290,7 +290,7 @@ namespace BanLe
                 {
                     if (((User.CurUser.UserName != "SupAdmin") && !User.CurUser.RoleList.ContainsKey("Admin")) && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Only the date parts are compared, without going through text.
+                        // Only the date parts are compared.
                         DateTime time = this._ChungTu.Ngay.Date;
                         DateTime time3 = DateTime.Now.Date;
                         // With N days allowed, an invoice dated the 1st is editable through the

@@ -307,7 +307,7 @@ namespace BanLe
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") &&
                         !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Only the date parts are compared, without going through text.
+                        // Only the date parts are compared.
                         DateTime datecheck = _ChungTu.Ngay.Date;
                         DateTime datetoday = DateTime.Now.Date;
                         // With a positive period the invoice can still be edited on the last

@@ -588,7 +588,7 @@ namespace BanLe
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
-                        // Only the date parts are compared, without going through text.
+                        // Only the date parts are compared.
                         DateTime theN = this._ChungTu.Ngay.Date;//Chứng Từ
                         DateTime thisDay = DateTime.Now.Date;//Ngày Hiện Zãy
 

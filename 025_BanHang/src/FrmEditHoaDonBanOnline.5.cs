@@ -200,7 +200,7 @@ namespace BanHang
                             // When the tax rate box is disabled, the item's own tax for the
                             // warehouse is applied to the price before tax.
                             decimal giaTriCC = (decimal)0;
-                            giaTriCC = (decimal)VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            giaTriCC = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(r["Value6"] is decimal) || (decimal)r["Value6"] != (decimal)r["Value4"] * (1 + giaTriCC))
                             {
                                 r["Value6"] = (decimal)r["Value4"] * (1 + giaTriCC);
@@ -241,7 +241,7 @@ namespace BanHang
                         if (!cmbThueSuat.Enabled)
                         {
                             decimal giaTriCC = (decimal)0;
-                            giaTriCC = (decimal)VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
+                            giaTriCC = VatTuHangHoa.CalculateThueNhapKhoByHangHoa((Guid)r["VatTuHangHoa1ID"], (Guid)cmbKho.EditValue);
                             if (!(r["Value4"] is decimal) || (decimal)r["Value4"] != (decimal)r["Value6"] / (1 + giaTriCC))
                             {
                                 r["Value4"] = (decimal)r["Value6"] / (1 + giaTriCC);
@@ -473,7 +473,7 @@ namespace BanHang
                             if (DanhMucStore.CurrentStore().Ten.ToUpper().Contains("VELRIDEX"))
                             {
                                 decimal giaTriCC = (decimal)0;
-                                giaTriCC = (decimal)VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
+                                giaTriCC = VatTuHangHoa.CalculateThueNhapKhoByHangHoa(khoanMuc.VatTuHangHoa1ID, (Guid)cmbKho.EditValue);
                                 // The price before tax is derived from the price with tax
                                 // using the item's tax.
                                 khoanMuc.Value4 = khoanMuc.Value6 / (1 + giaTriCC);

@@ -1,7 +1,7 @@
-// Typed DataSet DsThongKeHangKiemKe (hand-written in place of the .xsd-generated code): the tables
-// the stock-count reports fill from their queries and bind to their grids. Columns the queries
-// return are typed here so the grids and the code's casts see decimals and Guids; the columns the
-// reports compute afterwards (stock by warehouse/machine, cost, loss) are declared too.
+// Typed DataSet DsThongKeHangKiemKe: the tables the stock-count reports fill from their queries
+// and bind to their grids. Columns the queries return are typed here so the grids and the code's
+// casts see decimals and Guids; the columns the reports compute afterwards (stock by
+// warehouse/machine, cost, loss) are declared too.
 using System;
 using System.Data;
 

@@ -3,8 +3,8 @@ using Vouchers;
 namespace QuanLyQuy
 {
     /// <summary>
-    /// The bank debit note form opened when Config.TypePhieuThuChi is 2. No other layout of it is in the
-    /// code, so it shows the bank debit note form's own layout.
+    /// The bank debit note form opened when Config.TypePhieuThuChi is 2, with the bank debit note
+    /// form's own layout.
     /// </summary>
     public class FrmEditGiayBaoNo_Type2 : FrmEditGiayBaoNo
     {

@@ -3,8 +3,7 @@ using Vouchers;
 namespace QuanLyQuy
 {
     /// <summary>
-    /// The payment form opened when Config.TypePhieuThuChi is 2. No other layout of it is in the
-    /// code, so it shows the payment form's own layout.
+    /// The payment form opened when Config.TypePhieuThuChi is 2, with the payment form's own layout.
     /// </summary>
     public class FrmEditPhieuChi_Type2 : FrmEditPhieuChi
     {

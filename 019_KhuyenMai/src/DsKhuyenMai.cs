@@ -1,5 +1,5 @@
-// Typed DataSet DsKhuyenMai (hand-written in place of the .xsd-generated code): the tables the
-// promotion editors fill and bind to their grids, with the columns they read and write.
+// Typed DataSet DsKhuyenMai: the tables the promotion editors fill and bind to their grids, with
+// the columns they read and write.
 using System;
 using System.Data;
 

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-// The generated half of the typed DataSet DsPhieuPhanBoPhiMuaNguyenVatLieu that the Designer file(s) beside it lack:
+// Typed DataSet DsPhieuPhanBoPhiMuaNguyenVatLieu, beside the column accessors in its Designer file:
 // the DataSet class itself, the column fields and accessors, the row and row-change event classes.
 namespace QuanLyKho {
 

@@ -503,7 +503,7 @@ namespace QuanLyQuy
             {
                 if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                 {
-                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                    if (_EditState == EditState.CreatingNew)
                     {
                         DateTime oldDate = new DateTime();
                         DateTime newDate = new DateTime();
@@ -955,7 +955,7 @@ namespace QuanLyQuy
         protected override void SetChungTuProperties()
         {
             base.SetChungTuProperties();
-            if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
+            if (this._EditState == EditState.CreatingNew)
                 this._ChungTu.DinhKhoan = true;
 
             // SoKhongKemSoMay holds the number without its machine prefix, when txtSo starts with

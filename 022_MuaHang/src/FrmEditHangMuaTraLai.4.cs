@@ -108,7 +108,7 @@ namespace MuaHang {
                 Store currentStore = store.GetByStoreID(Config.StoreID);
                 // Only new vouchers are marked for posting. Edits keep whatever posting flag they
                 // already had.
-                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
+                if (_EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
                 // SoKhongKemSoMay stores the number with any machine prefix removed, which keeps
                 // the duplicate check in CheckFullInfo comparable across machines.
                 if (GeneralLibs.CommonLib.StartWithSoMay(txtSo.Text))
@@ -357,7 +357,7 @@ namespace MuaHang {
                             // A new line defaults to a quantity of 1 so that the product totals
                             // have something to multiply.
                             if (!(row["Value1"] is decimal)) row["Value1"] = 1;
-                            if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) {
+                            if (_EditState == EditState.CreatingNew) {
                                 row["Value12"] = vatTuHangHoa.GiaBia;
                                 row["Value8"] = chietKhau;
                             }

@@ -301,7 +301,7 @@ namespace MuaHang
 
                 // Only new or copied invoices are switched to posting. An edited invoice keeps its
                 // stored flag.
-                if(_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                if(_EditState == EditState.CreatingNew)
                     _ChungTu.DinhKhoan = true; 
 
                 // The number without the machine prefix is stored separately. A number that has no
@@ -471,7 +471,7 @@ namespace MuaHang
                                 // invoice restores the cover price and discount already saved for
                                 // that item on this invoice, which undoes the catalogue overwrite
                                 // above.
-                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                if (_EditState == EditState.CreatingNew)
                                 {
                                     rw["Value8"] = chietkhau;
                                 }
@@ -505,7 +505,7 @@ namespace MuaHang
                                 {
                                     rw["Value12"] = vthh.GiaBia;
                                     GetChietKhauMua(vthh, ref chietkhau, ref giatrithue);
-                                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                    if (_EditState == EditState.CreatingNew)
                                     {
                                         rw["Value8"] = chietkhau;
                                     }
@@ -628,7 +628,7 @@ namespace MuaHang
             try
             {
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat
-                    && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
+                    && _EditState == EditState.CreatingNew)
                 {
                     Hashtable htCheck = new Hashtable();
                     foreach (KhoanMucChungTu kmct in _PhieuNhapKho.DanhSachKhoanMuc)

@@ -30,7 +30,7 @@ namespace MuaHang
         {
             try
             {
-                if (_EditState == EditState.SavedInLedger || _EditState == EditState.Undefined || _EditState == EditState.Undefined || _EditState == EditState.Saved)
+                if (_EditState == EditState.SavedInLedger || _EditState == EditState.Undefined || _EditState == EditState.Saved)
                 {
                     return;
                 }

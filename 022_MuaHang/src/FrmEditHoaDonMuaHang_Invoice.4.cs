@@ -82,7 +82,7 @@ namespace MuaHang
                     #region Thiết lập chứng từ gốc
                     // Only new or duplicated invoices are forced to post entries. An edited
                     // invoice keeps its existing flag.
-                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                    if (_EditState == EditState.CreatingNew)
                         _ChungTu.DinhKhoan = true;
 
                     // The number is stored both in full and without its machine-number prefix when
@@ -267,7 +267,7 @@ namespace MuaHang
                                 {
                                     drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                     GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
-                                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                    if (_EditState == EditState.CreatingNew)
                                     {
                                         drDataSource["Value8"] = chietKhau;
                                     }
@@ -300,7 +300,7 @@ namespace MuaHang
                                     {
                                         drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                         GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
-                                        if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                        if (_EditState == EditState.CreatingNew)
                                         {
                                             drDataSource["Value8"] = chietKhau;
                                         }
@@ -410,7 +410,7 @@ namespace MuaHang
 		{
 			try
 			{
-				if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
+				if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && _EditState == EditState.CreatingNew)
 				{
 					Hashtable dsDoiTuong = new Hashtable();
 					foreach (KhoanMucChungTu khoanMuc in _PhieuNhapKho.DanhSachKhoanMuc)

@@ -74,7 +74,7 @@ namespace MuaHang
                                 // New and copied vouchers take the discount from the supplier
                                 // price lookup. An existing voucher instead reloads the list price
                                 // and discount stored on its saved line for these goods.
-                                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                                if (_EditState == EditState.CreatingNew)
                                     row["Value8"] = giaMuaBia; // Fill gia nhap
                                 else
                                 {

@@ -528,7 +528,7 @@ namespace MuaHang
             {
                 // In the bound states the tax rate is only displayed. The per-line recalculation
                 // runs only while the document is editable.
-                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger)
                     return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty)
                     return;

@@ -410,7 +410,7 @@ namespace MuaHang
 
                 // Only new invoices, blank or from a template, are marked for posting. An edit
                 // keeps its existing flag.
-                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
+                if (_EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
                 // The stored number without the machine prefix is kept for the duplicate-number
                 // checks in CheckFullInfo.
                 if (CommonLib.StartWithSoMay(txtSo.Text))
@@ -553,7 +553,7 @@ namespace MuaHang
                 // For new invoices of a type that remembers prices, the remembered price of every
                 // changed line's item for this supplier is rebuilt on close.
                 if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
-                    (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
+                    _EditState == EditState.CreatingNew)
                 {
                     Hashtable hsParam = new Hashtable();
                     foreach (KhoanMucChungTu headerChild in _PhieuNhapKho.DanhSachKhoanMuc)

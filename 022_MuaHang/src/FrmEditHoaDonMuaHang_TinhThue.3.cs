@@ -107,7 +107,7 @@ namespace MuaHang
                             // New and copied vouchers take the purchase price from
                             // GetChietKhauMua. Saved vouchers reload their stored list price and
                             // Value8 from the line already saved for this item.
-                            if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                            if (_EditState == EditState.CreatingNew)
                                 rowEdit["Value8"] = _newGiaNhap;
                             else
                             {

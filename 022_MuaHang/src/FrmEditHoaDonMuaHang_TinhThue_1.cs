@@ -511,7 +511,7 @@ namespace MuaHang
 					// Remembered prices move only for this document type, only while inserting or
 					// copying, and only when a supplier was already chosen before.
 					if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat &&
-						(_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) && old != Guid.Empty)
+						_EditState == EditState.CreatingNew && old != Guid.Empty)
 					{
 						System.Collections.Hashtable has = new Hashtable();
 						foreach (Vouchers.KhoanMucChungTu kmct in this._PhieuNhapKho.DanhSachKhoanMuc)

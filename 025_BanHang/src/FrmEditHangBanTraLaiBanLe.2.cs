@@ -43,7 +43,7 @@ namespace BanHang
             try
             {
                 // Rates must not be recalculated while the voucher is being deleted or printed.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Saved)
+                if (_EditState == EditState.Saved)
                     return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

@@ -563,7 +563,6 @@ namespace BanHang
                 // existing document.
                 if (_EditState == EditState.SavedInLedger ||
                     _EditState == EditState.Saved ||
-                    _EditState == EditState.Undefined ||
                     _EditState == EditState.Undefined)
                     return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;

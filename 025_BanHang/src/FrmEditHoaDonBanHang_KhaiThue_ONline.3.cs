@@ -129,7 +129,7 @@ namespace BanHang
             {
                 // The tax rate is recalculated only while the form is adding or editing; opening
                 // or viewing an invoice must not change stored rows.
-                if (_EditState == EditState.Saved || _EditState == EditState.Saved || _EditState == EditState.Undefined) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.Undefined) return;
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");
                 foreach (DataRow row in _GridDataSouce.Rows)

@@ -44,7 +44,7 @@ namespace BanHang
 
         // New and duplicated invoices always get DinhKhoan set. Edited invoices keep whatever they
         // had.
-        if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
+        if (_EditState == EditState.CreatingNew) _ChungTu.DinhKhoan = true;
         // The machine-number prefix is stripped only when the number is longer than 6 characters
         // and starts with it. Otherwise the full text is stored as the bare number.
         if (txtSo.EditValue != null && txtSo.Text.Length > 6 && CommonLib.StartWithSoMay(txtSo.Text)) _ChungTu.SoKhongKemSoMay = CommonLib.CutSoMayWithOutSoChungTu(txtSo.Text);
@@ -393,7 +393,7 @@ namespace BanHang
       {
         // Only for new or duplicated invoices of a price-remembering type are the remembered
         // prices added in this session removed when the form closes.
-        if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew))
+        if (DanhMucLoaiChungTu.Instance.GetByID(_ChungTu.LoaiChungTuID).NhoGiaMuaBanNhapXuat && _EditState == EditState.CreatingNew)
         {
           Hashtable table = new Hashtable();
           foreach (KhoanMucChungTu khoanMuc in _PhieuXuatKho.DanhSachKhoanMuc)

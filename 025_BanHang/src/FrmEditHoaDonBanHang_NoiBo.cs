@@ -566,8 +566,7 @@ namespace BanHang
             {
                 // Only runs while adding or editing. In view and existing-document states a tax
                 // change must not rewrite the lines.
-                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger || _EditState == EditState.SavedInLedger
-                    || _EditState == EditState.Saved) return;
+                if (_EditState == EditState.Saved || _EditState == EditState.SavedInLedger) return;
 
                 if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;
                 FrmProgressBar.StartShowProgress("Đang tính lại thuế suất cho từng hàng hóa");

@@ -589,7 +589,7 @@ namespace BanHang
                 {
                     // Tax is recalculated only in modes where lines can be edited; the other modes
                     // leave the stored values unchanged.
-                    if (_EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Undefined || _EditState == EditState.Undefined)
+                    if (_EditState == EditState.SavedInLedger || _EditState == EditState.Saved || _EditState == EditState.Undefined)
                         return;
 
                     if (!(cmbThueSuat.EditValue is Guid) || (Guid)cmbThueSuat.EditValue == Guid.Empty) return;

@@ -31,7 +31,7 @@ namespace BanHang
 				// user is neither "SupAdmin" nor holds the "Admin" role.
 				if (Lists.DanhMucStore.CurrentStore().Ten.ToUpper().Contains("MIREVEX") && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !((System.Collections.SortedList)CustomSecurity.User.CurUser.RoleList).Contains("Admin"))
 				{
-					if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
+					if (this._EditState == EditState.CreatingNew)
 					{
 						// Both values are read as dates, whatever the culture's text form.
 						DateTime ngayCu = Convert.ToDateTime(e.OldValue);
@@ -367,7 +367,7 @@ namespace BanHang
 
 				// Only new and copied invoices are marked for posting; existing ones keep their
 				// flag.
-				if (this._EditState == EditState.CreatingNew || this._EditState == EditState.CreatingNew)
+				if (this._EditState == EditState.CreatingNew)
 					this._ChungTu.DinhKhoan = true;
 				// A number that starts with the machine prefix is stored with the prefix removed
 				// in SoKhongKemSoMay and in full in So.

@@ -41,8 +41,8 @@ namespace CustomControls
 			}
 		}
 
-		// ValueColumn, DisplayColumn, DataSource and VisibleColumns are in the other half
-		// (DataForGridKeDon.2.cs).
+		// ValueColumn, DisplayColumn, DataSource and VisibleColumns are in the other half of
+		// this partial class.
 
 		/// <summary>
 		/// Nơi lưu trữ các dòng xoa cũ

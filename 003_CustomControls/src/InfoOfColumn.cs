@@ -20,7 +20,7 @@ namespace CustomControls
 	public partial class InfoOfColumn
 	{
 		// Caption, FilterBy, VisibleIndex, NumbericFormatString and ColumnWidth are in the other
-		// half (InfoOfColumn.2.cs), with the defaults the pop-up searches rely on.
+		// half of this partial class, with the defaults the pop-up searches rely on.
 
 		string _ColumnName = "";
 		public string ColumnName

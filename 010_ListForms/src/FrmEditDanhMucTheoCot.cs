@@ -189,19 +189,19 @@ namespace ListForms
             if (f.Editor is DevExpress.XtraEditors.DateEdit)
             {
                 object v = (f.Editor as DevExpress.XtraEditors.DateEdit).EditValue;
-                return v is DateTime ? v : (object)DBNull.Value;
+                return v is DateTime ? v : DBNull.Value;
             }
             if (f.Editor is DevExpress.XtraEditors.TextEdit)
                 return (f.Editor as DevExpress.XtraEditors.TextEdit).Text.Trim();
             if (f.Editor is CustomControls.MultiSearchDropDown)
             {
                 object v = (f.Editor as CustomControls.MultiSearchDropDown).EditValue;
-                return v is Guid ? v : (object)DBNull.Value;
+                return v is Guid ? v : DBNull.Value;
             }
             if (f.Editor is ComboBox)
             {
                 object v = (f.Editor as ComboBox).SelectedValue;
-                return v == null ? (object)DBNull.Value : Convert.ChangeType(v, columnType);
+                return v == null ? DBNull.Value : Convert.ChangeType(v, columnType);
             }
             return DBNull.Value;
         }

@@ -675,7 +675,6 @@ namespace Portal
 						!User.CurUser.RoleList.ContainsKey("Admin") &&
 						!User.CurUser.RoleList.ContainsValue("Admin"))
 					{
-						// The date part of the voucher date is used directly.
 						DateTime ngayHachToan = _ChungTu.Ngay.Date;
 						// From day NgayKhoaSuaHĐThangTruoc of the month, ngayKhoa is one second
 						// before the first day of the current month. Example: on 15 May, ngayKhoa

@@ -1,6 +1,5 @@
-// Typed DataSet DsPrintBarCode (hand-written in place of the .xsd-generated code): DataTable1 holds
-// one printed row of labels; label n of the row binds Ten n, Ma n, Gia n, ChungLoai n and the
-// barcode picture Image n (PNG bytes).
+// Typed DataSet DsPrintBarCode: DataTable1 holds one printed row of labels; label n of the row
+// binds Ten n, Ma n, Gia n, ChungLoai n and the barcode picture Image n (PNG bytes).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2282,7 +2282,7 @@ namespace Portal1
             this.ResumeLayout(false);
         }
 
-        // Fields of the controls InitializeComponent creates (from 014_Portal1/src/FrmVelletixDoanh.cs, whose other members 027 has)
+        // Fields of the controls InitializeComponent creates
 		UcWorkflow ucWorkflow;
 		UcDangNhap ucDangNhap;
 

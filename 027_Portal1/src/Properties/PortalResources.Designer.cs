@@ -1,6 +1,5 @@
-// The strongly typed resource class of 002_Portal (Portal.Properties.Resources) is missing from the
-// snapshot; FrmPortal.Designer.cs reads these images from it. Written in the shape Visual Studio
-// generates, over PortalResources.resx (embedded as Portal.Properties.Resources.resources).
+// The strongly typed resource class Portal.Properties.Resources over PortalResources.resx (embedded
+// as Portal.Properties.Resources.resources); FrmPortal.Designer.cs reads these images from it.
 namespace Portal.Properties
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]

@@ -14,7 +14,7 @@ namespace GeneralLibs
 	{
 		private static DataTable InitTable()
 		{
-			DataTable dt = new DataTable()
+			return new DataTable()
 			{
 				Columns = {
 					{"Column Name",typeof (String)},{"TenHienThi", typeof (String)},{"ToolTip" , typeof(String)},
@@ -23,7 +23,6 @@ namespace GeneralLibs
 					{"TabStop", typeof(bool)}
 				}
 			};
-			return dt;
 		}
 
 		/// <summary>

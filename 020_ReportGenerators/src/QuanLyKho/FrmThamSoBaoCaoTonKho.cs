@@ -36,8 +36,7 @@ ORDER BY V.Ma";
                 r["Giá trị tồn"] = So(r["Tồn kho"]) * So(r["Giá mua"]);
             for (int i = ketQua.Rows.Count - 1; i >= 0; i--)
             {
-                DataRow r = ketQua.Rows[i];
-                if (!(So(r["Tồn kho"]) != 0)) ketQua.Rows.RemoveAt(i);
+                if (So(ketQua.Rows[i]["Tồn kho"]) == 0) ketQua.Rows.RemoveAt(i);
             }
         }
     }

@@ -43,8 +43,7 @@ ORDER BY V.Ma";
                 r["Tồn cuối"] = So(r["Tồn đầu"]) + So(r["Nhập"]) - So(r["Xuất"]);
             for (int i = ketQua.Rows.Count - 1; i >= 0; i--)
             {
-                DataRow r = ketQua.Rows[i];
-                if (!(So(r["Tồn cuối"]) < 0)) ketQua.Rows.RemoveAt(i);
+                if (So(ketQua.Rows[i]["Tồn cuối"]) >= 0) ketQua.Rows.RemoveAt(i);
             }
         }
     }

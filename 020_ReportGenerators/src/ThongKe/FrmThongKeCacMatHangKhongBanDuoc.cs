@@ -37,8 +37,7 @@ ORDER BY V.Ma";
         {
             for (int i = ketQua.Rows.Count - 1; i >= 0; i--)
             {
-                DataRow r = ketQua.Rows[i];
-                if (!(So(r["Tồn kho"]) != 0)) ketQua.Rows.RemoveAt(i);
+                if (So(ketQua.Rows[i]["Tồn kho"]) == 0) ketQua.Rows.RemoveAt(i);
             }
         }
     }

@@ -1,6 +1,6 @@
-// Shared base of the report templates' typed DataSets (hand-written in place of the .xsd-generated
-// code): a typed table holds its columns by name and makes rows of its own row class; the DataSet
-// hands its tables out by name, so a Copy/Clone keeps typed access.
+// Shared base of the report templates' typed DataSets: a typed table holds its columns by name and
+// makes rows of its own row class; the DataSet hands its tables out by name, so a Copy/Clone keeps
+// typed access.
 using System;
 using System.Collections.Generic;
 using System.Data;

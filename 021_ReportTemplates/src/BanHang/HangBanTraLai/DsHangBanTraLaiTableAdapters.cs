@@ -1,4 +1,4 @@
-// TableAdapter of DsHangBanTraLai's User table (hand-written in place of the .xsd-generated code):
+// TableAdapter of DsHangBanTraLai's User table:
 // fills the table with the user who made a voucher (procedure Select_UserCreateChungTu).
 using System;
 using System.ComponentModel;

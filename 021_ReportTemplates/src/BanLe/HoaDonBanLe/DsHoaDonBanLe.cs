@@ -1,4 +1,4 @@
-// Typed DataSet DsHoaDonBanLe (hand-written in place of the .xsd-generated code): the tables and columns
+// Typed DataSet DsHoaDonBanLe: the tables and columns
 // its callers fill and its report templates bind.
 using System;
 using System.Data;

@@ -1,4 +1,4 @@
-// Typed DataSet DsNhatKyChungTuSo10 (hand-written in place of the .xsd-generated code): the tables and columns
+// Typed DataSet DsNhatKyChungTuSo10: the tables and columns
 // its callers fill and its report templates bind.
 using System;
 using System.Data;

@@ -20,8 +20,7 @@ namespace ReportGenerators.QuanLyKho.ThongKeNhapXuatTon
             tableVatTuHangHoa.Columns.Add("Ma", typeof(string));
             tableVatTuHangHoa.Columns.Add("Ten", typeof(string));
             tableVatTuHangHoa.Columns.Add("DonViTinh", typeof(string));
-            DataColumn choose = tableVatTuHangHoa.Columns.Add("Choose", typeof(bool));
-            choose.DefaultValue = false;
+            tableVatTuHangHoa.Columns.Add("Choose", typeof(bool)).DefaultValue = false;
             tableVatTuHangHoa.PrimaryKey = new DataColumn[] { id };
             this.Tables.Add(tableVatTuHangHoa);
         }

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-// The generated half of the typed DataSet DsBrisaNia that the Designer file(s) beside it lack:
+// The part of the typed DataSet DsBrisaNia that its Designer files do not hold:
 // the DataSet class itself, the column fields and accessors, the row and row-change event classes.
 namespace ReportTemplates.Clinic {
 

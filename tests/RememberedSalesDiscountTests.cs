@@ -1,5 +1,4 @@
-// Job (issue 41, sales editors): a saved sales invoice (BanHang.FrmEditHoaDonBanHang) of a voucher type that
-// remembers prices is edited ("Sửa") and one of its lines is deleted with the Delete key: the customer's remembered
+// Job: a saved sales invoice (BanHang.FrmEditHoaDonBanHang) of a voucher type that remembers prices is edited ("Sửa") and one of its lines is deleted with the Delete key: the customer's remembered
 // discount for that goods is rebuilt from the history left after the line is gone, so the deleted line's discount
 // is not remembered.
 using System;
@@ -12,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41BhTests
+    public class RememberedSalesDiscountTests
     {
         [Fact]
         public void DeletedSalesLineLeavesNoRememberedDiscountBehind()

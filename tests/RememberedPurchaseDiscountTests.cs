@@ -1,4 +1,4 @@
-// Job (issue 41, purchasing follow-up): a purchase list (MuaHang.FrmEditBangKeThuMua, opened by "Thêm" of its list
+// Job: a purchase list (MuaHang.FrmEditBangKeThuMua, opened by "Thêm" of its list
 // screen) of a voucher type that remembers prices gets two lines with discounts and is closed unsaved: every
 // line's remembered discount is rebuilt from the purchase history, which has none, so neither is remembered.
 using System;
@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41FuMhTests
+    public class RememberedPurchaseDiscountTests
     {
         [Fact]
         public void PurchaseListClosedUnsavedLeavesNoRememberedDiscountForAnyLine()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41BlTests
+    public class RetailCounterTaxTests
     {
         [Fact]
         public void GoodsScannedAtTheCounterUnderTenPercentTaxGetTheirPriceBeforeTax()

@@ -1,5 +1,5 @@
-// Job of the sales invoice (BanHang.FrmEditHoaDonBanHang) that issue 41 mends: an invoice in a foreign currency
-// stores its goods issue slip's converted amount at the exchange rate.
+// Job: a sales invoice (BanHang.FrmEditHoaDonBanHang) in a foreign currency stores its goods issue slip's converted
+// amount at the exchange rate.
 using System;
 using Lists;
 using Vouchers;
@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41FuBhTests
+    public class ForeignCurrencySaleTests
     {
         [Fact]
         public void ForeignCurrencySalesInvoiceStoresTheIssueSlipsConvertedAmountAtTheRate()

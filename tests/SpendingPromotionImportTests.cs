@@ -1,4 +1,4 @@
-// Issue 41 (gen): a promotion by accumulated spending (FrmEditKhuyenMaiTheoTongTienTichLuy, as the promotion list
+// Job: a promotion by accumulated spending (FrmEditKhuyenMaiTheoTongTienTichLuy, as the promotion list
 // opens it) whose spending ranges are read from an Excel sheet, then saved; the ranges read must be saved.
 using System;
 using System.Data;
@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41GenTests
+    public class SpendingPromotionImportTests
     {
         [Fact]
         public void SpendingRangesReadFromExcelAreSaved()

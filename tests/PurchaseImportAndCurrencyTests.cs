@@ -1,4 +1,4 @@
-// Jobs of the purchase invoice (MuaHang.FrmEditHoaDonMuaHang) that issue 41 mends: lines read from a
+// Jobs of the purchase invoice (MuaHang.FrmEditHoaDonMuaHang): lines read from a
 // spreadsheet ("Đọc từ Excel") after an item that is already on the invoice and skipped, and after an unknown
 // code that appears twice, are still imported; an invoice in a foreign currency stores its goods receipt's
 // converted amount at the exchange rate.
@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41MhTests
+    public class PurchaseImportAndCurrencyTests
     {
         [Fact]
         public void PurchaseInvoiceImportGoesOnAfterASkippedItemAndARepeatedUnknownCode()

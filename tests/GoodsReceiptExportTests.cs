@@ -1,5 +1,6 @@
-// Issue 41 (warehouse screens): the goods receipt's "Danh sách hàng hóa trong hóa đơn" export of a receipt
-// holding an item without a list price, and a line without a note after a line with one.
+// Job: the goods receipt's (QuanLyKho.FrmEditPhieuNhapKho) "Danh sách hàng hóa trong hóa đơn" export, of a receipt
+// holding an item without a list price and a line without a note after a line with one, writes every line with its
+// own note.
 using System;
 using System.IO;
 using System.Linq;
@@ -10,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41PortalTests
+    public class GoodsReceiptExportTests
     {
         [Fact]
         public void GoodsReceiptFullExportWritesEveryLineWithItsOwnNote()

@@ -1,4 +1,4 @@
-// Job (issue 41, report screens): the consignment summary for a supplier (FrmThamSoBaoCaoTongHopHangKyGui) counts
+// Job: the consignment summary for a supplier (FrmThamSoBaoCaoTongHopHangKyGui) counts
 // stock held before the period in its closing stock: today a purchase invoice (consignment goods 6) and a sales
 // invoice (2) are posted in the program's own editors; the summary viewed for tomorrow, with every goods shown, has
 // no movement and a closing stock of 4. The summary of goods sold (FrmThamSoTongHopHangXuatBan) viewed for "Hôm nay"
@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41Rg1Tests
+    public class ConsignmentAndSalesReportTests
     {
         /// <summary>Opens the report screen, lets pick set its choices, presses "Xem"; returns the tables the report viewer shows.</summary>
         static DataSet View(BasicForms.FrmThamSoBaoCao f, Action<Form> pick)

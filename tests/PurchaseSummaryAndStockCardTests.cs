@@ -1,4 +1,4 @@
-// Job (issue 41): two report parameter screens over vouchers entered in the program's own editors. A purchase
+// Job: two report parameter screens over vouchers entered in the program's own editors. A purchase
 // invoice of 2.5 boxes, dated (as a date-only invoice is) at the very start of today, is summed by "Tổng hợp hàng
 // nhập mua" (FrmThamSoTongHopHangNhapMua) for "Hôm nay" with its fractional quantity; the stock card
 // (FrmThamSoTheKho) run with goods but no warehouse asks for the warehouse.
@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41Rg2Tests
+    public class PurchaseSummaryAndStockCardTests
     {
         [Fact]
         public void PurchaseSummaryCountsAnInvoiceAtThePeriodStartWithItsFractionalQuantity()

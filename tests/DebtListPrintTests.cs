@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends41RtTests
+    public class DebtListPrintTests
     {
         sealed class Printed { public int Page; public float X, Y; public string Text; }
 

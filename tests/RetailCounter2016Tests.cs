@@ -1,7 +1,5 @@
-// Jobs of the 2016 retail counter (BanLe.FrmEditHoaDonBanLe_2016) that issue 43 mends: a new sale to a chosen
-// customer is saved with that customer's code beside the customer's ID (the code was looked up before the
-// chosen customer was copied onto the sale, so a new sale kept the code of none or of the previous customer);
-// in a shop whose tax rate box is locked ("MINH" in its name), goods scanned at the till get their price before
+// Jobs of the 2016 retail counter (BanLe.FrmEditHoaDonBanLe_2016): a new sale to a chosen customer is saved with
+// that customer's code beside the customer's ID, not the code of no customer or of the previous one; in a shop whose tax rate box is locked ("MINH" in its name), goods scanned at the till get their price before
 // tax from the rate they were bought at, not the price with tax.
 using System;
 using System.Windows.Forms;
@@ -11,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43BkTests
+    public class RetailCounter2016Tests
     {
         [Fact]
         public void NewSaleAtThe2016CounterIsSavedWithTheChosenCustomersCode()

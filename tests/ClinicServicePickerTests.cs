@@ -1,4 +1,4 @@
-// Issue 43 (ck): the service picker of a clinic order (FrmSelectDichVu, as the order editors open it). Focusing a
+// Job: the service picker of a clinic order (FrmSelectDichVu, as the order editors open it). Focusing a
 // group in the group list shows that group's services only.
 using System;
 using ClinicManagement;
@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43CkTests
+    public class ClinicServicePickerTests
     {
         [Fact]
         public void ServicePickerShowsTheFocusedGroupsServices()

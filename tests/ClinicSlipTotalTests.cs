@@ -1,4 +1,4 @@
-// Job (issue 43, clinic): the order-slip editors' total check (FrmBaseEditClinic.UpdatePhieuLechTien, run after each
+// Job: the order-slip editors' total check (FrmBaseEditClinic.UpdatePhieuLechTien, run after each
 // save of an order slip) rewrites a PCĐ slip whose stored total is off from its lines; a slip with no lines gets 0,
 // not an empty total.
 using System;
@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43ClTests
+    public class ClinicSlipTotalTests
     {
         [Fact]
         public void OrderSlipWithoutLinesGetsZeroTotalNotEmpty()

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43HmTests
+    public class TakenSaleNumberTests
     {
         [Fact]
         public void AtTheRetailCounterASaleWhoseNumberAnotherTillTookIsSavedAnewAndPrinted()

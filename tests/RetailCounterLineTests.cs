@@ -1,4 +1,4 @@
-// Jobs of retail counters that issue 43 mends: at the VAT counter (BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT) a
+// Jobs of two retail counters: at the VAT counter (BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT) a
 // line's quantity set to zero is taken without an error; at the member-card counter
 // (BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline) lines read from a spreadsheet ("Đọc từ Excel") after an unknown
 // code that appears twice are still imported, and the import ends without an error.
@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43KtTests
+    public class RetailCounterLineTests
     {
         [Fact]
         public void VatCounterTakesALineQuantitySetToZero()

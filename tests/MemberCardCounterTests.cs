@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43TtTests
+    public class MemberCardCounterTests
     {
         [Theory]
         [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien))]

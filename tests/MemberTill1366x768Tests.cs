@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43TvTests
+    public class MemberTill1366x768Tests
     {
         [Fact]
         public void RedeemedPointsCountAsCashAtTheMemberTillAndGoWithTheMember()

@@ -1,4 +1,4 @@
-// Job (issue 43, vouchers): goods are bought and a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines is posted.
+// Job: goods are bought and a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines is posted.
 // Its goods issue, opened in the warehouse editor (QuanLyKho.FrmEditPhieuXuatKho) of a company whose name asks for it,
 // prints the secondary sales invoice with the invoice's two lines. The invoice, reopened and unposted ("Ghi sổ" pressed
 // on a posted invoice), leaves its goods issue unposted as well, with no postings left.
@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Mends43VoTests
+    public class SalesGoodsIssueTests
     {
         /// <summary>Buys 10 of each of two new goods, then posts a sale of 4 and 2 of them; returns the sales invoice.</summary>
         static ChungTu PostSale(string suffix)

@@ -1,6 +1,6 @@
-// Job: a saved sales invoice (BanHang.FrmEditHoaDonBanHang) of a voucher type that remembers prices is edited ("Sửa") and one of its lines is deleted with the Delete key: the customer's remembered
-// discount for that goods is rebuilt from the history left after the line is gone, so the deleted line's discount
-// is not remembered.
+// Job: a saved sales invoice (BanHang.FrmEditHoaDonBanHang) of a voucher type that remembers prices is edited
+// ("Sửa") and one of its lines is deleted with the Delete key: the customer's remembered discount for that goods is
+// rebuilt from the history left after the line is gone, so the deleted line's discount is not remembered.
 using System;
 using System.Reflection;
 using System.Windows.Forms;

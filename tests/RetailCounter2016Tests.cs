@@ -1,6 +1,7 @@
 // Jobs of the 2016 retail counter (BanLe.FrmEditHoaDonBanLe_2016): a new sale to a chosen customer is saved with
-// that customer's code beside the customer's ID, not the code of no customer or of the previous one; in a shop whose tax rate box is locked ("MINH" in its name), goods scanned at the till get their price before
-// tax from the rate they were bought at, not the price with tax.
+// that customer's code beside the customer's ID, not the code of no customer or of the previous one; in a shop
+// whose tax rate box is locked ("MINH" in its name), goods scanned at the till get their price before tax from the
+// rate they were bought at, not the price with tax.
 using System;
 using System.Windows.Forms;
 using GeneralLibs;

@@ -17,9 +17,9 @@ namespace Tests
         public void DeletedSalesLineLeavesNoRememberedDiscountBehind()
         {
             Program.LogInAsAdministrator();
-            Guid khach = Db.NewCustomer("M41BH-KH", "Nhà thuốc Nhớ Giá");
-            Guid para = Db.NewGoods("M41BH-PARA", "Paracetamol nhớ giá", 25000m, "GiaBanHienTai", 25000m);
-            Guid amox = Db.NewGoods("M41BH-AMOX", "Amoxicillin nhớ giá", 40000m, "GiaBanHienTai", 40000m);
+            Guid khach = Db.NewCustomer("NG-KH", "Nhà thuốc Nhớ Giá");
+            Guid para = Db.NewGoods("NG-PARA", "Paracetamol nhớ giá", 25000m, "GiaBanHienTai", 25000m);
+            Guid amox = Db.NewGoods("NG-AMOX", "Amoxicillin nhớ giá", 40000m, "GiaBanHienTai", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
 
             ChungTu banHang = Program.NewVoucher("HoaDonBanHang");

@@ -17,7 +17,7 @@ namespace Tests
         public void GoodsScannedAtTheCounterUnderTenPercentTaxGetTheirPriceBeforeTax()
         {
             Program.LogInAsAdministrator();
-            Db.NewGoods("BL41-VAT", "Nước muối sinh lý 41", 110000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("BLT-VAT", "Nước muối sinh lý 0,9%", 110000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid khoCu = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -31,7 +31,7 @@ namespace Tests
                 thueSuat.EditValue = DanhMucThueSuat.Instance.GetByProperty("Ma", "10").ID;
                 Ui.Settle(f, 12, 100);
 
-                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "BL41-VAT")));
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "BLT-VAT")));
                 Ui.Settle(f, 12, 100);
                 GridView view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
                 Assert.Equal(1, view.DataRowCount);

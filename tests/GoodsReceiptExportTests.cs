@@ -17,11 +17,11 @@ namespace Tests
         public void GoodsReceiptFullExportWritesEveryLineWithItsOwnNote()
         {
             Program.LogInAsAdministratorThisYear();
-            Guid para = Db.NewGoods("NK41-PARA", "Paracetamol 500mg", 12000m);
-            Guid tang = Db.NewGoods("NK41-TANG", "Hàng tặng kèm", 0m);
+            Guid para = Db.NewGoods("NKX-PARA", "Paracetamol 500mg", 12000m);
+            Guid tang = Db.NewGoods("NKX-TANG", "Hàng tặng kèm", 0m);
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             Guid kho = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
-            string file = Path.Combine(Path.GetTempPath(), "nk41-" + Guid.NewGuid().ToString("N") + ".xls");
+            string file = Path.Combine(Path.GetTempPath(), "nkx-" + Guid.NewGuid().ToString("N") + ".xls");
             using (var f = new QuanLyKho.FrmEditPhieuNhapKho(Program.NewVoucher("PhieuNhapKho")))
             {
                 Assert.Empty(Ui.Answer(f.Show));
@@ -45,8 +45,8 @@ namespace Tests
                 ISheet sheet = WorkbookFactory.Create(fs).GetSheetAt(0);
                 var rows = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
                     .Select(r => r.Cells.Where(c => c.CellType == CellType.String).Select(c => c.StringCellValue).ToArray()).ToList();
-                Assert.Contains("Giao sáng", rows.Single(r => r.Contains("NK41-PARA")));
-                Assert.DoesNotContain("Giao sáng", rows.Single(r => r.Contains("NK41-TANG")));
+                Assert.Contains("Giao sáng", rows.Single(r => r.Contains("NKX-PARA")));
+                Assert.DoesNotContain("Giao sáng", rows.Single(r => r.Contains("NKX-TANG")));
             }
         }
     }

@@ -40,8 +40,8 @@ namespace Tests
         {
             Program.LogInAsAdministratorThisYear();
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
-            Guid ncc = Db.NewSupplier("M41-NCC-" + suffix, "M41-NCC-" + suffix), khach = Db.NewCustomer("M41-KH-" + suffix, "M41-KH-" + suffix);
-            Guid kg = Db.NewGoods("M41-KG-" + suffix, "M41-KG-" + suffix, 20000m, "GiaBanHienTai", 20000m, "DonViTinh", "Cuốn", "NhomVatTuHangHoaID", Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'KYGUI'"));
+            Guid ncc = Db.NewSupplier("TH-NCC-" + suffix, "TH-NCC-" + suffix), khach = Db.NewCustomer("TH-KH-" + suffix, "TH-KH-" + suffix);
+            Guid kg = Db.NewGoods("TH-KG-" + suffix, "TH-KG-" + suffix, 20000m, "GiaBanHienTai", 20000m, "DonViTinh", "Cuốn", "NhomVatTuHangHoaID", Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'KYGUI'"));
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
@@ -67,8 +67,8 @@ namespace Tests
         {
             Program.LogInAsAdministratorThisYear();
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
-            Guid ncc = Db.NewSupplier("M41-NCC-" + suffix, "M41-NCC-" + suffix), khach = Db.NewCustomer("M41-KH-" + suffix, "M41-KH-" + suffix);
-            Guid g = Db.NewGoods("M41-G-" + suffix, "M41-G-" + suffix, 20000m, "GiaBanHienTai", 20000m);
+            Guid ncc = Db.NewSupplier("TH-NCC-" + suffix, "TH-NCC-" + suffix), khach = Db.NewCustomer("TH-KH-" + suffix, "TH-KH-" + suffix);
+            Guid g = Db.NewGoods("TH-G-" + suffix, "TH-G-" + suffix, 20000m, "GiaBanHienTai", 20000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
@@ -98,7 +98,7 @@ namespace Tests
             });
             var rows = ds.Tables["KhoanMucTongHopHangXuatBan"].Rows.Cast<DataRow>().Where(r => r["MaVatTuHangHoa"].ToString().EndsWith(suffix))
                 .Select(r => string.Format("{0} {1:0.##}", r["MaVatTuHangHoa"], r["SoLuong"]));
-            Assert.Equal(new[] { "M41-G-" + suffix + " 3" }, rows);
+            Assert.Equal(new[] { "TH-G-" + suffix + " 3" }, rows);
         }
 
         [Fact]
@@ -106,8 +106,8 @@ namespace Tests
         {
             Program.LogInAsAdministratorThisYear();
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
-            Guid ncc = Db.NewSupplier("M41-NCC-" + suffix, "M41-NCC-" + suffix), khach = Db.NewCustomer("M41-KH-" + suffix, "M41-KH-" + suffix);
-            Guid g = Db.NewGoods("M41-V-" + suffix, "M41-V-" + suffix, 22000m, "GiaBanHienTai", 22000m);
+            Guid ncc = Db.NewSupplier("TH-NCC-" + suffix, "TH-NCC-" + suffix), khach = Db.NewCustomer("TH-KH-" + suffix, "TH-KH-" + suffix);
+            Guid g = Db.NewGoods("TH-V-" + suffix, "TH-V-" + suffix, 22000m, "GiaBanHienTai", 22000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             ChungTu mua = Program.NewVoucher("HoaDonMuaHang");

@@ -21,8 +21,8 @@ namespace Tests
         {
             Program.LogInAsAdministratorThisYear();
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
-            Guid ncc = Db.NewSupplier("M41-NCC-" + suffix, "M41-NCC-" + suffix);
-            Guid g = Db.NewGoods("M41-G-" + suffix, "M41-G-" + suffix, 20000m, "GiaBanHienTai", 20000m);
+            Guid ncc = Db.NewSupplier("TH-NCC-" + suffix, "TH-NCC-" + suffix);
+            Guid g = Db.NewGoods("TH-G-" + suffix, "TH-G-" + suffix, 20000m, "GiaBanHienTai", 20000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
@@ -44,7 +44,7 @@ namespace Tests
                 {
                     DataSet ds = Ui.Field<DataSet>(Ui.Find<CrystalDecisions.Windows.Forms.CrystalReportViewer>(viewer, "crystalReportViewer1").ReportSource, "_data");
                     Assert.Equal(new[] { 2.5m }, ds.Tables["KhoanMucTongHopHangNhapMua"].Rows.Cast<DataRow>()
-                        .Where(r => (string)r["MaVatTuHangHoa"] == "M41-G-" + suffix).Select(r => (decimal)r["SoLuong"]));
+                        .Where(r => (string)r["MaVatTuHangHoa"] == "TH-G-" + suffix).Select(r => (decimal)r["SoLuong"]));
                 }
             }
         }
@@ -53,7 +53,7 @@ namespace Tests
         public void StockCardWithGoodsButNoWarehouseAsksForTheWarehouse()
         {
             Program.LogInAsAdministratorThisYear();
-            Guid g = Db.NewGoods("M41-TK-" + Guid.NewGuid().ToString("N").Substring(0, 6), "M41 thẻ kho", 20000m);
+            Guid g = Db.NewGoods("TH-TK-" + Guid.NewGuid().ToString("N").Substring(0, 6), "Hàng thẻ kho", 20000m);
             DanhMucVatTuHangHoa.Instance.LoadFromDB();
             using (var f = new ReportGenerators.QuanLyKho.FrmThamSoTheKho())
             {

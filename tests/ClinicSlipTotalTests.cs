@@ -14,8 +14,8 @@ namespace Tests
         {
             Program.LogInAsAdministrator();
             Guid loai = Guid.NewGuid(), phieu = Guid.NewGuid();
-            Db.Scalar("INSERT INTO Clinic_LoaiPhieu (ID, Ma, Ten) VALUES (@ID, N'PCĐ-M43CL', N'Phiếu chỉ định M43')", "@ID", loai);
-            Db.Scalar("INSERT INTO Clinic_Phieu (ID, Ma, LoaiPhieuID, Ngay, TienThanhToan) VALUES (@ID, N'PCĐ-M43CL-1', @L, @N, 5000)",
+            Db.Scalar("INSERT INTO Clinic_LoaiPhieu (ID, Ma, Ten) VALUES (@ID, N'PCĐ-TRONG', N'Phiếu chỉ định trống')", "@ID", loai);
+            Db.Scalar("INSERT INTO Clinic_Phieu (ID, Ma, LoaiPhieuID, Ngay, TienThanhToan) VALUES (@ID, N'PCĐ-TRONG-1', @L, @N, 5000)",
                 "@ID", phieu, "@L", loai, "@N", DateTime.Now);
 
             using (var f = new ClinicManagement.BasicForm.FrmBaseEditClinic())

@@ -18,7 +18,7 @@ namespace Tests
         public void AtTheRetailCounterASaleWhoseNumberAnotherTillTookIsSavedAnewAndPrinted()
         {
             Program.LogInAsAdministrator();
-            Db.NewGoods("HM43-01", "Bông y tế 43", 50000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("TRUNGSO-01", "Bông y tế", 50000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid khoCu = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -30,7 +30,7 @@ namespace Tests
                 Assert.Empty(Ui.Answer(f2.Show));
                 Ui.Settle(f1, 12, 100);
                 Ui.Settle(f2, 12, 100);
-                SaleIsSavedAnewAndPrinted(f1, f2, "HM43-01");
+                SaleIsSavedAnewAndPrinted(f1, f2, "TRUNGSO-01");
             }
             finally
             {
@@ -44,7 +44,7 @@ namespace Tests
         public void AtTheEInvoiceCounterASaleWhoseNumberAnotherTillTookIsSavedAnewAndPrinted()
         {
             Program.LogInAsAdministrator();
-            Db.NewGoods("HM43-02", "Gạc vô trùng 43", 30000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("TRUNGSO-02", "Gạc vô trùng", 30000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid khoCu = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -65,7 +65,7 @@ namespace Tests
                 Assert.Equal(2, tills.Length);
                 Ui.Settle(tills[0], 12, 100);
                 Ui.Settle(tills[1], 12, 100);
-                SaleIsSavedAnewAndPrinted(tills[0], tills[1], "HM43-02");
+                SaleIsSavedAnewAndPrinted(tills[0], tills[1], "TRUNGSO-02");
             }
             finally
             {

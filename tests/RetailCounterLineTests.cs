@@ -21,7 +21,7 @@ namespace Tests
         public void VatCounterTakesALineQuantitySetToZero()
         {
             Program.LogInAsAdministrator();
-            string ma = "KT43" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string ma = "KTV" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Db.NewGoods(ma, "Siro ho trẻ em", 50000m, "ChietKhauBanLe", 0m);
             Guid ncc = Db.NewSupplier("N" + ma, "Dược phẩm Hậu Giang");
             DanhMucDoiTuong.ReloadAllDanhMuc();

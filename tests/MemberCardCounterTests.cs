@@ -38,7 +38,7 @@ namespace Tests
         public void GoodsScannedAtTheCardCounterUnderTenPercentTaxGetTheirPriceBeforeTax()
         {
             Program.LogInAsAdministrator();
-            Db.NewGoods("TT43-VAT", "Nước muối sinh lý 43", 110000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("TTV-VAT", "Nước muối sinh lý 500ml", 110000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid khoCu = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -52,7 +52,7 @@ namespace Tests
                 thueSuat.EditValue = DanhMucThueSuat.Instance.GetByProperty("Ma", "10").ID;
                 Ui.Settle(f, 12, 100);
 
-                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "TT43-VAT")));
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "TTV-VAT")));
                 Ui.Settle(f, 12, 100);
                 GridView view = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc;
                 Assert.Equal(1, view.DataRowCount);

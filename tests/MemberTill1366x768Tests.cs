@@ -64,7 +64,7 @@ namespace Tests
         public void NewSaleAtTheMemberTillIsSaved()
         {
             Program.LogInAsAdministrator();
-            Db.NewGoods("TV4301", "Trà xanh 43", 50000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("TVM-01", "Trà xanh", 50000m, "ChietKhauBanLe", 0m);
             Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
             var f = new BanLe.FrmEditHoaDonBanLe1366x768_TheThanhVien();
@@ -72,7 +72,7 @@ namespace Tests
             {
                 Assert.Empty(Ui.Answer(f.Show));
                 Ui.Settle(f, 12, 100);
-                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "TV4301")));
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "TVM-01")));
                 Ui.Settle(f, 12, 100);
                 Ui.Type(f, "txtSoTienKhachDua", "50000");
                 string so = Ui.Find<Control>(f, "txtSo").Text;
@@ -91,17 +91,17 @@ namespace Tests
         {
             Program.LogInAsAdministrator();
             Guid hang = Guid.NewGuid();
-            Db.Scalar("INSERT INTO A0_DMHangThe (ID, PhanTramCK, Ma, Ten) VALUES (@ID, 5, 'TV43', N'Thẻ bạc 43')", "@ID", hang);
-            Db.Scalar("INSERT INTO A0_DMThanhVien (HangTheID, MaThe, HoTen, DienThoai) VALUES (@H, 'TV43-001', N'Trần Thị Bốn Ba', '0904300043')", "@H", hang);
+            Db.Scalar("INSERT INTO A0_DMHangThe (ID, PhanTramCK, Ma, Ten) VALUES (@ID, 5, 'TVB', N'Thẻ bạc')", "@ID", hang);
+            Db.Scalar("INSERT INTO A0_DMThanhVien (HangTheID, MaThe, HoTen, DienThoai) VALUES (@H, 'TVB-001', N'Trần Thị Bích', '0904300001')", "@H", hang);
             var f = new BanLe.FrmEditHoaDonBanLe1366x768_TheThanhVien_Offline();
             try
             {
                 Assert.Empty(Ui.Answer(f.Show));
                 Ui.Settle(f, 12, 100);
-                Ui.Field<Control>(Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTheThanhVien"), "popupList").Text = "TV43-001";
+                Ui.Field<Control>(Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTheThanhVien"), "popupList").Text = "TVB-001";
                 Assert.Empty(Ui.Press(f, "btnTimTheThanhVien"));
-                Assert.Equal("Mã thẻ: TV43-001", Ui.Find<Control>(f, "lblMaThe").Text);
-                Assert.Equal("Họ tên: Trần Thị Bốn Ba", Ui.Find<Control>(f, "lblHoTen").Text);
+                Assert.Equal("Mã thẻ: TVB-001", Ui.Find<Control>(f, "lblMaThe").Text);
+                Assert.Equal("Họ tên: Trần Thị Bích", Ui.Find<Control>(f, "lblHoTen").Text);
             }
             finally
             {

@@ -21,9 +21,9 @@ namespace Tests
         static ChungTu PostSale(string suffix)
         {
             Program.LogInAsAdministrator();
-            Guid ncc = Db.NewSupplier("M43VO-NCC" + suffix, "Công ty Dược Phiếu Phụ " + suffix);
-            Guid para = Db.NewGoods("M43VO-PARA" + suffix, "Paracetamol phiếu phụ " + suffix, 25000m, "GiaBanHienTai", 25000m);
-            Guid amox = Db.NewGoods("M43VO-AMOX" + suffix, "Amoxicillin phiếu phụ " + suffix, 40000m, "GiaBanHienTai", 40000m);
+            Guid ncc = Db.NewSupplier("MAUPHU-NCC" + suffix, "Công ty Dược Phiếu Phụ " + suffix);
+            Guid para = Db.NewGoods("MAUPHU-PARA" + suffix, "Paracetamol phiếu phụ " + suffix, 25000m, "GiaBanHienTai", 25000m);
+            Guid amox = Db.NewGoods("MAUPHU-AMOX" + suffix, "Amoxicillin phiếu phụ " + suffix, 40000m, "GiaBanHienTai", 40000m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             ChungTu mua = Program.NewVoucher("HoaDonMuaHang");
             Ui.Post(mua, new MuaHang.FrmEditHoaDonMuaHang(mua), new object[] { "cmbDoiTuong", ncc },

@@ -92,7 +92,7 @@ namespace Tests
             Program.LogInAsAdministrator();
             Guid hang = Guid.NewGuid();
             Db.Scalar("INSERT INTO A0_DMHangThe (ID, PhanTramCK, Ma, Ten) VALUES (@ID, 5, 'TVB', N'Thẻ bạc')", "@ID", hang);
-            Db.Scalar("INSERT INTO A0_DMThanhVien (HangTheID, MaThe, HoTen, DienThoai) VALUES (@H, 'TVB-001', N'Trần Thị Bích', '0904300001')", "@H", hang);
+            Db.Scalar("INSERT INTO A0_DMThanhVien (HangTheID, MaThe, HoTen, DienThoai) VALUES (@H, 'TVB-001', N'Trần Thị Bích', '0912000001')", "@H", hang);
             var f = new BanLe.FrmEditHoaDonBanLe1366x768_TheThanhVien_Offline();
             try
             {

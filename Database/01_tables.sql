@@ -1,5 +1,5 @@
--- Tables of the program's database, written from the columns the code reads and writes
--- (shared/census/sql-census.md section 1). Types follow how the code reads each column.
+-- Tables of the program's database, written from the columns the code reads and writes.
+-- Types follow how the code reads each column.
 CREATE TABLE [dbo].[A0_BaoGia](
     [ID] uniqueidentifier NOT NULL DEFAULT (newid()),
     [DienGiai] nvarchar(max) NULL,

@@ -19,7 +19,7 @@ namespace DevExpress.XtraEditors.Mask
         public bool IgnoreMaskBlank { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool ShowPlaceHolders { get; set; } = true;
-        public char PlaceHolder { get; set; } = (char)95;
+        public char PlaceHolder { get; set; } = '_';
         public bool BeepOnError { get; set; }
         public AutoCompleteType AutoComplete { get; set; }
         public CultureInfo Culture { get; set; }
@@ -77,7 +77,7 @@ namespace DevExpress.XtraEditors.Mask
                 decimal d;
                 var t = text.Trim();
                 var pct = t.EndsWith("%");
-                if (pct) t = t.TrimEnd((char)37).Trim();
+                if (pct) t = t.TrimEnd('%').Trim();
                 if (decimal.TryParse(t, NumberStyles.Any, c, out d)) return pct ? d / 100m : d;
                 return null;
             }
@@ -100,7 +100,7 @@ namespace DevExpress.XtraEditors.Mask
             if (IsNumeric)
             {
                 var nf = (Culture ?? CultureInfo.CurrentCulture).NumberFormat;
-                return char.IsDigit(ch) || ch == (char)45 || nf.NumberDecimalSeparator.IndexOf(ch) >= 0 || nf.NumberGroupSeparator.IndexOf(ch) >= 0 || ch == (char)37 || ch == (char)46 || ch == (char)44;
+                return char.IsDigit(ch) || ch == '-' || nf.NumberDecimalSeparator.IndexOf(ch) >= 0 || nf.NumberGroupSeparator.IndexOf(ch) >= 0 || ch == '%' || ch == '.' || ch == ',';
             }
             return true;
         }

@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors.Repository
         public object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
         public string DisplayMember { get; set; } = "";
         public string ValueMember { get; set; } = "";
-        public char SeparatorChar { get; set; } = (char)44;
+        public char SeparatorChar { get; set; } = ',';
         public bool SelectAllItemVisible { get; set; } = true;
         public string SelectAllItemCaption { get; set; } = "(Select All)";
         public int DropDownRows { get; set; } = 7;

@@ -65,7 +65,7 @@ namespace Tests
 
         static List<string> Press(Control f, string button)
         {
-            return Answering(() => ((Button)Ui.Find<Control>(f, button)).PerformClick());
+            return Answering(() => Ui.Find<Button>(f, button).PerformClick());
         }
 
         /// <summary>The figure a read-out shows, as the program writes money (CommonLib.Decimal2Money).</summary>
@@ -171,11 +171,11 @@ namespace Tests
             {
                 Quiet(Answering(list.Show));
                 List<string> told = Answering<KeToanTongHop.FrmKhoaSoVaChotSoDu>(
-                    () => ((Button)Ui.Find<Control>(list, "btnKhoaSoVaChotSoDu")).PerformClick(),
+                    () => Ui.Find<Button>(list, "btnKhoaSoVaChotSoDu").PerformClick(),
                     f =>
                     {
                         Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateThoiDiem").DateTime = khoaSo;
-                        ((Button)Ui.Find<Control>(f, "btnOK")).PerformClick();
+                        Ui.Find<Button>(f, "btnOK").PerformClick();
                     });
                 Assert.Contains(told, t => t.Contains("Khóa sổ và chốt số dư tại thời điểm"));
                 Assert.Contains(told, t => t.Contains("Đã khóa sổ và chốt số dư"));

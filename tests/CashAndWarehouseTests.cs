@@ -64,7 +64,7 @@ namespace Tests
 
         static List<string> Press(Form f, string button)
         {
-            return Answering(() => ((Button)Ui.Find<Control>(f, button)).PerformClick());
+            return Answering(() => Ui.Find<Button>(f, button).PerformClick());
         }
 
         /// <summary>Presses "In": nothing tells of an error and a print window opens, which is closed again.</summary>
@@ -81,7 +81,7 @@ namespace Tests
         static T ReopenFromList<T>(Form list, string so) where T : Form
         {
             Assert.Empty(Answering(list.Show));
-            var view = (GridView)((DevExpress.XtraGrid.GridControl)Ui.Find<Control>(list, "gridControlDsChungTu")).MainView;
+            var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "gridControlDsChungTu").MainView;
             int handle = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "So") == so);
             view.FocusedRowHandle = handle;
             view.SelectRow(handle);

@@ -46,7 +46,7 @@ namespace Tests
                 Assert.Equal(10000m, Convert.ToDecimal(tra.EditValue));
 
                 // the member is deselected: the points go, 10000 is still owed
-                Assert.Empty(Ui.Answer(((Button)Ui.Find<Control>(f, "btnBoChon")).PerformClick));
+                Assert.Empty(Ui.Answer(Ui.Find<Button>(f, "btnBoChon").PerformClick));
                 Assert.False(Ui.Find<CheckBox>(f, "chkTruDiem").Checked);
                 Assert.Equal(0m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtDiemTruThuong").EditValue));
                 Assert.Equal("Tiền thiếu", nhan.Text.Trim());

@@ -53,7 +53,7 @@ namespace Tests
                 Ui.Settle(f);
                 Ui.AddLine(f.customGridKhoanMuc.gridViewKhoanMuc, "VatTuHangHoa1ID", daCo, "Value1", 10m, "Value8", 20m);
                 // the file to read, "skip" for the item already there ("Bỏ qua"), "export the rows not imported?" no
-                Ui.Answer(((Button)Ui.Find<Control>(f, "btnReadFromExcel")).PerformClick, sheet, DialogResult.Ignore, DialogResult.No);
+                Ui.Answer(Ui.Find<Button>(f, "btnReadFromExcel").PerformClick, sheet, DialogResult.Ignore, DialogResult.No);
                 Ui.Settle(f);
                 DataRow[] lines = ((DataTable)f.customGridKhoanMuc.DataSource).Select("VatTuHangHoa1ID IS NOT NULL");
                 Assert.Equal(10m, lines.Single(r => (Guid)r["VatTuHangHoa1ID"] == daCo)["Value1"]);

@@ -116,7 +116,7 @@ namespace Tests
                     .Where(r => (Guid)r["ID"] == para || (Guid)r["ID"] == amox).ToDictionary(r => (Guid)r["ID"], r => Convert.ToDecimal(r["SoLuongDat"]));
                 Assert.Equal(2, proposed.Count);
                 Assert.True(proposed.Values.All(q => q > 0));
-                ((ComboBox)Ui.Find<Control>(tool, "cmbNhaCungCap")).SelectedValue = ncc;
+                Ui.Find<ComboBox>(tool, "cmbNhaCungCap").SelectedValue = ncc;
                 using (var f = Opened<MuaHang.FrmEditPhieuDatHang>(Ui.Find<Button>(tool, "btnTaoPhieuDatHang").PerformClick))
                 {
                     Assert.Equal(ncc, Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue);

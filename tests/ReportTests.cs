@@ -75,7 +75,7 @@ namespace Tests
 
         static List<string> Press(Control f, string button, DialogResult answer = DialogResult.OK, string saveAs = null)
         {
-            return Answering(() => ((Button)Ui.Find<Control>(f, button)).PerformClick(), answer, saveAs);
+            return Answering(() => Ui.Find<Button>(f, button).PerformClick(), answer, saveAs);
         }
 
         static void AddLine(GridView view, params object[] fieldsAndValues)

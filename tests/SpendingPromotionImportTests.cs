@@ -43,7 +43,7 @@ namespace Tests
             frm.Show();
             Application.DoEvents();
             // the file to read; "export the rows not read?" no
-            Ui.Answer(((Button)Ui.Find<Control>(frm, "btnReadFromExcelFile")).PerformClick, sheet, DialogResult.No);
+            Ui.Answer(Ui.Find<Button>(frm, "btnReadFromExcelFile").PerformClick, sheet, DialogResult.No);
             Ui.Field<CheckBox>(frm, "chkChooseAll").Checked = true;
             Ui.Find<DateEdit>(frm, "ngayBatDauTinhTongTien").DateTime = DateTime.Now.AddDays(-30);
             Ui.Find<DateEdit>(frm, "ngayKetThucTinhTongTien").DateTime = DateTime.Now.AddDays(-1);

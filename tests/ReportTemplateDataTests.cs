@@ -1,4 +1,4 @@
-// Job: the stock and purchase-sale report screens whose typed DataSets (ReportTemplates) lacked the columns their
+// Job: the stock and purchase-sale report screens, whose typed DataSets (ReportTemplates) hold the columns their
 // code fills. Today a purchase invoice from a new supplier (RT-G1 10, consignment goods RT-KG 6) and a sales invoice
 // (RT-G1 4, RT-KG 2) are posted in the program's own editors; then, opened as the main window's CallFunction opens
 // them and viewed for "Hôm nay", the purchase-sale statistic (FrmThongKeMuaBanHang, for the supplier), the stock

@@ -1,6 +1,6 @@
-// Job: the order-slip editors' total check (FrmBaseEditClinic.UpdatePhieuLechTien, run after each
-// save of an order slip) rewrites a PCĐ slip whose stored total is off from its lines; a slip with no lines gets 0,
-// not an empty total.
+// Job: the order-slip editors' total check (FrmBaseEditClinic.UpdatePhieuLechTien, run after each save of an order
+// slip) rewrites a PCĐ slip whose stored total is off from its lines; a slip with no lines gets 0, not an empty
+// total.
 using System;
 using System.Reflection;
 using Xunit;

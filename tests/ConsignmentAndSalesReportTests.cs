@@ -1,10 +1,10 @@
-// Job: the consignment summary for a supplier (FrmThamSoBaoCaoTongHopHangKyGui) counts
-// stock held before the period in its closing stock: today a purchase invoice (consignment goods 6) and a sales
-// invoice (2) are posted in the program's own editors; the summary viewed for tomorrow, with every goods shown, has
-// no movement and a closing stock of 4. The summary of goods sold (FrmThamSoTongHopHangXuatBan) viewed for "Hôm nay"
-// counts a sales invoice dated today with the date picker (midnight, the period's first moment). In the retail
-// statistic (FrmThongKeBanLe), "Tính lại VAT" for today, over goods bought at 10% and sold with no VAT, stores each
-// line's pre-tax amount from its new pre-tax price.
+// Job: the consignment summary for a supplier (FrmThamSoBaoCaoTongHopHangKyGui) counts stock held before the period
+// in its closing stock: today a purchase invoice (consignment goods 6) and a sales invoice (2) are posted in the
+// program's own editors; the summary viewed for tomorrow, with every goods shown, has no movement and a closing
+// stock of 4. The summary of goods sold (FrmThamSoTongHopHangXuatBan) viewed for "Hôm nay" counts a sales invoice
+// dated today with the date picker (midnight, the period's first moment). In the retail statistic (FrmThongKeBanLe),
+// "Tính lại VAT" for today, over goods bought at 10% and sold with no VAT, stores each line's pre-tax amount from
+// its new pre-tax price.
 using System;
 using System.Data;
 using System.Linq;

@@ -1,8 +1,8 @@
 // Job: a person types the lines of a purchase invoice (MuaHang.FrmEditHoaDonMuaHang) with the keyboard, in its line
-// grid (CustomControls.CustomGrid over the XtraGrid stand-in): Down opens a line, the goods code typed into the goods
-// cell is looked up with Tab (this program turns Enter into Tab), Tab goes on to the quantity and the discount, Down on
-// the last line opens the next one,
-// and "Ghi sổ" is pressed while the last discount is still being typed. The database holds both lines.
+// grid (CustomControls.CustomGrid over the XtraGrid stand-in): Down opens a line, the goods code typed into the
+// goods cell is looked up with Tab (this program turns Enter into Tab), Tab goes on to the quantity and the
+// discount, Down on the last line opens the next one, and "Ghi sổ" is pressed while the last discount is still being
+// typed. The database holds both lines.
 using System;
 using System.Collections;
 using System.Collections.Generic;

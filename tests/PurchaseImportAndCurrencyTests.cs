@@ -1,7 +1,6 @@
-// Jobs of the purchase invoice (MuaHang.FrmEditHoaDonMuaHang): lines read from a
-// spreadsheet ("Đọc từ Excel") after an item that is already on the invoice and skipped, and after an unknown
-// code that appears twice, are still imported; an invoice in a foreign currency stores its goods receipt's
-// converted amount at the exchange rate.
+// Jobs of the purchase invoice (MuaHang.FrmEditHoaDonMuaHang): lines read from a spreadsheet ("Đọc từ Excel") after
+// an item that is already on the invoice and skipped, and after an unknown code that appears twice, are still
+// imported; an invoice in a foreign currency stores its goods receipt's converted amount at the exchange rate.
 using System;
 using System.Data;
 using System.IO;

@@ -1,7 +1,7 @@
-// Job: a purchase invoice (MuaHang.FrmEditHoaDonMuaHang, as the main window opens it) of two goods lines is
-// refused without a supplier, then posted with "Ghi sổ": the invoice, its dependent goods receipt, the lines,
-// the postings and the stock are in the database; reopened by its ID (as the program opens a voucher) it shows
-// the same lines, and it prints. Then a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines of the same goods is posted: its
+// Job: a purchase invoice (MuaHang.FrmEditHoaDonMuaHang, as the main window opens it) of two goods lines is refused
+// without a supplier, then posted with "Ghi sổ": the invoice, its dependent goods receipt, the lines, the postings
+// and the stock are in the database; reopened by its ID (as the program opens a voucher) it shows the same lines,
+// and it prints. Then a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines of the same goods is posted: its
 // goods issue, postings and the lowered stock are in the database. Then one purchased line is returned to the
 // supplier (MuaHang.FrmEditHangMuaTraLai) and one sold line is brought back by the customer
 // (BanHang.FrmEditHangBanTraLai): the postings and stock of each return reverse that part.

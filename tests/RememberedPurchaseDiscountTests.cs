@@ -1,6 +1,6 @@
-// Job: a purchase list (MuaHang.FrmEditBangKeThuMua, opened by "Thêm" of its list
-// screen) of a voucher type that remembers prices gets two lines with discounts and is closed unsaved: every
-// line's remembered discount is rebuilt from the purchase history, which has none, so neither is remembered.
+// Job: a purchase list (MuaHang.FrmEditBangKeThuMua, opened by "Thêm" of its list screen) of a voucher type that
+// remembers prices gets two lines with discounts and is closed unsaved: every line's remembered discount is rebuilt
+// from the purchase history, which has none, so neither is remembered.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
-// Job: goods are bought and a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines is posted.
-// Its goods issue, opened in the warehouse editor (QuanLyKho.FrmEditPhieuXuatKho) of a company whose name asks for it,
-// prints the secondary sales invoice with the invoice's two lines. The invoice, reopened and unposted ("Ghi sổ" pressed
-// on a posted invoice), leaves its goods issue unposted as well, with no postings left.
+// Job: goods are bought and a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines is posted. Its goods issue,
+// opened in the warehouse editor (QuanLyKho.FrmEditPhieuXuatKho) of a company whose name asks for it, prints the
+// secondary sales invoice with the invoice's two lines. The invoice, reopened and unposted ("Ghi sổ" pressed on a
+// posted invoice), leaves its goods issue unposted as well, with no postings left.
 using System;
 using System.Collections.Generic;
 using System.Data;

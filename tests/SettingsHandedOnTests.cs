@@ -1,9 +1,9 @@
-// Jobs that rest on settings and catalogs the program hands on: the retail counter opened from Portal1's main
-// window after its login costs the goods from stock by the stock valuation method the database holds (the login also hands the
-// e-invoice account on); a VAT
-// rate entered in percent in its editor (from the "Thuế suất" list) is stored as the fraction the invoices
-// read and taxes a sale by it; an account is added under a shipped one and edited in the account editor
-// (from the "Tài khoản" list), whose nature drop-down offers the shipped natures, and the new account posts.
+// Jobs that rest on settings and catalogs the program hands on: the retail counter opened from Portal1's main window
+// after its login costs the goods from stock by the stock valuation method the database holds (the login also hands
+// the e-invoice account on); a VAT rate entered in percent in its editor (from the "Thuế suất" list) is stored as
+// the fraction the invoices read and taxes a sale by it; an account is added under a shipped one and edited in the
+// account editor (from the "Tài khoản" list), whose nature drop-down offers the shipped natures, and the new account
+// posts.
 using System;
 using System.Data;
 using System.Linq;

@@ -18,8 +18,8 @@ namespace Tests
         public void SavedRetailSaleEditedFromTwoToThreeUnitsIsUpdatedAndPostedAgain()
         {
             Program.LogInAsAdministrator();
-            Guid p8a = Db.NewGoods("EA-P8A", "Siro ho P8A", 40000m, "GiaBanHienTai", 40000m, "ChietKhauBanLe", 0m);
-            Db.NewGoods("EA-P8B", "Gạc P8B", 25000m, "GiaBanHienTai", 25000m, "ChietKhauBanLe", 0m);
+            Guid siro = Db.NewGoods("EA-SIRO", "Siro ho người lớn", 40000m, "GiaBanHienTai", 40000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("EA-GAC", "Gạc cuộn", 25000m, "GiaBanHienTai", 25000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid khoCu = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -28,7 +28,7 @@ namespace Tests
                 var f = new BanLe.FrmEditHoaDonBanLe();
                 Assert.Empty(Ui.Answer(f.Show));
                 Ui.Settle(f, 12, 100);
-                foreach (string ma in new[] { "EA-P8A", "EA-P8B", "EA-P8A" })
+                foreach (string ma in new[] { "EA-SIRO", "EA-GAC", "EA-SIRO" })
                     Assert.Empty(Ui.Answer(() => Ui.Scan(f, ma)));
                 Ui.Settle(f, 12, 100);
                 Assert.Equal(105000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTongSoTien").EditValue));
@@ -38,12 +38,12 @@ namespace Tests
                 Ui.Settle(f, 12, 100);
                 Guid id = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So AND GhiSo = 1", "@So", so);
                 Assert.Equal(105000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID", "@ID", id)));
-                decimal stock = Db.Stock(p8a);
+                decimal stock = Db.Stock(siro);
 
-                // "Sửa", one more P8A scanned (the line goes from 2 to 3), "Lưu"
+                // "Sửa", one more syrup scanned (the line goes from 2 to 3), "Lưu"
                 Assert.Empty(Ui.Press(f, "btnEdit"));
                 Ui.Settle(f, 12, 100);
-                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "EA-P8A")));
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "EA-SIRO")));
                 Ui.Settle(f, 12, 100);
                 Assert.Equal(145000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTongSoTien").EditValue));
                 Assert.Empty(Ui.Press(f, "btnSave"));
@@ -53,8 +53,8 @@ namespace Tests
                 Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM ChungTu WHERE So = @So", "@So", so)));
                 Assert.Equal(145000m, Convert.ToDecimal(Db.Scalar("SELECT SoTienNT FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", id)));
                 Assert.Equal(3m, Convert.ToDecimal(Db.Scalar("SELECT k.Value1 FROM ChungTu x JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID WHERE x.ChungTuGocID = @ID AND k.VatTuHangHoa1ID = @H",
-                    "@ID", id, "@H", p8a)));
-                Assert.Equal(stock - 1, Db.Stock(p8a));
+                    "@ID", id, "@H", siro)));
+                Assert.Equal(stock - 1, Db.Stock(siro));
             }
             finally
             {

@@ -133,8 +133,7 @@ namespace DevExpress.XtraEditors.Repository
             if (dataSource == null) return base.GetValueText(format, editValue);
             var row = GetDataSourceRowByKeyValue(editValue);
             if (row == null) return NullText;
-            var d = DataSourceReader.GetValue(row, displayMember);
-            return base.GetValueText(format, d);
+            return base.GetValueText(format, DataSourceReader.GetValue(row, displayMember));
         }
 
         public override void Assign(RepositoryItem item)

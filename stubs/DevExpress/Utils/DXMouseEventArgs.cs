@@ -11,8 +11,7 @@ namespace DevExpress.Utils
         public bool Handled { get; set; }
         public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e)
         {
-            var dx = e as DXMouseEventArgs;
-            return dx ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+            return e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
         }
     }
 }

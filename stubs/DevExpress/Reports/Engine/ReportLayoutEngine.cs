@@ -454,8 +454,7 @@ namespace DevExpress.XtraReports.Native
             else if (c is XRPictureBox)
             {
                 var pb = (XRPictureBox)c;
-                Image img = pb.Image;
-                main = PrintedItem.Picture(r, img, pb.Sizing);
+                main = PrintedItem.Picture(r, pb.Image, pb.Sizing);
                 main.ImageAlign = pb.ImageAlignment;
                 CopyBorders(c, main);
                 items.Add(main);

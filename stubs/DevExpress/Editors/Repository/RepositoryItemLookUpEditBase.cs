@@ -87,8 +87,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public object GetDataSourceRowByDisplayValue(object displayValue)
         {
-            var rows = GetRows();
-            foreach (var r in rows) if (DataSourceReader.SameKey(DataSourceReader.GetValue(r, displayMember), displayValue)) return r;
+            foreach (var r in GetRows()) if (DataSourceReader.SameKey(DataSourceReader.GetValue(r, displayMember), displayValue)) return r;
             return null;
         }
 
@@ -116,8 +115,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public object GetKeyValueByDisplayText(string displayText)
         {
-            var rows = GetRows();
-            foreach (var r in rows)
+            foreach (var r in GetRows())
             {
                 var d = DataSourceReader.GetValue(r, displayMember);
                 if (string.Equals(Convert.ToString(d), displayText, CaseSensitiveSearch ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase))

@@ -42,8 +42,7 @@ sealed partial class Session
         foreach (var piece in GoLine.Split(text))
         {
             if (piece.Trim().Length == 0) continue;
-            var script = Parse(piece);
-            foreach (var batch in script.Batches) ExecList(batch.Statements, f);
+            foreach (var batch in Parse(piece).Batches) ExecList(batch.Statements, f);
         }
     }
 

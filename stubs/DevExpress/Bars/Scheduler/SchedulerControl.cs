@@ -176,8 +176,7 @@ namespace DevExpress.XtraScheduler
             VisibleDays(out first, out count);
 
             // navigation strip
-            var nav = new Rectangle(0, 0, Width, NavHeight);
-            g.FillRectangle(SystemBrushes.Control, nav);
+            g.FillRectangle(SystemBrushes.Control, new Rectangle(0, 0, Width, NavHeight));
             string prevText = "< " + OptionsView.NavigationButtons.PrevCaption, nextText = OptionsView.NavigationButtons.NextCaption + " >";
             int pw = TextRenderer.MeasureText(prevText, Font).Width + 16, nw = TextRenderer.MeasureText(nextText, Font).Width + 16;
             prevRect = new Rectangle(4, 3, pw, NavHeight - 6);

@@ -16,8 +16,7 @@ namespace Tests
     {
         public static void UseStandIn()
         {
-            SqlServerStandIn server = SqlServerStandIn.Shared;
-            LocalSettings.HeThong.DB_Server = "127.0.0.1," + server.Port;
+            LocalSettings.HeThong.DB_Server = "127.0.0.1," + SqlServerStandIn.Shared.Port;
             LocalSettings.HeThong.DB_Name = SqlServerStandIn.Database;
             LocalSettings.HeThong.DB_UID = "sa";
             LocalSettings.HeThong.DB_PASS = "sa";

@@ -43,8 +43,7 @@ namespace Tests
             }
             using (var f = File.Create(sheet)) book.Write(f);
 
-            ChungTu hoaDon = Program.NewVoucher("HoaDonMuaHang");
-            using (var f = new MuaHang.FrmEditHoaDonMuaHang(hoaDon))
+            using (var f = new MuaHang.FrmEditHoaDonMuaHang(Program.NewVoucher("HoaDonMuaHang")))
             {
                 Assert.Empty(Ui.Answer(f.Show));
                 Ui.Settle(f);

@@ -11,8 +11,8 @@ export MONO_IOMAP=all
 # what the program needs to run here (xdg-utils opens exported files and folders), installed when missing
 need=(); for p in mono-devel libgdiplus xvfb xauth xdg-utils; do dpkg -s "$p" >/dev/null 2>&1 || need+=("$p"); done
 [ ${#need[@]} -eq 0 ] || { apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null; }
-exe=Portal1.exe; proj=027_Portal1/Portal1.csproj
-if [ "${1:-}" = sop ]; then exe=SOPStandard.exe; proj=001_SOP/SOPStandard.csproj; fi
+exe=Portal1.exe; proj=Portal1/Portal1.csproj
+if [ "${1:-}" = sop ]; then exe=SOPStandard.exe; proj=SOP/SOPStandard.csproj; fi
 [ -f out/bin/$exe ] || dotnet build $proj -v q -nologo
 [ -f out/sqlserver/SqlServer.dll ] || dotnet build stubs/SqlServer/SqlServer.csproj -c Release -o out/sqlserver -v q -nologo
 [ -f out/minvoice/MInvoice.dll ] || dotnet build stubs/MInvoice/MInvoice.csproj -c Release -o out/minvoice -v q -nologo

@@ -1,4 +1,4 @@
-// Stands in for Aspose.Cells, as 018_GeneralLibs/src/GeneralLibs/ExportToExcel.cs and
+// Stands in for Aspose.Cells, as GeneralLibs/src/GeneralLibs/ExportToExcel.cs and
 // ImportFromExcel.cs call it: build a sheet (values, styles, merges, a DataTable, auto-fit) and save
 // it as .xls; open an .xls/.xlsx and export a range as a string DataTable (columns Column1..N).
 // The files are real Excel files, written and read through NPOI.

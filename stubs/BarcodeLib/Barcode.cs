@@ -1,5 +1,5 @@
 // Stands in for BarcodeLib (BarcodeLib.Barcode, TYPE, AlignmentPositions): the members
-// 032_ClinicManagement/src/Print/PrintClinic.cs calls. The bars are drawn by ZXing.Net.
+// ClinicManagement/src/Print/PrintClinic.cs calls. The bars are drawn by ZXing.Net.
 using System;
 using System.Drawing;
 using ZXing;

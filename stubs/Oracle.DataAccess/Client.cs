@@ -1,5 +1,5 @@
 // Stands in for Oracle.DataAccess.Client (unmanaged ODP.NET), as the hospital prescription import
-// in 030_BanLe calls it: OracleConnection / OracleCommand / OracleParameter / OracleDataAdapter.
+// in BanLe calls it: OracleConnection / OracleCommand / OracleParameter / OracleDataAdapter.
 // There is no Oracle server here: the connection string's Data Source names a local SQLite file
 // (tables thuoc_xuat, thuoc_xuat_ctiet, ...), and the code's SQL runs on it unchanged through
 // Microsoft.Data.Sqlite. ":name" bind variables bind by name (BindByName) or, as in ODP.NET by

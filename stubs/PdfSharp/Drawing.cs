@@ -1,5 +1,5 @@
 // Stands in for PDFsharp (GDI+ build), namespace PdfSharp.Drawing: XSize, XImage.FromGdiPlusImage
-// and XGraphics.FromPdfPage/DrawImage, as 018_GeneralLibs/src/GeneralLibs/CaptureForm.cs calls them.
+// and XGraphics.FromPdfPage/DrawImage, as GeneralLibs/src/GeneralLibs/CaptureForm.cs calls them.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

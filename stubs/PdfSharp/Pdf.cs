@@ -1,5 +1,5 @@
 // Stands in for PDFsharp (GDI+ build), namespace PdfSharp.Pdf: PdfDocument (Pages.Add, Save,
-// Close) and PdfPage (Width, Height), as 018_GeneralLibs/src/GeneralLibs/CaptureForm.cs calls them.
+// Close) and PdfPage (Width, Height), as GeneralLibs/src/GeneralLibs/CaptureForm.cs calls them.
 // Save writes a real PDF 1.4 file with each drawn image embedded as JPEG (DCTDecode).
 using System;
 using System.Collections.Generic;

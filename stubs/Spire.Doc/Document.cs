@@ -1,5 +1,5 @@
 // Stands in for Spire.Doc (Spire.Doc.Document, FileFormat), as the clinic result-form generators in
-// 010_ListForms/_raldeDor and 032_ClinicManagement call it: open a Word template, replace its
+// ListForms/_raldeDor and ClinicManagement call it: open a Word template, replace its
 // [PLACEHOLDER] texts, read its text, save it as .doc/.docx/.pdf. The document is edited as .docx
 // through NPOI XWPF; .doc/.rtf templates are converted to .docx on load, and saving as .doc or PDF
 // is converted back, by LibreOffice (soffice --headless, Debian package libreoffice-writer-nogui).

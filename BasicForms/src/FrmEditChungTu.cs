@@ -2005,7 +2005,7 @@ WHERE ChungTuID IN
                 // Runs only when there are rows and the voucher was being edited before this
                 // action (NEW or EDIT). After a plain view, post or unpost, nothing is written.
                 if (this._DanhSachHoaDonThanhToan.DataTable.Rows.Count <= 0
-                    || _PreviousEditState == EditState.Saved || _PreviousEditState == EditState.Saved || _PreviousEditState == EditState.SavedInLedger || _PreviousEditState == EditState.Undefined)
+                    || _PreviousEditState == EditState.Saved || _PreviousEditState == EditState.SavedInLedger || _PreviousEditState == EditState.Undefined)
                     return;
 
                 foreach (DataRow row in _DanhSachHoaDonThanhToan.DataTable.Rows)

@@ -105,7 +105,7 @@ namespace ClinicManagement.BasicForm
                 case Keys.Control | Keys.S:
                     // Ctrl+S only saves a new or copied document; in other states the key is
                     // swallowed and nothing happens.
-                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                    if (_EditState == EditState.CreatingNew)
                         Save();
                     return true;
             }
@@ -384,7 +384,7 @@ namespace ClinicManagement.BasicForm
         {
             try
             {
-                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                if (_EditState == EditState.CreatingNew)
                     Save();
                 else if (_EditState == EditState.Saved || _EditState == EditState.Modifying)
                     Edit();

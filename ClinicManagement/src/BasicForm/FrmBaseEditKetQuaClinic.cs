@@ -110,7 +110,7 @@ namespace ClinicManagement.BasicForm
                     this.Save();
                     return true;
                 case Keys.Control | Keys.S:
-                    if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                    if (_EditState == EditState.CreatingNew)
                         this.Save();
                     return true;
                 case Keys.Enter:
@@ -366,9 +366,9 @@ namespace ClinicManagement.BasicForm
         {
             try
             {
-                if (_EditState == EditState.CreatingNew || _EditState == EditState.CreatingNew)
+                if (_EditState == EditState.CreatingNew)
                     this.Save();
-                else if (_EditState == EditState.Saved || _EditState == EditState.Saved)
+                else if (_EditState == EditState.Saved)
                     this.Edit();
             }
             catch (Exception ex)

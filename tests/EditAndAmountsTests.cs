@@ -18,8 +18,8 @@ namespace Tests
         public void SavedRetailSaleEditedFromTwoToThreeUnitsIsUpdatedAndPostedAgain()
         {
             Program.LogInAsAdministrator();
-            Guid siro = Db.NewGoods("EA-SIRO", "Siro ho người lớn", 40000m, "GiaBanHienTai", 40000m, "ChietKhauBanLe", 0m);
-            Db.NewGoods("EA-GAC", "Gạc cuộn", 25000m, "GiaBanHienTai", 25000m, "ChietKhauBanLe", 0m);
+            Guid siro = Db.NewGoods("EA-S1A", "Siro ho người lớn", 40000m, "GiaBanHienTai", 40000m, "ChietKhauBanLe", 0m);
+            Db.NewGoods("EA-G1B", "Gạc cuộn", 25000m, "GiaBanHienTai", 25000m, "ChietKhauBanLe", 0m);
             DanhMucDoiTuong.ReloadAllDanhMuc();
             Guid khoCu = LocalSettings.HeThong.KhoID;
             LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
@@ -28,7 +28,7 @@ namespace Tests
                 var f = new BanLe.FrmEditHoaDonBanLe();
                 Assert.Empty(Ui.Answer(f.Show));
                 Ui.Settle(f, 12, 100);
-                foreach (string ma in new[] { "EA-SIRO", "EA-GAC", "EA-SIRO" })
+                foreach (string ma in new[] { "EA-S1A", "EA-G1B", "EA-S1A" })
                     Assert.Empty(Ui.Answer(() => Ui.Scan(f, ma)));
                 Ui.Settle(f, 12, 100);
                 Assert.Equal(105000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTongSoTien").EditValue));
@@ -43,7 +43,7 @@ namespace Tests
                 // "Sửa", one more syrup scanned (the line goes from 2 to 3), "Lưu"
                 Assert.Empty(Ui.Press(f, "btnEdit"));
                 Ui.Settle(f, 12, 100);
-                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "EA-SIRO")));
+                Assert.Empty(Ui.Answer(() => Ui.Scan(f, "EA-S1A")));
                 Ui.Settle(f, 12, 100);
                 Assert.Equal(145000m, Convert.ToDecimal(Ui.Find<TextEdit>(f, "txtTongSoTien").EditValue));
                 Assert.Empty(Ui.Press(f, "btnSave"));

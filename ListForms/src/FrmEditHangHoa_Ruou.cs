@@ -677,8 +677,6 @@ namespace ListForms
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
             }
-            string result = GetAllControlNameAndLocation(this);
-            MessageBox.Show(result);
         }
 
         protected override string GetMa()

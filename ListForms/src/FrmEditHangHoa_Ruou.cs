@@ -724,6 +724,7 @@ namespace ListForms
                     // A null object means the form is adding a new item. It gets a new object,
                     // zero prices, and the state CreatingNew.
                     _DoiTuong = DanhMucVatTuHangHoa.Instance.NewDoiTuong();
+                    ((Lists.VatTuHangHoa)_DoiTuong).GiaBia = 0m;
 
                     txtGiaMua.EditValue = 0m;
                     txtGiaBia.EditValue = 0m;

@@ -96,9 +96,9 @@ namespace ListForms._raldeDor
                 case (Keys.Control | Keys.S):
                     {
                         // Ctrl+S is always consumed, even when the form is in neither insert nor
-                        // edit state.
+                        // edit state. It saves as "Lưu & Đóng" does: checked, errors shown.
                         if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
-                            Save();
+                            btnLuuDongLocal_Click(this, EventArgs.Empty);
                         return true;
                     }
                 default:
@@ -336,6 +336,7 @@ namespace ListForms._raldeDor
 
         protected override void Save()
         {
+            CheckFullInfo();
 
             // Without the INSERT_EDIT right the user only gets a message. No connection is opened.
             if (!CustomSecurity.User.CurUser.CheckPrivilege("FrmEditDichVuClinic", CustomSecurity.Right.ADD | CustomSecurity.Right.Edit))

@@ -1,0 +1,73 @@
+// Jobs of catalog editors in ListForms: the wine-shop goods editor (FrmEditHangHoa_Ruou) opens with the values it
+// was given and no other dialog, and saves a new item with its price; the clinic's service editor
+// (FrmEditDichVuClinic, opened by the service list) saves with Ctrl+S and refuses empty fields with a message when
+// saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does.
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using ListForms;
+using ListForms._raldeDor;
+using Xunit;
+
+namespace Tests
+{
+    public class CatalogEditorTests
+    {
+        [Fact]
+        public void WineGoodsEditorOpensWithNoDialogAndSavesANewItem()
+        {
+            Program.LogInAsAdministrator();
+            string ma = "RV" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            using (var f = new FrmEditHangHoa_Ruou(null, ma, "Rượu vang đỏ", Guid.Empty))
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbNhomVatTuHangHoa").EditValue = Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'");
+                Ui.Type(f, "cmbDonViTinh", "Chai");
+                Ui.Type(f, "txtGiaBia", "250000");
+                var told = Ui.Press(f, "btnSave");
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+            }
+            Assert.Equal("Rượu vang đỏ", Db.Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
+            Assert.Equal(250000m, Db.Scalar("SELECT GiaBia FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
+        }
+
+        [Fact]
+        public void ServiceEditorSavesWithCtrlSAndRefusesEmptyFieldsOnCtrlSAndF2()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Guid nhom = Guid.NewGuid();
+            Db.Scalar("INSERT INTO Clinic_NhomDichVu (ID, Ma, Ten) VALUES (@ID, @Ma, @Ten)", "@ID", nhom, "@Ma", "N" + k, "@Ten", "Nhóm " + k);
+            Lists.DanhMucNhomDichVu.Instance.LoadFromDB();
+            int count = Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM Clinic_DichVu"));
+            foreach (Keys key in new[] { Keys.Control | Keys.S, Keys.F2 })
+                using (var f = new FrmEditDichVuClinic(null))
+                {
+                    Ui.Answer(f.Show);
+                    Ui.Type(f, "txtMa", "");
+                    Ui.Type(f, "txtTen", "");
+                    var told = Ui.Answer(() => Press(f, key));
+                    Assert.Contains(told, t => t.Contains("Chưa điền mã"));
+                    Assert.True(f.Visible, key.ToString());
+                }
+            Assert.Equal(count, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM Clinic_DichVu")));
+            using (var f = new FrmEditDichVuClinic(null))
+            {
+                Ui.Answer(f.Show);
+                Ui.Type(f, "txtMa", "SA" + k);
+                Ui.Type(f, "txtTen", "Siêu âm bụng");
+                Ui.Type(f, "cmbrDVT", "Lần");
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbNhomDichVu").EditValue = nhom;
+                Assert.Empty(Ui.Answer(() => Press(f, Keys.Control | Keys.S)));
+            }
+            Assert.Equal("Siêu âm bụng", Db.Scalar("SELECT Ten FROM Clinic_DichVu WHERE Ma = @ma", "@ma", "SA" + k));
+        }
+
+        /// <summary>The key pressed in the form, as its key handling (ProcessCmdKey) takes it.</summary>
+        static void Press(Form f, Keys key)
+        {
+            var msg = Message.Create(f.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)(key & Keys.KeyCode), IntPtr.Zero);
+            typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { msg, key });
+        }
+    }
+}

@@ -674,10 +674,10 @@ namespace ListForms
                     }
                     catch (Exception ex) { object a = ex.Source; }
                     #region Lấy các thiết lập cho báo giá
-                    // The header fields are filled from the database only in ReadOnly state. In
-                    // every other state the form starts with the current time, empty start and end
-                    // dates and an empty description.
-                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.Saved))
+                    // The header fields are filled from the database for a stored quote, opened
+                    // read-only or for editing. A new quote starts with the current time, empty
+                    // start and end dates and an empty description.
+                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.Saved || _EditState == EditState.Modifying))
                     {
                         BaoGia _Baogia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                         if (_Baogia != null)

@@ -97,10 +97,10 @@ namespace ListForms
                         int count = 0;
                         int total = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().Count;
 
-                        // Header fields are filled from the database only in Show state. Every
-                        // other state takes the new-entry branch below, which clears the start,
-                        // end and description.
-                        if (_BaoGiaID != Guid.Empty && _EditState == EditState.Saved)
+                        // Header fields are filled from the database for a stored quote, opened
+                        // to view (Saved) or to edit (Modifying). A new entry takes the branch
+                        // below, which clears the start, end and description.
+                        if (_BaoGiaID != Guid.Empty && (_EditState == EditState.Saved || _EditState == EditState.Modifying))
                         {
                             BaoGia BaoGia = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
 

@@ -670,9 +670,10 @@ namespace ListForms
                     }
 
 
-                    // The header fields are filled from the database only in KhongCoQuyen state.
-                    // Any other state gets the current time as NgayTao and empty dates and text.
-                    if (_BaoGiaID != Guid.Empty && this._EditState == EditState.Saved)
+                    // The header fields are filled from the database for a stored quote, opened
+                    // read-only or for editing. A new quote gets the current time as NgayTao and
+                    // empty dates and text.
+                    if (_BaoGiaID != Guid.Empty && (this._EditState == EditState.Saved || this._EditState == EditState.Modifying))
                     {
                         Lists.BaoGia curBaoGia = Lists.DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                         if (curBaoGia != null)

@@ -39,7 +39,7 @@ namespace ListForms
         }
         /// <summary>
         /// Passing an object opens the form in LOAD (view) state. The Guid constructor opens in
-        /// EDIT, so only LOAD fills the header fields in FrmEditBaoGia_Load.
+        /// EDIT; both fill the header fields from the stored quote in FrmEditBaoGia_Load.
         /// </summary>
         public FrmEditBaoGiaKhachHang_DangGrid(BaoGia BaoGia)
         {
@@ -72,9 +72,10 @@ namespace ListForms
                         SqlCommand cmd = cnn.CreateCommand();
                         int i = 0, Count = Lists.DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().Count;
                         
-                        // The header controls are filled from the catalog only in LOAD state. Any
-                        // other state gets a fresh header dated now.
-                        if (_BaoGiaID != Guid.Empty && _EditState == GeneralLibs.EditState.Undefined)
+                        // The header controls are filled from the catalog for a stored quote, in
+                        // LOAD state or opened for editing. A new quote gets a fresh header dated
+                        // now.
+                        if (_BaoGiaID != Guid.Empty && (_EditState == GeneralLibs.EditState.Undefined || _EditState == GeneralLibs.EditState.Modifying))
                         {
                             var item = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                             if (item != null)

@@ -111,7 +111,7 @@ namespace ListForms
                         { }
 
                         //báo giá
-                        if (_BaoGiaID != Guid.Empty && _EditState == EditState.Saved)
+                        if (_BaoGiaID != Guid.Empty && (_EditState == EditState.Saved || _EditState == EditState.Modifying))
                         {
                             BaoGia bg = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                             if (bg != null)

@@ -406,9 +406,9 @@ namespace ListForms
 
                     #region --- load form ---
 
-                    // Fields are filled from the database only in the detail view; Edit and Add
-                    // start from the constructor state, and Add starts with empty validity dates.
-                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.Saved))
+                    // Fields are filled from the database for a stored quote, in the detail view
+                    // or opened for editing; Add starts with empty validity dates.
+                    if ((_BaoGiaID != Guid.Empty) && (_EditState == EditState.Saved || _EditState == EditState.Modifying))
                     {
                         BaoGia bg = DanhMucBaoGia.Instance.GetByID(_BaoGiaID);
                         if (bg != null)

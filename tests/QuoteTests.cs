@@ -106,7 +106,7 @@ namespace Tests
                     Show(f);
                     string which = f.GetType().Name;
                     Guid id = Ui.Field<Guid>(f, "_BaoGiaID");
-                    Header(f, "Báo giá lưới " + which);
+                    Header(f, "Báo giá lưới " + which, f is FrmEditBaoGiaHangNgay_DangGrid ? BatDau.Date.AddHours(17) : KetThuc);
                     GridView view = Ui.Find<CustomControls.CustomGridBaoGia>(f, "customGridKhoanMuc").gridViewKhoanMuc;
                     Assert.Empty(Ui.Answer(() => Ui.AddLine(view, "VatTuHanghoaID", hang, "DoiTuongNghiepVuID", c.Item3, "Gia", 5000m)));
                     int tao = Logged("Tạo", c.Item4), luuSua = Logged("Lưu sửa", c.Item4);
@@ -142,11 +142,11 @@ namespace Tests
             Ui.Settle(f);
         }
 
-        /// <summary>The start, the end and the description of the quote, as a user types them.</summary>
-        static void Header(Form f, string dienGiai)
+        /// <summary>The start, the end (a daily quote ends on the day it starts) and the description of the quote, as a user types them.</summary>
+        static void Header(Form f, string dienGiai, DateTime? ketThuc = null)
         {
             Ui.Find<DateEdit>(f, "ngayBatDau").EditValue = BatDau;
-            Ui.Find<DateEdit>(f, "ngayKetthuc").EditValue = KetThuc;
+            Ui.Find<DateEdit>(f, "ngayKetthuc").EditValue = ketThuc ?? KetThuc;
             Ui.Find<TextEdit>(f, "txtDienGiai").EditValue = dienGiai;
         }
 

@@ -765,15 +765,16 @@ namespace ListForms
             {
                 if (!UserList.CheckQuyenChinhBaoGia()) return;
                 btnSave.Focus();
+                EditState trangThaiTruocKhiLuu = _EditState;
                 if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.ADD))
                 {
                     CheckFullInfo();
                     SetProperties();
                     SetEditState(EditState.Saved);
                 }
-                // These checks run after SetEditState(Show) above has set _EditState.
-                if (_EditState == EditState.CreatingNew) NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
-                else if (_EditState == EditState.Modifying) { NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime))); }
+                // SetEditState(Show) above has set _EditState, so the log reads the state from before the save.
+                if (trangThaiTruocKhiLuu == EditState.CreatingNew) NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
+                else if (trangThaiTruocKhiLuu == EditState.Modifying) { NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá HÀNG NGÀY tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime))); }
             }
             catch (Exception ex)
             {

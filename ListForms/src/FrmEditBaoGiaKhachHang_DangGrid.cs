@@ -680,6 +680,7 @@ namespace ListForms
                 // Moving focus to the button first takes focus off the grid, so a cell still being
                 // edited is posted to its row before the save reads the data.
                 btnSave.Focus();
+                GeneralLibs.EditState trangThaiTruocKhiLuu = _EditState;
                 if ((_EditState == GeneralLibs.EditState.CreatingNew || _EditState == GeneralLibs.EditState.Modifying)
                     && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit))
                 {
@@ -687,13 +688,14 @@ namespace ListForms
                     CheckFullInfo();
                     //Write to database
                     SetProperties();
-                    // The state becomes LOAD before the log step below runs.
+                    // The state becomes LOAD before the log step below runs, so the log reads the
+                    // state from before the save.
                     SetEditState(EditState.Undefined);
                 }
                 // Ghi Log
-                if (_EditState == GeneralLibs.EditState.CreatingNew)
+                if (trangThaiTruocKhiLuu == GeneralLibs.EditState.CreatingNew)
                     NhatKySuDung.Insert2DB("Tạo", string.Format("báo giá khách hàng tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(this.ngayTao.DateTime)));
-                else if (_EditState == GeneralLibs.EditState.Modifying)
+                else if (trangThaiTruocKhiLuu == GeneralLibs.EditState.Modifying)
                     NhatKySuDung.Insert2DB("Lưu sửa ", string.Format("báo giá khách hàng tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(this.ngayTao.DateTime)));
             }
             catch (Exception ex)

@@ -1089,18 +1089,19 @@ namespace ListForms
                 // Moving focus to the button makes the grid or editor commit its pending value
                 // before the fields are read.
                 btnSave.Focus();
+                EditState trangThaiTruocKhiLuu = _EditState;
                 if ((_EditState == EditState.CreatingNew || _EditState == EditState.Modifying)
                     && CustomSecurity.User.CurUser.CheckPrivilege("FrmEditBaoGia", CustomSecurity.Right.Edit))
                 {
                     CheckFullInfo();
                     SetProperties();
-                    // After saving the form returns to the detail view, which changes the state
-                    // tested just below.
+                    // After saving the form returns to the detail view, which changes the state;
+                    // the log below reads the state from before the save.
                     SetEditState(EditState.Saved);
                 }
-                if (_EditState == EditState.CreatingNew)
+                if (trangThaiTruocKhiLuu == EditState.CreatingNew)
                     NhatKySuDung.Insert2DB("Tạo", String.Format("báo giá nhà cung cấp tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
-                else if (_EditState == EditState.Modifying)
+                else if (trangThaiTruocKhiLuu == EditState.Modifying)
                     NhatKySuDung.Insert2DB("Lưu sửa ", String.Format("báo giá nhà cung cấp tạo ngày: {0}", CommonLib.DateTimeVNGioPhutToString(ngayTao.DateTime)));
             }
             catch (Exception ex)

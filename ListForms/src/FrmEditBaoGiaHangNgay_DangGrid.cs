@@ -331,6 +331,8 @@ namespace ListForms
                 FrmProgressBar.Status = string.Format("Đang xử lý lưu chi tiết báo giá");
 
                 int count = 0;
+                // Grid row -> ID of the detail inserted for it, given to the row once every row is written.
+                Hashtable idChiTietMoi = new Hashtable();
                 foreach (DataRow dr in _DsBaoGia.A0_ChiTietBaoGia.Rows)
                 {
                     // Only rows whose Gia holds a decimal and that were added or modified since
@@ -358,6 +360,7 @@ namespace ListForms
                                 cb.Gia = CommonLib.ConvertToDecimal(dr["Gia"]);
 
                                 cb.InsertToDB(command);
+                                idChiTietMoi[dr] = cb.ID;
                                 try
                                 {
                                     // Log lines are written only in DangEdit. New quotes are
@@ -444,6 +447,8 @@ namespace ListForms
                         FrmProgressBar.Status = string.Format("Đã xử lý {0}/{1} mặt hàng", ++count, _DsBaoGia.A0_ChiTietBaoGia.Rows.Count);
                     }
                 }
+                // A new row takes its detail's ID, so a later save finds and updates that detail.
+                foreach (DictionaryEntry moi in idChiTietMoi) ((DataRow)moi.Key)["ID"] = moi.Value;
                 // Rows are accepted before the commit so the grid matches what was written. If the
                 // commit throws, the rows stay accepted even though the transaction rolls back.
                 _DsBaoGia.A0_ChiTietBaoGia.AcceptChanges();

@@ -278,6 +278,8 @@ namespace ListForms
 
                 BasicForms.FrmProgressBar.Status = string.Format("Đang xử lý lưu chi tiết báo giá");
                 int i = 0;
+                // Grid row -> ID of the detail inserted for it, given to the row once every row is written.
+                Hashtable idChiTietMoi = new Hashtable();
 
                 foreach (DataRow dr in _DsBaoGia.A0_ChiTietBaoGia.Rows)
                 {
@@ -303,6 +305,7 @@ namespace ListForms
                                 chiTietBaoGiaMoi.Gia = CommonLib.ConvertToDecimal(dr["Gia"]);
 
                                 chiTietBaoGiaMoi.InsertToDB(cmd);
+                                idChiTietMoi[dr] = chiTietBaoGiaMoi.ID;
 
                                 //Ghi log
                                 try
@@ -402,6 +405,8 @@ namespace ListForms
                         BasicForms.FrmProgressBar.Status = string.Format("Đã xử lý {0}/{1} mặt hàng", ++i, _DsBaoGia.A0_ChiTietBaoGia.Rows.Count);
                     }
                 }
+                // A new row takes its detail's ID, so a later save finds and updates that detail.
+                foreach (DictionaryEntry moi in idChiTietMoi) ((DataRow)moi.Key)["ID"] = moi.Value;
                 // AcceptChanges runs before Commit, so a later save does not write these rows
                 // again. If Commit throws, the rows are still marked Unchanged even though the
                 // transaction is rolled back.

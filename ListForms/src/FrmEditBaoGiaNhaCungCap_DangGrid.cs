@@ -642,6 +642,8 @@ namespace ListForms
                 FrmProgressBar.Status = String.Format("Đang xử lý lưu chi tiết báo giá");
 
                 int index = 0;
+                // Grid row -> ID of the detail inserted for it, given to the row once every row is written.
+                Hashtable idChiTietMoi = new Hashtable();
 
                 foreach (DataRow row in this._DsBaoGia.A0_ChiTietBaoGia.Rows)
                 {
@@ -668,6 +670,7 @@ namespace ListForms
                                 chiTietBaoGia.TenHangKH = (CommonLib.ConvertToString(row["TenHangKH"]));
                                 chiTietBaoGia.Gia = CommonLib.ConvertToDecimal(row["Gia"]);
                                 chiTietBaoGia.InsertToDB(cmd);
+                                idChiTietMoi[row] = chiTietBaoGia.ID;
 
                                 try
                                 {
@@ -774,6 +777,8 @@ namespace ListForms
                     }
                 }
 
+                // A new row takes its detail's ID, so a later save finds and updates that detail.
+                foreach (DictionaryEntry moi in idChiTietMoi) ((DataRow)moi.Key)["ID"] = moi.Value;
                 // Accepting changes before the commit marks every row Unchanged, so the next save
                 // skips rows that this save already wrote.
                 _DsBaoGia.A0_ChiTietBaoGia.AcceptChanges();

@@ -1,8 +1,8 @@
 // Jobs of the quotes ("Báo giá NCC / KH / hàng ngày", table A0_BaoGia with its lines and partners). No ribbon item,
 // tile or menu of the main window carries the names Portal1's CallFunction opens them by (FrmDanhSachBaoGia*), so the
-// tests open the quote list and the editors themselves: a supplier quote with two prices is saved from its list and
-// reopened there; a stored quote opened by its ID shows its own header; a line of a grid quote edited after saving
-// stays one line, and each save is written to the user log.
+// tests open the quote list and the editors themselves: a supplier quote with two prices is saved from its list,
+// reopened there and one price taken out; a stored quote opened by its ID shows its own header; a line of a grid
+// quote edited after saving stays one line, and each save is written to the user log.
 using System;
 using System.Data;
 using System.Linq;
@@ -53,8 +53,12 @@ namespace Tests
                     GridView hang = View(f, "gridControlHangHoa");
                     Assert.Equal(9000m, hang.GetRowCellValue(hang.LocateByValue("VatTuHangHoaID", a), "Gia"));
                     Assert.Equal(18500m, hang.GetRowCellValue(hang.LocateByValue("VatTuHangHoaID", b), "Gia"));
-                    f.Close();
+                    // a price set to 0 takes the goods out of the quote
+                    Assert.Empty(Ui.Press(f, "btnEdit"));
+                    Cell(f, "gridControlHangHoa", "VatTuHangHoaID", b, "Gia", 0m);
+                    Assert.Empty(Ui.Press(f, "btnSave"));
                 });
+                Assert.Equal(9000m, Db.Scalar("SELECT SUM(Gia) FROM A0_ChiTietBaoGiaNhaCungCap WHERE BaoGiaID = @id", "@id", id));
             }
         }
 

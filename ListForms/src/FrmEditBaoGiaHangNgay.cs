@@ -963,7 +963,7 @@ namespace ListForms
                                 #endregion
 
                                 BaoGiaDoiTuong item = doit;
-                                item.DeleteFromDB();
+                                item.DeleteFromDB(command);
                             }
                         }
                     }
@@ -1028,7 +1028,7 @@ namespace ListForms
                                 }
                                 catch(Exception ex){object a = ex.Source; }
                                 #endregion
-                                ctbg.DeleteFromDB();
+                                ctbg.DeleteFromDB(command);
                             }
                             else
                             {

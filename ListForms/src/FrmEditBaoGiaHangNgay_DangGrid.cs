@@ -415,8 +415,8 @@ namespace ListForms
                                 {
 
                                 }
-                                // This delete is called without the transaction's command.
-                                DanhMucChiTietBaoGiaHangNgay.Instance.DeleteChiTietBaoGiaHangNgayFromDB(dr);
+                                // This delete runs on the transaction's command.
+                                DanhMucChiTietBaoGiaHangNgay.Instance.DeleteChiTietBaoGiaHangNgayFromDB(command, dr);
                             }
                             else
                             {

@@ -958,7 +958,7 @@ namespace ListForms
                                 {
                                 }
                                 Lists. DoiTuong CauHinhInTem = tndtnv;
-                                CauHinhInTem.DeleteFromDB();
+                                CauHinhInTem.DeleteFromDB(cmd);
                             }
                         }
                     }
@@ -1023,7 +1023,7 @@ namespace ListForms
                                 }
 
                                 Lists.DoiTuong CauHinhInTem = ctbgN;
-                                CauHinhInTem.DeleteFromDB();
+                                CauHinhInTem.DeleteFromDB(cmd);
                             }
                             else
                             {

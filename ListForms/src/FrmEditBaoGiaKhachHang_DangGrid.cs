@@ -352,8 +352,7 @@ namespace ListForms
                             {
                                 // Setting the price of an existing detail to exactly 0 deletes
                                 // that detail instead of updating it. The delete call takes the
-                                // row and is not given the command, so it is not passed this
-                                // transaction.
+                                // row and the command, so it runs inside this transaction.
                                 if (CommonLib.ConvertToDecimal(dr["Gia"]) == 0)
                                 {
                                     try
@@ -368,7 +367,7 @@ namespace ListForms
                                     catch (Exception ex)
                                     {
                                     }
-                                    Lists.DanhMucChiTietBaoGiaKhachHang.Instance.DeleteChiTietBaoGiaKhachHangFromDB(dr);
+                                    Lists.DanhMucChiTietBaoGiaKhachHang.Instance.DeleteChiTietBaoGiaKhachHangFromDB(cmd, dr);
 
                                 }
                                 else

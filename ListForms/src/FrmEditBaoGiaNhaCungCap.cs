@@ -404,8 +404,8 @@ namespace ListForms
                                 catch (Exception ex)
                                 { }
 
-                                // DeleteFromDB is called without cmd.
-                                bgdt.DeleteFromDB();
+                                // DeleteFromDB runs on cmd, inside the save transaction.
+                                bgdt.DeleteFromDB(cmd);
                             }
                         }
                     }
@@ -464,8 +464,8 @@ namespace ListForms
                                 catch (Exception ex)
                                 { }
 
-                                // DeleteFromDB is called without cmd.
-                                item.DeleteFromDB();
+                                // DeleteFromDB runs on cmd, inside the save transaction.
+                                item.DeleteFromDB(cmd);
                             }
                             else
                             {

@@ -741,7 +741,7 @@ namespace ListForms
                                 catch (System.Exception ex)
                                 { }
 
-                                DanhMucChiTietBaoGiaNhaCungCap.Instance.DeleteChiTietBaoGiaNhaCungCapFromDB(row);
+                                DanhMucChiTietBaoGiaNhaCungCap.Instance.DeleteChiTietBaoGiaNhaCungCapFromDB(cmd, row);
                             }
                             else
                             {

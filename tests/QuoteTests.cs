@@ -137,10 +137,6 @@ namespace Tests
         /// <summary>Shows the editor, which must tell the user nothing while it loads.</summary>
         static void Show(Form f)
         {
-            // The grid quotes' .resx files lack the (empty) Hashtable the designer reads into HtDataForGrid on Windows,
-            // so the grid gets null there; it is given the empty table it had.
-            foreach (var grid in f.Controls.Find("customGridKhoanMuc", true).OfType<CustomControls.CustomGridBaoGia>())
-                if (grid.HtDataForGrid == null) grid.HtDataForGrid = new System.Collections.Hashtable();
             var told = Ui.Answer(f.Show);
             Assert.True(told.Count == 0, f.GetType().Name + ": " + string.Join(" | ", told));
             Ui.Settle(f);

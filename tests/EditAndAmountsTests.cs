@@ -1,10 +1,16 @@
 // Jobs: a saved retail sale edited at the counter (BanLe.FrmEditHoaDonBanLe: "Sửa", one more unit scanned, "Lưu")
 // is updated and posted again, and its goods issue takes the extra unit from stock; a purchase line typed with the
 // keyboard (MuaHang.FrmEditHoaDonMuaHang) is worth its quantity times its price at 0 % discount, and the goods then
-// cost that price in a later sale (BanHang.FrmEditHoaDonBanHang).
+// cost that price in a later sale (BanHang.FrmEditHoaDonBanHang); a posted cash receipt (QuanLyQuy.FrmEditPhieuThu)
+// reopened from its list is unposted ("Bỏ ghi") by the administrator, but not by another user without the right.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
 using Lists;
 using Vouchers;
@@ -81,6 +87,51 @@ namespace Tests
             Ui.Post(banHang, new BanHang.FrmEditHoaDonBanHang(banHang), new object[] { "cmbDoiTuong", Db.WalkInCustomer() }, new object[] { "VatTuHangHoa1ID", hang, "Value1", 2m, "Value8", 0m });
             Assert.Equal(50000m, Convert.ToDecimal(Db.Scalar("SELECT SUM(b.GiaTriQuyDoi) FROM ButToan b JOIN TaiKhoan n ON n.ID = b.TaiKhoanNoID WHERE b.ChungTuID = @ID AND n.SoHieu LIKE '632%'",
                 "@ID", banHang.ChungTuID)));
+        }
+
+        [Fact]
+        public void AnotherUsersReceiptIsUnpostedByTheAdministratorOnlyNotByAUserWhoseNameHoldsAdmin()
+        {
+            Program.LogInAsAdministratorThisYear();
+            // a cashier with every right but delete on every function, whose login name happens to hold "admin"
+            Guid role = Guid.NewGuid(), nv = Guid.NewGuid();
+            Db.Scalar("INSERT INTO [Role] (ID, Name, Description) VALUES (@ID, N'Thu ngân EA', N'')", "@ID", role);
+            Db.Scalar("INSERT INTO Role_Function (RoleID, FunctionID, [Right]) SELECT @R, ID, 55 FROM [Function]", "@R", role);
+            Db.Scalar("INSERT INTO [User] (ID, UserName, Password, FullName, Disable) VALUES (@ID, N'nvadmin', N'nv', N'Nhân viên Văn', 0)", "@ID", nv);
+            Db.Scalar("INSERT INTO User_Role (UserID, RoleID) VALUES (@U, @R)", "@U", nv, "@R", role);
+            ChungTu phieu = Program.NewVoucher("PhieuThu");
+            Ui.Post(phieu, new QuanLyQuy.FrmEditPhieuThu(phieu), new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Khách lẻ trả nợ" },
+                new object[] { "TaiKhoan1ID", Db.Account("131"), "Value1", 150000m });
+            string so = (string)Db.Scalar("SELECT So FROM ChungTu WHERE ChungTuID = @ID AND GhiSo = 1", "@ID", phieu.ChungTuID);
+            Func<List<string>> unpost = () =>
+            {
+                using (var list = new QuanLyQuy.FrmDanhSachPhieuThu())
+                {
+                    Assert.Empty(Ui.Answer(list.Show));
+                    var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "gridControlDsChungTu").MainView;
+                    view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "So") == so);
+                    view.SelectRow(view.FocusedRowHandle);
+                    Ui.Answer(((BarItem)typeof(BasicForms.FrmDanhSachChungTu).GetField("barButtonItemOpen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).PerformClick);
+                    using (var f = Application.OpenForms.OfType<QuanLyQuy.FrmEditPhieuThu>().Last())
+                        return Ui.Press(f, "btnSaveLedger");
+                }
+            };
+            try
+            {
+                CustomSecurity.User.CurUser = CustomSecurity.User.Login("nvadmin", "nv");
+                Assert.Contains(unpost(), t => t.Contains("không có quyền sửa hóa đơn - chứng từ do"));
+                Assert.Equal(true, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", phieu.ChungTuID));
+
+                // the administrator unposts a receipt the cashier made
+                Db.Scalar("UPDATE ChungTu SET UserID = @U WHERE ChungTuID = @ID", "@U", nv, "@ID", phieu.ChungTuID);
+                Program.LogInAsAdministratorThisYear();
+                Assert.Empty(unpost());
+                Assert.Equal(false, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", phieu.ChungTuID));
+            }
+            finally
+            {
+                Program.LogInAsAdministratorThisYear();
+            }
         }
     }
 }

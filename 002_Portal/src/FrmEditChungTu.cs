@@ -741,7 +741,9 @@ namespace Portal
 					_EditState == EditState.LuuSo)
 				{
 					if (User.CurUser.ID != _ChungTu.UserID &&
-						!User.CurUser.UserName.ToUpper().Contains("ADMIN"))
+						User.CurUser.UserName != "SupAdmin" &&
+						!User.CurUser.RoleList.ContainsKey("Admin") &&
+						!User.CurUser.RoleList.ContainsValue("Admin"))
 					{
 						if (!User.CurUser.CheckPrivilege(this.Name, Right.Modify))
 							throw new CustomException(

@@ -958,13 +958,13 @@ AS
 
 
                 // A voucher created by another user, when that voucher is not currently being
-                // edited, may be edited only by users whose name contains ADMIN or who hold the
-                // DELETE privilege on this form. An empty creator ID skips the check.
+                // edited, may be edited only by the SupAdmin user, holders of an Admin role, or users
+                // who hold the DELETE privilege on this form. An empty creator ID skips the check.
                 if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger)
                         
                     && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty 
                     && CustomSecurity.User.CurUser.ID != _ChungTu.UserID 
-                    && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
+                    && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {
                         if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE))
                             throw new CustomException(string.Format("'{0}' không có quyền sửa hóa đơn - chứng từ do '{1}' tạo ra.", CustomSecurity.User.CurUser.FullName, CustomSecurity.UserList.Instance.GetByID(_ChungTu.UserID).FullName));
@@ -1007,7 +1007,7 @@ AS
             try
             {
                 // The same ownership rule as in Edit. It throws before any data is written.
-                if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
+                if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                 {
                     if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE))
                         throw new CustomException(string.Format("'{0}' không có quyền sửa hóa đơn - chứng từ do '{1}' tạo ra.", CustomSecurity.User.CurUser.FullName, CustomSecurity.UserList.Instance.GetByID(_ChungTu.UserID).FullName));
@@ -1153,7 +1153,7 @@ AS
             }
 
             // The same ownership rule as in Edit and Save. It runs before any state change.
-            if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && !CustomSecurity.User.CurUser.UserName.ToUpper().Contains("ADMIN"))
+            if ((this._EditState == EditState.Saved || this._EditState == EditState.Saved || this._EditState == EditState.SavedInLedger) && GeneralLibs.CommonLib.ConvertToGuid(_ChungTu.UserID) != Guid.Empty && CustomSecurity.User.CurUser.ID != _ChungTu.UserID && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
             {
                     if (!CustomSecurity.User.CurUser.CheckPrivilege(this.Name, CustomSecurity.Right.DELETE))
                             throw new CustomException(

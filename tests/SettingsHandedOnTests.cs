@@ -3,7 +3,8 @@
 // the e-invoice account on); a VAT rate entered in percent in its editor (from the "Thuế suất" list) is stored as
 // the fraction the invoices read and taxes a sale by it; an account is added under a shipped one and edited in the
 // account editor (from the "Tài khoản" list), whose nature drop-down offers the shipped natures, and the new account
-// posts.
+// posts; a pricing choice made in the general settings (BasicForms.FrmGeneralSettings) and left with Cancel does not
+// reach the voucher types.
 using System;
 using System.Data;
 using System.Linq;
@@ -167,6 +168,30 @@ namespace Tests
             {
                 Db.Scalar("UPDATE TaiKhoan SET Ten = @Ten WHERE SoHieu = '1388'", "@Ten", ten1388);
                 DanhMucTaiKhoan.Instance.LoadFromDB();
+            }
+        }
+
+        [Fact]
+        public void PricingChoiceLeftWithCancelDoesNotReachTheVoucherTypes()
+        {
+            Program.LogInAsAdministrator();
+            var nhoGia = new DataTable();
+            new System.Data.SqlClient.SqlDataAdapter("SELECT ID, NhoGiaMuaBanNhapXuat FROM LoaiChungTu", LocalSettings.ConnectString).Fill(nhoGia);
+            try
+            {
+                Db.Scalar("UPDATE LoaiChungTu SET NhoGiaMuaBanNhapXuat = 1");
+                using (var f = new BasicForms.FrmGeneralSettings())
+                {
+                    Assert.Empty(Ui.Answer(f.Show));
+                    Ui.Find<ComboBoxEdit>(f, "cmbCachTinhGiaMuaBanBuon").SelectedIndex = 0; // "Lấy trực tiếp từ danh mục"
+                    Assert.Empty(Ui.Press(f, "btnCancel"));
+                }
+                Assert.Equal(nhoGia.Rows.Count, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM LoaiChungTu WHERE NhoGiaMuaBanNhapXuat = 1")));
+            }
+            finally
+            {
+                foreach (DataRow r in nhoGia.Rows)
+                    Db.Scalar("UPDATE LoaiChungTu SET NhoGiaMuaBanNhapXuat = @V WHERE ID = @ID", "@V", r["NhoGiaMuaBanNhapXuat"], "@ID", r["ID"]);
             }
         }
     }

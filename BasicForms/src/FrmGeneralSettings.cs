@@ -22,8 +22,7 @@ namespace BasicForms
 
         /// <summary>
         /// Setting each combo's SelectedIndex below raises EditValueChanged, so opening the form
-        /// already runs cmbCachTinhGiaMuaBanBuon_EditValueChanged and its database update before
-        /// the user changes anything.
+        /// already runs cmbCachTinhGiaMuaBanBuon_EditValueChanged before the user changes anything.
         /// </summary>
         private void FrmGeneralSettings_Load(object sender, EventArgs e)
         {
@@ -135,6 +134,12 @@ namespace BasicForms
             {
                 {
                     Config.CachTinhGiaMuaBanBuon = (GeneralLibs.CachTinhGiaMuaBanBuon)cmbCachTinhGiaMuaBanBuon.SelectedIndex;
+                    // "Lấy trực tiếp từ danh mục" writes 0 to every document type. Every other choice,
+                    // including an empty value, writes 1.
+                    if (cmbCachTinhGiaMuaBanBuon.EditValue == "Lấy trực tiếp từ danh mục")
+                        UpdateNhoGiaMuaBanNhapXuatByDoiSo(0);
+                    else
+                        UpdateNhoGiaMuaBanNhapXuatByDoiSo(1);
                     Config.LoaiHangHoa = (GeneralLibs.LoaiHangHoa)cmbLoaiHangHoa.SelectedIndex;
                     Config.CachSinhSoChungTu = (GeneralLibs.CachSinhSoChungTu)cmbConfigTangSoChungTu.SelectedIndex;
                     Config.PhuongPhapTinhGiaTonKho = (GeneralLibs.PhuongPhapTinhGiaTonKho)cmbPhuongPhapTinhGiaTonKho.SelectedIndex;
@@ -268,8 +273,8 @@ namespace BasicForms
 
         /// <summary>
         /// Writes the given value into NhoGiaMuaBanNhapXuat on every row of LoaiChungTu, since the
-        /// statement has no WHERE clause. The change is committed at once and is not undone by
-        /// Cancel.
+        /// statement has no WHERE clause. The change is committed at once; it is made when OK saves
+        /// the pricing choice.
         /// </summary>
         public void UpdateNhoGiaMuaBanNhapXuatByDoiSo(int doiSoNhoGiaMuaBanNhapXuat)
         {
@@ -332,8 +337,8 @@ namespace BasicForms
         }
 
         /// <summary>
-        /// This handler is also attached to cmbLoaiHangHoa, so changing the goods type re-runs both
-        /// steps below against the pricing combo's current value.
+        /// This handler is also attached to cmbLoaiHangHoa, so changing the goods type re-runs the
+        /// step below against the pricing combo's current value.
         /// </summary>
         private void cmbCachTinhGiaMuaBanBuon_EditValueChanged(object sender, EventArgs e)
         {
@@ -344,13 +349,6 @@ namespace BasicForms
                 btnReUpdateAllNhoGia.Visible = true;
             else
                 btnReUpdateAllNhoGia.Visible = false;
-
-            // "Lấy trực tiếp từ danh mục" writes 0 to every document type. Every other choice,
-            // including an empty value, writes 1.
-            if (cmbCachTinhGiaMuaBanBuon.EditValue == "Lấy trực tiếp từ danh mục")
-                UpdateNhoGiaMuaBanNhapXuatByDoiSo(0);
-            else
-                UpdateNhoGiaMuaBanNhapXuatByDoiSo(1);
 
         }
 

@@ -48,10 +48,6 @@ namespace Tests
             Program.UseStandIn();
             LocalSettings.HeThong.AutoLogin = false;
             User.CurUser = null;
-            // Opening the general settings (FrmGeneralSettings) writes "remember prices" (NhoGiaMuaBanNhapXuat) onto
-            // every voucher type while no price rule is set: put back afterwards, as other tests find them
-            var nhoGia = new DataTable();
-            new SqlDataAdapter("SELECT ID, NhoGiaMuaBanNhapXuat FROM LoaiChungTu", LocalSettings.ConnectString).Fill(nhoGia);
             var timer = new Timer { Interval = 50 };
             timer.Tick += delegate { AnswerDialogs(); };
             timer.Start();
@@ -100,9 +96,6 @@ namespace Tests
             {
                 timer.Dispose();
                 if (main != null) main.Dispose();
-                foreach (DataRow r in nhoGia.Rows)
-                    Db.Scalar("UPDATE LoaiChungTu SET NhoGiaMuaBanNhapXuat = @Nho WHERE ID = @ID", "@Nho", r["NhoGiaMuaBanNhapXuat"], "@ID", r["ID"]);
-                Lists.DanhMucLoaiChungTu.Instance.LoadFromDB();
             }
             Assert.True(failed.Count == 0, failed.Count + " items failed:\n" + string.Join("\n", failed));
         }

@@ -119,6 +119,11 @@ namespace Tests
             try
             {
                 CustomSecurity.User.CurUser = CustomSecurity.User.Login("nvadmin", "nv");
+                // a receipt of his own is posted at once ("Ghi sổ" on a new voucher, within the days allowed for edits)
+                ChungTu cuaMinh = Program.NewVoucher("PhieuThu");
+                Ui.Post(cuaMinh, new QuanLyQuy.FrmEditPhieuThu(cuaMinh), new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Khách lẻ trả nợ" },
+                    new object[] { "TaiKhoan1ID", Db.Account("131"), "Value1", 20000m });
+                Assert.Equal(true, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", cuaMinh.ChungTuID));
                 Assert.Contains(unpost(), t => t.Contains("không có quyền sửa hóa đơn - chứng từ do"));
                 Assert.Equal(true, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", phieu.ChungTuID));
 

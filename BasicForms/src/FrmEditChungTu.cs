@@ -1122,7 +1122,7 @@ AS
             // until 4 March and is blocked from 5 March.
             if (Config.SoNgayDuocPhepSuaHoaDon > 0)
             {
-                if (_EditState != EditState.CreatingNew || _EditState != EditState.Modifying)
+                if (_EditState != EditState.CreatingNew && _EditState != EditState.Modifying)
                 {
                     if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                     {

@@ -1023,7 +1023,7 @@ WHERE VatTuHangHoa1ID = '{0}'
                 decimal slBanTrungBinh = SoLuongBanRaTrungBinh(vatTuHangHoaID, true);//Số lượng bán mỗi ngày trung bình
                 //Tìm số lượng tồn thực tế đầy đủ nhất tính từ thời điểm startDate về trước gần nhất
                 TonKho tk = TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now, vatTuHangHoaID);
-                if (tk != null)
+                if (tk != null && slBanTrungBinh != 0)
                     return tk.SoLuong / slBanTrungBinh;
                 return decimal.Zero;
             }
@@ -1043,7 +1043,7 @@ WHERE VatTuHangHoa1ID = '{0}'
 				decimal slBanTrungBinh = SoLuongBanRaTrungBinh(cmd, vatTuHangHoaID, true);//Số lượng bán mỗi ngày trung bình
 				//Tìm số lượng tồn thực tế đầy đủ nhất tính từ thời điểm startDate về trước gần nhất
 				TonKho tk = TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(cmd, DateTime.Now, vatTuHangHoaID);
-				if (tk != null)
+				if (tk != null && slBanTrungBinh != 0)
 					return tk.SoLuong / slBanTrungBinh;
 				return decimal.Zero;
 			}

@@ -510,13 +510,14 @@ SELECT COUNT(*) SL FROM KhoanMucChungTu WHERE  VatTuHangHoa1ID = @VatTuHangHoaID
                  INNER JOIN  KhoanMucChungTu C ON C.ChungTuID = B.ChungTuID  
                  INNER JOIN LoaiChungTu LCT ON A.LoaiChungTuID = LCT.ID  
  WHERE C.VatTuHangHoa1ID = @VatTuHangHoaID AND LCT.Ma IN  ('HoaDonBanHang') AND C.Value2 > 0 
-     AND A.Ngay <= @NgayKetThuc 
+     AND A.Ngay <= @NgayKetThuc AND B.Kho1ID = @KhoID 
  ORDER BY A.Ngay DESC 
  ";
                 cmd.Parameters.Clear();
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.Parameters.AddWithValue("@VatTuHangHoaID", vthhID);
                 cmd.Parameters.AddWithValue("@NgayKetThuc", thoiDiemXuat);
+                cmd.Parameters.AddWithValue("@KhoID", khoID);
                 SqlDataAdapter da = new SqlDataAdapter();
                 da.SelectCommand = cmd;
                 DataTable dt = new DataTable();

@@ -118,7 +118,10 @@ namespace Tests
             };
             try
             {
+                // logged in as the login panel does: a save logs in again with the login it keeps
                 CustomSecurity.User.CurUser = CustomSecurity.User.Login("nvadmin", "nv");
+                LocalSettings.HeThong.TenTruyCapHienTai = "nvadmin";
+                LocalSettings.HeThong.PasswordHienTai = "nv";
                 // a receipt of his own is posted at once ("Ghi sổ" on a new voucher, within the days allowed for edits)
                 ChungTu cuaMinh = Program.NewVoucher("PhieuThu");
                 Ui.Post(cuaMinh, new QuanLyQuy.FrmEditPhieuThu(cuaMinh), new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Khách lẻ trả nợ" },
@@ -129,12 +132,14 @@ namespace Tests
 
                 // the administrator unposts a receipt the cashier made
                 Db.Scalar("UPDATE ChungTu SET UserID = @U WHERE ChungTuID = @ID", "@U", nv, "@ID", phieu.ChungTuID);
+                LocalSettings.HeThong.TenTruyCapHienTai = LocalSettings.HeThong.PasswordHienTai = "";
                 Program.LogInAsAdministratorThisYear();
                 Assert.Empty(unpost());
                 Assert.Equal(false, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", phieu.ChungTuID));
             }
             finally
             {
+                LocalSettings.HeThong.TenTruyCapHienTai = LocalSettings.HeThong.PasswordHienTai = "";
                 Program.LogInAsAdministratorThisYear();
             }
         }

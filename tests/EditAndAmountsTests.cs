@@ -6,9 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using GeneralLibs;
@@ -111,7 +109,7 @@ namespace Tests
                     var view = (GridView)Ui.Find<DevExpress.XtraGrid.GridControl>(list, "gridControlDsChungTu").MainView;
                     view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "So") == so);
                     view.SelectRow(view.FocusedRowHandle);
-                    Ui.Answer(((BarItem)typeof(BasicForms.FrmDanhSachChungTu).GetField("barButtonItemOpen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).PerformClick);
+                    Ui.Answer(Ui.BarButton(list, "barButtonItemOpen").PerformClick);
                     using (var f = Application.OpenForms.OfType<QuanLyQuy.FrmEditPhieuThu>().Last())
                         return Ui.Press(f, "btnSaveLedger");
                 }

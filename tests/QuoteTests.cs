@@ -31,7 +31,7 @@ namespace Tests
             {
                 list.Show();
                 Ui.Settle(list);
-                EditorOpenedBy(Ui.BarButton(list, "barButtonItemNew").PerformClick, delegate (Form f)
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemNew"), delegate (Form f)
                 {
                     Header(f, "Báo giá NCC tháng này");
                     Ui.Find<CheckBox>(f, "chkChooseAll").Checked = true;
@@ -46,7 +46,7 @@ namespace Tests
                 GridView shown = Ui.Field<GridView>(list, "gridViewDs");
                 shown.ClearSelection();
                 shown.FocusedRowHandle = shown.LocateByValue("ID", id);
-                EditorOpenedBy(Ui.BarButton(list, "barButtonItemOpen").PerformClick, delegate (Form f)
+                Ui.FillEditorOpenedBy(Ui.BarButton(list, "barButtonItemOpen"), delegate (Form f)
                 {
                     Assert.Equal("Báo giá NCC tháng này", Ui.Find<TextEdit>(f, "txtDienGiai").EditValue);
                     Assert.Equal(BatDau, Ui.Find<DateEdit>(f, "ngayBatDau").DateTime);
@@ -164,25 +164,6 @@ namespace Tests
             view.FocusedRowHandle = row;
             view.SetRowCellValue(row, field, value);
             view.UpdateCurrentRow();
-        }
-
-        /// <summary>Does open; the quote editor it shows modally is handled by use.</summary>
-        static void EditorOpenedBy(Action open, Action<Form> use)
-        {
-            bool done = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form editor = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x is FrmEditBaoGia);
-                if (editor == null || done) return;
-                done = true;
-                timer.Stop();
-                use(editor);
-            };
-            timer.Start();
-            try { open(); }
-            finally { timer.Dispose(); }
-            Assert.True(done, "no quote editor opened");
         }
     }
 }

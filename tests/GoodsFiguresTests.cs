@@ -1,14 +1,14 @@
-// Goods routines of Lists the screens ask for figures: the days of stock left at the average daily sales
+// Figures of the goods that Lists gives the screens: the days of stock left at the average daily sales
 // (DanhMucVatTuHangHoa.DuTinhSoNgayConHangTuSoLuongBanRaTrungBinh) for goods in stock but not yet sold, and the
-// latest cost of goods sold from a given warehouse (VatTuHangHoa.GetGiaVonBanRaGanNhatByID, which the retail
-// return's unit price asks for) when the goods are sold from two warehouses.
+// latest cost of goods sold from a given warehouse (VatTuHangHoa.GetGiaVonBanRaGanNhatByID, which gives the retail
+// return its unit price) when the goods are sold from two warehouses.
 using System;
 using Lists;
 using Xunit;
 
 namespace Tests
 {
-    public class ListsAndSearchTests
+    public class GoodsFiguresTests
     {
         [Fact]
         public void GoodsInStockButNotYetSoldGiveNoEstimateOfDaysOfStockLeft()

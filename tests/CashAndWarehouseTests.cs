@@ -279,6 +279,8 @@ namespace Tests
                 so = Ui.Find<Control>(f, "txtSo").Text;
             }
             Assert.NotEqual(Guid.Empty, phieu.ChungTuID);
+            // "Ghi sổ" after "Lưu" made the slips again: the saved slips went with their lines
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM KhoanMucChungTu WHERE VatTuHangHoa1ID IN (@P, @A) AND ChungTuID NOT IN (SELECT ChungTuID FROM ChungTu)", "@P", para, "@A", amox)));
             DateTime later = DateTime.Now.AddDays(1);
             Assert.Equal(4m, TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(later, khoChinh, para).SoLuong);
             Assert.Equal(2m, TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(later, khoChinh, amox).SoLuong);

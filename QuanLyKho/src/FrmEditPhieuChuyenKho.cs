@@ -2152,13 +2152,14 @@ namespace QuanLyKho
                 _ChungTu.Value13 = _TongTienBanLe;
 
                 // Old dependent slips are removed from the database and then recreated below.
-                // Their numbers come from the text boxes.
+                // Their numbers come from the text boxes. Each deleted slip leaves the list, so
+                // the slips are taken from the last one back.
                 _ChungTu.LoadDanhSachChungTuPhuThuoc();
-                _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Clear();
-                foreach (Vouchers.ChungTu chungTuPhuThuoc in _ChungTu.DanhSachChungTuPhuThuoc)
+                for (int i = _ChungTu.DanhSachChungTuPhuThuoc.Count - 1; i >= 0; i--)
                 {
-                    chungTuPhuThuoc.DeleteFromDB();
+                    _ChungTu.DanhSachChungTuPhuThuoc[i].DeleteFromDB();
                 }
+                _ChungTu.DanhSachChungTuPhuThuoc.DataTable.Clear();
 
                 Vouchers.ChungTu phieuXuat = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuXuatKho"));
                 Vouchers.ChungTu phieuNhap = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));

@@ -230,10 +230,10 @@ namespace BanHang
                         // or NEW here, so the EDIT_LEDGER test is always true. The result depends
                         // on the date alone.
                         btnDelete.Enabled = dateNgay.DateTime > DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem && _EditState != EditState.SavedInLedger;
-                        // When editing the invoice date is allowed by configuration, the date box
+                        // Unless editing the invoice date is allowed by configuration, the date box
                         // becomes read-only. The same assignment is repeated near the end of this
                         // case.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         btnSaveLedger.ImageIndex = 0;
                         txtCongNo.Properties.ReadOnly = txtTenDoiTuong.Properties.ReadOnly = true;
@@ -242,7 +242,7 @@ namespace BanHang
                         btnPrintPhieu.Enabled = false;
                         btnTinhGiaXuatKho.Enabled = true;
                         btnCreateHangHoaAndReadFromExcelFile.Enabled = true;
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         break;
                     case EditState.Saved:

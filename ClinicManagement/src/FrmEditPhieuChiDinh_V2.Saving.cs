@@ -51,7 +51,8 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
                 {
                     // Each empty catch in this method leaves the property at its previous value
                     // when the editor is empty or holds an unconvertible value.
-                    ucBenhNhanInfo1._BenhNhan.NgaySinh = new NullableDate(ucBenhNhanInfo1.dateNgaySinh.DateTime);
+                    if (ucBenhNhanInfo1.dateNgaySinh.EditValue != null)
+                        ucBenhNhanInfo1._BenhNhan.NgaySinh = new NullableDate(ucBenhNhanInfo1.dateNgaySinh.DateTime);
                 }
                 catch (Exception)
                 {

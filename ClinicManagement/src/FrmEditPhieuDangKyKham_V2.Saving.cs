@@ -55,7 +55,8 @@ namespace ClinicManagement
 
                     try
                     {
-                        ucBenhNhanInfo1._BenhNhan.NgaySinh = new GeneralLibs.NullableDate(ucBenhNhanInfo1.dateNgaySinh.DateTime);
+                        if (ucBenhNhanInfo1.dateNgaySinh.EditValue != null)
+                            ucBenhNhanInfo1._BenhNhan.NgaySinh = new GeneralLibs.NullableDate(ucBenhNhanInfo1.dateNgaySinh.DateTime);
                     }
                     catch (Exception) { }
 

@@ -1,6 +1,6 @@
 // Job: a new patient typed into the clinic's registration form (FrmEditPhieuDangKyKham_V2) and order form
 // (FrmEditPhieuChiDinh_V2), as the two lists open them for a new sheet, is saved with the sheet when no birth date
-// is given.
+// is given; its ID card number goes to the ID card field, not to its note.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -88,6 +88,7 @@ namespace Tests
         static void AssertPatientSaved(string k)
         {
             Assert.Equal("0790" + k, Db.Scalar("SELECT SoCMND FROM Clinic_BenhNhan WHERE Ten = @T", "@T", "Bệnh nhân " + k));
+            Assert.NotEqual("0790" + k, Db.Scalar("SELECT GhiChu FROM Clinic_BenhNhan WHERE Ten = @T", "@T", "Bệnh nhân " + k));
         }
     }
 }

@@ -82,7 +82,6 @@ public partial class FrmEditPhieuChiDinh_V2 : FrmBaseEditClinic
                 ucBenhNhanInfo1._BenhNhan.DienThoaiNguoiThan = ucBenhNhanInfo1.txtSDTNguoiThan.Text.Trim();
                 ucBenhNhanInfo1._BenhNhan.NguoiGioiThieu = ucBenhNhanInfo1.txtNguoiGioiThieu.Text.Trim();
                 ucBenhNhanInfo1._BenhNhan.NguonDen = ucBenhNhanInfo1.txtNguonDen.Text.Trim();
-                ucBenhNhanInfo1._BenhNhan.GhiChu = ucBenhNhanInfo1.txtCCCD.Text.Trim();
             }
             // The sheet number is generated only for a new sheet and is built from the sheet
             // type's code.

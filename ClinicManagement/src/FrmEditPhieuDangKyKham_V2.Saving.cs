@@ -83,7 +83,6 @@ namespace ClinicManagement
 
                     ucBenhNhanInfo1._BenhNhan.NguoiGioiThieu = ucBenhNhanInfo1.txtNguoiGioiThieu.Text.Trim();
                     ucBenhNhanInfo1._BenhNhan.NguonDen = ucBenhNhanInfo1.txtNguonDen.Text.Trim();
-                    ucBenhNhanInfo1._BenhNhan.GhiChu = ucBenhNhanInfo1.txtCCCD.Text.Trim();
                 }
 
                 // The visit number is generated only for a new record. On edit the number the user

@@ -40,20 +40,20 @@ namespace ClinicManagement
                                 ct.DienGiai += string.Format(" - xóa trực tiếp trong PCĐ {0}", ucPhieuInfo1.txtMa.Text);
                                 ct.Update2DB();
                                 ct.DeleteFromDB();
-                                // The receipt is already deleted here. If saving the order fails,
-                                // the error is swallowed, the order stays marked paid and the
-                                // buttons are not reset.
+                                // The receipt is already deleted here, so the form shows the
+                                // order unpaid before the order is saved; if that save fails, the
+                                // error is shown and a later save of the form stores it unpaid.
                                 try
                                 {
                                     ucPhieuInfo1._PhieuClinic.DaThuTien = false;
-                                    ucPhieuInfo1._PhieuClinic.UpdateToDB();
                                     ucPhieuInfo1.chkDaThuTien.Text = string.Format("Đã thu tiền");
                                     // Unticking the paid box disables delete and re-enables
                                     // creating a receipt.
                                     this.btnXoaPhieuThu.Enabled = ucPhieuInfo1.chkDaThuTien.Checked = false;
                                     this.btnSinhPhieuThu.Enabled = !ucPhieuInfo1.chkDaThuTien.Checked;
+                                    ucPhieuInfo1._PhieuClinic.UpdateToDB();
                                 }
-                                catch (Exception) { }
+                                catch (Exception ex) { BasicForms.FrmExceptionNotifier.ShowAndLog(ex); }
                             }
                         }
                     }

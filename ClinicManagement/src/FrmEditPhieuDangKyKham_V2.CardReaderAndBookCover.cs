@@ -106,13 +106,12 @@ namespace ClinicManagement
                                 chungTu.Update2DB();
                                 chungTu.DeleteFromDB();
 
-                                // Errors while resetting the visit's paid state are swallowed, so
-                                // the voucher can already be gone while the visit still shows as
-                                // paid.
+                                // The voucher is already gone here, so the form shows the visit
+                                // unpaid before the visit is saved; if that save fails, the error
+                                // is shown and a later save of the form stores it unpaid.
                                 try
                                 {
                                     ucPhieuInfo1._PhieuClinic.DaThuTien = false;
-                                    ucPhieuInfo1._PhieuClinic.UpdateToDB();
                                     ucPhieuInfo1.chkDaThuTien.Text = "Đã thu tiền";
 
                                     // Unticking "paid" disables receipt deletion and enables
@@ -120,9 +119,11 @@ namespace ClinicManagement
                                     // states.
                                     btnXoaPhieuThu.Enabled = ucPhieuInfo1.chkDaThuTien.Checked = false;
                                     btnSinhPhieuThu.Enabled = !ucPhieuInfo1.chkDaThuTien.Checked;
+                                    ucPhieuInfo1._PhieuClinic.UpdateToDB();
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    FrmExceptionNotifier.ShowAndLog(ex);
                                 }
                             }
                         }

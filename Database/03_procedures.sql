@@ -759,14 +759,15 @@ WHERE @NgayBatDau <= A.Ngay AND A.Ngay <= @NgayKetThuc
 GROUP BY C.ChungTuID, C.So, C.Ngay, C.DienGiai, TN.SoHieu
 ORDER BY C.Ngay, C.So
 GO
--- Purchases and sales of each item in a period (quantities and amounts).
+-- Purchases from a supplier and sales of each item bought from it, in a period (quantities and amounts).
 CREATE PROC [dbo].[Select_KhoanMucThongKeBanMuaHang]
     @NgayBatDau datetime,
-    @NgayKetThuc datetime
+    @NgayKetThuc datetime,
+    @NhaCungCapID uniqueidentifier
 AS
 SELECT V.ID AS VatTuHangHoaID, V.Ma, V.Ten, V.Ma AS MaHang, V.Ten AS TenHang, V.DonViTinh, N.Ten AS TenNhom,
-       SUM(CASE WHEN L.Ma IN ('HoaDonMuaHang', 'PhieuMuaNoiBo') THEN ISNULL(K.Value1, 0) ELSE 0 END) AS SoLuongMua,
-       SUM(CASE WHEN L.Ma IN ('HoaDonMuaHang', 'PhieuMuaNoiBo') THEN ISNULL(K.Value3, 0) ELSE 0 END) AS TienMua,
+       SUM(CASE WHEN L.Ma IN ('HoaDonMuaHang', 'PhieuMuaNoiBo') AND G.DoiTuongNghiepVu1ID = @NhaCungCapID THEN ISNULL(K.Value1, 0) ELSE 0 END) AS SoLuongMua,
+       SUM(CASE WHEN L.Ma IN ('HoaDonMuaHang', 'PhieuMuaNoiBo') AND G.DoiTuongNghiepVu1ID = @NhaCungCapID THEN ISNULL(K.Value3, 0) ELSE 0 END) AS TienMua,
        SUM(CASE WHEN L.Ma IN ('HoaDonBanHang', 'HoaDonBanLe', 'HoaDonBanOnline', 'PhieuBanNoiBo') THEN ISNULL(K.Value1, 0) ELSE 0 END) AS SoLuongBan,
        SUM(CASE WHEN L.Ma IN ('HoaDonBanHang', 'HoaDonBanLe', 'HoaDonBanOnline', 'PhieuBanNoiBo') THEN ISNULL(K.Value7, 0) ELSE 0 END) AS TienBan
 FROM ChungTu G
@@ -777,6 +778,12 @@ FROM ChungTu G
      LEFT JOIN NhomVatTuHangHoa N ON N.ID = V.NhomVatTuHangHoaID
 WHERE @NgayBatDau <= G.Ngay AND G.Ngay <= @NgayKetThuc
   AND L.Ma IN ('HoaDonMuaHang', 'PhieuMuaNoiBo', 'HoaDonBanHang', 'HoaDonBanLe', 'HoaDonBanOnline', 'PhieuBanNoiBo')
+  AND V.ID IN (SELECT K2.VatTuHangHoa1ID
+               FROM ChungTu G2
+                    INNER JOIN LoaiChungTu L2 ON L2.ID = G2.LoaiChungTuID
+                    INNER JOIN ChungTu B2 ON B2.ChungTuGocID = G2.ChungTuID
+                    INNER JOIN KhoanMucChungTu K2 ON K2.ChungTuID = B2.ChungTuID
+               WHERE L2.Ma IN ('HoaDonMuaHang', 'PhieuMuaNoiBo') AND G2.DoiTuongNghiepVu1ID = @NhaCungCapID)
 GROUP BY V.ID, V.Ma, V.Ten, V.DonViTinh, N.Ten
 ORDER BY V.Ma
 GO

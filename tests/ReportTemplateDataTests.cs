@@ -1,9 +1,10 @@
 // Job: the stock and purchase-sale report screens, whose typed DataSets (ReportTemplates) hold the columns their
 // code fills. Today a purchase invoice from a new supplier (RT-G1 10, consignment goods RT-KG 6) and a sales invoice
 // (RT-G1 4, RT-KG 2) are posted in the program's own editors; then, opened as the main window's CallFunction opens
-// them and viewed for "Hôm nay", the purchase-sale statistic (FrmThongKeMuaBanHang, for the supplier), the stock
-// statistic and the in-out-stock summary of KHO01 (FrmThamSoThongKeHangTon, FrmThamSoTongHopNhapXuatTon) and the
-// consignment summary for the supplier (FrmThamSoBaoCaoTongHopHangKyGui) each show their header and goods rows.
+// them and viewed for "Hôm nay", the purchase-sale statistic (FrmThongKeMuaBanHang, for the supplier, for no
+// supplier chosen with each goods row once, and for another supplier with none), the stock statistic and the
+// in-out-stock summary of KHO01 (FrmThamSoThongKeHangTon, FrmThamSoTongHopNhapXuatTon) and the consignment summary
+// for the supplier (FrmThamSoBaoCaoTongHopHangKyGui) each show their header and goods rows.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -50,6 +51,7 @@ namespace Tests
             Program.LogInAsAdministratorThisYear();
             string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
             Guid ncc = Db.NewSupplier("RT-NCC-" + suffix, "RT-NCC-" + suffix), khach = Db.NewCustomer("RT-KH-" + suffix, "RT-KH-" + suffix);
+            Guid ncc2 = Db.NewSupplier("RT-NCC2-" + suffix, "RT-NCC2-" + suffix);
             Guid g1 = Db.NewGoods("RT-G1-" + suffix, "RT-G1-" + suffix, 20000m, "GiaBanHienTai", 20000m, "DonViTinh", "Cuốn");
             // KYGUI: the consignment group the consignment summary lists
             Guid kg = Db.NewGoods("RT-KG-" + suffix, "RT-KG-" + suffix, 20000m, "GiaBanHienTai", 20000m, "DonViTinh", "Cuốn", "NhomVatTuHangHoaID", Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'KYGUI'"));
@@ -68,6 +70,11 @@ namespace Tests
             DataRow header = muaBan.Tables["ChiTietThongKeBanMuaHang"].Rows[0];
             Assert.Equal("Hôm nay " + tenNcc, header["KyBaoCao"] + " " + header["DoiTuongNghiepVu"]);
             Assert.Equal(new[] { G1 + " SoLuongMua=10 SoLuongBan=4", KG + " SoLuongMua=6 SoLuongBan=2" }, Rows(muaBan, "KhoanMucThongKeBanMuaHang", "Ma", suffix, "SoLuongMua", "SoLuongBan"));
+            // no supplier chosen: each goods row once, however many suppliers there are
+            DataSet muaBanTatCa = View(new ReportGenerators.BanHang.FrmThongKeMuaBanHang());
+            Assert.Equal(new[] { G1 + " SoLuongMua=10 SoLuongBan=4", KG + " SoLuongMua=6 SoLuongBan=2" }, Rows(muaBanTatCa, "KhoanMucThongKeBanMuaHang", "Ma", suffix, "SoLuongMua", "SoLuongBan"));
+            // the other supplier sold us none of them
+            Assert.Empty(Rows(View(new ReportGenerators.BanHang.FrmThongKeMuaBanHang(), "cmbDoiTuong", ncc2), "KhoanMucThongKeBanMuaHang", "Ma", suffix));
 
             DataSet hangTon = View(new ReportGenerators.QuanLyKho.FrmThamSoThongKeHangTon(), "cmbKho", kho);
             Assert.Equal(DanhMucKho.Instance.GetByID(kho).Ten, hangTon.Tables["ChiTietThongKeHangTon"].Rows[0]["TenKho"]);

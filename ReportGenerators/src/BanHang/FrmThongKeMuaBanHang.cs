@@ -131,6 +131,7 @@ namespace ReportGenerators.BanHang
                         cmd.Parameters.Clear();
                         cmd.Parameters.AddWithValue("NgayBatDau", ngayBatDau);
                         cmd.Parameters.AddWithValue("NgayKetThuc", ngayKetThuc);
+                        cmd.Parameters.AddWithValue("NhaCungCapID", nhaCungCap.ID);
 
                         da = new SqlDataAdapter(cmd);
                         da.Fill(ds.KhoanMucThongKeBanMuaHang);

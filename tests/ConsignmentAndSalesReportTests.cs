@@ -4,7 +4,8 @@
 // stock of 4. The summary of goods sold (FrmThamSoTongHopHangXuatBan) viewed for "Hôm nay" counts a sales invoice
 // dated today with the date picker (midnight, the period's first moment). In the retail statistic (FrmThongKeBanLe),
 // "Tính lại VAT" for today, over goods bought at 10% and sold with no VAT, stores each line's pre-tax amount from
-// its new pre-tax price.
+// its new pre-tax price; a sale made at the retail counter, loaded ("Load") and double-clicked, opens that sale;
+// its goods merged over their sales, double-clicked, open nothing and tell nothing.
 using System;
 using System.Data;
 using System.Linq;
@@ -131,6 +132,65 @@ namespace Tests
             decimal tienTruocThue = Convert.ToDecimal(Db.Scalar(string.Format(line, "Value5"), "@G", g, "@ID", ban.ChungTuID));
             Assert.Equal(Math.Round(giaThanhToan / 1.1m), Math.Round(giaTruocThue));
             Assert.Equal(Math.Round(soLuong * giaTruocThue), Math.Round(tienTruocThue));
+        }
+
+        [Fact]
+        public void RetailStatisticRowDoubleClickedOpensItsSale()
+        {
+            Program.LogInAsAdministratorThisYear();
+            string ma = "TH-BL-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.NewGoods(ma, ma, 30000m, "GiaBanHienTai", 30000m, "ChietKhauBanLe", 0m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            Guid khoCu = GeneralLibs.LocalSettings.HeThong.KhoID;
+            GeneralLibs.LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            string so;
+            try
+            {
+                var counter = new BanLe.FrmEditHoaDonBanLe();
+                Assert.Empty(Ui.Answer(counter.Show));
+                Ui.Settle(counter, 12, 100);
+                Assert.Empty(Ui.Answer(() => Ui.Scan(counter, ma)));
+                Ui.Settle(counter, 12, 100);
+                Ui.Type(counter, "txtSoTienKhachDua", "50000");
+                so = Ui.Find<Control>(counter, "txtSo").Text;
+                Assert.Empty(Ui.Press(counter, "btnSave"));
+                Ui.Settle(counter, 12, 100);
+                Assert.Empty(Ui.Answer(counter.Close));
+            }
+            finally
+            {
+                GeneralLibs.LocalSettings.HeThong.KhoID = khoCu;
+            }
+
+            using (var f = new ReportGenerators.BanHang.ThongKeBanHangLe.FrmThongKeBanLe())
+            {
+                Ui.Answer(f.Show);
+                Ui.Settle(f);
+                Assert.Empty(Ui.Press(f, "btnLoad"));
+                Ui.Settle(f);
+                var grid = Ui.Find<DevExpress.XtraGrid.GridControl>(f, "gridControlThongKeBanLe");
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                Action doubleClick = () =>
+                {
+                    int row = Enumerable.Range(0, view.DataRowCount).Single(h => (string)view.GetRowCellValue(h, "MaHangHoa") == ma);
+                    view.FocusedRowHandle = row;
+                    view.SelectRow(row);
+                    typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                };
+                var before = Application.OpenForms.Cast<Form>().ToList();
+                Assert.Empty(Ui.Answer(doubleClick));
+                var opened = Application.OpenForms.OfType<BanLe.FrmEditHoaDonBanLe>().Single(x => !before.Contains(x));
+                Ui.Settle(opened, 12, 100);
+                Assert.Equal(so, Ui.Find<Control>(opened, "txtSo").Text);
+                Ui.Answer(opened.Close, DialogResult.No);
+
+                // the goods merged over their sales ("Tổng SL các hàng trùng nhau") are no one sale: nothing opens, nothing is told
+                Assert.Empty(Ui.Press(f, "btnTongSLCacHangTrungNhau"));
+                Ui.Settle(f);
+                before = Application.OpenForms.Cast<Form>().ToList();
+                Assert.Empty(Ui.Answer(doubleClick));
+                Assert.Empty(Application.OpenForms.OfType<BanLe.FrmEditHoaDonBanLe>().Where(x => !before.Contains(x)));
+            }
         }
     }
 }

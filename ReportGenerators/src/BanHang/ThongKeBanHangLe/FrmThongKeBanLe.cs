@@ -385,7 +385,7 @@ namespace ReportGenerators.BanHang.ThongKeBanHangLe
                 // is left out.
                 if (chkHienHangTraLaiBanLe.Checked)
                 {
-                    cmd.CommandText = string.Format(@"SELECT	A.So, A.Ngay, D.Ma MaHangHoa, D.Ten TenHangHoa, E.Ten TenNhomHangHoa , F.Ten TenNhomCha, U.FullName, D.HangKhongThue, --+ ' (' + F.Ten + ')' TenNhomHangHoa, D.HangKhongThue, A.TrueFalse1 TTQuaThe, 
+                    cmd.CommandText = string.Format(@"SELECT	A.ChungTuID, A.So, A.Ngay, D.Ma MaHangHoa, D.Ten TenHangHoa, E.Ten TenNhomHangHoa , F.Ten TenNhomCha, U.FullName, D.HangKhongThue, --+ ' (' + F.Ten + ')' TenNhomHangHoa, D.HangKhongThue, A.TrueFalse1 TTQuaThe, 
 		C.Value1 SoLuong, C.Value12 GiaBia, C.Value13 ThanhTienGiaBia, {0} ChietKhau, (C.Value7 - ISNULL(C.Value5,0)) VAT, C.Value6 GiaThanhToan, C.Value7 ThanhTien, 0 TienTraLai, A.SoTienNT TongTienTungHoaDon 
 FROM LoaiChungTu LCT INNER JOIN ChungTu A ON LCT.ID = A.LoaiChungTuID 
 			INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
@@ -400,7 +400,7 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
 			--AND C.Value5 IS NOT NULL AND C.Value3 IS NOT NULL  
 --ORDER BY Ngay, C.KhoanMucChungTuID 
 UNION ALL
-SELECT	A.So, A.Ngay, D.Ma MaHangHoa, D.Ten TenHangHoa, E.Ten TenNhomHangHoa , F.Ten TenNhomCha, U.FullName, D.HangKhongThue, --+ ' (' + F.Ten + ')' TenNhomHangHoa, D.HangKhongThue 
+SELECT	A.ChungTuID, A.So, A.Ngay, D.Ma MaHangHoa, D.Ten TenHangHoa, E.Ten TenNhomHangHoa , F.Ten TenNhomCha, U.FullName, D.HangKhongThue, --+ ' (' + F.Ten + ')' TenNhomHangHoa, D.HangKhongThue 
 		-C.Value1 SoLuong, -C.Value12 GiaBia, -C.Value13 ThanhTienGiaBia, -(C.Value13 - C.Value7) ChietKhau, -(C.Value7 - ISNULL(C.Value5,0)) VAT, -C.Value6 GiaThanhToan, -C.Value7 ThanhTien, -C.Value7 TienTraLai, -A.SoTienNT TongTienTungHoaDon 
 FROM LoaiChungTu LCT INNER JOIN ChungTu A ON LCT.ID = A.LoaiChungTuID 
 			INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
@@ -419,7 +419,7 @@ AND (@UserID IS NULL OR A.UserID = @UserID)
                 }
                 else
                 {
-                    cmd.CommandText = string.Format(@"SELECT	A.So, A.Ngay, D.Ma MaHangHoa, D.Ten TenHangHoa, E.Ten TenNhomHangHoa , F.Ten TenNhomCha, U.FullName, D.HangKhongThue, --+ ' (' + F.Ten + ')' TenNhomHangHoa, D.HangKhongThue, A.TrueFalse1 TTQuaThe, 
+                    cmd.CommandText = string.Format(@"SELECT	A.ChungTuID, A.So, A.Ngay, D.Ma MaHangHoa, D.Ten TenHangHoa, E.Ten TenNhomHangHoa , F.Ten TenNhomCha, U.FullName, D.HangKhongThue, --+ ' (' + F.Ten + ')' TenNhomHangHoa, D.HangKhongThue, A.TrueFalse1 TTQuaThe, 
 		C.Value1 SoLuong, C.Value12 GiaBia, C.Value13 ThanhTienGiaBia, {0} ChietKhau, (C.Value7 - ISNULL(C.Value5,0)) VAT, C.Value6 GiaThanhToan, C.Value7 ThanhTien, 0 TienTraLai, A.SoTienNT TongTienTungHoaDon 
 FROM LoaiChungTu LCT INNER JOIN ChungTu A ON LCT.ID = A.LoaiChungTuID 
 			INNER JOIN ChungTu B ON A.ChungTuID = B.ChungTuGocID 
@@ -623,7 +623,7 @@ WHERE LCT.Ma IN ('HoaDonBanLe') AND (@UserID IS NULL OR A.UserID = @UserID)
 
                     DataRow dr = gridViewThongKeBanLe.GetDataRow(rowHandle);
                     // Only rows with a Guid in ChungTuID are opened. Rows without one are skipped.
-                    if (dr["ChungTuID"] is Guid) listChungTuID.Add((Guid)dr["ChungTuID"]);
+                    if (dr.Table.Columns.Contains("ChungTuID") && dr["ChungTuID"] is Guid) listChungTuID.Add((Guid)dr["ChungTuID"]);
                 }
 
                 foreach (Guid id in listChungTuID)

@@ -6,7 +6,8 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
     /// <summary>
     /// Typed DataSet của mẫu in báo giá hàng mới theo khách hàng
     /// (XtraReportPrintBaoGiaHangMoiTheoKhachHang): Detail_ThongKeHangMoiTheoKhachHang (mã, tên
-    /// hàng, tác giả, nhà xuất bản, giá bìa, chiết khấu bán), KhachHang, ThongSoKhac, ThongTinDoanhNghiep.
+    /// hàng, tên nhóm, tác giả, nhà xuất bản, giá bìa, chiết khấu bán), KhachHang, ThongSoKhac,
+    /// ThongTinDoanhNghiep.
     /// </summary>
     public class DsThongKeHangMoiTheoKhachHang : DataSet
     {
@@ -21,6 +22,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
             tableDetail = new DataTable("Detail_ThongKeHangMoiTheoKhachHang");
             tableDetail.Columns.Add("MaHangHoa", typeof(string));
             tableDetail.Columns.Add("TenHangHoa", typeof(string));
+            tableDetail.Columns.Add("TenNhomHangHoa", typeof(string));
             tableDetail.Columns.Add("TacGia", typeof(string));
             tableDetail.Columns.Add("NhaXuatBan", typeof(string));
             tableDetail.Columns.Add("GiaBia", typeof(decimal));

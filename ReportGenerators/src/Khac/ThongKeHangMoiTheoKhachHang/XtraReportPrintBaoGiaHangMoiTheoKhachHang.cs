@@ -741,7 +741,7 @@ namespace ReportGenerators.Khac.ThongKeHangMoiTheoKhachHang
             // 
             // TenHangHoa2
             // 
-            TenHangHoa2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TenHangHoa]") });
+            TenHangHoa2.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] { new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[TenNhomHangHoa]") });
             TenHangHoa2.Font = new System.Drawing.Font("Arial", 9F);
             TenHangHoa2.ForeColor = System.Drawing.Color.Black;
             TenHangHoa2.LocationFloat = new DevExpress.Utils.PointFloat(525F, 8.33F);

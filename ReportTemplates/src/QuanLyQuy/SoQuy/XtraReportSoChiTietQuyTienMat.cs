@@ -700,7 +700,7 @@ namespace ReportTemplates.QuanLyQuy.SoQuy
             this.DuNoDauKy1.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
             this.Ngay1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrDate([Ngay], \'dd\'\'/\'\'MM\'\'/\'\'yyyy\', \'AM\', \'PM\')")});
-            this.Ngay1.LocationFloat = new DevExpress.Utils.PointFloat(8.333333F, 8.333333F);
+            this.Ngay1.LocationFloat = new DevExpress.Utils.PointFloat(75F, 8.333333F);
             this.Ngay1.Name = "Ngay1";
             this.Ngay1.SizeF = new System.Drawing.SizeF(62.78F, 12.85F);
             this.Ngay1.Font = new System.Drawing.Font("Arial", 8F);
@@ -721,7 +721,7 @@ namespace ReportTemplates.QuanLyQuy.SoQuy
             this.Line9_Cuoi.SizeF = new System.Drawing.SizeF(772.2222F, 2F);
             this.NgayGhiSo1.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
             new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "CrDate([NgayGhiSo], \'dd\'\'/\'\'MM\'\'/\'\'yyyy\', \'AM\', \'PM\')")});
-            this.NgayGhiSo1.LocationFloat = new DevExpress.Utils.PointFloat(75F, 8.333333F);
+            this.NgayGhiSo1.LocationFloat = new DevExpress.Utils.PointFloat(8.333333F, 8.333333F);
             this.NgayGhiSo1.Name = "NgayGhiSo1";
             this.NgayGhiSo1.SizeF = new System.Drawing.SizeF(58.33333F, 12.85F);
             this.NgayGhiSo1.Font = new System.Drawing.Font("Arial", 8F);

@@ -2,6 +2,7 @@
 // a stock count with two lines (FrmEditPhieuKiemKe, as the stock-count list opens it) and a barcode sheet for
 // two goods (FrmBarCode, as the home panel opens it). Each is filled as a user does, saved or printed, and
 // checked in the database or the preview; each first tries one harmless mistake the form refuses.
+// The promotion, opened again by its ID in either time editor, shows and keeps its own code.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -64,6 +65,18 @@ WHERE k.Ma = @Ma ORDER BY h.Ma", ma);
             Assert.Equal(45000m, hang.GetRowCellValue(hang.LocateByValue("MaHangHoa", "KM02"), "GiaBanKhuyenMai"));
             Assert.Equal("Giảm giá hai mặt hàng", Ui.Find<Control>(frm, "txtDienGiai").Text);
             frm.Close();
+
+            // opened by its ID for editing, in both editors: its own code and dates, saved again under them
+            Guid id = DanhMucChuongTrinhKhuyenMai.GetByMa(ma).ID;
+            foreach (FrmEditKhuyenMai edit in new FrmEditKhuyenMai[] { new FrmEditKhuyenMaiTheoThoiGian(id), new FrmEditKhuyenMaiTheoThoiGian_Simple(id) })
+            {
+                edit.Show();
+                Application.DoEvents();
+                Assert.Equal(ma, Ui.Find<Control>(edit, "txtMa").Text);
+                Assert.Empty(Ui.Press(edit, "btnSave"));
+                edit.Close();
+                Assert.Equal(ma, Db.Scalar("SELECT Ma FROM ChuongTrinhKhuyenMai WHERE ID = @ID", "@ID", id));
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 // Job: a promotion by accumulated spending (FrmEditKhuyenMaiTheoTongTienTichLuy, as the promotion list
-// opens it) whose spending ranges are read from an Excel sheet, then saved; the ranges read must be saved.
+// opens it) whose spending ranges are read from an Excel sheet, then saved; the ranges read must be saved, and the
+// program opened again by its ID shows and keeps its code.
 using System;
 using System.Data;
 using System.IO;
@@ -66,6 +67,16 @@ JOIN ChuongTrinhKhuyenMai k ON k.ID = c.ChuongTrinhKhuyenMaiID WHERE k.Ma = @Ma 
             Assert.Equal(2000000m, saved.Rows[0]["TongTienDen"]);
             Assert.Equal(5m, saved.Rows[0]["ChietKhauKhuyenMai"]);
             Assert.Equal(10m, saved.Rows[1]["ChietKhauKhuyenMai"]);
+
+            // opened by its ID for editing: its own code and dates, saved again under them
+            Guid id = DanhMucChuongTrinhKhuyenMai.GetByMa(ma).ID;
+            frm = new FrmEditKhuyenMaiTheoTongTienTichLuy(id);
+            frm.Show();
+            Application.DoEvents();
+            Assert.Equal(ma, Ui.Find<Control>(frm, "txtMa").Text);
+            Assert.Empty(Ui.Press(frm, "btnSave"));
+            frm.Close();
+            Assert.Equal(ma, Db.Scalar("SELECT Ma FROM ChuongTrinhKhuyenMai WHERE ID = @ID", "@ID", id));
         }
     }
 }

@@ -1051,9 +1051,9 @@ namespace KhuyenMai
                     int i = 0;
                     int rownum = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().Count;
 
-                    // Header fields are loaded from the database only in VIEW state; EDIT and
-                    // ADDNEW get a fresh default code and the current time.
-                    if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState == EditState.Saved)
+                    // Header fields of a stored program are loaded from the database, in VIEW and
+                    // EDIT state; ADDNEW gets a fresh default code and the current time.
+                    if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState != EditState.CreatingNew)
                     {
                         ChuongTrinhKhuyenMai ctkm = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
 

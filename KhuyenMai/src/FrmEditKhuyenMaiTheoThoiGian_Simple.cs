@@ -96,12 +96,11 @@ namespace KhuyenMai
                     int i = 0;
                     int soHang = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().Count;
 
-                    // Only the constructor that takes a program object sets the VIEW state. A form
-                    // opened by ID with EDIT state goes to the else branch and starts with a new
-                    // code and empty dates.
+                    // A stored program, opened by its object (VIEW) or by its ID (EDIT), shows its
+                    // own code and dates; only a new one goes to the else branch.
                     if (
                         _ChuongTrinhKhuyenMaiID != System.Guid.Empty 
-                        && _EditState == EditState.Saved)
+                        && _EditState != EditState.CreatingNew)
                     {
                         ChuongTrinhKhuyenMai chuongTrinhKhuyenMai =
                             DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);

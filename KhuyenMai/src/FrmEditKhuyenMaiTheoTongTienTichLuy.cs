@@ -679,9 +679,9 @@ namespace KhuyenMai
 
                 int i = 0;
                 int nChiTietKhuyenMai = DanhMucVatTuHangHoa.GetDanhMucHangHoaDangSuDung().Count;
-                // Stored values are loaded only in VIEW state. Any other state gets a generated
+                // Stored values are loaded in VIEW and EDIT state. A new program gets a generated
                 // code, the current time as the creation date, and empty dates.
-                if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState == EditState.Saved)
+                if (_ChuongTrinhKhuyenMaiID != Guid.Empty && _EditState != EditState.CreatingNew)
                 {
                     ChuongTrinhKhuyenMai chuongTrinhKhuyenMai = DanhMucChuongTrinhKhuyenMai.Instance.GetByID(_ChuongTrinhKhuyenMaiID);
                     if (chuongTrinhKhuyenMai != null)

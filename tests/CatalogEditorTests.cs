@@ -1,7 +1,8 @@
 // Jobs of catalog editors in ListForms: the wine-shop goods editor (FrmEditHangHoa_Ruou) opens with the values it
 // was given and no other dialog, and saves a new item with its price; the clinic's service editor
 // (FrmEditDichVuClinic, opened by the service list) saves with Ctrl+S and refuses empty fields with a message when
-// saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does.
+// saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does; the goods editor (FrmEditHangHoa, as the stock count
+// opens it for a code not in the catalogue) refuses a name already there and saves nothing until it is changed.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -29,6 +30,28 @@ namespace Tests
             }
             Assert.Equal("Rượu vang đỏ", Db.Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
             Assert.Equal(250000m, Db.Scalar("SELECT GiaBia FROM VatTuHangHoa WHERE Ma = @ma", "@ma", ma));
+        }
+
+        [Fact]
+        public void GoodsEditorRefusesANameAlreadyInTheCatalogue()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            Db.NewGoods("CO" + k, "Hàng có rồi " + k, 1000m);
+            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
+            // as the stock count opens it for a code not in the catalogue
+            using (var f = new FrmEditHangHoa("MOI" + k, "MOI" + k, Guid.Empty))
+            {
+                Ui.Answer(f.Show);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbNhomVatTuHangHoa").EditValue = Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'");
+                Ui.Type(f, "txtTen", "Hàng có rồi " + k);
+                Assert.Contains(Ui.Press(f, "btnSave"), t => t.Contains("đã tồn tại"));
+                Assert.True(f.Visible);
+                Ui.Type(f, "txtTen", "Hàng mới " + k);
+                Assert.Empty(Ui.Press(f, "btnSave"));
+            }
+            Assert.Equal("Hàng mới " + k, Db.Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = @ma", "@ma", "MOI" + k));
+            Assert.Equal(1, Db.Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ten = @ten", "@ten", "Hàng có rồi " + k));
         }
 
         [Fact]

@@ -814,9 +814,9 @@ namespace ListForms
             }
             catch (Exception ex)
             {
-                // Errors here are shown and logged but not rethrown, so SaveAndClose still goes on
-                // to insert or update the object after a duplicate name or code is reported.
-                FrmExceptionNotifier.ShowAndLog(ex);
+                // Errors go to SaveAndClose, which shows them and saves nothing, so a duplicate
+                // name or code is not inserted.
+                throw;
             }
 
         }

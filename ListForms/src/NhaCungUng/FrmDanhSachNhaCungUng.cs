@@ -204,6 +204,8 @@ namespace ListForms.NhaCungUng
                         // overriding the date set by InitNewRow.
                         doiTuong.NgayNhap = CommonLib.GetSystemDateTime();
                         doiTuong.InsertToDBTrucTiep();
+                        // The grid row takes the stored ID, so it can be edited again in this window.
+                        newRow["ID"] = doiTuong.ID;
                     }
                     else if (((DataRow)row).RowState == DataRowState.Modified)
                     {

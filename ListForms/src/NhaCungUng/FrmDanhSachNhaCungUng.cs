@@ -206,6 +206,7 @@ namespace ListForms.NhaCungUng
                         doiTuong.InsertToDBTrucTiep();
                         // The grid row takes the stored ID, so it can be edited again in this window.
                         newRow["ID"] = doiTuong.ID;
+                        newRow.AcceptChanges();
                     }
                     else if (((DataRow)row).RowState == DataRowState.Modified)
                     {
@@ -228,12 +229,15 @@ namespace ListForms.NhaCungUng
                         if (((DataRow)row)["PhanTramChietKhau"] is decimal PhanTramChietKhau)
                             doiTuong.PhanTramChietKhau = Convert.ToDecimal(((DataRow)row)["PhanTramChietKhau"].ToString());
                         doiTuong.UpdateToDB();
+                        ((DataRow)row).AcceptChanges();
                     }
                 }
             }
             catch (Exception ex)
             {
-                FrmExceptionNotifier.ShowAndLog(ex);
+                // Each row written is accepted above; on an error the callers show it and skip
+                // AcceptChanges, so the rows not yet written stay to be saved again.
+                throw;
             }
         }
 

@@ -661,6 +661,7 @@ namespace ListForms
             {
                 try
                 {
+                    _EditState = GeneralLibs.EditState.Modifying;
                     this.cmbNhomVatTuHangHoa.Focus();
                     this.Text = "Sửa thông tin vật tư hàng hóa - dịch vụ";
                     try { txtTen.Text = ((Lists.VatTuHangHoa)_DoiTuong).Ten; }
@@ -710,7 +711,6 @@ namespace ListForms
                     cmbDonViTinh.DisplayMember = "DonViTinh";
                     cmbDonViTinh.Text = ((Lists.VatTuHangHoa)_DoiTuong).DonViTinh;
 
-                    _EditState = GeneralLibs.EditState.Modifying;
                     // The code box is locked only when the item has transactions and the
                     // configuration forbids editing codes of traded items; CheckFullInfo enforces
                     // the same rule again on save.
@@ -718,6 +718,7 @@ namespace ListForms
                 }
                 catch (Exception ex)
                 {
+                    FrmExceptionNotifier.ShowAndLog(ex);
                 }
             }
             // Users without edit rights are put into read-only mode only when they also hold the

@@ -761,6 +761,7 @@ namespace ListForms
             {
                 try
                 {
+                    _EditState = EditState.Modifying;
                     cmbNhomVatTuHangHoa.Focus();
 
                     cmbNCC.DataSource = DanhMucDoiTuongNghiepVu.GetDanhMucNhaCungCap().DataView;
@@ -870,7 +871,6 @@ namespace ListForms
                     
                     chkHangKhongThue.Checked = (_DoiTuong as Lists.VatTuHangHoa).HangKhongThue;
 
-                    _EditState = EditState.Modifying;
                     // The code becomes read-only only when the item already has transactions and
                     // the setting forbids editing the code after transactions.
                     txtMa.Properties.ReadOnly = Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID)
@@ -878,7 +878,7 @@ namespace ListForms
                 }
                 catch (Exception ex)
                 {
-
+                    FrmExceptionNotifier.ShowAndLog(ex);
                 }
             }
 

@@ -154,6 +154,7 @@ namespace ListForms.VatTuHangHoa
             {
                 try
                 {
+                    _EditState = EditState.Modifying;
                     cmbNhomVatTuHangHoa.Focus();
                     this.Text = "Sửa thông tin vật tư hàng hóa - dịch vụ";
 
@@ -202,13 +203,13 @@ namespace ListForms.VatTuHangHoa
                     // typed.
                     cmbDonViTinh.Text = (_DoiTuong as Lists.VatTuHangHoa).DonViTinh;
 
-                    _EditState = EditState.Modifying;
-
                     //khong dc sua ma hang khi da dc giao dich
                     txtMa.Properties.ReadOnly = Lists.VatTuHangHoa.DaDuocGiaoDich(_DoiTuong.ID) && Config.DuocPhepSuaMaHangKhiDaGiaoDich == DuocPhepSuaMaHangKhiDaGiaoDichHayKhong.KhongDuocPhep;
                 }
                 catch (Exception ex)
-                { }
+                {
+                    FrmExceptionNotifier.ShowAndLog(ex);
+                }
             }
         }
 

@@ -416,9 +416,9 @@ namespace ListForms.NhaCungUng
 
                                 try
                                 {
-                                    // Existing suppliers are matched by the Ma property against
-                                    // the company name; a miss creates a new record.
-                                    doiTuong = DanhMucNhaCungUng.Instance.GetByProperty("Ma", TenCongTy);
+                                    // Existing suppliers are matched by the company name; a miss
+                                    // creates a new record.
+                                    doiTuong = DanhMucNhaCungUng.Instance.GetByProperty("TenCongTy", TenCongTy);
                                     if (doiTuong == null)
                                     {
                                         // Rows with no company name are neither inserted nor
@@ -488,7 +488,7 @@ namespace ListForms.NhaCungUng
                             {
                                 try
                                 {
-                                    doiTuong = DanhMucNhaCungUng.Instance.GetByProperty("Ma", TenCongTy);
+                                    doiTuong = DanhMucNhaCungUng.Instance.GetByProperty("TenCongTy", TenCongTy);
                                     if (doiTuong == null)
                                     {
                                         if (TenCongTy != "")

@@ -2,7 +2,8 @@
 // was given and no other dialog, and saves a new item with its price; the clinic's service editor
 // (FrmEditDichVuClinic, opened by the service list) saves with Ctrl+S and refuses empty fields with a message when
 // saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does; the goods editor (FrmEditHangHoa, as the stock count
-// opens it for a code not in the catalogue) refuses a name already there and saves nothing until it is changed.
+// opens it for a code not in the catalogue) refuses a name already there and saves nothing until it is changed, then
+// saves the item with a list price of 0.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -33,7 +34,7 @@ namespace Tests
         }
 
         [Fact]
-        public void GoodsEditorRefusesANameAlreadyInTheCatalogue()
+        public void GoodsEditorRefusesANameAlreadyInTheCatalogueThenSavesTheNewItem()
         {
             Program.LogInAsAdministrator();
             string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
@@ -51,6 +52,8 @@ namespace Tests
                 Assert.Empty(Ui.Press(f, "btnSave"));
             }
             Assert.Equal("Hàng mới " + k, Db.Scalar("SELECT Ten FROM VatTuHangHoa WHERE Ma = @ma", "@ma", "MOI" + k));
+            // no list price on this form: 0, which the promotion and stock screens read as a number
+            Assert.Equal(0m, Db.Scalar("SELECT GiaBia FROM VatTuHangHoa WHERE Ma = @ma", "@ma", "MOI" + k));
             Assert.Equal(1, Db.Scalar("SELECT COUNT(*) FROM VatTuHangHoa WHERE Ten = @ten", "@ten", "Hàng có rồi " + k));
         }
 

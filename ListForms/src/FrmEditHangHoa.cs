@@ -633,6 +633,9 @@ namespace ListForms
                     // A new blank object is created here, so _DoiTuong is never null after
                     // FillData on the create path.
                     _DoiTuong = Lists.DanhMucVatTuHangHoa.Instance.NewDoiTuong();
+                    // The form has no list price; a new item is saved with 0, not NULL, as every
+                    // screen reads GiaBia as a number.
+                    ((Lists.VatTuHangHoa)_DoiTuong).GiaBia = 0;
 
                     cmbNganhHang.DataSource = Lists.DanhMucVatTuHangHoa.GetAllTacGia();
                     cmbNganhHang.DisplayMember = "TacGia";

@@ -1,7 +1,8 @@
 // Jobs of two retail counters: at the VAT counter (BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT) a
 // line's quantity set to zero is taken without an error; at the member-card counter
 // (BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline) lines read from a spreadsheet ("Đọc từ Excel") after an unknown
-// code that appears twice are still imported, and the import ends without an error.
+// code that appears twice are still imported, and the import ends without an error. At the counters that load their
+// goods box themselves, digits typed into it search the goods only where the general settings allow number search.
 using System;
 using System.Data;
 using System.IO;
@@ -47,6 +48,49 @@ namespace Tests
             {
                 Ui.Answer(f.Close, DialogResult.No);
                 LocalSettings.HeThong.KhoID = khoCu;
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe1366x768))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe1366x768_TheThanhVien))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe1366x768_TheThanhVien_Offline))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe1366x768_WelleRen))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_MInvoice))]
+        public void DigitsTypedInTheGoodsBoxSearchOnlyWhereTheSettingsAllowIt(Type counter)
+        {
+            Program.LogInAsAdministrator();
+            Db.NewGoods("8935" + Guid.NewGuid().ToString("N").Substring(0, 6), "Sữa tắm trẻ em", 90000m, "ChietKhauBanLe", 0m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            // the e-invoice counter asks the e-invoice service (its stand-in) for its series
+            string link = Config.LinkAPIINvoice;
+            Config.LinkAPIINvoice = MInvoiceStandIn.Shared.Url;
+            try
+            {
+                // allowed, then not (left so: off, as in a new database)
+                foreach (var allowed in new[] { SuDungSearchWithNumberChoCombo.DuocPhep, SuDungSearchWithNumberChoCombo.KhongDuocPhep })
+                {
+                    Config.SuDungSearchWithNumberChoCombo = allowed;
+                    var f = (Form)Activator.CreateInstance(counter);
+                    try
+                    {
+                        Assert.Empty(Ui.Answer(f.Show));
+                        Ui.Settle(f, 12, 100);
+                        var box = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbMaHang").popupList;
+                        box.Focus();
+                        box.Text = "8935";
+                        Ui.Settle(f, 40, 40);
+                        Assert.Equal(allowed == SuDungSearchWithNumberChoCombo.DuocPhep, box.IsPopupOpen);
+                    }
+                    finally
+                    {
+                        Ui.Answer(f.Close, DialogResult.No);
+                    }
+                }
+            }
+            finally
+            {
+                Config.LinkAPIINvoice = link;
             }
         }
 

@@ -248,8 +248,8 @@ namespace BanLe
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
 
-                // The flag is set inversely: a config value of No turns SearchWithNumber on.
-                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongDuocPhep)
+                // A config value of Yes turns SearchWithNumber on.
+                if (Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 

@@ -343,9 +343,9 @@ namespace BanLe
                     cmbMaHang.AddVisibleColumn("HoatChat", "Hoạt chất", 150, 3);
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
-                // Number search is on only when the setting equals NO_NHAN; any other value turns
+                // Number search is on only when the setting allows it; any other value turns
                 // it off.
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep) cmbMaHang.SearchWithNumber = true;
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.DuocPhep) cmbMaHang.SearchWithNumber = true;
                 else cmbMaHang.SearchWithNumber = false;
 
 

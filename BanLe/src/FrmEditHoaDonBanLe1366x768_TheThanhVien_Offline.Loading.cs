@@ -245,9 +245,9 @@ namespace BanLe
                     this.cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
 
-                // Number search on the product combo is turned on when the config value is No, and
+                // Number search on the product combo is turned on when the config allows it, and
                 // off otherwise.
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep)
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.DuocPhep)
                     this.cmbMaHang.SearchWithNumber = true;
                 else
                     this.cmbMaHang.SearchWithNumber = false;

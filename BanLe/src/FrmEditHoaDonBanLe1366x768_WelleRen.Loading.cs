@@ -254,7 +254,7 @@ namespace BanLe
                     cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 35, 4);
                 }
 
-                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.KhongDuocPhep)
+                if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == SuDungSearchWithNumberChoCombo.DuocPhep)
                     cmbMaHang.SearchWithNumber = true;
                 else
                     cmbMaHang.SearchWithNumber = false;

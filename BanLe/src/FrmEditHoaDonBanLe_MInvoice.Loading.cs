@@ -422,9 +422,9 @@ namespace BanLe
                         this.cmbMaHang.AddVisibleColumn("Ten", "Tên", 320, 2);
                         this.cmbMaHang.AddVisibleColumn("GiaBia", "Giá bán", 70, 3);
                     }
-                    // Searching by number is turned on when the setting equals csInactive. The
+                    // Searching by number is turned on when the setting allows it. The
                     // same assignment is repeated after the tax-rate combo is set up.
-                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep) this.cmbMaHang.SearchWithNumber = true;
+                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.DuocPhep) this.cmbMaHang.SearchWithNumber = true;
                     else this.cmbMaHang.SearchWithNumber = false;
                     this.cmbThueSuat.DataSource = Lists.DanhMucThueSuat.Instance.DataView;
                     this.cmbThueSuat.DisplayColumn = "Ma";
@@ -432,7 +432,7 @@ namespace BanLe
                     this.cmbThueSuat.AddVisibleColumn("Ma", "Mã thuế", 50);
                     this.cmbThueSuat.AddVisibleColumn("MucThueSuat", "% thuế", 30);
                     this.cmbThueSuat.AddVisibleColumn("Ten", "Diễn giải", 100);
-                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.KhongDuocPhep) this.cmbMaHang.SearchWithNumber = true;
+                    if (GeneralLibs.Config.SuDungSearchWithNumberChoCombo == GeneralLibs.SuDungSearchWithNumberChoCombo.DuocPhep) this.cmbMaHang.SearchWithNumber = true;
                     else this.cmbMaHang.SearchWithNumber = false;
                     #endregion
 

@@ -3,6 +3,7 @@
 // (BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline) lines read from a spreadsheet ("Đọc từ Excel") after an unknown
 // code that appears twice are still imported, and the import ends without an error. At the counters that load their
 // goods box themselves, digits typed into it search the goods only where the general settings allow number search.
+// Goods with no stock are taken where the general settings allow negative stock, and refused where they don't.
 using System;
 using System.Data;
 using System.IO;
@@ -91,6 +92,56 @@ namespace Tests
             finally
             {
                 Config.LinkAPIINvoice = link;
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Hybrid_ChietKhau_VNPAY))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_AlmeTia))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT))]
+        public void GoodsOutOfStockAreTakenOnlyWhereNegativeStockIsAllowed(Type counter)
+        {
+            Program.LogInAsAdministrator();
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            try
+            {
+                // allowed (as in a new database), then not
+                foreach (bool allowed in new[] { true, false })
+                {
+                    Config.DuocPhepXuatHangAm = allowed ? DuocPhepXuatHangAmHayKhong.DuocPhep : DuocPhepXuatHangAmHayKhong.KhongDuocPhep;
+                    string ma = "XA" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    Db.NewGoods(ma, "Gạc y tế", 50000m, "ChietKhauBanLe", 0m);
+                    DanhMucDoiTuong.ReloadAllDanhMuc();
+                    var f = (Form)Activator.CreateInstance(counter);
+                    try
+                    {
+                        Ui.Answer(f.Show);
+                        Ui.Settle(f, 12, 100);
+                        var told = Ui.Answer(() => Ui.Scan(f, ma));
+                        Ui.Settle(f, 12, 100);
+                        DataRow[] lines = ((DataTable)Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").DataSource).Select("VatTuHangHoa1ID IS NOT NULL");
+                        if (allowed)
+                        {
+                            Assert.Empty(told);
+                            Assert.Single(lines);
+                        }
+                        else
+                        {
+                            Assert.Contains(" để xuất", Assert.Single(told));
+                            Assert.Empty(lines);
+                        }
+                    }
+                    finally
+                    {
+                        Ui.Answer(f.Close, DialogResult.No);
+                    }
+                }
+            }
+            finally
+            {
+                Config.DuocPhepXuatHangAm = DuocPhepXuatHangAmHayKhong.DuocPhep;
+                LocalSettings.HeThong.KhoID = khoCu;
             }
         }
 

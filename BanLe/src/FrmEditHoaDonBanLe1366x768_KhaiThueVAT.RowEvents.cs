@@ -55,15 +55,15 @@ namespace BanLe
 
                             // Stock checks depend on both the store name and the negative-stock
                             // setting. In the stores that match that name marker, the check always
-                            // runs: with the setting enabled it blocks the line, and otherwise it
-                            // only warns. In all other stores, the check runs only when the
-                            // setting is enabled. Any exception here is swallowed, so a failed
+                            // runs: with negative stock not allowed it blocks the line, and otherwise it
+                            // only warns. In all other stores, the check runs only when negative
+                            // stock is not allowed. Any exception here is swallowed, so a failed
                             // lookup never blocks adding the item.
                             try
                             {
                                 if (DanhMucStore.CurrentStoreNameUpper().Contains("WELLEREN"))
                                 {
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {//xu ly viec xuat hang bi am
                                         TonKho tonKhoTaiDoiTuongNay = null;
                                         TonKho tonKhoToanBo = null;
@@ -102,7 +102,7 @@ namespace BanLe
                                 }
                                 else
                                 {
-                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                                    if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                     {//xu ly viec xuat hang bi am
                                         TonKho tonKhoTaiDoiTuongNay = null;
                                         TonKho tonKhoToanBo = null;

@@ -36,9 +36,9 @@ namespace BanLe
 
                 }
 
-                // When that setting is on, a row flagged for having no stock is removed here too.
+                // When negative stock is not allowed, a row flagged for having no stock is removed here too.
                 // Totals are recomputed after every row change, removals included.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -91,7 +91,7 @@ namespace BanLe
 
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     Lists.TonKho tonTaiKhoNay = null;
                                     Lists.TonKho tonToanBo = null;
@@ -223,7 +223,7 @@ namespace BanLe
                             // quantity on this voucher is not counted against itself.
                             Lists.TonKho tonTaiKhoNay = Lists.TonKho.CalculateTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVaoTheoKho(dateNgay.DateTime.AddSeconds(-1), (Guid)cmbKho.EditValue, (Guid)row["VatTuHangHoa1ID"]);
                             if (tonTaiKhoNay.SoLuong < (decimal)row["Value1"]
-                                && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                                && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
                                 if (_AllowShowMessageXuatHangAm)
                                 {

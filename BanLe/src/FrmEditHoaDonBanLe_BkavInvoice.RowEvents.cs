@@ -193,7 +193,7 @@ namespace BanLe
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
 
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
             try
             {
@@ -447,7 +447,7 @@ namespace BanLe
                     }
                 }
                 // The same flagged-row removal applies whenever negative stock is disallowed.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -496,7 +496,7 @@ namespace BanLe
 
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho tonkhoxuat = null, tonkhonhap = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref tonkhoxuat, ref tonkhonhap);

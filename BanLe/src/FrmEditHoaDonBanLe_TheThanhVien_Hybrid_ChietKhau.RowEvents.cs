@@ -55,9 +55,9 @@ namespace BanLe
                         _DetectedHangTonAm = null;
                     }
                 }
-                // The removal also runs when negative stock is allowed, to drop rows flagged by
+                // The removal also runs when negative stock is not allowed, to drop rows flagged by
                 // the zero-stock check.
-                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 {
                     if (_DetectedHangTonAm != null)
                     {
@@ -106,7 +106,7 @@ namespace BanLe
                             catch (Exception) { }
                             try
                             {
-                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.DuocPhep)
+                                if (Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                                 {
                                     TonKho TonKhoNayKhoNay = null, TonKhoNayToanBo = null;
                                     TinhToanTon((Guid)cmbKho.EditValue, (Guid)r["VatTuHangHoa1ID"], ref TonKhoNayKhoNay, ref TonKhoNayToanBo);

@@ -479,9 +479,9 @@ namespace BanLe
             {
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
-            // The stock check runs only when the setting equals Duoc. Any other setting returns
+            // The stock check runs only when negative stock is not allowed. Any other setting returns
             // true without querying.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep) return true;
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
 
             SqlConnection conn = new SqlConnection(LocalSettings.ConnectString);
 

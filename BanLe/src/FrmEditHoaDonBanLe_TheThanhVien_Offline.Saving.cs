@@ -549,9 +549,9 @@ namespace BanLe
                 throw new CustomException("Phải chọn kho trước khi bán hàng.");
             }
 
-            // The stock check runs only when the negative-stock setting equals Duoc; for any other
+            // The stock check runs only when negative stock is not allowed; for any other
             // value it returns true without querying.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep)
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                 return true;
             else
             {

@@ -3,7 +3,8 @@
 // (BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline) lines read from a spreadsheet ("Đọc từ Excel") after an unknown
 // code that appears twice are still imported, and the import ends without an error. At the counters that load their
 // goods box themselves, digits typed into it search the goods only where the general settings allow number search.
-// Goods with no stock are taken where the general settings allow negative stock, and refused where they don't.
+// Goods with no stock are taken where the general settings allow negative stock, and refused where they don't; at the
+// Bkav e-invoice counter a line scanned with no discount yet is priced without an error.
 using System;
 using System.Data;
 using System.IO;
@@ -99,6 +100,7 @@ namespace Tests
         [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Hybrid_ChietKhau_VNPAY))]
         [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_AlmeTia))]
         [InlineData(typeof(BanLe.FrmEditHoaDonBanLe1366x768_KhaiThueVAT))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_BkavInvoice))]
         public void GoodsOutOfStockAreTakenOnlyWhereNegativeStockIsAllowed(Type counter)
         {
             Program.LogInAsAdministrator();

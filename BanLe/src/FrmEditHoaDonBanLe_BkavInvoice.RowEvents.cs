@@ -685,7 +685,7 @@ namespace BanLe
                         break;
 
                     case "Value12": //gia bia
-                        if (r["Value12"] != DBNull.Value) 
+                        if (r["Value12"] != DBNull.Value && r["Value8"] != DBNull.Value) 
                         {
                             r["Value6"] = Math.Round(((decimal)r["Value12"]) * (100 - (decimal)r["Value8"]) / 100, 2);
                         }

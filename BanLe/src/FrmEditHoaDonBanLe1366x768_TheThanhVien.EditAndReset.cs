@@ -339,6 +339,9 @@ namespace BanLe
                         }
                     }
                     wb.Close(false, file, true);
+                    excel.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excel))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(excel);
                 }
             }
             catch (SqlException sqle)

@@ -227,8 +227,11 @@ namespace BanLe
                         }
                     }
                     // The workbook is opened read-only, and false here closes it without saving.
-                    // The Excel application object itself is not quit in this method.
+                    // The Excel application is then quit and released.
                     workbook.Close(false, str, true);
+                    application.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(application))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(application);
                 }
             }
             catch (SqlException exception)

@@ -119,11 +119,13 @@ namespace BanLe
                     }
                     finally
                     {
-                    // The workbook is closed without saving, and Excel quit, also when reading
-                    // fails. This runs only when the file dialog was confirmed.
+                    // The workbook is closed without saving, and Excel quit and released, also when
+                    // reading fails. This runs only when the file dialog was confirmed.
                     if (workbook != null)
                         workbook.Close(false, file, true);
                     excelApp.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     }
                 }
             }

@@ -318,9 +318,9 @@ namespace BanHang
         }
         protected override bool CheckXuatHangAm()
         {
-            // The stock check runs only when the setting equals DuocPhepXuatHangAm. For any other
-            // value it returns true at once.
-            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.DuocPhep) return true;
+            // The stock check runs only when negative stock is not allowed. For any other value
+            // it returns true at once.
+            if (Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep) return true;
             SqlConnection cn = new SqlConnection(LocalSettings.ConnectString);
             try
             {

@@ -158,8 +158,8 @@ namespace ClinicManagement
 
                 List<BasicForms.Thuoc> lstThongTinDonThuoc = new List<BasicForms.Thuoc>();
                 int v_stt = 1;
-                // When the traditional-medicine grid is chosen, no medicine lines are added and
-                // the list stays empty.
+                // The medicine lines come from the western grid, or from the traditional-medicine
+                // grid when that one is chosen, where each medicine's active ingredient is sent.
                 if (!useGridDongY)
                 {
                     foreach (System.Data.DataRow dr in _GridDataSouceKeDon.Rows)
@@ -185,6 +185,26 @@ namespace ClinicManagement
                                 don_vi_tinh = vatTuHangHoa.DonViTinh,
                                 biet_duoc = vatTuHangHoa.Ten,
                                 so_luong = _SoLuong,
+                                cach_dung = GeneralLibs.CommonLib.ConvertToString(dr["HuongDanSuDung"]),
+                            };
+                            lstThongTinDonThuoc.Add(thuoc);
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (System.Data.DataRow dr in _GridDataSouceKeDonDongY.Rows)
+                    {
+                        Lists.VatTuHangHoa vatTuHangHoa = Lists.DanhMucVatTuHangHoa.Instance.GetByID(CommonLib.ConvertToGuid(dr["VatTuHangHoa1ID"]));
+                        if (vatTuHangHoa != null)
+                        {
+                            BasicForms.Thuoc thuoc = new BasicForms.Thuoc
+                            {
+                                ma_thuoc = vatTuHangHoa.Ma,
+                                ten_thuoc = vatTuHangHoa.Ten,
+                                don_vi_tinh = vatTuHangHoa.DonViTinh,
+                                biet_duoc = vatTuHangHoa.HoatChat,
+                                so_luong = GeneralLibs.CommonLib.convertInt(dr["SoLuong"]),
                                 cach_dung = GeneralLibs.CommonLib.ConvertToString(dr["HuongDanSuDung"]),
                             };
                             lstThongTinDonThuoc.Add(thuoc);

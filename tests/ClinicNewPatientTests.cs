@@ -1,6 +1,7 @@
 // Job: a new patient typed into the clinic's registration form (FrmEditPhieuDangKyKham_V2) and order form
 // (FrmEditPhieuChiDinh_V2), as the two lists open them for a new sheet, is saved with the sheet when no birth date
-// is given; its ID card number goes to the ID card field, not to its note.
+// is given; its ID card number goes to the ID card field, not to its note. An ID card scanned into either form keeps
+// the insurance number typed.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,6 +57,34 @@ namespace Tests
                 Assert.Empty(Ui.Press(f, "btnSave"));
             }
             AssertPatientSaved(k);
+        }
+
+        [Fact]
+        public void IdCardScanKeepsTheInsuranceNumber()
+        {
+            string k = Setup(out Guid dv);
+            // an ID card's QR code: number|old number|name|birth date|sex|address|issue date
+            string qr = "0790" + k + "||Bệnh nhân " + k + "|01011990|Nam|1 Lê Lợi|01012021";
+            using (var f = new FrmEditPhieuChiDinh_V2(null, DanhMucLoaiPhieu.Instance.GetByMa("PCĐ")))
+            {
+                f.Show();
+                Ui.Settle(f, 5);
+                Ui.Type(f, "txtSoTheBHYT", "DN47" + k);
+                Ui.Type(f, "txtQRCodeBHYT", qr);
+                Assert.Empty(Ui.Press(f, "btnReadInfo"));
+                Assert.Equal("DN47" + k, Ui.Find<Control>(f, "txtSoTheBHYT").Text);
+            }
+            using (var f = new FrmEditPhieuDangKyKham_V2(null, DanhMucLoaiPhieu.Instance.GetByMa("PĐK")))
+            {
+                f.Show();
+                Ui.Settle(f, 5);
+                Ui.Type(f, "txtSoTheBHYT", "DN47" + k);
+                Ui.Type(f, "txtQRCodeBHYT", qr);
+                Assert.Empty(Ui.Press(f, "btnReadInfo"));
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDichVu").EditValue = dv;
+                Assert.Empty(Ui.Press(f, "btnSave"));
+            }
+            Assert.Equal("DN47" + k, Db.Scalar("SELECT SoTheBHYT FROM Clinic_BenhNhan WHERE Ten = @T", "@T", "Bệnh nhân " + k));
         }
 
         static string Setup(out Guid dv)

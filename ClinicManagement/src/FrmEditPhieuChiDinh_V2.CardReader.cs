@@ -150,9 +150,9 @@ namespace ClinicManagement
                     else gioitinh = "Nữ";
                     diachi = ss[5];
                 }
-                // The insurance number is always overwritten, even on an ID card scan, which
-                // clears it. This happens before the edit-mode prompt.
-                ucBenhNhanInfo1.txtSoTheBHYT.Text = maBHYT;
+                // An insurance card's number replaces the one shown, before the edit-mode prompt;
+                // an ID card has none and leaves it as it is.
+                if (maBHYT != "") ucBenhNhanInfo1.txtSoTheBHYT.Text = maBHYT;
                 // A new order is filled in directly. An existing order asks first, and only then
                 // is the ID card number written; a new order never gets it.
                 if (this._EditState == EditState.CreatingNew)

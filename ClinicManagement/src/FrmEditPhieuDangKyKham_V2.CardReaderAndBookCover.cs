@@ -220,9 +220,10 @@ namespace ClinicManagement
                     DiaChi = arr[5];
                 }
 
-                // The insurance number is always overwritten, even for a citizen ID card where it
-                // is empty, which clears any number already typed.
-                ucBenhNhanInfo1.txtSoTheBHYT.Text = SoBHYT;
+                // An insurance card's number replaces the one shown; a citizen ID card has none and
+                // leaves any number already typed.
+                if (SoBHYT != "")
+                    ucBenhNhanInfo1.txtSoTheBHYT.Text = SoBHYT;
 
                 if (_EditState == EditState.CreatingNew)
                 {

@@ -121,8 +121,8 @@ namespace BanLe
                             string ten_bnhan = (string)drThuocXuat["TEN_BNHAN"];
                             DateTime ngaySinh = (DateTime)drThuocXuat["NGAY_SINH"];
                             string gioiTinh = (string)drThuocXuat["GIOI_TINH"];
-                            string diaChi = (string)drThuocXuat["DIA_CHI"];
-                            string soDthoai = (string)drThuocXuat["SO_DTHOAI"];
+                            string diaChi = CommonLib.ConvertToString(drThuocXuat["DIA_CHI"]);
+                            string soDthoai = CommonLib.ConvertToString(drThuocXuat["SO_DTHOAI"]);
                             string tenBacSyKe = (string)drThuocXuat["TEN_BSY_KE"];
                             // Age is the difference in calendar years only. Someone born in
                             // December of last year shows as 1 for the whole year.

@@ -681,8 +681,8 @@ namespace BanLe
                                     string tenkhachhang = (string)drow["TEN_BNHAN"];
                                     DateTime ngaysinh = (DateTime)drow["NGAY_SINH"];
                                     string gioitinh = (string)drow["GIOI_TINH"];
-                                    string diachi = (string)drow["DIA_CHI"];
-                                    string sodienthoai = (string)drow["SO_DTHOAI"];
+                                    string diachi = CommonLib.ConvertToString(drow["DIA_CHI"]);
+                                    string sodienthoai = CommonLib.ConvertToString(drow["SO_DTHOAI"]);
                                     string tenbacsi = (string)drow["TEN_BSY_KE"];
 
 

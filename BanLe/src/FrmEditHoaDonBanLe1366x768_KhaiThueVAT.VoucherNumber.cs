@@ -537,8 +537,8 @@ namespace BanLe
                             string hoten = (string)rowPhieuXuat["TEN_BNHAN"];
                             DateTime birthday = (DateTime)rowPhieuXuat["NGAY_SINH"];
                             string gender = (string)rowPhieuXuat["GIOI_TINH"];
-                            string address = (string)rowPhieuXuat["DIA_CHI"];
-                            string mobile = (string)rowPhieuXuat["SO_DTHOAI"];
+                            string address = CommonLib.ConvertToString(rowPhieuXuat["DIA_CHI"]);
+                            string mobile = CommonLib.ConvertToString(rowPhieuXuat["SO_DTHOAI"]);
                             string bsKeToa = (string)rowPhieuXuat["TEN_BSY_KE"];
                             int age = DateTime.Now.Year - birthday.Year;
                             // The id is built into the SQL as an integer from Convert.ToInt32, so

@@ -200,8 +200,8 @@ namespace BanLe
                                 string MaBenhNhan = (string)dr["TEN_BNHAN"];
                                 DateTime NgaySinh = (DateTime)dr["NGAY_SINH"];
                                 string GioiTinh = (string)dr["GIOI_TINH"];
-                                string DiaChi = (string)dr["DIA_CHI"];
-                                string MaDienThoai = (string)dr["SO_DTHOAI"];
+                                string DiaChi = CommonLib.ConvertToString(dr["DIA_CHI"]);
+                                string MaDienThoai = CommonLib.ConvertToString(dr["SO_DTHOAI"]);
                                 string MaBacSy = (string)dr["TEN_BSY_KE"];
                                 // The age uses calendar years only. Someone born in December 2000
                                 // shows as 20 in January 2020.

@@ -750,8 +750,8 @@ namespace BanLe
                             string ten_bnhan = (string)row["TEN_BNHAN"];
                             DateTime ngay_sinh = (DateTime)row["NGAY_SINH"];
                             string gioi_tinh = (string)row["GIOI_TINH"];
-                            string dia_chi = (string)row["DIA_CHI"];
-                            string so_dthoai = (string)row["SO_DTHOAI"];
+                            string dia_chi = CommonLib.ConvertToString(row["DIA_CHI"]);
+                            string so_dthoai = CommonLib.ConvertToString(row["SO_DTHOAI"]);
                             string ten_bsy = (string)row["TEN_BSY_KE"];
                             // Age is the difference of calendar years only; someone born late in a
                             // year counts one year older until their birthday passes.

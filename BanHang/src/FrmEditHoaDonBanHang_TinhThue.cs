@@ -337,8 +337,7 @@ namespace BanHang
 
         /// <summary>
         /// Copies header fields from the controls into both the invoice and its issue slip, and
-        /// stamps creator and last editor. Any exception only shows a message box, so the caller
-        /// goes on as if the copy succeeded.
+        /// stamps creator and last editor. Any exception is rethrown to the caller.
         /// </summary>
         protected override void GetInformationFromControlsToChungTu()
         {
@@ -349,7 +348,7 @@ namespace BanHang
                 _ChungTu.DataRow["Ngay"] = dateNgay.DateTime;
                 _ChungTu.DataRow["So"] = txtSo.Text.Trim();
                 // Guid.Parse and Decimal.Parse throw when no currency is selected or the rate text
-                // does not parse. Everything after that point is then skipped.
+                // does not parse; the error goes to the caller.
                 _ChungTu.DataRow["TienTeID"] = Guid.Parse(cmbTienTe.ColumnKeyValue.ToString());
                 _ChungTu.DataRow["TyGia"] = Decimal.Parse(txtTyGia.EditValue.ToString());
                 _ChungTu.DataRow["LyDo"] = txtLyDo.Text;
@@ -391,7 +390,7 @@ namespace BanHang
 
                 // The issue slip is expected to hold at least one child row in the
                 // "PhieuXuatKho_ChungTu" relation; indexing [0] throws when it has none, and the
-                // catch below only shows a message box, so the remaining fields are left unset.
+                // catch below passes that on to the caller.
                 DataRow rowPhieuXuatKho_ChungTu = _PhieuXuatKho.DataRow.GetChildRows("PhieuXuatKho_ChungTu")[0];
                 rowPhieuXuatKho_ChungTu["Ngay"] = dateNgay.DateTime;
                 rowPhieuXuatKho_ChungTu["So"] = txtSo.Text.Trim();
@@ -427,9 +426,9 @@ namespace BanHang
                 rowPhieuXuatKho_PhieuXuatKho["NguoiSuaCuoi"] = CustomSecurity.User.CurUser.TenNhanVien;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show(text: ex.Message + ex.StackTrace);
+                throw;
             }
         }
 

@@ -1,6 +1,7 @@
 // Jobs of the purchase invoice (MuaHang.FrmEditHoaDonMuaHang): lines read from a spreadsheet ("Đọc từ Excel") after
 // an item that is already on the invoice and skipped, and after an unknown code that appears twice, are still
-// imported; an invoice in a foreign currency stores its goods receipt's converted amount at the exchange rate.
+// imported; an invoice in a foreign currency stores its goods receipt's converted amount at the exchange rate, in
+// this editor and in the edition it opens for a store whose name asks for it (FrmEditHoaDonMuaHang_Invoice).
 using System;
 using System.Data;
 using System.IO;
@@ -72,24 +73,28 @@ namespace Tests
             DanhMucDoiTuong.ReloadAllDanhMuc();
             DanhMucTienTe.Instance.LoadFromDB();
 
-            ChungTu hoaDon = Program.NewVoucher("HoaDonMuaHang");
-            Ui.Post(hoaDon, new MuaHang.FrmEditHoaDonMuaHang(hoaDon), new object[] { "cmbDoiTuong", ncc, "cmbTienTe", usd },
-                new object[] { "VatTuHangHoa1ID", sach, "Value1", 5m, "Value8", 0m });
-            object[] phieuNhap = null;
-            using (var cn = new System.Data.SqlClient.SqlConnection(GeneralLibs.LocalSettings.ConnectString))
+            // the purchase invoice, and its edition for a store whose name asks for it
+            foreach (Func<ChungTu, Form> editor in new Func<ChungTu, Form>[] { c => new MuaHang.FrmEditHoaDonMuaHang(c), c => new MuaHang.FrmEditHoaDonMuaHang_Invoice(c) })
             {
-                cn.Open();
-                var cmd = new System.Data.SqlClient.SqlCommand("SELECT SoTienNT, SoTienQD, TyGiaThucTe FROM ChungTu WHERE ChungTuGocID = @ID", cn);
-                cmd.Parameters.AddWithValue("@ID", hoaDon.ChungTuID);
-                using (var r = cmd.ExecuteReader())
+                ChungTu hoaDon = Program.NewVoucher("HoaDonMuaHang");
+                Ui.Post(hoaDon, editor(hoaDon), new object[] { "cmbDoiTuong", ncc, "cmbTienTe", usd },
+                    new object[] { "VatTuHangHoa1ID", sach, "Value1", 5m, "Value8", 0m });
+                object[] phieuNhap = null;
+                using (var cn = new System.Data.SqlClient.SqlConnection(GeneralLibs.LocalSettings.ConnectString))
                 {
-                    Assert.True(r.Read());
-                    phieuNhap = new object[] { r[0], r[1], r[2] };
+                    cn.Open();
+                    var cmd = new System.Data.SqlClient.SqlCommand("SELECT SoTienNT, SoTienQD, TyGiaThucTe FROM ChungTu WHERE ChungTuGocID = @ID", cn);
+                    cmd.Parameters.AddWithValue("@ID", hoaDon.ChungTuID);
+                    using (var r = cmd.ExecuteReader())
+                    {
+                        Assert.True(r.Read());
+                        phieuNhap = new object[] { r[0], r[1], r[2] };
+                    }
                 }
+                Assert.Equal(23000m, Convert.ToDecimal(phieuNhap[2]));
+                Assert.NotEqual(0m, Convert.ToDecimal(phieuNhap[0]));
+                Assert.Equal(Convert.ToDecimal(phieuNhap[0]) * 23000m, Convert.ToDecimal(phieuNhap[1]));
             }
-            Assert.Equal(23000m, Convert.ToDecimal(phieuNhap[2]));
-            Assert.NotEqual(0m, Convert.ToDecimal(phieuNhap[0]));
-            Assert.Equal(Convert.ToDecimal(phieuNhap[0]) * 23000m, Convert.ToDecimal(phieuNhap[1]));
         }
     }
 }

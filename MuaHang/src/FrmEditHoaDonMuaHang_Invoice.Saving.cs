@@ -209,9 +209,8 @@ namespace MuaHang
                             _PhieuNhapKho.TienTeID = (Guid)cmbTienTe.EditValue;
                             _PhieuNhapKho.TyGiaThucTe = (decimal)txtTyGia.EditValue;
                             _PhieuNhapKho.DataRow["SoTienNT"] = (decimal)txtSoTienNTPhieu.EditValue;
-                            // SoTienQD is set to the same foreign-currency amount as SoTienNT,
-                            // with no exchange rate applied.
-                            _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue;
+                            // SoTienQD is the foreign-currency amount converted at the exchange rate.
+                            _PhieuNhapKho.DataRow["SoTienQD"] = (decimal)txtSoTienNTPhieu.EditValue * (decimal)txtTyGia.EditValue;
                             _PhieuNhapKho.Kho1ID = (Guid)cmbKho.EditValue;
                             _PhieuNhapKho.TaiKhoan1ID = (Guid)cmbTaiKhoanKho.EditValue;
                             _PhieuNhapKho.TaiKhoan2ID = (Guid)cmbTaiKhoanCo.EditValue;

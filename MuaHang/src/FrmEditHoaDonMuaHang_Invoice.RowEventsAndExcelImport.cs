@@ -107,13 +107,13 @@ namespace MuaHang
                                 row["Value1"] is decimal && row["VatTuHangHoa1ID"] is Guid
                                 && Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(this.dateNgay.DateTime, (Guid)row["VatTuHangHoa1ID"],
                                                                                (decimal)row["Value1"])
-                                && !(Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep))
+                                && Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep)
                             {
-                                // If the new quantity would cause negative stock and differs from
-                                // the stock quantity divided by the conversion, the quantity is
-                                // restored from them. For example, Value3 20 and Value2 4 give
-                                // Value1 5. The return skips the recalculation of the other
-                                // columns.
+                                // If the new quantity would cause negative stock where it is not
+                                // allowed and differs from the stock quantity divided by the
+                                // conversion, the quantity is restored from them. For example,
+                                // Value3 20 and Value2 4 give Value1 5. The return skips the
+                                // recalculation of the other columns.
                                 if (row["Value2"] is decimal && row["Value3"] is decimal
                                     && (decimal)row["Value1"] != (decimal)row["Value3"] / (decimal)row["Value2"])
                                 {

@@ -122,16 +122,16 @@ namespace MuaHang
                         bool hiden_info = true;
                         // The negative stock check runs only for vouchers that are already saved.
                         // When it finds negative issues and the config forbids negative stock,
-                        // hiden_info stays true and totals are recomputed as usual.
+                        // hiden_info turns false; otherwise totals are recomputed as usual.
                         if (_EditState != EditState.CreatingNew && rowEdit["Value1"] is System.Decimal && rowEdit["VatTuHangHoa1ID"] is System.Guid &&
                             Lists.TonKho.CheckCoXuatAmTrongLichSuMuaBan(this.dateNgay.DateTime, (System.Guid)rowEdit["VatTuHangHoa1ID"], (System.Decimal)rowEdit["Value1"]))
                         {
-                            hiden_info = GeneralLibs.Config.DuocPhepXuatHangAm == DuocPhepXuatHangAmHayKhong.KhongDuocPhep;
+                            hiden_info = GeneralLibs.Config.DuocPhepXuatHangAm != DuocPhepXuatHangAmHayKhong.KhongDuocPhep;
                         }
 
                         if (!hiden_info)
                         {
-                            // When negative stock is allowed, a changed quantity is reset to
+                            // When negative stock is not allowed, a changed quantity is reset to
                             // Value3 / Value2, which undoes the user's edit after the warning is
                             // shown.
                             if (rowEdit["Value2"] is decimal && rowEdit["Value3"] is decimal &&

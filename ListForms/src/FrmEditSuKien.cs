@@ -358,8 +358,8 @@ namespace ListForms
 
         /// <summary>
         /// Each detail button's Tag holds the privilege key used to check it. Two buttons need
-        /// Modify rights and the rest need View. A finished event then disables them all, together
-        /// with saving.
+        /// Modify rights and the rest need View. A new event keeps its six detail screens off, and a
+        /// finished event then disables them all, together with saving.
         /// </summary>
         private void SetGUI()
         {
@@ -376,6 +376,9 @@ namespace ListForms
                     this.btnVanDeGiaiPhap.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnVanDeGiaiPhap.Tag), CustomSecurity.Right.Edit);
                     this.btnHoiDapThuongGap.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnHoiDapThuongGap.Tag), CustomSecurity.Right.Edit);
                     this.btnDongSuKien.Enabled = User.CurUser.CheckPrivilege(CommonLib.ConvertToString(this.btnDongSuKien.Tag), CustomSecurity.Right.View);
+                // A new event has no saved ID yet, so its detail screens stay off as SetEditState left them.
+                if (this._EditState == EditState.CreatingNew)
+                    this.btnBuaAn.Enabled = this.btnLichXe.Enabled = this.btnLichMayBay.Enabled = this.btnUploadFile.Enabled = this.btnTrangThietBiSuDung.Enabled = this.btnNguonLuc.Enabled = false;
 
                 TrangThaiSuKien status = DanhMucTrangThaiSuKien.Instance.GetByID(this._SuKien.TrangThaiID);
                 if (status != null && status.Ten == "Hoàn thành")

@@ -1,6 +1,7 @@
 // Job: the event editor (FrmEditSuKien, "Thêm mới sự kiện"; opened from the event calendar of another version of the
 // main window, so the test opens it directly): a user with view rights on the meal, vehicle, flight, file, equipment
-// and resource screens finds their buttons off on a new event, which has no saved ID yet.
+// and resource screens finds their buttons off on a new event, which has no saved ID yet; a new event whose reminder,
+// PO, payment and invoice dates are left empty is saved with them empty.
 using System;
 using System.Windows.Forms;
 using CustomSecurity;
@@ -42,6 +43,29 @@ namespace Tests
             {
                 Program.LogInAsAdministrator();
             }
+        }
+
+        [Fact]
+        public void NewEventIsSavedWithItsOptionalDatesEmpty()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            Guid khach = Db.NewCustomer("KH" + k, "Khách sự kiện " + k), trangThai = Guid.NewGuid();
+            Db.Scalar("UPDATE DoiTuongNghiepVu SET TenCongTy = Ten WHERE ID = @ID", "@ID", khach);
+            Db.Scalar("INSERT INTO TrangThaiSuKien (ID, Ma, Ten) VALUES (@ID, @Ma, @Ten)", "@ID", trangThai, "@Ma", "TT" + k, "@Ten", "Đang chuẩn bị " + k);
+            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
+            Lists.DanhMucTrangThaiSuKien.Instance.LoadFromDB();
+            using (var f = new FrmEditSuKien(null, false))
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKhachHang").EditValue = khach;
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTrangThai").EditValue = trangThai;
+                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayBatDau").EditValue = DateTime.Today.AddDays(1);
+                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayKetThuc").EditValue = DateTime.Today.AddDays(2);
+                Ui.Type(f, "txtMa", "SK" + k);
+                Assert.Empty(Ui.Press(f, "btnLuu"));
+            }
+            Assert.Equal(DBNull.Value, Db.Scalar("SELECT NgayPO FROM SuKien WHERE Ma = @ma", "@ma", "SK" + k));
         }
     }
 }

@@ -264,12 +264,11 @@ namespace ListForms
                     _SuKien.Ma = txtMa.Text.Trim();
 
                     _SuKien.SoNgayCanhBao = (int)nmrSoNgayCanhBao.Value;
-                    // An empty date is stored as DateTime.MinValue, the same "not filled" value
-                    // CheckFullInfo tests for.
+                    // An empty date is stored as NULL.
                     if (CommonLib.ConvertToDateTimeOrNull(dateNgayCanhBao.EditValue).HasValue)
                         _SuKien.NgayCanhBao = CommonLib.ConvertToDateTime(dateNgayCanhBao.EditValue);
                     else
-                        _SuKien.NgayCanhBao = DateTime.MinValue;
+                        _SuKien.NgayCanhBao = null;
                     _SuKien.NoiDungCanhBao = txtNoiDungCanhBao.Text.Trim();
 
                     _SuKien.DoiTuongNghiepVuID = CommonLib.ConvertToGuid(cmbKhachHang.EditValue);
@@ -333,23 +332,23 @@ namespace ListForms
                     if (CommonLib.ConvertToDateTimeOrNull(dateNgayPO.EditValue).HasValue)
                         _SuKien.NgayPO = CommonLib.ConvertToDateTime(dateNgayPO.EditValue);
                     else
-                        _SuKien.NgayPO = DateTime.MinValue;
+                        _SuKien.NgayPO = null;
                     if (CommonLib.ConvertToDateTimeOrNull(dateHanPO.EditValue).HasValue)
                         _SuKien.HanPO = CommonLib.ConvertToDateTime(dateHanPO.EditValue);
                     else
-                        _SuKien.HanPO = DateTime.MinValue;
+                        _SuKien.HanPO = null;
                     if (CommonLib.ConvertToDateTimeOrNull(dateNgayThnahToanDuKiem.EditValue).HasValue)
                         _SuKien.NgayThanhToanDuKien = CommonLib.ConvertToDateTime(dateNgayThnahToanDuKiem.EditValue);
                     else
-                        _SuKien.NgayThanhToanDuKien = DateTime.MinValue;
+                        _SuKien.NgayThanhToanDuKien = null;
                     if (CommonLib.ConvertToDateTimeOrNull(dateNgayXuatHoaDon.EditValue).HasValue)
                         _SuKien.NgayXuatHoaDon = CommonLib.ConvertToDateTime(dateNgayXuatHoaDon.EditValue);
                     else
-                        _SuKien.NgayXuatHoaDon = DateTime.MinValue;
+                        _SuKien.NgayXuatHoaDon = null;
                     if (CommonLib.ConvertToDateTimeOrNull(dateNgayThanhToanThucTe.EditValue).HasValue)
                         _SuKien.NgayThanhToanThucTe = CommonLib.ConvertToDateTime(dateNgayThanhToanThucTe.EditValue);
                     else
-                        _SuKien.NgayThanhToanThucTe = DateTime.MinValue;
+                        _SuKien.NgayThanhToanThucTe = null;
                     #region 
                     // Insert for a new event, update for an existing one. In any other state the
                     // header is not written, but the checklist below still is.

@@ -1,7 +1,8 @@
 // Job: the event editor (FrmEditSuKien, "Thêm mới sự kiện"; opened from the event calendar of another version of the
 // main window, so the test opens it directly): a user with view rights on the meal, vehicle, flight, file, equipment
 // and resource screens finds their buttons off on a new event, which has no saved ID yet; a new event whose reminder,
-// PO, payment and invoice dates are left empty is saved with them empty.
+// PO, payment and invoice dates are left empty is saved with them empty, and with a PO value and an invoice value
+// above the int range as typed.
 using System;
 using System.Windows.Forms;
 using CustomSecurity;
@@ -46,7 +47,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewEventIsSavedWithItsOptionalDatesEmpty()
+        public void NewEventIsSavedWithItsOptionalDatesEmptyAndAmountsAboveTheIntRange()
         {
             Program.LogInAsAdministrator();
             string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
@@ -63,9 +64,13 @@ namespace Tests
                 Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayBatDau").EditValue = DateTime.Today.AddDays(1);
                 Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayKetThuc").EditValue = DateTime.Today.AddDays(2);
                 Ui.Type(f, "txtMa", "SK" + k);
+                Ui.Type(f, "nmrGiaTriPO", "3000000000");
+                Ui.Type(f, "nmrGiaTriHoaDon", "2500000000");
                 Assert.Empty(Ui.Press(f, "btnLuu"));
             }
             Assert.Equal(DBNull.Value, Db.Scalar("SELECT NgayPO FROM SuKien WHERE Ma = @ma", "@ma", "SK" + k));
+            Assert.Equal(3000000000m, Db.Scalar("SELECT GiaTriPO FROM SuKien WHERE Ma = @ma", "@ma", "SK" + k));
+            Assert.Equal(2500000000m, Db.Scalar("SELECT GiaTriHoaDon FROM SuKien WHERE Ma = @ma", "@ma", "SK" + k));
         }
     }
 }

@@ -326,8 +326,8 @@ namespace ListForms
                     _SuKien.SoHopDong = txtSoHopDong.Text.Trim();
                     _SuKien.SoHoaDon = txtSoHoaDon.Text.Trim();
                     //Amout
-                    _SuKien.GiaTriPO = CommonLib.convertInt(nmrGiaTriPO.EditValue); ;
-                    _SuKien.GiaTriHoaDon = CommonLib.convertInt(nmrGiaTriHoaDon.EditValue);
+                    _SuKien.GiaTriPO = CommonLib.ConvertToDecimal(nmrGiaTriPO.EditValue); ;
+                    _SuKien.GiaTriHoaDon = CommonLib.ConvertToDecimal(nmrGiaTriHoaDon.EditValue);
                     //Day
                     if (CommonLib.ConvertToDateTimeOrNull(dateNgayPO.EditValue).HasValue)
                         _SuKien.NgayPO = CommonLib.ConvertToDateTime(dateNgayPO.EditValue);

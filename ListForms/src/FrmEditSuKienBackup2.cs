@@ -2048,9 +2048,8 @@ namespace ListForms
                 {
                     this._SuKien.NgayPO = CommonLib.ConvertToDateTimeOrNull(this.dateNgayPO.EditValue);
                 }
-                // The PO value and the invoice value go through convertInt, like the day and guest
-                // counts.
-                this._SuKien.GiaTriPO =CommonLib.convertInt(this.nmrGiaTriPO.EditValue);
+                // The PO value and the invoice value are amounts, kept as decimals.
+                this._SuKien.GiaTriPO =CommonLib.ConvertToDecimal(this.nmrGiaTriPO.EditValue);
                 if (CommonLib.ConvertToDateTimeOrNull(this.dateHanPO.EditValue) != null)
                 {
                     this._SuKien.HanPO = CommonLib.ConvertToDateTimeOrNull(this.dateHanPO.EditValue);
@@ -2065,7 +2064,7 @@ namespace ListForms
                 {
                     this._SuKien.NgayXuatHoaDon = CommonLib.ConvertToDateTimeOrNull(this.dateNgayXuatHoaDon.EditValue);
                 }
-                this._SuKien.GiaTriHoaDon = CommonLib.convertInt(this.nmrGiaTriHoaDon.EditValue);
+                this._SuKien.GiaTriHoaDon = CommonLib.ConvertToDecimal(this.nmrGiaTriHoaDon.EditValue);
                 if (CommonLib.ConvertToDateTimeOrNull(this.dateNgayThanhToanThucTe.EditValue) != null)
                 {
                     this._SuKien.NgayThanhToanThucTe = CommonLib.ConvertToDateTimeOrNull(this.dateNgayThanhToanThucTe.EditValue);

@@ -1,7 +1,8 @@
 // Jobs of catalog editors in ListForms: the wine-shop goods editor (FrmEditHangHoa_Ruou) opens with the values it
 // was given and no other dialog, and saves a new item with its price; the clinic's service editor
 // (FrmEditDichVuClinic, opened by the service list) saves with Ctrl+S and refuses empty fields with a message when
-// saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does; the goods editor (FrmEditHangHoa, as the stock count
+// saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does, and opened with a code and a name (as the consumables
+// editor opens it) keeps that code; the goods editor (FrmEditHangHoa, as the stock count
 // opens it for a code not in the catalogue) refuses a name already there and saves nothing until it is changed, then
 // saves the item with a list price of 0.
 using System;
@@ -87,6 +88,26 @@ namespace Tests
                 Assert.Empty(Ui.Answer(() => Press(f, Keys.Control | Keys.S)));
             }
             Assert.Equal("Siêu âm bụng", Db.Scalar("SELECT Ten FROM Clinic_DichVu WHERE Ma = @ma", "@ma", "SA" + k));
+        }
+
+        [Fact]
+        public void ServiceEditorOpenedWithACodeAndNameKeepsTheCode()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Guid nhom = Guid.NewGuid();
+            Db.Scalar("INSERT INTO Clinic_NhomDichVu (ID, Ma, Ten) VALUES (@ID, @Ma, @Ten)", "@ID", nhom, "@Ma", "N" + k, "@Ten", "Nhóm " + k);
+            Lists.DanhMucNhomDichVu.Instance.LoadFromDB();
+            // as the consumables editor opens it for a service text that is in no code or name
+            using (var f = new FrmEditDichVuClinic("XN" + k, "Xét nghiệm máu " + k))
+            {
+                Ui.Answer(f.Show);
+                Assert.Equal("XN" + k, Ui.Find<Control>(f, "txtMa").Text);
+                Ui.Type(f, "cmbrDVT", "Lần");
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbNhomDichVu").EditValue = nhom;
+                Assert.Empty(Ui.Answer(() => Press(f, Keys.Control | Keys.S)));
+            }
+            Assert.Equal("Xét nghiệm máu " + k, Db.Scalar("SELECT Ten FROM Clinic_DichVu WHERE Ma = @ma", "@ma", "XN" + k));
         }
 
         /// <summary>The key pressed in the form, as its key handling (ProcessCmdKey) takes it.</summary>

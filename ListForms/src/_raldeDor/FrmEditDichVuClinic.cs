@@ -148,9 +148,10 @@ namespace ListForms._raldeDor
             cmbDichVuCha.AddVisibleColumn("Ma", "Mã", 100, 1);
             cmbDichVuCha.AddVisibleColumn("Ten", "Tên", 320, 2);
             string stt = "DV";
-            // A default code is generated first. In edit mode it is overwritten below with the
-            // stored code.
-            txtMa.Text = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_DichVu", "Ma", stt);
+            // A default code is generated first, unless a code was passed in. In edit mode it is
+            // overwritten below with the stored code.
+            if (txtMa.Text == "")
+                txtMa.Text = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_DichVu", "Ma", stt);
             txtMa.Select();
 
             // A null service means insert mode, and the form title and _EditState follow from

@@ -72,9 +72,10 @@ namespace ListForms._raldeDor
 		{
 			// Tạo mã tự động
 			string MaChungTu = "DT";
-			// The default code is generated here for every opening; in edit mode it is overwritten
-			// with the stored code below.
-			txtMa.Text = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_MauDonThuoc", "MaDon", MaChungTu);
+			// The default code is generated here for every opening unless a code was passed in; in
+			// edit mode it is overwritten with the stored code below.
+			if (txtMa.Text == "")
+				txtMa.Text = CommonLib.GetSoChungTuMacDinhForClinic("Clinic_MauDonThuoc", "MaDon", MaChungTu);
 
 			DataForGridKeDon data = null;
 			data = new DataForGridKeDon();

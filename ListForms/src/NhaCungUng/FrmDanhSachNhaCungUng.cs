@@ -309,8 +309,11 @@ namespace ListForms.NhaCungUng
                     var _TableLedger = DanhMucNhaCungUng.Instance.DataTable.Clone();
                     string pathName = openFileDialog.FileName;
                     Excel.Application excelApp = new Excel.Application();
+                    Excel.Workbook workbook = null;
+                    try
+                    {
                     // Opens the file read-only, so the workbook is never changed by the import.
-                    Excel.Workbook workbook = excelApp.Workbooks.Open(pathName, 0, true, 5, "", "", true,
+                    workbook = excelApp.Workbooks.Open(pathName, 0, true, 5, "", "", true,
                         Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
                     Excel._Worksheet sheet = (Excel._Worksheet)workbook.ActiveSheet;
                     Excel.Range range = sheet.UsedRange;
@@ -546,7 +549,17 @@ namespace ListForms.NhaCungUng
                         }
                     }
 
-                    ((Excel._Workbook)workbook).Close(false, pathName, true);
+                    }
+                    finally
+                    {
+                    // The workbook is closed without saving, and Excel quit and released, also when
+                    // reading fails.
+                    if (workbook != null)
+                        ((Excel._Workbook)workbook).Close(false, pathName, true);
+                    excelApp.Quit();
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                    }
                     FrmProgressBar.FinishShowProgress();
                 }
             }

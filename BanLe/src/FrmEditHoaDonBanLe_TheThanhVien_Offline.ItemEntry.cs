@@ -521,13 +521,13 @@ namespace BanLe
 
         /// <summary>
         /// Builds a document number according to the configured numbering mode. Each mode fixes the
-        /// two flags passed on. Only TangTheoTungSoMay passes the caller's flag for both.
+        /// two flags passed on. Only FixTrongCode passes the caller's flag for both.
         /// </summary>
         public String GenerateSoChungTuFromConfigInCauHinhKhac(Guid loaiChungTuID, bool tangTheoTungSoMay_ChiDungKhiChonFixTrongCode)
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }
@@ -565,7 +565,7 @@ namespace BanLe
         {
             try
             {
-                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.TangTheoTungSoMay)
+                if (Config.CachSinhSoChungTu == CachSinhSoChungTu.FixTrongCode)
                 {
                     return CommonLib.GetSoChungTuMacDinh(loaiChungTuID, prefix, noDigits, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode, tangTheoTungSoMay_ChiDungKhiChonFixTrongCode);
                 }

@@ -590,7 +590,7 @@ namespace BanLe
                 // The date comes from CommonLib.GetSystemDateTime rather than DateTime.Now.
                 dateNgay.EditValue = CommonLib.GetSystemDateTime();
                 txtTongSoLuong.EditValue = 0;
-                txtTongChietKhau.EditValue = 0;
+                txtTongChietKhau.EditValue = 0m;
                 txtTongGiaBia.EditValue = 0;
 
                 txtTongSoTien.EditValue = 0;

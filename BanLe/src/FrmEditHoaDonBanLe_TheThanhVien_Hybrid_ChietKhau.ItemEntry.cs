@@ -58,7 +58,7 @@ namespace BanLe
                     if (KeyChar == 13)
                     {
                         Lists.VatTuHangHoa vatTuHangHoa;
-                        vatTuHangHoa = Lists.DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Text);
+                        vatTuHangHoa = Lists.DanhMucVatTuHangHoa.GetByMaInHangHoaDangSuDung(txtMaHang.Visible ? txtMaHang.Text : cmbMaHang.Text);
                         if (vatTuHangHoa != null && _ChungTu != null)
                         {
                             // Finds any line already on the invoice for this item. If one exists,

@@ -1,6 +1,8 @@
 // Job: a retail sale at the member-card counters (BanLe.FrmEditHoaDonBanLe_TheThanhVien and its copies): the screens
 // open on a machine whose culture reads dates month-first, and goods scanned under a chosen tax rate get their price
-// before tax worked out once (the two price handlers must agree, or they rewrite each other until the program crashes).
+// before tax worked out once (the two price handlers must agree, or they rewrite each other until the program crashes);
+// a new sale to a chosen customer, here and at the retail and M-Invoice counters, is saved with that customer's code on
+// its goods issue, and on the invoice where the invoice keeps a code (those two keep the typed name and phone there).
 using System;
 using System.Globalization;
 using System.Threading;
@@ -63,6 +65,56 @@ namespace Tests
             {
                 Ui.Answer(f.Close, DialogResult.No);
                 LocalSettings.HeThong.KhoID = khoCu;
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline), true)]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Hybrid_ChietKhau), true)]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Hybrid_ChietKhau_VNPAY), true)]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Hybrid_CongTruDiem), true)]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_HoiChoSG), true)]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe), false)]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_MInvoice), false)]
+        public void ANewSaleToAChosenCustomerIsSavedWithThatCustomersCode(Type counter, bool invoiceCarriesCode)
+        {
+            Program.LogInAsAdministratorThisYear();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.NewGoods("TK" + k, "Dầu gió xanh", 45000m, "ChietKhauBanLe", 0m);
+            Guid khach = Db.NewCustomer("KH" + k, "Trần Văn Minh");
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            // the e-invoice counter asks the e-invoice service (its stand-in) for its series
+            string link = Config.LinkAPIINvoice;
+            Config.LinkAPIINvoice = MInvoiceStandIn.Shared.Url;
+            var f = (Form)Activator.CreateInstance(counter);
+            try
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khach;
+                Ui.Settle(f, 12, 100);
+                var told = Ui.Answer(() => Ui.Scan(f, "TK" + k));
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+                Ui.Settle(f, 12, 100);
+                Ui.Type(f, "txtSoTienKhachDua", "50000");
+                string so = Ui.Find<Control>(f, "txtSo").Text;
+                told = Ui.Press(f, "btnSave");
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+                Ui.Settle(f, 12, 100);
+
+                // the invoice and its goods issue
+                Guid id = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So AND LoaiChungTuID = @Loai",
+                    "@So", so, "@Loai", DanhMucLoaiChungTu.Instance.GetByMa("HoaDonBanLe").ID);
+                if (invoiceCarriesCode) Assert.Equal("KH" + k, Db.Scalar("SELECT MaDoiTuongNghiepVu1 FROM ChungTu WHERE ChungTuID = @ID", "@ID", id));
+                Assert.Equal("KH" + k, Db.Scalar("SELECT MaDoiTuongNghiepVu1 FROM ChungTu WHERE ChungTuGocID = @ID", "@ID", id));
+            }
+            finally
+            {
+                Ui.Answer(f.Close, DialogResult.No);
+                LocalSettings.HeThong.KhoID = khoCu;
+                Config.LinkAPIINvoice = link;
             }
         }
     }

@@ -419,10 +419,9 @@ namespace BanLe
                 try
                 {
                     #region "Đưa dữ liệu vào  ChungTu"
-                    // These lookups use the customer IDs held before this save overwrites
-                    // DoiTuongNghiepVu1ID. They are used later only for the issue voucher's
-                    // customer codes.
-                    DoiTuongNghiepVu doituong1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    // The first lookup is the customer chosen in the box, the one this save
+                    // stores. They are used later only for the issue voucher's customer codes.
+                    DoiTuongNghiepVu doituong1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue));
                     DoiTuongNghiepVu doituong2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
 
                     _ChungTu.MaDoiTuongNghiepVu1 = cmbTenKH.Text.Trim();

@@ -64,7 +64,7 @@ namespace BanLe
                 DoiTuongNghiepVu dt1, dt2;
                 try
                 {
-                    dt1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    dt1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue));
                     dt2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
                     if (dt1 != null && dt1.Ma != null)
                         _ChungTu.MaDoiTuongNghiepVu1 = dt1.Ma;

@@ -439,7 +439,7 @@ namespace BanLe
 
                     try
                     {
-                        DoiTuongNghiepVu doiTuong1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                        DoiTuongNghiepVu doiTuong1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(this.cmbDoiTuong.EditValue));
                         DoiTuongNghiepVu doiTuong2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
 
                         _ChungTu.MaDoiTuongNghiepVu1 = this.cmbTenKH.Text.Trim();

@@ -435,7 +435,7 @@ WHERE ISNULL(MaDoiTuongNghiepVu1, '') <> ''
 
                 try
                 {
-                    DoiTuongNghiepVu doituong = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    DoiTuongNghiepVu doituong = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue));
                     DoiTuongNghiepVu doituong2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
 
                     // The free-text customer name and phone go into the invoice's code fields.

@@ -439,7 +439,7 @@ namespace BanLe
                 }
                 try
                 {
-                    Lists.DoiTuongNghiepVu doiTuong1 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID) as Lists.DoiTuongNghiepVu;
+                    Lists.DoiTuongNghiepVu doiTuong1 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue)) as Lists.DoiTuongNghiepVu;
                     Lists.DoiTuongNghiepVu doiTuong2 = Lists.DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID) as Lists.DoiTuongNghiepVu;
                     // Customer codes are copied only when the customer record and its code exist.
                     // The same codes are copied onto the slip further down.

@@ -51,7 +51,7 @@ namespace BanLe
                 try
                 {
                     DoiTuongNghiepVu diutuong1, diutuong2;
-                    diutuong1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    diutuong1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue));
                     diutuong2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
                     if (diutuong1 != null && diutuong1.Ma != null) _ChungTu.MaDoiTuongNghiepVu1 = diutuong1.Ma;
                     if (diutuong2 != null && diutuong2.Ma != null) _ChungTu.MaDoiTuongNghiepVu2 = diutuong2.Ma;

@@ -62,7 +62,7 @@ namespace BanLe
                 }
                 try
                 {
-                    DoiTuongNghiepVu doituongnghiepvu1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(this._ChungTu.DoiTuongNghiepVu1ID);
+                    DoiTuongNghiepVu doituongnghiepvu1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(this.cmbDoiTuong.EditValue));
                     DoiTuongNghiepVu doituongnghiepvu2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(this._ChungTu.DoiTuongNghiepVu2ID);
                     if (doituongnghiepvu1 != null && doituongnghiepvu1.Ma != null) this._ChungTu.MaDoiTuongNghiepVu1 = doituongnghiepvu1.Ma;
                     if (doituongnghiepvu2 != null && doituongnghiepvu2.Ma != null) this._ChungTu.MaDoiTuongNghiepVu2 = doituongnghiepvu2.Ma;

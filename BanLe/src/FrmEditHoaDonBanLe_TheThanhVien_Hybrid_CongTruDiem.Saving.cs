@@ -459,7 +459,7 @@ namespace BanLe
                 {
                     DoiTuongNghiepVu doiTuong1, doiTuong2;
 
-                    doiTuong1 = (DoiTuongNghiepVu)DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    doiTuong1 = (DoiTuongNghiepVu)DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue));
                     doiTuong2 = (DoiTuongNghiepVu)DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
 
                     if (doiTuong1 != null && doiTuong1.Ma != null)

@@ -52,7 +52,7 @@ namespace BanLe
 
                 try
                 {
-                    DoiTuongNghiepVu dt1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu1ID);
+                    DoiTuongNghiepVu dt1 = DanhMucDoiTuongNghiepVu.Instance.GetByID(CommonLib.ConvertToGuid(cmbDoiTuong.EditValue));
                     DoiTuongNghiepVu dt2 = DanhMucDoiTuongNghiepVu.Instance.GetByID(_ChungTu.DoiTuongNghiepVu2ID);
 
                     // Codes are copied only when the looked-up record and its code exist, so an

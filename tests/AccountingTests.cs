@@ -2,9 +2,10 @@
 // opens it) with no lines is refused, then two lines (cash sale: Nợ 1111 / Có 5111; expense paid in cash:
 // Nợ 642 / Có 1111) dated two days ago are saved and posted: its ButToan rows are in the database. The BI
 // screens the menus open (cash receipts and payments journals, revenue per department, the dashboard) show,
-// for that day, the figures of this voucher. Then the period is closed just after it (FrmKhoaSoVaChotSoDu, as
-// the closing screen FrmSoDuTonKhoKhoaSo opens it): the closing point and the frozen balances are written,
-// the closing screen shows them, and the voucher, reopened, can no longer be unposted.
+// for that day, the figures of this voucher. Goods are received after it; then the period is closed just after
+// them (FrmKhoaSoVaChotSoDu, as the closing screen FrmSoDuTonKhoKhoaSo opens it): the closing point and the frozen
+// balances and stock are written, the goods keep their stock, the closing screen shows the balances, and the
+// voucher, reopened, can no longer be unposted.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -165,6 +166,22 @@ namespace Tests
                 Assert.Equal(CommonLib.Decimal2Money(380000m), Shown(dash, "ucDigitalNumberTienMat"));
             }
 
+            // Goods received half an hour after the voucher, so in stock when the books are closed.
+            Guid hang = Db.NewGoods("KSTON" + DateTime.Now.Ticks % 1000000, "Hàng tồn khi khóa sổ", 20000m);
+            DanhMucVatTuHangHoa.Instance.LoadFromDB();
+            using (var f = new QuanLyKho.FrmEditPhieuNhapKho(Program.NewVoucher("PhieuNhapKho")))
+            {
+                Quiet(Answering(f.Show));
+                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgay").DateTime = ngay.AddMinutes(30);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = khachLe;
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKho").EditValue = (Guid)DanhMucKho.GetAll().DataView.Table.Select("Ma = 'KHO01'")[0]["ID"];
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDangNhap").EditValue = (Guid)DanhMucDangNhap.GetAll().DataView.Table.Select("Ma = 'NhapMua'")[0]["ID"];
+                Quiet(Answering(() => Ui.AddLine(Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").gridViewKhoanMuc, "VatTuHangHoa1ID", hang, "Value1", 5m)));
+                Quiet(Press(f, "btnSave"));
+                Quiet(Press(f, "btnSaveLedger"));
+            }
+            Assert.Equal(5m, Db.Stock(hang));
+
             // Closing the books an hour after the voucher, from the closing screen.
             DateTime khoaSo = ngay.AddHours(1);
             using (var list = new KeToanTongHop.FrmSoDuTonKhoKhoaSo())
@@ -186,6 +203,9 @@ namespace Tests
             Assert.Equal(500000m, Convert.ToDecimal(Db.Scalar("SELECT DuCo - DuNo FROM SoDuTaiKhoan WHERE ThoiDiemKhoaSoID = @K AND TaiKhoanID = @TK",
                 "@K", thoiDiemID, "@TK", Db.Account("5111"))));
             Assert.Equal(khoaSo, DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemKhoaSoCuoiCung().ThoiDiem);
+            // The stock is frozen at the closing point too, and goes on from there.
+            Assert.Equal(5m, Convert.ToDecimal(Db.Scalar("SELECT SoLuong FROM TonKho WHERE ThoiDiemKhoaSoID = @K AND VatTuHangHoaID = @H", "@K", thoiDiemID, "@H", hang)));
+            Assert.Equal(5m, Db.Stock(hang));
 
             // The closing screen shows the new closing point with its balances.
             using (var list = new KeToanTongHop.FrmSoDuTonKhoKhoaSo())

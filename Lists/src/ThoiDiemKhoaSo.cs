@@ -178,28 +178,31 @@ namespace Lists
         /// </summary>
         public static void TinhDuTonKho(SqlCommand cmd, DateTime thoiDiem, Guid thoiDiemKhoaSoID, bool deleteOldValue)
         {
+            // With no earlier freezing point there is nothing to roll forward from: it stops, as the
+            // other stock routines do, before the old stock is deleted.
+            ThoiDiemKhoaSo thoiDiemKhoaSoGanNhatTruoc = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiem.AddMinutes(-1));
+            if (thoiDiemKhoaSoGanNhatTruoc == null) throw new CustomException("Không có thời điểm khóa sổ trước " + thoiDiem.ToString());
+
             if (deleteOldValue)
                 CommonLib.RunSQLNonQueryNoShowError(string.Format("DELETE FROM TonKho WHERE ThoiDiemKhoaSoID = '{0}'", thoiDiemKhoaSoID));
 
-            // Returns null when no earlier freezing point exists, and the line below then throws.
-            ThoiDiemKhoaSo thoiDiemKhoaSoGanNhatTruoc = DanhMucThoiDiemKhoaSo.Instance.GetThoiDiemChotSoDuGanNhat(thoiDiem.AddMinutes(-1));
             foreach (Kho kho in DanhMucKho.Instance)
             {
                 int countLap = 0;
 
-                DataTable dtVatTu = TonKho.GetTonKhoNhanh(thoiDiemKhoaSoGanNhatTruoc.ThoiDiem, thoiDiem, thoiDiemKhoaSoGanNhatTruoc.ThoiDiem, kho.ID, true, "1=1");
+                // From that point's stock, not from the point of thoiDiem itself (GetTonKhoNhanh
+                // would start from the nearest point at or before thoiDiem, this one).
+                DataTable dtVatTu = TonKho.GetTonKhoNhanhTuThoiDiemDauDenThoiDiemCuoi(thoiDiemKhoaSoGanNhatTruoc.ThoiDiem, thoiDiem, thoiDiemKhoaSoGanNhatTruoc.ThoiDiem, kho.ID, true, "1=1");
 
                 foreach (DataRow pr in dtVatTu.Rows)
                 {
                     VatTuHangHoa vattu = DanhMucVatTuHangHoa.Instance.GetByID((Guid)pr["ID"]);
                     TonKho tonKho = new TonKho();
                     decimal donGiaVon = CommonLib.ConvertToDecimal(pr["DonGiaVon"]);
-                    decimal donGiaDauKy = CommonLib.ConvertToDecimal(pr["DonGiaDauKy"]);
                     decimal soLuongTon = CommonLib.ConvertToDecimal(pr["SoLuongTon"]);
-                    // Value = opening quantity × opening price + value received − quantity issued
-                    // × cost price. For example, 10 × 5 + 40 − 4 × 6 gives 66.
-                    decimal thanhTien = CommonLib.ConvertToDecimal(pr["TonDau"]) * donGiaDauKy +
-                                          CommonLib.ConvertToDecimal(pr["GiaTriNhap"]) - CommonLib.ConvertToDecimal(pr["SoLuongXuat"]) * donGiaVon;
+                    // Value = quantity in stock × average cost price (the query's ThanhTienVon).
+                    // For example, 10 × 6.6 gives 66.
+                    decimal thanhTien = soLuongTon * donGiaVon;
 
                     // Items with zero quantity are skipped. This also avoids division by zero for
                     // the unit price.

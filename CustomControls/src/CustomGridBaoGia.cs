@@ -998,16 +998,17 @@ namespace CustomControls
         }
         private void ShowTonKho()
         {
+            // Cleared first, so the timer does not retry on every tick, not even for a row that
+            // can't be read.
+            if (_RequireShowTonKho) _RequireShowTonKho = false;
             // Reads the "ID" column of the first selected popup row and casts it to Guid, so the
             // popup data source must expose a Guid "ID" column; with no selected row the index
             // throws and the caller's catch swallows it.
             DataRowView rv = gridViewRef.GetRow(gridViewRef.GetSelectedRows()[0]) as DataRowView;
             Guid DichVuID = (Guid)(rv["ID"]);
-            // The event is raised only while the popup is open, but _RequireShowTonKho is still
-            // cleared below so the timer does not retry on every tick.
+            // The event is raised only while the popup is open.
             if (_RequireShowThongTinTonKho != null && _PopupContainerEdit != null && _PopupContainerEdit.IsPopupOpen) _RequireShowThongTinTonKho(this, DichVuID);
             _LastChangeFocusHangHoa = DateTime.Now;
-            if (_RequireShowTonKho) _RequireShowTonKho = false;
         }
         private void gridControlKhoanMuc_KeyUp(object sender, KeyEventArgs e)
         {

@@ -1249,19 +1249,17 @@ namespace CustomControls
 
         private void ShowTonKho()
         {
+            // Cleared first, so a row that can't be read is not tried again on every tick.
+            if (this._RequireShowTonKho)
+                this._RequireShowTonKho = false;
             // This assumes the drop-down grid has at least one selected row. Unlike the other
-            // handlers it has no try block, so an exception here reaches timer_Tick's catch and
-            // _RequireShowTonKho stays true until a later tick succeeds.
+            // handlers it has no try block, so an exception here reaches timer_Tick's catch.
             DataRowView selectedDataRow = this.gridViewRef.GetRow(this.gridViewRef.GetSelectedRows()[0]) as DataRowView;
             Guid DichVuID = (Guid)selectedDataRow["ID"];
             if (RequireShowThongTinTonKho != null && this._PopupContainerEdit != null && this._PopupContainerEdit.IsPopupOpen)
                 RequireShowThongTinTonKho(this, DichVuID);
 
-            // Resetting the timestamp and flag stops the next tick from raising the event again
-            // for the same row.
             this._LastChangeFocusHangHoa = DateTime.Now;
-            if (this._RequireShowTonKho)
-                this._RequireShowTonKho = false;
         }
 
         private void gridControlKhoanMuc_KeyUp(object sender, KeyEventArgs e)

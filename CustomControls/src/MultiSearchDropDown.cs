@@ -954,10 +954,14 @@ namespace CustomControls
 
         private void ShowTonKho()
         {
+            // The due flag is cleared first, so a row that can't be read (none left after a
+            // filter, or no Guid "ID") is not tried again on every tick.
+            if (_RequireShowTonKho == true)
+                _RequireShowTonKho = false;
             // Takes the row's "ID" as a Guid, so the bound table needs a Guid column named "ID".
             DataRowView drv = (gridControl.DataSource as DataView)[gridView.GetSelectedRows()[0]];
             Guid vatTuHangHoaID = (Guid)drv["ID"];
-            // Raised only while the popup is open; the due flag is cleared either way.
+            // Raised only while the popup is open.
             if (RequireShowThongTinTonKho != null && popupList != null && popupList.IsPopupOpen)
                 RequireShowThongTinTonKho(this, vatTuHangHoaID);
             if (_ShowImage && popupList != null && popupList.IsPopupOpen)
@@ -969,8 +973,6 @@ namespace CustomControls
                     oldImage.Dispose();
             }
             _LastChangeFocusHangHoa = DateTime.Now;
-            if (_RequireShowTonKho == true)
-                _RequireShowTonKho = false;
         }
         #endregion
 

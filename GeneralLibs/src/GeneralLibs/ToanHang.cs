@@ -30,6 +30,8 @@ namespace GeneralLibs
 		private ToanHang ToanHang1=null;
 		private ToanTu ToanTu;
 		private ToanHang ToanHang2=null;
+		// Written in parentheses: its operators are not regrouped with those outside.
+		private bool Nhom=false;
 		public BieuThuc()
 		{
 			KieuToanHang=KieuToanHang.BieuThuc;
@@ -75,9 +77,9 @@ namespace GeneralLibs
 			return bieuthuc;
 		}
 		/// <summary>
-		/// Parses right-recursively with no operator precedence: the first operand, one operator,
-		/// then the whole rest as one sub-expression. So "2-3-4" gives 2-(3-4)=3 and "2*3+4" gives
-		/// 2*(3+4)=14.
+		/// Parses the first operand, one operator, then the whole rest as one sub-expression, which
+		/// is then regrouped (XepTheoUuTien) so that * and / go before + and - and equal ones go
+		/// left to right: "2-3-4" gives (2-3)-4=-5 and "2*3+4" gives (2*3)+4=10.
 		/// </summary>
 		public void Parse(string bieuthuc)
 		{
@@ -115,6 +117,7 @@ namespace GeneralLibs
 				ToanHang1=new BieuThuc();
 				((BieuThuc)ToanHang1).ThamBien = this.ThamBien;
 				((BieuThuc)ToanHang1).Parse(s);
+				((BieuThuc)ToanHang1).Nhom=true;
 			} 
 			else if(bieuthuc[0]>='0' && bieuthuc[0] <='9') 
 			{
@@ -204,9 +207,11 @@ namespace GeneralLibs
 			else if (bieuthuc[0]=='/') ToanTu=ToanTu.Div;
 			else throw new CustomException("Biểu thức không hợp lệ.");
 			i=1;
+			bool nhom;
 			try
 			{
 				bieuthuc = bieuthuc.Substring(i);
+				nhom = bieuthuc.Trim().StartsWith("(") && BaoNgoaiCung(bieuthuc.Trim());
 				bieuthuc = BieuThuc.ChuanHoaBieuThuc(bieuthuc);
 			} 
 			catch 
@@ -216,6 +221,30 @@ namespace GeneralLibs
 			ToanHang2=new BieuThuc();
 			((BieuThuc)ToanHang2).ThamBien = this.ThamBien;
 			((BieuThuc)ToanHang2).Parse(bieuthuc);				
+			((BieuThuc)ToanHang2).Nhom=nhom;
+			XepTheoUuTien();
+		}
+		/// <summary>
+		/// "a op rest": while rest is not in parentheses and op goes before (or with) its first
+		/// operator, a op is taken into rest's first operand, e.g. 2*(3+4) parsed from 2*3+4 becomes
+		/// (2*3)+4 and 2-(3-4) from 2-3-4 becomes (2-3)-4.
+		/// </summary>
+		private void XepTheoUuTien()
+		{
+			BieuThuc con = ToanHang2 as BieuThuc;
+			if(con==null || con.Nhom || con.ToanHang2==null) return;
+			bool nhan = ToanTu==ToanTu.Mul || ToanTu==ToanTu.Div;
+			bool nhanCon = con.ToanTu==ToanTu.Mul || con.ToanTu==ToanTu.Div;
+			if(!nhan && nhanCon) return;
+			BieuThuc trai=new BieuThuc();
+			trai.ThamBien=this.ThamBien;
+			trai.ToanHang1=ToanHang1;
+			trai.ToanTu=ToanTu;
+			trai.ToanHang2=con.ToanHang1;
+			trai.XepTheoUuTien();
+			ToanHang1=trai;
+			ToanTu=con.ToanTu;
+			ToanHang2=con.ToanHang2;
 		}
 		/// <summary>
 		/// Recomputed on every read.

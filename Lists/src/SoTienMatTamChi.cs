@@ -19,8 +19,9 @@ namespace Lists
         {
             get
             {
-                // Direct cast: a DBNull Ngay throws here instead of giving an empty date.
-                return new GeneralLibs.NullableDate((DateTime)DataRow["Ngay"]);
+                // An empty (DBNull) Ngay reads as an empty date.
+                if (DataRow["Ngay"] is DateTime) return new GeneralLibs.NullableDate((DateTime)DataRow["Ngay"]);
+                else return new GeneralLibs.NullableDate();
             }
             set
             {

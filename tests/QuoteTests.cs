@@ -165,5 +165,18 @@ namespace Tests
             view.SetRowCellValue(row, field, value);
             view.UpdateCurrentRow();
         }
+
+        [Fact]
+        public void QuoteColumnSettingsAreSavedAfterAGridQuoteLaidOutItsColumns()
+        {
+            Program.LogInAsAdministrator();
+            var giaoDien = new GeneralLibs.GiaoDienChungTuBaoGia();
+            DataView dv = giaoDien.Filter((Guid)Db.Scalar("SELECT TOP 1 LoaiChungTuID FROM GiaoDienNhapChungTu"));
+            dv[0]["TenHienThi"] = "Cột đã đổi";
+            using (Form f = new FrmEditBaoGiaHangNgay_DangGrid((BaoGia)null))
+                Show(f);
+            giaoDien.Update2DB(dv);
+            Assert.Equal(1, Db.Scalar("SELECT COUNT(*) FROM GiaoDienNhapChungTu WHERE TenHienThi = N'Cột đã đổi'"));
+        }
     }
 }

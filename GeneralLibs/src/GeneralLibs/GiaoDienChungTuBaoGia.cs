@@ -177,8 +177,11 @@ namespace GeneralLibs
             try
             {
                 // nếu dataview do chính class này cung cấp
-                if (dv.Table == _DataTable)
+                if (dv.Table.Columns.Contains("LoaiChungTuID"))
                 {
+                    // A view from Filter is saved even after the shared table was replaced; its table
+                    // becomes the cache again and is reloaded below.
+                    _DataTable = dv.Table;
                     sqlCnn = new SqlConnection(LocalSettings.ConnectString);
                     sqlCnn.Open();
                     try

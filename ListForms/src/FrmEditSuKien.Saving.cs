@@ -369,8 +369,8 @@ namespace ListForms
                 {
                     foreach (DataRow dr in _FinalSetupDataSouce.Rows)
                     {
-                        // Only added or modified rows are written. Unchanged rows are skipped, and
-                        // so are deleted rows, which are not removed here.
+                        // Only added or modified rows are written and deleted rows (taken out by a
+                        // template change) removed. Unchanged rows are skipped.
                         if (dr.RowState == DataRowState.Modified || dr.RowState == DataRowState.Added)
                         {
                             SuKienFinalSetup sukienFinalSetup = new SuKienFinalSetup(dr);
@@ -380,12 +380,18 @@ namespace ListForms
 
                             sukienFinalSetup.InsertOrUpdate(cmd);
                         }
+                        else if (dr.RowState == DataRowState.Deleted)
+                        {
+                            dr.RejectChanges();
+                            new SuKienFinalSetup(dr).DeleteFromDB(cmd);
+                        }
                     }
                 }
 
                 // One commit covers the header and every checklist row, so either all of them are
-                // stored or none are.
+                // stored or none are; the stored rows are then no longer new.
                 trans.Commit();
+                _FinalSetupDataSouce.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -411,11 +417,12 @@ namespace ListForms
                 cmd.Transaction = trans;
 
                 // Works on a copy so the row states of the live checklist stay as they are for the
-                // next Save. Every row is written, whatever its state.
+                // next Save. Every row is written, whatever its state, except one taken out.
                 DataTable dt = _FinalSetupDataSouce.Copy();
                 dt.TableName = "SuKienFinalSetupRestorePoint";
                 foreach (DataRow dr in dt.Rows)
                 {
+                    if (dr.RowState == DataRowState.Deleted) continue;
                     SuKienFinalSetupRestorePoint fr = new SuKienFinalSetupRestorePoint(dr);
                     fr.SuKienID = _SuKien.ID;
                     fr.InsertOrUpdate(cmd);
@@ -442,12 +449,12 @@ namespace ListForms
         {
             try
             {
-                // Answering No keeps the current checklist. Answering Yes clears every task, saved
-                // or not, before the template is applied.
+                // Answering No keeps the current checklist. Answering Yes takes out every task
+                // before the template is applied; saved ones leave the database with the next save.
                 if (MessageBox.Show("Các công việc phía dưới sẽ bị xóa hết để điền theo mẫu vừa chọn.\nBạn có đồng ý đổi mẫu?", "Cảnh báo", MessageBoxButtons.YesNo) == DialogResult.No)
                     return;
                 //Clear Detail
-                _SuKien._DanhSachSuKienFinalSetup.DataTable.Clear();
+                foreach (DataRow cu in _SuKien._DanhSachSuKienFinalSetup.DataTable.Select()) cu.Delete();
 
                 string sql = string.Format("SELECT A.* , B.CongViecChaID \nFROM BieuMauCongViec A LEFT JOIN CongViec B ON A.CongViecID = B.ID \nWHERE BieuMauCongViecChaID = '{0}' ORDER BY B.STT", CommonLib.ConvertToGuid(cmbBieuMau.EditValue));
                 DataTable MauCongViec = CommonLib.GetDataBySql(sql);

@@ -306,7 +306,7 @@ namespace ListForms
                 throw new CustomException("Ngày kết thúc phải sau ngày bắt đầu", ExceptionType.GeneralUserError);
             }
             // At least one setup task row is required before saving.
-            if (this._FinalSetupDataSouce.Rows.Count <= 0)
+            if (this._FinalSetupDataSouce.Select().Length <= 0)
             {
                 throw new CustomException("Danh sách công việc trong tab FINAL SETUP không được để trắng", ExceptionType.GeneralUserError);
             }
@@ -314,8 +314,9 @@ namespace ListForms
         }
 
         /// <summary>
-        /// Replaces the whole task list with the chosen template. Answering No leaves the list
-        /// untouched, but the combo keeps the new value.
+        /// Replaces the whole task list with the chosen template; saved tasks leave the database
+        /// with the next save. Answering No leaves the list untouched, but the combo keeps the new
+        /// value.
         /// </summary>
         private void cmbBieuMau_EditValueChanged(object sender, EventArgs e)
         {
@@ -327,7 +328,7 @@ namespace ListForms
                 }
                 // Clearing happens before the template query runs, so an empty or unknown template
                 // leaves the list empty.
-                this._SuKien._DanhSachSuKienFinalSetup.DataTable.Clear();
+                foreach (DataRow cu in this._SuKien._DanhSachSuKienFinalSetup.DataTable.Select()) cu.Delete();
                 string strFind = string.Format("SELECT * FROM BieuMauCongViec WHERE BieuMauCongViecChaID = '{0}'", CommonLib.ConvertToGuid(this.cmbBieuMau.EditValue));
                 DataTable table = CommonLib.GetDataBySql(strFind);
                 if ((table != null) && (table.Rows.Count > 0))
@@ -2083,9 +2084,14 @@ namespace ListForms
 
                 foreach (DataRow row in this._FinalSetupDataSouce.Rows)
                 {
-                    // Unchanged rows are skipped. Only added or modified rows reach
-                    // InsertOrUpdate.
-                    if (row.RowState != DataRowState.Unchanged)
+                    // Unchanged rows are skipped. Deleted rows (taken out by a template change)
+                    // are removed; added or modified rows reach InsertOrUpdate.
+                    if (row.RowState == DataRowState.Deleted)
+                    {
+                        row.RejectChanges();
+                        new SuKienFinalSetup(row).DeleteFromDB(myCommand);
+                    }
+                    else if (row.RowState != DataRowState.Unchanged)
                     {
                         SuKienFinalSetup manObject = new SuKienFinalSetup(row);
                         manObject.SuKienID = this._SuKien.ID;
@@ -2093,6 +2099,7 @@ namespace ListForms
                     }
                 }
                 transaction.Commit();
+                this._FinalSetupDataSouce.AcceptChanges();
             }
             catch (Exception errorMsg)
             {

@@ -446,6 +446,7 @@ namespace ListForms.NhaCungUng
                                                 doiTuong.NgayNhap = CommonLib.GetSystemDateTime();
                                             //Ghi vào DB
                                             doiTuong.InsertToDB();
+                                            doiTuong.DataRow.AcceptChanges();
                                         }
                                     }
                                     else
@@ -466,6 +467,7 @@ namespace ListForms.NhaCungUng
                                             if (NgayNhap != null) doiTuong.NgayNhap = NgayNhap;
                                             //Ghi vào DB
                                             doiTuong.UpdateToDB();
+                                            doiTuong.DataRow.AcceptChanges();
                                         }
                                     }
 
@@ -511,6 +513,7 @@ namespace ListForms.NhaCungUng
                                                 doiTuong.NgayNhap = CommonLib.GetSystemDateTime();
                                             //Ghi vào DB
                                             doiTuong.InsertToDB();
+                                            doiTuong.DataRow.AcceptChanges();
                                         }
                                     }
                                     else
@@ -526,6 +529,7 @@ namespace ListForms.NhaCungUng
                                         if (NgayNhap != null) doiTuong.NgayNhap = NgayNhap;
                                         //Ghi vào DB
                                         doiTuong.UpdateToDB();
+                                        doiTuong.DataRow.AcceptChanges();
                                     }
 
                                     if (doiTuong == null && TenCongTy == "")
@@ -566,12 +570,6 @@ namespace ListForms.NhaCungUng
             catch (Exception ex)
             {
                 FrmExceptionNotifier.ShowAndLog(ex);
-            }
-            finally
-            {
-                // Runs even when the dialog is cancelled or the import fails, marking any unsaved
-                // grid edits as Unchanged so they are no longer saved or prompted for on close.
-                this._GridDataSouce.AcceptChanges();
             }
         }
         private void btnPrint_Click(object sender, EventArgs e)

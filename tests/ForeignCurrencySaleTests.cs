@@ -1,6 +1,10 @@
 // Job: a sales invoice (BanHang.FrmEditHoaDonBanHang) in a foreign currency stores its goods issue slip's converted
-// amount at the exchange rate.
+// amount at the exchange rate; the receipt the tax-declaring sales screen makes from it ("Tao Phieu Thu") prints its
+// converted amount at that rate too.
 using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using Lists;
 using Vouchers;
 using Xunit;
@@ -43,6 +47,20 @@ namespace Tests
             Assert.Equal(23000m, Convert.ToDecimal(phieuXuat[2]));
             Assert.NotEqual(0m, Convert.ToDecimal(phieuXuat[0]));
             Assert.Equal(Convert.ToDecimal(phieuXuat[0]) * 23000m, Convert.ToDecimal(phieuXuat[1]));
+
+            using (var f = new BanHang.FrmEditHoaDonBanHang_KhaiThue_ONline(ban))
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f);
+                var before = Application.OpenForms.Cast<Form>().ToList();
+                Assert.Empty(Ui.Press(f, "btnTaoPhieuThu"));
+                using (Form viewer = Application.OpenForms.OfType<ReportTemplates.FrmPrintReport>().Single(x => !before.Contains(x)))
+                {
+                    DataRow thu = Ui.Field<DataSet>(Ui.Find<CrystalDecisions.Windows.Forms.CrystalReportViewer>(viewer, "crystalReportViewer1").ReportSource, "_data").Tables["ChiTietPhieuThu"].Rows[0];
+                    Assert.NotEqual(0m, (decimal)thu["SoTienNT"]);
+                    Assert.Equal((decimal)thu["SoTienNT"] * 23000m, (decimal)thu["SoTienQD"]);
+                }
+            }
         }
     }
 }

@@ -421,7 +421,7 @@ ORDER BY A.ThuTuKhoanMucTrongChungTu ASC
         /// <summary>
         /// Builds a cash payment voucher from the given values in a hand-made one-row table. Null
         /// strings become "", an empty currency becomes VND and a zero rate becomes 1. SoTienQD is
-        /// set to soTien unchanged, with no rate applied.
+        /// soTien at that rate.
         /// </summary>
         public void PrintPhieuChiTuHoaDonMua(string soPhieuChi, DateTime ngayPhieuChi, string soHieuTaiKhoanGhiCo, 
             string chiTietGhiNo, string soHieuTaiKhoanGhiNo, decimal soTien, 
@@ -476,7 +476,7 @@ ORDER BY A.ThuTuKhoanMucTrongChungTu ASC
             row["DiaChiDoiTuong"] = diaChiDoiTuong == null ? "" : diaChiDoiTuong;
             row["LyDo"] = lyDo == null ? "" : lyDo;
             row["SoTienNT"] = soTien;
-            row["SoTienQD"] = soTien;
+            row["SoTienQD"] = soTien * (tyGia == 0 ? 1 : tyGia);
             row["MaTienTe"] = String.IsNullOrEmpty(maTienTe) ? "VND" : maTienTe;
             row["TyGia"] = tyGia == 0 ? 1 : tyGia;
             row["TenCongTy"] = "";

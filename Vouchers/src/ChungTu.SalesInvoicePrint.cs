@@ -60,9 +60,9 @@ namespace Vouchers
             dataRow["DiaChiDoiTuong"] = diaChiDoiTuong == null ? "" : diaChiDoiTuong;
             dataRow["LyDo"] = lyDo == null ? "" : lyDo;
             dataRow["SoTienNT"] = soTien;
-            dataRow["SoTienQD"] = soTien;
-            // An empty currency code becomes VND, and a zero rate becomes 1. The foreign and
-            // converted amounts both take soTien, with no rate applied.
+            dataRow["SoTienQD"] = soTien * (tyGia == 0 ? 1 : tyGia);
+            // An empty currency code becomes VND, and a zero rate becomes 1. The converted
+            // amount is soTien at that rate.
             dataRow["MaTienTe"] = string.IsNullOrEmpty(maTienTe) ? "VND" : maTienTe;
             dataRow["TyGia"] = tyGia == 0 ? 1 : tyGia;
             dataRow["TenCongTy"] = "";

@@ -766,8 +766,8 @@ WHERE KhoanMucChungTuID IN(
                                     // Template 2 temporarily redefines the database procedure that
                                     // returns company details to return fixed sample values,
                                     // prints, and then restores the procedure to read from Config.
-                                    // Errors in either ALTER are not shown. If printing throws,
-                                    // the restore is skipped and the procedure stays redefined.
+                                    // Errors in either ALTER are not shown. The restore runs even
+                                    // when printing throws.
                                     string sql;
                                     //Tạm đổi thông tin doanh nghiệp để in mẫu 2
                                     sql = @"ALTER PROC [dbo].[Select_ThongTinDoanhNghiep2] 
@@ -775,10 +775,15 @@ AS
 	SELECT N'Doanh nghiệp Mẫu' TenDoanhNghiep, N'Đường Mẫu, Quận Mẫu' DiaChi, N'0200 000 0000' DienThoai, '' MaSoThue 
 ";
                                     GeneralLibs.CommonLib.RunSQLNonQueryNoShowError(sql);
-                                    //Show
-                                    this._ChungTu.PrintChungTu();
-                                    //Hoàn lại ban đầu
-                                    sql = @"ALTER PROC [dbo].[Select_ThongTinDoanhNghiep2] 
+                                    try
+                                    {
+                                        //Show
+                                        this._ChungTu.PrintChungTu();
+                                    }
+                                    finally
+                                    {
+                                        //Hoàn lại ban đầu
+                                        sql = @"ALTER PROC [dbo].[Select_ThongTinDoanhNghiep2] 
 AS 
 	SELECT TenDoanhNghiep.*, DiaChi.*, DienThoai.*, MaSoThue.* 
 	 FROM  
@@ -787,7 +792,8 @@ AS
 		(SELECT GiaTri AS DienThoai FROM Config WHERE Ma = N'DienThoai') DienThoai, 
 		(SELECT GiaTri AS MaSoThue FROM Config WHERE Ma = N'MaSoThue') MaSoThue 
 ";
-                                    GeneralLibs.CommonLib.RunSQLNonQueryNoShowError(sql);
+                                        GeneralLibs.CommonLib.RunSQLNonQueryNoShowError(sql);
+                                    }
                                 }
                             }
                         }

@@ -4,7 +4,8 @@
 // saved with its keys Ctrl+S and F2, as its "Lưu & Đóng" does, and opened with a code and a name (as the consumables
 // editor opens it) keeps that code; the goods editor (FrmEditHangHoa, as the stock count
 // opens it for a code not in the catalogue) refuses a name already there and saves nothing until it is changed, then
-// saves the item with a list price of 0.
+// saves the item with a list price of 0; both goods editors, opened for an item not in use that still has stock, show
+// no stock message and save it still not in use.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -108,6 +109,25 @@ namespace Tests
                 Assert.Empty(Ui.Answer(() => Press(f, Keys.Control | Keys.S)));
             }
             Assert.Equal("Xét nghiệm máu " + k, Db.Scalar("SELECT Ten FROM Clinic_DichVu WHERE Ma = @ma", "@ma", "XN" + k));
+        }
+
+        [Fact]
+        public void GoodsEditorsKeepAnItemNotInUseThatStillHasStockNotInUse()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            Guid hang = Db.NewGoods("ND" + k, "Hàng ngừng dùng " + k, 1000m, "TrangThai", false);
+            Db.Scalar("INSERT INTO TonKho (VatTuHangHoaID, KhoID, ThoiDiemKhoaSoID, SoLuong, DonGia, ThanhTien) SELECT TOP 1 @Hang, K.ID, T.ID, 6, 1000, 6000 FROM ThoiDiemKhoaSo T CROSS JOIN Kho K WHERE K.Ma = 'KHO01' AND T.ThoiDiem <= GETDATE() ORDER BY T.ThoiDiem DESC", "@Hang", hang);
+            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
+            // opened for an existing item, as the purchase invoice opens the goods of a line
+            foreach (Form f in new Form[] { new FrmEditHangHoa(Lists.DanhMucVatTuHangHoa.Instance.GetByID(hang)), new FrmEditHangHoa_Ruou(Lists.DanhMucVatTuHangHoa.Instance.GetByID(hang), "", "", Guid.Empty) })
+                using (f)
+                {
+                    Assert.Empty(Ui.Answer(f.Show));
+                    Assert.True(Ui.Find<RadioButton>(f, "rdoKhongSuDung").Checked, f.Name);
+                    Assert.Empty(Ui.Press(f, "btnSave"));
+                    Assert.False((bool)Db.Scalar("SELECT TrangThai FROM VatTuHangHoa WHERE ID = @id", "@id", hang), f.Name);
+                }
         }
 
         /// <summary>The key pressed in the form, as its key handling (ProcessCmdKey) takes it.</summary>

@@ -674,6 +674,8 @@ namespace ListForms
                     try { txtTenHangKH.Text = ((Lists.VatTuHangHoa)_DoiTuong).TenHangKH; }
                     catch (Exception ex) { }
 
+                    // Loading an item already not in use is no change by the user: no stock check.
+                    this.rdoKhongSuDung.CheckedChanged -= rdoKhongSuDung_CheckedChanged_1;
                     try
                     {
                         rdoSuDung.Checked = ((Lists.VatTuHangHoa)_DoiTuong).TrangThai;
@@ -682,6 +684,7 @@ namespace ListForms
                         rdoKhongSuDung.Checked = !rdoSuDung.Checked;
                     }
                     catch (Exception ex) { }
+                    this.rdoKhongSuDung.CheckedChanged += rdoKhongSuDung_CheckedChanged_1;
                     // Every field is filled in its own try block, so a missing or null related
                     // value skips only that field instead of aborting the whole fill.
                     try { this.cmbNhomVatTuHangHoa.EditValue = ((Lists.NhomVatTuHangHoa)((Lists.VatTuHangHoa)_DoiTuong).NhomVatTuHangHoa).ID; }

@@ -803,6 +803,8 @@ namespace ListForms
                     catch (Exception ex)
                     {
                     }
+                    // Loading an item already not in use is no change by the user: no stock check.
+                    rdoKhongSuDung.CheckedChanged -= rdoKhongSuDung_CheckedChanged_1;
                     try
                     {
 
@@ -812,6 +814,7 @@ namespace ListForms
                     catch (Exception ex)
                     {
                     }
+                    rdoKhongSuDung.CheckedChanged += rdoKhongSuDung_CheckedChanged_1;
 
                     try
                     {
@@ -1239,7 +1242,7 @@ namespace ListForms
                 {
                     // The stock check counts from the latest period close up to one second before
                     // now. Any positive quantity forces the radio back to "Sử dụng", so goods
-                    // still in stock cannot be saved as inactive. A failed lookup is swallowed and
+                    // still in stock cannot be switched to inactive. A failed lookup is swallowed and
                     // leaves the inactive choice in place.
                     TonKho ton = TonKho.CalculateTongTonTuThoiDiemKhoaSoGanNhatDenThoiDiemNhapVao(DateTime.Now.AddSeconds(-1), (_DoiTuong as Lists.VatTuHangHoa).ID);
                     if (ton.SoLuong > 0)

@@ -421,7 +421,8 @@ namespace Portal1.PhanHe
 
 		private void tbxSQLServer_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if (e.KeyData == (Keys.Control | Keys.V))
+			// The box pastes Ctrl+V by itself unless its shortcuts are off
+			if (e.KeyData == (Keys.Control | Keys.V) && !(sender as TextBox).ShortcutsEnabled)
 				(sender as TextBox).Paste();
 		}
 		

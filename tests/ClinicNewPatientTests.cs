@@ -1,7 +1,7 @@
 // Job: a new patient typed into the clinic's registration form (FrmEditPhieuDangKyKham_V2) and order form
 // (FrmEditPhieuChiDinh_V2), as the two lists open them for a new sheet, is saved with the sheet when no birth date
-// is given; its ID card number goes to the ID card field, not to its note. An ID card scanned into either form keeps
-// the insurance number typed.
+// is given; its ID card number goes to the ID card field, not to its note. An ID card scanned into either form fills
+// in its number and keeps the insurance number typed.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -60,7 +60,7 @@ namespace Tests
         }
 
         [Fact]
-        public void IdCardScanKeepsTheInsuranceNumber()
+        public void IdCardScanFillsItsNumberAndKeepsTheInsuranceNumber()
         {
             string k = Setup(out Guid dv);
             // an ID card's QR code: number|old number|name|birth date|sex|address|issue date
@@ -73,6 +73,7 @@ namespace Tests
                 Ui.Type(f, "txtQRCodeBHYT", qr);
                 Assert.Empty(Ui.Press(f, "btnReadInfo"));
                 Assert.Equal("DN47" + k, Ui.Find<Control>(f, "txtSoTheBHYT").Text);
+                Assert.Equal("0790" + k, Ui.Find<Control>(f, "txtCCCD").Text);
             }
             using (var f = new FrmEditPhieuDangKyKham_V2(null, DanhMucLoaiPhieu.Instance.GetByMa("PĐK")))
             {
@@ -85,6 +86,7 @@ namespace Tests
                 Assert.Empty(Ui.Press(f, "btnSave"));
             }
             Assert.Equal("DN47" + k, Db.Scalar("SELECT SoTheBHYT FROM Clinic_BenhNhan WHERE Ten = @T", "@T", "Bệnh nhân " + k));
+            AssertPatientSaved(k);
         }
 
         static string Setup(out Guid dv)

@@ -153,8 +153,8 @@ namespace ClinicManagement
                 // An insurance card's number replaces the one shown, before the edit-mode prompt;
                 // an ID card has none and leaves it as it is.
                 if (maBHYT != "") ucBenhNhanInfo1.txtSoTheBHYT.Text = maBHYT;
-                // A new order is filled in directly. An existing order asks first, and only then
-                // is the ID card number written; a new order never gets it.
+                // A new order is filled in directly, with the ID card number when the card has one.
+                // An existing order asks first, and only then is the ID card number written.
                 if (this._EditState == EditState.CreatingNew)
                 {
                     ucBenhNhanInfo1.txtTen.Text = hoTen;
@@ -162,6 +162,7 @@ namespace ClinicManagement
                         ucBenhNhanInfo1.dateNgaySinh.EditValue = dt;
                     ucBenhNhanInfo1.cmbGioiTinh.EditValue = gioitinh;
                     ucBenhNhanInfo1.txtDiaChi.Text = diachi;
+                    if (cccd != "") ucBenhNhanInfo1.txtCCCD.Text = cccd;
                 }
                 else if (this._EditState == EditState.Modifying)
                 {

@@ -220,10 +220,12 @@ namespace ClinicManagement
                     DiaChi = arr[5];
                 }
 
-                // An insurance card's number replaces the one shown; a citizen ID card has none and
-                // leaves any number already typed.
+                // An insurance card's number replaces the insurance number shown, and a citizen ID
+                // card's number the ID card number shown; each leaves the other number as typed.
                 if (SoBHYT != "")
                     ucBenhNhanInfo1.txtSoTheBHYT.Text = SoBHYT;
+                if (SoCCCD != "")
+                    ucBenhNhanInfo1.txtCCCD.Text = SoCCCD;
 
                 if (_EditState == EditState.CreatingNew)
                 {

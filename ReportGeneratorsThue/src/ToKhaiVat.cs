@@ -282,9 +282,10 @@ namespace ReportGenerators.Thue
         /// <summary>
         /// Saves the return as the only row for its Thang and Nam. The delete and the insert share
         /// one transaction, so a failure part-way leaves the earlier row in place instead of no row
-        /// at all. Returns the new identity. On a SqlException the transaction is rolled back and
-        /// ID keeps whatever value it had before. Other exception types are not caught here: they
-        /// leave through the finally block, which still closes the connection.
+        /// at all. Returns the new identity. On a SqlException the transaction is rolled back, ID
+        /// keeps whatever value it had before and -2 is returned, as Update2DB does. Other exception
+        /// types are not caught here: they leave through the finally block, which still closes the
+        /// connection.
         /// </summary>
         public int Insert2DB()
         {
@@ -403,7 +404,7 @@ VALUES (@Thang,@Nam,
                 reader.Close();
                 transaction.Commit();
             }
-            catch (SqlException)
+            catch (SqlException ex)
             {
                 try
                 {
@@ -413,6 +414,8 @@ VALUES (@Thang,@Nam,
                 {
                     FrmExceptionNotifier.ShowAndLog(ex2);
                 }
+                Trace.WriteLine(ex.ToString());
+                return -2;
             }
             finally
             {

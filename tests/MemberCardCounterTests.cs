@@ -2,9 +2,11 @@
 // open on a machine whose culture reads dates month-first, and goods scanned under a chosen tax rate get their price
 // before tax worked out once (the two price handlers must agree, or they rewrite each other until the program crashes);
 // a new sale to a chosen customer, here and at the retail and M-Invoice counters, is saved with that customer's code on
-// its goods issue, and on the invoice where the invoice keeps a code (those two keep the typed name and phone there).
+// its goods issue, and on the invoice where the invoice keeps a code (those two keep the typed name and phone there);
+// a sale the customer pays short is saved where the settings allow saving with short payment, and refused where not.
 using System;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
@@ -115,6 +117,63 @@ namespace Tests
                 Ui.Answer(f.Close, DialogResult.No);
                 LocalSettings.HeThong.KhoID = khoCu;
                 Config.LinkAPIINvoice = link;
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Hybrid_ChietKhau_VNPAY))]
+        [InlineData(typeof(BanLe.FrmEditHoaDonBanLe_TheThanhVien_Offline))]
+        public void AShortPaidSaleIsSavedOnlyWhereTheSettingsAllowIt(Type counter)
+        {
+            Program.LogInAsAdministratorThisYear();
+            FieldInfo setting = typeof(Config).GetField("_DuocLuuHDBLKhiKhahDuaThieuTien", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = setting.GetValue(null);
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            try
+            {
+                foreach (bool allowed in new[] { true, false })
+                {
+                    setting.SetValue(null, allowed ? DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep : DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep);
+                    string ma = "TT" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    Db.NewGoods(ma, "Gel rửa tay khô", 45000m, "ChietKhauBanLe", 0m);
+                    DanhMucDoiTuong.ReloadAllDanhMuc();
+                    var f = (Form)Activator.CreateInstance(counter);
+                    try
+                    {
+                        Assert.Empty(Ui.Answer(f.Show));
+                        Ui.Settle(f, 12, 100);
+                        Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = Db.WalkInCustomer();
+                        Ui.Settle(f, 12, 100);
+                        var told = Ui.Answer(() => Ui.Scan(f, ma));
+                        Assert.True(told.Count == 0, string.Join(" | ", told));
+                        Ui.Settle(f, 12, 100);
+                        // the customer pays 20 000 of 45 000
+                        Ui.Type(f, "txtSoTienKhachDua", "20000");
+                        told = Ui.Press(f, "btnSave");
+                        Ui.Settle(f, 12, 100);
+                        object saved = Db.Scalar("SELECT COUNT(*) FROM ChungTu x JOIN ChungTu p ON p.ChungTuGocID = x.ChungTuID JOIN KhoanMucChungTu k ON k.ChungTuID = p.ChungTuID JOIN VatTuHangHoa h ON h.ID = k.VatTuHangHoa1ID WHERE h.Ma = @Ma", "@Ma", ma);
+                        if (allowed)
+                        {
+                            Assert.True(told.Count == 0, string.Join(" | ", told));
+                            Assert.Equal(1, Convert.ToInt32(saved));
+                        }
+                        else
+                        {
+                            Assert.Contains(told, t => t.Contains("Tiền khách đưa chưa đủ"));
+                            Assert.Equal(0, Convert.ToInt32(saved));
+                        }
+                    }
+                    finally
+                    {
+                        Ui.Answer(f.Close, DialogResult.No);
+                    }
+                }
+            }
+            finally
+            {
+                setting.SetValue(null, before);
+                LocalSettings.HeThong.KhoID = khoCu;
             }
         }
     }

@@ -53,7 +53,7 @@ namespace BanLe
                 // Totals are recomputed first, so the paid-amount and discount checks see the
                 // current grid contents.
                 FillTongCong();
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep && !CheckTienThuaThieu())
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep && !CheckTienThuaThieu())
                 {
                     MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");
                     this.txtSoTienKhachDua.SelectAll();

@@ -39,9 +39,8 @@ namespace BanLe
                 // read the totals fields.
                 FillTongCong();
 
-                // The cash check runs only when the setting for saving with short payment equals
-                // Duoc.
-                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.DuocPhep)
+                // The cash check runs only when the setting forbids saving with short payment.
+                if (Config.DuocLuuHDBLKhiKhahDuaThieuTien == DuocLuuHDBLKhiKhahDuaThieuTienHayKhong.KhongDuocPhep)
                     if (!CheckTienThuaThieu())
                     {
                         MessageBox.Show("Tiền khách đưa chưa đủ.\nCần thu thêm tiền.");

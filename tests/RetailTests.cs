@@ -4,7 +4,8 @@
 // them), cash is typed in and the sale saved: the invoice, its goods issue with the discounted line and the
 // promotion on it are in the database. Printed, the receipt carries the VietQR code of the shop's account for
 // the amount; the sale is found in the retail invoice list (FrmDanhSachHoaDonBanLe) and reopened from there.
-// First, a sale with no goods is refused.
+// First, a sale with no goods is refused. A cashier (no administrator) may reopen a sale of the day where the settings
+// allow edits on the day only.
 using System;
 using System.Collections;
 using System.Data;
@@ -132,6 +133,64 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
                 Assert.Equal(296000m, Convert.ToDecimal(Ui.Find<TextEdit>(reopened, "txtTongSoTien").EditValue));
                 // closing a reopened invoice, the till asks whether to post it again: no
                 Assert.Contains(Ui.Answer(reopened.Close, DialogResult.No), t => t.Contains("ghi sổ"));
+            }
+        }
+
+        /// <summary>Logs in as a new cashier, a user with no role.</summary>
+        static void LogInAsCashier()
+        {
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.Scalar("INSERT INTO [User] (ID, UserName, Password, FullName, Disable) VALUES (@ID, @U, N'tn', N'Thu ngân Lan', 0)", "@ID", Guid.NewGuid(), "@U", "tn" + k);
+            CustomSecurity.User.CurUser = CustomSecurity.User.Login("tn" + k, "tn");
+        }
+
+        [Fact]
+        public void ACashierReopensHerSaleOfTheDayWhereEditsAreAllowedOnTheDayOnly()
+        {
+            Program.LogInAsAdministratorThisYear();
+            string ma = "SN" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Db.NewGoods(ma, "Băng keo cá nhân", 15000m, "ChietKhauBanLe", 0m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            int soNgay = Config.SoNgayDuocPhepSuaHoaDon;
+            LogInAsCashier();
+            Form f = new BanLe.FrmEditHoaDonBanLe_AlmeTia();
+            try
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbDoiTuong").EditValue = Db.WalkInCustomer();
+                var told = Ui.Answer(() => Ui.Scan(f, ma));
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+                Ui.Settle(f, 12, 100);
+                Ui.Type(f, "txtSoTienKhachDua", "20000");
+                string so = Ui.Find<Control>(f, "txtSo").Text;
+                told = Ui.Press(f, "btnSave");
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+                Ui.Answer(f.Close, DialogResult.No);
+                // a sale made in the first hour of the day keeps the day's date as picked, at 00:00
+                Guid id = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So", "@So", so);
+                Db.Scalar("UPDATE ChungTu SET Ngay = @Ngay WHERE ChungTuID = @ID OR ChungTuGocID = @ID", "@Ngay", DateTime.Today, "@ID", id);
+                var ds = new Vouchers.DanhSachChungTu();
+                ds.LoadFromDB("SELECT * FROM ChungTu WHERE ChungTuID = '" + id + "'");
+
+                // reopened the same day, where edits are allowed on the invoice's own day only ("0 days")
+                Config.SoNgayDuocPhepSuaHoaDon = 0;
+                f = new BanLe.FrmEditHoaDonBanLe_AlmeTia(ds.GetByChungTuID(id));
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                Assert.False(Ui.Find<Control>(f, "btnSave").Enabled);
+                told = Ui.Press(f, "btnEdit");
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+                Assert.True(Ui.Find<Control>(f, "btnSave").Enabled);
+            }
+            finally
+            {
+                Config.SoNgayDuocPhepSuaHoaDon = soNgay;
+                Ui.Answer(f.Close, DialogResult.No);
+                LocalSettings.HeThong.KhoID = khoCu;
+                Program.LogInAsAdministrator();
             }
         }
     }

@@ -659,10 +659,10 @@ namespace BanLe
                     {
                         DateTime ngayBaoCao = _ChungTu.Ngay.Date;
                         DateTime now = DateTime.Now.Date;
-                        // With a limit of zero the test is "<=", so an invoice dated today already
-                        // fails. Only SupAdmin and Admin users can reopen any invoice. A negative
-                        // limit matches neither branch, so no day check runs.
-                        if (ngayBaoCao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= now)
+                        // With a limit of zero an invoice can be reopened on its own date only.
+                        // Only SupAdmin and Admin users can reopen any invoice. A negative limit
+                        // matches neither branch, so no day check runs.
+                        if (ngayBaoCao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < now)
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }

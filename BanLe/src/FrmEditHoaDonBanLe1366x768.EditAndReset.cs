@@ -448,7 +448,7 @@ namespace BanLe
                         {
                             DateTime a = _ChungTu.Ngay.Date;
                             DateTime b = DateTime.Now.Date;
-                            if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= b)
+                            if (a.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < b)
                                 throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }

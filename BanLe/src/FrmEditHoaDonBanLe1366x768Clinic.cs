@@ -568,10 +568,9 @@ namespace BanLe
                     {
                         DateTime ngayHoaDon = _ChungTu.Ngay.Date;
                         DateTime ngayHienTai = DateTime.Now.Date;
-                        // With 0 days, the invoice date is equal to or before today for any
-                        // invoice not dated in the future. So non-admin users cannot edit at all.
+                        // With 0 days, non-admin users can edit an invoice on its own date only.
                         // A negative setting skips both checks.
-                        if (ngayHoaDon.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayHienTai)
+                        if (ngayHoaDon.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayHienTai)
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }

@@ -314,10 +314,9 @@ namespace BanLe
                         {
                             DateTime dateOfHD = _ChungTu.Ngay.Date;
                             DateTime dateOfNow = DateTime.Now.Date;
-                            // With a zero-day limit the comparison is <=, so only an invoice dated
-                            // later than today passes; any invoice dated today or earlier is
-                            // refused for non-admin users.
-                            if (dateOfHD.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dateOfNow)
+                            // With a zero-day limit only an invoice dated today or later passes;
+                            // an earlier one is refused for non-admin users.
+                            if (dateOfHD.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dateOfNow)
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }

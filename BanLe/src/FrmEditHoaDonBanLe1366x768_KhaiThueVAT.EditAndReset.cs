@@ -216,7 +216,7 @@ namespace BanLe
                         {
                             DateTime ngayhd = _ChungTu.Ngay.Date;
                             DateTime currentdate = DateTime.Now.Date;
-                            if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= currentdate)
+                            if (ngayhd.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < currentdate)
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }

@@ -433,10 +433,10 @@ namespace BanLe
                         {
                             DateTime pNgayLam = _ChungTu.Ngay.Date;
                             DateTime sysTime = DateTime.Now.Date;
-                            // With a limit of zero the comparison is "<=" rather than "<", so even
-                            // an invoice dated today counts as expired. Admin and SupAdmin users
-                            // skip this check.
-                            if (pNgayLam.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= sysTime)
+                            // With a limit of zero an invoice dated today can still be edited and
+                            // one dated earlier counts as expired. Admin and SupAdmin users skip
+                            // this check.
+                            if (pNgayLam.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < sysTime)
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }
                     }

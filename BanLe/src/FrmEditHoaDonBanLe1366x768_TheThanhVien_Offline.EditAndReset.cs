@@ -311,9 +311,9 @@ namespace BanLe
                     {
                         DateTime time4 = this._ChungTu.Ngay.Date;
                         DateTime time5 = DateTime.Now.Date;
-                        // With zero days allowed, the comparison is less-than-or-equal, so even an
-                        // invoice dated today is locked for non-admins.
-                        if (time4.AddDays((double)Config.SoNgayDuocPhepSuaHoaDon) <= time5)
+                        // With zero days allowed, only an invoice dated today stays open to
+                        // non-admins.
+                        if (time4.AddDays((double)Config.SoNgayDuocPhepSuaHoaDon) < time5)
                         {
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                         }

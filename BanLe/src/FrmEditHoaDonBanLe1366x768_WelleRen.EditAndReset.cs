@@ -257,7 +257,7 @@ namespace BanLe
                             {
                                 DateTime ngayLapChungTu = _ChungTu.Ngay.Date;
                                 DateTime hientai = DateTime.Now.Date;
-                                if (ngayLapChungTu.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= hientai)
+                                if (ngayLapChungTu.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < hientai)
                                     throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                             }
                         }

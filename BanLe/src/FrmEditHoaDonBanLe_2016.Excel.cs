@@ -329,10 +329,10 @@ namespace BanLe
                     {
                         DateTime datecheck = _ChungTu.Ngay.Date;
                         DateTime datetoday = DateTime.Now.Date;
-                        // When the period is zero, the check uses <= so an invoice is blocked even
-                        // on its own date. A negative period matches neither branch, so it skips
-                        // the date check for everyone.
-                        if (datecheck.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= datetoday)
+                        // When the period is zero, an invoice can be edited on its own date only.
+                        // A negative period matches neither branch, so it skips the date check for
+                        // everyone.
+                        if (datecheck.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < datetoday)
                         {
                             throw new CustomException(
                                 String.Format(

@@ -179,9 +179,9 @@ namespace BanLe
                     {
                         DateTime _tmp = _ChungTu.Ngay.Date;
                         DateTime d2 = DateTime.Now.Date;
-                        // Here the window is 0 days, and the comparison is <=, so editing is
-                        // refused when the voucher date equals today or is earlier.
-                        if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
+                        // Here the window is 0 days, so a voucher can be edited on its own date
+                        // only.
+                        if (_tmp.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < d2) throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }
 

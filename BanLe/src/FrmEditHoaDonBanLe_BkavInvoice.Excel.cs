@@ -640,7 +640,7 @@ namespace BanLe
                     {
                         DateTime ngayCT = _ChungTu.Ngay.Date;
                         DateTime ngayBH = DateTime.Now.Date;
-                        if (ngayCT.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayBH)
+                        if (ngayCT.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayBH)
                             throw new CustomException(
                                 string.Format(
                                     @"Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.",

@@ -422,7 +422,7 @@ namespace BanLe
 
                         DateTime NgayHienTai = DateTime.Now.Date;
 
-                        if (NgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= NgayHienTai)
+                        if (NgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < NgayHienTai)
                         {
                             throw new GeneralLibs.CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.GeneralUserError);
                         }

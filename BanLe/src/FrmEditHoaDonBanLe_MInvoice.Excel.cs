@@ -667,10 +667,8 @@ namespace BanLe
                     {
                         DateTime dt = _ChungTu.Ngay.Date;
                         DateTime dtNow = DateTime.Now.Date;
-                        // With the limit at zero, the test uses <= instead of <, so dt.AddDays(0)
-                        // <= today refuses any invoice dated today or earlier. Only an invoice
-                        // with a future date can still be edited.
-                        if (dt.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dtNow)
+                        // With the limit at zero, an invoice can be edited on its own date only.
+                        if (dt.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dtNow)
                             throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }

@@ -606,9 +606,8 @@ namespace BanLe
                         DateTime theN = this._ChungTu.Ngay.Date;//Chứng Từ
                         DateTime thisDay = DateTime.Now.Date;//Ngày Hiện Zãy
 
-                        // With a limit of 0 the comparison is <=, so a document dated today is
-                        // already blocked. Only documents dated after today pass.
-                        if (theN.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= thisDay)
+                        // With a limit of 0 only a document dated today or later passes.
+                        if (theN.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < thisDay)
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }

@@ -366,7 +366,7 @@ namespace BanLe
                     {
                         DateTime sNgay = _ChungTu.Ngay.Date;
                         DateTime sNgayhientai = System.DateTime.Now.Date;
-                        if (sNgay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= sNgayhientai)
+                        if (sNgay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < sNgayhientai)
                             throw new CustomException(String.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.InvalidInputInfo);
                     }
                 }

@@ -447,10 +447,9 @@ namespace BanLe
                     {
                         Ngay = _ChungTu.Ngay.Date;
                         NgayNow = DateTime.Now.Date;
-                        // With a limit of 0 the test is <=, so any invoice dated today or earlier
-                        // is blocked, and only invoices dated in the future can be edited. A
-                        // negative limit skips the date check entirely.
-                        if (Ngay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= NgayNow)
+                        // With a limit of 0 only an invoice dated today (or later) can be edited.
+                        // A negative limit skips the date check entirely.
+                        if (Ngay.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < NgayNow)
                         {
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), GeneralLibs.ExceptionType.GeneralUserError);
                         }

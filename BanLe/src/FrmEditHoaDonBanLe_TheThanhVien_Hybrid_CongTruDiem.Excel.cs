@@ -635,12 +635,10 @@ namespace BanLe
                         {
                             DateTime temp1 = _ChungTu.Ngay.Date;
                             DateTime temp2 = System.DateTime.Now.Date;
-                            // With a limit of zero the test is "<=", so the invoice date plus 0 is
-                            // refused on the same day and on any later day. A zero setting
-                            // therefore blocks every edit by a user who is not an admin, unless
-                            // the invoice is dated in the future. A negative setting skips both
+                            // With a limit of zero the invoice can be edited on its own date
+                            // and is refused from the next day. A negative setting skips both
                             // branches, so it applies no limit.
-                            if (temp1.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= temp2)
+                            if (temp1.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < temp2)
                                 throw
                                     new CustomException(
                                         string.Format(

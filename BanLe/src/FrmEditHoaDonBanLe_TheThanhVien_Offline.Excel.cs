@@ -389,14 +389,13 @@ namespace BanLe
                 }
                 else if (GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon == 0)
                 {
-                    // When the limit is 0, the test is <=, so a non-admin cannot edit even an
-                    // invoice dated today. A negative limit skips both checks, which means there
-                    // is no limit.
+                    // When the limit is 0, a non-admin can edit an invoice on its own date only.
+                    // A negative limit skips both checks, which means there is no limit.
                     if (User.CurUser.UserName != "SupAdmin" && !User.CurUser.RoleList.ContainsKey("Admin") && !User.CurUser.RoleList.ContainsValue("Admin"))
                     {
                         DateTime dtNgayChungTu = _ChungTu.Ngay.Date;
                         DateTime dtNgayHienTai = DateTime.Now.Date;
-                        if (dtNgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= dtNgayHienTai)
+                        if (dtNgayChungTu.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < dtNgayHienTai)
                             throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin.", Config.SoNgayDuocPhepSuaHoaDon), ExceptionType.GeneralUserError);
                     }
                 }

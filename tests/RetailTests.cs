@@ -4,8 +4,8 @@
 // them), cash is typed in and the sale saved: the invoice, its goods issue with the discounted line and the
 // promotion on it are in the database. Printed, the receipt carries the VietQR code of the shop's account for
 // the amount; the sale is found in the retail invoice list (FrmDanhSachHoaDonBanLe) and reopened from there.
-// First, a sale with no goods is refused. A cashier (no administrator) may reopen a sale of the day where the settings
-// allow edits on the day only.
+// First, a sale with no goods is refused. A cashier (no administrator) may change a new sale's date only where the
+// settings allow editing invoice dates, and may reopen a sale of the day where the settings allow edits on the day only.
 using System;
 using System.Collections;
 using System.Data;
@@ -142,6 +142,34 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
             string k = Guid.NewGuid().ToString("N").Substring(0, 6);
             Db.Scalar("INSERT INTO [User] (ID, UserName, Password, FullName, Disable) VALUES (@ID, @U, N'tn', N'Thu ngân Lan', 0)", "@ID", Guid.NewGuid(), "@U", "tn" + k);
             CustomSecurity.User.CurUser = CustomSecurity.User.Login("tn" + k, "tn");
+        }
+
+        [Fact]
+        public void ACashiersNewSaleDateIsEditableOnlyWhereTheSettingsAllowIt()
+        {
+            Program.LogInAsAdministrator();
+            FieldInfo setting = typeof(Config).GetField("_DuocPhepSuaNgayHoaDon", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = setting.GetValue(null);
+            try
+            {
+                LogInAsCashier();
+                foreach (var allowed in new[] { DuocPhepSuaNgayHoaDonHayKhong.DuocPhep, DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep })
+                {
+                    setting.SetValue(null, allowed);
+                    using (var f = new BanLe.FrmEditHoaDonBanLe())
+                    {
+                        Ui.Answer(f.Show);
+                        Ui.Settle(f, 12, 100);
+                        Assert.Equal(allowed == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep, Ui.Find<DateEdit>(f, "dateNgay").Properties.ReadOnly);
+                        Ui.Answer(f.Close, DialogResult.No);
+                    }
+                }
+            }
+            finally
+            {
+                setting.SetValue(null, before);
+                Program.LogInAsAdministrator();
+            }
         }
 
         [Fact]

@@ -57,15 +57,14 @@ namespace BanLe
                         else
                             btnEdit.Visible = false;
                         // The date field is first made read-only by the DuocPhepSuaNgayHoaDon
-                        // setting, but the user check right below sets ReadOnly again in both
-                        // branches. In the New and Duplicate states, only SupAdmin and Admin users
-                        // end up able to change the date.
+                        // setting. SupAdmin and Admin users may always change the date, others
+                        // only when the setting allows it.
                         if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                         dateNgay.Properties.ReadOnly = true;
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
                         else
-                            dateNgay.Properties.ReadOnly = true;
+                            dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         break;
                     case EditState.SavedInLedger:
                     case EditState.Saved:

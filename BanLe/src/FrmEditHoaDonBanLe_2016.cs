@@ -475,9 +475,8 @@ namespace BanLe
                             btnEdit.Visible = false;
                         }
 
-                        // This read-only setting is overridden just below by the role check, so
-                        // the date is editable only for SupAdmin or Admin whatever the config
-                        // says.
+                        // The role check just below lets SupAdmin or Admin edit the date whatever
+                        // the config says; others keep what the config says.
                         if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                         {
                             this.dateNgay.Properties.ReadOnly = true;
@@ -489,7 +488,7 @@ namespace BanLe
                         }
                         else
                         {
-                            dateNgay.Properties.ReadOnly = true;
+                            dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         }
                         
                         break;

@@ -48,12 +48,11 @@ namespace BanLe
                         btnEdit.Visible = true;
                         if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
-                        // The date field ends up editable only for SupAdmin or a user whose role
-                        // list contains "Admin". This applies whatever the configured date setting
-                        // is.
+                        // The date field is always editable for SupAdmin or a user whose role
+                        // list contains "Admin"; for others the configured date setting decides.
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
-                        else dateNgay.Properties.ReadOnly = true;
+                        else dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         // The e-invoice buttons work only on a saved invoice, so they are turned
                         // off while editing.
                         btnCapNhatInvioce.Enabled = btnSaveInvoice.Enabled = false;

@@ -438,11 +438,11 @@ timerKhuyenMai.Interval = 1000;
                         }
                         if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
-                        // This check runs after the configuration check and sets ReadOnly either
-                        // way, so it decides the final state of the date field.
+                        // SupAdmin and Admin may always edit the date; for others the
+                        // configuration decides.
                         if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
-                        else dateNgay.Properties.ReadOnly = true;
+                        else dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         //BEGIN TIỆN ÍCH
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;

@@ -66,15 +66,14 @@ namespace BanLe
                                 btnEdit.Visible = false;
                             }
 
-                            // Whatever this line sets, the SupAdmin/Admin test right after it
-                            // always overwrites ReadOnly on dateNgay. The date is editable only
-                            // for those users.
+                            // The SupAdmin/Admin test right after it lets those users always
+                            // edit the date; for others this setting decides.
                             if (Config.DuocPhepSuaNgayHoaDon != default(DuocPhepSuaNgayHoaDonHayKhong))
                             dateNgay.Properties.ReadOnly = true;
 
                             if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
                                 dateNgay.Properties.ReadOnly = false;
-                            else dateNgay.Properties.ReadOnly = true;
+                            else dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                             btnCapNhatInvioce.Enabled = btnSaveInvoice.Enabled = false;
                         }
                         break;

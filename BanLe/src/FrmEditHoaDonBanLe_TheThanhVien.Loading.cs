@@ -621,11 +621,10 @@ namespace BanLe
                             btnEdit.Visible = false;
                         }
 
-                        // Whatever this setting does is overwritten two lines below: only admins
-                        // can change the date.
-                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep) dateNgay.Properties.ReadOnly = true;
+                        // Admins may always change the date; others only when the setting allows it.
+                        if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin")) dateNgay.Properties.ReadOnly = false;
-                        else dateNgay.Properties.ReadOnly = true;
+                        else dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
 
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;

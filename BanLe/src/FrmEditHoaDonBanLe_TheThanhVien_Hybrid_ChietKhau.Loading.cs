@@ -472,15 +472,14 @@ namespace BanLe
                         {
                             btnEdit.Visible = false;
                         }
-                        // The admin check that follows always overwrites this setting. In effect,
-                        // only SupAdmin or Admin users can edit the date, whatever the config
-                        // says.
+                        // SupAdmin or Admin users can always edit the date; others only when the
+                        // config allows it.
                         if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             this.dateNgay.Properties.ReadOnly = true;
                         if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin"))
                             this.dateNgay.Properties.ReadOnly = false;
                         else
-                            this.dateNgay.Properties.ReadOnly = true;
+                            this.dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;

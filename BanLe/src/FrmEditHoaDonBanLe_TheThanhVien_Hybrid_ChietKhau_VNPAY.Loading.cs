@@ -425,11 +425,10 @@ namespace BanLe
                                 btnEdit.Visible = false;
                             }
                             if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep) dateNgay.Properties.ReadOnly = true;
-                            // This line overrides the config check above: admins can always edit
-                            // the date and everyone else never can, so the DuocPhepSuaNgayHoaDon
-                            // setting has no lasting effect here.
+                            // Admins can always edit the date; everyone else only when the
+                            // DuocPhepSuaNgayHoaDon setting allows it.
                             if (CustomSecurity.User.CurUser.UserName == "SupAdmin" || CustomSecurity.User.CurUser.RoleList.Contains("Admin")) dateNgay.Properties.ReadOnly = false;
-                            else dateNgay.Properties.ReadOnly = true;
+                            else dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                             txtTheThanhVienPassword.Enabled = true;
                             cmbTheThanhVien.Enabled = true;
                             break;

@@ -65,14 +65,13 @@ namespace BanLe
                         if (GeneralLibs.Config.DuocPhepSuaNgayHoaDon == DuocPhepSuaNgayHoaDonHayKhong.KhongDuocPhep)
                             dateNgay.Properties.ReadOnly = true;
 
-                        // Both branches here assign ReadOnly, so this result always replaces the
-                        // one set from DuocPhepSuaNgayHoaDon just above. The date is editable only
-                        // for "SupAdmin" or a user whose role list contains "Admin".
+                        // The date is always editable for "SupAdmin" or a user whose role list
+                        // contains "Admin"; for others DuocPhepSuaNgayHoaDon decides.
                         if (User.CurUser.UserName == "SupAdmin" ||
                             User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
                         else
-                            dateNgay.Properties.ReadOnly = true;
+                            dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;
 

@@ -489,14 +489,14 @@ namespace BanLe
                         {
                             btnEdit.Visible = false;
                         }
-                        // The admin check right below overwrites this setting either way. Only
-                        // SupAdmin or Admin-role users can change the date.
+                        // SupAdmin or Admin-role users may always change the date; others only
+                        // when this setting allows it.
                         if (Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep)
                             dateNgay.Properties.ReadOnly = true;
                         if (User.CurUser.UserName == "SupAdmin" || User.CurUser.RoleList.Contains("Admin"))
                             dateNgay.Properties.ReadOnly = false;
                         else
-                            dateNgay.Properties.ReadOnly = true;
+                            dateNgay.Properties.ReadOnly = Config.DuocPhepSuaNgayHoaDon != DuocPhepSuaNgayHoaDonHayKhong.DuocPhep;
                         txtTheThanhVienPassword.Enabled = true;
                         cmbTheThanhVien.Enabled = true;
                         break;

@@ -3,8 +3,10 @@
 // before tax worked out once (the two price handlers must agree, or they rewrite each other until the program crashes);
 // a new sale to a chosen customer, here and at the retail and M-Invoice counters, is saved with that customer's code on
 // its goods issue, and on the invoice where the invoice keeps a code (those two keep the typed name and phone there);
-// a sale the customer pays short is saved where the settings allow saving with short payment, and refused where not.
+// a sale the customer pays short is saved where the settings allow saving with short payment, and refused where not;
+// where the code box is a plain text box, goods made at the till for a code not in the catalogue are then sold by their code.
 using System;
+using System.Data;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
@@ -172,6 +174,72 @@ namespace Tests
             }
             finally
             {
+                setting.SetValue(null, before);
+                LocalSettings.HeThong.KhoID = khoCu;
+            }
+        }
+
+        [Fact]
+        public void GoodsMadeAtTheTillForAnUnknownCodeAreThenSoldByTheirCode()
+        {
+            Program.LogInAsAdministrator();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+            FieldInfo setting = typeof(Config).GetField("_DuocPhepTaoHangMoiBanLe", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = setting.GetValue(null);
+            Store store = DanhMucStore.CurrentStore();
+            string tenCu = store.Ten;
+            Guid khoCu = LocalSettings.HeThong.KhoID;
+            LocalSettings.HeThong.KhoID = (Guid)Db.Scalar("SELECT ID FROM Kho WHERE Ma = 'KHO01'");
+            // the store whose till has a plain code box and may make new goods, where the settings allow it
+            store.Ten = tenCu + " THENAME VALRAREL";
+            setting.SetValue(null, DuocPhepTaoMoiHangHoaTrongManHinhBanLeHayKhong.DuocPhep);
+            var f = new BanLe.FrmEditHoaDonBanLe_TheThanhVien();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            try
+            {
+                Assert.Empty(Ui.Answer(f.Show));
+                Ui.Settle(f, 12, 100);
+                var box = Ui.Find<DevExpress.XtraEditors.TextEdit>(f, "txtMaHang");
+                // a mistyped code: "make new goods?" yes, and the cashier puts the right code in the new goods
+                box.Text = "NK" + k + "X";
+                box.MaskBox.Focus();
+                timer.Tick += delegate
+                {
+                    foreach (Form d in Application.OpenForms)
+                    {
+                        if (!d.Modal || d.DialogResult != DialogResult.None) continue;
+                        timer.Stop();
+                        if (d is ListForms.VatTuHangHoa.FrmEditHangHoa_RutGonChoBanLe)
+                        {
+                            Ui.Type(d, "txtMa", "NK" + k);
+                            Ui.Type(d, "txtTen", "Bông tẩy trang " + k);
+                            Ui.Find<CustomControls.MultiSearchDropDown>(d, "cmbNhomVatTuHangHoa").EditValue = Db.Scalar("SELECT ID FROM NhomVatTuHangHoa WHERE Ma = 'HH'");
+                            Ui.Type(d, "cmbDonViTinh", "Gói");
+                            Ui.Press(d, "btnSave");
+                        }
+                        else d.DialogResult = DialogResult.Yes;
+                        timer.Start();
+                        return;
+                    }
+                };
+                timer.Start();
+                Keyboard.Key(f, Keys.Enter);
+                timer.Stop();
+                Ui.Settle(f, 12, 100);
+                Guid hang = (Guid)Db.Scalar("SELECT ID FROM VatTuHangHoa WHERE Ma = @Ma", "@Ma", "NK" + k);
+
+                // Enter again in the code box sells them
+                var told = Ui.Answer(() => Keyboard.Key(f, Keys.Enter), DialogResult.No);
+                Assert.True(told.Count == 0, string.Join(" | ", told));
+                Ui.Settle(f, 12, 100);
+                DataRow line = Assert.Single(((System.Data.DataTable)Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc").DataSource).Select("VatTuHangHoa1ID IS NOT NULL"));
+                Assert.Equal(hang, line["VatTuHangHoa1ID"]);
+            }
+            finally
+            {
+                timer.Dispose();
+                Ui.Answer(f.Close, DialogResult.No);
+                store.Ten = tenCu;
                 setting.SetValue(null, before);
                 LocalSettings.HeThong.KhoID = khoCu;
             }

@@ -634,8 +634,9 @@ namespace BanLe
                                             if (frmEditDanhMuc_RutGonChoBanLe.ShowDialog() == DialogResult.OK)
                                             {
                                                 Lists.VatTuHangHoa objAdd = (Lists.VatTuHangHoa)frmEditDanhMuc_RutGonChoBanLe.DoiTuong;
-                                                // Here too the new ID is put in cmbMaHang.
-                                                cmbMaHang.EditValue = objAdd.ID;
+                                                // Here the new code is put in the code box, so the
+                                                // next Enter adds the line.
+                                                txtMaHang.Text = objAdd.Ma;
                                             }
                                             else
                                             {

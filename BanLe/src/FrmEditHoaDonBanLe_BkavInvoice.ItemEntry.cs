@@ -457,7 +457,7 @@ namespace BanLe
 										if (f.ShowDialog() == DialogResult.OK)
 										{
 											Lists.VatTuHangHoa returnVTHH = (VatTuHangHoa)f.DoiTuong;
-											cmbMaHang.EditValue = returnVTHH.ID;
+											txtMaHang.Text = returnVTHH.Ma;
 										}
 										else
 										{

@@ -193,9 +193,9 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa vt = (VatTuHangHoa)frm.DoiTuong;
-                                            // Putting the new item's ID in the item combo passes the
+                                            // Putting the new item's code in the code box passes the
                                             // freshly created item back into the entry flow.
-                                            this.cmbMaHang.EditValue = vt.ID;
+                                            this.txtMaHang.Text = vt.Ma;
                                         }
                                         else
                                         {

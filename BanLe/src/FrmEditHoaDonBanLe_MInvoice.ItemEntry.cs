@@ -494,7 +494,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa vtFrm = (VatTuHangHoa)frm.DoiTuong;
-                                            cmbMaHang.EditValue = vtFrm.ID;
+                                            txtMaHang.Text = vtFrm.Ma;
                                         }
                                         else
                                         {

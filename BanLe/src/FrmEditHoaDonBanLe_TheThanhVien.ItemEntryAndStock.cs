@@ -177,7 +177,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa _newVatTuHangHoa = (VatTuHangHoa)frm.DoiTuong;
-                                            cmbMaHang.EditValue = _newVatTuHangHoa.ID;
+                                            txtMaHang.Text = _newVatTuHangHoa.Ma;
                                         }
                                         else
                                         {

@@ -148,7 +148,8 @@ namespace BanLe
                                         if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                                         {
                                             Lists.VatTuHangHoa vtHH = (Lists.VatTuHangHoa)frm.DoiTuong;
-                                            cmbMaHang.EditValue = vtHH.ID;
+                                            if (txtMaHang.Visible) txtMaHang.Text = vtHH.Ma;
+                                            else cmbMaHang.EditValue = vtHH.ID;
                                         }
                                         else
                                         {

@@ -312,7 +312,7 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa vt = (VatTuHangHoa)frm.DoiTuong;
-                                            cmbMaHang.EditValue = vt.ID;
+                                            txtMaHang.Text = vt.Ma;
                                         }
                                         else
                                         {

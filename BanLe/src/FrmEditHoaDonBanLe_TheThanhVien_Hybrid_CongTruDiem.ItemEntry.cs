@@ -285,9 +285,9 @@ namespace BanLe
                                         if (frm.ShowDialog() == DialogResult.OK)
                                         {
                                             VatTuHangHoa newVatTuHangHoa = (VatTuHangHoa)frm.DoiTuong;
-                                            // The new item's ID goes to the item combo, as
-                                            // when an item is picked there.
-                                            cmbMaHang.EditValue = newVatTuHangHoa.ID;
+                                            // The new item's code goes to the code box, as
+                                            // when it is typed there.
+                                            txtMaHang.Text = newVatTuHangHoa.Ma;
                                         }
                                         else
                                         {

@@ -266,8 +266,8 @@ namespace BanLe
                                         if (frmAdd.ShowDialog() == DialogResult.OK)
                                         {
                                             var newItem = (VatTuHangHoa)frmAdd.DoiTuong;
-                                            // A newly created item's ID is written to the combo.
-                                            cmbMaHang.EditValue = newItem.ID;
+                                            // A newly created item's code is written to the code box.
+                                            txtMaHang.Text = newItem.Ma;
                                         }
                                         else
                                         {

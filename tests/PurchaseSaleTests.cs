@@ -4,7 +4,8 @@
 // and it prints. Then a sales invoice (BanHang.FrmEditHoaDonBanHang) of two lines of the same goods is posted: its
 // goods issue, postings and the lowered stock are in the database. Then one purchased line is returned to the
 // supplier (MuaHang.FrmEditHangMuaTraLai) and one sold line is brought back by the customer
-// (BanHang.FrmEditHangBanTraLai): the postings and stock of each return reverse that part.
+// (BanHang.FrmEditHangBanTraLai): the postings and stock of each return reverse that part. A purchase invoice whose
+// goods receipt was deleted reopens in each edition of the editor with the user told so and an empty receipt in its grid.
 using System;
 using System.Collections;
 using System.Data;
@@ -114,6 +115,45 @@ namespace Tests
             Assert.Equal(30000m, Posted(banTraLai.ChungTuID, "156%", "632%"));
             Assert.Equal(4m, Db.Stock(para));
             Assert.Equal(4m, Db.Stock(amox));
+        }
+
+        [Fact]
+        public void PurchaseInvoiceWhoseGoodsReceiptWasDeletedOpensInEachEditionWithAnEmptyReceipt()
+        {
+            Program.LogInAsAdministratorThisYear();
+            string k = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Guid ncc = Db.NewSupplier("XN-NCC" + k, "Công ty Dược Hòa Bình");
+            Guid hang = Db.NewGoods("XN-H" + k, "Vitamin B1", 10000m);
+            DanhMucDoiTuong.ReloadAllDanhMuc();
+            var editions = new Tuple<string, Func<ChungTu, Form>>[] {
+                Tuple.Create<string, Func<ChungTu, Form>>("HoaDonMuaHang", c => new MuaHang.FrmEditHoaDonMuaHang(c)),
+                Tuple.Create<string, Func<ChungTu, Form>>("HoaDonMuaHang", c => new MuaHang.FrmEditHoaDonMuaHang_Invoice(c)),
+                Tuple.Create<string, Func<ChungTu, Form>>("HoaDonMuaHang", c => new MuaHang.FrmEditHoaDonMuaHang_TinhThue(c)),
+                Tuple.Create<string, Func<ChungTu, Form>>("PhieuMuaNoiBo", c => new MuaHang.FrmEditHoaDonMuaHang_NoiBo(c)) };
+            foreach (var edition in editions)
+            {
+                ChungTu hoaDon = Program.NewVoucher(edition.Item1);
+                Ui.Post(hoaDon, edition.Item2(hoaDon), new object[] { "cmbDoiTuong", ncc, "cmbPhuongThucThanhToan", DanhMucPhuongThucThanhToanMuaHang.Instance.GetByMa("CONGNO").ID,
+                    "cmbThueSuat", ((DoiTuong)DanhMucThueSuat.Instance.GetByProperty("Ma", "V00")).ID },
+                    new object[] { "VatTuHangHoa1ID", hang, "Value1", 3m, "Value8", 0m });
+                // its goods receipt deleted, as "Xóa" of the receipt list deletes it
+                hoaDon.LoadDanhSachChungTuPhuThuoc();
+                hoaDon.DanhSachChungTuPhuThuoc[0].DeleteFromDB();
+
+                // reopened: the user is told the receipt is missing, and the form is set up with an empty one
+                var danhSach = new DanhSachChungTu();
+                danhSach.LoadOneFromDB(hoaDon.ChungTuID);
+                Form f = null;
+                var told = Ui.Answer(() => { f = edition.Item2(danhSach.GetByChungTuID(hoaDon.ChungTuID)); f.Show(); });
+                using (f)
+                {
+                    Ui.Settle(f);
+                    Assert.All(told, t => Assert.Contains("Phiếu nhập kho không tìm thấy hàng hóa", t));
+                    var grid = Ui.Find<CustomControls.CustomGrid>(f, "customGridKhoanMuc");
+                    Assert.Equal(0, Assert.IsType<DataTable>(grid.DataSource).Rows.Count);
+                    Assert.True(grid.HtDataForGrid.ContainsKey("VatTuHangHoa1ID"));
+                }
+            }
         }
     }
 }

@@ -58,11 +58,15 @@ namespace MuaHang
                 else
                 {
                     // An existing invoice uses its first dependent document as the receipt. If it
-                    // has none, only a message is shown and _PhieuNhapKho stays null.
+                    // has none, a message is shown and it gets a fresh receipt, as a new invoice does.
                     if (_ChungTu.DanhSachChungTuPhuThuoc.Count > 0)
                         _PhieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                     else
+                    {
                         MessageBox.Show("Phiếu nhập kho không tìm thấy hàng hóa");
+                        _PhieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
+                        _ChungTu.DanhSachChungTuPhuThuoc.Add(_PhieuNhapKho);
+                    }
                 }
             }
         }

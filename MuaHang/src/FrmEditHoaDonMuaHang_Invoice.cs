@@ -165,11 +165,15 @@ namespace MuaHang
             else
             {
                 // For a saved invoice, the first dependent voucher is taken as the receipt. If
-                // there is none, the user only sees a message and _PhieuNhapKho stays null.
+                // there is none, the user sees a message and it gets a fresh receipt, as a new invoice does.
                 if (_ChungTu.DanhSachChungTuPhuThuoc.Count > 0)
                     _PhieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                 else
+                {
                     System.Windows.Forms.MessageBox.Show("Phiếu nhập kho không tìm thấy hàng hóa");
+                    _PhieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(Lists.DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
+                    this._ChungTu.DanhSachChungTuPhuThuoc.Add(_PhieuNhapKho);
+                }
             }
         }
 

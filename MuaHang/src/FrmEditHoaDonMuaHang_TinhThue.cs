@@ -128,10 +128,10 @@ namespace MuaHang
             this.InitializeComponent();
             base._ChungTu = chungTuGoc;
             base._ChungTu.LoadDanhSachChungTuPhuThuoc();
-            // An empty ChungTuID marks an unsaved invoice. A new dependent voucher is created,
-            // added to the invoice's list and kept in _PhieuNhapKho, so both point to the same
-            // object.
-            if (chungTuGoc.ChungTuID == Guid.Empty)
+            // An empty ChungTuID marks an unsaved invoice. It, and a saved invoice left without
+            // dependents, gets a new dependent voucher, added to the invoice's list and kept in
+            // _PhieuNhapKho, so both point to the same object.
+            if (chungTuGoc.ChungTuID == Guid.Empty || base._ChungTu.DanhSachChungTuPhuThuoc.Count == 0)
             {
                 ChungTu item = base._ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
                 base._ChungTu.DanhSachChungTuPhuThuoc.Add(item);
@@ -139,8 +139,7 @@ namespace MuaHang
             }
             else
             {
-                // An existing invoice must already have at least one dependent voucher; the first
-                // one is taken as the stock voucher, and an empty list throws here.
+                // An existing invoice takes its first dependent voucher as the stock voucher.
                 this._PhieuNhapKho = base._ChungTu.DanhSachChungTuPhuThuoc[0];
             }
         }

@@ -131,8 +131,8 @@ namespace MuaHang
         #region Constructor
         /// <summary>
         /// Wraps an existing voucher for editing, or prepares a new one. Either way, afterwards
-        /// _PhieuNhapKho holds the linked warehouse slip, or null if an existing voucher has no
-        /// dependents.
+        /// _PhieuNhapKho holds the linked warehouse slip, or a fresh one if an existing voucher has
+        /// no dependents.
         /// </summary>
         public FrmEditHoaDonMuaHang_NoiBo(ChungTu chungTuGoc)
         {
@@ -155,12 +155,15 @@ namespace MuaHang
             else
             {
                 // A saved voucher always uses the first dependent as its slip. When there are
-                // none, the user is only shown a message and _PhieuNhapKho stays null, so later
-                // code reading it has to allow for null.
+                // none, the user is shown a message and it gets a fresh slip, as a new voucher does.
                 if (_ChungTu.DanhSachChungTuPhuThuoc.Count > 0)
                     _PhieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc[0];
                 else
+                {
                     MessageBox.Show("Phiếu nhập kho không tìm thấy hàng hóa");
+                    _PhieuNhapKho = _ChungTu.DanhSachChungTuPhuThuoc.CreateNew(DanhMucLoaiChungTu.Instance.GetByMa("PhieuNhapKho"));
+                    _ChungTu.DanhSachChungTuPhuThuoc.Add(_PhieuNhapKho);
+                }
 
             }
         }

@@ -465,15 +465,18 @@ namespace MuaHang
                             VatTuHangHoa vthh = DanhMucVatTuHangHoa.Instance.GetByID((Guid)rw["VatTuHangHoa1ID"]);
                             if (CommonLib.ConvertToDecimal(rw["Value12"]) != vthh.GiaBia)
                             {
-                                rw["Value12"] = vthh.GiaBia;
                                 GetChietKhauMua(vthh, ref chietkhau, ref giatrithue);
-                                // New and copied invoices take the catalogue discount. An edited
+                                rw["Value12"] = vthh.GiaBia;
+                                // New and copied invoices take the catalogue discount, or under
+                                // wholesale pricing the supplier's remembered price. An edited
                                 // invoice restores the cover price and discount already saved for
                                 // that item on this invoice, which undoes the catalogue overwrite
                                 // above.
                                 if (_EditState == EditState.CreatingNew)
                                 {
                                     rw["Value8"] = chietkhau;
+                                    if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
+                                        rw["Value6"] = giatrithue;
                                 }
                                 else
                                 {
@@ -503,11 +506,13 @@ namespace MuaHang
                                 VatTuHangHoa vthh = DanhMucVatTuHangHoa.Instance.GetByID((Guid)rw["VatTuHangHoa1ID"]);
                                 if (CommonLib.ConvertToDecimal(rw["Value12"]) != vthh.GiaBia)
                                 {
-                                    rw["Value12"] = vthh.GiaBia;
                                     GetChietKhauMua(vthh, ref chietkhau, ref giatrithue);
+                                    rw["Value12"] = vthh.GiaBia;
                                     if (_EditState == EditState.CreatingNew)
                                     {
                                         rw["Value8"] = chietkhau;
+                                        if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
+                                            rw["Value6"] = giatrithue;
                                     }
                                     else
                                     {

@@ -251,8 +251,9 @@ namespace MuaHang
                     #region Save Gia Nho
 
                     // Only added lines, and modified lines whose ID is in
-                    // _ListKhoanMucVTHHIDChanged, get their cover price and discount refreshed,
-                    // and only when Value12 no longer matches the item's current cover price.
+                    // _ListKhoanMucVTHHIDChanged, get their cover price and discount (under
+                    // wholesale pricing, the supplier's remembered price) refreshed, and only when
+                    // Value12 no longer matches the item's current cover price.
                     foreach (DataRow drDataSource in _GridDataSouce.Rows)
                     {
                         decimal chietKhau = 0, gia = 0;
@@ -264,11 +265,13 @@ namespace MuaHang
 
                                 if (CommonLib.ConvertToDecimal(drDataSource["Value12"]) != vatTuHangHoa.GiaBia)
                                 {
-                                    drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                     GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
+                                    drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                     if (_EditState == EditState.CreatingNew)
                                     {
                                         drDataSource["Value8"] = chietKhau;
+                                        if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
+                                            drDataSource["Value6"] = gia;
                                     }
                                     else
                                     {
@@ -297,11 +300,13 @@ namespace MuaHang
 
                                     if (CommonLib.ConvertToDecimal(drDataSource["Value12"]) != vatTuHangHoa.GiaBia)
                                     {
-                                        drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                         GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
+                                        drDataSource["Value12"] = vatTuHangHoa.GiaBia;
                                         if (_EditState == EditState.CreatingNew)
                                         {
                                             drDataSource["Value8"] = chietKhau;
+                                            if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
+                                                drDataSource["Value6"] = gia;
                                         }
                                         else
                                         {

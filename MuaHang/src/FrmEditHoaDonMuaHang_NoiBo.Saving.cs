@@ -192,15 +192,18 @@ namespace MuaHang {
                         try {
                             VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)rowKhoanMuc["VatTuHangHoa1ID"]);
                             // If the goods list price differs from the line, the line takes the
-                            // current list price and the purchase discount is looked up again. In
+                            // current list price and the purchase discount is looked up again, or
+                            // under wholesale pricing the supplier's remembered price. In
                             // any other edit state, both values are read back from the line saved
                             // for this goods and invoice.
                             if (CommonLib.ConvertToDecimal(rowKhoanMuc["Value12"]) != vatTuHangHoa.GiaBia) {
-                                rowKhoanMuc["Value12"] = vatTuHangHoa.GiaBia;
                                 GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
+                                rowKhoanMuc["Value12"] = vatTuHangHoa.GiaBia;
 
                                 if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) {
                                     rowKhoanMuc["Value8"] = chietKhau;
+                                    if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
+                                        rowKhoanMuc["Value6"] = gia;
                                 } else {
                                     // Lay thong tin cua CK thuong mai trong data ra
                                     string filter = string.Format("VatTuHangHoa1ID = '{0}' AND ChungTuLienQuanID = '{1}'",
@@ -219,10 +222,12 @@ namespace MuaHang {
                         try {
                             VatTuHangHoa vatTuHangHoa = DanhMucVatTuHangHoa.Instance.GetByID((Guid)rowKhoanMuc["VatTuHangHoa1ID"]);
                             if (CommonLib.ConvertToDecimal(rowKhoanMuc["Value12"]) != vatTuHangHoa.GiaBia) {
-                                rowKhoanMuc["Value12"] = vatTuHangHoa.GiaBia;
                                 GetChietKhauMua(vatTuHangHoa, ref chietKhau, ref gia);
+                                rowKhoanMuc["Value12"] = vatTuHangHoa.GiaBia;
                                 if (_EditState == EditState.CreatingNew || _EditState == EditState.Modifying) {
                                     rowKhoanMuc["Value8"] = chietKhau;
+                                    if (Config.CachTinhGiaMuaBanBuon == CachTinhGiaMuaBanBuon.GiaTheoKhachHang)
+                                        rowKhoanMuc["Value6"] = gia;
                                 } else {
                                     // Lay thong tin cua CK thuong mai trong data ra
                                     string filter = string.Format("VatTuHangHoa1ID = '{0}' AND ChungTuLienQuanID = '{1}'",

@@ -917,7 +917,7 @@ AS
                         {
                             DateTime ngaytao = _ChungTu.Ngay.Date;
                             DateTime ngayhientai = DateTime.Now.Date;
-                            if (ngaytao.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) <= ngayhientai)
+                            if (ngaytao.AddDays(GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon) < ngayhientai)
                             {
                                 throw new CustomException(string.Format("Hạn sửa lại hóa đơn hàng hóa là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                            , GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon),
@@ -1149,7 +1149,7 @@ AS
                 {
                     DateTime ngaytao = _ChungTu.Ngay.Date;
                     DateTime ngayhientai = d.Date;
-                    if (ngaytao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) <= ngayhientai)
+                    if (ngaytao.AddDays(Config.SoNgayDuocPhepSuaHoaDon) < ngayhientai)
                     {
                         throw new CustomException(string.Format("Hạn sửa lại hóa đơn - chứng từ là {0} ngày. Hóa đơn - chứng từ này đã hết hạn. Liên hệ với quản lý để biết thêm thông tin."
                    , GeneralLibs.Config.SoNgayDuocPhepSuaHoaDon),

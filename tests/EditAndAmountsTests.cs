@@ -2,7 +2,8 @@
 // is updated and posted again, and its goods issue takes the extra unit from stock; a purchase line typed with the
 // keyboard (MuaHang.FrmEditHoaDonMuaHang) is worth its quantity times its price at 0 % discount, and the goods then
 // cost that price in a later sale (BanHang.FrmEditHoaDonBanHang); a posted cash receipt (QuanLyQuy.FrmEditPhieuThu)
-// reopened from its list is unposted ("Bỏ ghi") by the administrator, but not by another user without the right.
+// reopened from its list is unposted ("Bỏ ghi") by the administrator, but not by another user without the right; that
+// user's new receipt is posted also where vouchers may be edited on their own day only.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -125,6 +126,13 @@ namespace Tests
                 Ui.Post(cuaMinh, new QuanLyQuy.FrmEditPhieuThu(cuaMinh), new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Khách lẻ trả nợ" },
                     new object[] { "TaiKhoan1ID", Db.Account("131"), "Value1", 20000m });
                 Assert.Equal(true, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", cuaMinh.ChungTuID));
+                // where vouchers may be edited on their own day only (0 days), a new receipt of his is posted too
+                Config.SoNgayDuocPhepSuaHoaDon = 0;
+                ChungTu homNay = Program.NewVoucher("PhieuThu");
+                Ui.Post(homNay, new QuanLyQuy.FrmEditPhieuThu(homNay), new object[] { "cmbDoiTuong", Db.WalkInCustomer(), "cmbLyDo", "Khách lẻ trả nợ" },
+                    new object[] { "TaiKhoan1ID", Db.Account("131"), "Value1", 30000m });
+                Assert.Equal(true, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", homNay.ChungTuID));
+                Config.SoNgayDuocPhepSuaHoaDon = 3650;
                 Assert.Contains(unpost(), t => t.Contains("không có quyền sửa hóa đơn - chứng từ do"));
                 Assert.Equal(true, Db.Scalar("SELECT GhiSo FROM ChungTu WHERE ChungTuID = @ID", "@ID", phieu.ChungTuID));
 
@@ -138,6 +146,7 @@ namespace Tests
             finally
             {
                 LocalSettings.HeThong.TenTruyCapHienTai = LocalSettings.HeThong.PasswordHienTai = "";
+                Config.SoNgayDuocPhepSuaHoaDon = 3650;
                 Program.LogInAsAdministratorThisYear();
             }
         }

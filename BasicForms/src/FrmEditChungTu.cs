@@ -1145,7 +1145,8 @@ AS
             }
             else if (Config.SoNgayDuocPhepSuaHoaDon == 0)
             {
-                if (CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
+                // As in the branch above, a new voucher (no date yet) or one being edited is not checked here.
+                if (_EditState != EditState.CreatingNew && _EditState != EditState.Modifying && CustomSecurity.User.CurUser.UserName != "SupAdmin" && !CustomSecurity.User.CurUser.RoleList.ContainsKey("Admin") && !CustomSecurity.User.CurUser.RoleList.ContainsValue("Admin"))
                 {
                     DateTime ngaytao = _ChungTu.Ngay.Date;
                     DateTime ngayhientai = d.Date;

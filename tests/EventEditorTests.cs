@@ -52,19 +52,8 @@ namespace Tests
         {
             Program.LogInAsAdministrator();
             string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
-            Guid khach = Db.NewCustomer("KH" + k, "Khách sự kiện " + k), trangThai = Guid.NewGuid();
-            Db.Scalar("UPDATE DoiTuongNghiepVu SET TenCongTy = Ten WHERE ID = @ID", "@ID", khach);
-            Db.Scalar("INSERT INTO TrangThaiSuKien (ID, Ma, Ten) VALUES (@ID, @Ma, @Ten)", "@ID", trangThai, "@Ma", "TT" + k, "@Ten", "Đang chuẩn bị " + k);
-            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
-            Lists.DanhMucTrangThaiSuKien.Instance.LoadFromDB();
-            using (var f = new FrmEditSuKien(null, false))
+            using (var f = NewEvent(k))
             {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKhachHang").EditValue = khach;
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTrangThai").EditValue = trangThai;
-                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayBatDau").EditValue = DateTime.Today.AddDays(1);
-                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayKetThuc").EditValue = DateTime.Today.AddDays(2);
-                Ui.Type(f, "txtMa", "SK" + k);
                 Ui.Type(f, "nmrGiaTriPO", "3000000000");
                 Ui.Type(f, "nmrGiaTriHoaDon", "2500000000");
                 Assert.Empty(Ui.Press(f, "btnLuu"));
@@ -79,9 +68,6 @@ namespace Tests
         {
             Program.LogInAsAdministrator();
             string k = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
-            Guid khach = Db.NewCustomer("KH" + k, "Khách sự kiện " + k), trangThai = Guid.NewGuid();
-            Db.Scalar("UPDATE DoiTuongNghiepVu SET TenCongTy = Ten WHERE ID = @ID", "@ID", khach);
-            Db.Scalar("INSERT INTO TrangThaiSuKien (ID, Ma, Ten) VALUES (@ID, @Ma, @Ten)", "@ID", trangThai, "@Ma", "TT" + k, "@Ten", "Đang chuẩn bị " + k);
             // two templates, each of one task
             Guid[] mau = { Guid.NewGuid(), Guid.NewGuid() }, viec = { Guid.NewGuid(), Guid.NewGuid() };
             for (int i = 0; i < 2; i++)
@@ -90,18 +76,10 @@ namespace Tests
                 Db.Scalar("INSERT INTO BieuMauCongViec (ID, Ma, Ten, STT) VALUES (@ID, @Ma, @Ma, @i)", "@ID", mau[i], "@Ma", "BM" + i + k, "@i", i + 1);
                 Db.Scalar("INSERT INTO BieuMauCongViec (ID, BieuMauCongViecChaID, CongViecID, STT) VALUES (@ID, @Cha, @Viec, 1)", "@ID", Guid.NewGuid(), "@Cha", mau[i], "@Viec", viec[i]);
             }
-            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
-            Lists.DanhMucTrangThaiSuKien.Instance.LoadFromDB();
             Lists.DanhMucCongViec.Instance.LoadFromDB();
             Lists.DanhMucBieuMauCongViec.Instance.LoadFromDB();
-            using (var f = new FrmEditSuKien(null, false))
+            using (var f = NewEvent(k))
             {
-                Assert.Empty(Ui.Answer(f.Show));
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKhachHang").EditValue = khach;
-                Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTrangThai").EditValue = trangThai;
-                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayBatDau").EditValue = DateTime.Today.AddDays(1);
-                Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayKetThuc").EditValue = DateTime.Today.AddDays(2);
-                Ui.Type(f, "txtMa", "SK" + k);
                 var bieuMau = Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbBieuMau");
                 Ui.Answer(() => bieuMau.EditValue = mau[0], DialogResult.Yes);
                 Assert.Empty(Ui.Press(f, "btnLuu"));
@@ -113,6 +91,25 @@ namespace Tests
             Guid suKien = (Guid)Db.Scalar("SELECT ID FROM SuKien WHERE Ma = @ma", "@ma", "SK" + k);
             Assert.Equal(1, Db.Scalar("SELECT COUNT(*) FROM SuKienFinalSetup WHERE SuKienID = @ID", "@ID", suKien));
             Assert.Equal(viec[1], Db.Scalar("SELECT CongViecID FROM SuKienFinalSetup WHERE SuKienID = @ID", "@ID", suKien));
+        }
+
+        /// <summary>The event editor open on a new event coded "SK" + k, from tomorrow to the day after, for a new
+        /// customer in a new state.</summary>
+        static FrmEditSuKien NewEvent(string k)
+        {
+            Guid khach = Db.NewCustomer("KH" + k, "Khách sự kiện " + k), trangThai = Guid.NewGuid();
+            Db.Scalar("UPDATE DoiTuongNghiepVu SET TenCongTy = Ten WHERE ID = @ID", "@ID", khach);
+            Db.Scalar("INSERT INTO TrangThaiSuKien (ID, Ma, Ten) VALUES (@ID, @Ma, @Ten)", "@ID", trangThai, "@Ma", "TT" + k, "@Ten", "Đang chuẩn bị " + k);
+            Lists.DanhMucDoiTuong.ReloadAllDanhMuc();
+            Lists.DanhMucTrangThaiSuKien.Instance.LoadFromDB();
+            var f = new FrmEditSuKien(null, false);
+            Assert.Empty(Ui.Answer(f.Show));
+            Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbKhachHang").EditValue = khach;
+            Ui.Find<CustomControls.MultiSearchDropDown>(f, "cmbTrangThai").EditValue = trangThai;
+            Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayBatDau").EditValue = DateTime.Today.AddDays(1);
+            Ui.Find<DevExpress.XtraEditors.DateEdit>(f, "dateNgayKetThuc").EditValue = DateTime.Today.AddDays(2);
+            Ui.Type(f, "txtMa", "SK" + k);
+            return f;
         }
     }
 }

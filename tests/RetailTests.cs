@@ -141,6 +141,8 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
         {
             string k = Guid.NewGuid().ToString("N").Substring(0, 6);
             Db.Scalar("INSERT INTO [User] (ID, UserName, Password, FullName, Disable) VALUES (@ID, @U, N'tn', N'Thu ngân Lan', 0)", "@ID", Guid.NewGuid(), "@U", "tn" + k);
+            // the user list is read again, as the user editor does after saving a user
+            CustomSecurity.UserList.Instance.LoadFromDB();
             CustomSecurity.User.CurUser = CustomSecurity.User.Login("tn" + k, "tn");
         }
 
@@ -201,7 +203,7 @@ JOIN KhoanMucChungTu k ON k.ChungTuID = x.ChungTuID JOIN VatTuHangHoa h ON h.ID 
                 Guid id = (Guid)Db.Scalar("SELECT ChungTuID FROM ChungTu WHERE So = @So", "@So", so);
                 Db.Scalar("UPDATE ChungTu SET Ngay = @Ngay WHERE ChungTuID = @ID OR ChungTuGocID = @ID", "@Ngay", DateTime.Today, "@ID", id);
                 var ds = new Vouchers.DanhSachChungTu();
-                ds.LoadFromDB("SELECT * FROM ChungTu WHERE ChungTuID = '" + id + "'");
+                ds.LoadOneFromDB(id);
 
                 // reopened the same day, where edits are allowed on the invoice's own day only ("0 days")
                 Config.SoNgayDuocPhepSuaHoaDon = 0;
